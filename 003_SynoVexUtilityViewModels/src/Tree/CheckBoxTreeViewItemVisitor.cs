@@ -1,0 +1,22 @@
+namespace SynoVex.Utility.ViewModels.Tree
+{
+    /// <summary>
+    /// Visits only checked nodes; non-checkbox and partly checked nodes are passed through so their
+    /// children are still visited.
+    /// </summary>
+    public abstract class CheckBoxTreeViewItemVisitor : ITreeViewItemVisitor
+    {
+         public abstract bool VisitChecked(CheckBoxTreeViewItemViewModel checkBoxTreeViewItemViewModel);
+        public bool Visit(TreeViewItemViewModel treeViewItemViewModel)
+        {
+            var cbvivm = treeViewItemViewModel as CheckBoxTreeViewItemViewModel;
+            if (cbvivm == null)
+                return true;
+            var isChecked = cbvivm.IsChecked;
+            if (!isChecked.HasValue)
+                return true;
+            // A fully unchecked node returns false, which prunes its subtree.
+            return isChecked.Value && VisitChecked(cbvivm);
+        }
+    }
+}

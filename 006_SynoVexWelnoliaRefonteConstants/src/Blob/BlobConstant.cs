@@ -1,0 +1,27 @@
+namespace SynoVex.Welnolia.Refonte.Constants.Blob
+{
+    /// <summary>
+    /// Blob categories stored as byte; there is no 0 member.
+    /// </summary>
+    public enum CategorieBlob : byte
+    {
+        Décroché = 0x01,
+        Détaché = 0x02,
+        Orphelin = 0x03,
+        HorsPérimètre = 0x04,
+        Doublon = 0x05,
+        Site = 0x06
+    }
+
+    /// <summary>
+    /// Digitised copies (2, 3) are kept separate from the originals (4, 5).
+    /// </summary>
+    public enum TypeBlob : byte
+    {
+        Couverture = 0x01,
+        CopieNumériqueArgumentaire = 0x02,
+        CopieNumériqueTableDesMatières = 0x03,
+        Argumentaire = 0x04,
+        TableDesMatières = 0x05
+    }
+}

@@ -1,0 +1,14 @@
+namespace SynoVex.Welnolia.Refonte.Constants.Enregistrement
+{
+    /// <summary>
+    /// There is no value 2, so values are not contiguous.
+    /// </summary>
+    public enum TypeElement : byte
+    {
+        Enregistrement = 1,
+        // MaterielAccompagnement sur un enregistrement de type produit
+        MaterielAccompagnement = 3,
+        // Matériel promotionnel d'une oeuvre ou d'une collection
+        MaterielPromotionnel = 4
+    }
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace SynoVex.Welnolia.Refonte.Constants.MoyenDeLiaison
+{
+  /// <summary>
+  /// Street types; only the unknown kind, 0, is defined here.
+  /// </summary>
+  public static class TypeVoie
+  {
+    public const short IdInconnu = 0;
+
+    public static IDictionary<short, string> GetKnownIdCodePairs()
+    {
+      return new Dictionary<short, string>
+      {
+        {IdInconnu, "inconnu"}
+      };
+    }
+  }
+}

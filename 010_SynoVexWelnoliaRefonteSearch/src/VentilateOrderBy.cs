@@ -1,0 +1,11 @@
+namespace SynoVex.Welnolia.Refonte.Search
+{
+    /// <summary>
+    /// Sorts facet entries either by their count or by their label.
+    /// </summary>
+    public enum VentilateOrderBy
+    {
+        Count,
+        Label
+    }
+}

@@ -1,0 +1,21 @@
+using System.Windows;
+using System.Windows.Controls;
+using SynoVex.Welnolia.Refonte.ViewModels;
+using SynoVex.Welnolia.Refonte.ViewModels.Equipe;
+using SynoVex.Welnolia.Refonte.ViewModels.Import;
+using SynoVex.Welnolia.Refonte.ViewModels.Forms;
+
+namespace SynoVex.Welnolia.Refonte.Views.Auteur
+{
+    public partial class CollectiviteCongresQueryView : UserControl
+    {
+        /// <summary>
+        /// InitializeComponent loads the XAML layout; the view's behaviour comes from its
+        /// DataContext.
+        /// </summary>
+        public CollectiviteCongresQueryView()
+        {
+            InitializeComponent();
+        }
+    }
+}

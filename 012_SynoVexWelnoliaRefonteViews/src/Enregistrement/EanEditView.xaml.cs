@@ -1,0 +1,13 @@
+using System.Windows.Controls;
+
+namespace SynoVex.Welnolia.Refonte.Views.Enregistrement
+{
+    public partial class EanEditView : UserControl
+    {
+        public EanEditView()
+        {
+            InitializeComponent();
+        }
+
+    }
+}

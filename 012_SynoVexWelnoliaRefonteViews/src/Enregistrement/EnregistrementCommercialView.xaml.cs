@@ -1,0 +1,32 @@
+using System.Printing;
+using System.Windows.Controls;
+using SynoVex.Welnolia.Refonte.Constants;
+using SynoVex.Welnolia.Refonte.Entities;
+using SynoVex.Welnolia.Refonte.MVVM.Shared;
+using SynoVex.Welnolia.Refonte.UIControls;
+using SynoVex.Welnolia.Refonte.ViewModels;
+using SynoVex.Utility.ViewModels.Messenger;
+using System.Windows;
+using System.Windows.Markup;
+using Xceed.Wpf.Toolkit;
+using static SynoVex.Welnolia.Refonte.Extensions.DebugExtension;
+
+namespace SynoVex.Welnolia.Refonte.Views.Enregistrement
+{
+    public partial class EnregistrementCommercialView : UserControl
+    {
+        /// <summary>
+        /// DialogWindow.Register runs once per type, before the first instance is built, so any
+        /// dialog this view opens finds its registration already in place.
+        /// </summary>
+        static EnregistrementCommercialView()
+        {
+            DialogWindow.Register();
+        }
+
+        public EnregistrementCommercialView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using SynoVex.Welnolia.Refonte.Entities;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace SynoVex.Welnolia.Refonte.Views.Enregistrement
+{
+    /// <summary>
+    /// Logique d'interaction pour SeriesEditView.xaml
+    /// </summary>
+    public partial class SeriesEditView : UserControl
+    {
+        public SeriesEditView()
+        {
+            InitializeComponent();
+        }
+    }
+}

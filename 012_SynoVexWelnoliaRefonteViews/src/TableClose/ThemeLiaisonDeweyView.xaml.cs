@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace SynoVex.Welnolia.Refonte.Views.TableClose
+{
+	/// <summary>
+	/// Logique d'interaction pour ThemeLiaisonDeweyView.xaml
+	/// </summary>
+	public partial class ThemeLiaisonDeweyView : UserControl
+	{
+		/// <summary>
+		/// Only loads the XAML layout; the view holds no logic of its own.
+		/// </summary>
+		public ThemeLiaisonDeweyView()
+		{
+			this.InitializeComponent();
+		}
+	}
+}

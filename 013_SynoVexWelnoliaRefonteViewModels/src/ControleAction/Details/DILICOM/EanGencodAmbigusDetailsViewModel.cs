@@ -1,0 +1,16 @@
+namespace SynoVex.Welnolia.Refonte.ViewModels.ControleAction.Details.DILICOM
+{
+    using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction.DILICOM;
+
+        /// <summary>
+        /// Keeps its row data and adds nothing; the view binds to the data itself.
+        /// </summary>
+        public class EanGencodAmbigusDetailsViewModel : DetailsViewModel<EanGencodAmbigusRowDetailsData>
+    {
+
+        public EanGencodAmbigusDetailsViewModel(CAViewModel parent, EanGencodAmbigusRowDetailsData data)
+            : base(parent, data)
+        {
+        }
+}
+}

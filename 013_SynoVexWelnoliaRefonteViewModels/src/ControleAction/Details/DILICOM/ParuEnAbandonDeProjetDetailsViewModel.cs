@@ -1,0 +1,16 @@
+namespace SynoVex.Welnolia.Refonte.ViewModels.ControleAction.Details.DILICOM
+{
+    using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction.DILICOM;
+
+        /// <summary>
+        /// Keeps its row data and adds no properties; the view binds to the data itself.
+        /// </summary>
+        public class ParuEnAbandonDeProjetDetailsViewModel : DetailsViewModel<ParuEnAbandonDeProjetRowDetailsData>
+    {
+
+        public ParuEnAbandonDeProjetDetailsViewModel(CAViewModel parent, ParuEnAbandonDeProjetRowDetailsData data)
+            : base(parent, data)
+        {
+        }
+}
+}

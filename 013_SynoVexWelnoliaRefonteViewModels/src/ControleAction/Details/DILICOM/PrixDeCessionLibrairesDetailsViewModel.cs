@@ -1,0 +1,16 @@
+namespace SynoVex.Welnolia.Refonte.ViewModels.ControleAction.Details.DILICOM
+{
+    using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction.DILICOM;
+
+        /// <summary>
+        /// Keeps its row data and adds no properties; the view binds to the data itself.
+        /// </summary>
+        public class PrixDeCessionLibrairesDetailsViewModel : DetailsViewModel<PrixDeCessionLibrairesRowDetailsData>
+    {
+
+        public PrixDeCessionLibrairesDetailsViewModel(CAViewModel parent, PrixDeCessionLibrairesRowDetailsData data)
+            : base(parent, data)
+        {
+        }
+}
+}

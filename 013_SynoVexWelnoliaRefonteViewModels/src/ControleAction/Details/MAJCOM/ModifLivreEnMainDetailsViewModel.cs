@@ -1,0 +1,16 @@
+namespace SynoVex.Welnolia.Refonte.ViewModels.ControleAction.Details.MAJCOM
+{
+    using SynoVex.Welnolia.Refonte.DataContracts.Data;
+    using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction.MAJCOM;
+        /// <summary>
+        /// The row data is accepted but discarded; this alert shows the unavailable view.
+        /// </summary>
+        public class ModifLivreEnMainDetailsViewModel : UnavailableDetailsViewModel 
+    {
+
+        public ModifLivreEnMainDetailsViewModel(CAViewModel parent, ModifLivreEnMainRowDetailsData data)
+            : base(parent)
+        {
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using SynoVex.Welnolia.Refonte.ClientLayer;
+using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
+using SynoVex.Welnolia.Refonte.Constants.Extensions;
+using SynoVex.Welnolia.Refonte.Shared.TableData;
+using SynoVex.Utility.ViewModels;
+
+namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
+{
+    public class DisponibiliteViewModel : ViewModelBase
+    {
+        private byte? m_IdDisponibilite;
+        /// <summary>
+        /// The constructor sets the field directly and raises no change notifications.
+        /// </summary>
+        public DisponibiliteViewModel(byte? idDisponibilite = null)
+            : base()
+        {
+            m_IdDisponibilite = idDisponibilite;
+        }
+        public byte? IdDisponibilite
+        {
+            get
+            {
+                return m_IdDisponibilite;
+            }
+            set
+            {
+                // Compared as int? so that null versus a value counts as a change. Every derived
+                // icon flag and the tooltip are re-notified because they all depend on this one
+                // id.
+                if ((int?)value != (int?)m_IdDisponibilite)
+                {
+                    m_IdDisponibilite = value;
+                    OnPropertyChanged("IdDisponibilite");
+                    OnPropertyChanged("IconDisponibiliteVertVisible");
+                    OnPropertyChanged("IconDisponibiliteBleuVisible");
+                    OnPropertyChanged("IconDisponibiliteOrangeVisible");
+                    OnPropertyChanged("IconDisponibiliteRougeVisible");
+                    OnPropertyChanged("IconDisponibiliteNoirVisible");
+                    OnPropertyChanged("TooltipDisponibilite");
+                }
+            }
+        }
+
+        /// <summary>
+        /// At most one icon flag is true for a given id. A null id shows no icon, and so does an id
+        /// matching none of the listed colours.
+        /// </summary>
+        public bool IconDisponibiliteVertVisible
+        {
+            get
+            {
+                if (m_IdDisponibilite.HasValue)
+                    return (int?)IdDisponibilite == Disponibilite.Vert.GetId();
+                else
+                    return false;
+            }
+        }
+        public bool IconDisponibiliteBleuVisible
+        {
+            get
+            {
+                if (m_IdDisponibilite.HasValue)
+                    return (int?)IdDisponibilite == Disponibilite.Bleu.GetId();
+                else
+                    return false;
+            }
+        }
+        public bool IconDisponibiliteOrangeVisible
+        {
+            get
+            {
+                // Jaune shares the orange icon. There is no separate yellow icon.
+                if (m_IdDisponibilite.HasValue)
+                    return (int?)IdDisponibilite == Disponibilite.Orange.GetId() || (int?)IdDisponibilite == Disponibilite.Jaune.GetId();
+                else
+                    return false;
+            }
+        }
+        public bool IconDisponibiliteRougeVisible
+        {
+            get
+            {
+                // Rouge, Mauve, Fuchsia and Violet all share the red icon.
+                if (m_IdDisponibilite.HasValue)
+                    return (int?)IdDisponibilite == Disponibilite.Rouge.GetId() || (int?)IdDisponibilite == Disponibilite.Mauve.GetId() || (int?)IdDisponibilite == Disponibilite.Fuchsia.GetId() || (int?)IdDisponibilite == Disponibilite.Violet.GetId();
+                else
+                    return false;
+            }
+        }
+        public bool IconDisponibiliteNoirVisible
+        {
+            get
+            {
+                if (m_IdDisponibilite.HasValue)
+                    return (int?)IdDisponibilite == Disponibilite.Noir.GetId();
+                else
+                    return false;
+            }
+        }
+
+        public string TooltipDisponibilite
+        {
+            get
+            {
+                // The label is looked up in the shared client table data on every read. A null id
+                // gives an empty tooltip.
+                if (m_IdDisponibilite.HasValue)
+                    return InstanceData.Instance.Enregistrement.GetDisponibiliteLibelle(IdDisponibilite.Value);
+                else
+                    return "";
+            }
+        }
+    }
+}

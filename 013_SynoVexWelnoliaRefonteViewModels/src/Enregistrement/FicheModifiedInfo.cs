@@ -1,0 +1,9 @@
+namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    public class FicheModifiedInfo
+    {
+    }
+}

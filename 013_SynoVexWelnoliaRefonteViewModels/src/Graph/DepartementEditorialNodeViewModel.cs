@@ -1,0 +1,22 @@
+using SynoVex.Welnolia.Refonte.DataContracts.Data;
+using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe.SocieteConstellation;
+using SynoVex.Utility.ViewModels;
+
+namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
+{
+    /// <summary>
+    /// Graph node for an editorial department.
+    /// </summary>
+    public class DepartementEditorialNodeViewModel : ViewModelBase
+    {
+        public DepartementEditorialNode Data { get; private set; }
+        public EntiteReference EntiteReference { get; private set; }
+        
+        public DepartementEditorialNodeViewModel(Refonte.DataContracts.Data.Societe.SocieteConstellation.DepartementEditorialNode data)
+        {
+            Data = data;
+            // Reference kind 6 with the editorial department id.
+            EntiteReference = new EntiteReference(6, data.IdDepartementEditorial);
+        }
+    }
+}

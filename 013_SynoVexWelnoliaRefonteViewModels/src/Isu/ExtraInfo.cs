@@ -1,0 +1,30 @@
+using System;
+using SynoVex.Utility.ViewModels;
+using SynoVex.Welnolia.Refonte.MVVM.ViewModels.Enregistrements;
+using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.Produit;
+
+namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
+{
+	/// <summary>
+	/// Event data that tells listeners what changed and which title block to select or drop
+	/// afterwards.
+	/// </summary>
+	public class ExtraInfo : EventArgs
+	{
+		/// <summary>
+		/// When null, no block is selected by id; the two flags below can select the last title
+		/// instead.
+		/// </summary>
+		public Int64? SelectIdBlocTitre { get; set; }
+		public Boolean SelectLastTitreEnsemble { get; set; }
+		public Boolean SelectLastTitreContenu { get; set; }
+
+		public Int64? DeletedIdBlocTitre { get; set; }
+
+		public enum ChangeType { Default, LinkedToOeuvre, LinkedToRevue, LinkedToEnregistrement, RééditionEnregistrement, CréerUnVolumeEnregistrement, CopierAutreÉditionEnregistrement, StartEdit, TitresValidated, CancelledEditTitres, Unlinked, AssignedRedacteur, ConvertedToOeuvre, ConvertedToRevue, ConvertedToProduit, FicheValidated, CommercialisationPar, FicheStateChanged }
+
+		public ChangeType Change { get; set; }
+
+		public Boolean WillClose { get; set; }
+	}
+}

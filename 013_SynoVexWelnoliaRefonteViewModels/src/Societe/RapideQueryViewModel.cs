@@ -1,0 +1,45 @@
+using SynoVex.Welnolia.Refonte.ClientLayer;
+using SynoVex.Welnolia.Refonte.Constants;
+using SynoVex.Welnolia.Refonte.DataContracts;
+using SynoVex.Welnolia.Refonte.Search.Societe;
+using SynoVex.Welnolia.Refonte.Shared;
+using SynoVex.Utility;
+using SynoVex.Utility.ViewModels;
+
+namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
+{
+    #region Rapide
+    /// <summary>
+    /// Quick search across every entity type at once.
+    /// </summary>
+    public class RapideQueryViewModel : SocieteQueryViewModel
+    {
+        public RapideQueryViewModel()
+            : this(new SocieteQuery())
+        {
+            // Only the parameterless constructor resets the query; a model passed in directly is
+            // used as it stands.
+            Reinit();
+        }
+
+        public RapideQueryViewModel(SocieteQuery model)
+            : base(model)
+        {
+        }
+
+
+        protected override void ReinitInternal()
+        {
+            // The base reset runs first, then all six entity types are added to the filter.
+            base.ReinitInternal();
+
+            Model.IdTypeEntite.Add((byte)Constants.Global.EntityType.ActeurJuridique);
+            Model.IdTypeEntite.Add((byte)Constants.Global.EntityType.DepartementCommercial);
+            Model.IdTypeEntite.Add((byte)Constants.Global.EntityType.DepartementEditorial);
+            Model.IdTypeEntite.Add((byte)Constants.Global.EntityType.Marque);
+            Model.IdTypeEntite.Add((byte)Constants.Global.EntityType.Societe);
+            Model.IdTypeEntite.Add((byte)Constants.Global.EntityType.Contact);
+        }
+    }
+    #endregion Rapide
+}

@@ -1,0 +1,105 @@
+using System.Data.SqlClient;
+using System.IO.Compression;
+using System.Diagnostics;
+using System.Windows;
+using ICSharpCode.SharpZipLib.Zip;
+using SynoVex.Utility.ViewModels;
+using SynoVex.Utility.ViewModels.GridColumns;
+using SynoVex.Utility.ViewModels.Commands;
+using SynoVex.Utility.ViewModels.ServiceInterfaces;
+using SynoVex.Utility.Extensions;
+using SynoVex.Utility;
+using SynoVex.Utility.SerializationHelper;
+using SynoVex.Welnolia.Refonte.DataContracts;
+using SynoVex.Welnolia.Refonte.DataContracts.Data;
+using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
+using SynoVex.Welnolia.Refonte.DataContracts.Data.Helpers;
+using SynoVex.Welnolia.Refonte.DataContracts.Search;
+using SynoVex.Welnolia.Refonte.DataContracts.Search.Societe;
+using SynoVex.Welnolia.Refonte.Models;
+using SynoVex.Welnolia.Refonte.Constants;
+using SynoVex.Welnolia.Refonte.Constants.Global;
+using SynoVex.Welnolia.Refonte.Constants.Societe;
+using SynoVex.Welnolia.Refonte.Constants.Reference;
+using SynoVex.Welnolia.Refonte.Constants.Exceptions;
+using SynoVex.Welnolia.Refonte.Search;
+using SynoVex.Welnolia.Refonte.Shared;
+using SynoVex.Welnolia.Refonte.Shared.TableData;
+using SynoVex.Welnolia.Refonte.Shared.ExportImport;
+using SynoVex.Welnolia.Refonte.Shared.BaseTypes;
+using SynoVex.Welnolia.Refonte.Shared.Udt;
+using SynoVex.Welnolia.Refonte.ClientLayer;
+using SynoVex.Welnolia.Refonte.ClientLayer.Helpers;
+using SynoVex.Welnolia.Refonte.ClientLayer.Search;
+using SynoVex.Welnolia.Refonte.ClientLayer.Security;
+using SynoVex.Welnolia.Refonte.ClientLayer.Services;
+using SynoVex.Welnolia.Refonte.ClientLayer.CustomEventSystem;
+using SynoVex.Welnolia.Refonte.ServiceContracts;
+using SynoVex.Welnolia.Refonte.ClientLayer.Database;
+using SynoVex.Welnolia.Refonte.ClientLayer.Shared;
+using SynoVex.Welnolia.Refonte.MVVM.Shared;
+using SynoVex.ServiceUtilities;
+using SynoVex.Welnolia.Refonte.ClientLayer.Societe;
+using SynoVex.Welnolia.Refonte.ClientLayer.Exceptions;
+using SynoVex.Welnolia.Refonte.ViewModels.ClientLayerExtensions;
+using SynoVex.Welnolia.Refonte.Shared.GridColumns;
+
+namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
+{
+    /// <summary>
+    /// Summary rows use -1 and null for the base constructor's first two arguments, unlike rows
+    /// built from a real list position.
+    /// </summary>
+    public class ActeurJuridiqueSummaryViewModel : SocieteListViewModel.SocieteLineViewModel
+    {
+        public ActeurJuridiqueSummaryViewModel(SocieteListData data)
+            : base(-1, null, data)
+        {
+        }
+
+        /// <summary>
+        /// Resolves the nationality id through the shared global table data rather than reading a
+        /// stored label.
+        /// </summary>
+        public override string Nationalite
+        {
+            get
+            { 
+                // The global table instance must be a GlobalTableData, otherwise the cast throws.
+                return ((GlobalTableData)InstanceData.Instance.Global).GetLocaliteIf(Content.IdNationalite); 
+            }
+        }
+    }
+
+    public class ContactSummaryViewModel : SocieteListViewModel.SocieteLineViewModel
+    {
+        public ContactSummaryViewModel(SocieteListData data)
+            : base(-1, null, data)
+        {
+        }
+    }
+
+    public class DepartementCommercialSummaryViewModel : SocieteListViewModel.SocieteLineViewModel
+    {
+        public DepartementCommercialSummaryViewModel(SocieteListData data)
+            : base(-1, null, data)
+        {
+        }
+    }
+
+    public class DepartementEditorialSummaryViewModel : SocieteListViewModel.SocieteLineViewModel
+    {
+        public DepartementEditorialSummaryViewModel(SocieteListData data)
+            : base(-1, null, data)
+        {
+        }
+    }
+
+    public class SocieteSerieSummaryViewModel : SocieteListViewModel.SocieteLineViewModel
+    {
+        public SocieteSerieSummaryViewModel(SocieteListData data)
+            : base(-1, null, data)
+        {
+        }
+    }
+}

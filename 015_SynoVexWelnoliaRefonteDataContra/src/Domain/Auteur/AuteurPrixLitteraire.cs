@@ -1,0 +1,33 @@
+using System.Runtime.Serialization;
+using Messages = SynoVex.Utility.Language.Messages;
+using Vsxx = SynoVex.Utility.Language.Vsxx;
+using int_le = System.Int32Element<SynoVex.Utility.Language.Messages.AuteurMess>;
+
+namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Auteur
+{
+    /// <summary>
+    /// Public constructor for prizes created on the client. ServerCreate passes the id to the
+    /// PrixLitteraireObtenu base constructor.
+    /// </summary>
+    [DataContract]
+    public class AuteurPrixLitteraire : PrixLitteraireObtenu
+    {
+        /////////////////////////////////////////////////////////////////////////////
+        // New and Destroy
+
+        public AuteurPrixLitteraire()
+        {
+        }
+
+        //.............................................................................
+        // Server
+        public static AuteurPrixLitteraire ServerCreate(int id)
+        {
+            return new AuteurPrixLitteraire(id);
+        }
+
+        private AuteurPrixLitteraire(int id) : base(id)
+        {
+        }
+    }
+}

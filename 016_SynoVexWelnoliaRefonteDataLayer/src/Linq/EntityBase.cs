@@ -1,0 +1,9 @@
+namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
+{
+    /// <summary>
+    /// Base pour touts les LINQ
+    /// </summary>
+    public class EntityBase
+    {
+    }
+}

@@ -1,0 +1,120 @@
+namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
+{
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+	using System.Data;
+	using System.Linq.Expressions;
+	using System.ComponentModel;
+	using System;
+
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="MigrationData.Import_ThemesDeweyLiens")]
+	public class MigrationData_Import_ThemesDeweyLiens : EntityBase, System.ComponentModel.INotifyPropertyChanging, System.ComponentModel.INotifyPropertyChanged
+	{
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private int _Id;
+
+		private string _Theme;
+
+		private string _Dewey;
+
+		private string _DeweySans;
+
+		public MigrationData_Import_ThemesDeweyLiens()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int Id
+		{
+			get
+			{
+				return this._Id;
+			}
+			set
+			{
+				if ((this._Id != value))
+				{
+					this.SendPropertyChanging();
+					this._Id = value;
+					this.SendPropertyChanged("Id");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Theme", DbType="VarChar(10) NOT NULL", CanBeNull=false)]
+		public string Theme
+		{
+			get
+			{
+				return this._Theme;
+			}
+			set
+			{
+				if ((this._Theme != value))
+				{
+					this.SendPropertyChanging();
+					this._Theme = value;
+					this.SendPropertyChanged("Theme");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Dewey", DbType="VarChar(20) NOT NULL", CanBeNull=false)]
+		public string Dewey
+		{
+			get
+			{
+				return this._Dewey;
+			}
+			set
+			{
+				if ((this._Dewey != value))
+				{
+					this.SendPropertyChanging();
+					this._Dewey = value;
+					this.SendPropertyChanged("Dewey");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DeweySans", DbType="VarChar(20) NOT NULL", CanBeNull=false)]
+		public string DeweySans
+		{
+			get
+			{
+				return this._DeweySans;
+			}
+			set
+			{
+				if ((this._DeweySans != value))
+				{
+					this.SendPropertyChanging();
+					this._DeweySans = value;
+					this.SendPropertyChanged("DeweySans");
+				}
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+}
+#pragma warning restore 1591

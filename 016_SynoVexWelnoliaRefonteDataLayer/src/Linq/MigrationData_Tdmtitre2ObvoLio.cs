@@ -1,0 +1,113 @@
+#pragma warning disable 1591
+
+namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
+{
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+	using System.Data;
+	using System.Linq.Expressions;
+	using System.ComponentModel;
+	using System;
+
+	/// <summary>
+	/// Same shape as MigrationData_TdmsuchroObvoLio, mapped to MigrationData.tdmtitre2ObvoLio: one matching
+	/// identifier and rejection flag per notice number.
+	/// </summary>
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="MigrationData.tdmtitre2ObvoLio")]
+	public class MigrationData_Tdmtitre2ObvoLio : EntityBase, System.ComponentModel.INotifyPropertyChanging, System.ComponentModel.INotifyPropertyChanged
+	{		
+		/// <summary>
+		/// One shared argument with an empty property name serves every changing event, so
+		/// listeners cannot tell which property is about to change.
+		/// </summary>
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private string _Dm_cnonotice;
+		
+		private string _IdRapprochementObvoLio;
+		
+		private bool _SurRejetee;
+		
+		public MigrationData_Tdmtitre2ObvoLio()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="dm_cnonotice", Storage="_Dm_cnonotice", DbType="Char(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string Dm_cnonotice
+		{
+			get
+			{
+				return this._Dm_cnonotice;
+			}
+			set
+			{
+				// Writing the same value raises nothing, so the row stays unmodified.
+				if ((this._Dm_cnonotice != value))
+				{
+					// Raised before the write so LINQ to SQL can keep the original value for its
+					// update.
+					this.SendPropertyChanging();
+					this._Dm_cnonotice = value;
+					this.SendPropertyChanged("Dm_cnonotice");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdRapprochementObvoLio", DbType="Char(8) NOT NULL", CanBeNull=false)]
+		public string IdRapprochementObvoLio
+		{
+			get
+			{
+				return this._IdRapprochementObvoLio;
+			}
+			set
+			{
+				if ((this._IdRapprochementObvoLio != value))
+				{
+					this.SendPropertyChanging();
+					this._IdRapprochementObvoLio = value;
+					this.SendPropertyChanged("IdRapprochementObvoLio");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SurRejetee", DbType="Bit NOT NULL")]
+		public bool SurRejetee
+		{
+			get
+			{
+				return this._SurRejetee;
+			}
+			set
+			{
+				if ((this._SurRejetee != value))
+				{
+					this.SendPropertyChanging();
+					this._SurRejetee = value;
+					this.SendPropertyChanged("SurRejetee");
+				}
+			}
+		}
+
+		public event PropertyChangingEventHandler PropertyChanging;		
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(string propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+}
+#pragma warning restore 1591

@@ -1,0 +1,6 @@
+namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
+{
+    public partial class EnregistrementTitrailleFactory
+    {
+    }
+}
