@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
-using SynoVex.Utility.ViewModels.Dispatcher;
 
 namespace SynoVex.Utility.ViewModels
 {

@@ -5,7 +5,6 @@ using System.Text;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Serie;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
-using SynoVex.Welnolia.Refonte.Shared.Constants;
 using SynoVex.Utility;
 
 namespace SynoVex.Welnolia.Refonte.Shared.Extensions.Titre

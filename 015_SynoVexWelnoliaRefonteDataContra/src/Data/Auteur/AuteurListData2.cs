@@ -1,6 +1,5 @@
 using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
-using SynoVex.Welnolia.Refonte.Constants.References;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

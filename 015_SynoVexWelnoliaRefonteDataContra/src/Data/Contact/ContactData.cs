@@ -1,10 +1,8 @@
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.MoyenDeLiaison;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Social;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using SynoVex.Welnolia.Refonte.Constants.MoyenDeLiaison;
-using SynoVex.Welnolia.Refonte.Constants.Services;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Contact

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.GestionUtilisateur;
 
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction

@@ -1,7 +1,6 @@
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.Constants.Global;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Distributeur;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.RechercheControle;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
-using SynoVex.Welnolia.Refonte.Constants.Enregistrement.IndicateurAvancement;
 using SynoVex.Welnolia.Refonte.Constants.Global;
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement

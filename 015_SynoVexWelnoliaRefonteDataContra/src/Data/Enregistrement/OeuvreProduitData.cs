@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
-using SynoVex.Welnolia.Refonte.Constants.Enregistrement.ClassificationLangueFiliere;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 

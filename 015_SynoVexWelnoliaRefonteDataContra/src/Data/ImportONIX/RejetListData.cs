@@ -1,4 +1,3 @@
-using SynoVex.Welnolia.Refonte.Constants.Data;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
 using System;
 using System.Runtime.Serialization;

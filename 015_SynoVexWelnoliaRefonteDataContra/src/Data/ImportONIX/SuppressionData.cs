@@ -1,4 +1,3 @@
-using SynoVex.Welnolia.Refonte.Constants.Data;
 using System.Runtime.Serialization;
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX

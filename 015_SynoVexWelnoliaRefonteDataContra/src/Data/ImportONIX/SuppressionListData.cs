@@ -1,5 +1,4 @@
 using System;
-using SynoVex.Welnolia.Refonte.Constants.Data;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
 using System.Runtime.Serialization;
 

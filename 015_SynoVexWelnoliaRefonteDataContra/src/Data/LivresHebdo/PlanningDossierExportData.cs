@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Identite;
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Data.LivresHebdo
 {

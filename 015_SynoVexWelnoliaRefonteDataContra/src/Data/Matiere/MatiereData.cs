@@ -1,4 +1,3 @@
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Confidentialite;
 using SynoVex.Welnolia.Refonte.Constants.Global;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Identite;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Portefeuille

@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Oeuvre;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.AccesParCanal;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Planning;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Titrepch;
-using SynoVex.Welnolia.Refonte.Constants.Planning;
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Data.RechercheControle
 {

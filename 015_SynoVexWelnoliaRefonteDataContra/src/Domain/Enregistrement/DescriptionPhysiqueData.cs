@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Liste;
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement
 {
