@@ -1,6 +1,5 @@
 using System.Text;
 using SynoVex.Welnolia.Refonte.Constants.Global;
-using SynoVex.Welnolia.Refonte.Model;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.TableData;

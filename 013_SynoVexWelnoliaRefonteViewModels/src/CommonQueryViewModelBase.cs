@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using SynoVex.Welnolia.Refonte.Constants.Global;
-using SynoVex.Welnolia.Refonte.Model;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.TableData;

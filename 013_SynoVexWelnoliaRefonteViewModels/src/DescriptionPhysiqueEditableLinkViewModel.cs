@@ -2,16 +2,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels {
     using System.ComponentModel;
     using System.Windows.Input;
 
-    using SynoVex.Welnolia.Refonte.Constants.Enum;
     using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
-    using SynoVex.Welnolia.Refonte.DataContracts.Domain.ReferentielValeur;
     using SynoVex.Welnolia.Refonte.DataContracts.Domain.Serie;
     using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
     using SynoVex.Utility;
     using SynoVex.Utility.Extensions;
     using SynoVex.Utility.ViewModels;
     using SynoVex.Utility.ViewModels.Commands;
-    using SynoVex.Utility.ViewModels.Lookups;
 
     /// <summary>
     /// Holds an optional physical description; a missing one is a validation error, not a

@@ -12,7 +12,6 @@ using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility.Extensions;
-using SynoVex.Utility.Collections;
 using SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique;
 using SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.DataContracts.Indexation;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.Shared.Utilities.Collections;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels
 {

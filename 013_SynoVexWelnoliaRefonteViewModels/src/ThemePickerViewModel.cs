@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.ClientLayer.Ventilateur;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Indexation;
@@ -13,7 +12,6 @@ using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
-using SynoVex.Utility.ViewModels.Helpers;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels
 {

@@ -12,7 +12,6 @@ using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Shared;
-using SynoVex.WelnoliaService.Common;
 using SynoVex.Utility;
 
 #endregion

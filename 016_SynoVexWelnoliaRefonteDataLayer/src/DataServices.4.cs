@@ -1,9 +1,7 @@
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.DataContracts;
-using SynoVex.Welnolia.Refonte.DataContracts.Welnolia;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Shared;
-using SynoVex.Utility.Globalization.Country;
 using System;
 using System.Collections.Generic;
 using System.Data.Linq;

@@ -5,14 +5,11 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.ZIG6pres;
 using SynoVex.Welnolia.Refonte.Shared;
 using System.Xml;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.Shared.Extensions;
 using SynoVex.Utility;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.ResumeNotesData;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
 
 namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo

@@ -1,6 +1,5 @@
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
-using SynoVex.Welnolia.Refonte.Shared.Tools;
 using SynoVex.Utility;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;

@@ -1,6 +1,4 @@
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere;
-using SynoVex.Welnolia.Refonte.DataContracts.Enum;
-using SynoVex.Welnolia.Refonte.MVVM.Shared.ViewModels.UserControls;
 using System.Windows;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.ViewModels;

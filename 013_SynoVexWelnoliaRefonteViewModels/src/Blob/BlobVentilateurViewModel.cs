@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Blob;
-using SynoVex.Welnolia.Refonte.ClientLayer.Ventilateur;
 using SynoVex.Welnolia.Refonte.Constants.Blob;
 using SynoVex.Welnolia.Refonte.Search.Blob;
 using SynoVex.Welnolia.Refonte.Shared.TableData;

@@ -1,5 +1,4 @@
 using SynoVex.Welnolia.Refonte.Constants.TitreForme;
-using SynoVex.Welnolia.Refonte.Models.TitreForme;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.UIControls;
 using SynoVex.Welnolia.Refonte.ViewModels.TitreForme;

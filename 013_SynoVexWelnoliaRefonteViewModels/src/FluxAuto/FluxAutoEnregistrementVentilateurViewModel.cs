@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SynoVex.Welnolia.Refonte.ClientLayer.Ventilateur;
 using SynoVex.Welnolia.Refonte.ClientLayer.Isu;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts;

@@ -1,11 +1,9 @@
 using SynoVex.Utility.ViewModels;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.LotIsu;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.Search.FluxAuto;
 using SynoVex.Welnolia.Refonte.Search;
-using SynoVex.Welnolia.Refonte.ViewModels.Edition;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
 {

@@ -1,4 +1,3 @@
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Combined;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto {
     /// <summary>

@@ -1,6 +1,5 @@
 using SynoVex.Utility.ViewModels;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Titre;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 {

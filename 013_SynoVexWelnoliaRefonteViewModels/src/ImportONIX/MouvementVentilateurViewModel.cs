@@ -6,7 +6,6 @@ using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.Search;
 using ico = SynoVex.Welnolia.Refonte.Constants.ImportsFichiers;
 using SynoVex.Welnolia.Refonte.Search.ImportONIX;
-using SynoVex.Welnolia.Refonte.ClientLayer.Ventilateur;
 using SynoVex.Welnolia.Refonte.Constants.ImportsFichiers;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
 

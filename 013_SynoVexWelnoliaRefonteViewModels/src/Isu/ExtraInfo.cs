@@ -1,7 +1,5 @@
 using System;
 using SynoVex.Utility.ViewModels;
-using SynoVex.Welnolia.Refonte.MVVM.ViewModels.Enregistrements;
-using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.Produit;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
 {

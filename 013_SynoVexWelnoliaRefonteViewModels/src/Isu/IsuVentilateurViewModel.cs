@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Isu;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
-using SynoVex.Welnolia.Refonte.ClientLayer.Ventilateur;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
 using SynoVex.Welnolia.Refonte.Shared;

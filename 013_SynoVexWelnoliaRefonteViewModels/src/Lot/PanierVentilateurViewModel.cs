@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Lot;
-using SynoVex.Welnolia.Refonte.Search.CplMsq;
 using SynoVex.Welnolia.Refonte.Search.Lot;
 using SynoVex.Utility.ViewModels.Commands;
 namespace SynoVex.Welnolia.Refonte.ViewModels.Lot

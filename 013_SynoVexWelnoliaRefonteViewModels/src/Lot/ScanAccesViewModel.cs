@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using SynoVex.Utility.ViewModels.Commands;
-using SynoVex.Welnolia.Refonte.Core.ModelWpf;
-using SynoVex.Welnolia.Refonte.Search.Common;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.EditFiche;
-using SynoVex.Welnolia.Refonte.DataContracts.Search.Lot;
 using SynoVex.Welnolia.Refonte.Search.Lot;
 using SynoVex.Welnolia.Refonte.DataContracts;
 

@@ -3,7 +3,6 @@
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere;
-using SynoVex.Welnolia.Refonte.DataContracts.Helpers;
 using SynoVex.Welnolia.Refonte.DataContracts.Matiere;
 using System.Collections;
 using SynoVex.Welnolia.Refonte.ViewModels.Auteur;
@@ -16,10 +15,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using System.Windows.Threading;
-using SynoVex.Welnolia.Refonte.UIControls.Behaviours;
-using SynoVex.Welnolia.Refonte.ClientLayer.Immutable;
-using SynoVex.Welnolia.Refonte.ViewModels.VMShared;
-using SynoVex.Utility.StringComparers;
 
 
 #endregion Using Directives

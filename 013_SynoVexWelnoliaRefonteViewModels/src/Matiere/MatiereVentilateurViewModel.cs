@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer.Matiere;
-using SynoVex.Welnolia.Refonte.ClientLayer.Ventilateur;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.Search.Matiere;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.MVVM.Shared;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 {

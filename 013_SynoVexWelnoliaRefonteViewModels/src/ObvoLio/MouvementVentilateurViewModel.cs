@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.ObvoLio;
-using SynoVex.Welnolia.Refonte.ClientLayer.Ventilateur;
 using SynoVex.Welnolia.Refonte.Constants.ImportsFichiers;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.ObvoLio;

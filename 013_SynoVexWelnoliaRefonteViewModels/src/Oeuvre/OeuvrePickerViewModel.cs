@@ -1,7 +1,4 @@
-using SynoVex.Welnolia.Refonte.Constants.Consultation;
 using SynoVex.Welnolia.Refonte.Search.Oeuvre;
-using SynoVex.Welnolia.Refonte.Shared.Resources;
-using SynoVex.Utility.MVVM;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;

@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Text;
-using SynoVex.Welnolia.Refonte.Base.LayerServices;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.DescriptionPhysique;
 using SynoVex.Welnolia.Refonte.Models;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Utility;
-using SynoVex.Utility.Generic;
 using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique

@@ -6,7 +6,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
     using SynoVex.Welnolia.Refonte.ClientLayer;
     using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
     using SynoVex.Welnolia.Refonte.Shared.TableData;
-    using SynoVex.Welnolia.Refonte.ViewModels.Titre;
     using SynoVex.Utility.Extensions;
     using SynoVex.Utility.ViewModels;
     using SynoVex.Utility.ViewModels.Commands;

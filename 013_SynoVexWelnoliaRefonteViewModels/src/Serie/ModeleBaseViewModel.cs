@@ -1,5 +1,4 @@
 using System;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Serie;
 using SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique;
 using SynoVex.Utility.ViewModels;

@@ -1,13 +1,8 @@
 using System.Linq.Expressions;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.ClientLayer.CommonViewModels;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Enumeration;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.MaterielRoulant;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Serie;
-using SynoVex.Welnolia.Refonte.DataContracts.Extensions;
 using SynoVex.Welnolia.Refonte.DataContracts.Global;
-using SynoVex.Welnolia.Refonte.DataContracts.Search;
 using SynoVex.Welnolia.Refonte.Models;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Utility.ViewModels;

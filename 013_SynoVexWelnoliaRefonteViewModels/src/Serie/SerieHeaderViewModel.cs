@@ -1,4 +1,3 @@
-using SynoVex.Welnolia.Refonte.ViewModels.IMS.Serie;
 using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Serie

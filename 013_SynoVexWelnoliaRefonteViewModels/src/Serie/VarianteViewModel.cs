@@ -1,4 +1,3 @@
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreDetails;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Serie

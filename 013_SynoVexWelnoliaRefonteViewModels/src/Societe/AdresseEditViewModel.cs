@@ -5,7 +5,6 @@ using System.Linq;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.MoyenDeLiaison;
-using SynoVex.Welnolia.Refonte.Shared.AppContext;
 using SynoVex.Utility;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;

@@ -8,7 +8,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Domain.Societe;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;
 
-using SynoVex.Welnolia.Refonte.Shared.TableData.CommonTableData;
 using SynoVex.Utility;
 
 

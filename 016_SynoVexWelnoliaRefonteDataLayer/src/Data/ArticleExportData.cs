@@ -1,20 +1,8 @@
 using System;
 using System.Collections.Generic;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Fiche.AccessibilityData;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Fiche.PriceData;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.FicheEditionData;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.FicheEditionData.DistributeurData;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.OeuvreEditionData.EditionData;
-using SynoVex.Welnolia.Refonte.DataLayer.Data.Contemporains;
-using SynoVex.Welnolia.Refonte.DataLayer.Data.DataFactories;
-using SynoVex.Welnolia.Refonte.DataLayer.Data.FicheProviders.FicheData;
-using SynoVex.Welnolia.Refonte.DataLayer.Data.SQL;
-using SynoVex.Welnolia.Refonte.DataLayer.Data.SQL.AdHocDatabase;
 using SynoVex.Welnolia.Refonte.DataLayer.Domain.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.EditionHelpers;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers;
-using SynoVex.Welnolia.Refonte.Shared.Helpers.EnregistrementHelpers;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Data

@@ -8,7 +8,6 @@ using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.AuteurHelpers;
-using SynoVex.Welnolia.Refonte.Shared.ExtensionMethods;
 using SynoVex.Utility;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services

@@ -9,7 +9,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Utility.Transform;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Utility;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;

@@ -12,20 +12,13 @@ using SynoVex.Welnolia.Refonte.Constants.Extensions;
 
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Accord;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Services;
-using SynoVex.Welnolia.Refonte.DataContracts.Search;
-using SynoVex.Welnolia.Refonte.DataContracts.Search.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
 
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataContracts.Search.Individu;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Domain;
 using SynoVex.Welnolia.Refonte.DataLayer.Domain.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataLayer.Properties;
-using SynoVex.Welnolia.Refonte.Shared.Core;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services

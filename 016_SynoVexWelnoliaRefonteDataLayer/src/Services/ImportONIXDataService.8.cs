@@ -1,8 +1,6 @@
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
-using SynoVex.Welnolia.Refonte.DataContracts.Filtering;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper;
-using SynoVex.Welnolia.Refonte.Search.Integrator;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.Shared.Types;
 using System.Collections.Generic;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services

@@ -6,16 +6,10 @@ using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
-using SynoVex.Welnolia.Refonte.DataContracts.Filters;
-using SynoVex.Welnolia.Refonte.DataContracts.Misc;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services;
-using SynoVex.Welnolia.Refonte.Shared.Misc;
 using SynoVex.Welnolia.Refonte.Shared.Security;
-using SynoVex.Welnolia.Refonte.Shared.Services;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.Shared.Utility;
-using SynoVex.Welnolia.Refonte.Shared.Utility.BLL;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
     public partial class LotDataService {

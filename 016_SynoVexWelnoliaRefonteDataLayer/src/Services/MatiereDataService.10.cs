@@ -1,5 +1,4 @@
 using SynoVex.Welnolia.Refonte.Constants;
-using SynoVex.Welnolia.Refonte.DataContracts.Collections;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Collections.Generic;
 
-using SynoVex.Utility.Linq;
 
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
 
@@ -11,7 +10,6 @@ using SynoVex.Welnolia.Refonte.Constants.Matiere;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Factories;
 
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 

@@ -5,22 +5,12 @@ using System.Transactions;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Misc;
-using SynoVex.Welnolia.Refonte.DataLayer.Constants;
-using SynoVex.Welnolia.Refonte.DataLayer.ControlServices;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
-using SynoVex.Welnolia.Refonte.DataLayer.Data.Autorite;
-using SynoVex.Welnolia.Refonte.DataLayer.Data.CommonPart;
-using SynoVex.Welnolia.Refonte.DataLayer.ExceptionHelpers;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Linq.AncillaryExtensions;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.Common;
 using SynoVex.Welnolia.Refonte.Shared;
-using SynoVex.Welnolia.Refonte.Shared.Firewall;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility;
-using SynoVex.Utility.Sorting;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {

@@ -1,8 +1,5 @@
 using SynoVex.Welnolia.Refonte.DataContracts;
-using SynoVex.Welnolia.Refonte.DataContracts.MatiereEditing;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.Factories;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.RefonteHelpers;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility;
@@ -10,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.CEF;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 

@@ -5,7 +5,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers;
-using SynoVex.Welnolia.Refonte.Shared.DataContracts.Messages;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility;
 

@@ -1,10 +1,7 @@
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Search;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.Shared.Util;
-using SynoVex.Welnolia.Refonte.Utils;
 using System;
 using System.Collections.Generic;
 using System.Data.Linq;

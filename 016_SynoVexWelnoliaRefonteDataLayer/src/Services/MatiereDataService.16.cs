@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.Search.Data;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services

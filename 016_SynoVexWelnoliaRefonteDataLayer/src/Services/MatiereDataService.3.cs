@@ -1,10 +1,7 @@
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.EntiteEle;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
-using SynoVex.Welnolia.Refonte.DataContracts.Services;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
-using SynoVex.Welnolia.Refonte.DataLayer.Extensions;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using System.Collections.Generic;

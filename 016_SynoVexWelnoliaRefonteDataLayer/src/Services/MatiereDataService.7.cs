@@ -10,7 +10,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.DataLayer.Loaders;
 using SynoVex.Utility;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.Constants.Matiere;
-using SynoVex.Welnolia.Refonte.DataContracts.Common;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
-using SynoVex.Welnolia.Refonte.DataLayer.Common;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Shared.TableData;

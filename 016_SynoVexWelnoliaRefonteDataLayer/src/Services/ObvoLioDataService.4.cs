@@ -1,18 +1,10 @@
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ObvoLio;
-using SynoVex.Welnolia.Refonte.DataContracts.Request;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Shared;
-using SynoVex.Welnolia.Refonte.Shared.Error;
-using SynoVex.Welnolia.Refonte.Shared.Parsing;
-using SynoVex.Welnolia.Refonte.Shared.Searching;
-using SynoVex.Welnolia.Refonte.Shared.Services;
-using SynoVex.Welnolia.Refonte.Shared.Services.EntiteLockService;
-using SynoVex.Welnolia.Refonte.Shared.Services.LockService;
 using SynoVex.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SynoVex.Welnolia.Refonte.Shared.ObvoLio.Alert;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {

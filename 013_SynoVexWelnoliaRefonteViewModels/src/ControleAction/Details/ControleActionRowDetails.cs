@@ -1,6 +1,4 @@
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction;
-using SynoVex.Welnolia.Refonte.ViewModels.Fichier;
-using SynoVex.Welnolia.Refonte.ViewModels.Valise;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.ControleAction.Details
 {

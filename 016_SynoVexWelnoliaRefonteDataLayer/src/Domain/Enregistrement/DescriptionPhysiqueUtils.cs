@@ -9,10 +9,6 @@ using SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers;
 using SynoVex.Welnolia.Refonte.DataLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.Shared.Helpers.EnregistrementHelpers;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Fiche;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.OeuvreEditionData.OeuvreData;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.OeuvreEditionData.EditionData;
 using SynoVex.Welnolia.Refonte.Search;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Domain.Enregistrement

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SynoVex.Welnolia.Refonte.DataContracts.Search.Core;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Constants;
 using System.Collections;

@@ -6,7 +6,6 @@ using System.Xml.Linq;
 using System.Xml.XPath;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Records;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper

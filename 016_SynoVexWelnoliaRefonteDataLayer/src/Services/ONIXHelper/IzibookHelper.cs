@@ -1,4 +1,3 @@
-using SynoVex.Welnolia.Refonte.Constants.Enumerations;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;

@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.ModelHelper;
 using System.Xml.XPath;
-using SynoVex.Welnolia.Refonte.Constants.Annexes;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper

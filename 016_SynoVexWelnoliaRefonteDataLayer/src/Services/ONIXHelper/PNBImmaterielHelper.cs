@@ -5,13 +5,9 @@ using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using System.Xml.XPath;
-using SynoVex.Welnolia.Refonte.DataContracts.Models.ImportONIX;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using System.Globalization;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
-using SynoVex.Welnolia.Refonte.DataContracts.Search;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.Referentiel;
-using SynoVex.Welnolia.Refonte.DataContracts.Search.Recherche;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 {

@@ -8,7 +8,6 @@ using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using System.Globalization;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.SearchHelper;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 {
