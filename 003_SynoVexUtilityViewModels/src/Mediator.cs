@@ -126,8 +126,8 @@ namespace SynoVex.Utility.ViewModels
 
             public bool Equals(WeakAction other)
             {
-                return (m_DelegateType == other.m_DelegateType) && (m_MethodInfo == other.m_MethodInfo) && (m_OwnerType == other.m_OwnerType) && (m_Target == other.m_Target) ||
-                       ((m_Target != null) && (other.m_Target != null) && (m_Target.Target == other.m_Target.Target));
+                return (m_DelegateType == other.m_DelegateType) && (m_MethodInfo == other.m_MethodInfo) && (m_OwnerType == other.m_OwnerType) && ((m_Target == other.m_Target) ||
+                       ((m_Target != null) && (other.m_Target != null) && (m_Target.Target == other.m_Target.Target)));
             }
         }
 

@@ -71,7 +71,7 @@ namespace SynoVex.Utility.ViewModels
             {
                 MemberExpression memberExpression;
 
-                Expression body = lambdaExpression.Body;
+                System.Linq.Expressions.Expression body = lambdaExpression.Body;
                 if (body is UnaryExpression)
                 {
                     memberExpression = (body as UnaryExpression).Operand as MemberExpression;
