@@ -31,8 +31,8 @@ namespace SynoVex.Welnolia.Refonte.Constants.Enregistrement
         public int Compare(RaisonInaccessibilité x, RaisonInaccessibilité y)
         {
             if (x == y) { return 0; } // Égalité
-            if (x == RaisonInaccessibilité.Accessible) { return -1; } // Priorité de l'accessibilité sur l'inaccessibilité
-            if (y == RaisonInaccessibilité.Accessible) { return +1; } // idem
+            if (x == RaisonInaccessibilité.None) { return -1; } // Priorité de l'accessibilité sur l'inaccessibilité
+            if (y == RaisonInaccessibilité.None) { return +1; } // idem
 
             // Ici, on est certains que x != y, que x != ACCESIBLE && y != ACCESSIBLE
             // Donc le XOR a un autre bit que ACCESSBILE
@@ -52,8 +52,8 @@ namespace SynoVex.Welnolia.Refonte.Constants.Enregistrement
                 x = x & ~bit;
                 y = y & ~bit;
 
-                if (x == RaisonInaccessibilité.Accessible) { return -1; } // Priorité de l'accessibilité sur l'inaccessibilité
-                if (y == RaisonInaccessibilité.Accessible) { return +1; } // idem
+                if (x == RaisonInaccessibilité.None) { return -1; } // Priorité de l'accessibilité sur l'inaccessibilité
+                if (y == RaisonInaccessibilité.None) { return +1; } // idem
             }
             // The two values differ only in flags that are not in Ordered, so they are treated as
             // equal.

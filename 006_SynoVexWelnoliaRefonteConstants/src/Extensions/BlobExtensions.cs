@@ -26,7 +26,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
         public static readonly IDictionary<byte, string> TypeBlobDict = new Dictionary<byte, string>
         {
             {
-                TypeBlob.ImageCouverture.GetId(), "couverture"
+                TypeBlob.Couverture.GetId(), "couverture"
             },
             {
                 TypeBlob.CopieNumériqueArgumentaire.GetId(),
@@ -37,10 +37,10 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
                 "copieNumériqueTableDesMatières"
             },
             {
-                TypeBlob.FichierArgumentaire.GetId(), "argumentaire"
+                TypeBlob.Argumentaire.GetId(), "argumentaire"
             },
             {
-                TypeBlob.FichierTableDesMatières.GetId(),
+                TypeBlob.TableDesMatières.GetId(),
                 "tableDesMatières"
             }
         };

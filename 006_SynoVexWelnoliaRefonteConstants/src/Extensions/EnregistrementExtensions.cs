@@ -43,8 +43,8 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
         public static readonly IDictionary<byte, string> ClasseEvenementDict = new Dictionary<byte, string>
         {
             { ClasseEvenement.Aucun.GetId(), "aucun" },
-            { ClasseEvenement.Disponibilité.GetId(), "disp" },
-            { ClasseEvenement.Data.GetId(), "dat" }
+            { ClasseEvenement.Disp.GetId(), "disp" },
+            { ClasseEvenement.Dat.GetId(), "dat" }
         };
 
         /// <summary>
@@ -73,8 +73,8 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
         public static readonly IDictionary<byte, string> TypeElementDict = new Dictionary<byte, string>
         {
             { TypeElement.Enregistrement.GetId(), "enregistrement" },
-            { TypeElement.MatérielAccompagnement.GetId(), "materielAccompagnement" },
-            { TypeElement.MatérielPromotionnel.GetId(), "materielPromotionnel" }
+            { TypeElement.MaterielAccompagnement.GetId(), "materielAccompagnement" },
+            { TypeElement.MaterielPromotionnel.GetId(), "materielPromotionnel" }
         };
 
         /// <summary>
@@ -85,13 +85,13 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
         {
             { Disponibilite.Disponible, "disponible" },
             { Disponibilite.AParaitre, "aParaitre" },
-            { Disponibilite.ReimpressionEnCours, "reimpressionEnCours" },
-            { Disponibilite.ManqueProvisoirement, "manqueProvisoirement" },
+            { Disponibilite.Reimpression, "reimpressionEnCours" },
+            { Disponibilite.Manque, "manqueProvisoirement" },
             { Disponibilite.Epuise, "epuise" },
-            { Disponibilite.ArretDeCommercialisation, "arretDeCommercialisation" },
-            { Disponibilite.NeSeraPlusDistribué, "neSeraPlusDistribue" },
+            { Disponibilite.Arret, "arretDeCommercialisation" },
+            { Disponibilite.NeSeraPlusDistribue, "neSeraPlusDistribue" },
             { Disponibilite.AReparaitre, "aReparaitre" },
-            { Disponibilite.ParutionAnnulee, "parutionAnnulee" }
+            { Disponibilite.ParutionAnnulée, "parutionAnnulee" }
         };
 
         /// <summary>
@@ -100,49 +100,49 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
         /// </summary>
         public static readonly IDictionary<byte, string> TypeEvenementDict = new Dictionary<byte, string>
         {
-            { TypeEvenement.Rejection.GetId(), "a010" },
-            { TypeEvenement.Transfert.GetId(), "a020" },
-            { TypeEvenement.ModificationMasseDeDonnées.GetId(), "a030" },
-            { TypeEvenement.MiseEnLigneDeLaDescription.GetId(), "a040" },
-            { TypeEvenement.MiseEnLigneRedInfinie.GetId(), "a050" },
-            { TypeEvenement.MiseAJourDeLaDescription.GetId(), "a060" },
-            { TypeEvenement.ClôtureDescription.GetId(), "a080" },
-            { TypeEvenement.ExportVititForfaitaire.GetId(), "a070" },
-            { TypeEvenement.ExportVititBibliographiqueMiseEnLigne.GetId(), "a090" },
-            { TypeEvenement.ExportVititBibliographiqueSuppression.GetId(), "a100" },
-            { TypeEvenement.ExportVititBibliographiqueMiseAJour.GetId(), "a110" },
-            { TypeEvenement.ExportVititForfaitairePartiel.GetId(), "a120" },
-            { TypeEvenement.ExportWebConnectMiseEnLigne.GetId(), "a130" },
-            { TypeEvenement.ExportWebconnectSuppression.GetId(), "a140" },
-            { TypeEvenement.ExportWebconnectMiseAJour.GetId(), "a150" },
-            { TypeEvenement.ExportSalonDuLivre.GetId(), "a160" },
-            { TypeEvenement.ExportImmatriculationObvoLio.GetId(), "a170" },
-            { TypeEvenement.ExportWelnoliaEtVousRelancePoint.GetId(), "a180" },
-            { TypeEvenement.MEPImplicite.GetId(), "a190" },
-            { TypeEvenement.ÉditionPointNonNotifié.GetId(), "a200" },
-            { TypeEvenement.VérificationDeLocalisationAbandonnée.GetId(), "a210" },
-            { TypeEvenement.RA1.GetId(), "n010" },
-            { TypeEvenement.RA2.GetId(), "n020" },
-            { TypeEvenement.RA3.GetId(), "n030" },
-            { TypeEvenement.RA4.GetId(), "n040" },
-            { TypeEvenement.RD1.GetId(), "r010" },
-            { TypeEvenement.RD2.GetId(), "r020" },
-            { TypeEvenement.RD3.GetId(), "r030" },
-            { TypeEvenement.RD4.GetId(), "r040" },
-            { TypeEvenement.RD5.GetId(), "r050" },
-            { TypeEvenement.RD6.GetId(), "r060" },
-            { TypeEvenement.RD7.GetId(), "r070" },
-            { TypeEvenement.RD8.GetId(), "r080" },
-            { TypeEvenement.RD9.GetId(), "r090" },
-            { TypeEvenement.RD10.GetId(), "r100" },
-            { TypeEvenement.RD11.GetId(), "r110" },
-            { TypeEvenement.RD12.GetId(), "r120" },
-            { TypeEvenement.RD13.GetId(), "r130" },
-            { TypeEvenement.RD14.GetId(), "r140" },
-            { TypeEvenement.RD15.GetId(), "r150" },
-            { TypeEvenement.RD16.GetId(), "r160" },
-            { TypeEvenement.ED10HorsCalipsos.GetId(), "e010" },
-            { TypeEvenement.ED11.GetId(), "e011" }
+            { TypeEvenement.A010_RéimpressionChangementCouverture.GetId(), "a010" },
+            { TypeEvenement.A020_ChangementCollection.GetId(), "a020" },
+            { TypeEvenement.A030_ChangementTitre.GetId(), "a030" },
+            { TypeEvenement.A040_ChangementPrix.GetId(), "a040" },
+            { TypeEvenement.A050_ChangementEffectifDistributeur.GetId(), "a050" },
+            { TypeEvenement.A060_ModificationEAN.GetId(), "a060" },
+            { TypeEvenement.A080_ReportDateParution.GetId(), "a080" },
+            { TypeEvenement.A070_DisponibilitéArrêtCommercialisation.GetId(), "a070" },
+            { TypeEvenement.A090_ModificationDateParution.GetId(), "a090" },
+            { TypeEvenement.A100_ParutionAnnulée.GetId(), "a100" },
+            { TypeEvenement.A110_Scoop.GetId(), "a110" },
+            { TypeEvenement.A120_Embargo.GetId(), "a120" },
+            { TypeEvenement.A130_DisponibilitéEpuisé.GetId(), "a130" },
+            { TypeEvenement.A140_DisponibilitéManqueProvisoirement.GetId(), "a140" },
+            { TypeEvenement.A150_DisponibilitéMisEnParu.GetId(), "a150" },
+            { TypeEvenement.A160_DisponibilitéNouveautéAP.GetId(), "a160" },
+            { TypeEvenement.A170_DisponibilitéAReparaître.GetId(), "a170" },
+            { TypeEvenement.A180_DisponibilitéChangementDistributeur.GetId(), "a180" },
+            { TypeEvenement.A190_DisponibilitéRéimpressionEnCours.GetId(), "a190" },
+            { TypeEvenement.A200_DisponibilitéRemisEnParu.GetId(), "a200" },
+            { TypeEvenement.A210_CNL_MAJ.GetId(), "a210" },
+            { TypeEvenement.N010_NouveautéPureSurAuteurPrincipalNouveau.GetId(), "n010" },
+            { TypeEvenement.N020_NouveautéPureSurAuteurPrincipalExistant.GetId(), "n020" },
+            { TypeEvenement.N030_NouveautéPureCréationNouvelEditeur.GetId(), "n030" },
+            { TypeEvenement.N040_NouveautéPureCréationNouvelleCollection.GetId(), "n040" },
+            { TypeEvenement.R010_EditionRéviséeCréationNouvelEditeur.GetId(), "r010" },
+            { TypeEvenement.R020_EditionRéviséeChangementEditeur.GetId(), "r020" },
+            { TypeEvenement.R030_EditionRéviséeCréationNouvelleCollection.GetId(), "r030" },
+            { TypeEvenement.R040_EditionRéviséeChangementCollection.GetId(), "r040" },
+            { TypeEvenement.R050_EditionRéviséeModificationContributeurs.GetId(), "r050" },
+            { TypeEvenement.R060_EditionRéviséeChangementSupport.GetId(), "r060" },
+            { TypeEvenement.R070_EditionPocheOuvrageGrandFormat.GetId(), "r070" },
+            { TypeEvenement.R080_EditionGrandFormatOuvragePoche.GetId(), "r080" },
+            { TypeEvenement.R090_EditionRéviséeTexteRévisé.GetId(), "r090" },
+            { TypeEvenement.R100_EditionChangementCouverture.GetId(), "r100" },
+            { TypeEvenement.R110_EditionNumériqueOuvrageHorsNumérique.GetId(), "r110" },
+            { TypeEvenement.R120_EditionHorsNumériqueOuvrageNumérique.GetId(), "r120" },
+            { TypeEvenement.R130_ANouvelleEdition.GetId(), "r130" },
+            { TypeEvenement.R140_AAncienneEdition.GetId(), "r140" },
+            { TypeEvenement.R150_EditionHorsNumériqueOuvrageNumériquePNB.GetId(), "r150" },
+            { TypeEvenement.R160_EditionNumériquePNBOuvrageHorsNumérique.GetId(), "r160" },
+            { TypeEvenement.E010_PremierExportVersWelnoliaCom.GetId(), "e010" },
+            { TypeEvenement.E011_PremierExportNouveautéVersWelnoliaCom.GetId(), "e011" }
         };
 
         /// <summary>
@@ -151,20 +151,20 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
         /// </summary>
         public static readonly IDictionary<byte, string> TypeNoteDict = new Dictionary<byte, string>
         {
-            { TypeNote.NoteDeDépréciation.GetId(), "dep" },
-            { TypeNote.NoteDeTitre.GetId(), "tit" },
-            { TypeNote.NoteDeLAnalyseInterne.GetId(), "lan" },
-            { TypeNote.NoteDeContenu.GetId(), "con" },
-            { TypeNote.NoteDeThèmes.GetId(), "the" },
-            { TypeNote.NoteDEdition.GetId(), "edi" },
-            { TypeNote.NoteDAnnexe.GetId(), "ann" },
-            { TypeNote.NoteDAdresse.GetId(), "adr" },
-            { TypeNote.NoteDeCoAuteur.GetId(), "coa" },
-            { TypeNote.NoteDeCollection.GetId(), "col" },
-            { TypeNote.NoteDeClassification.GetId(), "cf1" },
-            { TypeNote.NoteDeClassificationWelnolia.GetId(), "cf2" },
-            { TypeNote.NoteDaccessibilité.GetId(), "car" },
-            { TypeNote.NoteDeTraduction.GetId(), "com" }
+            { TypeNote.DEP.GetId(), "dep" },
+            { TypeNote.TIT.GetId(), "tit" },
+            { TypeNote.LAN.GetId(), "lan" },
+            { TypeNote.CON.GetId(), "con" },
+            { TypeNote.THE.GetId(), "the" },
+            { TypeNote.EDI.GetId(), "edi" },
+            { TypeNote.ANN.GetId(), "ann" },
+            { TypeNote.ADR.GetId(), "adr" },
+            { TypeNote.COA.GetId(), "coa" },
+            { TypeNote.COL.GetId(), "col" },
+            { TypeNote.CF1.GetId(), "cf1" },
+            { TypeNote.CF2.GetId(), "cf2" },
+            { TypeNote.CAR.GetId(), "car" },
+            { TypeNote.COM.GetId(), "com" }
         };
         #endregion
     }

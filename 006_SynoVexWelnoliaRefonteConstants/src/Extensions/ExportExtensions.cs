@@ -68,30 +68,30 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
         public static readonly IDictionary<TypeChangementDépartementEditorial, string> TypeChangementDépartementEditorialDict =
             new Dictionary<TypeChangementDépartementEditorial, string>
                 {
-                    {TypeChangementDépartementEditorial.DepartementAjoute, "ajouté"},
-                    {TypeChangementDépartementEditorial.DepartementSupprime, "supprimé"},
-                    {TypeChangementDépartementEditorial.DepartementModifie, "modifié"}
+                    {TypeChangementDépartementEditorial.Ajouté, "ajouté"},
+                    {TypeChangementDépartementEditorial.Supprimé, "supprimé"},
+                    {TypeChangementDépartementEditorial.Modifié, "modifié"}
                 };
         public static readonly IDictionary<TypeChangementActeurJuridique, string> TypeChangementActeurJuridiqueDict =
             new Dictionary<TypeChangementActeurJuridique, string>
                 {
-                    {TypeChangementActeurJuridique.ActeurAjoute, "ajouté"},
-                    {TypeChangementActeurJuridique.ActeurSupprime, "supprimé"},
-                    {TypeChangementActeurJuridique.ActeurModifie, "modifié"}
+                    {TypeChangementActeurJuridique.Ajouté, "ajouté"},
+                    {TypeChangementActeurJuridique.Supprimé, "supprimé"},
+                    {TypeChangementActeurJuridique.Modifié, "modifié"}
                 };
         public static readonly IDictionary<TypeChangementDépartementCommercial, string> TypeChangementDépartementCommercialDict =
             new Dictionary<TypeChangementDépartementCommercial, string>
                 {
-                    {TypeChangementDépartementCommercial.DepartementAjoute, "ajouté"},
-                    {TypeChangementDépartementCommercial.DepartementSupprime, "supprimé"},
-                    {TypeChangementDépartementCommercial.DepartementModifie, "modifié"}
+                    {TypeChangementDépartementCommercial.Ajouté, "ajouté"},
+                    {TypeChangementDépartementCommercial.Supprimé, "supprimé"},
+                    {TypeChangementDépartementCommercial.Modifié, "modifié"}
                 };
         public static readonly IDictionary<TypeChangementEnregistrement, string> TypeChangementEnregistrementDict =
             new Dictionary<TypeChangementEnregistrement, string>
                 {
-                    {TypeChangementEnregistrement.EnregistrementAjoute, "ajouté"},
-                    {TypeChangementEnregistrement.EnregistrementSupprime, "supprimé"},
-                    {TypeChangementEnregistrement.EnregistrementModifie, "modifié"}
+                    {TypeChangementEnregistrement.Ajouté, "ajouté"},
+                    {TypeChangementEnregistrement.Supprimé, "supprimé"},
+                    {TypeChangementEnregistrement.Modifié, "modifié"}
                 };
         /// <summary>
         /// The last two codes are camel-case identifiers without accents, unlike the accented
@@ -100,18 +100,18 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
         public static readonly IDictionary<TypeChangementŒuvre, string> TypeChangementŒuvreDict =
             new Dictionary<TypeChangementŒuvre, string>
                 {
-                    {TypeChangementŒuvre.OeuvreAjoutee, "ajouté"},
-                    {TypeChangementŒuvre.OeuvreSupprimee, "supprimé"},
-                    {TypeChangementŒuvre.OeuvreModifiee, "modifié"},
+                    {TypeChangementŒuvre.Ajouté, "ajouté"},
+                    {TypeChangementŒuvre.Supprimé, "supprimé"},
+                    {TypeChangementŒuvre.Modifié, "modifié"},
                     {TypeChangementŒuvre.OeuvreMaitreChanged, "oeuvreMaitreChanged"},
                     {TypeChangementŒuvre.OeuvreIdentiqueChanged, "oeuvreIdentiqueChanged"}
                 };
         public static readonly IDictionary<TypeChangementMatière, string> TypeChangementMatièreDict =
             new Dictionary<TypeChangementMatière, string>
                 {
-                    {TypeChangementMatière.MatiereAjoutee, "ajouté"},
-                    {TypeChangementMatière.MatiereSupprimee, "supprimé"},
-                    {TypeChangementMatière.MatiereModifie, "modifié"}
+                    {TypeChangementMatière.Ajouté, "ajouté"},
+                    {TypeChangementMatière.Supprimé, "supprimé"},
+                    {TypeChangementMatière.Modifié, "modifié"}
                 };
         /// <summary>
         /// These codes mix accented text ("signalétiqueExterne") and plain ASCII. Exports written
@@ -120,12 +120,12 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
         public static readonly IDictionary<TypeChangementSérie, string> TypeChangementSérieDict =
             new Dictionary<TypeChangementSérie, string>
                 {
-                    {TypeChangementSérie.SerieAjoutee, "ajouté"},
-                    {TypeChangementSérie.SerieSupprimee, "supprimé"},
-                    {TypeChangementSérie.SerieModifiee, "modifié"},
-                    {TypeChangementSérie.SerieTitreExterneChange, "titreExterne"},
-                    {TypeChangementSérie.SerieSignaletiqueExterneChange, "signalétiqueExterne"},
-                    {TypeChangementSérie.SerieLiaisonCollectionChange, "lienCollection"}
+                    {TypeChangementSérie.Ajouté, "ajouté"},
+                    {TypeChangementSérie.Supprimé, "supprimé"},
+                    {TypeChangementSérie.Modifié, "modifié"},
+                    {TypeChangementSérie.TitreExterne, "titreExterne"},
+                    {TypeChangementSérie.SignalétiqueExterne, "signalétiqueExterne"},
+                    {TypeChangementSérie.LienCollection, "lienCollection"}
                 };
         /// <summary>
         /// The entries are not in add, delete, modify order, and "modifié" comes last. Dictionary
@@ -135,20 +135,20 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
         public static readonly IDictionary<TypeChangementMarque, string> TypeChangementMarqueDict =
             new Dictionary<TypeChangementMarque, string>
                 {
-                    {TypeChangementMarque.MarqueAjoutee, "ajouté"},
-                    {TypeChangementMarque.MarqueSupprimee, "supprimé"},
-                    {TypeChangementMarque.MarqueSignaletiqueExterneChange, "signalétiqueExterne"},
-                    {TypeChangementMarque.MarqueSegmentISBNChange, "segmentISBN"},
-                    {TypeChangementMarque.MarqueMoyenDeLiaisonChange, "moyenDeLiaison"},
-                    {TypeChangementMarque.MarqueCommercialisationChange, "commercialisation"},
-                    {TypeChangementMarque.MarqueModifiee, "modifié"}
+                    {TypeChangementMarque.Ajouté, "ajouté"},
+                    {TypeChangementMarque.Supprimé, "supprimé"},
+                    {TypeChangementMarque.SignalétiqueExterne, "signalétiqueExterne"},
+                    {TypeChangementMarque.SegmentISBN, "segmentISBN"},
+                    {TypeChangementMarque.MoyenDeLiaison, "moyenDeLiaison"},
+                    {TypeChangementMarque.Commercialisation, "commercialisation"},
+                    {TypeChangementMarque.Modifié, "modifié"}
                 };
         public static readonly IDictionary<TypeChangementAuteur, string> TypeChangementAuteurDict =
             new Dictionary<TypeChangementAuteur, string>
                 {
-                    {TypeChangementAuteur.AuteurAjoute, "ajouté"},
-                    {TypeChangementAuteur.AuteurSupprime, "supprimé"},
-                    {TypeChangementAuteur.AuteurModifie, "modifié"}
+                    {TypeChangementAuteur.Ajouté, "ajouté"},
+                    {TypeChangementAuteur.Supprimé, "supprimé"},
+                    {TypeChangementAuteur.Modifié, "modifié"}
                 };
     }
 }

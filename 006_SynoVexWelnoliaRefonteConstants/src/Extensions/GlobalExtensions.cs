@@ -45,10 +45,10 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
         public static readonly IDictionary<byte, string> EtatDict =
             new Dictionary<byte, string>
                 {
-                    {Etat.Proposé.GetId(), "propose"},
-                    {Etat.ÀVérifier.GetId(), "aVerifier"},
-                    {Etat.Classé.GetId(), "classe"},
-                    {Etat.Validé.GetId(), "valide"}
+                    {Etat.Propose.GetId(), "propose"},
+                    {Etat.AVerifier.GetId(), "aVerifier"},
+                    {Etat.Classe.GetId(), "classe"},
+                    {Etat.Valide.GetId(), "valide"}
                 };
 
         public static readonly IDictionary<byte, string> NiveauLiaisonObvoLioDict =
@@ -56,8 +56,8 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
                 {
                     {NiveauLiaisonObvoLio.WelnoliaPur.GetId(), "welnoliaPur"},
                     {NiveauLiaisonObvoLio.MixteDouteux.GetId(), "mixteDouteux"},
-                    {NiveauLiaisonObvoLio.MixteCalculé.GetId(), "mixteCalcule"},
-                    {NiveauLiaisonObvoLio.MixteConfirmé.GetId(), "mixteConfirme"},
+                    {NiveauLiaisonObvoLio.MixteCalcule.GetId(), "mixteCalcule"},
+                    {NiveauLiaisonObvoLio.MixteConfirme.GetId(), "mixteConfirme"},
                     {NiveauLiaisonObvoLio.ObvoLioPur.GetId(), "obvolioPur"},
                     {NiveauLiaisonObvoLio.WelnoliaUniquement.GetId(), "welnoliaUniquement"},
                     {NiveauLiaisonObvoLio.CandidatMixte.GetId(), "candidatMixte"}
@@ -72,7 +72,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
             new Dictionary<byte, string>
                 {
                     {Source.Welnolia.GetId(), "welnolia"},
-                    {Source.Obvolio.GetId(), "obvolio"},
+                    {Source.ObvoLio.GetId(), "obvolio"},
                     {3, "obsoleteMixte"},
                     {Source.Velralor.GetId(), "velralor"},
                     {Source.ImportEditeur.GetId(), "importEditeur"},

@@ -27,9 +27,9 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
         public static readonly IDictionary<TypeChangement, string> TypeChangementDict =
             new Dictionary<TypeChangement, string>
                 {
-                    {TypeChangement.Ajout, "ajoute"},
-                    {TypeChangement.Modification, "modifie"},
-                    {TypeChangement.Suppression, "supprime"}
+                    {TypeChangement.Ajouté, "ajoute"},
+                    {TypeChangement.Modifié, "modifie"},
+                    {TypeChangement.Supprimé, "supprime"}
                 };
         /// <summary>
         /// The author change type splits a modification into one that changes the form and one that
@@ -38,10 +38,10 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
         public static readonly IDictionary<TypeChangementAuteur, string> TypeChangementAuteurDict =
             new Dictionary<TypeChangementAuteur, string>
                 {
-                    {TypeChangementAuteur.Ajout, "ajoute"},
-                    {TypeChangementAuteur.ModificationSansForme, "modifieSansForme"},
-                    {TypeChangementAuteur.ModificationForme, "modifieForme"},
-                    {TypeChangementAuteur.Suppression, "supprime"}
+                    {TypeChangementAuteur.Ajouté, "ajoute"},
+                    {TypeChangementAuteur.ModifiéSansForme, "modifieSansForme"},
+                    {TypeChangementAuteur.ModifiéForme, "modifieForme"},
+                    {TypeChangementAuteur.Supprimé, "supprime"}
                 };
     }
 }

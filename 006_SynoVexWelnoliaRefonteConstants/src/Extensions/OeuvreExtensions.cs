@@ -35,10 +35,10 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
         public static readonly IDictionary<TypeEnum, string> TypeEnumDict =
             new Dictionary<TypeEnum, string>
                 {
-                    {TypeEnum.I, "I"},
-                    {TypeEnum.P, "P"},
-                    {TypeEnum.D, "D"},
-                    {TypeEnum.S, "S"}
+                    {TypeEnum.Inconnu, "I"},
+                    {TypeEnum.Princeps, "P"},
+                    {TypeEnum.Dérivée, "D"},
+                    {TypeEnum.Secondaire, "S"}
                 };
     }
 }

@@ -25,7 +25,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
             return (short) activitePrincipale;
         }
 
-        public static short GetId(this Produit produit)
+        public static short GetId(this Societe.Produit produit)
         {
             return (short) produit;
         }
@@ -79,7 +79,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.Extensions
         public static readonly IDictionary<short, string> ProduitDict =
             new Dictionary<short, string>
                 {
-                    {Produit.Livres.GetId(), "livres"},
+                    {Societe.Produit.Livres.GetId(), "livres"},
                 };
         public static readonly IDictionary<byte, string> TypeAnnonceurLHDict =
             new Dictionary<byte, string>
