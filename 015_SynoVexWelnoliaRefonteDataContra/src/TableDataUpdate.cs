@@ -19,7 +19,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.MoyenDeLiaison;
 using SynoVex.Welnolia.Refonte.DataContracts.Oeuvre;
 using SynoVex.Welnolia.Refonte.DataContracts.Personne;
 using SynoVex.Welnolia.Refonte.DataContracts.Serie;
-using SynoVex.Welnolia.Refonte.DataContracts.Société;
 using SynoVex.Welnolia.Refonte.DataContracts.DescriptionPhysique;
 using SynoVex.Welnolia.Refonte.DataContracts.Systeme;
 using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo;

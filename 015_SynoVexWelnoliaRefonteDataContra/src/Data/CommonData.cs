@@ -178,40 +178,40 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data {
             // cannot read back.
             get {
                 switch (IdTypeEntite) {
-                    case (byte) ListeEntites.ActeurJuridique:
-                        return ActeurJuridique.NoCalipse(Id);
-                    case (byte) ListeEntites.Auteur:
+                    case TypeEntite.IdActeurJuridique:
+                        return Constants.Societe.ActeurJuridique.NoCalipse(Id);
+                    case TypeEntite.IdAuteur:
                         return ToString();
-                    case (byte) ListeEntites.Collectivite:
-                        return Collectivite.NoCalipseAuteur(Id);
-                    case (byte) ListeEntites.Congres:
-                        return Congres.NoCalipseAuteur(Id);
-                    case (byte) ListeEntites.Contact:
-                        return Contact.NoCalipse(Id);
-                    case (byte) ListeEntites.DepartementCommercial:
+                    case TypeEntite.IdCollectivite:
+                        return Constants.Collectivite.Collectivite.NoCalipseAuteur(Id);
+                    case TypeEntite.IdCongres:
+                        return Constants.Congres.Congres.NoCalipseAuteur(Id);
+                    case TypeEntite.IdContact:
+                        return Constants.Contact.Contact.NoCalipse(Id);
+                    case TypeEntite.IdDepartementCommercial:
                         return DepartementCommercial.NoCalipse(Id);
-                    case (byte) ListeEntites.DepartementEditorial:
+                    case TypeEntite.IdDepartementEditorial:
                         return DepartementEditorial.NoCalipse(Id);
-                    case (byte) ListeEntites.Marque:
+                    case TypeEntite.IdMarque:
                         return Marque.NoCalipse(Id);
-                    case (byte) ListeEntites.MatiereChronologique:
+                    case TypeEntite.IdMatiereChrono:
                         return Chronologique.NoCalipseMatiere(Id);
-                    case (byte) ListeEntites.MatiereNomCommun:
+                    case TypeEntite.IdMatiereNomCommun:
                         return NomCommun.NoCalipseMatiere(Id);
-                    case (byte) ListeEntites.MatiereNomGeographique:
+                    case TypeEntite.IdMatiereGeo:
                         return Geographique.NoCalipseMatiere(Id);
-                    case (byte) ListeEntites.MatiereOeuvre:
+                    case TypeEntite.IdMatiereOeuvre:
                         return Constants.Matiere.Oeuvre.NoCalipseMatiere(Id);
-                    case (byte) ListeEntites.MatiereSerie:
+                    case TypeEntite.IdMatiereSerie:
                         return Constants.Matiere.Serie.NoCalipseMatiere(Id);
-                    case (byte) ListeEntites.Oeuvre:
+                    case TypeEntite.IdOeuvre:
                         return Constants.Oeuvre.Oeuvre.NoCalipse(Id);
-                    case (byte) ListeEntites.PersonnePhysique:
+                    case TypeEntite.IdPersonnePhysique:
                         return Constants.Personne.Personne.NoCalipseAuteur(Id);
-                    case (byte) ListeEntites.Serie:
+                    case TypeEntite.IdSerie:
                         return Constants.Serie.Serie.NoCalipse(Id);
-                    case (byte) ListeEntites.Enregistrement:
-                        return Constants.Enregistrement.Enregistrement.NoCalipse(Id);
+                    case TypeEntite.IdEnregistrement:
+                        return Constants.Enregistrement.Enregistrement.NoCalipse(Id, false);
                     default:
                         return ToString();
                 }
@@ -291,29 +291,29 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data {
         #region NewForXXX factory methods
         // sorted by IdTypeEntite's name
 
-        public static EntiteReference NewForActeurJuridique(int id) => new EntiteReference((byte) ListeEntites.ActeurJuridique, id);
-        public static EntiteReference NewForAuteur(int id) => new EntiteReference((byte) ListeEntites.Auteur, id);
-        public static EntiteReference NewForCollectivite(int id) => new EntiteReference((byte) ListeEntites.Collectivite, id);
-        public static EntiteReference NewForCongres(int id) => new EntiteReference((byte) ListeEntites.Congres, id);
-        public static EntiteReference NewForContact(int id) => new EntiteReference((byte) ListeEntites.Contact, id);
-        public static EntiteReference NewForControleAction(int id) => new EntiteReference((byte) ListeEntites.ControleAction, id);
-        public static EntiteReference NewForDepartementCommercial(int id) => new EntiteReference((byte) ListeEntites.DepartementCommercial, id);
-        public static EntiteReference NewForDepartementEditorial(int id) => new EntiteReference((byte) ListeEntites.DepartementEditorial, id);
-        public static EntiteReference NewForEnregistrement(int id) => new EntiteReference((byte) ListeEntites.Enregistrement, id);
-        public static EntiteReference NewForExposition(int id) => new EntiteReference((byte) ListeEntites.Exposition, id);
-        public static EntiteReference NewForLot(int id) => new EntiteReference((byte) ListeEntites.LotControleAction, id);
-        public static EntiteReference NewForMarque(int id) => new EntiteReference((byte) ListeEntites.Marque, id);
-        public static EntiteReference NewForMatiereAutorite(int id) => new EntiteReference((byte) ListeEntites.MatiereAutorite, id);
-        public static EntiteReference NewForMatiereChronologique(int id) => new EntiteReference((byte) ListeEntites.MatiereChronologique, id);
-        public static EntiteReference NewForMatiereNomCommun(int id) => new EntiteReference((byte) ListeEntites.MatiereNomCommun, id);
-        public static EntiteReference NewForMatiereGenreForme(int id) => new EntiteReference((byte) ListeEntites.MatiereGenreForme, id);
-        public static EntiteReference NewForMatiereNomGeographique(int id) => new EntiteReference((byte) ListeEntites.MatiereNomGeographique, id);
-        public static EntiteReference NewForMatiereOeuvre(int id) => new EntiteReference((byte) ListeEntites.MatiereOeuvre, id);
-        public static EntiteReference NewForMatiereSerie(int id) => new EntiteReference((byte) ListeEntites.MatiereSerie, id);
-        public static EntiteReference NewForOeuvre(int id) => new EntiteReference((byte) ListeEntites.Oeuvre, id);
-        public static EntiteReference NewForPersonnePhysique(int id) => new EntiteReference((byte) ListeEntites.PersonnePhysique, id);
-        public static EntiteReference NewForSerie(int id) => new EntiteReference((byte) ListeEntites.Serie, id);
-        public static EntiteReference NewForTitreForme(int id) => new EntiteReference((byte) ListeEntites.TitreForme, id);
+        public static EntiteReference NewForActeurJuridique(int id) => new EntiteReference(TypeEntite.IdActeurJuridique, id);
+        public static EntiteReference NewForAuteur(int id) => new EntiteReference(TypeEntite.IdAuteur, id);
+        public static EntiteReference NewForCollectivite(int id) => new EntiteReference(TypeEntite.IdCollectivite, id);
+        public static EntiteReference NewForCongres(int id) => new EntiteReference(TypeEntite.IdCongres, id);
+        public static EntiteReference NewForContact(int id) => new EntiteReference(TypeEntite.IdContact, id);
+        public static EntiteReference NewForControleAction(int id) => new EntiteReference(TypeEntite.IdControleAction, id);
+        public static EntiteReference NewForDepartementCommercial(int id) => new EntiteReference(TypeEntite.IdDepartementCommercial, id);
+        public static EntiteReference NewForDepartementEditorial(int id) => new EntiteReference(TypeEntite.IdDepartementEditorial, id);
+        public static EntiteReference NewForEnregistrement(int id) => new EntiteReference(TypeEntite.IdEnregistrement, id);
+        public static EntiteReference NewForExposition(int id) => new EntiteReference(TypeEntite.IdExposition, id);
+        public static EntiteReference NewForLot(int id) => new EntiteReference(TypeEntite.IdLot, id);
+        public static EntiteReference NewForMarque(int id) => new EntiteReference(TypeEntite.IdMarque, id);
+        public static EntiteReference NewForMatiereAutorite(int id) => new EntiteReference(TypeEntite.IdMatiereAutorite, id);
+        public static EntiteReference NewForMatiereChronologique(int id) => new EntiteReference(TypeEntite.IdMatiereChrono, id);
+        public static EntiteReference NewForMatiereNomCommun(int id) => new EntiteReference(TypeEntite.IdMatiereNomCommun, id);
+        public static EntiteReference NewForMatiereGenreForme(int id) => new EntiteReference(TypeEntite.IdMatiereGenreForme, id);
+        public static EntiteReference NewForMatiereNomGeographique(int id) => new EntiteReference(TypeEntite.IdMatiereGeo, id);
+        public static EntiteReference NewForMatiereOeuvre(int id) => new EntiteReference(TypeEntite.IdMatiereOeuvre, id);
+        public static EntiteReference NewForMatiereSerie(int id) => new EntiteReference(TypeEntite.IdMatiereSerie, id);
+        public static EntiteReference NewForOeuvre(int id) => new EntiteReference(TypeEntite.IdOeuvre, id);
+        public static EntiteReference NewForPersonnePhysique(int id) => new EntiteReference(TypeEntite.IdPersonnePhysique, id);
+        public static EntiteReference NewForSerie(int id) => new EntiteReference(TypeEntite.IdSerie, id);
+        public static EntiteReference NewForTitreForme(int id) => new EntiteReference(TypeEntite.IdTitreForme, id);
         #endregion
     }
 
@@ -333,6 +333,14 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data {
 
         public EntiteReferenceLibelle(byte idTypeEntite, int id, string libelle)
             : this(new EntiteReference(idTypeEntite, id), libelle) {
+        }
+
+        public EntiteReferenceLibelle(byte idTypeEntite, int id)
+            : this(idTypeEntite, id, null) {
+        }
+
+        public EntiteReferenceLibelle(EntiteReference entiteReference)
+            : this(entiteReference, null) {
         }
 
         public EntiteReferenceLibelle(EntiteReference entiteReference, string libelle) {

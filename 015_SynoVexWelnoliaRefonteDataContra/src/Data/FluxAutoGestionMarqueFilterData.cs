@@ -196,7 +196,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data
             SubscribeCheckList(TypeListOU);
             SubscribeCheckList(TypeListSAUF);
             // Only ET and OU are offered as modes, matched by the enum name text.
-            ModeList = new ObservableCollection<IdLibelle<byte>>(FluxAutoMarqueGestionFilterModeExtensions.GetDictionnary().Where(m => m.Value == FluxAutoMarqueGestionFilterMode.ET.ToString() || m.Value == FluxAutoMarqueGestionFilterMode.OU.ToString()).Select(obj => IdLibelle.New<byte>(obj.Key, obj.Value)));
+            ModeList = new ObservableCollection<IdLibelle<byte>>(FluxAutoMarqueGestionFilterOperateurExtensions.GetDictionnary().Where(m => m.Value == FluxAutoMarqueGestionFilterOperateur.Et.ToString() || m.Value == FluxAutoMarqueGestionFilterOperateur.Ou.ToString()).Select(obj => IdLibelle.New<byte>(obj.Key, obj.Value)));
             // Priorities 1 to 10, shown as their own numbers, e.g. id 3 with label "3".
             PrioriteList = new ObservableCollection<IdLibelle<byte>>(Enumerable.Range(1, 10).Select(obj => IdLibelle.New((byte)obj, obj.ToString())));
 

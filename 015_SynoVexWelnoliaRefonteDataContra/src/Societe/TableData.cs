@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Linq;
 using System.Runtime.Serialization;
 using SynoVex.Welnolia.Refonte.Constants;
-using SynoVex.Welnolia.Refonte.Constants.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.ActeurJuridique;
 using SynoVex.Welnolia.Refonte.DataContracts.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Collectivite;
@@ -17,9 +16,7 @@ using SynoVex.Welnolia.Refonte.DataContracts.Matiere;
 using SynoVex.Welnolia.Refonte.DataContracts.MoyenDeLiaison;
 using SynoVex.Welnolia.Refonte.DataContracts.Oeuvre;
 using SynoVex.Welnolia.Refonte.DataContracts.Serie;
-using SynoVex.Welnolia.Refonte.DataContracts.Société;
 using SynoVex.Utility.ViewModels;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Global;
 using SynoVex.Welnolia.Refonte.DataContracts.Systeme;
 using SynoVex.Welnolia.Refonte.DataContracts.Enregistrement;
 

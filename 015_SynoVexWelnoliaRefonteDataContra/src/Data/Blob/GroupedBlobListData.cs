@@ -11,11 +11,11 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Blob
 	public class GroupedBlobListData : EntiteReferenceLibelle
 	{
 		/// <summary>
-		/// The label is always empty and the entity type is always EnregistrementDemat; only the id
+		/// The label is always empty and the entity type is always Enregistrement; only the id
 		/// varies.
 		/// </summary>
 		public GroupedBlobListData(int id)
-			: base((byte)Constants.Entite.EnregistrementDemat, id, "")
+			: base(Constants.Global.TypeEntite.IdEnregistrement, id, "")
 		{
 		}
 

@@ -33,7 +33,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Contact
         /// <summary>
         /// The base reference is typed as a contact, with the same id as IdContact.
         /// </summary>
-        public ContactData(int idContact, string libelle) : base(new EntiteReference((byte)Systeme.TypeEntite.Contact, idContact), libelle)
+        public ContactData(int idContact, string libelle) : base(new EntiteReference(Constants.Global.TypeEntite.IdContact, idContact), libelle)
         {
             IdContact = idContact;
             // Both link lists start empty and cannot be replaced, only filled.

@@ -1,6 +1,7 @@
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
+using SynoVex.Welnolia.Refonte.DataContracts.Indexation;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

@@ -109,7 +109,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto
         /// The base reference is typed ISU with the same id as IdIsu, so the two ids always match
         /// once built.
         /// </summary>
-        public FluxAutoEnregistrementListData(int id) : base((byte)TypeEnregistrement.ISU, id)
+        public FluxAutoEnregistrementListData(int id) : base(Constants.Global.TypeEntite.IdIsu, id)
         {
             IdIsu = id;
         }

@@ -71,7 +71,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto
         /// The base reference is built with type Fichier and the same id as IdFichier, so links to
         /// this row point at the file.
         /// </summary>
-        public FluxAutoListData(int id) : base((byte)TypeEnregistrement.Fichier, id)
+        public FluxAutoListData(int id) : base(Constants.Global.TypeEntite.IdFichier, id)
         {
             IdFichier = id;
         }

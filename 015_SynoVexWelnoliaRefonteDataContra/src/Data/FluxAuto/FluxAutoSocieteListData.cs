@@ -55,7 +55,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto
         /// The base entity reference is typed as a file, and its id is the same value as IdFichier,
         /// so the two must be kept in step.
         /// </summary>
-        public FluxAutoSocieteListData(int id) : base((byte)TypeEnregistrement.Fichier, id)
+        public FluxAutoSocieteListData(int id) : base(Constants.Global.TypeEntite.IdFichier, id)
         {
             IdFichier = id;
         }

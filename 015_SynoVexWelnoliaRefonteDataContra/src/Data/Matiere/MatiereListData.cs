@@ -64,7 +64,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere
         /// EntiteReferenceOrigin stays null.
         /// </summary>
         public MatiereListData(int id)
-            : base((byte)Systeme.TypeEntite.MatiereAutorite, id)
+            : base(Constants.Global.TypeEntite.IdMatiereAutorite, id)
         {
             IdCategorieSubDiv = new List<byte>();
         }

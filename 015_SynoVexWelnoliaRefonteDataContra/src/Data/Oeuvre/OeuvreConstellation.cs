@@ -23,7 +23,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Oeuvre
 			{
 				// Auteur must be set whenever IdCategorie is non-zero, or this throws a
 				// NullReferenceException.
-				return (IdCategorie != 0 ) ? new EntiteReference((byte)Constants.Entite.Auteur, this.Auteur.Id) : null;
+				return (IdCategorie != 0 ) ? new EntiteReference(Constants.Global.TypeEntite.IdAuteur, this.Auteur.Id) : null;
 			}
 		}
 	}

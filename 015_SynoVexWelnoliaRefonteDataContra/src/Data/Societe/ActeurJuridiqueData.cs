@@ -160,7 +160,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Societe
 		/// are read.
 		/// </summary>
 		public ActeurJuridiqueData(int idActeurJuridique)
-			: base(new EntiteReference((byte)SynoVex.Welnolia.Refonte.Constants.Global.TypeEntite.ACTEUR_JURIDIQUE, idActeurJuridique))
+			: base(new EntiteReference(SynoVex.Welnolia.Refonte.Constants.Global.TypeEntite.IdActeurJuridique, idActeurJuridique))
 		{
 			IdActeurJuridique = idActeurJuridique;
 			// Lists with private setters are created here so callers can add to them without null

@@ -56,7 +56,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Societe
 		/// No list is initialised; all reference members start null.
 		/// </summary>
 		public DepartementCommercialData(int idDepartementCommercial)
-			: base(new EntiteReference((byte)SynoVex.Welnolia.Refonte.Constants.Global.TypeEntite.DEPARTEMENT_COMMERCIAL, idDepartementCommercial))
+			: base(new EntiteReference(SynoVex.Welnolia.Refonte.Constants.Global.TypeEntite.IdDepartementCommercial, idDepartementCommercial))
 		{
 			IdDepartementCommercial = idDepartementCommercial;
 		}

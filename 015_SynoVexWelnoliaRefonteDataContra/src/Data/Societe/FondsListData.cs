@@ -23,6 +23,6 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Societe
         /// Nullable, so a missing status is distinct from any Statut value.
         /// </summary>
         [DataMember]
-        public Global.Statut? Statut { get; set; }
+        public Constants.Global.Statut? Statut { get; set; }
     }
 }

@@ -29,7 +29,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.TitreForme
 			[DataMember]
 			public IdCodeLibelle<int> Personne { get; set; }
 			[DataMember]
-			public Global.Etat Etat { get; set; }
+			public Constants.Global.Etat Etat { get; set; }
 		}
 
 		[DataContract]
@@ -44,7 +44,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.TitreForme
 			[DataMember]
 			public IList<IdCodeLibelle<int>> CollectiviteOrganisatriceList { get; set; }
 			[DataMember]
-			public Global.Etat Etat { get; set; }
+			public Constants.Global.Etat Etat { get; set; }
 		}
 
 		/// <summary>

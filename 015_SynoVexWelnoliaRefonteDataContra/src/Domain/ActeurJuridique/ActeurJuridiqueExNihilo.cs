@@ -4,7 +4,6 @@ using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ActeurJuridique;
 using Statut = SynoVex.Welnolia.Refonte.Constants.Global.Statut;
 using Source = SynoVex.Welnolia.Refonte.Constants.Global.Source;
-using Internationalisation = SynoVex.Welnolia.Refonte.Constants.Global.Internationalisation;
 
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.ActeurJuridique
@@ -25,11 +24,11 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.ActeurJuridique
             // DateDebut is a string and starts empty rather than as a date.
             DateDebut = string.Empty;
             // Source is not set here and keeps its enum default.
-            Statut = Statut.NonRenseigné;
+            Statut = Statut.Inconnu;
             IdLocaliteNationalite = 0;
             // GetId results are cast to short, so these ids must fit in a short.
-            IdActivitePrincipale = (short) Constants.Societe.ActivitePrincipale.NonRenseignee.GetId();
-            IdActiviteEdition = (short) Constants.Societe.ActiviteEdition.NonRenseigne.GetId();
+            IdActivitePrincipale = (short) Constants.Societe.ActivitePrincipale.Inconnu.GetId();
+            IdActiviteEdition = (short) Constants.Societe.ActiviteEdition.Inconnu.GetId();
             TermeRejete = string.Empty;
             IdentifiantNationalList = new List<ActeurJuridiqueSignaletique.LocalIdentifiantNational>();
         }

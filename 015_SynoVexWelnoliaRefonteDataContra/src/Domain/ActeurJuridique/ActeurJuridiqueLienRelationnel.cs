@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ActeurJuridique;
-using int_le = System.Int32Element<SynoVex.Utility.Language.Messages.ActeurJuridiqueMess>;
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.ActeurJuridique
 {

@@ -1,4 +1,3 @@
-using SynoVex.Welnolia.Refonte.Constants.Référentiel;
 using SynoVex.Welnolia.Refonte.Constants.Societe;
 using System.Runtime.Serialization;
 

@@ -1,8 +1,6 @@
 using System.Runtime.Serialization;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere;
-using TypeLiaison = SynoVex.Welnolia.Refonte.Constants.Matiere.TypeLiaison;
-using SourceAuthority = SynoVex.Welnolia.Refonte.Constants.Matiere.SourceAuthority;
 using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Oeuvre;
 using OeuvreConstantes = SynoVex.Welnolia.Refonte.Constants.Oeuvre.Oeuvre;

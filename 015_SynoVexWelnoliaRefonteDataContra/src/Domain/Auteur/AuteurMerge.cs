@@ -6,7 +6,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.ActeurJuridique;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Oeuvre;
 using OeuvreConstantes = SynoVex.Welnolia.Refonte.Constants.Oeuvre.Oeuvre;
-using int_le = System.Int32Element<SynoVex.Utility.Language.Messages.AuteurMess>;
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Auteur
 {

@@ -1,7 +1,4 @@
 using System.Runtime.Serialization;
-using Messages = SynoVex.Utility.Language.Messages;
-using Vsxx = SynoVex.Utility.Language.Vsxx;
-using int_le = System.Int32Element<SynoVex.Utility.Language.Messages.AuteurMess>;
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Auteur
 {

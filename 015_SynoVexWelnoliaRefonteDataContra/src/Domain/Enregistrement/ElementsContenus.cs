@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using int_le = System.Int32Element<SynoVex.Utility.Language.Messages.EnregistrementMess>;
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement
 {

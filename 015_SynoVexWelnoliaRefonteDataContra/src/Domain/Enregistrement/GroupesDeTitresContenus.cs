@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction;
-using int_le = System.Int32Element<SynoVex.Utility.Language.Messages.EnregistrementMess>;
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement
 {

@@ -7,8 +7,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ActeurJuridique;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
-using int_le = System.Int32Element<SynoVex.Utility.Language.Messages.EnregistrementMess>;
-using date_le = System.DateTimeElement<SynoVex.Utility.Language.Messages.EnregistrementMess>;
 using date = System.DateTime;
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement

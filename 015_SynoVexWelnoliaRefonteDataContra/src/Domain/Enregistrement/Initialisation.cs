@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using int_le = System.Int32Element<SynoVex.Utility.Language.Messages.EnregistrementMess>;
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement
 {

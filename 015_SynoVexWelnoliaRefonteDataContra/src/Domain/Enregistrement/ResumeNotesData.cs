@@ -4,12 +4,7 @@ using System.Runtime.Serialization;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction;
-using Char = SynoVex.Welnolia.Refonte.Constants.Language.Char;
-using Langue = SynoVex.Welnolia.Refonte.Constants.Language.Langue;
-using le = SynoVex.Utility.Language.Messages.GenericMess;
-using string_le = System.StringElement<SynoVex.Utility.Language.Messages.EnregistrementMess>;
 using Oeuvre = SynoVex.Welnolia.Refonte.Constants.Oeuvre.Oeuvre;
-using LanguageExtensions = SynoVex.Welnolia.Refonte.Constants.Extensions.Language.LanguageExtensions;
 
 namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement
 {

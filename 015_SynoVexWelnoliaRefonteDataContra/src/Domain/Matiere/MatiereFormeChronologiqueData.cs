@@ -10,7 +10,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere {
     /// constructors.
     /// </summary>
     public MatiereFormeChronologiqueData()
-      : base(id: null, idCategorie: 5, idSource: Source.PaeRefonte.GetId()) {
+      : base(id: null, idCategorie: 5, idSource: Source.Welnolia.GetId()) {
       ElementEntree = "";
       DateDebut = "";
       DateFin = "";

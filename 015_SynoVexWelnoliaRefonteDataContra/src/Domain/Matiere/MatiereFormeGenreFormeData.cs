@@ -6,11 +6,11 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere {
   [DataContract]
   public class MatiereFormeGenreFormeData : FormeBaseData {
     /// <summary>
-    /// Category 8 is fixed for this form. The parameterless constructor uses Source.PaeRefonte as
+    /// Category 8 is fixed for this form. The parameterless constructor uses Source.Welnolia as
     /// its source.
     /// </summary>
     public MatiereFormeGenreFormeData()
-      : base(id: null, idCategorie: 8, idSource: Source.PaeRefonte.GetId()) {
+      : base(id: null, idCategorie: 8, idSource: Source.Welnolia.GetId()) {
       ElementEntree = "";
       TermeRejete = "";
       DateDebut = "";

@@ -9,7 +9,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere {
     /// Category 4 is fixed for this form. All strings start empty.
     /// </summary>
     public MatiereFormeGeographiqueData()
-      : base(id: null, idCategorie: 4, idSource: Source.PaeRefonte.GetId()) {
+      : base(id: null, idCategorie: 4, idSource: Source.Welnolia.GetId()) {
       ElementEntree = "";
       TermeRejete = "";
       Localisation1 = "";

@@ -6,11 +6,11 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere {
   [DataContract]
   public class MatiereFormeNomCommunData : FormeBaseData {
     /// <summary>
-    /// Category 1 is fixed for this form. The parameterless constructor uses Source.PaeRefonte as
+    /// Category 1 is fixed for this form. The parameterless constructor uses Source.Welnolia as
     /// its source.
     /// </summary>
     public MatiereFormeNomCommunData()
-      : base(id: null, idCategorie: 1, idSource: Source.PaeRefonte.GetId()) {
+      : base(id: null, idCategorie: 1, idSource: Source.Welnolia.GetId()) {
       ElementEntree = "";
       TermeRejete = "";
       DateDebut = "";

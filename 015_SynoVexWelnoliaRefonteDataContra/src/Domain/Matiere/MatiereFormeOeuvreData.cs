@@ -11,7 +11,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere {
     /// iterate them.
     /// </summary>
     public MatiereFormeOeuvreData()
-      : base(id: null, idCategorie: 6, idSource: Source.PaeRefonte.GetId()) {
+      : base(id: null, idCategorie: 6, idSource: Source.Welnolia.GetId()) {
       NomDirect = "";
       Numerotation = "";
       Patronyme = "";

@@ -15,11 +15,11 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere
 
         /// <summary>
         /// Every form of this kind passes 7 as the base form type. The parameterless constructor
-        /// defaults the source to WelnoliaMetier and leaves the id null, so the form is treated as
+        /// defaults the source to Welnolia and leaves the id null, so the form is treated as
         /// not yet stored.
         /// </summary>
         public MatiereFormeSerieData()
-            : base(null, 7, Source.WelnoliaMetier.GetId())
+            : base(null, 7, Source.Welnolia.GetId())
         {
             // Empty strings rather than null, so the title and qualifier can be used without null
             // checks. This only holds for objects built through a constructor.

@@ -36,11 +36,11 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Societe
 
         public VelralorCreationSociete()
         {
-            // A new legal actor built here is always tagged with the Adhérent source; callers that
+            // A new legal actor built here is always tagged with the Velralor source; callers that
             // need another source must overwrite it after construction.
             ActeurJuridique = new ActeurJuridiqueExNihilo
             {
-                Source = Source.Adhérent
+                Source = Source.Velralor
             };
             // All collections start empty rather than null so the client can add to them without
             // null checks.
