@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using SynoVex.Utility.ViewModels.GridColumns;
+using ColumnDefinition = SynoVex.Utility.ViewModels.GridColumns.ColumnDefinition;
 
 namespace SynoVex.Welnolia.Refonte.UIControls
 {
@@ -134,12 +135,12 @@ namespace SynoVex.Welnolia.Refonte.UIControls
         }
         static void DisconnectHandlers(ColumnDefinitionsViewModel columnDefinitions)
         {
-            columnDefinitions.PropertyChanged -= ColumnDefinitions_PropertyChanged;
+            ((INotifyPropertyChanged)columnDefinitions).PropertyChanged -= ColumnDefinitions_PropertyChanged;
             columnDefinitions.CollectionChanged -= ColumnDefinitions_CollectionChanged;
         }
         static void ConnectHandlers(ColumnDefinitionsViewModel columnDefinitions)
         {
-            columnDefinitions.PropertyChanged += ColumnDefinitions_PropertyChanged;
+            ((INotifyPropertyChanged)columnDefinitions).PropertyChanged += ColumnDefinitions_PropertyChanged;
             columnDefinitions.CollectionChanged += ColumnDefinitions_CollectionChanged;
         }
         static void ColumnDefinitions_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)

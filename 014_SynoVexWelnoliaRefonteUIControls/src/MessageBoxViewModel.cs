@@ -19,7 +19,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
             Message = message;
             switch (reply)
             {
-                case MessageBoxReply.Ok:
+                case MessageBoxReply.OK:
                     OkYesText = "OK";
                     HasNo = false;
                     HasCancel = false;
@@ -27,16 +27,16 @@ namespace SynoVex.Welnolia.Refonte.UIControls
                     // the cancel button.
                     OkYesOnCancel = true;
                     CanClose = true;
-                    m_OkYesReply = MessageBoxReply.Ok;
-                    Reply = MessageBoxReply.Ok;
+                    m_OkYesReply = MessageBoxReply.OK;
+                    Reply = MessageBoxReply.OK;
                     break;
-                case MessageBoxReply.OkCancel:
+                case MessageBoxReply.OKCancel:
                     OkYesText = "OK";
                     HasNo = false;
                     HasCancel = true;
                     OkYesOnCancel = false;
                     CanClose = true;
-                    m_OkYesReply = MessageBoxReply.Ok;
+                    m_OkYesReply = MessageBoxReply.OK;
                     // Closing without pressing a button reports Cancel.
                     Reply = MessageBoxReply.Cancel;
                     break;

@@ -18,7 +18,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
             {
                 return "";
             }
-            return values.IdsToString( s => s, "\n" );
+            return StringUtils.IdsToString( values, s => s, "\n" );
         }
 
         public object ConvertBack( object value, Type targetType, object parameter, CultureInfo culture )
