@@ -23,15 +23,13 @@ namespace ICSharpCode.AvalonEdit.Document
 
     public class DocumentChangeEventArgs : EventArgs
     {
-        public DocumentChangeEventArgs(int offset, int removalLength, int insertionLength)
+        public DocumentChangeEventArgs(int offset, int insertionLength)
         {
             Offset = offset;
-            RemovalLength = removalLength;
             InsertionLength = insertionLength;
         }
 
         public int Offset { get; private set; }
-        public int RemovalLength { get; private set; }
         public int InsertionLength { get; private set; }
     }
 
@@ -66,7 +64,7 @@ namespace ICSharpCode.AvalonEdit.Document
         {
             m_Text = m_Text.Remove(offset, length).Insert(offset, text);
             if (Changed != null)
-                Changed(this, new DocumentChangeEventArgs(offset, length, text.Length));
+                Changed(this, new DocumentChangeEventArgs(offset, text.Length));
         }
 
         public int GetOffset(TextLocation location)

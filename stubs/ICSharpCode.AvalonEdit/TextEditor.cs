@@ -162,7 +162,6 @@ namespace ICSharpCode.AvalonEdit.Editing
 
         public TextViewPosition Position
         {
-            get { return m_TextArea.PositionAt(m_TextArea.CaretIndex); }
             set { m_TextArea.CaretIndex = m_TextArea.GetCharacterIndexFromLineIndex(value.Line - 1) + value.Column - 1; }
         }
     }
