@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreDetails;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreDetails;
 using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
 using SynoVex.Utility;
 using SynoVex.Utility.Extensions;
@@ -195,7 +195,7 @@ namespace SynoVex.Welnolia.Refonte.Models
     private string CheckNeedsTrim(string s, string name)
     {
       // Null, empty or already trimmed text passes; a value such as " abc" fails.
-      if (!s.NeedsTrim())
+      if (!StringUtils.NeedsTrim(s))
         return null;
 
       return $"{name} ne peut pas commencer ni terminer par des espaces";

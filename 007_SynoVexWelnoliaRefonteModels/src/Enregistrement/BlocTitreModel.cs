@@ -379,7 +379,7 @@ namespace SynoVex.Welnolia.Refonte.Models.Enregistrement
 			ContributionAuteurModelList.Select(cam => cam.GetData()).AssignTo(m_BlocTitre.ContributionsAuteurs);
 			// The single Mentions text is split into lines and trimmed before it is stored in the
 			// block. This happens on every GetData call.
-			m_BlocTitre.Mentions = Mentions.SplitAndTrimLines(true);
+			m_BlocTitre.Mentions = StringUtils.SplitAndTrimLines(Mentions, true);
 
 			// The same BlocTitre instance is returned each time, together with all edits made
 			// through the setters.

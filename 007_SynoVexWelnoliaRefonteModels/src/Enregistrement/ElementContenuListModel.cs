@@ -1,8 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Linq;
-using SynoVex.Welnolia.Refonte.DataContracts.ClientSide;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.ElementsContenus;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.ElementsContenus;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels;
 using System.ComponentModel;

@@ -1,5 +1,5 @@
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.ElementsContenus;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.ElementsContenus;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;
 using System;

@@ -75,20 +75,20 @@ namespace SynoVex.Welnolia.Refonte.Models.Enregistrement
         private static IList<IdLibelle<IsuValidation.ConditionManquante>> ConditionData =
             new List<IdLibelle<IsuValidation.ConditionManquante>>()
             {
-                IdLibelle.New(IsuValidation.ConditionManquante.OEUVRE, "Lien vers une œuvre ou un produit"),
-                IdLibelle.New(IsuValidation.ConditionManquante.MARQUE, "Lien vers une marque"),
-                IdLibelle.New(IsuValidation.ConditionManquante.EAN, "Présence d'un EAN"),
-                IdLibelle.New(IsuValidation.ConditionManquante.DATE_PARUTION, "Date de parution renseignée"),
-                IdLibelle.New(IsuValidation.ConditionManquante.INDEX_THEME, "Indexation Thème"),
-                IdLibelle.New(IsuValidation.ConditionManquante.INDEX_GENRE, "Indexation Genre"),
-                IdLibelle.New(IsuValidation.ConditionManquante.INDEX_PUBLIC, "Indexation Public"),
-                IdLibelle.New(IsuValidation.ConditionManquante.INDEX_DEWEY, "Indexation Dewey"),
-                IdLibelle.New(IsuValidation.ConditionManquante.DISPO, "Disponibilité"),
-                IdLibelle.New(IsuValidation.ConditionManquante.ACTION_BLOQUANTE, "Contrôle/Action bloquant"),
-                IdLibelle.New(IsuValidation.ConditionManquante.CONTENUS, "Un produit avec titre non significatif doit avoir des éléments contenus de la même famille"),
-                IdLibelle.New(IsuValidation.ConditionManquante.OP_ANNULABLE_OU_VALIDABLE, "Validation ou annulation des titres de l'oeuvre-produit"),
-                IdLibelle.New(IsuValidation.ConditionManquante.DESCRIPTION_PHYSIQUE, "Description physique non définie"),
-                IdLibelle.New(IsuValidation.ConditionManquante.INCOMPATIBILITE_OEUVRE_PRODUIT_SERIE, "Incompatibilité Œuvre-Produit et première Série"),
+                IdLibelle.New(IsuValidation.ConditionManquante.LienVersOeuvreOuProduit, "Lien vers une œuvre ou un produit"),
+                IdLibelle.New(IsuValidation.ConditionManquante.LienVersMarque, "Lien vers une marque"),
+                IdLibelle.New(IsuValidation.ConditionManquante.PresenceEAN, "Présence d'un EAN"),
+                IdLibelle.New(IsuValidation.ConditionManquante.DateParutionRenseignee, "Date de parution renseignée"),
+                IdLibelle.New(IsuValidation.ConditionManquante.IndexationTheme, "Indexation Thème"),
+                IdLibelle.New(IsuValidation.ConditionManquante.IndexationGenre, "Indexation Genre"),
+                IdLibelle.New(IsuValidation.ConditionManquante.IndexationPublic, "Indexation Public"),
+                IdLibelle.New(IsuValidation.ConditionManquante.IndexationDewey, "Indexation Dewey"),
+                IdLibelle.New(IsuValidation.ConditionManquante.Disponible, "Disponibilité"),
+                IdLibelle.New(IsuValidation.ConditionManquante.ControleActionBlocquant, "Contrôle/Action bloquant"),
+                IdLibelle.New(IsuValidation.ConditionManquante.ProduitNonSignificatifNeedsContenuSameFamille, "Un produit avec titre non significatif doit avoir des éléments contenus de la même famille"),
+                IdLibelle.New(IsuValidation.ConditionManquante.ValidationOuAnnulationTitres, "Validation ou annulation des titres de l'oeuvre-produit"),
+                IdLibelle.New(IsuValidation.ConditionManquante.DescriptionPhysique, "Description physique non définie"),
+                IdLibelle.New(IsuValidation.ConditionManquante.IncompatibilitéŒuvreProduitEtPremièreSérie, "Incompatibilité Œuvre-Produit et première Série"),
 
             }; 
         #endregion

@@ -1,6 +1,7 @@
 namespace SynoVex.Welnolia.Refonte.Models.Enregistrement
 {
 	using SynoVex.Welnolia.Refonte.Constants;
+	using TitreForme = SynoVex.Welnolia.Refonte.Constants.TitreForme;
 	using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 	using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
 	using SynoVex.Welnolia.Refonte.DataContracts.Domain.Personne;
@@ -344,7 +345,7 @@ namespace SynoVex.Welnolia.Refonte.Models.Enregistrement
 			{
 			// AEU keeps the exhibition data and drops the person. The exhibition's title is
 			// re-read from the nested model, or set to null if there is none.
-			case TitreForme.Categorie.AEU:
+			case TitreForme.Categorie.Exposition:
 				m_LiaisonTitreForme.Date = null;
 				m_LiaisonTitreForme.IdPersonne = null;
 				m_LiaisonTitreForme.PropositionPersonneForme = null;
@@ -366,7 +367,7 @@ namespace SynoVex.Welnolia.Refonte.Models.Enregistrement
 
 			// EI never has a host collectivity, person, exhibition or title, whatever path is
 			// used.
-			case TitreForme.Categorie.EI:
+			case TitreForme.Categorie.Traite:
 				m_LiaisonTitreForme.IdCollectiviteAccueil = null;
 				m_LiaisonTitreForme.PropositionCollectiviteAccueilForme = null;
 
@@ -386,7 +387,7 @@ namespace SynoVex.Welnolia.Refonte.Models.Enregistrement
 
 			// EC drops collectivity, city and date every time. It keeps the person only when no
 			// form id is set.
-			case TitreForme.Categorie.EC:
+			case TitreForme.Categorie.Melanges:
 				m_LiaisonTitreForme.IdCollectiviteAccueil = null;
 				m_LiaisonTitreForme.PropositionCollectiviteAccueilForme = null;
 				m_LiaisonTitreForme.Ville = null;
@@ -509,7 +510,7 @@ namespace SynoVex.Welnolia.Refonte.Models.Enregistrement
 				{
 				case "Ville":
 					// City is required for EI and AEU. EC never requires it.
-					if (Categorie == TitreForme.Categorie.EI || Categorie == TitreForme.Categorie.AEU)
+					if (Categorie == TitreForme.Categorie.Traite || Categorie == TitreForme.Categorie.Exposition)
 					{
 						if (String.IsNullOrEmpty(Ville))
 						{
@@ -520,7 +521,7 @@ namespace SynoVex.Welnolia.Refonte.Models.Enregistrement
 
 				case "Date":
 					// Date is required only for EI.
-					if (Categorie == TitreForme.Categorie.EI)
+					if (Categorie == TitreForme.Categorie.Traite)
 					{
 						if (String.IsNullOrEmpty(Date))
 						{
@@ -530,7 +531,7 @@ namespace SynoVex.Welnolia.Refonte.Models.Enregistrement
 					break;
 
 				case "DateDebut":
-					if (Categorie == TitreForme.Categorie.AEU)
+					if (Categorie == TitreForme.Categorie.Exposition)
 					{
 						// A start date is needed only when an end date is given. For example, an
 						// empty start with an end of "1998" is an error. Two empty dates are
@@ -544,7 +545,7 @@ namespace SynoVex.Welnolia.Refonte.Models.Enregistrement
 
 				case "TitreExposition":
 					// For AEU the exhibition title must not be empty.
-					if (Categorie == TitreForme.Categorie.AEU)
+					if (Categorie == TitreForme.Categorie.Exposition)
 					{
 						if (String.IsNullOrEmpty(TitreExposition))
 						{

@@ -169,7 +169,7 @@ namespace SynoVex.Welnolia.Refonte.Models.MoyenDeLiaison
         InstanceData instanceData = InstanceData.Instance;
         // Built again on every read from the shared lookup data; the collection handler raises
         // this name when the ids change.
-        return IdTypeAdresseCollection.IdsToStrings(instanceData.MoyenDeLiaison.TypeAdresseDictionary);
+        return StringUtils.IdsToStrings(IdTypeAdresseCollection, instanceData.MoyenDeLiaison.TypeAdresseDictionary);
       }
     }
     public string AdresseComplet
@@ -203,7 +203,7 @@ namespace SynoVex.Welnolia.Refonte.Models.MoyenDeLiaison
             }
             break;
           case "Ville":
-            if (Ville.IsNullOrWhiteSpace())
+            if (StringUtils.IsNullOrWhiteSpace(Ville))
             {
               return "Champ ville obligatoire";
             }

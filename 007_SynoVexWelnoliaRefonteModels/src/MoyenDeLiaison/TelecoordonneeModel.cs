@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Text.RegularExpressions;
 using SynoVex.Welnolia.Refonte.ClientLayer;
+using InstanceData = SynoVex.Welnolia.Refonte.ClientLayer.InstanceData;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.MoyenDeLiaison;
 using SynoVex.Welnolia.Refonte.Shared.Extensions.MoyenDeLiaison;
 using SynoVex.Utility;
@@ -125,7 +126,7 @@ namespace SynoVex.Welnolia.Refonte.Models.MoyenDeLiaison
             {
               // Only a Valeur that is present goes on to the format check below; an empty one
               // stops here with the required-field message.
-              if (Valeur.IsNullOrWhiteSpace())
+              if (StringUtils.IsNullOrWhiteSpace(Valeur))
                 return "Champ Valeur obligatoire";
               break;
             }

@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
-using SynoVex.Welnolia.Refonte.DataContracts.ClientSide;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Societe;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels;

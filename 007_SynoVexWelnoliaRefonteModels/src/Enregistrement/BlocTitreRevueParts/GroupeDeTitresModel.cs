@@ -1,6 +1,7 @@
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreRevueDetails;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreRevueDetails;
 using SynoVex.Utility;
+using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;
 using System;
 using System.Collections.Generic;
