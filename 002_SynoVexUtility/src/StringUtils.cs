@@ -18,7 +18,7 @@ namespace SynoVex.Utility
             return string.IsNullOrWhiteSpace(s);
         }
 
-        public static bool IsNullOrWhiteSpace(string s)
+        public static bool IsNullOrWhiteSpace(this string s)
         {
             return string.IsNullOrWhiteSpace(s);
         }
@@ -29,7 +29,7 @@ namespace SynoVex.Utility
         /// Returns true only when the first or last character is whitespace; an empty string
         /// returns false.
         /// </summary>
-        public static bool NeedsTrim(string s)
+        public static bool NeedsTrim(this string s)
         {
             if (s == null)
                 throw new ArgumentNullException("s");
@@ -48,7 +48,7 @@ namespace SynoVex.Utility
             return !String.IsNullOrWhiteSpace(s) ? s.Trim() : null;
         }
 
-        public static string NotNull(string s)
+        public static string NotNull(this string s)
         {
             return s ?? "";
         }
@@ -62,7 +62,7 @@ namespace SynoVex.Utility
         /// </summary>
         /// <param name="text">String containing newline characters, can be null.</param>
         /// <param name="suppressEmptyLines">True if empty lines should omitted, false otherwise.</param>
-        public static IList<string> SplitAndTrimLines(string text, bool suppressEmptyLines = false)
+        public static IList<string> SplitAndTrimLines(this string text, bool suppressEmptyLines = false)
         {
             return SplitAndTrimLines(new List<string>(), text, suppressEmptyLines);
         }
@@ -122,7 +122,7 @@ namespace SynoVex.Utility
 
         #region Mapping
 
-        public static IList<string> IdsToStrings<T>(IEnumerable<T> ids, IDictionary<T, string> dictionary)
+        public static IList<string> IdsToStrings<T>(this IEnumerable<T> ids, IDictionary<T, string> dictionary)
         {
             if (ids == null)
                 return null;
@@ -134,7 +134,7 @@ namespace SynoVex.Utility
             return result;
         }
 
-        public static IList<string> IdsToStrings<T>(IEnumerable<T> ids, Func<T, string> idToString)
+        public static IList<string> IdsToStrings<T>(this IEnumerable<T> ids, Func<T, string> idToString)
         {
             if (ids == null)
                 return null;
@@ -146,12 +146,12 @@ namespace SynoVex.Utility
             return result;
         }
 
-        public static string IdsToString<T>(IEnumerable<T> ids, IDictionary<T, string> dictionary, string separator = ", ")
+        public static string IdsToString<T>(this IEnumerable<T> ids, IDictionary<T, string> dictionary, string separator = ", ")
         {
             return IdsToString(ids, dictionary, separator, int.MaxValue, null);
         }
 
-        public static string IdsToString<T>(IEnumerable<T> ids, IDictionary<T, string> dictionary, int max, string overflowSuffix = ", ...")
+        public static string IdsToString<T>(this IEnumerable<T> ids, IDictionary<T, string> dictionary, int max, string overflowSuffix = ", ...")
         {
             return IdsToString(ids, dictionary, ", ", max, overflowSuffix);
         }
@@ -160,7 +160,7 @@ namespace SynoVex.Utility
         /// Empty or missing labels are skipped and not counted toward max; the suffix is added only
         /// when one more id remains after max labels, whether or not it has a label.
         /// </summary>
-        public static string IdsToString<T>(IEnumerable<T> ids, IDictionary<T, string> dictionary, string separator, int max, string overflowSuffix = ", ...")
+        public static string IdsToString<T>(this IEnumerable<T> ids, IDictionary<T, string> dictionary, string separator, int max, string overflowSuffix = ", ...")
         {
             if (ids == null)
                 return null;
@@ -188,23 +188,23 @@ namespace SynoVex.Utility
             return result.ToString();
         }
 
-        public static string IdsToString<T>(IEnumerable<T> ids, string separator = ", ")
+        public static string IdsToString<T>(this IEnumerable<T> ids, string separator = ", ")
         {
             // A null id throws on ToString.
             return IdsToString(ids, id => id.ToString(), separator, int.MaxValue, null);
         }
 
-        public static string IdsToString<T>(IEnumerable<T> ids, Func<T, string> idToLibelle, string separator = ", ")
+        public static string IdsToString<T>(this IEnumerable<T> ids, Func<T, string> idToLibelle, string separator = ", ")
         {
             return IdsToString(ids, idToLibelle, separator, int.MaxValue, null);
         }
 
-        public static string IdsToString<T>(IEnumerable<T> ids, Func<T, string> idToLibelle, int max, string overflowSuffix = ", ...")
+        public static string IdsToString<T>(this IEnumerable<T> ids, Func<T, string> idToLibelle, int max, string overflowSuffix = ", ...")
         {
             return IdsToString(ids, idToLibelle, ", ", max, overflowSuffix);
         }
 
-        public static string IdsToString<T>(IEnumerable<T> ids, Func<T, string> idToLibelle, string separator, int max, string overflowSuffix = ", ...")
+        public static string IdsToString<T>(this IEnumerable<T> ids, Func<T, string> idToLibelle, string separator, int max, string overflowSuffix = ", ...")
         {
             if (ids == null)
                 return null;
@@ -295,7 +295,7 @@ namespace SynoVex.Utility
         /// Stops once the text exceeds 128 characters, so the result can pass 128 by one item plus
         /// the ellipsis. Null mapped values are skipped; throws if ids is null.
         /// </summary>
-        public static string Summarize<T>(IEnumerable<T> ids, Func<T, string> map)
+        public static string Summarize<T>(this IEnumerable<T> ids, Func<T, string> map)
         {
             var sb = new StringBuilder();
             foreach (var id in ids)

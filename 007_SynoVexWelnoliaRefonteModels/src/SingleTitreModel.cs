@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreDetails;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreDetails;
 using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
 using SynoVex.Utility;
 using SynoVex.Utility.Extensions;

@@ -18,7 +18,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
             {
                 return "";
             }
-            return StringUtils.IdsToString( values, s => s, "\n" );
+            return values.IdsToString( s => s, "\n" );
         }
 
         public object ConvertBack( object value, Type targetType, object parameter, CultureInfo culture )

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Text.RegularExpressions;
 using SynoVex.Welnolia.Refonte.ClientLayer;
+using InstanceData = SynoVex.Welnolia.Refonte.ClientLayer.InstanceData;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.MoyenDeLiaison;
 using SynoVex.Welnolia.Refonte.Shared.Extensions.MoyenDeLiaison;
 using SynoVex.Utility;
