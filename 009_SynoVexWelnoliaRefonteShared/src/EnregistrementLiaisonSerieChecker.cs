@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using SynoVex.Welnolia.Refonte.Constants;
+using CategorieSerie = SynoVex.Welnolia.Refonte.Constants.Serie.Categorie;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Utility;
 using CategorieEnregistrement = SynoVex.Welnolia.Refonte.Constants.Enregistrement.CategorieEnregistrement;
@@ -20,11 +20,11 @@ namespace SynoVex.Welnolia.Refonte.Shared
 
 		private static readonly IdLibelle<byte>[] s_OrderedCatégorieIdLibelleList =
 		{
-			IdLibelle.New<byte>(CategorieSerie.REVUE, "Revue"),
-			IdLibelle.New<byte>(CategorieSerie.PUBLICATION_RECURRENTE, "Publication récurrente"),
-			IdLibelle.New<byte>(CategorieSerie.COLLECTION, "Collection"),
-			IdLibelle.New<byte>(CategorieSerie.SECTION_CATALOGUE, "Section de catalogue"),
-			IdLibelle.New<byte>(CategorieSerie.PPV, "PPV")
+			IdLibelle.New<byte>(CategorieSerie.IdRevue, "Revue"),
+			IdLibelle.New<byte>(CategorieSerie.IdPublicationRecurrente, "Publication récurrente"),
+			IdLibelle.New<byte>(CategorieSerie.IdCollection, "Collection"),
+			IdLibelle.New<byte>(CategorieSerie.IdSectionCatalogue, "Section de catalogue"),
+			IdLibelle.New<byte>(CategorieSerie.IdPublicationPlusieursVolumes, "PPV")
 		};
 
 		private static readonly Dictionary<byte, string> s_IdCatégorieToLibelléDictionary = new Dictionary<byte, string>();
@@ -60,12 +60,12 @@ namespace SynoVex.Welnolia.Refonte.Shared
 
 			switch (idCatégorie)
 			{
-				case CategorieSerie.COLLECTION:
-				case CategorieSerie.SECTION_CATALOGUE:
+				case CategorieSerie.IdCollection:
+				case CategorieSerie.IdSectionCatalogue:
 					break;
 
-				case CategorieSerie.REVUE:
-					if (m_CatégorieEnregistrement != CategorieEnregistrement.PERIODIQUE)
+				case CategorieSerie.IdRevue:
+					if (m_CatégorieEnregistrement != CategorieEnregistrement.Revue)
 					{
 						error = "Une série de catégorie « " + s_IdCatégorieToLibelléDictionary[idCatégorie.Value]
 							+ " » ne peut pas être associée à une œuvre ou un produit";
@@ -77,17 +77,17 @@ namespace SynoVex.Welnolia.Refonte.Shared
 					}
 					break;
 
-				case CategorieSerie.PUBLICATION_RECURRENTE:
-				case CategorieSerie.PPV:
-					if (m_CatégorieEnregistrement != CategorieEnregistrement.MONOGRAPHIE
-						&& m_CatégorieEnregistrement != CategorieEnregistrement.GRAND_CATALOGUE)
+				case CategorieSerie.IdPublicationRecurrente:
+				case CategorieSerie.IdPublicationPlusieursVolumes:
+					if (m_CatégorieEnregistrement != CategorieEnregistrement.Oeuvre
+						&& m_CatégorieEnregistrement != CategorieEnregistrement.Produit)
 					{
 						error = "Une série de catégorie « " + s_IdCatégorieToLibelléDictionary[idCatégorie.Value]
 							+ " » ne peut pas être associée à une revue";
 					}
 					break;
 
-				case CategorieSerie.JOURNAL:
+				case CategorieSerie.IdJournal:
 					error = "Une série de catégorie « Journal » ne peut pas être liée";
 					break;
 
@@ -133,14 +133,14 @@ namespace SynoVex.Welnolia.Refonte.Shared
 		{
 			foreach (IdLibelle<byte> choice in s_OrderedCatégorieIdLibelleList)
 			{
-				if (choice.Id == CategorieSerie.REVUE)
+				if (choice.Id == CategorieSerie.IdRevue)
 				{
 					// Cardinalité : 1 pour les revues
-					if (m_CatégorieEnregistrement == CategorieEnregistrement.PERIODIQUE
-						&& CollectionUtils.ItemOrDefault(m_Counts, CategorieSerie.REVUE) != 1)
+					if (m_CatégorieEnregistrement == CategorieEnregistrement.Revue
+						&& CollectionUtils.ItemOrDefault(m_Counts, CategorieSerie.IdRevue) != 1)
 					{
 						m_Errors.Add("Une revue doit avoir exactement une série de catégorie « "
-							+ s_IdCatégorieToLibelléDictionary[CategorieSerie.REVUE] + " »");
+							+ s_IdCatégorieToLibelléDictionary[CategorieSerie.IdRevue] + " »");
 					}
 				}
 				else if (CollectionUtils.ItemOrDefault(m_Counts, choice.Id) > 3)

@@ -22,15 +22,15 @@ namespace SynoVex.Welnolia.Refonte.Shared
 		{
 			switch (idTypeControleAction)
 			{
-				case Constants.FicheDialogue.CAT_IDENTITE_00: // 1040
-				case Constants.FicheDialogue.CAT_TITRE_03: // 1043 
-				case Constants.FicheDialogue.CAT_ELEC_TEXTE_TITRE_03: // 1182
-				case Constants.FicheDialogue.CAT_ELEC_SIGJACQUET_TEXTE_TITRE_03: // 1183 
+				case Constants.Systeme.TypeControleAction.FdCProblemeAuteur: // 1040
+				case Constants.Systeme.TypeControleAction.FdCProblemeTitre: // 1043 
+				case Constants.Systeme.TypeControleAction.FdCProblemeLienOeuvre: // 1182
+				case Constants.Systeme.TypeControleAction.FdCProblemeMentions: // 1183 
 					return rangTitre.HasValue;
 
-				case Constants.FicheDialogue.CAT_EDITION_00: // 1177
-				case Constants.FicheDialogue.CAT_EDITION_01: // 1178
-				case Constants.FicheDialogue.CAT_EDITION_02: // 1179
+				case Constants.Systeme.TypeControleAction.FdCRevueProblemeSerie: // 1177
+				case Constants.Systeme.TypeControleAction.FdCRevueProblemeTitre: // 1178
+				case Constants.Systeme.TypeControleAction.FdCRevueProblemeAuteur: // 1179
 					return rangTitre == 0; // Toujours nul, même s'il est en lecture seule.
 
 				default:

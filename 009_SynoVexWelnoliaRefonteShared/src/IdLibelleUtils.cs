@@ -7,7 +7,7 @@ namespace SynoVex.Welnolia.Refonte.Shared
 {
     public static class IdLibelleUtils
     {
-        public static IList<IdLibelle<T>> GetListWithEmptyLibelle<T>(IList<IdLibelle<T>> list, string emptyLibelle)
+        public static IList<IdLibelle<T>> GetListWithEmptyLibelle<T>(this IList<IdLibelle<T>> list, string emptyLibelle)
         {
             if (emptyLibelle == null)
                 return list;
@@ -16,7 +16,7 @@ namespace SynoVex.Welnolia.Refonte.Shared
 
         // Cast explicite pour le type byte.
         // Le type byte est affecté au type du résultat puis castée au type byte. Elle impose un cast explicite.
-        public static IList<IdLibelle<byte>> GetListWithEmptyLibelle(IList<IdLibelle<byte>> list, string emptyLibelle)
+        public static IList<IdLibelle<byte>> GetListWithEmptyLibelle(this IList<IdLibelle<byte>> list, string emptyLibelle)
         {
             if (emptyLibelle == null)
                 return list;

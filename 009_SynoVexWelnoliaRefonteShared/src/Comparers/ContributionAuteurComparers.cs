@@ -149,7 +149,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Comparers
 
 		public int GetHashCode(IContributionAuteur obj)
 		{
-			var hash = obj.IdCodeContribution;
+			int hash = obj.IdCodeContribution;
 
 			if (obj.IdCodeContribution == 5)
 			{

@@ -304,7 +304,7 @@ where T : IContributionAuteur
             // Example key: code 5 with languages 12 and 34 gives "5: 12, 34". Any other code gives
             // just its number.
             if (ica.IdCodeContribution == 5 && ica.IdLanguesTraductionList != null)
-                result += ": " + ica.IdLanguesTraductionList.IdsToString(id => id.ToString(), ", ");
+                result += ": " + StringUtils.IdsToString(ica.IdLanguesTraductionList, id => id.ToString(), ", ");
 
             return result;
         }
@@ -393,6 +393,6 @@ where T : IContributionAuteur
         /// <summary>
         /// Mentions are joined with " ; ".
         /// </summary>
-        public static string MentionsToString(IEnumerable<string> mentions) => mentions.IdsToString(mention => mention, " ; ");
+        public static string MentionsToString(IEnumerable<string> mentions) => StringUtils.IdsToString(mentions, mention => mention, " ; ");
     }
 }

@@ -17,7 +17,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 		/// Builds the display heading for zone 1: set or series titles, the current or journal
 		/// title, contained titles and their mentions. The optional physical description is
 		/// inserted at the natural title position. Draft and deleted records return a fixed label.
-		/// Categories other than Ensemble, Revue and ElementUnitaire throw NotSupportedException.
+		/// Categories other than Oeuvre, Revue and Produit throw NotSupportedException.
 		/// </summary>
 		public static string GenerateTitraille(TitrailleDetails titrailleDetails, string descriptionPhysiqueToInsert = null)
 		{
@@ -28,14 +28,14 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 		{
 			switch (titrailleDetailsZone1.Categorie)
 			{
-				case CategorieEnregistrement.PEnCoursDeRédaction:
+				case CategorieEnregistrement.Inconnu:
 					return "«En cours de rédaction»";
-				case CategorieEnregistrement.PSupprimé:
+				case CategorieEnregistrement.Supprimé:
 					return "«Supprimé»";
 				default:
-					if (titrailleDetailsZone1.Categorie != CategorieEnregistrement.Ensemble
+					if (titrailleDetailsZone1.Categorie != CategorieEnregistrement.Oeuvre
 						&& titrailleDetailsZone1.Categorie != CategorieEnregistrement.Revue
-						&& titrailleDetailsZone1.Categorie != CategorieEnregistrement.ElementUnitaire)
+						&& titrailleDetailsZone1.Categorie != CategorieEnregistrement.Produit)
 						throw new NotSupportedException();
 
 					// Ne pas utiliser string.Join car le séparateur est spécifique à chaque item à join
@@ -44,7 +44,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 					string separator = "";
 					switch (titrailleDetailsZone1.Categorie)
 					{
-						case CategorieEnregistrement.Ensemble:
+						case CategorieEnregistrement.Oeuvre:
 							if (titrailleDetailsZone1.TitreEnsembleList != null)
 								foreach (var titreEnsemble in titrailleDetailsZone1.TitreEnsembleList)
 								{
@@ -112,7 +112,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 					int? titreNaturelOffset = null;
 					switch (titrailleDetailsZone1.Categorie)
 					{
-						case CategorieEnregistrement.Ensemble:
+						case CategorieEnregistrement.Oeuvre:
 							if (titrailleDetailsZone1.TitreCourant != null)
 							{
 								sb.Append(separator);
@@ -155,7 +155,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 								sb.Append(titreOutputRevueDetails);
 							}
 							break;
-						case CategorieEnregistrement.ElementUnitaire:
+						case CategorieEnregistrement.Produit:
 							if (titrailleDetailsZone1.TitreCourant != null)
 							{
 								if (titrailleDetailsZone1.TitreCourant.IsEmpty())
@@ -175,7 +175,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 
 					switch (titrailleDetailsZone1.Categorie)
 					{
-						case CategorieEnregistrement.Ensemble:
+						case CategorieEnregistrement.Oeuvre:
 							if (titrailleDetailsZone1.TitreContenuList != null)
 							{
 								// Mentions of a contained title are held back until the next
@@ -237,7 +237,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 								AppendMentionsIf(sb, mentionListToAdd);
 							}
 							break;
-						case CategorieEnregistrement.ElementUnitaire:
+						case CategorieEnregistrement.Produit:
 							if (titrailleDetailsZone1.ElementContenuList != null)
 							{
 								GroupElementsContenus(sb, titrailleDetailsZone1.ElementContenuList, descriptionPhysiqueToInsert);
@@ -363,14 +363,14 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 		{
 			switch (titrailleDetailsZone1.Categorie)
 			{
-				case CategorieEnregistrement.PEnCoursDeRédaction:
+				case CategorieEnregistrement.Inconnu:
 					return "«En cours de rédaction»";
-				case CategorieEnregistrement.PSupprimé:
+				case CategorieEnregistrement.Supprimé:
 					return "«Supprimé»";
 				default:
-					if (titrailleDetailsZone1.Categorie != CategorieEnregistrement.Ensemble
+					if (titrailleDetailsZone1.Categorie != CategorieEnregistrement.Oeuvre
 						&& titrailleDetailsZone1.Categorie != CategorieEnregistrement.Revue
-						&& titrailleDetailsZone1.Categorie != CategorieEnregistrement.ElementUnitaire)
+						&& titrailleDetailsZone1.Categorie != CategorieEnregistrement.Produit)
 						throw new NotSupportedException();
 
 					// Ne pas utiliser string.Join car le séparateur est spécifique à chaque item à join
@@ -378,7 +378,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 					string separator = "";
 					switch (titrailleDetailsZone1.Categorie)
 					{
-						case CategorieEnregistrement.Ensemble:
+						case CategorieEnregistrement.Oeuvre:
 							if (titrailleDetailsZone1.TitreEnsembleList != null)
 								foreach (var titreEnsemble in titrailleDetailsZone1.TitreEnsembleList)
 								{
@@ -429,7 +429,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 
 					switch (titrailleDetailsZone1.Categorie)
 					{
-						case CategorieEnregistrement.Ensemble:
+						case CategorieEnregistrement.Oeuvre:
 							if (titrailleDetailsZone1.TitreCourant != null)
 							{
 								sb.Append(separator);
@@ -456,7 +456,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 								sb.Append(titrailleDetailsZone1.TitreRevueDetails.ListTitre());
 							}
 							break;
-						case CategorieEnregistrement.ElementUnitaire:
+						case CategorieEnregistrement.Produit:
 							if (titrailleDetailsZone1.TitreCourant != null)
 							{
 								if (titrailleDetailsZone1.TitreCourant.IsEmpty())
@@ -474,7 +474,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 
 					switch (titrailleDetailsZone1.Categorie)
 					{
-						case CategorieEnregistrement.Ensemble:
+						case CategorieEnregistrement.Oeuvre:
 							if (titrailleDetailsZone1.TitreContenuList != null)
 							{
 								byte currentIdTypeTitreTest = 0;
@@ -507,7 +507,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 								}
 							}
 							break;
-						case CategorieEnregistrement.ElementUnitaire:
+						case CategorieEnregistrement.Produit:
 							if (titrailleDetailsZone1.ElementContenuList != null)
 							{
 								foreach (var elementUnitaire in titrailleDetailsZone1.ElementContenuList)
@@ -549,20 +549,20 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 		{
 			switch (titrailleDetailsZone1.Categorie)
 			{
-				case CategorieEnregistrement.PEnCoursDeRédaction:
+				case CategorieEnregistrement.Inconnu:
 					return CollectionUtils.EmptyReadOnlyList<string>();
-				case CategorieEnregistrement.PSupprimé:
+				case CategorieEnregistrement.Supprimé:
 					return CollectionUtils.EmptyReadOnlyList<string>();
 				default:
-					if (titrailleDetailsZone1.Categorie != CategorieEnregistrement.Ensemble
+					if (titrailleDetailsZone1.Categorie != CategorieEnregistrement.Oeuvre
 						&& titrailleDetailsZone1.Categorie != CategorieEnregistrement.Revue
-						&& titrailleDetailsZone1.Categorie != CategorieEnregistrement.ElementUnitaire)
+						&& titrailleDetailsZone1.Categorie != CategorieEnregistrement.Produit)
 						throw new NotSupportedException();
 
 					var sb = new List<string>();
 					switch (titrailleDetailsZone1.Categorie)
 					{
-						case CategorieEnregistrement.Ensemble:
+						case CategorieEnregistrement.Oeuvre:
 							if (titrailleDetailsZone1.TitreEnsembleList != null)
 								foreach (var titreEnsemble in titrailleDetailsZone1.TitreEnsembleList)
 								{
@@ -599,7 +599,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 
 					switch (titrailleDetailsZone1.Categorie)
 					{
-						case CategorieEnregistrement.Ensemble:
+						case CategorieEnregistrement.Oeuvre:
 							if (titrailleDetailsZone1.TitreCourant != null)
 							{
 								// An empty entry marks the boundary between the set or series part
@@ -637,7 +637,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 								sb.AddRange(titrailleDetailsZone1.TitreRevueDetails.SortTitres());
 							}
 							break;
-						case CategorieEnregistrement.ElementUnitaire:
+						case CategorieEnregistrement.Produit:
 							if (titrailleDetailsZone1.TitreCourant != null)
 							{
 								if (titrailleDetailsZone1.TitreCourant.IsEmpty())
@@ -654,7 +654,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 
 					switch (titrailleDetailsZone1.Categorie)
 					{
-						case CategorieEnregistrement.Ensemble:
+						case CategorieEnregistrement.Oeuvre:
 							if (titrailleDetailsZone1.TitreContenuList != null)
 							{
 								if (sb.Count != 0) // separateur
@@ -673,7 +673,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 								}
 							}
 							break;
-						case CategorieEnregistrement.ElementUnitaire:
+						case CategorieEnregistrement.Produit:
 							if (titrailleDetailsZone1.ElementContenuList != null)
 							{
 								foreach (var elementContenu in titrailleDetailsZone1.ElementContenuList)

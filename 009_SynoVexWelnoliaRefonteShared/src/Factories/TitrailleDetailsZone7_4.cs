@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.TitrailleDetails;
+using SynoVex.Welnolia.Refonte.DataContracts.Data;
 
 namespace SynoVex.Welnolia.Refonte.Shared.Factories
 {
@@ -15,7 +15,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
         /// </summary>
         public IList<string> MentionListFirstGroupe { get; set; }
 
-        public IList<TitreContenu> TitreContenuList { get; set; }
+        public IList<TitrailleDetails.TitreContenu> TitreContenuList { get; set; }
         public IList<TitrailleDetails> ElementContenuList { get; set; }
     }
 }

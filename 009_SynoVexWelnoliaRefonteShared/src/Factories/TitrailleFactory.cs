@@ -87,7 +87,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 					m_TitrailleDetailsZone1.TitreRevueDetails = m_TitrailleDetails.TitreRevueDetails;
 					break;
 
-				case CategorieEnregistrement.Collection:
+				case CategorieEnregistrement.Produit:
 					if (m_TitrailleDetails.Significatif.GetValueOrDefault() && (m_TitrailleDetails.TitreCourant != null))
 					{
 						m_TitrailleDetailsZone1.TitreCourant = m_TitrailleDetails.TitreCourant;
@@ -115,8 +115,8 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 					}
 					break;
 
-				case CategorieEnregistrement.Aucune:
-				case CategorieEnregistrement.Autre:
+				case CategorieEnregistrement.Inconnu:
+				case CategorieEnregistrement.Supprimé:
 					break;
 
 				default:
@@ -182,13 +182,13 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 					}
 					break;
 
-				case CategorieEnregistrement.Collection:
+				case CategorieEnregistrement.Produit:
 					filter = true;
 					break;
 
-				case CategorieEnregistrement.Aucune:
+				case CategorieEnregistrement.Inconnu:
 				case CategorieEnregistrement.Revue:
-				case CategorieEnregistrement.Autre:
+				case CategorieEnregistrement.Supprimé:
 					break;
 
 				default:

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SynoVex.Welnolia.Refonte.Constants;
+using Societe = SynoVex.Welnolia.Refonte.Constants.Societe;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ActeurJuridique;
@@ -47,10 +47,10 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 		#region Accès aux données
 		public string GetActiviteEdition(short id) { return m_ActiviteEditionDictionary.ItemOrDefault(id); }
 		/// <summary>
-		/// The If variant passes the Undefined id to ItemOrDefaultIf, giving that id its own
+		/// The If variant passes the Inconnu id to ItemOrDefaultIf, giving that id its own
 		/// handling apart from a plain lookup.
 		/// </summary>
-		public string GetActiviteEditionIf(short id) { return m_ActiviteEditionDictionary.ItemOrDefaultIf(id, Societe.ActiviteEdition.Undefined.GetId()); }
+		public string GetActiviteEditionIf(short id) { return m_ActiviteEditionDictionary.ItemOrDefaultIf(id, Societe.ActiviteEdition.Inconnu.GetId()); }
 		public IEnumerable<ActiviteEditionData> GetFilteredActiviteEditionDataList(byte idCategorieJuridique, short idActivitePrincipale)
 		{
 			IEnumerable<ActiviteEditionData> filteredActiviteEditionDataList = m_ActiviteEditionDataList;
@@ -104,10 +104,9 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 		{
 			switch (activiteEdition)
 			{
-				case Societe.ActiviteEdition.DiffusionVenteDistributionGros:
-				case Societe.ActiviteEdition.DiffusionVenteAuDétailLibrairie:
-				case Societe.ActiviteEdition.DiffusionVenteAuDétailKiosque:
-				case Societe.ActiviteEdition.DiffusionVenteAuDétailDépartementLittérature:
+				case Societe.ActiviteEdition.Diffusion:
+				case Societe.ActiviteEdition.Distribution:
+				case Societe.ActiviteEdition.DiffusionDistribution:
 					return true;
 				default:
 					return false;
@@ -116,9 +115,9 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 
 		public string GetActivitePrincipale(short id) { return m_ActivitePrincipaleDictionary.ItemOrDefault(id); }
 		/// <summary>
-		/// Same Undefined handling as GetActiviteEditionIf, for main activities.
+		/// Same Inconnu handling as GetActiviteEditionIf, for main activities.
 		/// </summary>
-		public string GetActivitePrincipaleIf(short id) { return m_ActivitePrincipaleDictionary.ItemOrDefaultIf(id, Societe.ActivitePrincipale.Undefined.GetId()); }
+		public string GetActivitePrincipaleIf(short id) { return m_ActivitePrincipaleDictionary.ItemOrDefaultIf(id, Societe.ActivitePrincipale.Inconnu.GetId()); }
 		public IEnumerable<ActivitePrincipaleData> GetFilteredActivitePrincipaleDataList(byte idCategorieJuridique)
 		{
 			IEnumerable<ActivitePrincipaleData> filteredActivitePrincipaleDataList = m_ActivitePrincipaleDataList;

@@ -1,5 +1,4 @@
 using SynoVex.Welnolia.Refonte.DataContracts;
-using Const = SynoVex.Welnolia.Refonte.Constants.EdiDILICOM;
 
 namespace SynoVex.Welnolia.Refonte.Shared.TableData
 {

@@ -4,7 +4,8 @@ using System.Linq;
 using SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.DescriptionPhysique;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
+using Categorie = SynoVex.Welnolia.Refonte.DataContracts.DescriptionPhysique.Categorie;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
 using SynoVex.Utility;
 
 namespace SynoVex.Welnolia.Refonte.Shared.TableData
@@ -109,7 +110,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 					return Profil.PhysiqueLivres;
 				case 8:
 				case 9:
-					return Profil.PhysiqueSurSupport;
+					return Profil.SurSupportPhysique;
 				case 10:
 					return Profil.Logiciel;
 				case 12:
@@ -117,8 +118,8 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 					{
 						case 57: return Profil.OuvrageNumerique;
 						case 59: return Profil.OuvrageNumeriqueEnLigne;
-						case 60: return Profil.OuvrageNumeriqueEdu;
-						case 55: return Profil.OuvrageNumeriqueEduEnLigne;
+						case 60: return Profil.OuvrageNumeriqueMultiformat;
+						case 55: return Profil.OuvrageNumeriqueAudio;
 						// Any other category of family 12 falls back to a plain digital file.
 						default: return Profil.FichierNumerique;
 					}
@@ -148,7 +149,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 					var pDD = new PDD_PhysiqueLivres();
 					pDD.InitializeDefaults(idCategorie);
 					return pDD;
-				case Profil.PhysiqueSurSupport:
+				case Profil.SurSupportPhysique:
 					return new PDD_SurSupportPhysique();
 				case Profil.Logiciel:
 					return new PDD_Logiciel();
@@ -158,11 +159,11 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 					return new PDD_OuvrageNumerique();
 				case Profil.OuvrageNumeriqueEnLigne:
 					return new PDD_OuvrageNumeriqueEnLigne();
-				// Both educational profiles use the same data class as OuvrageNumerique, while the
-				// non-educational online profile has a class of its own.
-				case Profil.OuvrageNumeriqueEdu:
+				// The multiformat and audio profiles use the same data class as OuvrageNumerique, while the
+				// plain online profile has a class of its own.
+				case Profil.OuvrageNumeriqueMultiformat:
 					return new PDD_OuvrageNumerique();
-				case Profil.OuvrageNumeriqueEduEnLigne:
+				case Profil.OuvrageNumeriqueAudio:
 					return new PDD_OuvrageNumerique();
 				case Profil.CartographiePur:
 					return new PDD_CartographiePur();

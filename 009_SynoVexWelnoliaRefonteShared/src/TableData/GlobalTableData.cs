@@ -82,7 +82,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
         {
             // Zero is passed as the "no value" marker for the If variant. The other If lookups
             // below pass zero as well.
-            return civiliteDictionary.ItemOrDefaultIf(id, 0);
+            return civiliteDictionary.ItemOrDefaultIf(id, (byte)0);
         }
 
         public IList<IdLibelle<byte>> GetCiviliteList(string emptyLibelle)
@@ -188,13 +188,13 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 
         /// <summary>
         /// Retourne le libellé de l'état.
-        /// Attention, pour l'état EnCours, retourne "En cours de rédaction" au lieu de "En cours".
+        /// Attention, pour l'état Propose, retourne "En cours de rédaction" au lieu de "En cours".
         /// </summary>
         public string GetEtat(Etat etat, bool forEnregistrement)
         {
-            // Only the save context changes the wording, and only for EnCours. Every other state,
-            // and EnCours outside saving, use the stored label.
-            if (forEnregistrement && etat == Etat.EnCours)
+            // Only the save context changes the wording, and only for Propose. Every other state,
+            // and Propose outside saving, use the stored label.
+            if (forEnregistrement && etat == Etat.Propose)
                 return "En cours de rédaction";
 
             return GetEtat(etat);
@@ -239,7 +239,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
         /// </summary>
         public string IdLanguesXmlToString(XElement idLangues)
         {
-            return IdLanguesXmlToListString(idLangues, false).IdsToString(langueDictionary);
+            return StringUtils.IdsToString(IdLanguesXmlToListString(idLangues, false), langueDictionary);
         }
 
         /// <summary>
@@ -294,18 +294,18 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 
         public string IdLanguesToString(ICollection<short> idLangues)
         {
-            return idLangues.IdsToString(langueDictionary);
+            return StringUtils.IdsToString(idLangues, langueDictionary);
         }
 
         public string IdLanguesToString(ICollection<short> idLangues, int max)
         {
             // max is forwarded to IdsToString to limit how many labels are joined.
-            return idLangues.IdsToString(langueDictionary, max);
+            return StringUtils.IdsToString(idLangues, langueDictionary, max);
         }
 
         public IList<string> IdLanguesToStrings(ICollection<short> idLangues)
         {
-            return idLangues.IdsToStrings(langueDictionary);
+            return StringUtils.IdsToStrings(idLangues, langueDictionary);
         }
 
         public short[] GetLangueSortedIds()
@@ -360,7 +360,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 
         public string IdNationalitesToString(ICollection<int> idNationalites)
         {
-            return idNationalites.IdsToString(nationaliteDictionary);
+            return StringUtils.IdsToString(idNationalites, nationaliteDictionary);
         }
 
         #endregion
@@ -393,7 +393,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 
         public string IdPrixLitterairesToString(ICollection<short> idPrixLitteraires, int max)
         {
-            return idPrixLitteraires.IdsToString(prixLitteraireDictionary, max);
+            return StringUtils.IdsToString(idPrixLitteraires, prixLitteraireDictionary, max);
         }
 
         public short[] GetPrixLitteraireSortedIds()
@@ -407,7 +407,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 
         public string GetPrixLitteraireCodeIf(byte? id)
         {
-            return prixLitteraireCodeDictionary.ItemOrDefaultIf(id, 0);
+            return prixLitteraireCodeDictionary.ItemOrDefaultIf(id, (byte)0);
         }
 
         public IList<IdLibelle<byte>> GetPrixLitteraireCodeList(string emptyLibelle)
@@ -445,7 +445,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 
         public string GetSexeIf(byte id)
         {
-            return sexeDictionary.ItemOrDefaultIf(id, 0);
+            return sexeDictionary.ItemOrDefaultIf(id, (byte)0);
         }
 
         public IList<IdLibelle<byte>> GetSexeList(string emptyLibelle)

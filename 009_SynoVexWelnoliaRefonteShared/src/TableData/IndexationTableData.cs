@@ -691,7 +691,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 				return false;
 			if (!dewey.NotationGeographique && idNotationGeographique != 0)
 				return false;
-			if (!dewey.OeuvreOuCritique && oc != LienDewey.OC.Aucun)
+			if (!dewey.OeuvreOuCritique && oc != LienDewey.OC.NonSpecifie)
 				return false;
 			string indice = GetDeweyIndiceNgCode(idDewey, idNotationGeographique);
 			indice = MapOc(indice, oc, true);
@@ -782,7 +782,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 		{
 			switch (oc)
 			{
-				case LienDewey.OC.Œuvre:
+				case LienDewey.OC.Oeuvre:
 					code += toLower ? " [œuvre]" : "[Œuvre]";
 					break;
 				case LienDewey.OC.Critique:

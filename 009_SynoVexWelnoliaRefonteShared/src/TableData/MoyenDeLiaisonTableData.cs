@@ -64,7 +64,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
         {
             // The second argument, 0, is passed to ItemOrDefaultIf. Its meaning is defined in
             // SynoVex.Utility, so check that helper before changing the value.
-            return typeAdresseDictionary.ItemOrDefaultIf(id, 0);
+            return typeAdresseDictionary.ItemOrDefaultIf(id, (short)0);
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
         {
             // Unlike GetTypeAdresseIf, this takes a non-nullable id, so the null case in its
             // summary cannot occur.
-            return typeServiceDictionary.ItemOrDefaultIf(id, 0);
+            return typeServiceDictionary.ItemOrDefaultIf(id, (short)0);
         }
 
         /// <summary>
@@ -171,7 +171,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
         {
             // This takes a non-nullable short, so a null id must be handled by the caller before
             // the call.
-            return typeVoieDictionary.ItemOrDefaultIf(id, 0);
+            return typeVoieDictionary.ItemOrDefaultIf(id, (short)0);
         }
 
         /// <summary>

@@ -75,7 +75,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
         {
             // Profession exposes only this 0-argument If variant and a pick list, with no plain
             // GetProfession lookup.
-            return professionDictionary.ItemOrDefaultIf(id, 0);
+            return professionDictionary.ItemOrDefaultIf(id, (short)0);
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
         public string GetEpoqueIf(byte id)
         {
             // The byte overload and the byte? overload both pass 0 through to ItemOrDefaultIf.
-            return epoqueDictionary.ItemOrDefaultIf(id, 0);
+            return epoqueDictionary.ItemOrDefaultIf(id, (byte)0);
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
         /// </summary>
         public string GetEpoqueIf(byte? id)
         {
-            return epoqueDictionary.ItemOrDefaultIf(id, 0);
+            return epoqueDictionary.ItemOrDefaultIf(id, (byte)0);
         }
 
         #endregion
@@ -183,7 +183,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
         {
             // The argument 0 here is an int literal passed alongside a byte id; its interpretation
             // belongs to ItemOrDefaultIf.
-            return periodeHistoriqueDictionary.ItemOrDefaultIf(id, 0);
+            return periodeHistoriqueDictionary.ItemOrDefaultIf(id, (byte)0);
         }
 
         /// <summary>
@@ -191,7 +191,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
         /// </summary>
         public string GetPeriodeHistoriqueIf(byte? id)
         {
-            return periodeHistoriqueDictionary.ItemOrDefaultIf(id, 0);
+            return periodeHistoriqueDictionary.ItemOrDefaultIf(id, (byte)0);
         }
 
         #endregion

@@ -200,13 +200,13 @@ namespace SynoVex.Welnolia.Refonte.Search.Auteur
         {
             var sb = new StringBuilder();
 
-            sb.Append(", IdCategorie", IdCategorie);
-            sb.Append(", ElementForme", ElementForme);
-            sb.Append(", IdTypeForme", IdTypeForme);
-            sb.Append(", IdNationalite", IdNationalite);
-            sb.Append(", IdSexe", IdSexe);
-            sb.Append(", IdLangueEcriture", IdLangueEcriture);
-            sb.Append(", IdLangueTraduction", IdLangueTraduction);
+            StringBuilderUtils.Append(sb, ", IdCategorie", IdCategorie);
+            StringBuilderUtils.Append(sb, ", ElementForme", ElementForme);
+            StringBuilderUtils.Append(sb, ", IdTypeForme", IdTypeForme);
+            StringBuilderUtils.Append(sb, ", IdNationalite", IdNationalite);
+            StringBuilderUtils.Append(sb, ", IdSexe", IdSexe);
+            StringBuilderUtils.Append(sb, ", IdLangueEcriture", IdLangueEcriture);
+            StringBuilderUtils.Append(sb, ", IdLangueTraduction", IdLangueTraduction);
 
             // A null HasEnregistrements adds no text, because a null value means no filter on
             // recordings.

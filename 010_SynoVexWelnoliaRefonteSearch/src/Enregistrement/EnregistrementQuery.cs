@@ -566,13 +566,13 @@ namespace SynoVex.Welnolia.Refonte.Search.Enregistrement
                     FournisseurIdCréneauList = new List<Tuple<Fournisseur, byte?>>();
 
                 // The old single "IdCréneau" value moves into FournisseurIdCréneauList as a pair
-                // with Fournisseur.LH_PLD. It is then cleared so that a later serialization writes
+                // with Fournisseur.Welnolia. It is then cleared so that a later serialization writes
                 // only the list. This must run after the null check above, because Add needs the
                 // list to exist.
                 if (IdCréneauObsolete.HasValue)
                 {
 
-                    FournisseurIdCréneauList.Add(Tuple.Create(Fournisseur.LH_PLD, IdCréneauObsolete));
+                    FournisseurIdCréneauList.Add(Tuple.Create(Fournisseur.Welnolia, IdCréneauObsolete));
                     IdCréneauObsolete = null;
                 }
                 // Pickers added after older requests were saved. The copy constructor passes them
@@ -736,7 +736,7 @@ namespace SynoVex.Welnolia.Refonte.Search.Enregistrement
                 this.LimiterMarquesAnnonceurLH = true;
 
                 Disponibilite data = new Disponibilite(minDateParution, maxDateParution, pMarchePays);
-                data.IdDisponibilite.Add(DisponibiliteEnum.dossierLH.GetId());
+                data.IdDisponibilite.Add(DisponibiliteEnum.AParaitre.GetId());
 
                 this.Disponible.Add(data);
 
@@ -773,14 +773,14 @@ namespace SynoVex.Welnolia.Refonte.Search.Enregistrement
                 this.InitializeLHLDS(EnregistrementQuery.NuméroLH_NotYet);
 
                 Disponibilite data = new Disponibilite(minDateParution, maxDateParution, pMarchePays);
-                data.IdDisponibilite.Add(DisponibiliteEnum.apprécidonnées.GetId());
+                data.IdDisponibilite.Add(DisponibiliteEnum.Disponible.GetId());
                 this.Disponible.Add(data);
 
                 this.Accessibilite  = true;
                 this.ContenuCoffret = false;
 
-                this.IdNiveauCompletude.Add( (byte) Refonte.Constants.Enregistrement.NiveauCompletude.Complète);
-                this.IdNiveauCompletude.Add((byte)Refonte.Constants.Enregistrement.NiveauCompletude.Enrichie);
+                this.IdNiveauCompletude.Add( (byte) Refonte.Constants.Enregistrement.NiveauCompletude.IdComplet);
+                this.IdNiveauCompletude.Add((byte)Refonte.Constants.Enregistrement.NiveauCompletude.IdIndexation);
 
                 this.MustHaveDeweyLH    = true;
                 this.MustHavePrix       = true;
@@ -823,14 +823,14 @@ namespace SynoVex.Welnolia.Refonte.Search.Enregistrement
                 this.InitializeLHLDS(EnregistrementQuery.NuméroLH_NotYet);
 
                 Disponibilite data = new Disponibilite(minDateParution, maxDateParution, pMarchePays);
-                data.IdDisponibilite.Add(DisponibiliteEnum.dossierLH.GetId());
+                data.IdDisponibilite.Add(DisponibiliteEnum.AParaitre.GetId());
                 this.Disponible.Add(data);
 
                 this.Accessibilite = true;
                 this.ContenuCoffret = false;
 
-                this.IdNiveauCompletude.Add((byte)Refonte.Constants.Enregistrement.NiveauCompletude.Complète);
-                this.IdNiveauCompletude.Add((byte)Refonte.Constants.Enregistrement.NiveauCompletude.Enrichie);
+                this.IdNiveauCompletude.Add((byte)Refonte.Constants.Enregistrement.NiveauCompletude.IdComplet);
+                this.IdNiveauCompletude.Add((byte)Refonte.Constants.Enregistrement.NiveauCompletude.IdIndexation);
 
                 this.MustHaveDeweyLH = true;
                 this.MustHavePrix = true;

@@ -1,6 +1,6 @@
 namespace SynoVex.Welnolia.Refonte.Search.ImportONIX
 {
-    using SynoVex.Welnolia.Refonte.Constants;
+    using Systeme = SynoVex.Welnolia.Refonte.Constants.Systeme;
     using System;
     using System.Collections.Generic;
     using System.Runtime.Serialization;

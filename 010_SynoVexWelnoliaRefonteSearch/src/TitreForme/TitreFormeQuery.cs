@@ -15,7 +15,7 @@ namespace SynoVex.Welnolia.Refonte.Search.TitreForme
         {
             // Defaults put the category on Titre. Strings are empty rather than null and pickers
             // have no selection, which the copy constructor relies on.
-            Categorie = Categorie.Titre;
+            Categorie = Categorie.Exposition;
             NoCalipseTitreForme = "";
             CollectiviteAccueil = new PickerParameter<int>();
             // The date bounds are free-text strings, not DateTime values, so their format is not

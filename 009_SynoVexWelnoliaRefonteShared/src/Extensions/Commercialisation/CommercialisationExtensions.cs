@@ -81,7 +81,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Extensions.Commercialisation
                 foreach (var idSpecialite in cld.IdSpecialiteExclure)
                     sb.Append(societeTableData.GetSpecialite(idSpecialite)).Append(", ");
             }
-            if (!cld.IngresCible.IsNullOrWhiteSpace())
+            if (!StringUtils.IsNullOrWhiteSpace(cld.IngresCible))
                 sb.Append("Cible (Ingres) ").Append(cld.IngresCible).Append(", ");
 
             // Every part ends with ", ", so dropping the last two characters removes only the

@@ -17,7 +17,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Extensions.Enregistrement
             // Cancelled only when at least one availability exists and all of them are cancelled.
             // With no distribution data at all, the release does not count as cancelled.
             if (idDisponibilités.Any())
-                return idDisponibilités.All(idDisponibilité => idDisponibilité == SynoVex.Welnolia.Refonte.Constants.Enregistrement.Disponibilite.Annulé.GetId());
+                return idDisponibilités.All(idDisponibilité => idDisponibilité == SynoVex.Welnolia.Refonte.Constants.Enregistrement.Disponibilite.ParutionAnnulée.GetId());
             else
                 return false;
         }

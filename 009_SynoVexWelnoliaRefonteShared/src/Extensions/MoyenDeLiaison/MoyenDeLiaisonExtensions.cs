@@ -38,14 +38,14 @@ namespace SynoVex.Welnolia.Refonte.Shared.Extensions.MoyenDeLiaison
         {
             // IdTypeAdresse is also tested, so an address with only a type set is not empty.
             return adresse.IdTypeAdresse.Count == 0
-                   && adresse.ComplementsLocalisation.IsNullOrWhiteSpace()
-                   && adresse.NumeroVoie.IsNullOrWhiteSpace()
+                   && StringUtils.IsNullOrWhiteSpace(adresse.ComplementsLocalisation)
+                   && StringUtils.IsNullOrWhiteSpace(adresse.NumeroVoie)
                    && adresse.IdTypeVoie == 0
-                   && adresse.NomVoie.IsNullOrWhiteSpace()
-                   && adresse.ComplementsAdresse.IsNullOrWhiteSpace()
-                   && adresse.CodePostal.IsNullOrWhiteSpace()
-                   && adresse.Ville.IsNullOrWhiteSpace()
-                   && adresse.DepartementEtatProvince.IsNullOrWhiteSpace()
+                   && StringUtils.IsNullOrWhiteSpace(adresse.NomVoie)
+                   && StringUtils.IsNullOrWhiteSpace(adresse.ComplementsAdresse)
+                   && StringUtils.IsNullOrWhiteSpace(adresse.CodePostal)
+                   && StringUtils.IsNullOrWhiteSpace(adresse.Ville)
+                   && StringUtils.IsNullOrWhiteSpace(adresse.DepartementEtatProvince)
                    && adresse.IdLocalitePays == 0
                    && !adresse.DateValiditeDebut.HasValue
                    && !adresse.DateValiditeFin.HasValue;
