@@ -85,7 +85,8 @@ namespace SynoVex.Welnolia.Refonte.Search
             res.Results = new T[count];
             // The source offset is relative to the held window. For StartIndex 20 and startIndex
             // 25, copying starts at index 5.
-            Array.Copy(Results, startIndex - StartIndex, res.Results, 0, count);
+            if (count > 0)
+                Array.Copy(Results, startIndex - StartIndex, res.Results, 0, count);
             return res;
         }
     }
