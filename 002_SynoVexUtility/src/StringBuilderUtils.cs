@@ -64,13 +64,13 @@ namespace SynoVex.Utility
         /// Quotes the value and doubles inner quotes: a"b becomes name="a""b". Blank values write
         /// nothing.
         /// </summary>
-        public static void Append( StringBuilder sb, string name, string value ) {
+        public static void Append( this StringBuilder sb, string name, string value ) {
             if ( string.IsNullOrWhiteSpace( value ) )
                 return;
             sb.Append( name ).Append( "=\"" ).Append( value.Replace( "\"", "\"\"" ) ).Append( "\"" );
         }
 
-        public static void Append( StringBuilder sb, string name, object value ) {
+        public static void Append( this StringBuilder sb, string name, object value ) {
             if ( value == null )
                 return;
             sb.Append( name ).Append( '=' ).Append( value.ToString() );
@@ -79,7 +79,7 @@ namespace SynoVex.Utility
         /// <summary>
         /// Each element is quoted with doubled quotes; a null element throws on Replace.
         /// </summary>
-        public static void Append( StringBuilder sb, string name, ICollection<string> collection ) {
+        public static void Append( this StringBuilder sb, string name, ICollection<string> collection ) {
             if ( collection == null || collection.Count == 0 )
                 return;
             sb.Append( name ).Append( "=[" );
@@ -94,7 +94,7 @@ namespace SynoVex.Utility
             sb.Append( ']' );
         }
 
-        public static void Append<T>( StringBuilder sb, string name, ICollection<T> collection ) {
+        public static void Append<T>( this StringBuilder sb, string name, ICollection<T> collection ) {
             if ( collection == null || collection.Count == 0 )
                 return;
             sb.Append( name ).Append( "=[" );
