@@ -8,7 +8,7 @@ using System.Xml.Linq;
 namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 {
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="Cache.PersonneFormeAutorite")]
-	public partial class Cache_PersonneFormeAutorite : EntityBase, SynoVex.Welnolia.Refonte.DataContracts.ICacheTable, INotifyPropertyChanging, INotifyPropertyChanged
+	public partial class Cache_PersonneFormeAutorite : EntityBase, ICacheTable, INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
 		/// <summary>

@@ -42,7 +42,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
         /// <summary>
         /// Always Notices for this entity, whatever its data.
         /// </summary>
-        public Source Source { get { return Source.Notices; } }
+        public Source Source { get { return Source.Welnolia; } }
 
         /// <summary>
         /// The public parameter order (forTitreDeForme, ignoreVisibility) differs from the helper's

@@ -3,6 +3,7 @@
 namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 {
 	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
 	using System.ComponentModel;
 	using System;
 

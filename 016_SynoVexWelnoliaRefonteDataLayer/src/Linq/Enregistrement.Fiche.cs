@@ -44,21 +44,21 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
             Constants.Enregistrement.RaisonInaccessibilité result = 0;
 
             // The record counts as not validated whenever its state is anything other than Validé.
-            if (dbFiche.IdEtat != SynoVex.Welnolia.Refonte.Constants.Global.Etat.Validé.GetId())
-                result |= Constants.Enregistrement.RaisonInaccessibilité.PasValidé;
+            if (dbFiche.IdEtat != SynoVex.Welnolia.Refonte.Constants.Global.Etat.Valide.GetId())
+                result |= Constants.Enregistrement.RaisonInaccessibilité.NonValidé;
             if (dbFiche.ParutionAnnulee)
                 result |= Constants.Enregistrement.RaisonInaccessibilité.ParutionAnnulée;
             if (dbFiche.EmpecherAccessibilite)
-                result |= Constants.Enregistrement.RaisonInaccessibilité.EmpecherAccessibilité;
+                result |= Constants.Enregistrement.RaisonInaccessibilité.Empêchée;
             if (dbFiche.EditeurHorsPerimetre)
                 result |= Constants.Enregistrement.RaisonInaccessibilité.EditeurHorsPérimètre;
             // The embargo counts as active on its own date too. With DateEmbargo at 10 March and a
             // date of 10 March, the flag is set; from 11 March it is not. A null DateEmbargo
             // compares as false, so a record with no embargo never gets this flag.
             if (dbFiche.DateEmbargo >= date)
-                result |= Constants.Enregistrement.RaisonInaccessibilité.EmbargoActif;
+                result |= Constants.Enregistrement.RaisonInaccessibilité.DateEmbargoEnVigueur;
             if (dbFiche.ContenuCoffret)
-                result |= Constants.Enregistrement.RaisonInaccessibilité.Coffret;
+                result |= Constants.Enregistrement.RaisonInaccessibilité.ContenuCoffret;
 
             return result;
         }
@@ -2780,7 +2780,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 		/// queries as well as compiled.
 		/// </summary>
 		public static System.Linq.Expressions.Expression<System.Func<Enregistrement_Fiche, System.DateTime, bool>> CalculateAccessibiliteExpression = (dbFiche, fromDate) =>
-		   dbFiche.IdEtat == Constants.Global.Etat.Validé.GetId()
+		   dbFiche.IdEtat == Constants.Global.Etat.Valide.GetId()
 		   && !dbFiche.EmpecherAccessibilite
 		   && !dbFiche.EditeurHorsPerimetre
 		   && !dbFiche.ParutionAnnulee
@@ -2794,13 +2794,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 		/// as well.
 		/// </summary>
 		public static System.Linq.Expressions.Expression<System.Func<Enregistrement_Enregistrement, bool>> CalculateAccessibiliteIsuNowExpression = (ee =>
-				(ee.Fiche_Enregistrement.IdEtat == Constants.Global.Etat.Validé.GetId()
+				(ee.Fiche_Enregistrement.IdEtat == Constants.Global.Etat.Valide.GetId()
 					&& !ee.Fiche_Enregistrement.EmpecherAccessibilite
 					&& !ee.Fiche_Enregistrement.EditeurHorsPerimetre
 					&& !ee.Fiche_Enregistrement.ParutionAnnulee
 					&& (!ee.Fiche_Enregistrement.DateEmbargo.HasValue || ee.Fiche_Enregistrement.DateEmbargo.Value < System.DateTime.Now.Date)
 					&& !ee.Fiche_Enregistrement.ContenuCoffret)
-				|| (ee.Enregistrement_Fiche.IdEtat == Constants.Global.Etat.Validé.GetId()
+				|| (ee.Enregistrement_Fiche.IdEtat == Constants.Global.Etat.Valide.GetId()
 					&& !ee.Enregistrement_Fiche.EmpecherAccessibilite
 					&& !ee.Enregistrement_Fiche.EditeurHorsPerimetre
 					&& !ee.Enregistrement_Fiche.ParutionAnnulee

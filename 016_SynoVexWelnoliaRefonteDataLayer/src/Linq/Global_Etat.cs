@@ -1,4 +1,3 @@
-using SynoVex.Welnolia.Refonte.DataLayer.Linq.Mapping;
 using System;
 using System.ComponentModel;
 using System.Data.Linq;

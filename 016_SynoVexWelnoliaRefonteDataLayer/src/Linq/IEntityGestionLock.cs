@@ -1,6 +1,5 @@
 using System;
 using SynoVex.Welnolia.Refonte.Constants.Global;
-using SynoVex.Utility.WebApp.Lists;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 {

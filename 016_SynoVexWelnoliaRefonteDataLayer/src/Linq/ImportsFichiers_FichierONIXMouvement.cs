@@ -1,4 +1,3 @@
-using SynoVex.Welnolia.Refonte.DataLayer.ExtensionMethods;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -11,7 +11,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="MigrationData.ttitre")]
 	public class MigrationData_Ttitre 
-		: SynoVex.Welnolia.Refonte.DataLayer.EntityBase
+		: EntityBase
 		, System.ComponentModel.INotifyPropertyChanging
 		, System.ComponentModel.INotifyPropertyChanged
 	{

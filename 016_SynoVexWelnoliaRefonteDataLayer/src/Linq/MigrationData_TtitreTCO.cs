@@ -11,7 +11,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="MigrationData.ttitreTCO")]
 	public class MigrationData_TtitreTCO 
-		: SynoVex.Welnolia.Refonte.DataLayer.EntityBase
+		: EntityBase
 		, System.ComponentModel.INotifyPropertyChanging
 		, System.ComponentModel.INotifyPropertyChanged
 	{

@@ -10,7 +10,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="MigrationData.ttyactsoc")]
 	public class MigrationData_Ttyactsoc 
-		: SynoVex.Welnolia.Refonte.DataLayer.EntityBase
+		: EntityBase
 		, System.ComponentModel.INotifyPropertyChanging
 		, System.ComponentModel.INotifyPropertyChanged
 	{

@@ -10,7 +10,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="MigrationData.ttyvoie")]
 	public class MigrationData_Ttyvoie 
-		: SynoVex.Welnolia.Refonte.DataLayer.EntityBase
+		: EntityBase
 		, System.ComponentModel.INotifyPropertyChanging
 		, System.ComponentModel.INotifyPropertyChanged
 	{

@@ -53,7 +53,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
             {
                 // Head only: the Subdivision is left out, so this differs from FormeNormee only
                 // when a subdivision is stored.
-                return ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(this.Code, this.Forme);
+                return ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(this.Code, this.Forme, null);
             }
         }
 
@@ -79,7 +79,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
         {
             get
             {
-                return Global.Source.NoticesObvoLio;
+                return Global.Source.ObvoLio;
             }
         }
 

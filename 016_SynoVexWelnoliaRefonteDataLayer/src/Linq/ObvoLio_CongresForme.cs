@@ -49,7 +49,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
             get
             {
                 // Only the head element, with no subdivision.
-                return ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(this.Code, this.Forme);
+                return ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(this.Code, this.Forme, null);
             }
         }
 
@@ -74,7 +74,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
         {
             get
             {
-                return Global.Source.NoticesObvoLio;
+                return Global.Source.ObvoLio;
             }
         }
 

@@ -50,7 +50,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
             get
             {
                 // Head alone, without the subdivision.
-                return ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(this.Code, this.Forme);
+                return ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(this.Code, this.Forme, null);
             }
         }
 
@@ -66,7 +66,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
         {
             get
             {
-                return Global.Source.NoticesObvoLio;
+                return Global.Source.ObvoLio;
             }
         }
 

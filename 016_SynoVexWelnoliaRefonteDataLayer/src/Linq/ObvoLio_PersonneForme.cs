@@ -2,7 +2,7 @@ using SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers;
 using System;
 using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.Constants;
-using SynoVex.Welnolia.Refonte.Constants.ConstantsNamespaces;
+using Global = SynoVex.Welnolia.Refonte.Constants.Global;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 {
@@ -67,7 +67,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 	        {
                 // Same as FormeNormee, but the helper is given IsLightQualificatif to pick which
                 // qualifiers are kept.
-                return ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml( Code, Forme, Subdivision, isLightFunc: ObvoLioFormeUtils.IsLightQualificatif );
+                return ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml( Code, Forme, Subdivision, isValidQualificatif: ObvoLioFormeUtils.IsLightQualificatif );
 	        }
 	    }
 

@@ -126,7 +126,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 		/// The titreFormat argument is not read; every format gives the same result. The return
 		/// value is String.Empty when there is no title XML.
 		/// </summary>
-		public string TitreNorme(Refonte.Constants.Global.TitreFormat titreFormat)
+		public string TitreNorme(TitreFormat titreFormat)
 		{
 			if (this.Titre == null)
 				return String.Empty;

@@ -70,7 +70,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 
 		public string FormeNormeeTete {
 			get {
-				return Services.ObvoLioHelpers.ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(this.Code, this.Forme);
+				return Services.ObvoLioHelpers.ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(this.Code, this.Forme, null);
 			}
 		}
 
@@ -85,7 +85,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 		/// </summary>
 		public SynoVex.Welnolia.Refonte.Constants.Global.Source Source {
 			get {
-				return Constants.Global.Source.OBVOLIO;
+				return Constants.Global.Source.ObvoLio;
 			}
 		}
 

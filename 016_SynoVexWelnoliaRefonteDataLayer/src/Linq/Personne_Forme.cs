@@ -129,7 +129,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 		/// <summary>
 		/// Cette information est primordiale dans le processus de migration. Elle permet d'identifier la table source.
 		/// </summary>
-		public Constants.Global.Source Source => Constants.Global.Source.Personne;
+		public Constants.Global.Source Source => Constants.Global.Source.Welnolia;
 
 		public Personne_Forme()
 		{

@@ -10,7 +10,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers;
 using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
-using SynoVex.Welnolia.Refonte.Shared.Helpers.Extensions;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 {

@@ -910,7 +910,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 		/// </summary>
 		public string NoCalipse()
 		{
-			return Societe.DepartementCommercial.NoCalipse(this.IdActeurJuridique);
+			return Constants.Societe.DepartementCommercial.NoCalipse(this.IdActeurJuridique);
 		}
 	}
 }

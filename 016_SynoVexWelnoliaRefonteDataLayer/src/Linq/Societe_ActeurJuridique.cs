@@ -153,6 +153,73 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 		
 		private EntitySet<Societe_SegmentationProduit> _Societe_SegmentationProduit;
 		
+		#region Extensibility Method Definitions
+		partial void OnIdChanging(int value);
+		partial void OnIdChanged();
+		partial void OnIdCategorieJuridiqueChanging(byte value);
+		partial void OnIdCategorieJuridiqueChanged();
+		partial void OnIdFormeJuridiqueChanging(System.Nullable<short> value);
+		partial void OnIdFormeJuridiqueChanged();
+		partial void OnDateDebutChanging(string value);
+		partial void OnDateDebutChanged();
+		partial void OnDateFinChanging(string value);
+		partial void OnDateFinChanged();
+		partial void OnIdLocaliteNationaliteChanging(int value);
+		partial void OnIdLocaliteNationaliteChanged();
+		partial void OnIdAdressableChanging(System.Nullable<int> value);
+		partial void OnIdAdressableChanged();
+		partial void OnIdCommercialisableChanging(System.Nullable<int> value);
+		partial void OnIdCommercialisableChanged();
+		partial void OnIdContactableChanging(System.Nullable<int> value);
+		partial void OnIdContactableChanged();
+		partial void OnIdActivitePrincipaleChanging(short value);
+		partial void OnIdActivitePrincipaleChanged();
+		partial void OnIdActiviteEditionChanging(short value);
+		partial void OnIdActiviteEditionChanged();
+		partial void OnCommentaireChanging(string value);
+		partial void OnCommentaireChanged();
+		partial void OnCommentaireEditorialChanging(string value);
+		partial void OnCommentaireEditorialChanged();
+		partial void OnNoBtlfChanging(string value);
+		partial void OnNoBtlfChanged();
+		partial void OnIdTypeAnnonceurLHCalculatedChanging(byte value);
+		partial void OnIdTypeAnnonceurLHCalculatedChanged();
+		partial void OnPredictibleChanging(bool value);
+		partial void OnPredictibleChanged();
+		partial void OnRecenseWelnoliaCalculatedChanging(bool value);
+		partial void OnRecenseWelnoliaCalculatedChanged();
+		partial void OnPerimetreWelnoliaChanging(bool value);
+		partial void OnPerimetreWelnoliaChanged();
+		partial void OnCodeAPEChanging(string value);
+		partial void OnCodeAPEChanged();
+		partial void OnQuandCreationChanging(System.DateTime value);
+		partial void OnQuandCreationChanged();
+		partial void OnIdUtilisateurCreationChanging(int value);
+		partial void OnIdUtilisateurCreationChanged();
+		partial void OnQuandMiseAJourChanging(System.Nullable<System.DateTime> value);
+		partial void OnQuandMiseAJourChanged();
+		partial void OnIdUtilisateurMiseAJourChanging(System.Nullable<int> value);
+		partial void OnIdUtilisateurMiseAJourChanged();
+		partial void OnIdEtatChanging(byte value);
+		partial void OnIdEtatChanged();
+		partial void OnIdStatutChanging(byte value);
+		partial void OnIdStatutChanged();
+		partial void OnIdSourceChanging(byte value);
+		partial void OnIdSourceChanged();
+		partial void OnVersionChanging(global::System.Data.Linq.Binary value);
+		partial void OnVersionChanged();
+		partial void OnIngres_so_irefsocieChanging(System.Nullable<int> value);
+		partial void OnIngres_so_irefsocieChanged();
+		partial void OnIngres_so_cnationalChanging(string value);
+		partial void OnIngres_so_cnationalChanged();
+		partial void OnIngres_so_ctypactivChanging(string value);
+		partial void OnIngres_so_ctypactivChanged();
+		partial void OnIngres_so_cstatsociChanging(string value);
+		partial void OnIngres_so_cstatsociChanged();
+		partial void OnNoBtlf_NewChanging(string value);
+		partial void OnNoBtlf_NewChanged();
+		#endregion
+		
 		/// <summary>
 		/// Each collection gets attach and detach callbacks, so that adding an item to or removing
 		/// it from the set also rewrites that item's back-reference. The single-valued references

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.Shared.Helpers.Extensions;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 {

@@ -5,7 +5,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
     using System.Data.Linq.Mapping;
     using System.Linq.Expressions;
     using System.ComponentModel;
-    using SynoVex.Welnolia.Refonte.DataContracts.Model;
     using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
 
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="Systeme.Utilisateur")]

@@ -9,7 +9,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 	using System.ComponentModel;
 	using System;
 
-	[global::System.Data.Linq.Mapping.TableAttribute(Name="Systeme.Utilisateur")]
 	public partial class Systeme_Utilisateur : EntityBase, INotifyPropertyChanging, INotifyPropertyChanged
 	{
 

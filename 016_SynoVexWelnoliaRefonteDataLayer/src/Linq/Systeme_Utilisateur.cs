@@ -8,7 +8,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 	using System.ComponentModel;
 	using System;
 
-	public partial class Systeme_Utilisateur : SynoVex.Welnolia.Refonte.DataLayer.EntityBase, System.ComponentModel.INotifyPropertyChanging, System.ComponentModel.INotifyPropertyChanged
+	public partial class Systeme_Utilisateur : EntityBase, System.ComponentModel.INotifyPropertyChanging, System.ComponentModel.INotifyPropertyChanged
 	{
 		/// <summary>
 		/// Builds the user entity with every association collection empty and every single-valued

@@ -13,8 +13,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 
     public partial class Systeme_Utilisateur : EntityBase, System.ComponentModel.INotifyPropertyChanging, System.ComponentModel.INotifyPropertyChanged
     {
-	    public System.Data.Linq.EntitySet<TitreForme_TitreForme> TitreForme_TitreForme { get; set; }
-
 		private void attach_TitreForme_TitreForme(TitreForme_TitreForme entity)
 		{
 			

@@ -40,7 +40,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers
 			return titres1Details.IsEqual(titres2Details, false);
 		}
 
-		public static TitreDetails TitreDetailsFromXml(XElement titres, bool nullReturnsNull = false)
+		public static TitreDetails TitreDetailsFromXml(this XElement titres, bool nullReturnsNull = false)
 		{
 			if (titres == null)
 				return nullReturnsNull ? null : new TitreDetails();
@@ -230,14 +230,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers
 			return null;
 		}
 
-		internal static string TitreNormeFromTitreDetailsXml(XElement titre, ref int titlePrefix)
+		internal static string TitreNormeFromTitreDetailsXml(this XElement titre, ref int titlePrefix)
 		{
 			if (titre == null)
 				return null;
 			return TitreDetailsFromXml(titre).TitreNorme(ref titlePrefix);
 		}
 
-		public static bool TitresFromTitreDetailsXml(XElement titre, out string titreNorme, ref int titlePrefix, out List<string> searchTitres, out List<string> sortTitres)
+		public static bool TitresFromTitreDetailsXml(this XElement titre, out string titreNorme, ref int titlePrefix, out List<string> searchTitres, out List<string> sortTitres)
 		{
 			return TitresFromTitreDetails(titre == null ? null : TitreDetailsFromXml(titre), out titreNorme, ref titlePrefix, out searchTitres, out sortTitres);
 		}
