@@ -2,13 +2,11 @@ using SynoVex.Welnolia.Refonte.Constants.Blob;
 using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Global;
-using SynoVex.Welnolia.Refonte.DataContracts.Search;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using System;
 using System.Collections.Generic;
 using System.Data.Linq;
 using System.Xml.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Database;
 using SynoVex.Utility;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services

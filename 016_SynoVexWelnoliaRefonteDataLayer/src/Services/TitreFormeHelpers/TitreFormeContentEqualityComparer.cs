@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using SynoVex.Welnolia.Refonte.Constants;
+using TitreForme = SynoVex.Welnolia.Refonte.Constants.TitreForme;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services.TitreFormeHelpers
@@ -25,21 +25,21 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.TitreFormeHelpers
             // person.
             switch ((TitreForme.Categorie)dbTitreForme1.IdCategorie)
             {
-                case TitreForme.Categorie.ECL:
+                case TitreForme.Categorie.Exposition:
                     if (dbTitreForme1.IdCollectiviteAccueil != dbTitreForme2.IdCollectiviteAccueil)
                         return false;
                     if (dbTitreForme1.Ville != dbTitreForme2.Ville)
                         return false;
                     return true;
 
-                case TitreForme.Categorie.EVT:
+                case TitreForme.Categorie.Traite:
                     if (dbTitreForme1.Ville != dbTitreForme2.Ville)
                         return false;
                     if (dbTitreForme1.Date != dbTitreForme2.Date)
                         return false;
                     return true;
 
-                case TitreForme.Categorie.PERS:
+                case TitreForme.Categorie.Melanges:
                     if (dbTitreForme1.IdPersonne != dbTitreForme2.IdPersonne)
                         return false;
                     return true;
@@ -60,17 +60,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.TitreFormeHelpers
             {
                 // Each case hashes exactly the fields its matching case in Equals compares, so
                 // records that compare equal always hash equal.
-                case TitreForme.Categorie.ECL:
+                case TitreForme.Categorie.Exposition:
                     res += dbTitreForme.IdCollectiviteAccueil.Value;
                     res += dbTitreForme.Ville.GetHashCode();
                     return res;
 
-                case TitreForme.Categorie.EVT:
+                case TitreForme.Categorie.Traite:
                     res += dbTitreForme.Ville.GetHashCode();
                     res += dbTitreForme.Date.GetHashCode();
                     return res;
 
-                case TitreForme.Categorie.PERS:
+                case TitreForme.Categorie.Melanges:
                     res += dbTitreForme.IdPersonne.Value;
                     return res;
 

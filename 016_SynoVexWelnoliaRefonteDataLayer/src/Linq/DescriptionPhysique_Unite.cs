@@ -1,0 +1,116 @@
+using System;
+using System.ComponentModel;
+using System.Data.Linq;
+using System.Data.Linq.Mapping;
+
+namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
+{
+	/// <summary>
+	/// Lookup row: a unit with its singular and plural labels, in display order (Rang).
+	/// </summary>
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="DescriptionPhysique.Unite")]
+	public partial class DescriptionPhysique_Unite : EntityBase, INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private byte _Id;
+		
+		private string _LibelleSingulierFr;
+		
+		private string _LibellePlurielFr;
+		
+		private byte _Rang;
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id", DbType="TinyInt NOT NULL", IsPrimaryKey=true)]
+		public byte Id
+		{
+			get
+			{
+				return this._Id;
+			}
+			set
+			{
+				if ((this._Id != value))
+				{
+					this.SendPropertyChanging();
+					this._Id = value;
+					this.SendPropertyChanged("Id");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_LibelleSingulierFr", DbType="NVarChar(40) NOT NULL", CanBeNull=false)]
+		public string LibelleSingulierFr
+		{
+			get
+			{
+				return this._LibelleSingulierFr;
+			}
+			set
+			{
+				if ((this._LibelleSingulierFr != value))
+				{
+					this.SendPropertyChanging();
+					this._LibelleSingulierFr = value;
+					this.SendPropertyChanged("LibelleSingulierFr");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_LibellePlurielFr", DbType="NVarChar(40) NOT NULL", CanBeNull=false)]
+		public string LibellePlurielFr
+		{
+			get
+			{
+				return this._LibellePlurielFr;
+			}
+			set
+			{
+				if ((this._LibellePlurielFr != value))
+				{
+					this.SendPropertyChanging();
+					this._LibellePlurielFr = value;
+					this.SendPropertyChanged("LibellePlurielFr");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Rang", DbType="TinyInt NOT NULL")]
+		public byte Rang
+		{
+			get
+			{
+				return this._Rang;
+			}
+			set
+			{
+				if ((this._Rang != value))
+				{
+					this.SendPropertyChanging();
+					this._Rang = value;
+					this.SendPropertyChanged("Rang");
+				}
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+}

@@ -1,0 +1,128 @@
+using System;
+using System.ComponentModel;
+using System.Data.Linq;
+using System.Data.Linq.Mapping;
+
+namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
+{
+	/// <summary>
+	/// Lookup row naming one kind of change recorded in Export.IndexDepartementEditorial.
+	/// </summary>
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="Export.TypeChangementDepartementEditorial")]
+	public partial class Export_TypeChangementDepartementEditorial : EntityBase, INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private byte _Id;
+		
+		private string _CodeInterne;
+		
+		private string _Libelle;
+		
+		private EntitySet<Export_IndexDepartementEditorial> _Export_IndexDepartementEditorial;
+		
+		public Export_TypeChangementDepartementEditorial()
+		{
+			this._Export_IndexDepartementEditorial = new EntitySet<Export_IndexDepartementEditorial>(new Action<Export_IndexDepartementEditorial>(this.attach_Export_IndexDepartementEditorial), new Action<Export_IndexDepartementEditorial>(this.detach_Export_IndexDepartementEditorial));
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id", DbType="TinyInt NOT NULL", IsPrimaryKey=true)]
+		public byte Id
+		{
+			get
+			{
+				return this._Id;
+			}
+			set
+			{
+				if ((this._Id != value))
+				{
+					this.SendPropertyChanging();
+					this._Id = value;
+					this.SendPropertyChanged("Id");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CodeInterne", DbType="NVarChar(32) NOT NULL", CanBeNull=false)]
+		public string CodeInterne
+		{
+			get
+			{
+				return this._CodeInterne;
+			}
+			set
+			{
+				if ((this._CodeInterne != value))
+				{
+					this.SendPropertyChanging();
+					this._CodeInterne = value;
+					this.SendPropertyChanged("CodeInterne");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Libelle", DbType="NVarChar(32) NOT NULL", CanBeNull=false)]
+		public string Libelle
+		{
+			get
+			{
+				return this._Libelle;
+			}
+			set
+			{
+				if ((this._Libelle != value))
+				{
+					this.SendPropertyChanging();
+					this._Libelle = value;
+					this.SendPropertyChanged("Libelle");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_IndexDepartementEditorial_TypeChangementDepartementEditorial", Storage="_Export_IndexDepartementEditorial", ThisKey="Id", OtherKey="IdTypeChangementDepartementEditorial", DeleteRule="NO ACTION")]
+		public EntitySet<Export_IndexDepartementEditorial> Export_IndexDepartementEditorial
+		{
+			get
+			{
+				return this._Export_IndexDepartementEditorial;
+			}
+			set
+			{
+				this._Export_IndexDepartementEditorial.Assign(value);
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+		
+		private void attach_Export_IndexDepartementEditorial(Export_IndexDepartementEditorial entity)
+		{
+			this.SendPropertyChanging();
+			entity.Export_TypeChangementDepartementEditorial = this;
+		}
+		
+		private void detach_Export_IndexDepartementEditorial(Export_IndexDepartementEditorial entity)
+		{
+			this.SendPropertyChanging();
+			entity.Export_TypeChangementDepartementEditorial = null;
+		}
+	}
+}
