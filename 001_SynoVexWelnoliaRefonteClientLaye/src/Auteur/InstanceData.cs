@@ -1,5 +1,4 @@
 using System.Linq;
-using SynoVex.Welnolia.Refonte.DataContracts.Shared;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.TableData;

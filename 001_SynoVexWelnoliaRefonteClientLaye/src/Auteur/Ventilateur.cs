@@ -32,34 +32,34 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Auteur{
 					};
 					switch (path.VentilationType){
 						case VentilationType.IdCategorie:
-							node.Text = $"Catégorie: {InstanceData.Instance.Auteur.GetCategorie((byte)path.Id)}";
+							node.Text = $"Catégorie: {ClientLayer.InstanceData.Instance.Auteur.GetCategorie((byte)path.Id)}";
 							break;
 						case VentilationType.IdCodeContribution:
-							node.Text = $"Contribution: {((CodeLibelleData<Int16, IdCodeLibelleAbbrev<Int16>>)InstanceData.Instance.Auteur.CodeContribution).GetCodeLibelle((Int16)path.Id)}";
+							node.Text = $"Contribution: {((CodeLibelleData<Int16, IdCodeLibelleAbbrev<Int16>>)ClientLayer.InstanceData.Instance.Auteur.CodeContribution).GetCodeLibelle((Int16)path.Id)}";
 							break;
 						case VentilationType.IdGenreCollectivite:
-							node.Text = $"Genre de collectivité: {InstanceData.Instance.Collectivite.GetGenre((byte)path.Id)}";
+							node.Text = $"Genre de collectivité: {ClientLayer.InstanceData.Instance.Collectivite.GetGenre((byte)path.Id)}";
 							break;
 						case VentilationType.IdGenreCongres:
-							node.Text = $"Genre de congrès: {InstanceData.Instance.Congres.GetGenre((byte)path.Id)}";
+							node.Text = $"Genre de congrès: {ClientLayer.InstanceData.Instance.Congres.GetGenre((byte)path.Id)}";
 							break;
 						case VentilationType.IdLangueEcriture:
-							node.Text = $"Langue d’expression: {InstanceData.Instance.Global.GetLangue((Int16)path.Id)}";
+							node.Text = $"Langue d’expression: {ClientLayer.InstanceData.Instance.Global.GetLangue((Int16)path.Id)}";
 							break;
 						case VentilationType.IdLangueTraduite:
-							node.Text = $"Langue traduite: {InstanceData.Instance.Global.GetLangue((Int16)path.Id)}";
+							node.Text = $"Langue traduite: {ClientLayer.InstanceData.Instance.Global.GetLangue((Int16)path.Id)}";
 							break;
 						case VentilationType.IdNationalite:
-							node.Text = $"Nationalité: {InstanceData.Instance.Global.GetLocalite((Int32)path.Id)}";
+							node.Text = $"Nationalité: {ClientLayer.InstanceData.Instance.Global.GetLocalite((Int32)path.Id)}";
 							break;
 						case VentilationType.IdSexe:
-							node.Text = $"Sexe: {InstanceData.Instance.Global.GetSexe((byte)path.Id)}";
+							node.Text = $"Sexe: {ClientLayer.InstanceData.Instance.Global.GetSexe((byte)path.Id)}";
 							break;
 						case VentilationType.IdSource:
-							node.Text = $"Source: {InstanceData.Instance.Global.GetSource((byte)path.Id)}";
+							node.Text = $"Source: {ClientLayer.InstanceData.Instance.Global.GetSource((byte)path.Id)}";
 							break;
 						case VentilationType.Rapprochement:
-							node.Text = $"Rapprochement: {InstanceData.Instance.Global.GetRapprochement((byte)path.Id)}";
+							node.Text = $"Rapprochement: {ClientLayer.InstanceData.Instance.Global.GetRapprochement((byte)path.Id)}";
 							break;
 						default:
 							// The cases here must stay in step with those in Apply(AuteurQuery); a
@@ -184,7 +184,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Auteur{
 					foreach (var categorie in ventilator.IdCategorie){
 						// A value counting every result, for example 120 of 120, would not narrow
 						// the query, so HasEffect is set only when the count is below TotalCount.
-						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdCategorie, Id = categorie.Id}, Count = categorie.Count, Text = $"{InstanceData.Instance.Auteur.GetCategorie(categorie.Id)} ({categorie.Count})", HasEffect = categorie.Count < ventilator.TotalCount};
+						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdCategorie, Id = categorie.Id}, Count = categorie.Count, Text = $"{ClientLayer.InstanceData.Instance.Auteur.GetCategorie(categorie.Id)} ({categorie.Count})", HasEffect = categorie.Count < ventilator.TotalCount};
 						idCategorieRoot.Add(node);
 					}
 				}
@@ -192,7 +192,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Auteur{
 					var codeContributionRoot = new VentilateurNode<VentilationType>{Text = ventilator.IdCodeContribution.Count>1 ? $"{ventilator.IdCodeContribution.Count} Contributions" : "1 Contribution", NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdCodeContribution}};
 					existingIdLangueRoot.Add(codeContributionRoot);
 					foreach (var codeContribution in ventilator.IdCodeContribution){
-						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdCodeContribution, Id = codeContribution.Id}, Count = codeContribution.Count, Text = $"{((CodeLibelleData<Int16, IdCodeLibelleAbbrev<Int16>>)InstanceData.Instance.Auteur.CodeContribution).GetCodeLibelle(codeContribution.Id)} ({codeContribution.Count})", HasEffect = codeContribution.Count < ventilator.TotalCount};
+						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdCodeContribution, Id = codeContribution.Id}, Count = codeContribution.Count, Text = $"{((CodeLibelleData<Int16, IdCodeLibelleAbbrev<Int16>>)ClientLayer.InstanceData.Instance.Auteur.CodeContribution).GetCodeLibelle(codeContribution.Id)} ({codeContribution.Count})", HasEffect = codeContribution.Count < ventilator.TotalCount};
 						codeContributionRoot.Add(node);
 					}
 				}
@@ -200,7 +200,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Auteur{
 					var genreCollectiviteRoot = new VentilateurNode<VentilationType>{Text = ventilator.IdGenreCollectivite.Count>1 ? $"{ventilator.IdGenreCollectivite.Count} Genres de collectivité" : "1 Genre de collectivité", NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdGenreCollectivite}};
 					existingIdLangueRoot.Add(genreCollectiviteRoot);
 					foreach (var genreCollectivite in ventilator.IdGenreCollectivite){
-						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdGenreCollectivite, Id = genreCollectivite.Id}, Count = genreCollectivite.Count, Text = $"{InstanceData.Instance.Collectivite.GetGenre(genreCollectivite.Id)} ({genreCollectivite.Count})", HasEffect = genreCollectivite.Count < ventilator.TotalCount};
+						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdGenreCollectivite, Id = genreCollectivite.Id}, Count = genreCollectivite.Count, Text = $"{ClientLayer.InstanceData.Instance.Collectivite.GetGenre(genreCollectivite.Id)} ({genreCollectivite.Count})", HasEffect = genreCollectivite.Count < ventilator.TotalCount};
 						genreCollectiviteRoot.Add(node);
 					}
 				}
@@ -208,7 +208,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Auteur{
 					var genreCongresRoot = new VentilateurNode<VentilationType>{Text = ventilator.IdGenreCongres.Count>1 ? $"{ventilator.IdGenreCongres.Count} Genres de congrès" : "1 Genre de congrès", NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdGenreCongres}};
 					existingIdLangueRoot.Add(genreCongresRoot);
 					foreach (var genreCongres in ventilator.IdGenreCongres){
-						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdGenreCongres, Id = genreCongres.Id}, Count = genreCongres.Count, Text = $"{InstanceData.Instance.Congres.GetGenre(genreCongres.Id)} ({genreCongres.Count})", HasEffect = genreCongres.Count < ventilator.TotalCount};
+						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdGenreCongres, Id = genreCongres.Id}, Count = genreCongres.Count, Text = $"{ClientLayer.InstanceData.Instance.Congres.GetGenre(genreCongres.Id)} ({genreCongres.Count})", HasEffect = genreCongres.Count < ventilator.TotalCount};
 						genreCongresRoot.Add(node);
 					}
 				}
@@ -216,7 +216,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Auteur{
 					var langueEcritureRoot = new VentilateurNode<VentilationType>{Text = ventilator.IdLangueEcriture.Count>1 ? $"{ventilator.IdLangueEcriture.Count} Langues d'écriture" : "1 Langue d’expression", NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdLangueEcriture}};
 					existingIdLangueRoot.Add(langueEcritureRoot);
 					foreach (var langueEcriture in ventilator.IdLangueEcriture){
-						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdLangueEcriture, Id = langueEcriture.Id}, Count = langueEcriture.Count, Text = $"{InstanceData.Instance.Global.GetLangue(langueEcriture.Id)} ({langueEcriture.Count})", HasEffect = langueEcriture.Count < ventilator.TotalCount};
+						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdLangueEcriture, Id = langueEcriture.Id}, Count = langueEcriture.Count, Text = $"{ClientLayer.InstanceData.Instance.Global.GetLangue(langueEcriture.Id)} ({langueEcriture.Count})", HasEffect = langueEcriture.Count < ventilator.TotalCount};
 						langueEcritureRoot.Add(node);
 					}
 				}
@@ -224,7 +224,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Auteur{
 					var langueTraduiteRoot = new VentilateurNode<VentilationType>{Text = ventilator.IdLangueTraduite.Count>1 ? $"{ventilator.IdLangueTraduite.Count} Langues traduites" : "1 Langue traduite", NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdLangueTraduite}};
 					existingIdLangueRoot.Add(langueTraduiteRoot);
 					foreach (var langueTraduite in ventilator.IdLangueTraduite){
-						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdLangueTraduite, Id = langueTraduite.Id}, Count = langueTraduite.Count, Text = $"{InstanceData.Instance.Global.GetLangue(langueTraduite.Id)} ({langueTraduite.Count})", HasEffect = langueTraduite.Count < ventilator.TotalCount};
+						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdLangueTraduite, Id = langueTraduite.Id}, Count = langueTraduite.Count, Text = $"{ClientLayer.InstanceData.Instance.Global.GetLangue(langueTraduite.Id)} ({langueTraduite.Count})", HasEffect = langueTraduite.Count < ventilator.TotalCount};
 						langueTraduiteRoot.Add(node);
 					}
 				}
@@ -232,7 +232,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Auteur{
 					var nationaliteRoot = new VentilateurNode<VentilationType>{Text = ventilator.IdNationalite.Count>1 ? $"{ventilator.IdNationalite.Count} Nationalités" : "1 Nationalité", NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdNationalite}};
 					existingIdLangueRoot.Add(nationaliteRoot);
 					foreach (var nationalite in ventilator.IdNationalite){
-						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdNationalite, Id = nationalite.Id}, Count = nationalite.Count, HasEffect = nationalite.Count < ventilator.TotalCount, Text = $"{InstanceData.Instance.Global.GetLocalite(nationalite.Id)} ({nationalite.Count})"};
+						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdNationalite, Id = nationalite.Id}, Count = nationalite.Count, HasEffect = nationalite.Count < ventilator.TotalCount, Text = $"{ClientLayer.InstanceData.Instance.Global.GetLocalite(nationalite.Id)} ({nationalite.Count})"};
 						nationaliteRoot.Add(node);
 					}
 				}
@@ -240,7 +240,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Auteur{
 					var sexeRoot = new VentilateurNode<VentilationType>{Text = ventilator.IdSexe.Count>1 ? $"{ventilator.IdSexe.Count} Sexes" : "1 Sexe", NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdSexe}};
 					existingIdLangueRoot.Add(sexeRoot);
 					foreach (var sexe in ventilator.IdSexe){
-						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdSexe, Id = sexe.Id}, Count = sexe.Count, HasEffect = sexe.Count < ventilator.TotalCount, Text = $"{InstanceData.Instance.Global.GetSexe(sexe.Id)} ({sexe.Count})"};
+						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdSexe, Id = sexe.Id}, Count = sexe.Count, HasEffect = sexe.Count < ventilator.TotalCount, Text = $"{ClientLayer.InstanceData.Instance.Global.GetSexe(sexe.Id)} ({sexe.Count})"};
 						sexeRoot.Add(node);
 					}
 				}
@@ -248,7 +248,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Auteur{
 					var rapprochementRoot = new VentilateurNode<VentilationType>{Text = ventilator.IdRapprochement.Count>1 ? $"{ventilator.IdRapprochement.Count} Rapprochements" : "1 Rapprochement", NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.Rapprochement}};
 					existingIdLangueRoot.Add(rapprochementRoot);
 					foreach (var rapprochement in ventilator.IdRapprochement){
-						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.Rapprochement, Id = rapprochement.Id}, Count = rapprochement.Count, HasEffect = rapprochement.Count < ventilator.TotalCount, Text = $"{InstanceData.Instance.Global.GetRapprochement(rapprochement.Id)} ({rapprochement.Count})"};
+						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.Rapprochement, Id = rapprochement.Id}, Count = rapprochement.Count, HasEffect = rapprochement.Count < ventilator.TotalCount, Text = $"{ClientLayer.InstanceData.Instance.Global.GetRapprochement(rapprochement.Id)} ({rapprochement.Count})"};
 						rapprochementRoot.Add(node);
 					}
 				}
@@ -267,7 +267,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Auteur{
 				var sourceRoot = new VentilateurNode<VentilationType>{Text = source.Count > 1 ? $"{source.Count} Sources" : "1 Source", NodeId = new VentilateurNodeId<VentilationType> {VentilationType = ventilationType}};
 				root.Add(sourceRoot);
 				foreach (var sourceNode in source){
-					var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = ventilationType, Id = sourceNode.Id}, Count = sourceNode.Count, HasEffect = sourceNode.Count < totalCount, Text = $"{InstanceData.Instance.Global.GetSource(sourceNode.Id)} ({sourceNode.Count})"};
+					var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = ventilationType, Id = sourceNode.Id}, Count = sourceNode.Count, HasEffect = sourceNode.Count < totalCount, Text = $"{ClientLayer.InstanceData.Instance.Global.GetSource(sourceNode.Id)} ({sourceNode.Count})"};
 					sourceRoot.Add(node);
 				}
 			}

@@ -475,7 +475,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement
 
         private void GenerateAllNotes(FlowDocumentXmlBuilder writer, string titreCouverture = null, string modeAcces = null, string adresseUrl = null, string liseuse = null)
         {
-            GenerateNoteForType(writer, TypeNote.Composition, null, "", "Comprend : ");
+            GenerateNoteForType(writer, TypeNote.CON, null, "", "Comprend : ");
 
             if (liseuse != null)
             {
@@ -484,7 +484,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement
 
             if ((m_ISBDData.DescriptionPhysiqueData != null) && (m_ISBDData.DescriptionPhysiqueData.IdCategorie == 60))
             {
-                GenerateNoteForType(writer, TypeNote.ConfigurationRequise, null, "", "Configuration requise : ");
+                GenerateNoteForType(writer, TypeNote.CF1, null, "", "Configuration requise : ");
                 // Resetting the reference makes the next note start without a leading separator,
                 // since the line break below begins a fresh line for category 60.
                 m_LastNonemptyNoteString = null;
@@ -498,25 +498,25 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement
             {
                 WriteNoteString(writer, "Accès: URL : " + adresseUrl.Trim());
             }
-            GenerateNoteForType(writer, TypeNote.NoteTitreCouverture, titreCouverture, "Titre de couv. : ");
-            GenerateNoteForType(writer, TypeNote.NoteGénérique, null, "", "");
-            GenerateNoteForType(writer, TypeNote.Revers, StringTitrailleFactory.GenerateZone7_4(m_ISBDData.TitrailleDetails), "");
-            GenerateNoteForType(writer, TypeNote.Relevé);
-            GenerateNoteForType(writer, TypeNote.NoteSerie);
-            GenerateNoteForType(writer, TypeNote.ApercuContenu);
-            GenerateNoteForType(writer, TypeNote.Extrait);
-            GenerateNoteForType(writer, TypeNote.LectureActualisation);
-            GenerateNoteForType(writer, TypeNote.Zone7_10, m_ISBDData.ISBDZone7_10);
+            GenerateNoteForType(writer, TypeNote.TIT, titreCouverture, "Titre de couv. : ");
+            GenerateNoteForType(writer, TypeNote.ANN, null, "", "");
+            GenerateNoteForType(writer, TypeNote.DEP, StringTitrailleFactory.GenerateZone7_4(m_ISBDData.TitrailleDetails), "");
+            GenerateNoteForType(writer, TypeNote.LAN);
+            GenerateNoteForType(writer, TypeNote.COL);
+            GenerateNoteForType(writer, TypeNote.COA);
+            GenerateNoteForType(writer, TypeNote.THE);
+            GenerateNoteForType(writer, TypeNote.EDI);
+            GenerateNoteForType(writer, TypeNote.ADR, m_ISBDData.ISBDZone7_10);
 
-            if (m_ISBDData.Notes.All(nd => (nd.TypeNote != TypeNote.ConfigurationRequise) && (nd.TypeNote != TypeNote.AutreConfigurationRequise)))
+            if (m_ISBDData.Notes.All(nd => (nd.TypeNote != TypeNote.CF1) && (nd.TypeNote != TypeNote.CF2)))
             {
-                GenerateNoteForType(writer, TypeNote.AutreCategorie, null, "", "");
+                GenerateNoteForType(writer, TypeNote.CAR, null, "", "");
             }
 
             if ((m_ISBDData.DescriptionPhysiqueData == null) || (m_ISBDData.DescriptionPhysiqueData.IdCategorie != 60))
             {
-                GenerateNoteForType(writer, TypeNote.ConfigurationRequise, null, "", "Configuration requise : ");
-                GenerateNoteForType(writer, TypeNote.AutreConfigurationRequise, null, "", "Autre configuration requise : ");
+                GenerateNoteForType(writer, TypeNote.CF1, null, "", "Configuration requise : ");
+                GenerateNoteForType(writer, TypeNote.CF2, null, "", "Autre configuration requise : ");
             }
 
             writer.WriteLineBreak();

@@ -95,7 +95,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 					if ( LHExportUtils.IsCollection ( serie ) )
 					{
 						bldTomaison.Append( " (" );
-						bldTomaison.Append( serie.GetTitle ( false, onlyDisplayAccess: true ) );
+						bldTomaison.Append( serie.GetTitle ( false ) );
 						bldTomaison.Append ( ')' );
 					}
 				}
@@ -130,7 +130,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 					var reliure = ReliureCalculee.GetReliureCalculee (
 							physique.IdTypeCouverture, physique.IdMateriel, physique.IdAssemblage, physique.IdReliure, (physique.Packaging == null ? (byte) 0 : physique.Packaging.IdTypePackaging), enregistrement.DescriptionPhysiqueData.IdCategorie );
 
-					m_Writer.OutputReliure ( string.Format ( " {0}", InstanceData.Instance.DescriptionPhysique.ReliureCalculee[reliure].Abbrev ) );
+					m_Writer.OutputReliure ( string.Format ( " {0}", ClientLayer.InstanceData.Instance.DescriptionPhysique.ReliureCalculee[reliure].Abbrev ) );
 				}
 			}
 
@@ -149,7 +149,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 							// and distribution.
 							if ( prix.IdTypePrix == 2 && prix.PrixTtc > 0 )
 							{
-								bldPrix.Append ( ' ' ).Append ( TableData.GlobalTableData.ToDisplayPrix ( prix.PrixTtc ) ).Append ( ' ' ).Append ( TableData.GlobalTableData.DeviseSymbol ( InstanceData.Instance.Global.GetDeviseCode ( march.IdDevise ) ) );
+								bldPrix.Append ( ' ' ).Append ( Shared.TableData.GlobalTableData.ToDisplayPrix ( prix.PrixTtc ) ).Append ( ' ' ).Append ( Shared.TableData.GlobalTableData.DeviseSymbol ( ClientLayer.InstanceData.Instance.Global.GetDeviseCode ( march.IdDevise ) ) );
 							}
 						}
 					}

@@ -15,7 +15,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
         
         public string DeweyLibelle
         {
-            get { return m_LienDewey == null ? "«Néant»" : InstanceData.Instance.Indexation.GetDeweyIndiceNgLibelle(m_LienDewey); }
+            get { return m_LienDewey == null ? "«Néant»" : ClientLayer.InstanceData.Instance.Indexation.GetDeweyIndiceNgLibelle(m_LienDewey); }
         }
 
         public override void Visit(IGroupingBaseVisitor visitor)
@@ -40,9 +40,9 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 
             string s;
             if (byCode)
-                s = InstanceData.Instance.Indexation.GetDeweyIndiceNgCode(lienDewey);
+                s = ClientLayer.InstanceData.Instance.Indexation.GetDeweyIndiceNgCode(lienDewey);
             else
-                s = InstanceData.Instance.Indexation.GetDeweyIndiceNgLibelle(lienDewey);
+                s = ClientLayer.InstanceData.Instance.Indexation.GetDeweyIndiceNgLibelle(lienDewey);
 
             return FrenchCulture.NormalizeCompareString(s);
         }

@@ -16,12 +16,12 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 
         public string DeweyLHCode
         {
-            get { return m_IdDeweyLH == null ? "«Néant»" : InstanceData.Instance.Indexation.GetDeweyLHCode(m_IdDeweyLH.Value); }
+            get { return m_IdDeweyLH == null ? "«Néant»" : ClientLayer.InstanceData.Instance.Indexation.GetDeweyLHCode(m_IdDeweyLH.Value); }
         }
 
         public string DeweyLHLibelle
         {
-            get { return m_IdDeweyLH == null ? "«Néant»" : InstanceData.Instance.Indexation.GetDeweyLHLibelle(m_IdDeweyLH.Value); }
+            get { return m_IdDeweyLH == null ? "«Néant»" : ClientLayer.InstanceData.Instance.Indexation.GetDeweyLHLibelle(m_IdDeweyLH.Value); }
         }
 
         public override void Visit(IGroupingBaseVisitor visitor)
@@ -63,7 +63,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
             }
 
             var deweyLHList = perIdDeweyLHDictionary.Keys.ToList();
-            var indexationInstanceData = InstanceData.Instance.Indexation;
+            var indexationInstanceData = ClientLayer.InstanceData.Instance.Indexation;
             // Keys are ordered with the French comparer, on either the code or the label depending
             // on GroupDeweyLHByCode. List.Sort is not stable, so ids whose strings compare equal
             // may come out in any order.

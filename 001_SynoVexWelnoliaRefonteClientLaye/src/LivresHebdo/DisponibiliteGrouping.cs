@@ -16,7 +16,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
         
         public string DisponibiliteLibelle
         {
-            get { return m_IdDisponibilite.HasValue ? InstanceData.Instance.Enregistrement.GetDisponibiliteLibelle(m_IdDisponibilite.Value) : "«Néant»"; }
+            get { return m_IdDisponibilite.HasValue ? ClientLayer.InstanceData.Instance.Enregistrement.GetDisponibiliteLibelle(m_IdDisponibilite.Value) : "«Néant»"; }
         }
 
         public override void Visit(IGroupingBaseVisitor visitor)
@@ -35,7 +35,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
         /// </summary>
         private static int GetWeight(byte idDisponibilite)
         {
-            if (idDisponibilite == Disponibilite.DisponinbilitéInconnue.GetId())
+            if (idDisponibilite == 0)
                 return 0;
             return 1;
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows;
-using SynoVex.Welnolia.Refonte.ClientLayer.Commun;
 using SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement;
 
 namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo

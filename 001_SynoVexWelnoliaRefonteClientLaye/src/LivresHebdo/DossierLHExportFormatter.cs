@@ -6,7 +6,7 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement;
 using SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Serie;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
 using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
@@ -184,7 +184,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
                         // not in the Public table.
                         foreach (int idPublic in serie.IdPublic)
                         {
-                            m_Writer.OutputCollectionPublic($"Public visé : { InstanceData.Instance.Indexation.Public[idPublic].Libelle }.");
+                            m_Writer.OutputCollectionPublic($"Public visé : { ClientLayer.InstanceData.Instance.Indexation.Public[idPublic].Libelle }.");
                             break;
                         }
                     }
@@ -288,7 +288,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
             {
                 if (!m_ExportMode.ToExclude.Contains(Filter.Marque))
                     // Marque is a special filter in LH
-                    marques = isbdGenerator.GenerateMarques(ref mentionSaisie, ref mentionValidee, includeImprimeur: false);
+                    marques = isbdGenerator.GenerateMarques(ref mentionSaisie, ref mentionValidee, includeLieuPublication: false);
 
                 if (enregistrement.Series != null &&
                     enregistrement.Series.Count > 0)
@@ -350,7 +350,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
                     pddLivre.Packaging?.IdTypePackaging ?? 0,
                     enregistrement.DescriptionPhysiqueData.IdCategorie);
 
-                prixReliure.Append(InstanceData.Instance.DescriptionPhysique.ReliureCalculee[idReliureCalculee].Abbrev);
+                prixReliure.Append(ClientLayer.InstanceData.Instance.DescriptionPhysique.ReliureCalculee[idReliureCalculee].Abbrev);
             }
 
             foreach (EnregistrementISBDData.EanData ean in enregistrement.Eans)
@@ -369,7 +369,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
                                     .Append(' ')
                                     .Append(GlobalTableData.ToDisplayPrix(prix.PrixTtc))
                                     .Append(' ')
-                                    .Append(InstanceData.Instance.Global.GetDeviseCode(marche.IdDevise));
+                                    .Append(ClientLayer.InstanceData.Instance.Global.GetDeviseCode(marche.IdDevise));
                             }
                         }
 
@@ -378,7 +378,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
                         // alone.
                         if (formatCollection)
                         {
-                            if (distrib.IdDisponibilite == Disponibilite.ARAPARAITRE.GetId())
+                            if (distrib.IdDisponibilite == Disponibilite.AParaitre.GetId())
                             {
                                 prixReliure.Append(" env. A paraître");
 
@@ -390,7 +390,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
                                             marche.DateParution.Value.Month - 1]);
                                 }
                             }
-                            else if (distrib.IdDisponibilite == Disponibilite.PARU.GetId())
+                            else if (distrib.IdDisponibilite == Disponibilite.Disponible.GetId())
                             {
                                 prixReliure.Append(" Paru");
                                 if (marche.DateParution.HasValue)
@@ -402,7 +402,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
                                 }
                             }
                         }
-                        else if (distrib.IdDisponibilite == Disponibilite.ARAPARAITRE.GetId())
+                        else if (distrib.IdDisponibilite == Disponibilite.AParaitre.GetId())
                         {
                             prixReliure.Append(" env. A paraître");
                             if (marche.DateParution.HasValue)

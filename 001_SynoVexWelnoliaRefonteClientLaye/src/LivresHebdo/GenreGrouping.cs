@@ -21,7 +21,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
             get
             {
                 return m_IdGenre.HasValue
-                    ? InstanceData.Instance.Indexation.Genre[m_IdGenre.Value].Libelle
+                    ? ClientLayer.InstanceData.Instance.Indexation.Genre[m_IdGenre.Value].Libelle
                     : "«Néant»";
             }
         }
@@ -60,7 +60,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
             }
 
             var keys = groups.Keys.ToList();
-            var genreDict = InstanceData.Instance.Indexation.Genre;
+            var genreDict = ClientLayer.InstanceData.Instance.Indexation.Genre;
             keys.Sort((idGenre1, idGenre2) =>
             {
                 var genre1 = genreDict[idGenre1];

@@ -1,7 +1,7 @@
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
 using SynoVex.Welnolia.Refonte.Shared;
 using System;
 using System.Collections.Generic;

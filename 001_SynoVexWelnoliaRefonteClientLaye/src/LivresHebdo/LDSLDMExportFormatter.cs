@@ -2,7 +2,6 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.ZIG6pres;
 using SynoVex.Welnolia.Refonte.Shared.Extensions;
 using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
 using SynoVex.Welnolia.Refonte.Shared;
@@ -11,10 +10,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using SynoVex.Welnolia.Refonte.DataContracts.Indexation;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.ResumeNotesData;
+using ResumeNotesData = SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.ResumeNotesData;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
 
 namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 {
@@ -138,7 +137,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 			LHExportUtils.WriteItalicizedString(resume, m_Writer.OutputAbstractPart);
 			foreach (var publicId in enregistrement.Public)
 			{
-				var thePublic = InstanceData.Instance.Indexation.GetPublic(publicId);
+				var thePublic = ClientLayer.InstanceData.Instance.Indexation.GetPublic(publicId);
 				// Audiences with code PS0400 are left out of the abstract.
 				if (thePublic.Code == "PS0400") continue;
 				var prefix = string.Empty;
@@ -304,13 +303,13 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 
 			var sb = new StringBuilder(128);
 
-			foreach (var typeNote in InstanceData.Instance.Enregistrement.TypeNote.List)
+			foreach (var typeNote in ClientLayer.InstanceData.Instance.Enregistrement.TypeNote.List)
 			{
 				// Custom rules
 				if (typeNoteSet != null && !typeNoteSet.Contains(typeNote.Id))
 					continue;
 
-				if (typeNoteSet == null && typeNote.Id == TypeNote.PrivateNote)
+				if (typeNoteSet == null && typeNote.Id == TypeNote.COM)
 					continue;
 
 				string generatedContent = null;
@@ -319,38 +318,38 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 
 				switch (typeNote.Id)
 				{
-					case TypeNote.ContientZ11:
+					case TypeNote.CON:
 						generatedContentPrefix = "Comprend : ";
 						break;
 
-					case TypeNote.TitreDeCouverture:
+					case TypeNote.TIT:
 						generatedContent = GetZone7_2GeneratedContent(enregistrementISBDData);
 						manualContentPrefix = "Titre de couv. : ";
 						break;
 						
-					case TypeNote.ZIG6:
+					case TypeNote.DEP:
 						generatedContent = GetZone7_4MiniGeneratedContent(enregistrementISBDData.TitrailleDetails);
 						break;
 										
-					case TypeNote.PublicNote: // Note externe Z7
+					case TypeNote.ADR: // Note externe Z7
 						generatedContent = enregistrementISBDData.ISBDZone7_10;
 						break;
 						
-					case TypeNote.ConfigurationHeader:
+					case TypeNote.CAR:
 
 						// The header note is skipped when split requirement notes exist, so the
 						// same requirement is not written twice.
-						if (notes.Any((nd) => nd.TypeNote == TypeNote.RequirementZ13 || nd.TypeNote == TypeNote.OtherRequirement))
+						if (notes.Any((nd) => nd.TypeNote == TypeNote.CF1 || nd.TypeNote == TypeNote.CF2))
 							// Now that we have split, we don't need the "header" note
 							continue;
 
 						break;
 
-					case TypeNote.RequirementZ13:
+					case TypeNote.CF1:
 						generatedContentPrefix = "Configuration requise : ";
 						break;
 
-					case TypeNote.OtherRequirement:
+					case TypeNote.CF2:
 						generatedContentPrefix = "Autre configuration requise : ";
 						break;
 				}

@@ -78,7 +78,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 			}
 		}
 
-		public static bool IsCollection(EnregistrementSerieData serie)
+		public static bool IsCollection(this EnregistrementSerieData serie)
 		{
 			// Only a series whose category id is 1 counts as a collection.
 			return serie.Serie.IdCategorie == 1;
@@ -156,9 +156,9 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 					{
 						// Result looks like "Coll. 12, Title" when a part number exists, else
 						// "Coll. Title".
-						sb.AppendFormat("{0}. ", collection.Serie.GetSimpleTitle());
+						sb.AppendFormat("{0}. ", collection.Serie.GetSimpleTitle(false));
 
-						var serieNumeroPartie = collection.GetNumeroPartie();
+						var serieNumeroPartie = collection.GetNumeroPartie(0);
 						if (serieNumeroPartie != null)
 						{
 							sb.AppendFormat("{0}, ", serieNumeroPartie);

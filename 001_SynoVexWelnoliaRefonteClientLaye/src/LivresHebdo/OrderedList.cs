@@ -114,8 +114,8 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 
             // The theme id must exist in the indexation dictionary, or the lookup throws during
             // the sort.
-            var theme1 = InstanceData.Instance.Indexation.Theme[item1.Theme.Value];
-            var theme2 = InstanceData.Instance.Indexation.Theme[item2.Theme.Value];
+            var theme1 = ClientLayer.InstanceData.Instance.Indexation.Theme[item1.Theme.Value];
+            var theme2 = ClientLayer.InstanceData.Instance.Indexation.Theme[item2.Theme.Value];
             if (sortParams.SortThemeByCode)
                 return theme1.Code.CompareTo(theme2.Code);
             else
@@ -133,8 +133,8 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
             int i;
             for (i = 0; i < n; i++)
             {
-                var dewey1 = InstanceData.Instance.Indexation.Dewey[item1.Dewey[i].IdDewey];
-                var dewey2 = InstanceData.Instance.Indexation.Dewey[item2.Dewey[i].IdDewey];
+                var dewey1 = ClientLayer.InstanceData.Instance.Indexation.Dewey[item1.Dewey[i].IdDewey];
+                var dewey2 = ClientLayer.InstanceData.Instance.Indexation.Dewey[item2.Dewey[i].IdDewey];
                 int k = sortParams.SortDeweyByCode ? dewey1.Code.CompareTo(dewey2.Code) : dewey1.Libelle.CompareTo(dewey2.Libelle);
                 if (k != 0)
                     return k;
@@ -160,8 +160,8 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
             int i;
             for (i = 0; i < n; i++)
             {
-                var deweyLHCode1 = sortParams.SortDeweyLHByCode ? InstanceData.Instance.Indexation.GetDeweyLHCode(item1.IdsDeweyLH[i]) : InstanceData.Instance.Indexation.GetDeweyLHLibelle(item1.IdsDeweyLH[i]);
-                var deweyLHCode2 = sortParams.SortDeweyLHByCode ? InstanceData.Instance.Indexation.GetDeweyLHCode(item2.IdsDeweyLH[i]) : InstanceData.Instance.Indexation.GetDeweyLHLibelle(item2.IdsDeweyLH[i]);
+                var deweyLHCode1 = sortParams.SortDeweyLHByCode ? ClientLayer.InstanceData.Instance.Indexation.GetDeweyLHCode(item1.IdsDeweyLH[i]) : ClientLayer.InstanceData.Instance.Indexation.GetDeweyLHLibelle(item1.IdsDeweyLH[i]);
+                var deweyLHCode2 = sortParams.SortDeweyLHByCode ? ClientLayer.InstanceData.Instance.Indexation.GetDeweyLHCode(item2.IdsDeweyLH[i]) : ClientLayer.InstanceData.Instance.Indexation.GetDeweyLHLibelle(item2.IdsDeweyLH[i]);
 
                 int result = deweyLHCode1.CompareTo(deweyLHCode2);
                 if (result != 0)
@@ -185,8 +185,8 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
             int i;
             for (i = 0; i < n; i++)
             {
-                var genre1 = InstanceData.Instance.Indexation.Genre[item1.Genre[i]];
-                var genre2 = InstanceData.Instance.Indexation.Genre[item2.Genre[i]];
+                var genre1 = ClientLayer.InstanceData.Instance.Indexation.Genre[item1.Genre[i]];
+                var genre2 = ClientLayer.InstanceData.Instance.Indexation.Genre[item2.Genre[i]];
                 int result = sortParams.SortGenreByCode ? genre1.Code.CompareTo(genre2.Code) : genre1.Libelle.CompareTo(genre2.Libelle);
                 if (result != 0)
                     return result;
@@ -208,8 +208,8 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
             int i;
             for (i = 0; i < n; i++)
             {
-                var public1 = InstanceData.Instance.Indexation.Public[item1.Public[i]];
-                var public2 = InstanceData.Instance.Indexation.Public[item2.Public[i]];
+                var public1 = ClientLayer.InstanceData.Instance.Indexation.Public[item1.Public[i]];
+                var public2 = ClientLayer.InstanceData.Instance.Indexation.Public[item2.Public[i]];
                 int result = sortParams.SortPublicByCode ? public1.Code.CompareTo(public2.Code) : public1.Libelle.CompareTo(public2.Libelle);
                 if (result != 0)
                     return result;

@@ -18,7 +18,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
             {
                 // A null id marks the group of records that have no audience.
                 if (m_IdPublic.HasValue)
-                    return InstanceData.Instance.Indexation.Public[m_IdPublic.Value].Libelle;
+                    return ClientLayer.InstanceData.Instance.Indexation.Public[m_IdPublic.Value].Libelle;
                 else
                     return "«Néant»";
             }
@@ -60,7 +60,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
             // Groups are ordered by code (ordinal comparison) or by French label, following
             // GroupPublicByCode.
             var publicIdList = new List<int>(tmpPublicDict.Keys);
-            var publicDict = InstanceData.Instance.Indexation.Public;
+            var publicDict = ClientLayer.InstanceData.Instance.Indexation.Public;
             publicIdList.Sort((idPublic1, idPublic2) =>
                 {
                     var public1 = publicDict[idPublic1];

@@ -20,7 +20,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
             {
                 // A null theme id marks the unclassified group, which is labelled «Néant» instead
                 // of being looked up.
-                return (m_IdTheme.HasValue) ? InstanceData.Instance.Indexation.GetThemeLibelle(m_IdTheme.Value) : "«Néant»";
+                return (m_IdTheme.HasValue) ? ClientLayer.InstanceData.Instance.Indexation.GetThemeLibelle(m_IdTheme.Value, false) : "«Néant»";
             }
         }
 
@@ -64,7 +64,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 
             // Sort themes
             List<int> themeIds = ookByIdTheme.Keys.ToList();
-            IDictionary<int, Theme> themeDict = InstanceData.Instance.Indexation.Theme;
+            IDictionary<int, Theme> themeDict = ClientLayer.InstanceData.Instance.Indexation.Theme;
             themeIds.Sort((idTheme1, idTheme2) =>
             {
                 Theme theme1 = themeDict[idTheme1];

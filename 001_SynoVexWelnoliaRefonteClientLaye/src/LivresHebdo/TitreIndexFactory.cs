@@ -51,11 +51,6 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
                 case CategorieEnregistrement.Produit:
                     titreFactory.GenerateForProduit(titrailleDetails);
                     break;
-                case CategorieEnregistrement.Musique:
-                case CategorieEnregistrement.Videogramme:
-                    if (titreCouvertureDetails != null)
-                        titreFactory.GenerateIndexTitres(titreCouvertureDetails);
-                    break;
                 default:
                     throw new NotImplementedException();
             }

@@ -3,7 +3,6 @@
 using System.Linq;
 using System.Windows;
 using SynoVex.Welnolia.Refonte.DataContracts;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Utilisateur;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
