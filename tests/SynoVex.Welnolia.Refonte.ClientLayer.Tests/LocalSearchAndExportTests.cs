@@ -1,0 +1,67 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using SynoVex.Welnolia.Refonte.ClientLayer.Export;
+using SynoVex.Welnolia.Refonte.ClientLayer.LocalSearch;
+using SynoVex.Welnolia.Refonte.ClientLayer.Services;
+using Xunit;
+
+namespace SynoVex.Welnolia.Refonte.ClientLayer.Tests
+{
+    public class LocalSearchAndExportTests
+    {
+        private static StringFinder<int> Finder()
+        {
+            var finder = new StringFinder<int>();
+            finder.AddLabel("Le Petit Prince", 1);
+            finder.AddLabel("Prince de Machiavel", 2);
+            finder.AddLabel("Cœur de pirate", 3);
+            finder.AddAlternateLabel("Coeur de pirate", 3);
+            finder.PostInitialization();
+            return finder;
+        }
+
+        [Theory]
+        [InlineData("prince", false, new[] { 1, 2 })]
+        [InlineData("petit pri", false, new[] { 1 })]
+        [InlineData("pet pri", false, new int[0])] // only the last word is taken as a prefix
+        [InlineData("prince petit", true, new int[0])]
+        [InlineData("prince petit", false, new[] { 1 })]
+        [InlineData("coeur", false, new[] { 3 })]
+        public void StringFinder_FindsLabelsByWordPrefixes(string search, bool respectWordOrder, int[] expected)
+        {
+            var found = Finder().Find(search, respectWordOrder); // null: nothing found
+            Assert.Equal(expected, found?.Keys.OrderBy(k => k) ?? Enumerable.Empty<int>());
+        }
+
+        private class Line
+        {
+            public string Titre { get; set; }
+            public bool Disponible { get; set; }
+            public decimal? Prix { get; set; }
+        }
+
+        [Fact]
+        public void TabDelimitedExporter_WritesHeaderAndOneLinePerItem()
+        {
+            var stream = new MemoryStream();
+            var columns = new[] { ExportColumn.New<Line>("Titre"), ExportColumn.New<Line>("Dispo", "Disponible"), ExportColumn.New<Line>("Prix") };
+            var exporter = new TabDelimintedExporter(stream, new UTF8Encoding(false), columns, true);
+
+            Assert.True(exporter.ExportList(new[] { new Line { Titre = "Ravage", Disponible = true, Prix = 8.5m }, new Line { Titre = "Vol de nuit" } }, n => true));
+
+            Assert.Equal("Titre\tDispo\tPrix\r\nRavage\tOui\t8,5\r\nVol de nuit\tNon\t\r\n".Replace("\r\n", System.Environment.NewLine), Encoding.UTF8.GetString(stream.ToArray()));
+        }
+
+        [Fact]
+        public void CredentialsManager_KeepsTheLoginUntilDeleted()
+        {
+            CredentialsManager.SaveCredentials("jdu", "s3cret");
+            Assert.True(CredentialsManager.GetCredentials(out var userName, out var password));
+            Assert.Equal(("jdu", "s3cret"), (userName, password));
+
+            CredentialsManager.DeleteCredentials();
+            Assert.False(CredentialsManager.GetCredentials(out userName, out password));
+        }
+    }
+}
