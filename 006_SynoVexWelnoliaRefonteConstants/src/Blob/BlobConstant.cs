@@ -10,7 +10,10 @@ namespace SynoVex.Welnolia.Refonte.Constants.Blob
         Orphelin = 0x03,
         HorsPérimètre = 0x04,
         Doublon = 0x05,
-        Site = 0x06
+        Site = 0x06,
+        // Descriptor categories (SignalétiqueBaseModel); no file holds their values: guessed.
+        SimpleSignalétique = 0x07,
+        TableDesMatièresSignalétique = 0x08
     }
 
     /// <summary>
