@@ -8,7 +8,7 @@ namespace SynoVex.Utility.ViewModels
     /// <summary>
     /// Base for objects that raise PropertyChanged for bindings.
     /// </summary>
-    public abstract class ObservableObject : INotifyPropertyChanged
+    public abstract partial class ObservableObject : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
 

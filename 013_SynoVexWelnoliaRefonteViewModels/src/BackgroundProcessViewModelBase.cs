@@ -35,12 +35,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 				EndRun(false);
 				if (e.Error != null)
 				{
-					UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Ok, 
+					UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, 
 						e.Error.Message, "Erreur d'exécution");
 				}
 				else
 				{
-					UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Ok, "Exécution annulée");
+					UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, "Exécution annulée", null);
 				}
 				return true;
 			}

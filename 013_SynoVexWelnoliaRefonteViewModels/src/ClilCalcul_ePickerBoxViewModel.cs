@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Utility;
+using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels
 {
@@ -16,7 +17,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         private static void OpenClilPicker(PickerParameter<int> parameter)
         {
             // Same picker as the FEL box, but with isComputed: true. The label lookup is shared.
-            var clilPickerViewModel = new ClilPickerViewModel(null, false, parameter.Ids, useRecherche: true, isComputed: true);
+            var clilPickerViewModel = new ClilPickerViewModel(null, false, parameter.Ids, allowNoSelection: true, onlyIndexable: true);
             if (clilPickerViewModel.ExecuteDialog("ClilPicker", "ExtendibleDialogWindow", "Choix de CLIL calculée", height: -1).GetValueOrDefault())
             {
                 parameter.Ids.Clear();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Utility;
+using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels
 {
@@ -17,7 +18,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         {
             // isComputed: false selects the FEL variant; the computed CLIL box passes true to the
             // same picker.
-            var clilPickerViewModel = new ClilPickerViewModel(null, false, parameter.Ids, useRecherche: true, isComputed: false);
+            var clilPickerViewModel = new ClilPickerViewModel(null, false, parameter.Ids, allowNoSelection: true, onlyIndexable: false);
             if (clilPickerViewModel.ExecuteDialog("ClilPicker", "ExtendibleDialogWindow", "Choix de CLIL FEL", height: -1).GetValueOrDefault())
             {
                 parameter.Ids.Clear();

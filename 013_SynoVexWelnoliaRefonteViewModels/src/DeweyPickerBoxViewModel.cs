@@ -4,6 +4,7 @@ using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Utility;
+using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels
 {

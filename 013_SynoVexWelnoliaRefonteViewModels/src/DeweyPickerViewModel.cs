@@ -28,7 +28,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             public bool IsValidDewey { get; set; }
 
             public DeweyItemViewModel(Dewey dewey, LienDewey.OC oc, bool alwaysCheckable = false)
-                : base(dewey.Indexable || oc != LienDewey.OC.None || alwaysCheckable)
+                : base(dewey.Indexable || oc != LienDewey.OC.NonSpecifie || alwaysCheckable)
             {
                 IsValidDewey = true;
                 Dewey = dewey;
@@ -63,7 +63,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                         {
                             m_Note = noteParts[1];
                         }
-                        else if (oc == LienDewey.OC.OeuvreCritique)
+                        else if (oc == LienDewey.OC.Oeuvre)
                         {
                             m_Note = noteParts[2];
                         }
@@ -397,7 +397,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             if (addNotationsGeographiques && item.NotationGeographique)
             {
                 //L’Oeuvre Critique ne peut pas avoir de Notation Géographique
-                if (!item.OeuvreOuCritique || (item.OeuvreOuCritique && (itemViewModel.OC != LienDewey.OC.None)))
+                if (!item.OeuvreOuCritique || (item.OeuvreOuCritique && (itemViewModel.OC != LienDewey.OC.NonSpecifie)))
                 {
                     AttachNotationGeographiques(itemMap, itemViewModel);
                 }
@@ -405,7 +405,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
             //11.3 et 11.3-1 sont donné par la boucle
             //pour 11.3-28 on donne le parent 11.3
-            string currentKey = oc == LienDewey.OC.None ? ComputeDeweyParentCode(item.Code) : item.Code;
+            string currentKey = oc == LienDewey.OC.NonSpecifie ? ComputeDeweyParentCode(item.Code) : item.Code;
             while (!string.IsNullOrEmpty(currentKey))
             {
                 // The climb stops at the first ancestor already in the map, since its own chain
@@ -443,13 +443,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             var oeuvresCritiques = new HashSet<Dewey>();
             foreach (Dewey item in InstanceData.Instance.Indexation.DeweyList)
             {
-                AddDewey(itemMap, item, LienDewey.OC.None, addNotationsGeographiques);
+                AddDewey(itemMap, item, LienDewey.OC.NonSpecifie, addNotationsGeographiques);
 
                 if (item.OeuvreOuCritique)
                 {
                     oeuvresCritiques.Add(item);
                     AddDewey(itemMap, item, LienDewey.OC.Critique, addNotationsGeographiques);
-                    AddDewey(itemMap, item, LienDewey.OC.OeuvreCritique, addNotationsGeographiques);
+                    AddDewey(itemMap, item, LienDewey.OC.Oeuvre, addNotationsGeographiques);
                 }
             }
 

@@ -17,8 +17,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
     /// </summary>
     public class EntiteGestionEditViewModel : ObservingViewModel<EntiteGestionModel>
     {
-        public IList<IdLibelle<Global.Etat>> EtatList { get; private set; }
-        public IList<IdLibelle<Global.Statut>> StatutList { get; private set; }
+        public IList<IdLibelle<Constants.Global.Etat>> EtatList { get; private set; }
+        public IList<IdLibelle<Constants.Global.Statut>> StatutList { get; private set; }
 
         public EntiteGestionEditViewModel(EntiteGestionModel entiteGestionModel)
             : base(entiteGestionModel)

@@ -238,12 +238,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             {
                 if (e.Error != null)
                 {
-                    UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Ok,
+                    UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK,
                                            e.Error.Message, "Erreur de recherche");
                 }
                 else
                 {
-                    UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.Ok, "Recherche annulée", null);
+                    UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Recherche annulée", null);
                 }
                 List.Refresh(default(TQuery), null);
                 return;

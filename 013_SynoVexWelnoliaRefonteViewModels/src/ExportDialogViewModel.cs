@@ -14,13 +14,11 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.WCF;
-using WelnoliaUtility;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
-using SynoVex.Utility.IO;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels
 {

@@ -130,7 +130,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                 }
                 else if (count > WaitForCancelMaxCount)
                 {
-                    UIVisualizerService.ShowError(MessageBoxReply.Ok,
+                    UIVisualizerService.ShowError(MessageBoxReply.OK,
                                                 "Processus déjà en cours", "Veuillez réessayer");
                     return;
                 }
@@ -156,11 +156,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             {
                 if (e.Error != null)
                 {
-                    UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Ok, e.Error.Message, "Erreur de chargement");
+                    UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, e.Error.Message, "Erreur de chargement");
                 }
                 else
                 {
-                    UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.Ok, "Chargement annulé", null);
+                    UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Chargement annulé", null);
                 }
                 ClearLoadedFiche();
                 return;

@@ -186,7 +186,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
         protected virtual void HandleInvalidStateExceptionOnSave(InvalidStateException invalidStateException)
         {
-            UIVisualizerService.ShowError(MessageBoxReply.Ok, invalidStateException.Message,
+            UIVisualizerService.ShowError(MessageBoxReply.OK, invalidStateException.Message,
                                           "Cette fiche est dans un état inattendue");
         }
 
@@ -242,7 +242,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
         protected virtual void HandleInvalidStateExceptionOnReload(InvalidStateException invalidStateException)
         {
-            UIVisualizerService.ShowError(MessageBoxReply.Ok, invalidStateException.Message,
+            UIVisualizerService.ShowError(MessageBoxReply.OK, invalidStateException.Message,
                                           "Cette fiche est dans un état inattendue");
         }
 

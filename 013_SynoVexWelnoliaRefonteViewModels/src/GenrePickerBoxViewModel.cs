@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Utility;
+using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels
 {
@@ -15,7 +16,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
         private static void OpenGenrePicker(PickerParameter<int> parameter)
         {
-            var genrePickerViewModel = new GenrePickerViewModel(true, true, null, null, false, false, parameter.Ids, true);
+            var genrePickerViewModel = new GenrePickerViewModel(true, true, null, null, false, false, parameter.Ids, true, null);
             // The current ids are replaced only if the dialog returns true.
             if (genrePickerViewModel.ExecuteDialog("GenrePicker", "ExtendibleDialogWindow", "Choix de genre", height: -1).GetValueOrDefault())
             {

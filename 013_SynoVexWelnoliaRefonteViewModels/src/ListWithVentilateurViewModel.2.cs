@@ -6,7 +6,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Welnolia.Refonte.UIControls.Common;
 using SynoVex.Welnolia.Refonte.Shared;
 using System.Windows.Input;
 
@@ -101,13 +100,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                     else
                     {
                         // Error
-                        UIVisualizerService.ShowError(MessageBoxReply.Ok, e.Error.Message, "Erreur de recherche");
+                        UIVisualizerService.ShowError(MessageBoxReply.OK, e.Error.Message, "Erreur de recherche");
                     }
                 }
                 else
                 {
                     // Annulation
-                    UIVisualizerService.ShowInformation(MessageBoxReply.Ok, "Recherche annulée");
+                    UIVisualizerService.ShowInformation(MessageBoxReply.OK, "Recherche annulée", null);
                 }
 
                 // On error or cancel the list is emptied with a null query so it does not keep
@@ -126,7 +125,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                 //Si la recherche ne donne aucun résultat, un message s'affiche
                 if (tuple.Item1.TotalCount == 0 && m_NoResultMessage)
                 {
-                    UIVisualizerService.Show(MessageBoxKind.Exclamation, MessageBoxReply.OkCancel, "Pas de résultats pour cette recherche", "");
+                    UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OKCancel, "Pas de résultats pour cette recherche", "");
                 }
             }
 

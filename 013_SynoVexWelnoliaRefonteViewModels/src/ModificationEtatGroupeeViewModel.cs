@@ -38,7 +38,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                     case "IdEtat":
                         // Inconnue is the "not chosen" value, so leaving the state at its default
                         // blocks the command.
-                        if (IdEtat == Etat.Inconnue)
+                        if (IdEtat == Etat.@default)
                             return "Un état valide doit être renseigné";
                         break;
                 }

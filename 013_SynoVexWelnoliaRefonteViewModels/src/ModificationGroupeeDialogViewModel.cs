@@ -7,7 +7,6 @@ using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Extensions;
 using SynoVex.Utility;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;

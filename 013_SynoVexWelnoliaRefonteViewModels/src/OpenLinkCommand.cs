@@ -14,12 +14,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         /// </summary>
         public static void GoToPage(EntiteReferenceLibelle erl)
         {
-            NavigationCommands.GoToPage.Execute(erl);
+            NavigationCommands.GoToPage.Execute(erl, null);
         }
 
         public static void PopupSynthese(EntiteReferenceLibelle erl)
         {
-            erl.EntiteReference.PopupSynthese();
+            ViewModelExtensionMethods.PopupSynthese(erl.EntiteReference);
         }
     }
 }

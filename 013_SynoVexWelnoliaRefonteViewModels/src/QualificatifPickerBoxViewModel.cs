@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Utility;
+using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels
 {
@@ -15,7 +16,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
         private static void OpenQualificatifPicker(PickerParameter<int> parameter)
         {
-            var qualificatifPickerViewModel = new QualificatifPickerViewModel(null, false, parameter.Ids, useRecherche: true, hasTypes: true);
+            var qualificatifPickerViewModel = new QualificatifPickerViewModel(null, false, parameter.Ids, allowNoSelection: true, onlyIndexable: true);
             // The previous selection is kept unless the dialog is confirmed.
             if (qualificatifPickerViewModel.ExecuteDialog("QualificatifPicker", "ExtendibleDialogWindow", "Choix du qualificatif", height: -1).GetValueOrDefault())
             {

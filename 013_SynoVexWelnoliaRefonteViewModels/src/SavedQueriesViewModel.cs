@@ -134,7 +134,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                             break;
                         }
                     }
-                    if (UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.YesNo, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.No, string.Format("\"{0}\" existe déjà. Voulez-vous remplacer cette requête?", vm.QueryName), "Libellé existant") == SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Yes)
+                    if (UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Question, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.YesNo, string.Format("\"{0}\" existe déjà. Voulez-vous remplacer cette requête?", vm.QueryName), "Libellé existant") == SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Yes)
                     {
                         using (ServiceHolder<ISystemeService> serviceHolder = ServiceFactory.CreateService<ISystemeService>())
                         {
@@ -159,7 +159,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
         private void DuplicateQueryNameWarning(string queryName)
         {
-            UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.OK, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK, string.Format("\"{0}\" existe déjà. Veuillez choisir un autre nom, ou annuler l'opération", queryName), "Libellé existant");
+            UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Warning, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK, string.Format("\"{0}\" existe déjà. Veuillez choisir un autre nom, ou annuler l'opération", queryName), "Libellé existant");
         }
         
         public void EditQuery(SavedQueryViewModel item)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Utility;
+using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels
 {
@@ -15,7 +16,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
         private static void OpenThemaPicker(PickerParameter<int> parameter)
         {
-            var themaPickerViewModel = new ThemaPickerViewModel(null, false, parameter.Ids, useRecherche: true, hasTypes: true);
+            var themaPickerViewModel = new ThemaPickerViewModel(null, false, parameter.Ids, allowNoSelection: true, onlyIndexable: true);
             // The previous selection is kept unless the dialog is confirmed.
             if (themaPickerViewModel.ExecuteDialog("ThemaPicker", "ExtendibleDialogWindow", "Choix du thema", height: -1).GetValueOrDefault())
             {

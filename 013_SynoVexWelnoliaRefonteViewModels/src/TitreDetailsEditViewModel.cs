@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreDetails;
+using SynoVex.Welnolia.Refonte.DataContracts.Domain;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreDetails;
 using SynoVex.Welnolia.Refonte.Models;
 using SynoVex.Utility.ViewModels;
 

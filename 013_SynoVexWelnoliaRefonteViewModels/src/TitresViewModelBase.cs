@@ -7,7 +7,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreDetails;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreDetails;
 using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels;

@@ -37,7 +37,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             // caption are ignored in that case.
             if (message.Contains("';' n'est pas permis à l'intérieur d'une ligne d'une mention"))
             {
-                return ViewModelBase.Resolve<IUIVisualizerService>().Show(MessageBoxKind.Error, MessageBoxReply.BtnOK, "Enregistrement impossible. Merci de retirer le ; des mentions natives", "Erreur de syntaxe");
+                return ViewModelBase.Resolve<IUIVisualizerService>().Show(MessageBoxKind.Error, MessageBoxReply.OK, "Enregistrement impossible. Merci de retirer le ; des mentions natives", "Erreur de syntaxe");
             }
 
             return ViewModelBase.Resolve<IUIVisualizerService>().Show(kind, reply, message, caption);
@@ -140,17 +140,17 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                 title += " le " + olve.Quand.Value.ToString(FrenchCulture.CultureInfo);
             }
 
-            ShowError(MessageBoxReply.BtnOK, message.ToString(), title);
+            ShowError(MessageBoxReply.OK, message.ToString(), title);
         }
         
         public static void ShowError(QueryParserException qpe)
         {
-            ShowError(MessageBoxReply.BtnOK, qpe.Message, "Erreur de recherche");
+            ShowError(MessageBoxReply.OK, qpe.Message, "Erreur de recherche");
         }
 
         public static void InvokeError(QueryParserException qpe)
         {
-            InvokeError(MessageBoxReply.BtnOK, qpe.Message, "Erreur de recherche");
+            InvokeError(MessageBoxReply.OK, qpe.Message, "Erreur de recherche");
         }
 
 		/// <summary>

@@ -6,7 +6,6 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Ventilateur;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
-using SynoVex.Utility.ViewModels.Helpers;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels
 {

@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.Shared;
-using SynoVex.Utility.Subversion;
+using static SynoVex.Utility.Subversion;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 

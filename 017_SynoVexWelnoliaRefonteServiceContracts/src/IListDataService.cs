@@ -71,5 +71,8 @@ namespace SynoVex.Welnolia.Refonte.ServiceContracts
 
         [OperationContract]
         DataContracts.TitreForme.TableData GetTitreFormeTableData();
+
+        [OperationContract]
+        DataContracts.Commercialisation.TableData GetCommercialisationTableData();
     }
 }

@@ -83,6 +83,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Tests
             public Dc.LivresHebdo.TableData GetLivresHebdoTableData() => Empty<Dc.LivresHebdo.TableData>();
             public Dc.Contact.TableData GetContactTableData() => Empty<Dc.Contact.TableData>();
             public Dc.TitreForme.TableData GetTitreFormeTableData() => Empty<Dc.TitreForme.TableData>();
+            public Dc.Commercialisation.TableData GetCommercialisationTableData() => Empty<Dc.Commercialisation.TableData>();
         }
 
         private static readonly object s_Lock = new object();

@@ -1,18 +1,9 @@
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Shared;
 using SynoVex.Welnolia.Refonte.ViewModels.Societe;
 using SynoVex.Utility.ViewModels;
-using SynoVex.Welnolia.Refonte.Constants.Enumerations;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Metier;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Metier.Commercialisation;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Shared;
-using SynoVex.Welnolia.Refonte.DataContracts.Request.Shared;
 using SynoVex.Welnolia.Refonte.Shared;
-using SynoVex.Welnolia.Refonte.Shared.Commercialisation;
-using SynoVex.Welnolia.Refonte.UIControls.Avalon.TreeBuilder;
 using SynoVex.Utility;
 using SynoVex.Utility.Extensions;
-using WelnoliaUtility;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
 {

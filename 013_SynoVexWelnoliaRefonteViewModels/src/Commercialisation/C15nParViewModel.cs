@@ -10,17 +10,13 @@ using SynoVex.Welnolia.Refonte.Shared.Extensions.Commercialisation;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ViewModels.Societe;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-using SynoVex.Utility.Pairs;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
-using SynoVex.Welnolia.Refonte.ClientLayer.DataObject;
 using SynoVex.Utility.WCF;
-using SynoVex.Utility.Diagnostic;
-using WelnoliaUtility;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Tools;
 using SynoVex.Utility;
 using System.Configuration;
+using WelnoliaUtility;
 
 
 

@@ -3,7 +3,6 @@ using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Commercialisation;
 using SynoVex.Utility.ViewModels;
-using SynoVex.Welnolia.Refonte.ViewModels.Shared;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
 {

@@ -1,6 +1,6 @@
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe.SocieteConstellation;
+using static SynoVex.Welnolia.Refonte.DataContracts.Data.Societe.SocieteConstellation;
 using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Graph

@@ -1,5 +1,5 @@
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe.SocieteConstellation;
+using static SynoVex.Welnolia.Refonte.DataContracts.Data.Societe.SocieteConstellation;
 using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Graph

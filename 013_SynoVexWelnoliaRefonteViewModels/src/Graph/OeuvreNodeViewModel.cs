@@ -8,7 +8,7 @@ using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.Constants.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Oeuvre;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.RechercheControle.RechercheControleResultTree;
+using static SynoVex.Welnolia.Refonte.DataContracts.Data.RechercheControle.RechercheControleResultTree;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels;
@@ -90,7 +90,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
 				IDictionary<short, RoleContribution> codeContributionRoleDictionary = InstanceData.Instance.Auteur.CodeContributionRoleDictionary;
 				// Indexing the dictionary throws if a contribution code has no role entry.
 				bool hasContributionsSecondaires = Data.ContributionsAuteur.Any(
-					ca => codeContributionRoleDictionary[ca.IdContribution] != RoleContribution.Principale);
+					ca => codeContributionRoleDictionary[ca.IdContribution] != RoleContribution.Principal);
 				ExpectedIdType = hasContributionsSecondaires ? (byte)3 : (byte)1;
 				if (ExpectedIdType != IdType)
 				{
@@ -132,14 +132,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
 					// With no contributions the max role falls back to Principale, so an empty
 					// work is expected to be derived.
 					RoleContribution maxRoleContribution =
-						groups.Select(r => r.Key).DefaultIfEmpty(RoleContribution.Principale).Max();
+						groups.Select(r => r.Key).DefaultIfEmpty(RoleContribution.Principal).Max();
 
 					ILookup<RoleContribution, ContributionAuteurData> maitreGroups =
 						GetOrderedContributionsPerRole(maitre.Data.ContributionsAuteur);
 					RoleContribution maxMaitreRoleContribution =
-						maitreGroups.Select(r => r.Key).DefaultIfEmpty(RoleContribution.Principale).Max();
+						maitreGroups.Select(r => r.Key).DefaultIfEmpty(RoleContribution.Principal).Max();
 
-					if (maxRoleContribution == RoleContribution.Principale)
+					if (maxRoleContribution == RoleContribution.Principal)
 					{
 						ExpectedIdType = 2;
 						if (IdType != ExpectedIdType)
@@ -178,7 +178,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
 						// Role groups are sorted by the same comparer on both sides, so
 						// SequenceEqual checks same contributions in the same order; one error is
 						// added per differing role.
-						for (var i = RoleContribution.Secondaire; i <= maxRoleContributionInterne; i++)
+						for (var i = RoleContribution.Principal + 1; i <= maxRoleContributionInterne; i++)
 						{
 							if (!maitreGroups[i].SequenceEqual(groups[i], ContributionAuteurDataEqualityComparer.Instance))
 							{

@@ -6,13 +6,11 @@ using SynoVex.Welnolia.Refonte.Search.Matiere;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Welnolia.Refonte.ViewModels.Matiere;
-using SynoVex.Welnolia.Refonte.Constants.Matiere.EnumsMatiere;
 using System.Collections.Generic;
 using System.Windows.Input;
 using System.Linq;
 using System.ComponentModel;
 using SynoVex.Welnolia.Refonte.Models;
-using SynoVex.Welnolia.Refonte.ViewModels.Models;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Utility.ViewModels;
 

@@ -96,7 +96,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.MoyenDeLiaison
 			IdTypeAdresseCollection = new CheckedIdCollectionViewModelShort(
 				AdresseModel.IdTypeAdresseCollection,
 				idLibelleShortList,
-				includeIfNone: true)
+				groupCheckedItems: true)
 			{ MaxContentLibelles = int.MaxValue };
 		}
 

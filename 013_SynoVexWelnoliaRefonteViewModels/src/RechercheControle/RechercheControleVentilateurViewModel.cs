@@ -31,11 +31,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.RechercheControle
 			foreach (VentilateurNodeId<VentilationType> node in m_Path)
 				switch (node.VentilationType)
 				{
-					case VentilationType.Marque:
+					case VentilationType.IdMarque:
 						result.VentilationIdMarque.Add(((IdLibelle<int>) node.Id).Id);
 						break;
 
-					case VentilationType.Serie:
+					case VentilationType.IdSerie:
 						result.VentilationIdSerie.Add(((IdLibelle<int>) node.Id).Id);
 						break;
 
@@ -82,7 +82,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.RechercheControle
 
 	            switch (node.VentilationType)
 	            {
-	                case VentilationType.Marque:
+	                case VentilationType.IdMarque:
 	                    using (ServiceHolder<IMarqueService> client = ServiceFactory.CreateService<IMarqueService>())
 	                    {
 	                        int idMarque = ((IdLibelle<int>) node.Id).Id;
@@ -94,7 +94,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.RechercheControle
 
 	                    break;
 
-	                case VentilationType.Serie:
+	                case VentilationType.IdSerie:
 	                    using (ServiceHolder<ISerieService> client = ServiceFactory.CreateService<ISerieService>())
 	                    {
 	                        int idSerie = ((IdLibelle<int>) node.Id).Id;
@@ -132,13 +132,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.RechercheControle
 	        // A group is only added when it has at least one entry.
 	        if (resultTree.MarqueVentilator != null && resultTree.MarqueVentilator.Count > 0)
 	        {
-	            AppendVentilateurNode(m_Command, rootChildren, resultTree.EnregistrementsCount, VentilationType.Marque, resultTree.MarqueVentilator, "Marque", "Marques",
+	            AppendVentilateurNode(m_Command, rootChildren, resultTree.EnregistrementsCount, VentilationType.IdMarque, resultTree.MarqueVentilator, "Marque", "Marques",
 					 marque => string.Format("{0} ({1})", marque.Id.Id == 0 ? "«Aucun marque»" : marque.Id.Libelle, marque.Count));
 	        }
 
 	        if (resultTree.SerieVentilator != null && resultTree.SerieVentilator.Count > 0)
 	        {
-	            AppendVentilateurNode(m_Command, rootChildren, resultTree.EnregistrementsCount, VentilationType.Serie, resultTree.SerieVentilator, "Série", "Séries",
+	            AppendVentilateurNode(m_Command, rootChildren, resultTree.EnregistrementsCount, VentilationType.IdSerie, resultTree.SerieVentilator, "Série", "Séries",
 					 serie => string.Format("{0} ({1})", serie.Id.Id == 0 ? "«Aucune série»" : serie.Id.Libelle, serie.Count));
 	        }
 	    }

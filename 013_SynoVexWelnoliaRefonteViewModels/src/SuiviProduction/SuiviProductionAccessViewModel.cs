@@ -18,7 +18,6 @@ using SynoVex.Welnolia.Refonte.UIControls;
 using System.IO.Packaging;
 using System.IO;
 using SynoVex.Welnolia.Refonte.Shared.Security;
-using WelnoliaUtilityConfiguration;
 using System.Windows.Media;
 using System.Windows.Forms;
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-using SynoVex.Welnolia.Refonte.DataContracts.Historique;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;

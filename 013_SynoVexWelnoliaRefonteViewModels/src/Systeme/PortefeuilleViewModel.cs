@@ -19,14 +19,7 @@ using SynoVex.Welnolia.Refonte.Search.Societe;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Portefeuille;
 using SynoVex.Welnolia.Refonte.ViewModels.Societe;
 using SynoVex.Welnolia.Refonte.ClientLayer.Societe;
-using SynoVex.Welnolia.Refonte.Search.Termes;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Termes;
-using SynoVex.Welnolia.Refonte.ClientLayer.Termes;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.Shared.Events;
-using SynoVex.Welnolia.Refonte.DataContracts.Evt;
-using SynoVex.Welnolia.Refonte.Shared.Translation;
-using SynoVex.Welnolia.Refonte.Constants.Langue;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
 {

@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using SynoVex.Welnolia.Refonte.DataContracts.Utilisateur;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using System.Collections.Generic;
+using SynoVex.Welnolia.Refonte.Constants.Systeme;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
 {
@@ -39,7 +40,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
             {
                 // Only users of type PersonnePhysique are requested; the create and edit commands
                 // therefore only ever apply to that type.
-                return service.Proxy.GetUtilisateurInfos(0, -1, (byte)UtilisateurTypes.PersonnePhysique);
+                return service.Proxy.GetUtilisateurInfos(0, -1, (byte)TypeUtilisateur.PersonnePhysique);
             }
         }
 

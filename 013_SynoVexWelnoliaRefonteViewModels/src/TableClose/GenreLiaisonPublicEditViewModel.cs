@@ -1,3 +1,4 @@
+using SynoVex.Utility.ViewModels;
 namespace SynoVex.Welnolia.Refonte.ViewModels.TableClose
 {
     using System;
@@ -60,7 +61,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.TableClose
         {
 
             // showdialog
-            var publicVM = new PublicPickerViewModel();
+            var publicVM = new PublicPickerViewModel(null);
 
             // Only a true dialog result together with a checked public adds a line; cancel, close
             // or no selection leave the list as it is.

@@ -1,3 +1,4 @@
+using SynoVex.Utility.ViewModels;
 namespace SynoVex.Welnolia.Refonte.ViewModels.TableClose
 {
     using System;

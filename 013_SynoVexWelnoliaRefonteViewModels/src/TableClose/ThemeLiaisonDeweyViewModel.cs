@@ -4,8 +4,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
-using SynoVex.Welnolia.Refonte.MVVM.Shared.Helpers;
-using SynoVex.Welnolia.Refonte.ViewModels.Appli;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.Extensions;

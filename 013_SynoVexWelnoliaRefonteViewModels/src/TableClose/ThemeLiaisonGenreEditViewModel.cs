@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;
-using SynoVex.Utility.ViewModels.Appli;
 using SynoVex.Utility.ViewModels.Commands;
 using System.Windows.Input;
 using SynoVex.Utility.WCF;

@@ -1,9 +1,8 @@
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Collectivite;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.LiaisonTitreForme;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.LiaisonTitreForme;
 using SynoVex.Welnolia.Refonte.Models;
 using SynoVex.Welnolia.Refonte.ViewModels.Auteur;
-using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.LiaisonTitreFormeModel2;
 using System;
 using System.Collections.Generic;
 

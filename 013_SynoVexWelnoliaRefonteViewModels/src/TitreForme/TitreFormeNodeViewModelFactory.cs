@@ -5,7 +5,6 @@ using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.TitreForme;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Utility.Extensions;
-using SynoVex.Utility.Shared;
 using SynoVex.Utility.ViewModels.Commands;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.TitreForme
@@ -33,7 +32,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.TitreForme
                     var tfnvm = new TitreFormeNodeViewModel(titreFormeNode)
                     {
                         CreateFromTitreFormeCommand = new DelegateCommand(CreateAction.BindArguments(titreFormeNode, null)),
-                        CreateFromTitreFormeText = titreFormeNode.Categorie == SynoVex.Welnolia.Refonte.Constants.TitreForme.Categorie.Referentiel ? "Créer avec exposition ex-nihilo" : "Créer",
+                        CreateFromTitreFormeText = titreFormeNode.Categorie == SynoVex.Welnolia.Refonte.Constants.TitreForme.Categorie.Exposition ? "Créer avec exposition ex-nihilo" : "Créer",
                         CreateFromTitreFormeExpositionCommand = null
                     };
                     // Each exposition gets two create actions: one from the exposition alone, and
@@ -58,7 +57,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.TitreForme
                     {
                         tfnvm.IsExpanded = true;
                     }
-                    if (titreFormeNode.Categorie == SynoVex.Welnolia.Refonte.Constants.TitreForme.Categorie.Referentiel && titreFormeResultTree.PerExpositionList != null)
+                    if (titreFormeNode.Categorie == SynoVex.Welnolia.Refonte.Constants.TitreForme.Categorie.Exposition && titreFormeResultTree.PerExpositionList != null)
                     {
                         // For a Referentiel titre de forme, every exposition in the results whose
                         // IdExposition is not among its own children is offered here as an orphan.
@@ -133,7 +132,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.TitreForme
                                                                                               kv = kv2,
                                                                                               titreFormeNode = kv2.Key
                                                                                           })
-                                                                           .Where(a => a.titreFormeNode.Categorie == SynoVex.Welnolia.Refonte.Constants.TitreForme.Categorie.Referentiel && !kv.Value.Any(tfn => tfn.IdTitreForme == a.titreFormeNode.IdTitreForme))
+                                                                           .Where(a => a.titreFormeNode.Categorie == SynoVex.Welnolia.Refonte.Constants.TitreForme.Categorie.Exposition && !kv.Value.Any(tfn => tfn.IdTitreForme == a.titreFormeNode.IdTitreForme))
                                                                            .Select(a => new TitreFormeNodeViewModel(a.titreFormeNode)
                                                                            {
                                                                                CreateFromTitreFormeCommand = new DelegateCommand(CreateAction.BindArguments(a.titreFormeNode, null)),

@@ -37,7 +37,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.TitreForme
             // they match on the typed text rather than on identifiers.
             m_TitreFormeQuery = new TitreFormeQuery
                                 {
-                                    Categorie = Categorie.LIVREIMPRIME, 
+                                    Categorie = Categorie.Exposition, 
                                     NoCalipseExposition = "",
                                     CollectiviteAccueil = { UseIds = false },
                                     Ville = "", 
@@ -53,8 +53,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.TitreForme
             QueryDateDe = new ObvoLioDateViewModel(m_TitreFormeQuery.DateDe);
             QueryDateA = new ObvoLioDateViewModel(m_TitreFormeQuery.DateA);
 
-            GestionTitreForme = new GestionQueryViewModel(m_TitreFormeQuery.Gestion);
-            GestionExposition = new GestionQueryViewModel(m_TitreFormeQuery.GestionExposition);
+            GestionTitreForme = new GestionQueryViewModel(m_TitreFormeQuery.Gestion, false);
+            GestionExposition = new GestionQueryViewModel(m_TitreFormeQuery.GestionExposition, false);
 
             // CloseDialogCommand stays null here; only the private setter could change it.
             CloseDialogCommand = null;
@@ -200,12 +200,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.TitreForme
                     }
                     else
                     {
-                        UIVisualizerService.ShowError(MessageBoxReply.Ok, e.Error.Message, "Erreur de recherche");
+                        UIVisualizerService.ShowError(MessageBoxReply.OK, e.Error.Message, "Erreur de recherche");
                     }
                 }
                 else
                 {
-                    UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.Ok, "Recherche annulée");
+                    UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Recherche annulée", null);
                 }
             }
             else

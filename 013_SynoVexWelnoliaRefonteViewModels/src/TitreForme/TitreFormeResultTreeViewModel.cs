@@ -63,14 +63,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.TitreForme
             {
                 // Exhibition label is "Exposition. " plus the city, then the host body's label
                 // when one is set.
-                case Categorie.Expo:
+                case Categorie.Exposition:
                     builder.Append("Exposition. ").Append(titreFormeNode.Ville);
                     if (titreFormeNode.CollectiviteAccueil != null)
                     {
                         StringBuilderUtils.AppendWithSeparatorIf(builder, ", ", titreFormeNode.CollectiviteAccueil.Libelle);
                     }
                     break;
-                case Categorie.Trait:
+                case Categorie.Traite:
                     // The date is read by fixed position: character 0 is skipped, 1–4 are the
                     // year, 5–6 the month and 7–9 the day. It must be at least 9 characters long,
                     // or Substring and the indexer throw.
@@ -89,7 +89,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.TitreForme
                     }
                     builder.Append(". ").Append(titreFormeNode.Ville);
                     break;
-                case Categorie.Melg:
+                case Categorie.Melanges:
                     builder.Append("Mélanges. ");
                     // With no person set, the label stays "Mélanges. ".
                     if (titreFormeNode.Personne != null)

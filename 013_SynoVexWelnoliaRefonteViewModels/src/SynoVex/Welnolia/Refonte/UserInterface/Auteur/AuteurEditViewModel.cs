@@ -6,7 +6,7 @@ using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.ViewModels;
 using SynoVex.Welnolia.Refonte.ViewModels.Auteur;
-using SynoVex.Welnolia.Refonte.ViewModels.FicheViewModel;
+using static SynoVex.Welnolia.Refonte.ViewModels.FicheViewModel;
 using SynoVex.Utility.ViewModels.Commands;
 
 #endregion
