@@ -30,11 +30,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Components.FournisseurTreeComboBox
             // under both "Import Hnum" and "Flux Auto"), so one pair can tick several nodes and be
             // collected more than once.
             Root = new CheckBoxTreeViewItemViewModel("Tous les fournisseurs",
-                new FournisseurNodeViewModel(Fournisseur.AgenceFrancePresseESA,
+                new FournisseurNodeViewModel(Fournisseur.Welnolia,
                     //ne pas utiliser les libellés de la table config.prodTableData.Fournisseur pour des raisons de compatibilité des nœuds
-                    new IdCréneauNodeViewModel(Fournisseur.AgenceFrancePresseESA, 1),
-                    new IdCréneauNodeViewModel(Fournisseur.AgenceFrancePresseESA, 2),
-                    new IdCréneauNodeViewModel(Fournisseur.AgenceFrancePresseESA, 3)
+                    new IdCréneauNodeViewModel(Fournisseur.Welnolia, 1),
+                    new IdCréneauNodeViewModel(Fournisseur.Welnolia, 2),
+                    new IdCréneauNodeViewModel(Fournisseur.Welnolia, 3)
                 ),
                 new FournisseurNodeViewModel(Fournisseur.AgenceFrancePresseFR),
                 new CheckBoxTreeViewItemViewModel("Import Hnum",

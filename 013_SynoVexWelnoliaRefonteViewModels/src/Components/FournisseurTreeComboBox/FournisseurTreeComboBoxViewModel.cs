@@ -25,7 +25,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Components.FournisseurTreeComboBox
             // Mops_Auto and Yonhap appear under both "Import Hnum" and "Flux Auto", so ticking
             // either copy may add that supplier twice.
             Root = new CheckBoxTreeViewItemViewModel("Tous les fournisseurs",
-                new FournisseurNodeViewModel(Fournisseur.AgenceFrancePresseESA),
+                new FournisseurNodeViewModel(Fournisseur.Welnolia),
                 new FournisseurNodeViewModel(Fournisseur.AgenceFrancePresseFR),
                 new FournisseurNodeViewModel(Fournisseur.AFUFFTV),
                 new FournisseurNodeViewModel(Fournisseur.ChinaTimes),
