@@ -105,7 +105,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 		/// <param name="groupCheckedItems"></param>
 		public CheckedIdCollectionViewModel(ICollection<T> idCollection,
 			IList<IdCodeLibelle<T>> idLibelleList, 
-			bool groupCheckedItems) : this(idCollection, idLibelleList.Cast<IdLibelle<T>>().ToList(), groupCheckedItems)
+			bool groupCheckedItems = false) : this(idCollection, idLibelleList.Cast<IdLibelle<T>>().ToList(), groupCheckedItems)
 		{
 		}
 
@@ -122,7 +122,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 		/// <param name="groupCheckedItems"></param>
 		public CheckedIdCollectionViewModel(ICollection<T> idCollection,
 			IList<IdLibelle<T>> idLibelleList,
-			bool groupCheckedItems)
+			bool groupCheckedItems = false)
 		{
 			this.IdCollection = idCollection;
 			this.m_IdLibelleList = idLibelleList;

@@ -10,7 +10,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 	/// </summary>
 	public class CheckedIdCollectionViewModelByte : CheckedIdCollectionViewModel<byte>
 	{
-		public CheckedIdCollectionViewModelByte(ICollection<byte> idCollection, IList<IdLibelle<byte>> idLibelleList, bool groupCheckedItems)
+		public CheckedIdCollectionViewModelByte(ICollection<byte> idCollection, IList<IdLibelle<byte>> idLibelleList, bool groupCheckedItems = false)
 			: base(idCollection, idLibelleList, groupCheckedItems)
 		{
 		}
@@ -18,7 +18,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 		/// <summary>
 		/// Accepts code-and-label entries, cast to IdLibelle by the base.
 		/// </summary>
-		public CheckedIdCollectionViewModelByte(ICollection<byte> idCollection, IList<IdCodeLibelle<byte>> idLibelleList, bool groupCheckedItems)
+		public CheckedIdCollectionViewModelByte(ICollection<byte> idCollection, IList<IdCodeLibelle<byte>> idLibelleList, bool groupCheckedItems = false)
 			: base(idCollection, idLibelleList, groupCheckedItems)
 		{
 		}
@@ -29,12 +29,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 	/// </summary>
 	public class CheckedIdCollectionViewModelShort : CheckedIdCollectionViewModel<Int16>
 	{
-		public CheckedIdCollectionViewModelShort(ICollection<Int16> idCollection, IList<IdLibelle<Int16>> idLibelleList, bool groupCheckedItems) 
+		public CheckedIdCollectionViewModelShort(ICollection<Int16> idCollection, IList<IdLibelle<Int16>> idLibelleList, bool groupCheckedItems = false) 
 			: base(idCollection, idLibelleList, groupCheckedItems)
 		{
 		}
 
-		public CheckedIdCollectionViewModelShort(ICollection<Int16> idCollection, IList<IdCodeLibelle<Int16>> idLibelleList, bool groupCheckedItems)
+		public CheckedIdCollectionViewModelShort(ICollection<Int16> idCollection, IList<IdCodeLibelle<Int16>> idLibelleList, bool groupCheckedItems = false)
 			: base(idCollection, idLibelleList, groupCheckedItems)
 		{
 		}
@@ -45,12 +45,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 	/// </summary>
 	public class CheckedIdCollectionViewModelInt : CheckedIdCollectionViewModel<int>
 	{
-		public CheckedIdCollectionViewModelInt(ICollection<int> idCollection, IList<IdLibelle<int>> idLibelleList, bool groupCheckedItems)
+		public CheckedIdCollectionViewModelInt(ICollection<int> idCollection, IList<IdLibelle<int>> idLibelleList, bool groupCheckedItems = false)
 			: base(idCollection, idLibelleList, groupCheckedItems)
 		{
 		}
 
-		public CheckedIdCollectionViewModelInt(ICollection<int> idCollection, IList<IdCodeLibelle<int>> idLibelleList, bool groupCheckedItems)
+		public CheckedIdCollectionViewModelInt(ICollection<int> idCollection, IList<IdCodeLibelle<int>> idLibelleList, bool groupCheckedItems = false)
 			: base(idCollection, idLibelleList, groupCheckedItems)
 		{
 		}

@@ -19,7 +19,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
         public static void PopupSynthese(EntiteReferenceLibelle erl)
         {
-            ViewModelExtensionMethods.PopupSynthese(erl.EntiteReference);
+            erl.EntiteReference.PopupSynthese();
         }
     }
 }

@@ -22,14 +22,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         /// <summary>
         /// Puts a comma separator before every value except the first one added to the builder.
         /// </summary>
-        public static void AddValue(StringBuilder span, string value)
+        public static void AddValue(this StringBuilder span, string value)
         {
             if (span.Length > 0)
                 span.Append(", ");
             span.Append(value);
         }
 
-        public static void AddValueIf(StringBuilder span, string value)
+        public static void AddValueIf(this StringBuilder span, string value)
         {
             if (String.IsNullOrEmpty(value))
                 return;
@@ -41,14 +41,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         /// <summary>
         /// Overload for dates held as strings; the conversion is left to DateUtils.
         /// </summary>
-        public static void AddDate(StringBuilder span, string obvolioDate)
+        public static void AddDate(this StringBuilder span, string obvolioDate)
         {
             AddValue(span, DateUtils.ToDisplayDateString(obvolioDate, false));
         }
         #endregion ObvolioDate
 
         #region DateTime
-        public static void AddDate(StringBuilder span, DateTime dateTime)
+        public static void AddDate(this StringBuilder span, DateTime dateTime)
         {
             AddValue(span, DateUtils.ToDisplayDate(dateTime));
         }
@@ -58,7 +58,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         /// <summary>
         /// Same separator rule as AddValue, with the value wrapped in double quotes.
         /// </summary>
-        public static void AddQuotedValue(StringBuilder span, string value)
+        public static void AddQuotedValue(this StringBuilder span, string value)
         {
             if (span.Length > 0)
                 span.Append(", \"");
@@ -68,7 +68,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             span.Append("\"");
         }
 
-        public static void AddQuotedValueIf(StringBuilder span, string value)
+        public static void AddQuotedValueIf(this StringBuilder span, string value)
         {
             if (String.IsNullOrEmpty(value))
                 return;
@@ -81,7 +81,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         /// Skips null or empty values, so the name is written only when a value follows. The name
         /// must carry its own trailing separator, for example "Etat: ".
         /// </summary>
-        public static void AddNameValue(StringBuilder span, string name, string value)
+        public static void AddNameValue(this StringBuilder span, string name, string value)
         {
             if (string.IsNullOrEmpty(value))
                 return;
@@ -93,7 +93,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             span.Append(value);
         }
 
-        public static void AddNameValueIf(StringBuilder span, string name, string value)
+        public static void AddNameValueIf(this StringBuilder span, string name, string value)
         {
             if (string.IsNullOrEmpty(value))
                 return;
@@ -104,7 +104,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         /// Writes nothing when the view model is null or has no value, so an unused criterion
         /// leaves no trace in the summary.
         /// </summary>
-        public static void AddNameValueIf<T>(StringBuilder span, string name, CheckedIdCollectionViewModel<T> checkedIdCollectionViewModel)
+        public static void AddNameValueIf<T>(this StringBuilder span, string name, CheckedIdCollectionViewModel<T> checkedIdCollectionViewModel)
         {
             if (checkedIdCollectionViewModel == null)
                 return;
@@ -117,7 +117,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         /// A null or empty id collection writes nothing. Otherwise labels are joined with commas,
         /// e.g. "Etat: A, B".
         /// </summary>
-        public static void AddNameValuesIf<U>(StringBuilder span, string name, ICollection<U> ids, Func<U, string> idToLibelle)
+        public static void AddNameValuesIf<U>(this StringBuilder span, string name, ICollection<U> ids, Func<U, string> idToLibelle)
         {
             if (ids == null || ids.Count == 0)
                 return;
@@ -127,12 +127,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         #endregion nameValue
 
         #region nameDate
-        public static void AddNameDate(StringBuilder span, string name, string obvolioDate)
+        public static void AddNameDate(this StringBuilder span, string name, string obvolioDate)
         {
             AddNameValue(span, name, DateUtils.ToDisplayDateString(obvolioDate, false));
         }
 
-        public static void AddNameDateIf(StringBuilder span, string name, string obvolioDate)
+        public static void AddNameDateIf(this StringBuilder span, string name, string obvolioDate)
         {
             if (string.IsNullOrEmpty(obvolioDate))
                 return;
@@ -140,7 +140,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         }
         #endregion nameDate
         #region nameDateTime
-        public static void AddNameDate(StringBuilder span, string name, DateTime dateTime)
+        public static void AddNameDate(this StringBuilder span, string name, DateTime dateTime)
         {
             AddNameValue(span, name, DateUtils.ToDisplayDate(dateTime));
         }
@@ -152,7 +152,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         /// example "Création:  de 01/02 à 05/02". A space is added after the name, so a name ending
         /// in a space gives two spaces.
         /// </summary>
-        public static void AddNameDateRangeIf(StringBuilder span, string name, DateTime? from, DateTime? to)
+        public static void AddNameDateRangeIf(this StringBuilder span, string name, DateTime? from, DateTime? to)
         {
             if (!from.HasValue && !to.HasValue)
                 return;
@@ -174,7 +174,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         #endregion nameDateTimeRange
 
         #region nameQuotedValue
-        public static void AddNameQuotedValue(StringBuilder span, string name, string value)
+        public static void AddNameQuotedValue(this StringBuilder span, string name, string value)
         {
             if (span.Length > 0)
                 span.Append(", ");
@@ -189,21 +189,21 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         /// <summary>
         /// Whitespace-only values are skipped as well, unlike the plain value helpers.
         /// </summary>
-        public static void AddNameQuotedValueIf(StringBuilder span, string name, string value)
+        public static void AddNameQuotedValueIf(this StringBuilder span, string name, string value)
         {
             if (StringUtils.IsNullOrWhiteSpace(value))
                 return;
             AddNameQuotedValue(span, name, value);
         }
 
-        public static void AddNameQuotedValueIf(StringBuilder span, string name, PickerBoxViewModel pickerboxViewModel)
+        public static void AddNameQuotedValueIf(this StringBuilder span, string name, PickerBoxViewModel pickerboxViewModel)
         {
             if (!pickerboxViewModel.HasValue)
                 return;
             AddNameQuotedValue(span, name, pickerboxViewModel.Text);
         }
 
-        public static void AddNameQuotedValueIf<U>(StringBuilder span, string name, CheckedIdCollectionViewModel<U> checkedIdCollectionViewModel)
+        public static void AddNameQuotedValueIf<U>(this StringBuilder span, string name, CheckedIdCollectionViewModel<U> checkedIdCollectionViewModel)
         {
             if (!checkedIdCollectionViewModel.HasValue)
                 return;
@@ -220,7 +220,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         /// Each criterion is added only when set, in a fixed order: dates, users, then state and
         /// status. The flag picks which set of state labels is used.
         /// </summary>
-        public static void AddGestionValues(StringBuilder span, GestionQuery gestionQuery, bool forEnregistrement)
+        public static void AddGestionValues(this StringBuilder span, GestionQuery gestionQuery, bool forEnregistrement)
         {
             AddNameDateRangeIf(span, "Création: ", gestionQuery.CreationDe, gestionQuery.CreationA);
             AddNameDateRangeIf(span, "Mise à jour: ", gestionQuery.MiseAJourDe, gestionQuery.MiseAJourA);

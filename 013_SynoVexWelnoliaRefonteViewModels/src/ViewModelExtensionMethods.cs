@@ -28,7 +28,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         /// value, or a string that fails to parse, yields whatever TryParse leaves in the out
         /// value.
         /// </summary>
-        public static EntiteReference GetEntiteReferenceFromParameter(object parameter)
+        public static EntiteReference GetEntiteReferenceFromParameter(this object parameter)
         {
             EntiteReference entiteReference;
 
@@ -81,7 +81,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         /// Opens a modal summary 800 wide. If the summary cannot be built, nothing opens and no
         /// error is shown.
         /// </summary>
-        public static void PopupSynthese(EntiteReference entiteReference)
+        public static void PopupSynthese(this EntiteReference entiteReference)
         {
             var synthese = GetSynthese(entiteReference);
             if (synthese != null)
@@ -291,7 +291,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         /// The worker runs through a delegate, so nothing is fetched until HeaderedContentViewModel
         /// invokes it.
         /// </summary>
-        public static ViewModelBase GetHeaderedSynthese(EntiteReference entiteReference)
+        public static ViewModelBase GetHeaderedSynthese(this EntiteReference entiteReference)
         {
             return new HeaderedContentViewModel(() => GetHeaderSyntheseTitleWorker(entiteReference));
         }
