@@ -54,6 +54,40 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Tests
         }
 
         [Fact]
+        public void CsvExporter_QuotesOnlyValuesHoldingTheSeparatorOrAQuote()
+        {
+            var stream = new MemoryStream();
+            var exporter = new CSVExporter(stream, new UTF8Encoding(false), new[] { ExportColumn.New<Line>("Titre"), ExportColumn.New<Line>("Prix") }, false);
+
+            exporter.ExportList(new[] { new Line { Titre = "Le \"Horla\"; contes", Prix = 3.2m }, new Line { Titre = "Nana" } }, null);
+
+            Assert.Equal("\"Le \"\"Horla\"\"; contes\";3,2\r\nNana;\r\n".Replace("\r\n", System.Environment.NewLine), Encoding.UTF8.GetString(stream.ToArray()));
+        }
+
+        [Fact]
+        public void DbfExporter_WritesADBaseTableOfTheRecordsWritten()
+        {
+            var stream = new MemoryStream();
+            var titre = ExportColumn.New<Line>("Titre");
+            titre.MaxWidth = 10;
+            var exporter = new DBFExporter(stream, new[] { titre, ExportColumn.New<Line>("Disponible"), ExportColumn.New<Line>("Prix") }) { NumItems = 5 };
+
+            exporter.ExportList(new[] { new Line { Titre = "Ravage", Disponible = true, Prix = 8.5m }, new Line { Titre = "Vol de nuit" } }, null);
+
+            var dbf = stream.ToArray();
+            Assert.Equal(3, dbf[0]);
+            Assert.Equal(2, System.BitConverter.ToInt32(dbf, 4)); // the count actually written
+            Assert.Equal(129, System.BitConverter.ToInt16(dbf, 8)); // 32 + 3 fields * 32 + 1
+            Assert.Equal(1 + 10 + 1 + 20, System.BitConverter.ToInt16(dbf, 10));
+            Assert.Equal("DISPONIBLE", Encoding.ASCII.GetString(dbf, 64, 10));
+            Assert.Equal(new[] { (byte)'C', (byte)'L', (byte)'N' }, new[] { dbf[43], dbf[75], dbf[107] });
+            Assert.Equal(" Ravage    T" + "8.50".PadLeft(20), Encoding.ASCII.GetString(dbf, 129, 32));
+            Assert.Equal(" Vol de nuiF" + new string(' ', 20), Encoding.ASCII.GetString(dbf, 161, 32));
+            Assert.Equal(0x1A, dbf[193]);
+            Assert.Equal(194, dbf.Length);
+        }
+
+        [Fact]
         public void CredentialsManager_KeepsTheLoginUntilDeleted()
         {
             CredentialsManager.SaveCredentials("jdu", "s3cret");
