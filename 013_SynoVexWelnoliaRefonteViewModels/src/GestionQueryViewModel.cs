@@ -117,7 +117,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             UtilisateurMiseAJourSelectionViewModel = new UtilisateurSelectionViewModel(Model.IdUtilisateurMiseAJourCollection, null, null);
 
             if (forEnregistrements)
-                m_EtatDataList = InstanceData.Instance.Global.EtatData.List.Where(id => id.Id != Etat.Propose).Select(il => il.Id == Etat.Valide ? new IdLibelle<Etat>(il.Id, "En cours de rédaction") : il).ToList();
+                m_EtatDataList = InstanceData.Instance.Global.EtatData.List.Where(id => id.Id != Etat.@default).Select(il => il.Id == Etat.Propose ? new IdLibelle<Etat>(il.Id, "En cours de rédaction") : il).ToList();
             else
                 m_EtatDataList = InstanceData.Instance.Global.EtatData.List;
 
