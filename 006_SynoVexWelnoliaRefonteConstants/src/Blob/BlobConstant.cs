@@ -10,7 +10,14 @@ namespace SynoVex.Welnolia.Refonte.Constants.Blob
         Orphelin = 0x03,
         HorsPérimètre = 0x04,
         Doublon = 0x05,
-        Site = 0x06
+        Site = 0x06,
+        // image categories of the record services: values 0x07 to 0x0C are guesses
+        Couverture = 0x07,
+        QuatriemeCouverture = 0x08,
+        Vignette = 0x09,
+        Editeur = 0x0A,
+        Photo = 0x0B,
+        VisuelDeVente = 0x0C
     }
 
     /// <summary>

@@ -9,6 +9,9 @@ namespace SynoVex.Welnolia.Refonte.Constants.Enregistrement
         // MaterielAccompagnement sur un enregistrement de type produit
         MaterielAccompagnement = 3,
         // Matériel promotionnel d'une oeuvre ou d'une collection
-        MaterielPromotionnel = 4
+        MaterielPromotionnel = 4,
+        // authors named in a record's contents: values are guesses
+        AuteurDuTexte = 5,
+        AuteurDeLaPreface = 6
     }
 }

@@ -25,5 +25,6 @@ namespace SynoVex.Welnolia.Refonte.Constants.ImportsFichiers
         public const byte EANNumériqueEnRéférence = 0x0E;
         public const byte SuppressionEnAttente = 0x0F;
         public const byte EnAttenteNoticeNumerique = 0x10;
+        public const byte WhiteList = 0x11; // value is a guess (Izibook white-listed imprints)
     }
 }

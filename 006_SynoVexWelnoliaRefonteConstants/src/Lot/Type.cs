@@ -75,6 +75,10 @@ namespace SynoVex.Welnolia.Refonte.Constants.Lot
 
     public const byte IdLotDocumentEmbargoNonPredictible = 35;
 
+    public const byte IdRatFicheVide = 36; // value is a guess (record services: catch-up of empty fiches)
+
+    public const byte IdCatalogueImport = 37; // value is a guess
+
     /// <summary>
     /// True only for the four ids 19 to 22, both the creation and the update kinds, with or without
     /// rejects.

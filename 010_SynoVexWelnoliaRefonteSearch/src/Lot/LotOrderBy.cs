@@ -23,6 +23,11 @@ namespace SynoVex.Welnolia.Refonte.Search.Lot
         IdFlux,
         NbTDM,
         NbCouverture,
-        NbCommunication
+        NbCommunication,
+        // in-memory sorts of the data layer's lot search
+        CategorieList,
+        VentilationType,
+        VentilationEtat,
+        VentilationPanier
     }
 }

@@ -1,8 +1,6 @@
 using SynoVex.Welnolia.Refonte.Constants.Global;
-using SynoVex.Welnolia.Refonte.Constants.Mappings;
 using SynoVex.Welnolia.Refonte.Constants.TitreForme;
 using SynoVex.Welnolia.Refonte.DataContracts;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Controles;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.RechercheControle;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.TitreForme;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;

@@ -15,10 +15,7 @@ using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.Constants.Blob;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
-using InfoEAN = SynoVex.Welnolia.Refonte.Search.Model.EANDistribution.InfoEAN;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers;
-using SynoVex.Welnolia.Refonte.Constants.Distribution;
-using SynoVex.Welnolia.Refonte.DataLayer.Search.EnregistrementSearch;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Utility;
 
@@ -61,7 +58,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             idsRestants.Remove(idEnregistrement);
             // The cached blob holds the whole row. Its work part is not trusted as stored and is
             // fetched again below.
-            var enregistrementListData = cachedData.Data.ConvertFromBinary<EnregistrementListData>();
+            var enregistrementListData = SerializationHelper.ConvertFromBinary<EnregistrementListData>(cachedData.Data);
             result[idEnregistrement] = enregistrementListData;
             if (enregistrementListData.OeuvreListData != null)
               mapIdEnregistrementToIdOeuvreCache[idEnregistrement] = Convert.ToInt32(enregistrementListData.OeuvreListData.NoCalipse.Substring("OEU".Length));
@@ -419,7 +416,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                                      IdDewey = p.IdDewey,
                                                      CodePaysLitterature = p.CodePaysLitterature,
                                                      IdNotationGeographique = p.IdNotationGeographique,
-                                                     OeuvreOuCritique = LienDeweyUtils.OCFromDb(p.OeuvreOuCritique)
+                                                     OeuvreOuCritique = LienDeweyHelpers.LienDeweyUtils.OCFromDb(p.OeuvreOuCritique)
                                                    }
                                                  }))
         {
@@ -493,7 +490,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
               dateParution => dateParution.ToDisplayDateList(), 2, ", ...");
 
             enregistrementListData.Disponibilites = StringUtils.IdsToString(enregistrementDistribution,
-              distribution => globalDataService.ToDisplayDisponibilité(distribution.IdDisponibilite), 2, ", ...");
+              distribution => GetDisponibiliteLibelle(distribution.IdDisponibilite), 2, ", ...");
 
             var fd = enregistrementDistribution.FirstOrDefault();
             // The first distribution in EAN order supplies the single IdDisponibilite value.
@@ -501,7 +498,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             enregistrementListData.Distributeurs = StringUtils.IdsToString(from distribution in enregistrementDistribution
                                                                            where distribution.IdDistributeur != null
-                                                                           select (int)distribution.IdDistributeur, idDistributeur => distributeurDictionary[idDistributeur], 2, ", ...");
+                                                                           select (int)distribution.IdDistributeur, idDistributeur => distributeurDictionary[idDistributeur][0], 2, ", ...");
 
             // All distributor codes are joined here with no two-item limit.
             enregistrementListData.CodesDistributeur = StringUtils.IdsToString(from distribution in enregistrementDistribution
@@ -546,7 +543,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                        item.ee.IdEnregistrement,
                        ImageCouvertureList = (from eean in item.eans.OrderBy(r => r.Rang)
                                               from ei in eean.Enregistrement_Image
-                                              where ei.Blob_Image.IdTypeBlob == TypeBlob.Image.GetId()
+                                              where ei.Blob_Image.IdTypeBlob == TypeBlob.Couverture.GetId()
                                               select new CouvertureData()
                                               {
                                                 Id = ei.Blob_Image.Id,

@@ -2,19 +2,12 @@ using System.Collections.Generic;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Views;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Linq.Helpers;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.ResultHelpers;
-using SynoVex.Welnolia.Refonte.Provider;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Shared;
-using SynoVex.Welnolia.Refonte.Shared.Consts;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
-using SynoVex.Welnolia.Refonte.Shared.Helpers;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Utility.Helpers;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {

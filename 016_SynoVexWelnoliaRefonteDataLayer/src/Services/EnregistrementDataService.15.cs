@@ -128,7 +128,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                              IdDewey = p.IdDewey,
                              CodePaysLitterature = p.CodePaysLitterature,
                              IdNotationGeographique = p.IdNotationGeographique,
-                             OeuvreOuCritique = LienDeweyUtils.OCFromDb(p.OeuvreOuCritique)
+                             OeuvreOuCritique = LienDeweyHelpers.LienDeweyUtils.OCFromDb(p.OeuvreOuCritique)
                          }
                      })
                     .ToLookup(item => item.IdEnregistrement, item => item.LienDewey);

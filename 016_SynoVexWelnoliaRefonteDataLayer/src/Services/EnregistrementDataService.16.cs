@@ -95,7 +95,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         // skips the row through continue, and nothing is added for it.
                         switch (cat.GetValueOrDefault())
                         {
-                            case Categorie.ExpositionArt:
+                            case Categorie.Exposition:
                                 string formeCollAcc;
                                 // With a linked title, only its host id is used, even when null.
                                 // The link's own id and the proposed form are then ignored, unlike
@@ -121,13 +121,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                     item.DateDebut,
                                     item.DateFin);
                                 break;
-                            case Categorie.TraitéDArt:
+                            case Categorie.Traite:
                                 TitreFormeUtils.ConstructTraitéFormeNormée(
                                     sb,
                                     item.TfDate ?? item.Date,
                                     item.TfVille ?? item.Ville);
                                 break;
-                            case Categorie.Mélanges:
+                            case Categorie.Melanges:
                                 string formeAuteur;
                                 // Same precedence as for the host: a linked title's person id
                                 // alone, then the link's id, then the proposed form.

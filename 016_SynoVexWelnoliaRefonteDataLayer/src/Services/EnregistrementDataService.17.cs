@@ -29,7 +29,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                       eltf.DateDebut,
                       eltf.DateFin,
                       eltf.IdTitreForme,
-                      Categorie = (TitreForme.Categorie) eltf.TitreForme_TitreForme.IdCategorie,
+                      Categorie = (Constants.TitreForme.Categorie) eltf.TitreForme_TitreForme.IdCategorie,
                       eltf.TitreForme_TitreForme.IdCollectiviteAccueil,
                       eltf.TitreForme_TitreForme.Ville,
                       eltf.TitreForme_TitreForme.Date,
@@ -58,15 +58,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
           sb.Length = 0;
           switch (titre.Categorie)
           {
-            case TitreForme.Categorie.Normé:
+            case Constants.TitreForme.Categorie.Exposition:
               // ItemOrDefault is given the nullable id as it stands, so a title without a hosting
               // body or with an unknown one is built from the default value.
               TitreFormeUtils.ConstructExpositionFormeNormée(sb, titre.Ville, collectiviteFormesAutoriteDictionary.ItemOrDefault(titre.IdCollectiviteAccueil), titre.DateDebut,titre.DateFin);
               break;
-            case TitreForme.Categorie.Traité:
+            case Constants.TitreForme.Categorie.Traite:
               TitreFormeUtils.ConstructTraitéFormeNormée(sb, titre.Date, titre.Ville);
               break;
-            case TitreForme.Categorie.Mélange:
+            case Constants.TitreForme.Categorie.Melanges:
               TitreFormeUtils.ConstructMélangesFormeNormée(sb, personneFormesAutoriteDictionary.ItemOrDefault(titre.IdPersonne));
               break;
             // Titles of any other category get no label and are left out of the list, so a record

@@ -5,17 +5,12 @@ using System.Data.Linq;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
-using SynoVex.Welnolia.Refonte.Constants.ClasseThésaurus;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.Constants.TitreForme;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Shared;
 using SynoVex.Welnolia.Refonte.Shared;
-using SynoVex.Welnolia.Refonte.Shared.Constants;
-using SynoVex.Welnolia.Refonte.Shared.Repositories;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using static SynoVex.Welnolia.Refonte.Shared.Repositories.Ecretures;
 using static SynoVex.Utility.CollectionUtils;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
@@ -23,7 +18,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
     /// Builds sort strings for the uniform titles linked to catalogue records, using the sort names
     /// of host organisations and persons.
     /// </summary>
-    public class EnregistrementDataService : EnregistrementTableData {
+    public partial class EnregistrementDataService : EnregistrementTableData {
 
 
         /// <summary>
@@ -70,16 +65,16 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                     // the previous one.
                     sb.Length = 0;
                     switch (item.Categorie) {
-                        case SynoVex.Welnolia.Refonte.Constants.TitreForme.Categorie.ExpositionTEMOINS:
+                        case SynoVex.Welnolia.Refonte.Constants.TitreForme.Categorie.Exposition:
                             SynoVex.Welnolia.Refonte.Shared.TitreFormeUtils.ConstructExpositionFormeNormée(
                                 sb, item.Ville, collectivitesSortList.ItemOrDefault(item.IdCollectiviteAccueil),
                                 item.DateDebut, item.DateFin);
                             break;
-                        case SynoVex.Welnolia.Refonte.Constants.TitreForme.Categorie.TraitéTEMOINS:
+                        case SynoVex.Welnolia.Refonte.Constants.TitreForme.Categorie.Traite:
                             SynoVex.Welnolia.Refonte.Shared.TitreFormeUtils.ConstructTraitéFormeNormée(
                                 sb, item.Date, item.Ville);
                             break;
-                        case SynoVex.Welnolia.Refonte.Constants.TitreForme.Categorie.MélangesTEMOINS:
+                        case SynoVex.Welnolia.Refonte.Constants.TitreForme.Categorie.Melanges:
                             SynoVex.Welnolia.Refonte.Shared.TitreFormeUtils.ConstructMélangesFormeNormée(
                                 sb, personnesSortList.ItemOrDefault(item.IdPersonne));
                             break;

@@ -30,7 +30,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 											eltf.DateDebut,
 											eltf.DateFin,
 											eltf.IdTitreForme,
-											Categorie = (TitreForme.Categorie)eltf.TitreForme_TitreForme.IdCategorie,
+											Categorie = (Constants.TitreForme.Categorie)eltf.TitreForme_TitreForme.IdCategorie,
 											eltf.TitreForme_TitreForme.IdCollectiviteAccueil,
 											eltf.TitreForme_TitreForme.Ville,
 											eltf.TitreForme_TitreForme.Date,
@@ -78,7 +78,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					var titreFormeInfo = new TitresMentionsExportData.TitreFormeInfo();
 					switch (enregistrementInfos.Categorie)
 					{
-						case TitreForme.Categorie.Exposition:
+						case Constants.TitreForme.Categorie.Exposition:
 							TitreFormeUtils.ConstructExpositionFormeNormée(
 								builder,
 								enregistrementInfos.Ville,
@@ -95,7 +95,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 							titreFormeInfo.m_DateFin = enregistrementInfos.DateFin;
 							titreFormeInfo.m_CatalogueExposition = enregistrementInfos.CatalogueExposition;
 							break;
-						case TitreForme.Categorie.Traité:
+						case Constants.TitreForme.Categorie.Traite:
 							TitreFormeUtils.ConstructTraitéFormeNormée(
 								builder,
 								enregistrementInfos.Date,
@@ -125,7 +125,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 								titreFormeInfo.m_MoisJour = date.ToString();
 							}
 							break;
-						case TitreForme.Categorie.NonNormé: // C'est une mélange, le va et vient vers la personne se faisant dans l'historique.
+						case Constants.TitreForme.Categorie.Melanges: // C'est une mélange, le va et vient vers la personne se faisant dans l'historique.
 							TitreFormeUtils.ConstructMélangesFormeNormée(builder, formeAuteurPersonnes.ItemOrDefault(enregistrementInfos.IdPersonne));
 
 							titreFormeInfo.m_CategorieId = enregistrementInfos.Categorie;

@@ -100,34 +100,34 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 {
                     switch (raisonInaccessibilité)
                     {
-                        case RaisonInaccessibilité.OK:
+                        case RaisonInaccessibilité.None:
                             // OK uses the shared accessibility expression, so it follows that rule
                             // and not the separate flags below.
                             req = req.Where(Enregistrement_Fiche.CalculateAccessibiliteIsuNowExpression);
                             break;
-                        case RaisonInaccessibilité.PasFiche:
+                        case RaisonInaccessibilité.NonValidé:
                             // Three queries are joined with Concat, not Union, so duplicates are
                             // kept. A record with both a Fiche_Enregistrement and an
                             // Enregistrement_Fiche can come back from both of the last two
                             // branches.
                             req = req.Where(ee => ee.Fiche_Enregistrement == null && ee.Enregistrement_Fiche == null).Concat(
-                                req.Where(ee => ee.Fiche_Enregistrement != null && ee.Fiche_Enregistrement.IdEtat != Etat.Embargo.GetId())).Concat(req.Where(ee => ee.Enregistrement_Fiche != null && ee.Enregistrement_Fiche.IdEtat != Etat.Embargo.GetId()));
+                                req.Where(ee => ee.Fiche_Enregistrement != null && ee.Fiche_Enregistrement.IdEtat != Etat.Valide.GetId())).Concat(req.Where(ee => ee.Enregistrement_Fiche != null && ee.Enregistrement_Fiche.IdEtat != Etat.Valide.GetId()));
                             break;
                         case RaisonInaccessibilité.ParutionAnnulée:
                             req = req.Where(ee => ee.Fiche_Enregistrement.ParutionAnnulee || ee.Enregistrement_Fiche.ParutionAnnulee);
                             break;
-                        case RaisonInaccessibilité.FicheInaccessible:
+                        case RaisonInaccessibilité.Empêchée:
                             req = req.Where(ee => ee.Fiche_Enregistrement.EmpecherAccessibilite || ee.Enregistrement_Fiche.EmpecherAccessibilite);
                             break;
-                        case RaisonInaccessibilité.FicheHorsPérimètre:
+                        case RaisonInaccessibilité.EditeurHorsPérimètre:
                             req = req.Where(ee => ee.Fiche_Enregistrement.EditeurHorsPerimetre || ee.Enregistrement_Fiche.EditeurHorsPerimetre);
                             break;
-                        case RaisonInaccessibilité.FicheEnEmbargo:
+                        case RaisonInaccessibilité.DateEmbargoEnVigueur:
                             // The embargo is measured against the database clock rdc.Now, so a
                             // date equal to today still counts as under embargo.
                             req = req.Where(ee => ee.Fiche_Enregistrement.DateEmbargo >= rdc.Now.Date || ee.Enregistrement_Fiche.DateEmbargo >= rdc.Now.Date);
                             break;
-                        case RaisonInaccessibilité.ContenuEnCoffret:
+                        case RaisonInaccessibilité.ContenuCoffret:
                             req = req.Where(ee => ee.Fiche_Enregistrement.ContenuCoffret || ee.Enregistrement_Fiche.ContenuCoffret);
                             break;
                         default:
@@ -176,7 +176,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 UtilisateurScan = isuSearchDataList.GroupBy(isd => isd.listData.UtilisateurScan).Select(perUtilisateurScan => new { perUtilisateurScan, countedId = CountedId.New(perUtilisateurScan.Key ?? IdLibelle.New(0, "Aucun scannériste"), perUtilisateurScan.Count()) }).OrderByDescending(a => a.countedId.Count).Select(a => a.countedId).ToList(),
                 DateLivraisonPrevue = isuSearchDataList.GroupBy(isd => isd.listData.QuandLivraisonPrevu).Select(perQuandLivraisonPrevu => new { perQuandLivraisonPrevu, countedId = CountedId.New(perQuandLivraisonPrevu.Key, perQuandLivraisonPrevu.Count()) }).OrderByDescending(a => a.countedId.Count).Select(a => a.countedId).ToList(),
                 IdIndicateurAvancement = isuSearchDataList.GroupBy(isd => isd.listData.IdIndicateurAvancement).Select(perIdIndicateurAvancement => new { perIdIndicateurAvancement, countedId = CountedId.New(perIdIndicateurAvancement.Key, perIdIndicateurAvancement.Count()) }).OrderByDescending(a => a.countedId.Count).Select(a => a.countedId).ToList(),
-                RaisonInaccessibilité = EnumUtils.GetValues<RaisonInaccessibilité>().Select(ri => new { ri, cnt = ri == RaisonInaccessibilité.OK ? isuSearchDataList.Count(isd => isd.listData.RaisonInaccessibilité == RaisonInaccessibilité.OK) : isuSearchDataList.Count(isd => (isd.listData.RaisonInaccessibilité & ri) == ri) }).Where(a => a.cnt != 0).OrderByDescending(a => a.cnt).Select(a => CountedId.New(a.ri, a.cnt)).ToList(),
+                RaisonInaccessibilité = EnumUtils.GetValues<RaisonInaccessibilité>().Select(ri => new { ri, cnt = ri == RaisonInaccessibilité.None ? isuSearchDataList.Count(isd => isd.listData.RaisonInaccessibilité == RaisonInaccessibilité.None) : isuSearchDataList.Count(isd => (isd.listData.RaisonInaccessibilité & ri) == ri) }).Where(a => a.cnt != 0).OrderByDescending(a => a.cnt).Select(a => CountedId.New(a.ri, a.cnt)).ToList(),
                 Marque = isuSearchDataList.GroupBy(isd => isd.listData.Marque).Select(perMarque => new { perMarque, countedId = CountedId.New(perMarque.Key, perMarque.Count()) }).OrderByDescending(a => a.countedId.Count).Select(a => a.countedId).ToList()
             };
 

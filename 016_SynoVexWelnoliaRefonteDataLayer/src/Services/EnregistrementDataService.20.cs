@@ -171,7 +171,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			}
 
 			//Titre
-			var titrailleReq = new EnregistrementTitrailleFactory(idsIsu, true, mentionsCalculeesFactory: m_MentionsCalculeesFactory, rdc: rdc, resources: false){NeedTitrailleNative = true};
+			var titrailleReq = new EnregistrementTitrailleFactory(idsIsu, true, mentionsCalculeesFactory: m_MentionsCalculeesFactory, rdc: rdc){NeedTitrailleNative = true};
 			// Generate must run before TitrailleNative is read.
 			titrailleReq.Generate();
 			foreach (var kp in isrs)
@@ -369,8 +369,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					kv.listData.RaisonInaccessibilité = idsIsuDisponibilite.RaisonInaccessibilité;
 					// The fiche-based cover is used only for these two lot types. For RatFicheVide
 					// rows with an EanNatif, the Blob_Image lookup below can still supply one.
-					if (kv.listData.IdTypeLot == (byte) TypeLot.RatFicheVide ||
-					    kv.listData.IdTypeLot == (byte) TypeLot.CatalogueImport)
+					if (kv.listData.IdTypeLot == Constants.Lot.Type.IdRatFicheVide ||
+					    kv.listData.IdTypeLot == Constants.Lot.Type.IdCatalogueImport)
 					{
 						// EANs are ordered by Rang, so this takes a cover of the lowest-ranked
 						// EAN. It is null when the list is empty.
@@ -380,7 +380,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				else
 				{
 					// Without a fiche, IdEtat keeps its default and no fiche-based cover is set.
-					kv.listData.RaisonInaccessibilité = RaisonInaccessibilité.PasDeFiche;
+					kv.listData.RaisonInaccessibilité = RaisonInaccessibilité.NonValidé;
 				}
 			}
 
@@ -388,7 +388,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			var categories = new[] {BlobExtensions.GetId(CategorieBlob.Photo), BlobExtensions.GetId(CategorieBlob.VisuelDeVente)};
 			// Only RatFicheVide rows with a non-empty EanNatif are searched by EAN. The loop
 			// further down still tries any row that has an EanNatif.
-			var eanList = isrs.Values.Where(r => !string.IsNullOrEmpty(r.listData.EanNatif) && r.listData.IdTypeLot == (byte) TypeLot.RatFicheVide).Select(d => d.listData.EanNatif).Distinct().ToList();
+			var eanList = isrs.Values.Where(r => !string.IsNullOrEmpty(r.listData.EanNatif) && r.listData.IdTypeLot == Constants.Lot.Type.IdRatFicheVide).Select(d => d.listData.EanNatif).Distinct().ToList();
 			// Sorted newest QuandEnvoi first. The loop below keeps only the first image seen per
 			// EAN, so each EAN gets its most recent cover.
 			var couverturesReq = rdc.Blob_Image

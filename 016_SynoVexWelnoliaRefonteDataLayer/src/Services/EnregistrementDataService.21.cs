@@ -2,52 +2,26 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
-using SynoVex.Welnolia.Refonte.DataContracts.Cross.Data.Mail;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.OffreDemande.Demande.UpdatedParer.Updated;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement.Souhait;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement.Commande;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Shared;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.Commande.DemandeCommercail;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement.Demandes;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement.DemandeRetour;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
-using SynoVex.Welnolia.Refonte.Shared.Message;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using System.Data.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Domain.Enregistrement;
 using SynoVex.Welnolia.Refonte.Constants;
-using SynoVex.Welnolia.Refonte.Constants.OffreDemande.Demande.Updated;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.OffreDemande.Demande.UpdatedParer;
 using SynoVex.Welnolia.Refonte.DataLayer.Domain;
 using SynoVex.Utility;
-using SynoVex.Welnolia.Refonte.Constants.Commun;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Commande;
-using SynoVex.Welnolia.Refonte.DataLayer.Utils;
-using SynoVex.Welnolia.Refonte.DataContracts.Cross;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Invendu;
-using SynoVex.Welnolia.Refonte.Constants.Parametre;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.EDI;
 using SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique;
-using SynoVex.Welnolia.Refonte.Constants.Coordonnees.CampaigneManager;
-using SynoVex.Welnolia.Refonte.Search.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement.Import;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Administration.Utilisateur;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Dynamique;
-using SynoVex.Welnolia.Refonte.Constants.Administration.Utilisateur;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Indexation;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Formation;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction;
 using SynoVex.Welnolia.Refonte.Constants.Indexation;
-using SynoVex.Welnolia.Refonte.Constants.ControleAction;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
@@ -100,7 +74,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     IdDewey = p.IdDewey,
                     CodePaysLitterature = p.CodePaysLitterature,
                     IdNotationGeographique = p.IdNotationGeographique,
-                    OeuvreOuCritique = EnregistrementHelpers.LienDeweyUtils.OCFromDb(p.OeuvreOuCritique),
+                    OeuvreOuCritique = LienDeweyHelpers.LienDeweyUtils.OCFromDb(p.OeuvreOuCritique),
                 })
                 .ToList();
 
@@ -127,12 +101,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             indexationData.IdDeweyLH = indexationDataService.CalculateDeweyLH(idThemeList, indexationData.Genre, indexationData.Public);
 
             indexationData.IdCLIL = indexationDataService.CalculateCLIL(idThemeList, indexationData.Genre, indexationData.IdDeweyLH,
-                                indexationData.Dewey, indexationData.Public, idNatureRestrictionPublicList: default);
+                                indexationData.Dewey, indexationData.Public, idsRegle: default);
 
             // Thema is worked out from the same indexing data, with no language or existing Thema
             // ids supplied.
-            indexationData.Thema = indexationDataService.CalculateThema(idThemeList, genreData: indexationData.Genre,
-                dewey: indexationData.Dewey, idPublicList: indexationData.Public, idLangueList: default, idThemaList: default);
+            indexationData.Thema = indexationDataService.CalculateThema(idThemeList, idsGenre: indexationData.Genre,
+                idsDewey: indexationData.Dewey, idsPublic: indexationData.Public, idsRegleThema: default, idsRegleQualificatif: default);
 
             // Vedettes
             var lms = rdc.Enregistrement_LiaisonMatiere
@@ -170,10 +144,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             return GetFichesDialogue(idEnregistrement,
                 new short[]
                 {
-                    FicheDialogue.Indexation.D230LittAjoutee,   // Ajout à la littérature
-                    FicheDialogue.Indexation.D233Thematique,    // Thématique
-                    FicheDialogue.Indexation.D229LittManquante, // Absence de la littérature
-                    FicheDialogue.Indexation.D235MotCles,       // Mots-clés
+                    TypeControleAction.FdCDewey,   // Ajout à la littérature
+                    TypeControleAction.FdCTheme,    // Thématique
+                    TypeControleAction.FdCDewey, // Absence de la littérature
+                    TypeControleAction.FdCLexique,       // Mots-clés
                     1176,                                       // Indexation angles
                 }, rdc);
         }

@@ -5,19 +5,13 @@ using SynoVex.Utility;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Filtre;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Serie;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.TableData;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Users;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
-using SynoVex.Welnolia.Refonte.Shared.Helpers;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.Constants.Search.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
 using d = SynoVex.Welnolia.Refonte.Constants.Societe;
-using p = SynoVex.Welnolia.Refonte.Constants.Parametres;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {

@@ -1,17 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.InformationsCommerciales;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.InformationsCommerciales;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Filters.Enregistrements;
-using SynoVex.Welnolia.Refonte.DataContracts.Enumerations.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Enumerations.Societe;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility;
-using Global=SynoVex.Welnolia.Refonte.DataLayer.Linq.Global;
-using Service = SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement.Service;
-using TypeRelation = SynoVex.Welnolia.Refonte.DataContracts.Enumerations.Type.TypeRelation;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.Shared;
 

@@ -16,7 +16,6 @@ using SynoVex.Welnolia.Refonte.DataLayer.Domain.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
-using SynoVex.Welnolia.Refonte.Search.Bo;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility;
 
@@ -80,7 +79,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // this query preserves that order for each record.
             var enregistrementContenuQuery = from eec in rdc.Enregistrement_ElementContenu
                                              join ee in rdc.Enregistrement_Enregistrement on eec.IdEnregistrementContenu.Value equals ee.Id
-                                             where idsEnregistrements.Contains(eec.IdEnregistrement) && eec.IdEnregistrementContenu != null && eec.IdTypeElement == TypeElement.TitrailleContenu.GetId()
+                                             where idsEnregistrements.Contains(eec.IdEnregistrement) && eec.IdEnregistrementContenu != null && eec.IdTypeElement == TypeElement.Enregistrement.GetId()
                                              orderby eec.Rang
                                              select new { eec, ee };
             var groupedEnregistrementContenuQuery =

@@ -5,33 +5,23 @@ using System.Linq;
 using System.Net;
 using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Base;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Support;
 using SynoVex.Welnolia.Refonte.DataLayer;
-using SynoVex.Welnolia.Refonte.DataLayer.DataSets.EnregistrementDataSetTableAdapters;
-using SynoVex.Welnolia.Refonte.DataLayer.Db;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
-using SynoVex.Welnolia.Refonte.Search.Search;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility;
-using CategorieLot = SynoVex.Welnolia.Refonte.Constants.Lot.CategorieLot;
-using EnregistrementDataSet = SynoVex.Welnolia.Refonte.DataLayer.DataSets.EnregistrementDataSet;
 using static SynoVex.Welnolia.Refonte.Constants.Extensions.EnregistrementExtensions;
-using static SynoVex.Welnolia.Refonte.Constants.Extensions.LotExtensions;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using TitresMentionsExportData = SynoVex.Welnolia.Refonte.DataLayer.Data.TitresMentionsExportData;
 using AuteurPrivilegeExportData = SynoVex.Welnolia.Refonte.DataLayer.Data.AuteurPrivilegeExportData;
 using ArticleExportData = SynoVex.Welnolia.Refonte.DataLayer.Data.ArticleExportData;
 using ElementsContenusExportData = SynoVex.Welnolia.Refonte.DataLayer.Data.ElementsContenusExportData;
-using SynoVex.Welnolia.Refonte.Shared.Entities.Enregistrement;
 using SynoVex.Welnolia.Refonte.Constants.Lot;
 using System.Data.SqlClient;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
-using SynoVex.Welnolia.Refonte.DataLayer.Search;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {

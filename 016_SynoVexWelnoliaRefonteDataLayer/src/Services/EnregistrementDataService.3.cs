@@ -1,8 +1,6 @@
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataLayer.EntityLinker;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Managers;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services

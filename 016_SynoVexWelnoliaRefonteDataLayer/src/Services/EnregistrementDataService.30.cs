@@ -8,14 +8,8 @@ using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Search;
-using SynoVex.Welnolia.Refonte.DataContracts.Helpers;
-using SynoVex.Welnolia.Refonte.DataLayer.Extensions;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Search;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using ActeurRole = SynoVex.Welnolia.Refonte.Constants.Enregistrement.ActeurRole;
-using SynoVex.Welnolia.Refonte.DataLayer.Helpers;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {

@@ -6,17 +6,9 @@ using ContractsData = SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.GestionHelpers;
-using SynoVex.Welnolia.Refonte.Search.Requests;
-using SynoVex.Welnolia.Refonte.Shared.GestionEnregistrement.Critere;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
-using SynoVex.Welnolia.Refonte.DataLayer.Linq.Extensions;
-using SynoVex.Welnolia.Refonte.Shared.GestionEnregistrement.Criteria;
-using SynoVex.Welnolia.Refonte.Shared.Reports.Data;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.Shared.Services;
 using Ctes = SynoVex.Welnolia.Refonte.Constants;
-using BitFields = SynoVex.Welnolia.Refonte.Constants.BitField;
-using ItemType = SynoVex.Welnolia.Refonte.Constants.Global.ItemType;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
@@ -137,7 +129,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				// Without a Fiche, the state is Attente, the number falls back to the ISU number,
 				// and covers are matched by the native EAN.
 				isuData.EANsJustes = new string[0];
-				isuData.Etat = Ctes.Global.Etat.Attente;
+				isuData.Etat = Ctes.Global.Etat.@default;
 				isuData.NoCalipse = isuData.NoCalipseIsu;
 				isuData.ImageCouvertureList =
 					rdc.Blob_Image.Where(bi => bi.IdTypeBlob == Ctes.Blob.TypeBlob.Couverture.GetId() && bi.Ean == isuData.EanNatif)

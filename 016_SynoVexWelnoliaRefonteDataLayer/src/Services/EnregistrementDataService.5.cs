@@ -66,15 +66,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // whatever the title blocks say. Otherwise Revue wins over Multimedia, which wins over
             // Oeuvre.
             if (!enregistrementInfo.IsRedaction && !enregistrementInfo.IsFiche)
-                oeuvreProduitData.Categorie = CategorieEnregistrement.None;
+                oeuvreProduitData.Categorie = CategorieEnregistrement.Inconnu;
             else if (oeuvreProduitData.BlocTitreDetails.Any(btdd => btdd.IsRevue))
                 oeuvreProduitData.Categorie = CategorieEnregistrement.Revue;
             else if (oeuvreProduitData.BlocTitreDetails.Any(btdd => btdd.IsProduit))
-                oeuvreProduitData.Categorie = CategorieEnregistrement.Multimedia;
+                oeuvreProduitData.Categorie = CategorieEnregistrement.Produit;
             else if (oeuvreProduitData.BlocTitreDetails.Any())
                 oeuvreProduitData.Categorie = CategorieEnregistrement.Oeuvre;
             else
-                oeuvreProduitData.Categorie = CategorieEnregistrement.None;
+                oeuvreProduitData.Categorie = CategorieEnregistrement.Inconnu;
             
             
             // Uses the blocs from the factory again; their OeuvreTreeInfo is read in the Oeuvre
@@ -107,7 +107,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             if (categoriesTemp.IsŒuvre) return CategorieEnregistrement.Oeuvre;
             if (categoriesTemp.IsRevue) return CategorieEnregistrement.Revue;
-            if (categoriesTemp.IsProduit) return CategorieEnregistrement.Multimedia;
+            if (categoriesTemp.IsProduit) return CategorieEnregistrement.Produit;
             // Only reachable if the flags pass the check above with none set, which that check
             // already rules out.
             throw new InvalidOperationException("huh?");
@@ -125,14 +125,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // single main block.
             if (blocTitreDetailsF.Count != 1)
             {
-                problemeCollection.Add(OeuvreProduitData.Probleme.IsStructureProblemeMultiple);
+                problemeCollection.Add(OeuvreProduitData.Probleme.PlusQueUnTitreCourant);
                 return problemeCollection;
             }
 
             // Any block below the 255 completeness level is flagged, but the other checks still
             // run.
             if (blocTitreDetailsDataList.Any(btdd => btdd.IdNiveauCompletudeTitre != 255))
-                problemeCollection.Add(OeuvreProduitData.Probleme.IsStructureProblemeIdVerfication);
+                problemeCollection.Add(OeuvreProduitData.Probleme.TitreIncomplet);
 
             var btddr = blocTitreDetailsF[0];
 
@@ -150,32 +150,32 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             switch (countT)
                             {
                                 case 0:
-                                    problemeCollection.Add(OeuvreProduitData.Probleme.IsStructureProblemeOeuvreTitreSerie);
+                                    problemeCollection.Add(OeuvreProduitData.Probleme.OeuvreOCTSansTitresContenus);
                                     break;
                                 case 1:
                                     if (string.IsNullOrWhiteSpace(btddr.OeuvreTreeInfo.ListTitre))
-                                        problemeCollection.Add(OeuvreProduitData.Probleme.IsStructureProblemeOeuvreNoTitreSerie);
+                                        problemeCollection.Add(OeuvreProduitData.Probleme.OeuvreOCTSansTitreAvecUnSeulTitreContenu);
                                     break;
                             }
                         }
                         else if (countT != 0)
                         {
-                            problemeCollection.Add(OeuvreProduitData.Probleme.IsStructureProblemeOeuvreNoSerie);
+                            problemeCollection.Add(OeuvreProduitData.Probleme.OeuvreOSAvecTitresContenus);
                         }
                     }
                     else if (string.IsNullOrWhiteSpace(btddr.TitreLocal) && countT == 1)
                     {
-                        problemeCollection.Add(OeuvreProduitData.Probleme.IsStructureProblemeRedactionNoTitreSerie);
+                        problemeCollection.Add(OeuvreProduitData.Probleme.IsuSansTitreAvecUnSeulTitreContenu);
                     }
 
                     if (blocTitreDetailsDataList.Any(btdd => btdd.IsTitreEnsemble && string.IsNullOrWhiteSpace(btdd.TitreLocal)))
                     {
-                        problemeCollection.Add(OeuvreProduitData.Probleme.IsStructureProblemeOeuvreNoTitreRedactionEnsemble);
+                        problemeCollection.Add(OeuvreProduitData.Probleme.TitreDEnsembleVide);
                     }
 
                     if (blocTitreDetailsDataList.Any(btdd => btdd.IsTitreContenu && string.IsNullOrWhiteSpace(btdd.TitreLocal)))
                     {
-                        problemeCollection.Add(OeuvreProduitData.Probleme.IsStructureProblemeOeuvreNoTitreRedactionContenu);
+                        problemeCollection.Add(OeuvreProduitData.Probleme.TitreContenuVide);
                     }
 
                     // An empty main title is accepted only if content titles or a dependent
@@ -185,20 +185,20 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         if (!blocTitreDetailsDataList.Any(btdd => btdd.IsTitreContenu) &&
                             !blocTitreDetailsDataList.Any(btdd => btdd.IsTitreEnsemble && btdd.IsTitreDependant))
                         {
-                            problemeCollection.Add(OeuvreProduitData.Probleme.IsStructureProblemeOeuvreNoTitreDependantHors);
+                            problemeCollection.Add(OeuvreProduitData.Probleme.TitrailleVide);
                         }
                     }
 
                     // Group check only runs when there are content titles.
                     if (countT != 0 && !IsGroupesDeTitresValides(blocTitreDetailsDataList))
-                        problemeCollection.Add(OeuvreProduitData.Probleme.IsStructureProblemeOeuvreGroupes);
+                        problemeCollection.Add(OeuvreProduitData.Probleme.GroupeDeTitreNonValide);
                     break;
                 case CategorieEnregistrement.Revue:
                     if (!blocTitreDetailsDataList.Any(btdd => btdd.IsSerieRevue))
-                        problemeCollection.Add(OeuvreProduitData.Probleme.IsStructureProblemeProduitNoSerieRevue);
+                        problemeCollection.Add(OeuvreProduitData.Probleme.TitreDeRevueManque);
                     break;
-                case CategorieEnregistrement.None:
-                case CategorieEnregistrement.Multimedia:
+                case CategorieEnregistrement.Inconnu:
+                case CategorieEnregistrement.Produit:
                     break;
                 // Guards enum values added later so they are not silently accepted.
                 default:

@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
-using SynoVex.Welnolia.Refonte.DataContracts.Basic;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement.InformationsCommerciales;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Shared;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.InformationsCommerciales;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.InformationsCommerciales;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Utility.ExceptionHandling;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {

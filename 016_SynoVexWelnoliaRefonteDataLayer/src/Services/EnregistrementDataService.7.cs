@@ -10,11 +10,8 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.Oeuvre;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.RechercheControle;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.Utilities;
-using SynoVex.Welnolia.Refonte.Extensions;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
 using SynoVex.Welnolia.Refonte.Shared;
-using SynoVex.Welnolia.Refonte.Shared.Constants;
 using SynoVex.Welnolia.Refonte.Shared.Extensions;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
@@ -37,13 +34,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     return (isd =>
                         (IComparable)
                             isd.listData.QuandLivraisonPrevu);
-                case IsuOrderBy.EntiteReferenceId:
+                case IsuOrderBy.IdIsu:
                     // Casts listData to EntiteReferenceLibelle; this throws InvalidCastException
                     // for any other record type.
                     return (isd => (IComparable)((EntiteReferenceLibelle)isd.listData).EntiteReference.Id);
                 case IsuOrderBy.IdLot:
                     return (isd => (IComparable)isd.listData.IdLot);
-                case IsuOrderBy.Type:
+                case IsuOrderBy.TypeLot:
                     return (isd => (IComparable)isd.rangTypeLot);
                 case IsuOrderBy.Carton:
                     return (isd => (IComparable)(isd.listData.Carton != null ? isd.listData.Carton.Id : 0));
@@ -54,9 +51,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         (isd.listData.Pole != null ? isd.listData.Pole.Libelle : string.Empty));
                 case IsuOrderBy.Titre:
                     return (ids => (IComparable)ids.titreSort);
-                case IsuOrderBy.Marqueur:
+                case IsuOrderBy.Marque:
                     return (isd => (IComparable)isd.marqueClassement);
-                case IsuOrderBy.IdEtat:
+                case IsuOrderBy.Etat:
                     return (isd => (IComparable)isd.listData.IdEtat);
                 case IsuOrderBy.UtilisateurCreationLot:
                     return (isd => (IComparable)isd.listData.UtilisateurCreationLot.Libelle);
@@ -70,7 +67,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         isd.listData.EanNatif);
                 case IsuOrderBy.IdEnregistrement:
                     return (isd => (IComparable)isd.listData.IdEnregistrement);
-                case IsuOrderBy.RaisonInaccessibilite:
+                case IsuOrderBy.RaisonInaccessibilité:
                     return (isd => (IComparable)isd.listData.RaisonInaccessibilité);
                 default:
                     throw new NotSupportedException();
@@ -83,7 +80,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 	    /// </summary>
 	    public static IComparer<IComparable> GetComparer(IsuOrderBy orderBy)
         {
-            if (orderBy == IsuOrderBy.RaisonInaccessibilite)
+            if (orderBy == IsuOrderBy.RaisonInaccessibilité)
             {
                 return LocalRaisonInaccessibilitéComparer.Instance;
             }

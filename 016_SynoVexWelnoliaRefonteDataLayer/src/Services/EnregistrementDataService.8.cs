@@ -99,7 +99,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
                 // Only records linked to a work whose category is Journal are kept; HasOpp is true
                 // exactly for these.
-                var idEnregistrementWithFichier = new HashSet<int>(rdc.Enregistrement_TitreMentionNumerotation.Where(etmn => idsEnregistrement.Contains(etmn.IdEnregistrement) && etmn.Oeuvre_Oeuvre.IdCategorie == (int)Constants.Oeuvre.Id.Journal).Select(etmn => etmn.IdEnregistrement));
+                var idEnregistrementWithFichier = new HashSet<int>(rdc.Enregistrement_TitreMentionNumerotation.Where(etmn => idsEnregistrement.Contains(etmn.IdEnregistrement) && etmn.Oeuvre_Oeuvre.IdCategorie == Constants.Oeuvre.Categorie.IdOPP).Select(etmn => etmn.IdEnregistrement));
 
                 foreach (var node in chunck)
                 {

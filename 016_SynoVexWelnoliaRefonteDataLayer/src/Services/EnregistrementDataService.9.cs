@@ -4,9 +4,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 	using System.Collections.Generic;
 	using System.Linq;
 	using SynoVex.Welnolia.Refonte.Constants.Serie;
-	using SynoVex.Welnolia.Refonte.DataContracts.Data.RechercheControle.RechercheControleResultTree;
+	using static SynoVex.Welnolia.Refonte.DataContracts.Data.RechercheControle.RechercheControleResultTree;
 	using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-	using SynoVex.Welnolia.Refonte.DataLayer.Secondary;
 	using SynoVex.Welnolia.Refonte.Shared.TableData;
 	using SynoVex.Utility;
 

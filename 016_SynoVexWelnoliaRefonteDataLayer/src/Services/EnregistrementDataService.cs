@@ -1,29 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SynoVex.Welnolia.Refonte.Constants.Libelle;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
-using SynoVex.Welnolia.Refonte.Constants.Partenaire;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Partenaire;
 using SynoVex.Welnolia.Refonte.DataContracts.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
-using SynoVex.Welnolia.Refonte.Search.Libelle;
 using SynoVex.Welnolia.Refonte.Shared;
-using SynoVex.Welnolia.Refonte.Shared.Config;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
 using SynoVex.Utility;
-using SynoVex.Welnolia.Refonte.Shared.Pagination;
 using SynoVex.Welnolia.Refonte.Shared.Security;
 using Enregistrement = SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement.EnregistrementData;
 using IsuQuery = SynoVex.Welnolia.Refonte.Search.Enregistrement.IsuQuery;
-using SynoVex.Welnolia.Refonte.Shared.Communs;
 using System.Data.Linq;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.Constants.Document;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services;
 public partial class EnregistrementDataService : Shared.TableData.EnregistrementTableData

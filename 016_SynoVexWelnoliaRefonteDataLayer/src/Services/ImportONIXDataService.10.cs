@@ -4,32 +4,14 @@ using System.Data.Linq.SqlClient;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 
-using SynoVex.Welnolia.Refonte.Constants.Core;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
-using SynoVex.Welnolia.Refonte.Constants.Technical;
-using SynoVex.Welnolia.Refonte.Constants.Technical.DataSource;
-using SynoVex.Welnolia.Refonte.Constants.Referentiel.ICE;
-using SynoVex.Welnolia.Refonte.Constants.Referentiel.Contacts;
-using SynoVex.Welnolia.Refonte.Shared.Processings;
-using SynoVex.Welnolia.Refonte.Shared.Flux;
-using SynoVex.Welnolia.Refonte.Shared.Services;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Referentiel.Contacts;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Referentiel.EAN;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.ExportONIX;
-using SynoVex.Welnolia.Refonte.DataContracts.Search;
-using SynoVex.Welnolia.Refonte.DataContracts.Search.ImportONIX;
-using SynoVex.Welnolia.Refonte.DataContracts.Search.ExportONIX;
-using SynoVex.Welnolia.Refonte.DataContracts.Element;
-using SynoVex.Welnolia.Refonte.DataContracts.Interface;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXFlux;
 
-using SynoVex.Utility.Base;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {

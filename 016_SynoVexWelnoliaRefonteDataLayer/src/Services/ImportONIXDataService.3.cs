@@ -6,11 +6,8 @@ using System.Linq.Expressions;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Serialization;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Serialization.MonitoringService;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Search;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.ImportONIX;
@@ -96,7 +93,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 							 ? ieImportVersFournisseurs.OrderByDescending(lsd => lsd.ImportsFichiers_Fichier.Systeme_Fournisseur.Libelle)
 							 : ieImportVersFournisseurs.OrderBy(lsd => lsd.ImportsFichiers_Fichier.Systeme_Fournisseur.Libelle);
 					break;
-				case ImportOrderBy.Nom:
+				case ImportOrderBy.NomFichier:
 					query2 = descend
 							? ieImportVersFournisseurs.OrderByDescending(lsd => lsd.ImportsFichiers_Fichier.Nom)
 							: ieImportVersFournisseurs.OrderBy(lsd => lsd.ImportsFichiers_Fichier.Nom);

@@ -8,7 +8,6 @@ using SynoVex.Welnolia.Refonte.Constants.Systeme;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.Texts.ONIX;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.ImportONIX;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
@@ -179,17 +178,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             bool sortDescending = sortParam.Descending;
             // For Fichier the requested direction is inverted. Ascending asks for descending
             // IdFichier, and the reverse.
-            if (sortParam.Sort == MouvementOrderBy.Fichier)
+            if (sortParam.Sort == MouvementOrderBy.IdFichier)
             {
                 sortDescending = !sortDescending;
             }
 
             switch (sortParam.Sort)
             {
-                case MouvementOrderBy.Id:
+                case MouvementOrderBy.IdMouvement:
                     cmd = sortDescending ? mouvementQuery.OrderByDescending(lsd => lsd.Id) : mouvementQuery.OrderBy(lsd => lsd.Id);
                     break;
-                case MouvementOrderBy.Fichier:
+                case MouvementOrderBy.IdFichier:
                     cmd = sortDescending ? mouvementQuery.OrderByDescending(lsd => lsd.IdFichier) : mouvementQuery.OrderBy(lsd => lsd.IdFichier);
                     break;
                 case MouvementOrderBy.NomFichier:
@@ -210,7 +209,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 case MouvementOrderBy.EANPapier:
                     cmd = sortDescending ? mouvementQuery.OrderByDescending(lsd => lsd.EANPapier) : mouvementQuery.OrderBy(lsd => lsd.EANPapier);
                     break;
-                case MouvementOrderBy.Etat:
+                case MouvementOrderBy.IdEtat:
                     cmd = sortDescending ? mouvementQuery.OrderByDescending(lsd => lsd.IdEtat) : mouvementQuery.OrderBy(lsd => lsd.IdEtat);
                     break;
                 case MouvementOrderBy.Format:
@@ -222,8 +221,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 case MouvementOrderBy.PNB:
                     cmd = sortDescending ? mouvementQuery.OrderByDescending(lsd => lsd.PNB) : mouvementQuery.OrderBy(lsd => lsd.PNB);
                     break;
-                case MouvementOrderBy.Texte:
-                case MouvementOrderBy.Auteur:
+                case MouvementOrderBy.Titre:
+                case MouvementOrderBy.Auteurs:
                     // Title and author are only known once details are loaded, so they cannot be
                     // ordered in the database query. The whole filtered set is loaded and sorted
                     // in memory instead.
@@ -267,12 +266,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
                 switch (sortParam2.Sort)
                 {
-                    case MouvementOrderBy.Texte:
+                    case MouvementOrderBy.Titre:
                         orderedResult = descending 
                             ? result.OrderByDescending(lsd => lsd.listData.Titre)
                             : result.OrderBy(lsd => lsd.listData.Titre);
                         break;
-                    case MouvementOrderBy.Auteur:
+                    case MouvementOrderBy.Auteurs:
                         orderedResult = descending 
                             ? result.OrderByDescending(lsd => lsd.listData.Auteurs)
                             : result.OrderBy(lsd => lsd.listData.Auteurs);

@@ -5,17 +5,10 @@ using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.ReassortAutomatiqueInformations;
-using SynoVex.Welnolia.Refonte.DataContracts.Enums;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
-using SynoVex.Welnolia.Refonte.DataContracts.Helpers;
-using SynoVex.Welnolia.Refonte.DataContracts.Interfaces.Services;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper;
-using SynoVex.Welnolia.Refonte.Shared.ExcelCreation.SourceTable;
-using SynoVex.Welnolia.Refonte.Shared.ServiceInterfaces;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.Shared.Utility;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
@@ -55,7 +48,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
                 // The supplier picks which helper parses the record, so it must be known before
                 // the content is read.
-                ONIXHelper.IONIXHelper helper = ONIXHelper.ONIXHelper.CreateHelper(idFournisseur);
+                ONIXHelper.ONIXHelper helper = ONIXHelper.ONIXHelper.CreateHelper(idFournisseur);
 
                 // Title and authors are not stored as columns; they are read from the record's
                 // XML2 content on every call.

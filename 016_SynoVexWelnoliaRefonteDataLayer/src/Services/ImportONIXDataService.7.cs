@@ -5,9 +5,9 @@ using System.Linq;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Edition;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
+using SynoVex.Welnolia.Refonte.Constants.ImportsFichiers;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.ImportONIX;
 using SynoVex.Utility;
@@ -35,14 +35,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             var fichierOnixMouvements = rdc.ImportsFichiers_FichierONIXMouvement
                 // default filters
                 .Where(fo =>
-                    fo.IdEtat == (byte) Etat.Edite &&
+                    fo.IdEtat == FichierONIXEtatMouvement.Traité &&
                     fo.IdTypeRejet.HasValue &&
-                    fo.IdTypeRejet != (byte)FichierONIXMouvement_TypeRejet.Aucun_type_de_rejet &&
+                    fo.IdTypeRejet != FichierONIXTypeRejet.Néant &&
                     !fo.Enregistrement_Enregistrement.EnregistrementLieSupprime &&
                     !fo.Enregistrement_Enregistrement.FicheSupprime &&
-                    ((fo.Enregistrement_Enregistrement.Fiche_Enregistrement == null && fo.Enregistrement_Enregistrement.Enregistrement_Fiche.IdEtat != (int)Etat.Archive)
+                    ((fo.Enregistrement_Enregistrement.Fiche_Enregistrement == null && fo.Enregistrement_Enregistrement.Enregistrement_Fiche.IdEtat != (int)Constants.Global.Etat.Classe)
                     ||
-                    (fo.Enregistrement_Enregistrement.Enregistrement_Fiche == null && fo.Enregistrement_Enregistrement.Fiche_Enregistrement.IdEtat != (int)Etat.Archive))
+                    (fo.Enregistrement_Enregistrement.Enregistrement_Fiche == null && fo.Enregistrement_Enregistrement.Fiche_Enregistrement.IdEtat != (int)Constants.Global.Etat.Classe))
                     );
 
             if (query.IdMouvement != null)
@@ -225,38 +225,38 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             bool descending = firstSortParam.Descending;
             // For these two keys the requested direction is inverted before the database sort, so
             // Descending = false yields the highest IdEnregistrement or Id first.
-            if (firstSortParam.Sort == RejetOrderBy.Enregistrement_Enregistrement_ || firstSortParam.Sort == RejetOrderBy.Id_Mouvement)
+            if (firstSortParam.Sort == RejetOrderBy.IdEnregistrement || firstSortParam.Sort == RejetOrderBy.IdMouvement)
             {
                 descending = !descending;
             }
             switch (firstSortParam.Sort)
             {
-                case RejetOrderBy.Enregistrement_Enregistrement_:
+                case RejetOrderBy.IdEnregistrement:
                     grp = descending
                         ? sortedOnixMouvements.OrderByDescending(lsd => lsd.IdEnregistrement)
                         : sortedOnixMouvements.OrderBy(lsd => lsd.IdEnregistrement);
                     break;
-                case RejetOrderBy.Id_Mouvement:
+                case RejetOrderBy.IdMouvement:
                     grp = descending
                         ? sortedOnixMouvements.OrderByDescending(lsd => lsd.Id)
                         : sortedOnixMouvements.OrderBy(lsd => lsd.Id);
                     break;
-                case RejetOrderBy.Id_Fichier:
+                case RejetOrderBy.IdFichier:
                     grp = descending
                         ? sortedOnixMouvements.OrderByDescending(lsd => lsd.IdFichier)
                         : sortedOnixMouvements.OrderBy(lsd => lsd.IdFichier);
                     break;
-                case RejetOrderBy.Enregistrement_Lot_Initiale:
+                case RejetOrderBy.IdLot:
                     grp = descending
                         ? sortedOnixMouvements.OrderByDescending(lsd => lsd.Enregistrement_Enregistrement.IdLot)
                         : sortedOnixMouvements.OrderBy(lsd => lsd.Enregistrement_Enregistrement.IdLot);
                     break;
-                case RejetOrderBy.Fichier_Nom:
+                case RejetOrderBy.NomFichier:
                     grp = descending
                         ? sortedOnixMouvements.OrderByDescending(lsd => lsd.ImportsFichiers_FichierONIX.ImportsFichiers_Fichier.Nom)
                         : sortedOnixMouvements.OrderBy(lsd => lsd.ImportsFichiers_FichierONIX.ImportsFichiers_Fichier.Nom);
                     break;
-                case RejetOrderBy.Fournisseur_Nom:
+                case RejetOrderBy.Fournisseur:
                     // Fournisseur_Nom sorts by supplier id, not by the supplier's name text.
                     grp = descending
                         ? sortedOnixMouvements.OrderByDescending(lsd => lsd.ImportsFichiers_FichierONIX.ImportsFichiers_Fichier.IdFournisseur)
@@ -281,17 +281,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         ? sortedOnixMouvements.OrderByDescending(lsd => lsd.EANNumerique)
                         : sortedOnixMouvements.OrderBy(lsd => lsd.EANNumerique);
                     break;
-                case RejetOrderBy.EAN:
+                case RejetOrderBy.EANPapier:
                     grp = descending
                         ? sortedOnixMouvements.OrderByDescending(lsd => lsd.EANPapier)
                         : sortedOnixMouvements.OrderBy(lsd => lsd.EANPapier);
                     break;
-                case RejetOrderBy.Etat:
+                case RejetOrderBy.IdEtat:
                     grp = descending
                         ? sortedOnixMouvements.OrderByDescending(lsd => lsd.IdEtat)
                         : sortedOnixMouvements.OrderBy(lsd => lsd.IdEtat);
                     break;
-                case RejetOrderBy.IdFormatFichier:
+                case RejetOrderBy.Format:
                     grp = descending
                         ? sortedOnixMouvements.OrderByDescending(lsd => lsd.IdFormatFichier)
                         : sortedOnixMouvements.OrderBy(lsd => lsd.IdFormatFichier);
@@ -306,7 +306,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         ? sortedOnixMouvements.OrderByDescending(lsd => lsd.PNB)
                         : sortedOnixMouvements.OrderBy(lsd => lsd.PNB);
                     break;
-                case RejetOrderBy.TypeRejet_Collection:
+                case RejetOrderBy.IdTypeRejet:
                     grp = descending
                         ? sortedOnixMouvements.OrderByDescending(lsd => lsd.IdTypeRejet)
                         : sortedOnixMouvements.OrderBy(lsd => lsd.IdTypeRejet);

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using SynoVex.Welnolia.Refonte.DataLayer.Internal;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
@@ -105,10 +104,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             bool desc = agg.Descending;
             // Relevance inverts the requested direction, so a request that is not descending sorts
             // by IdEnregistrement from highest to lowest.
-            if (agg.Sort == SuppressionOrderBy.Relevance) desc = !desc;
+            if (agg.Sort == SuppressionOrderBy.IdEnregistrement) desc = !desc;
             switch (agg.Sort)
             {
-                case SuppressionOrderBy.Relevance:
+                case SuppressionOrderBy.IdEnregistrement:
                     orderedQuery = desc ? baseQuery.OrderByDescending(lsd => lsd.IdEnregistrement) : baseQuery.OrderBy(lsd => lsd.IdEnregistrement);
                     break;
                 case SuppressionOrderBy.Marque:

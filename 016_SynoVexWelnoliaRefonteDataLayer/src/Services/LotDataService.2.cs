@@ -1,46 +1,28 @@
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Lot;
-using SynoVex.Welnolia.Refonte.DataLayer.Enregistrement;
 using System.Linq;
 using System.Linq.Expressions;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using static SynoVex.Welnolia.Refonte.Constants.Extensions.GlobalExtensions;
 using static SynoVex.Welnolia.Refonte.Constants.Extensions.BlobExtensions;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Description;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Lot;
-using SynoVex.Welnolia.Refonte.DataContracts.Search;
-using SynoVex.Welnolia.Refonte.DataLayer.Description;
-using SynoVex.Welnolia.Refonte.DataLayer.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataLayer.Logic;
-using SynoVex.Welnolia.Refonte.DataLayer.Search;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.Contract;
-using SynoVex.Welnolia.Refonte.Shared.Common;
 using SynoVex.Welnolia.Refonte.Shared.Security;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
 using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.Constants.Blob;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Common;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Utility;
 using Lot_Panier = SynoVex.Welnolia.Refonte.DataLayer.Linq.Lot_Panier;
-using SynoVex.Utility.Serialization;
-using SynoVex.Welnolia.Refonte.DataLayer.Client.EmailDigest;
-using SynoVex.Welnolia.Refonte.DataLayer.TableData;
 using CouvertureData = SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement.CouvertureData;
-using Description = SynoVex.Welnolia.Refonte.DataLayer.Linq.Description;
-using TDMData = SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement.TDMData;
-using ScanEnCoursData = SynoVex.Welnolia.Refonte.DataContracts.Data.Lot.ScanEnCoursData;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
-using SynoVex.Welnolia.Refonte.Shared.Common.Extensions;
 using Enregistrement_Enregistrement = SynoVex.Welnolia.Refonte.DataLayer.Linq.Enregistrement_Enregistrement;
 using SynoVex.Welnolia.Refonte.DataLayer.Services;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.Mocks;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
-    public class LotDataService : LotTableData
+    public partial class LotDataService : LotTableData
     {
 
 
@@ -89,10 +71,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             && (!p.ImportsFichiers_FichierTextes
                                 .Any())
                             && (p.Enregistrement_Fiche == null ||
-                                p.Enregistrement_Fiche.IdEtat == Etat.Fini.GetId())
+                                p.Enregistrement_Fiche.IdEtat == Etat.Valide.GetId())
                             && (p.Lot_Panier.IdUtilisateurValidationCCRE == null),
                 CouvertureViaEan = rdc.Blob_Image.Where(bi => bi.Ean == p.Enregistrement_Redaction.EanNatif
-                                                              && bi.IdTypeBlob == TypeBlob.Numerise.GetId()
+                                                              && bi.IdTypeBlob == TypeBlob.Couverture.GetId()
                                                               && (bi.IdCategorie == CategorieBlob.Editeur.GetId()
                                                                   || bi.IdCategorie == CategorieBlob.Couverture.GetId()))
                     .OrderByDescending(bi => bi.QuandEnvoi).Select(bi => new CouvertureData()
@@ -118,7 +100,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // This filter runs in memory after the whole basket has been loaded, so the query
                 // cost does not shrink for users without the role. An existing comment gives the
                 // role rule.
-                queryDescription = queryDescription.Where(p => p.IdUtilisateurCreation == principal.Info.Id).ToList();
+                queryDescription = queryDescription.Where(p => p.IdUtilisateurCreation == principal.Id).ToList();
             }
             panierDescription.Isus = queryDescription;
             // Closed reads the basket row itself, so a basket with no records still reports

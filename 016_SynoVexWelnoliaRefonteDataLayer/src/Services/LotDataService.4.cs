@@ -5,11 +5,8 @@ using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Lot;
-using SynoVex.Welnolia.Refonte.DataContracts.ViewModels.Lot;
-using SynoVex.Welnolia.Refonte.DataLayer.Constants;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Utility.Linq2Sql;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
@@ -56,7 +53,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 							&& (e.Enregistrement_Enregistrement.Enregistrement_Fiche == null || e.Enregistrement_Enregistrement.Enregistrement_Fiche.IdEtat == Etat.Valide.GetId()),
 					CouvertureViaEan = rdc.Blob_Image
 						.Where(bi => bi.Ean == e.EanNatif
-									&& bi.IdTypeBlob == TypeBlob.Image.GetId()
+									&& bi.IdTypeBlob == TypeBlob.Couverture.GetId()
 									&& (bi.IdCategorie == CategorieBlob.Couverture.GetId() || bi.IdCategorie == CategorieBlob.Vignette.GetId()))
 						.OrderByDescending(bi => bi.Id)
 						.Select(bi => new CouvertureData

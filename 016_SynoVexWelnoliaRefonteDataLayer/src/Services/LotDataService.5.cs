@@ -24,11 +24,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     return (lsd) => lsd.IdIsu;
                 case IsuOrderBy.EANs:
                     return (lsd) => lsd.EANs;
-                case IsuOrderBy.ImageCouvertureList:
+                case IsuOrderBy.Image:
                     // A null list counts as zero covers, so such records sort with those that have
                     // none.
                     return (lsd) => lsd.ImageCouvertureList == null ? 0 : lsd.ImageCouvertureList.Count;
-                case IsuOrderBy.IdDisponibilite:
+                case IsuOrderBy.Disponibilite:
                     return (lsd) => lsd.IdDisponibilite;
                 case IsuOrderBy.DatesParution:
                     // Only a value of exactly 10 characters is parsed, as a French day-first date:
@@ -36,9 +36,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     // sorts as 1 January 1900, so it comes before every real date. A 10-character
                     // value that is not a valid date makes DateTime.Parse throw.
                     return (lsd) => lsd.DatesParution.Count() == 10 ? DateTime.Parse(lsd.DatesParution, CultureInfo.GetCultureInfo("FR-fr")) : new DateTime(1900, 1, 1);
-                case IsuOrderBy.HasArgumentaire:
+                case IsuOrderBy.Argumentaire:
                     return (lsd) => lsd.HasArgumentaire;
-                case IsuOrderBy.HasTableDesMatieres:
+                case IsuOrderBy.TDM:
                     return (lsd) => lsd.HasTableDesMatieres;
                 case IsuOrderBy.Titre:
                     return (lsd) => lsd.Titre;
@@ -61,7 +61,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     return (lsd) => lsd.IdUtilisateurCreation;
                 case IsuOrderBy.IdUtilisateurSuiviPar:
                     return (lsd) => lsd.IdUtilisateurSuiviPar;
-                case IsuOrderBy.IdFlux:
+                case IsuOrderBy.Flux:
                     return (lsd) => lsd.IdFlux;
                 case IsuOrderBy.Distributeurs:
                     return (lsd) => lsd.Distributeurs;
@@ -69,13 +69,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     return (lsd) => lsd.Series;
                 case IsuOrderBy.ISSN:
                     return (lsd) => lsd.ISSN;
-                case IsuOrderBy.IdEnregistrementLie:
+                case IsuOrderBy.NoCalipse:
                     return (lsd) => lsd.IdEnregistrementLie;
-                case IsuOrderBy.IdLot:
+                case IsuOrderBy.NoLot:
                     return (lsd) => lsd.IdLot;
-                case IsuOrderBy.QuandScan:
+                case IsuOrderBy.DateScan:
                     return (lsd) => lsd.QuandScan;
-                case IsuOrderBy.IdFormatFichier:
+                case IsuOrderBy.Format:
                     return (lsd) => lsd.IdFormatFichier;
                 case IsuOrderBy.RaisonInaccessibilité:
                     return (lsd) => lsd.RaisonInaccessibilité;

@@ -2,18 +2,14 @@ using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
 using SynoVex.Welnolia.Refonte.Constants.Lot;
 using System.Collections.Generic;
-using SynoVex.Welnolia.Refonte.Constants.Article;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.Search.Lot;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using System.Data.Linq;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.Search;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Common;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Sommaire;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Lot;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
-using SynoVex.Utility.EnumExtensions;
 using SynoVex.Utility;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
@@ -145,7 +141,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         // Items without a record always carry SansEnregistrement as their
                         // inaccessibility reason, so they can be selected or counted through that
                         // facet.
-                        lil.RaisonInaccessibilité = Constants.Enregistrement.RaisonInaccessibilité.SansEnregistrement;
+                        lil.RaisonInaccessibilité = Constants.Enregistrement.RaisonInaccessibilité.NonValidé;
                     }
                 }
                 
@@ -188,10 +184,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 {
                     // Choosing Aucune overrides every other chosen reason and keeps only items
                     // with no reason at all.
-                    if (query.VentilationRaisonInaccessibilité.Any(ri => ri == Constants.Enregistrement.RaisonInaccessibilité.Aucune))
+                    if (query.VentilationRaisonInaccessibilité.Any(ri => ri == Constants.Enregistrement.RaisonInaccessibilité.None))
                     {
                         ResultList = ResultList
-                            .Where(lild => lild.RaisonInaccessibilité == Constants.Enregistrement.RaisonInaccessibilité.Aucune);
+                            .Where(lild => lild.RaisonInaccessibilité == Constants.Enregistrement.RaisonInaccessibilité.None);
                     }
                     else
                     {
@@ -258,7 +254,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     IdMarque = resultList
                         .Where(item => item.IdMarque != null)
                         .GroupBy(item => item.IdMarque)
-                        .Select(grp => new { grp, countedId = CountedId.New(new IdLibelle<int>(grp.Key.Value), grp.Count()) })
+                        .Select(grp => new { grp, countedId = CountedId.New(new IdLibelle<int>(grp.Key.Value, grp.First().Marques), grp.Count()) })
                         .OrderByDescending(a => a.countedId.Count)
                         .Select(a => a.countedId)
                         .ToList(),
@@ -281,7 +277,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         .Select(ri =>
                             new {
                                 ri,
-                                cnt = ri == Constants.Enregistrement.RaisonInaccessibilité.Aucune ? resultList.Count(lild => lild.RaisonInaccessibilité == Constants.Enregistrement.RaisonInaccessibilité.Aucune)
+                                cnt = ri == Constants.Enregistrement.RaisonInaccessibilité.None ? resultList.Count(lild => lild.RaisonInaccessibilité == Constants.Enregistrement.RaisonInaccessibilité.None)
                                     : resultList.Count(lild => (lild.RaisonInaccessibilité & ri) == ri)
                             }
                         )

@@ -339,85 +339,85 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // ColId flips the requested direction before sorting, so a request for ascending
             // yields newest lots first, matching the base query's descending Id order; callers
             // expecting the usual meaning get the reverse.
-            if (sortCol.Sort == LotOrderBy.ColId) desc = !desc;
+            if (sortCol.Sort == LotOrderBy.IdLot) desc = !desc;
             switch (sortCol.Sort)
             {
-                case LotOrderBy.ColId:
+                case LotOrderBy.IdLot:
                     orderedData = desc
                         ? data.OrderByDescending(lsd => lsd.Id)
                         : data.OrderBy(lsd => lsd.Id);
                     break;
-                case LotOrderBy.ColCategorie:
+                case LotOrderBy.Categorie:
                     orderedData = desc
                         ? data.OrderByDescending(lsd => lsd.Lot_Categorie.LibelleFr)
                         : data.OrderBy(lsd => lsd.Lot_Categorie.LibelleFr);
                     break;
-                case LotOrderBy.ColCategorieList:
+                case LotOrderBy.CategorieList:
                     customProcess = true;
                     break;
-                case LotOrderBy.ColType:
+                case LotOrderBy.Type:
                     orderedData = desc
                         ? data.OrderByDescending(lsd => lsd.Lot_Type.LibelleFr)
                         : data.OrderBy(lsd => lsd.Lot_Type.LibelleFr);
                     break;
-                case LotOrderBy.ColPanier:
+                case LotOrderBy.IdPanier:
                     orderedData = desc
                         ? data.OrderByDescending(lsd => lsd.IdPanier)
                         : data.OrderBy(lsd => lsd.IdPanier);
                     break;
-                case LotOrderBy.ColEtat:
+                case LotOrderBy.Etat:
                     orderedData = desc
                         ? data.OrderByDescending(lsd => lsd.Lot_Etat.LibelleFr)
                         : data.OrderBy(lsd => lsd.Lot_Etat.LibelleFr);
                     break;
-                case LotOrderBy.ColCreationDate:
+                case LotOrderBy.CreationQuand:
                     orderedData = desc
                         ? data.OrderByDescending(lsd => lsd.QuandCreation)
                         : data.OrderBy(lsd => lsd.QuandCreation);
                     break;
-                case LotOrderBy.ColCreatedBy:
+                case LotOrderBy.CreationQui:
                     orderedData = desc
                         ? data.OrderByDescending(lsd => lsd.Systeme_Utilisateur.UserName)
                         : data.OrderBy(lsd => lsd.Systeme_Utilisateur.UserName);
                     break;
-                case LotOrderBy.ColEnregistrementCount:
+                case LotOrderBy.NbNotice:
                     orderedData = desc
                         ? data.OrderByDescending(lsd => lsd.Enregistrement_Enregistrement.Count())
                         : data.OrderBy(lsd => lsd.Enregistrement_Enregistrement.Count());
                     break;
-                case LotOrderBy.ColRedactionPole:
+                case LotOrderBy.PoleRedacteur:
                     orderedData = desc
                         ? data.OrderByDescending(lsd => lsd.Systeme_Pole.Libelle)
                         : data.OrderBy(lsd => lsd.Systeme_Pole.Libelle);
                     break;
-                case LotOrderBy.ColRedactionScanPole:
+                case LotOrderBy.PoleScan:
                     orderedData = desc
                         ? data.OrderByDescending(lsd => lsd.IdPoleScanSysteme_Pole.Libelle)
                         : data.OrderBy(lsd => lsd.IdPoleScanSysteme_Pole.Libelle);
                     break;
-                case LotOrderBy.ColRedactionSaisiePole:
+                case LotOrderBy.PoleSaisie:
                     orderedData = desc
                         ? data.OrderByDescending(lsd => lsd.IdPoleSaisieSysteme_Pole.Libelle)
                         : data.OrderBy(lsd => lsd.IdPoleSaisieSysteme_Pole.Libelle);
                     break;
-                case LotOrderBy.ColDateLivraison:
+                case LotOrderBy.DateLivraison:
                     orderedData = desc
                         ? data.OrderByDescending(lsd => lsd.DateLivraison)
                         : data.OrderBy(lsd => lsd.DateLivraison);
                     break;
-                case LotOrderBy.ColQuandLivraisonPrevu:
+                case LotOrderBy.DateLivraisonPrevue:
                     orderedData = desc
                         ? data.OrderByDescending(lsd => lsd.DateLivraisonPrevue)
                         : data.OrderBy(lsd => lsd.DateLivraisonPrevue);
                     break;
-                case LotOrderBy.ColFlux:
+                case LotOrderBy.IdFlux:
                     orderedData = desc
                         ? data.OrderByDescending(lsd => lsd.IdFlux)
                         : data.OrderBy(lsd => lsd.IdFlux);
                     break;
-                case LotOrderBy.ColVentilationType:
-                case LotOrderBy.ColVentilationEtat:
-                case LotOrderBy.ColVentilationPanier:
+                case LotOrderBy.VentilationType:
+                case LotOrderBy.VentilationEtat:
+                case LotOrderBy.VentilationPanier:
                     customProcess = true;
                     break;
             }
@@ -461,28 +461,28 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 switch (sortCol.Sort)
                 {
-                    case LotOrderBy.ColCategorieList:
+                    case LotOrderBy.CategorieList:
                         lotSearchData = (desc
-                            ? lotSearchData.OrderByDescending(lsd => lsd.LotCategorieList)
-                            : lotSearchData.OrderBy(lsd => lsd.LotCategorieList)
+                            ? lotSearchData.OrderByDescending(lsd => lsd.listData.IdCategorie)
+                            : lotSearchData.OrderBy(lsd => lsd.listData.IdCategorie)
                             ).Skip(from).Take(count).ToList();
                         break;
-                    case LotOrderBy.ColVentilationType:
+                    case LotOrderBy.VentilationType:
                         lotSearchData = (desc
-                                ? lotSearchData.OrderByDescending(lsd => lsd.IdType)
-                                : lotSearchData.OrderBy(lsd => lsd.IdType)
+                                ? lotSearchData.OrderByDescending(lsd => lsd.listData.IdType)
+                                : lotSearchData.OrderBy(lsd => lsd.listData.IdType)
                             ).Skip(from).Take(count).ToList();
                         break;
-                    case LotOrderBy.ColVentilationEtat:
+                    case LotOrderBy.VentilationEtat:
                         lotSearchData = (desc
-                                ? lotSearchData.OrderByDescending(lsd => lsd.IdEtat)
-                                : lotSearchData.OrderBy(lsd => lsd.IdEtat)
+                                ? lotSearchData.OrderByDescending(lsd => lsd.listData.IdEtat)
+                                : lotSearchData.OrderBy(lsd => lsd.listData.IdEtat)
                             ).Skip(from).Take(count).ToList();
                         break;
-                    case LotOrderBy.ColVentilationPanier:
+                    case LotOrderBy.VentilationPanier:
                         lotSearchData = (desc
-                                ? lotSearchData.OrderByDescending(lsd => lsd.IdPanier)
-                                : lotSearchData.OrderBy(lsd => lsd.IdPanier)
+                                ? lotSearchData.OrderByDescending(lsd => lsd.listData.IdPanier)
+                                : lotSearchData.OrderBy(lsd => lsd.listData.IdPanier)
                             ).Skip(from).Take(count).ToList();
                         break;
                 }
@@ -493,7 +493,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             return new VentilatedResultList<LotListData, LotVentilator>
             {
                 ResultList =
-                    new ResultList<LotListData>(lotSearchData.Select(lsd => new LotListData(lsd)).ToList())
+                    new ResultList<LotListData>(lotSearchData.Select(lsd => lsd.listData).ToList())
                     {From = from, TotalCount = totalCount},
                 Ventilator = result
             };

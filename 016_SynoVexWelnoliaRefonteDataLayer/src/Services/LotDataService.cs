@@ -8,7 +8,6 @@ using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
 using SynoVex.Welnolia.Refonte.DataContracts.Lot;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.Lot;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Lot;
 using SynoVex.Welnolia.Refonte.Shared.Security;
@@ -77,30 +76,30 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			// Sorting by Id reverses the requested direction, so a descending Id request returns
 			// ascending ids and the reverse. The count sorts further down read the flag again
 			// without this reversal.
-			if (s.Sort == PanierOrderBy.Id)
+			if (s.Sort == PanierOrderBy.IdPanier)
 				desc = !desc;
 
 			switch (s.Sort)
 			{
-				case PanierOrderBy.Id:
+				case PanierOrderBy.IdPanier:
 					orderedQuery = desc ? panierQueryable.OrderByDescending(lsd => lsd.Id) : panierQueryable.OrderBy(lsd => lsd.Id);
 					break;
-				case PanierOrderBy.Creation:
+				case PanierOrderBy.CreationQuand:
 					orderedQuery = desc ? panierQueryable.OrderByDescending(lsd => lsd.QuandCreation) : panierQueryable.OrderBy(lsd => lsd.QuandCreation);
 					break;
-				case PanierOrderBy.CreationUtilisateur:
+				case PanierOrderBy.CreationQui:
 					orderedQuery = desc ? panierQueryable.OrderByDescending(lsd => lsd.Systeme_Utilisateur.UserName) : panierQueryable.OrderBy(lsd => lsd.Systeme_Utilisateur.UserName);
 					break;
-				case PanierOrderBy.ValidationCCRE:
+				case PanierOrderBy.ValidationCCREQuand:
 					orderedQuery = desc ? panierQueryable.OrderByDescending(lsd => lsd.QuandValidationCCRE) : panierQueryable.OrderBy(lsd => lsd.QuandValidationCCRE);
 					break;
-				case PanierOrderBy.ValidationCCREUtilisateur:
+				case PanierOrderBy.ValidationCCREQui:
 					orderedQuery = desc ? panierQueryable.OrderByDescending(lsd => lsd.IdUtilisateurValidationCCRESysteme_Utilisateur.UserName) : panierQueryable.OrderBy(lsd => lsd.IdUtilisateurValidationCCRESysteme_Utilisateur.UserName);
 					break;
-				case PanierOrderBy.ValidationSCAN:
+				case PanierOrderBy.ValidationSCANQuand:
 					orderedQuery = desc ? panierQueryable.OrderByDescending(lsd => lsd.QuandValidationSCAN) : panierQueryable.OrderBy(lsd => lsd.QuandValidationSCAN);
 					break;
-				case PanierOrderBy.ValidationSCANUtilisateur:
+				case PanierOrderBy.ValidationSCANQui:
 					orderedQuery = desc ? panierQueryable.OrderByDescending(lsd => lsd.IdUtilisateurValidationSCANSysteme_Utilisateur.UserName) : panierQueryable.OrderBy(lsd => lsd.IdUtilisateurValidationSCANSysteme_Utilisateur.UserName);
 					break;
 				case PanierOrderBy.NbEAN:

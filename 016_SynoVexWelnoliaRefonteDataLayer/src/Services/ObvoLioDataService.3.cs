@@ -4,7 +4,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.ObvoLio;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.ObvoLio;
-using SynoVex.Welnolia.Refonte.Search.Searcher;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Utility;
 using System;
@@ -31,7 +30,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // Records in the Importé, Traité, Sauvé and ErreurTraitement states never appear in
             // results or facet counts. The descending Id order here is replaced by the ordering
             // chosen below.
-            IQueryable<ObvoLio_Mouvement> fachesOriginales = rdc.ObvoLio_Mouvement.Where(fo => fo.IdEtat != (int)EtatMouvement.Importé && fo.IdEtat != (int)EtatMouvement.Traité && fo.IdEtat != (int)EtatMouvement.Sauvé && fo.IdEtat != (int)EtatMouvement.ErreurTraitement).OrderByDescending(fo => fo.Id);
+            IQueryable<ObvoLio_Mouvement> fachesOriginales = rdc.ObvoLio_Mouvement.Where(fo => fo.IdEtat != (int)Constants.ObvoLio.EtatMouvement.Traité && fo.IdEtat != (int)Constants.ObvoLio.EtatMouvement.Traité && fo.IdEtat != (int)Constants.ObvoLio.EtatMouvement.Traité && fo.IdEtat != (int)Constants.ObvoLio.EtatMouvement.Erreur).OrderByDescending(fo => fo.Id);
             if (query.IdMouvement != null)
             {
                 fachesOriginales = fachesOriginales.Where(f => f.Id == query.IdMouvement.Value);
@@ -107,16 +106,16 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 case MouvementOrderBy.NomFichier:
                     crossOrder = descending ? fachesOriginales.OrderByDescending(lsd => lsd.ObvoLio_Fichier.Nom) : fachesOriginales.OrderBy(lsd => lsd.ObvoLio_Fichier.Nom);
                     break;
-                case MouvementOrderBy.TypeMouvement:
+                case MouvementOrderBy.IdTypeEntite:
                     crossOrder = descending ? fachesOriginales.OrderByDescending(lsd => lsd.ObvoLio_TypeEntite.LibelleFr) : fachesOriginales.OrderBy(lsd => lsd.ObvoLio_TypeEntite.LibelleFr);
                     break;
-                case MouvementOrderBy.DateMiseADispo:
+                case MouvementOrderBy.QuandImport:
                     crossOrder = descending ? fachesOriginales.OrderByDescending(lsd => lsd.ObvoLio_Fichier.QuandImport) : fachesOriginales.OrderBy(lsd => lsd.ObvoLio_Fichier.QuandImport);
                     break;
                 case MouvementOrderBy.IdNotice:
                     crossOrder = descending ? fachesOriginales.OrderByDescending(lsd => lsd.IdNotice) : fachesOriginales.OrderBy(lsd => lsd.IdNotice);
                     break;
-                case MouvementOrderBy.EtatMouvement:
+                case MouvementOrderBy.IdEtat:
                     crossOrder = descending ? fachesOriginales.OrderByDescending(lsd => lsd.IdEtat) : fachesOriginales.OrderBy(lsd => lsd.IdEtat);
                     break;
                 case MouvementOrderBy.N039:

@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.Constants;
+using SynoVex.Welnolia.Refonte.Constants.ObvoLio.Notice;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ObvoLio;
-using SynoVex.Welnolia.Refonte.DataContracts.Filters;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers;
 using SynoVex.Welnolia.Refonte.Shared;
@@ -91,7 +91,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             var personne = rdc.ObvoLio_Personne.SingleOrDefault(b => b.IdNotice == idNotice);
             if (personne != null)
             {
-                usage.IdTypeEntite = Constants.Constants.TypeEntite.Personne; 
+                usage.IdTypeEntite = NoticeObvoLioEntete.TypeNotice.Personne; 
 
                 var obvolioPersonne = personne.Personne_NoticeObvoLio?.Personne_Personne;
                 // A national record may not yet be linked to a local entity. Then only
@@ -107,7 +107,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     // the other branches leave it false.
                     formeSousTitre = obvolioPersonne.TitreForme_TitreForme.Any(tf => tf.Enregistrement_LiaisonTitreForme.Any() || tf.Enregistrement_RedactionLiaisonTitreForme.Any());
 
-                    usage.EntiteReference = new EntiteReference(IdEntite.Personne, obvolioPersonne.Id);
+                    usage.EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdPersonnePhysique, obvolioPersonne.Id);
                 }
             }
             else
@@ -115,7 +115,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 var collectivite = rdc.ObvoLio_Collectivite.SingleOrDefault(b => b.IdNotice == idNotice);
                 if (collectivite != null)
                 {
-                    usage.IdTypeEntite = Constants.Constants.TypeEntite.Collectivite;
+                    usage.IdTypeEntite = NoticeObvoLioEntete.TypeNotice.Collectivité;
 
                     var obvolioCollectivite = collectivite.Collectivite_NoticeObvoLio?.Collectivite_Collectivite;
                     if (obvolioCollectivite != null)
@@ -127,7 +127,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         formeSousTitre = obvolioCollectivite.TitreForme_TitreForme.Any(tf => tf.Enregistrement_LiaisonTitreForme.Any() ||
                                                                                         tf.Enregistrement_RedactionLiaisonTitreForme.Any());
 
-                        usage.EntiteReference = new EntiteReference(IdEntite.Collectivite, obvolioCollectivite.Id);
+                        usage.EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdCollectivite, obvolioCollectivite.Id);
                     }
                 }
                 else
@@ -135,7 +135,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     var congres = rdc.ObvoLio_Congres.SingleOrDefault(b => b.IdNotice == idNotice);
                     if (congres != null)
                     {
-                        usage.IdTypeEntite = Constants.Constants.TypeEntite.Congrès;
+                        usage.IdTypeEntite = NoticeObvoLioEntete.TypeNotice.Congrès;
 
                         var obvolioCongres = congres.Congres_NoticeObvoLio?.Congres_Congres;
                         if (obvolioCongres != null)
@@ -146,7 +146,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             // UtilisationAutorite remains false and IdEmploiMatiere becomes 1.
                             auteurWelnolia = obvolioCongres.Auteur_AuteurCongres?.Auteur_Auteur;
 
-                            usage.EntiteReference = new EntiteReference(IdEntite.Congres, obvolioCongres.Id);
+                            usage.EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdCongres, obvolioCongres.Id);
                         }
                     }
                     else
@@ -158,39 +158,39 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             // present decides the type and reference.
                             if (matiere.Matiere_ChronologiqueNoticeObvoLio != null)
                             {
-                                usage.IdTypeEntite = Constants.Constants.TypeEntite.MatiereChronologique;
+                                usage.IdTypeEntite = NoticeObvoLioEntete.TypeNotice.MatièreChronologique;
 
                                 var obvolioChronologique = matiere.Matiere_ChronologiqueNoticeObvoLio.Matiere_Chronologique;
                                 autoriteWelnolia = obvolioChronologique.Matiere_AutoriteChronologique.Matiere_Autorite;
                                 usage.AutoriteWelnolia = obvolioChronologique.Matiere_ChronologiqueForme.Any(f => f.IdTypeForme == 1);
-                                usage.EntiteReference = new EntiteReference(IdEntite.MatiereChronologique, obvolioChronologique.Id);
+                                usage.EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdMatiereChrono, obvolioChronologique.Id);
                             }
                             else if (matiere.Matiere_GeographiqueNoticeObvoLio != null)
                             {
-                                usage.IdTypeEntite = Constants.Constants.TypeEntite.MatiereGéographique;
+                                usage.IdTypeEntite = NoticeObvoLioEntete.TypeNotice.MatièreGéographique;
 
                                 var obvolioGeographique = matiere.Matiere_GeographiqueNoticeObvoLio.Matiere_Geographique;
                                 autoriteWelnolia = obvolioGeographique.Matiere_AutoriteGeographique.Matiere_Autorite;
                                 usage.AutoriteWelnolia = obvolioGeographique.Matiere_GeographiqueForme.Any(f => f.IdTypeForme == 1);
-                                usage.EntiteReference = new EntiteReference(IdEntite.MatiereGeographique, obvolioGeographique.Id);
+                                usage.EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdMatiereGeo, obvolioGeographique.Id);
                             }
                             else if (matiere.Matiere_NomCommunNoticeObvoLio != null)
                             {
-                                usage.IdTypeEntite = Constants.Constants.TypeEntite.MatiereNomCommun;
+                                usage.IdTypeEntite = NoticeObvoLioEntete.TypeNotice.MatièreNomCommun;
 
                                 var obvolioNomCommun = matiere.Matiere_NomCommunNoticeObvoLio.Matiere_NomCommun;
                                 autoriteWelnolia = obvolioNomCommun.Matiere_AutoriteNomCommun.Matiere_Autorite;
                                 usage.AutoriteWelnolia = obvolioNomCommun.Matiere_NomCommunForme.Any(f => f.IdTypeForme == 1);
-                                usage.EntiteReference = new EntiteReference(IdEntite.MatiereNomCommun, obvolioNomCommun.Id);
+                                usage.EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdMatiereNomCommun, obvolioNomCommun.Id);
                             }
                             else if (matiere.Matiere_GenreFormeNoticeObvoLio != null)
                             {
-                                usage.IdTypeEntite = Constants.Constants.TypeEntite.MatiereGenreForme;
+                                usage.IdTypeEntite = NoticeObvoLioEntete.TypeNotice.MatiereGenreForme;
 
                                 var obvolioNomCommun = matiere.Matiere_GenreFormeNoticeObvoLio.Matiere_GenreForme;
                                 autoriteWelnolia = obvolioNomCommun.Matiere_AutoriteGenreForme.Matiere_Autorite;
                                 usage.AutoriteWelnolia = obvolioNomCommun.Matiere_GenreFormeForme.Any(f => f.IdTypeForme == 1);
-                                usage.EntiteReference = new EntiteReference(IdEntite.MatiereGenreForme, obvolioNomCommun.Id);
+                                usage.EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdMatiereGenreForme, obvolioNomCommun.Id);
                             }
                             else
                             {
@@ -206,7 +206,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             {
                                 // Works and series set only the subject authority, never an
                                 // author, so IdEmploiMatiere ends as 2 when that authority exists.
-                                usage.IdTypeEntite = Constants.Constants.TypeEntite.Oeuvre;
+                                usage.IdTypeEntite = NoticeObvoLioEntete.TypeNotice.Oeuvre;
 
                                 var obvolioOeuvre = oeuvre.Matiere_OeuvreNoticeObvoLio?.Matiere_Oeuvre;
                                 if (obvolioOeuvre != null)
@@ -214,7 +214,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                     autoriteWelnolia = obvolioOeuvre?.Matiere_AutoriteOeuvre.Matiere_Autorite;
                                     usage.AutoriteWelnolia =
                                         obvolioOeuvre.Matiere_OeuvreForme.Any(f => f.IdTypeForme == 1);
-                                    usage.EntiteReference = new EntiteReference(IdEntite.Oeuvre, obvolioOeuvre.Id);
+                                    usage.EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdMatiereOeuvre, obvolioOeuvre.Id);
                                 }
                             }
                             else
@@ -222,7 +222,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                 var titre = rdc.ObvoLio_Titre.SingleOrDefault(b => b.IdNotice == idNotice);
                                 if (titre != null)
                                 {
-                                    usage.IdTypeEntite = Constants.Constants.TypeEntite.Serie;
+                                    usage.IdTypeEntite = NoticeObvoLioEntete.TypeNotice.Titre;
 
                                     var obvolioSerie = titre.Matiere_SerieNoticeObvoLio?.Matiere_Serie;
                                     if (obvolioSerie != null)
@@ -230,7 +230,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                         autoriteWelnolia = obvolioSerie.Matiere_AutoriteSerie.Matiere_Autorite;
                                         usage.AutoriteWelnolia =
                                             obvolioSerie.Matiere_SerieForme.Any(f => f.IdTypeForme == 1);
-                                        usage.EntiteReference = new EntiteReference(IdEntite.Serie, obvolioSerie.Id);
+                                        usage.EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdMatiereSerie, obvolioSerie.Id);
                                     }
                                 }
                             }

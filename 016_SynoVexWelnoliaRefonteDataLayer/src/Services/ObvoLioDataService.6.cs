@@ -1,26 +1,16 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
-using TreeHelpers = SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers.Sessions.ObvoLioSummaryTreeViewHelper;
-using ListHelpers = SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers.Sessions.ObvoLioSummaryListViewHelper;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ObvoLio;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Shared;
 using C = SynoVex.Welnolia.Refonte.Constants;
 using d = SynoVex.Welnolia.Refonte.DataContracts.Data;
 using ObvoLioDataContracts = SynoVex.Welnolia.Refonte.DataContracts.Data.ObvoLio;
-using SynoVex.Welnolia.Refonte.Constants.GridProperty;
-using SynoVex.Welnolia.Refonte.Constants.GridProperty.GridDefinition;
 using SynoVex.Welnolia.Refonte.Constants.Matiere;
 using SynoVex.Welnolia.Refonte.Constants.ObvoLio;
 using SynoVex.Welnolia.Refonte.Constants.ObvoLio.Notice;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers.Sessions;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers.FicheHelpers;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers;
-using SynoVex.Welnolia.Refonte.Constants.Base;
-using SynoVex.Welnolia.Refonte.DataLayer.Utility;
-using SynoVex.Welnolia.Refonte.Logger;
-using SynoVex.Welnolia.Refonte.Search.Contract;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
@@ -55,7 +45,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 {
                     auteur = p.Auteur_AuteurPersonne?.Auteur_Auteur;
                     autorite = p.Matiere_AutoritePersonne?.Matiere_Autorite;
-                    ret.EntiteReference = new d.EntiteReference(TypeReference.Personne, p.Id);
+                    ret.EntiteReference = new d.EntiteReference(C.Global.TypeEntite.IdPersonnePhysique, p.Id);
 
                 }
             }
@@ -76,7 +66,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     {
                         auteur = c.Auteur_AuteurCollectivite?.Auteur_Auteur;
                         autorite = c.Matiere_AutoriteCollectivite?.Matiere_Autorite;
-                        ret.EntiteReference = new d.EntiteReference(TypeReference.Collectivite, c.Id);
+                        ret.EntiteReference = new d.EntiteReference(C.Global.TypeEntite.IdCollectivite, c.Id);
                     }
                 }
                 else
@@ -97,7 +87,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         if (c != null)
                         {
                             auteur = c.Auteur_AuteurCongres?.Auteur_Auteur;
-                            ret.EntiteReference = new d.EntiteReference(TypeReference.Congres, c.Id);
+                            ret.EntiteReference = new d.EntiteReference(C.Global.TypeEntite.IdCongres, c.Id);
                         }
                     }
                     else
@@ -122,28 +112,28 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                 ret.IdTypeEntite = NoticeObvoLioEntete.TypeNotice.MatièreChronologique;
                                 var m = matiere.Matiere_ChronologiqueNoticeObvoLio.Matiere_Chronologique;
                                 autorite = m.Matiere_AutoriteChronologique.Matiere_Autorite;
-                                ret.EntiteReference = new d.EntiteReference(TypeReference.MatiereChronologique, m.Id);
+                                ret.EntiteReference = new d.EntiteReference(C.Global.TypeEntite.IdMatiereChrono, m.Id);
                             }
                             else if (matiere.Matiere_GeographiqueNoticeObvoLio != null)
                             {
                                 ret.IdTypeEntite = NoticeObvoLioEntete.TypeNotice.MatièreGéographique;
                                 var m = matiere.Matiere_GeographiqueNoticeObvoLio.Matiere_Geographique;
                                 autorite = m.Matiere_AutoriteGeographique.Matiere_Autorite;
-                                ret.EntiteReference = new d.EntiteReference(TypeReference.MatiereGeographique, m.Id);
+                                ret.EntiteReference = new d.EntiteReference(C.Global.TypeEntite.IdMatiereGeo, m.Id);
                             }
                             else if (matiere.Matiere_NomCommunNoticeObvoLio != null)
                             {
                                 ret.IdTypeEntite = NoticeObvoLioEntete.TypeNotice.MatièreNomCommun;
                                 var m = matiere.Matiere_NomCommunNoticeObvoLio.Matiere_NomCommun;
                                 autorite = m.Matiere_AutoriteNomCommun.Matiere_Autorite;
-                                ret.EntiteReference = new d.EntiteReference(TypeReference.MatiereNomCommun, m.Id);
+                                ret.EntiteReference = new d.EntiteReference(C.Global.TypeEntite.IdMatiereNomCommun, m.Id);
                             }
                             else if (matiere.Matiere_GenreFormeNoticeObvoLio != null)
                             {
                                 ret.IdTypeEntite = NoticeObvoLioEntete.TypeNotice.MatiereGenreForme;
                                 var m = matiere.Matiere_GenreFormeNoticeObvoLio.Matiere_GenreForme;
                                 autorite = m.Matiere_AutoriteGenreForme.Matiere_Autorite;
-                                ret.EntiteReference = new d.EntiteReference(TypeReference.MatiereGenreForme, m.Id);
+                                ret.EntiteReference = new d.EntiteReference(C.Global.TypeEntite.IdMatiereGenreForme, m.Id);
                             }
                             else ret.IdTypeEntite = matiere.Type;
                         }
@@ -166,7 +156,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                     // Matiere_AutoriteOeuvre itself is dereferenced directly and
                                     // must be present.
                                     autorite = o?.Matiere_AutoriteOeuvre.Matiere_Autorite;
-                                    ret.EntiteReference = new d.EntiteReference(TypeReference.Oeuvre, o.Id);
+                                    ret.EntiteReference = new d.EntiteReference(C.Global.TypeEntite.IdMatiereOeuvre, o.Id);
                                 }
                             }
                             else
@@ -185,7 +175,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                     if (s != null)
                                     {
                                         autorite = s.Matiere_AutoriteSerie.Matiere_Autorite;
-                                        ret.EntiteReference = new d.EntiteReference(TypeReference.Serie, s.Id);
+                                        ret.EntiteReference = new d.EntiteReference(C.Global.TypeEntite.IdMatiereSerie, s.Id);
                                     }
                                 }
                             }

@@ -95,7 +95,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // For Id only, the requested direction is inverted, so a sort marked ascending returns
             // the highest ids first. Keep this in step with whatever callers expect from the Id
             // column.
-            if (sort0SortField == ImportOrderBy.Id) 
+            if (sort0SortField == ImportOrderBy.IdFichier) 
             {
                 descending = !descending;
             }
@@ -104,12 +104,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // dereferences it.
             switch (sort0SortField)
             {
-                case ImportOrderBy.Id:
+                case ImportOrderBy.IdFichier:
                     listQuery = descending ?
                         imports.OrderByDescending(lsd => lsd.Id) :
                         imports.OrderBy(lsd => lsd.Id);
                     break;
-                case ImportOrderBy.Nom:
+                case ImportOrderBy.NomFichier:
                     listQuery = descending ?
                         imports.OrderByDescending(lsd => lsd.Nom) :
                         imports.OrderBy(lsd => lsd.Nom);
@@ -130,15 +130,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         imports.OrderBy(lsd => lsd.NbNotice);
                     break;
 
-                case ImportOrderBy.NoticeAutoritePersonne:
-                case ImportOrderBy.NoticeAutoriteCollectivite:
-                case ImportOrderBy.NoticeAutoriteCongres:
-                case ImportOrderBy.NoticeAutoriteGeographique:
-                case ImportOrderBy.NoticeAutoriteChronologique:
-                case ImportOrderBy.NoticeAutoriteNomCommun:
-                case ImportOrderBy.NoticeAutoriteGenreForme:
-                case ImportOrderBy.NoticeAutoriteSerie:
-                case ImportOrderBy.NoticeAutoriteOeuvre:
+                case ImportOrderBy.NbNoticeAutoritePersonne:
+                case ImportOrderBy.NbNoticeAutoritCollectivite:
+                case ImportOrderBy.NbNoticeAutoriteCongres:
+                case ImportOrderBy.NbNoticeAutoriteGeographique:
+                case ImportOrderBy.NbNoticeAutoriteChronologique:
+                case ImportOrderBy.NbNoticeAutoriteNomCommun:
+                case ImportOrderBy.NbNoticeAutoriteGenreForme:
+                case ImportOrderBy.NbNoticeAutoriteSerie:
+                case ImportOrderBy.NbNoticeAutoriteOeuvre:
                 case ImportOrderBy.NbNoticeBiblio:
                 case ImportOrderBy.NbNoticePubliEnSerie:
                 case ImportOrderBy.NbNoticeNouveau:
@@ -199,47 +199,47 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // inversion. None of these cases is Id, so the direction is used as given.
                 switch (sort0SortField1)
                 {
-                    case ImportOrderBy.NoticeAutoritePersonne:
+                    case ImportOrderBy.NbNoticeAutoritePersonne:
                         iosd = descending1 ?
                             importSearchDataOrdered.OrderByDescending(lsd => lsd.listData.NbNoticeAutoritePersonne) :
                             importSearchDataOrdered.OrderBy(lsd => lsd.listData.NbNoticeAutoritePersonne);
                         break;
-                    case ImportOrderBy.NoticeAutoriteCollectivite:
+                    case ImportOrderBy.NbNoticeAutoritCollectivite:
                         iosd = descending1 ?
                             importSearchDataOrdered.OrderByDescending(lsd => lsd.listData.NbNoticeAutoriteCollectivite) :
                             importSearchDataOrdered.OrderBy(lsd => lsd.listData.NbNoticeAutoriteCollectivite);
                         break;
-                    case ImportOrderBy.NoticeAutoriteCongres:
+                    case ImportOrderBy.NbNoticeAutoriteCongres:
                         iosd = descending1 ?
                             importSearchDataOrdered.OrderByDescending(lsd => lsd.listData.NbNoticeAutoriteCongres) :
                             importSearchDataOrdered.OrderBy(lsd => lsd.listData.NbNoticeAutoriteCongres);
                         break;
-                    case ImportOrderBy.NoticeAutoriteGeographique:
+                    case ImportOrderBy.NbNoticeAutoriteGeographique:
                         iosd = descending1 ?
                             importSearchDataOrdered.OrderByDescending(lsd => lsd.listData.NbNoticeAutoriteGeographique) :
                             importSearchDataOrdered.OrderBy(lsd => lsd.listData.NbNoticeAutoriteGeographique);
                         break;
-                    case ImportOrderBy.NoticeAutoriteChronologique:
+                    case ImportOrderBy.NbNoticeAutoriteChronologique:
                         iosd = descending1 ?
                             importSearchDataOrdered.OrderByDescending(lsd => lsd.listData.NbNoticeAutoriteChronologique) :
                             importSearchDataOrdered.OrderBy(lsd => lsd.listData.NbNoticeAutoriteChronologique);
                         break;
-                    case ImportOrderBy.NoticeAutoriteNomCommun:
+                    case ImportOrderBy.NbNoticeAutoriteNomCommun:
                         iosd = descending1 ?
                             importSearchDataOrdered.OrderByDescending(lsd => lsd.listData.NbNoticeAutoriteNomCommun) :
                             importSearchDataOrdered.OrderBy(lsd => lsd.listData.NbNoticeAutoriteNomCommun);
                         break;
-                    case ImportOrderBy.NoticeAutoriteGenreForme:
+                    case ImportOrderBy.NbNoticeAutoriteGenreForme:
                         iosd = descending1 ?
                             importSearchDataOrdered.OrderByDescending(lsd => lsd.listData.NbNoticeAutoriteGenreForme) :
                             importSearchDataOrdered.OrderBy(lsd => lsd.listData.NbNoticeAutoriteGenreForme);
                         break;
-                    case ImportOrderBy.NoticeAutoriteSerie:
+                    case ImportOrderBy.NbNoticeAutoriteSerie:
                         iosd = descending1 ?
                             importSearchDataOrdered.OrderByDescending(lsd => lsd.listData.NbNoticeAutoriteSerie) :
                             importSearchDataOrdered.OrderBy(lsd => lsd.listData.NbNoticeAutoriteSerie);
                         break;
-                    case ImportOrderBy.NoticeAutoriteOeuvre:
+                    case ImportOrderBy.NbNoticeAutoriteOeuvre:
                         iosd = descending1 ?
                             importSearchDataOrdered.OrderByDescending(lsd => lsd.listData.NbNoticeAutoriteOeuvre) :
                             importSearchDataOrdered.OrderBy(lsd => lsd.listData.NbNoticeAutoriteOeuvre);

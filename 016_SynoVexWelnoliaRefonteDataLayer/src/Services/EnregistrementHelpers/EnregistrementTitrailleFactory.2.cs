@@ -6,15 +6,12 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers;
 using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
-using SynoVex.Welnolia.Refonte.Shared.ISBD;
-using SynoVex.Welnolia.Refonte.Shared.LoggingServices;
-using SynoVex.Welnolia.Refonte.Shared.Privilege;
-using SynoVex.Welnolia.Refonte.Shared.Search;
+using static SynoVex.Welnolia.Refonte.Shared.Privilege;
 using LocalAuteurData = SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement.EnregistrementData.LocalAuteurData;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers

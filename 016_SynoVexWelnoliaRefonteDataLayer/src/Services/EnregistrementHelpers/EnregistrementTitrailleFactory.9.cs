@@ -9,7 +9,6 @@ using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.AuteurHelpers;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.Dtos;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.FormeHelpers;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;

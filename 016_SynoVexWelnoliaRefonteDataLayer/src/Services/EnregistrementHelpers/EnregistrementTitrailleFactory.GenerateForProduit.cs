@@ -388,7 +388,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
             var elementContenuList = startingQueryList.Select(ec => new { Enregistrement_ElementContenu = ec, IdFamille = (byte?)ec.Enregistrement_Fiche.DescriptionPhysique_Categorie.IdFamille ?? (byte)1, IdFamilleContenu = (byte?)ec.Enregistrement_Enregistrement.Fiche_Enregistrement.DescriptionPhysique_Categorie.IdFamille, IdFamilleContenuLie = (byte?)ec.Enregistrement_Enregistrement.Enregistrement_Fiche.DescriptionPhysique_Categorie.IdFamille })
                                              .ToList()
                                              .Select(x => new { x, idFamilleOrFamilleContenu = x.IdFamilleContenu ?? x.IdFamilleContenuLie ?? (byte)1 })
-                                             .Select(a => new { a, IsSameFamille = a.x.Enregistrement_ElementContenu.IdTypeElement == TypeElement.Contenu.GetId() && a.x.IdFamille == a.idFamilleOrFamilleContenu })
+                                             .Select(a => new { a, IsSameFamille = a.x.Enregistrement_ElementContenu.IdTypeElement == TypeElement.Enregistrement.GetId() && a.x.IdFamille == a.idFamilleOrFamilleContenu })
                                              .Select(a => new ElementContenu
                                              {
                                                  IdEnregistrement = a.a.x.Enregistrement_ElementContenu.IdEnregistrement,

@@ -2,16 +2,11 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.Linq;
 using System.Linq;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Search;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Serie;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Search;
-using SynoVex.Welnolia.Refonte.Shared.Factories.Titraille;
 using Enregistrement_Fiche = SynoVex.Welnolia.Refonte.DataLayer.Linq.Enregistrement_Fiche;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers.IsbdZones;
-using SynoVex.Welnolia.Refonte.Shared.Enums;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.TitrailleDetails;
+using static SynoVex.Welnolia.Refonte.DataContracts.Data.TitrailleDetails;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers

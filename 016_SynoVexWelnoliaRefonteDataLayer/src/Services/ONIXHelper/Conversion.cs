@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using SynoVex.Welnolia.Refonte.Constants;
+using Enregistrement = SynoVex.Welnolia.Refonte.Constants.Enregistrement;
+using DescriptionPhysique = SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 {
@@ -41,17 +43,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 case "MD":
                 case "22":
                 case "WR":
-                    return Enregistrement.Disponibilite.EnVente;
+                    return Enregistrement.Disponibilite.Disponible;
                 case "10":
                 case "NP":
                 case "NY":
                 case "PP":
                 case "TO":
-                    return Enregistrement.Disponibilite.Annonce;
+                    return Enregistrement.Disponibilite.AParaitre;
                 case "RP":
                 case "32":
                 case "RU":
-                    return Enregistrement.Disponibilite.Reedite;
+                    return Enregistrement.Disponibilite.Reimpression;
                 case "TP":
                 case "30":
                 case "TU":
@@ -59,14 +61,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 case "RM":
                 case "34":
                 case "UR":
-                    return Enregistrement.Disponibilite.Indisponible;
+                    return Enregistrement.Disponibilite.Manque;
                 case "EX":
                 case "RF":
-                    return Enregistrement.Disponibilite.Annule;
+                    return Enregistrement.Disponibilite.ParutionAnnulée;
                 case "40":
                     // Code "40" is the only one that depends on the caller: it means Annonce when
                     // exception40 is set and Annule otherwise.
-                    return exception40 ? Enregistrement.Disponibilite.Annonce : Enregistrement.Disponibilite.Annule;
+                    return exception40 ? Enregistrement.Disponibilite.AParaitre : Enregistrement.Disponibilite.ParutionAnnulée;
                 case "46":
                 case "49":
                 case "OF":
@@ -78,9 +80,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 case "WS":
                     return Enregistrement.Disponibilite.Epuise;
                 case "43":
-                    return Enregistrement.Disponibilite.OnDemand;
+                    return Enregistrement.Disponibilite.Disponible;
                 case "33":
-                    return Enregistrement.Disponibilite.PasEdite;
+                    return Enregistrement.Disponibilite.ParutionAnnulée;
                 // Unknown codes, including null and empty, give null so the caller can tell "no
                 // mapping" apart from a real status.
                 default:

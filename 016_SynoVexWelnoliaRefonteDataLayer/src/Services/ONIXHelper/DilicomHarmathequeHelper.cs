@@ -2,6 +2,7 @@ using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
+using SynoVex.Welnolia.Refonte.Constants.ImportsFichiers;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -107,7 +108,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             {
                 // Marks the movement as a failed product creation so that the caller's state shows
                 // why it was skipped.
-                mouvement.IdEtat = (byte)ImportsFichiers_FichierONIXMouvementEtat.EchecCreationNouveauProduit;
+                mouvement.IdEtat = FichierONIXEtatMouvement.Invalide;
 
                 return false;
             }
@@ -248,7 +249,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                         marcheData.IdDisponibilite = (byte?)Conversion.Liste54_65_Dispo((string)xProductSupply.XPathSelectElement("SupplyDetail/ProductAvailability"), false)?.GetId();
 
                         var prix = new ONIXData.ONIXPrixData();
-                        prix.IdTypePrix = (byte)TypePrix.TTC;
+                        prix.IdTypePrix = TypePrix.IdPrixVente;
 
                         var amount = (string)xPrice.XPathSelectElement("PriceAmount") ?? "0";
 

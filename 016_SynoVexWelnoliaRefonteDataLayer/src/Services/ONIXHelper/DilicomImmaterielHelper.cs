@@ -6,6 +6,7 @@ using System.Xml.Linq;
 using System.Xml.XPath;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
+using SynoVex.Welnolia.Refonte.Constants.ImportsFichiers;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
@@ -72,7 +73,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 // category whatever its ProductForm says, and the file format below is then
                 // derived with that category.
                 if (GetSousProductsReference(xDescriptiveDetail) != null)
-                    info.IdCategorie = (short)Liste150_Categories.divers;
+                    info.IdCategorie = Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueMultiformat;
                 else
                     info.IdCategorie = Conversion.Liste150_Categories((string)xDescriptiveDetail.XPathSelectElement("ProductForm") ?? string.Empty);
                 info.IdFormatFichier = Conversion.Liste175(xDescriptiveDetail.XPathSelectElements("ProductFormDetail").Select(x => (string)x).ToList(), code2IdFormatFichierDictionary, info.IdCategorie);
@@ -92,13 +93,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // pas d'EAN
             if (string.IsNullOrEmpty(mouvement.EANNumerique))
             {
-                mouvement.IdEtat = (int)ONIXMouvementEtat.RefusErreurEAN;
+                mouvement.IdEtat = FichierONIXEtatMouvement.Invalide;
                 return false;
             }
             // cas des EAN erronés des sous éditeurs
             else if (mouvement.EANNumeriqueONIX.StartsWith("3"))
             {
-                mouvement.IdEtat = (int)ONIXMouvementEtat.RefusErreurEAN;
+                mouvement.IdEtat = FichierONIXEtatMouvement.Invalide;
                 return false;
             }
             return true;
@@ -227,7 +228,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                     // "WORLD" maps straight to the worldwide locality, skipping the country
                     // dictionary.
                     if (regionsIncluded == "WORLD")
-                        localités.Add((short)Liste74.monde);
+                        localités.Add(Constants.Global.Localite.IdMondeEntier);
                     else
                     {
                         int? id = Conversion.Pays(regionsIncluded, code2IdLocaliteDictionary);
@@ -258,7 +259,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                         var disponibilite = Conversion.Liste54_65_Dispo((string)xProductSupply.XPathSelectElement("SupplyDetail/ProductAvailability"), false);
                         jdev.IdDisponibilite = disponibilite.HasValue ? (byte?)disponibilite.Value.GetId() : null;
                         var jp = new ONIXData.ONIXPrixData();
-                        jp.IdTypePrix = (byte)Liste125.PublicTTC;
+                        jp.IdTypePrix = Constants.Enregistrement.TypePrix.IdPrixVente;
                         decimal v;
                         // Amounts are parsed with en-US rules, so "12.99" reads as 12.99. On
                         // failure v stays 0, which TestCompletude later refuses as a missing
@@ -400,25 +401,25 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
         {
             // A category that requires a file format is refused when the format could not be
             // mapped from ProductFormDetail.
-            if (onixData.ProductInfo.IdCategorie == (short)Liste150_Categories.adaptEpub && onixData.ProductInfo.IdFormatFichier == null)
-                return (byte)ONIXMouvementEtat.RefusErreurFormatFichier;
+            if (onixData.ProductInfo.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger && onixData.ProductInfo.IdFormatFichier == null)
+                return FichierONIXTypeRejet.PasDeFormat;
             // aucun marché
             if (onixData.Marches.Count == 0)
                 return 1;
             foreach (var marche in onixData.Marches)
             {
                 if (marche.IdPays == null)
-                    return (byte)ONIXMouvementEtat.RefusErreurPays;
+                    return FichierONIXTypeRejet.PasDePays;
                 if (marche.IdDevise == null)
-                    return (byte)ONIXMouvementEtat.RefusErreurDevise;
+                    return FichierONIXTypeRejet.PasDeDevise;
                 if (marche.DateParution == null)
-                    return (byte)ONIXMouvementEtat.RefusErreurDate;
+                    return FichierONIXTypeRejet.PasDeDateParution;
                 if (marche.IdDisponibilite == null)
-                    return (byte)ONIXMouvementEtat.RefusErreurDispo;
+                    return FichierONIXTypeRejet.PasDisponibilité;
                 // Only the first price of each market is checked. LoadONIX always adds exactly one
                 // price per market, so index 0 exists for markets built there.
                 if (marche.Prix[0].PrixTTC == 0.00M)
-                    return (byte)ONIXMouvementEtat.RefusErreurPrix;
+                    return FichierONIXTypeRejet.PasPrixTTC;
             }
             return 0;
         }

@@ -2,6 +2,7 @@ using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
+using SynoVex.Welnolia.Refonte.Constants.ImportsFichiers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -110,7 +111,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // record was held from IdEtat. The checks run in order and the first failure wins.
             if (string.IsNullOrEmpty(mouvement.EANNumerique))
             {
-                mouvement.IdEtat = (int)Etat.EnCoursDeValidation;
+                mouvement.IdEtat = FichierONIXEtatMouvement.Invalide;
                 return false;
             }
 
@@ -122,13 +123,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // is case-sensitive.
             if (reference.StartsWith("R"))
             {
-                mouvement.IdEtat = (int)Etat.EnCoursDeValidation;
+                mouvement.IdEtat = FichierONIXEtatMouvement.Invalide;
                 return false;
             }
 
             if (!productInfo.IdCategorie.HasValue)
             {
-                mouvement.IdEtat = (int)Etat.EnCoursDeValidation;
+                mouvement.IdEtat = FichierONIXEtatMouvement.Invalide;
                 return false;
             }
 
@@ -139,7 +140,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // method reports it as not validated.
             if (imprint.ToLower().Contains("harmattan"))
             {
-                mouvement.IdEtat = (int)Etat.WhiteList;    //La qualification de ces enregistrements réduit à ISBN, date de parution et distributeur
+                mouvement.IdEtat = FichierONIXEtatMouvement.WhiteList;    //La qualification de ces enregistrements réduit à ISBN, date de parution et distributeur
                 return false;
             }
 
@@ -285,7 +286,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 // "WORLD" is mapped to France rather than looked up in the localities dictionary.
                 if (x3 == "WORLD")
                 {
-                    epub.IdPays = Localites.France;
+                    epub.IdPays = Constants.Global.Localite.IdFrance;
                 }
                 else
                 {
@@ -301,7 +302,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 ONIXData.ONIXPrixData prix = new ONIXData.ONIXPrixData();
                 // Exactly one price is added per market, which TestCompletude relies on when it
                 // reads Prix[0].
-                prix.IdTypePrix = (byte)TypePrixEnregistrement.PublicTTC;
+                prix.IdTypePrix = TypePrix.IdPrixVente;
 
                 string priceamount = (string)epubPrice.XPathSelectElement("PriceAmount");
                 if (priceamount == null)
@@ -475,12 +476,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // order sets which anomaly a record gets.
             if (!onixData.ProductInfo.IdFormatFichier.HasValue)
             {
-                return (byte)Anomalies.FormatFichierManquant;
+                return FichierONIXTypeRejet.PasDeFormat;
             }
 
             if (onixData.Marches.Count == 0)
             {
-                return (byte)Anomalies.MarcheManquant;
+                return FichierONIXTypeRejet.PasDeMarché;
             }
             else
             {
@@ -488,36 +489,36 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 {
                     if (marche.IdPays == 0)
                     {
-                        return (byte)Anomalies.PaysMarcheManquant;
+                        return FichierONIXTypeRejet.PasDePays;
                     }
                     if (marche.IdDevise == 0)
                     {
-                        return (byte)Anomalies.DeviseMarcheManquant;
+                        return FichierONIXTypeRejet.PasDeDevise;
                     }
 
                     if (!marche.DateParution.HasValue)
                     {
-                        return (byte)Anomalies.DateParutionMarcheManquant;
+                        return FichierONIXTypeRejet.PasDeDateParution;
                     }
 
                     if (marche.IdDisponibilite == 0)
                     {
-                        return (byte)Anomalies.DisponibiliteMarcheManquant;
+                        return FichierONIXTypeRejet.PasDisponibilité;
                     }
 
                     // A zero price is taken as an unannounced price and reported as missing.
                     if (marche.Prix[0].PrixTTC == decimal.Zero)  // Le prix enregistré dans la base est nul, ce doit être un prix non annoncé
                     {
-                        return (byte)Anomalies.PrixMarcheManquant;
+                        return FichierONIXTypeRejet.PasPrixTTC;
                     }
 
                     if (!marche.Prix[0].TVA.HasValue)
                     {
-                        return (byte)Anomalies.TVAMarcheManquant;
+                        return FichierONIXTypeRejet.PasTVA;
                     }
                 }
 
-                return (byte)Anomalies.Aucune;
+                return FichierONIXTypeRejet.Néant;
             }
         }
         /// <summary>

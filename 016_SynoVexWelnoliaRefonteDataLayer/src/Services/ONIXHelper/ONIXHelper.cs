@@ -19,22 +19,22 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 {
                         switch (idFournisseur)
                         {
-                                case Fournisseur.HACHETTE_LIVRE: return new HachetteHelper { IdFournisseur = idFournisseur };
-                                case Fournisseur.IZNEO: return new IzibookHelper { IdFournisseur = idFournisseur };
-                                case Fournisseur.EDEN: return new EdenHelper { IdFournisseur = idFournisseur };
-                                case Fournisseur.PETER_LANG: return new PeterLangHelper { IdFournisseur = idFournisseur };
-                                case Fournisseur.DILICOM_IMMATERIEL: return new DilicomImmaterielHelper { IdFournisseur = idFournisseur };
+                                case Fournisseur.Hachette: return new HachetteHelper { IdFournisseur = idFournisseur };
+                                case Fournisseur.Izibook: return new IzibookHelper { IdFournisseur = idFournisseur };
+                                case Fournisseur.Eden: return new EdenHelper { IdFournisseur = idFournisseur };
+                                case Fournisseur.PeterLang: return new PeterLangHelper { IdFournisseur = idFournisseur };
+                                case Fournisseur.DilicomImmateriel: return new DilicomImmaterielHelper { IdFournisseur = idFournisseur };
                                 // Several Dilicom and PNB entries exist for the same platform
                                 // because each supplier has its own parser, even where the
                                 // distributor is shared.
-                                case Fournisseur.DILICOM_IZNEO: return new DilicomIzneoHelper { IdFournisseur = idFournisseur };
-								case Fournisseur.DILICOM_HARMATHEQUE: return new DilicomHarmathequeHelper { IdFournisseur = idFournisseur };
-						        case Fournisseur.DILICOM_EDITIS: return new DilicomEditisHelper { IdFournisseur = idFournisseur };
-                                case Fournisseur.PNB_DILICOM: return new PNBDilicomHelper { IdFournisseur = idFournisseur };
-                                case Fournisseur.PNB_EDEN: return new PNBEdenHelper { IdFournisseur = idFournisseur };
-                                case Fournisseur.PNB_NUMILOG: return new PNBNumilogHelper { IdFournisseur = idFournisseur };
-                                case Fournisseur.PNB_IMMATERIEL: return new PNBImmaterielHelper { IdFournisseur = idFournisseur };
-                                case Fournisseur.DILICOM_JACOB: return new DilicomOdileJacobHelper { IdFournisseur = idFournisseur };
+                                case Fournisseur.DilicomIzneo: return new DilicomIzneoHelper { IdFournisseur = idFournisseur };
+								case Fournisseur.DilicomHarmatheque: return new DilicomHarmathequeHelper { IdFournisseur = idFournisseur };
+						        case Fournisseur.DilicomEditis: return new DilicomEditisHelper { IdFournisseur = idFournisseur };
+                                case Fournisseur.PNBDilicom: return new PNBDilicomHelper { IdFournisseur = idFournisseur };
+                                case Fournisseur.PNBEden: return new PNBEdenHelper { IdFournisseur = idFournisseur };
+                                case Fournisseur.PNBNumilog: return new PNBNumilogHelper { IdFournisseur = idFournisseur };
+                                case Fournisseur.PNBImmateriel: return new PNBImmaterielHelper { IdFournisseur = idFournisseur };
+                                case Fournisseur.DilicomOdileJacob: return new DilicomOdileJacobHelper { IdFournisseur = idFournisseur };
                                 // Unlisted suppliers get null rather than an exception, so callers
                                 // must check the result before using it.
                                 default: return null;

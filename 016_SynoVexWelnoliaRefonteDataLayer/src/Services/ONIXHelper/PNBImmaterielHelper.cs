@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
+using SynoVex.Welnolia.Refonte.Constants.ImportsFichiers;
 using System.Xml.XPath;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using System.Globalization;
@@ -75,21 +76,21 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 
             if(String.IsNullOrEmpty(mouvement.EANNumerique))
             {
-                mouvement.IdEtat = (byte)EtatImportFluxONIX.FluxInvalide;
+                mouvement.IdEtat = FichierONIXEtatMouvement.Invalide;
                 return false;
             }
             // Only records whose RecordReference starts with this prefix come from the expected
             // source; any other reference marks the movement as an invalid feed.
             if (!productInfo.Reference.StartsWith("immateriel.fr"))
             {
-                mouvement.IdEtat = (byte)EtatImportFluxONIX.FluxInvalide;
+                mouvement.IdEtat = FichierONIXEtatMouvement.Invalide;
                 return false;
             }
             // Only notification types 2 and 3 are accepted; any other value, including 0 from a
             // failed parse, rejects the product.
             if (productInfo.NotificationType != 2 && productInfo.NotificationType != 3)
             {
-                mouvement.IdEtat = (byte)EtatImportFluxONIX.FluxInvalide;
+                mouvement.IdEtat = FichierONIXEtatMouvement.Invalide;
                 return false;
             }
             return true;
@@ -229,7 +230,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 
                     // prix
                     var ONIXPrixData = new ONIXData.ONIXPrixData();
-                    ONIXPrixData.IdTypePrix = (byte)TypePrix.PrixDeVenteConseilleTTC;
+                    ONIXPrixData.IdTypePrix = TypePrix.IdPrixVente;
                     decimal prixTTC;
                     string sPrix = (string)xPrice.XPathSelectElement("PriceAmount");
                     if (sPrix == null) sPrix = "0";
@@ -333,39 +334,39 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // product with several gaps reports just the earliest one: file format, then usage,
             // then markets.
             if (onixData.ProductInfo.IdCategorie == 57 && onixData.ProductInfo.IdFormatFichier == null)
-                return ((byte)TypeNonConformite.FormatDuFichier); // ===> format de fichier
+                return FichierONIXTypeRejet.PasDeFormat; // ===> format de fichier
 
             // At least one copy or print constraint must be present; a product with neither is
             // rejected for usage.
-            if (!onixData.Usages.Any(u => u.Utilisation == (int)Utilisation.Copier)
-                && !onixData.Usages.Any(u => u.Utilisation == (int)Utilisation.Imprimer))
-                return ((byte)TypeNonConformite.Usage); // ===> usage
-            if (onixData.Usages.Any(u => (u.Utilisation == (int)Utilisation.Imprimer || u.Utilisation == (int)Utilisation.Copier) && u.Limitation == null))
-                return ((byte)TypeNonConformite.Usage); // ===> usage
+            if (!onixData.Usages.Any(u => u.Utilisation == Constants.DescriptionPhysique.Utilisation.IdCopierColler)
+                && !onixData.Usages.Any(u => u.Utilisation == Constants.DescriptionPhysique.Utilisation.IdImpression))
+                return FichierONIXTypeRejet.ErreurConditionsRequises; // ===> usage
+            if (onixData.Usages.Any(u => (u.Utilisation == Constants.DescriptionPhysique.Utilisation.IdImpression || u.Utilisation == Constants.DescriptionPhysique.Utilisation.IdCopierColler) && u.Limitation == null))
+                return FichierONIXTypeRejet.ErreurConditionsRequises; // ===> usage
             // A "maximum" limit must state both a quantity and a unit, or the usage is incomplete.
-            if (onixData.Usages.Any(u => (u.Utilisation == (int)Utilisation.Imprimer || u.Utilisation == (int)Utilisation.Copier) && u.Limitation == (int)Limitation.UnMaximum && (u.Quantité == null || u.Unité == null)))
-                return ((byte)TypeNonConformite.Usage); // ===> usage
+            if (onixData.Usages.Any(u => (u.Utilisation == Constants.DescriptionPhysique.Utilisation.IdImpression || u.Utilisation == Constants.DescriptionPhysique.Utilisation.IdCopierColler) && u.Limitation == Constants.DescriptionPhysique.Limitation.IdAvecLimite && (u.Quantité == null || u.Unité == null)))
+                return FichierONIXTypeRejet.ErreurConditionsRequises; // ===> usage
 
             if (onixData.Marches.Count == 0)
-                return ((byte)TypeNonConformite.Marche); // ===> marché
+                return FichierONIXTypeRejet.PasDeMarché; // ===> marché
             foreach (var marché in onixData.Marches)
             {
                 // marché
                 if (marché.IdPays == null)
-                    return ((byte)TypeNonConformite.Pays); // ===> marché
+                    return FichierONIXTypeRejet.PasDePays; // ===> marché
                 if (marché.IdDevise == null)
-                    return ((byte)TypeNonConformite.Devise); // ===> marché
+                    return FichierONIXTypeRejet.PasDeDevise; // ===> marché
                 if (marché.DateParution == null)
-                    return ((byte)TypeNonConformite.DateParution); // ===> marché
+                    return FichierONIXTypeRejet.PasDeDateParution; // ===> marché
                 if (marché.IdDisponibilite == null)
-                    return ((byte)TypeNonConformite.Disponibilite); // ===> marché
+                    return FichierONIXTypeRejet.PasDisponibilité; // ===> marché
                 // Reads only the first price of each market; every market built in LoadONIX holds
                 // exactly one price, and a price that was missing or failed to parse ends up as 0
                 // and is reported here.
                 if (marché.Prix[0].PrixTTC == 0)
-                    return ((byte)TypeNonConformite.PrixTTC); // ===> marché
+                    return FichierONIXTypeRejet.PasPrixTTC; // ===> marché
             }
-            return ((byte)TypeNonConformite.Aucune);
+            return FichierONIXTypeRejet.Néant;
         }
 
 		public override TitreAuteurs LoadTitreAuteurs(XElement xProduct)
