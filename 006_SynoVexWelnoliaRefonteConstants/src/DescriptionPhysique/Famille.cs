@@ -17,5 +17,8 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
         public const byte IdLogiciels = 10;
         public const byte IdCartes = 11;
         public const byte IdFichiersNumeriques = 12;
+        // families of the default VAT rule: values are guesses
+        public const byte IdCDRomDVDRom = 13;
+        public const byte IdAutres = 14;
     }
 }

@@ -383,6 +383,12 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
         public const short IdFichierNumeriqueATelecharger = 57; // ISO IFN
         public const short IdFichierNumeriqueEnLigne = 59; // ISO IFS
         public const short IdFichierNumeriqueMultiformat = 60; // ISO IFM
+        // base categories of the default VAT rule: values are guesses
+        public const short IdCDRom = 61;
+        public const short IdDVDRom = 62;
+        public const short IdMp3 = 63;
+        public const short IdLivreAVendreTroisSupports = 64;
+        public const short IdLivreEnriExpAVendre = 65;
 
         /// <summary>
         /// Codes shared by the ids above and by the code table below, so each digital id and its

@@ -13,6 +13,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.Enregistrement
         Arret = 6,
         NeSeraPlusDistribue = 7,
         AReparaitre = 8,
-        ParutionAnnulée = 9
+        ParutionAnnulée = 9,
+        Inconnu = 10 // value is a guess (record services exclude it from published availabilities)
     }
 }

@@ -46,13 +46,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			// Ids are sent in chunks of 512 per parameter-table query.
 			var idTitreFormeToIdExpositionEnumerable =
 				from idTitreFormeChunk in CollectionUtils.AsChunks(idTitreFormeSet, 512)
-				from tuple in (from l in idTitreFormeChunk select new Tuple<int, int>(l, 0)).AsParameterTableQueryable(rdc, 5001)
-				select tuple;
+				from l in rdc.Enregistrement_LiaisonTitreForme.Where(l => idTitreFormeChunk.Contains(l.IdTitreForme) && l.IdExposition != null).ToList()
+				select new Tuple<int, int>(l.IdTitreForme, l.IdExposition.Value);
 
 			var idTitreFormeImpliedByIdExpositionEnumerable =
 				from idExpositionChunk in CollectionUtils.AsChunks(idExpositionSet, 512)
-				from tuple in (from l in idExpositionChunk select new Tuple<int, int>(0, l)).AsParameterTableQueryable(rdc, 5001)
-				select tuple;
+				from l in rdc.Enregistrement_LiaisonTitreForme.Where(l => l.IdExposition != null && idExpositionChunk.Contains(l.IdExposition.Value)).ToList()
+				select new Tuple<int, int>(l.IdTitreForme, l.IdExposition.Value);
 
 			List<Tuple<int, int>> idTitreFormeToIdExpositionList;
 
@@ -87,21 +87,18 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
 			var tfeens =
 				(from idTitreFormeChunk in CollectionUtils.AsChunks(idTitreFormeSet, 512)
-				 from x in (from l in idTitreFormeChunk select new { id = l }).AsParameterTableQueryable(rdc, 5001)
-				 join tf in rdc.TitreForme() on x.id equals tf.Id
+				 from tf in rdc.TitreForme_TitreForme.Where(tf => idTitreFormeChunk.Contains(tf.Id)).ToList()
 				 select tf).ToList();
 
 			var eens =
 				(from idExpositionChunk in CollectionUtils.AsChunks(idExpositionSet, 512)
-				 from x in (from l in idExpositionChunk select new { id = l }).AsParameterTableQueryable(rdc, 5001)
-				 join e in rdc.TitreForme() on x.id equals e.Id
+				 from e in rdc.TitreForme_Exposition.Where(e => idExpositionChunk.Contains(e.Id)).ToList()
 				 select e).ToList();
 
 			var iceens =
 				from idExpositionChunk in CollectionUtils.AsChunks(idExpositionSet, 512)
-				from x in (from l in idExpositionChunk select new { id = l }).AsParameterTableQueryable(rdc, 5001)
-				join ie in rdc.TitreForme().Where(x => x.Categorie == Categorie.CollectionOrganisatrice) on x.id equals ie.IdOeuvre
-				select new { IdExposition = ie.Id, IdCollectivite = ie.idCollOuvrage ?? 0 };
+				from ie in rdc.TitreForme_LiaisonCollectiviteOrganisatrice.Where(ie => idExpositionChunk.Contains(ie.IdExposition)).OrderBy(ie => ie.RangCollectivite).ToList()
+				select new { IdExposition = ie.IdExposition, IdCollectivite = ie.IdCollectivite };
 			// Exposition ids are grouped with their organising collectivities; a missing
 			// collectivity id becomes 0.
 			this.idCollectiviteOrganisatriceLookup = iceens.ToLookup(x => x.IdExposition, x => x.IdCollectivite);
@@ -119,8 +116,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					from x in g select x);
 
 			{
-				Dictionary<int, string> formeNominaleDict = CollectiviteDataService.GetFormesAutorite(idAutoriteSet, false, rdc);
-				Dictionary<int, string> libelleDict = CollectiviteDataService.GetFormesAutorite(idAutoriteSet, true, rdc);
+				Dictionary<int, string> formeNominaleDict = CollectiviteDataService.GetFormesAutorite(idAutoriteSet, false, rdc, false);
+				Dictionary<int, string> libelleDict = CollectiviteDataService.GetFormesAutorite(idAutoriteSet, true, rdc, false);
 
 				// Names are keyed by the label result, and every key must also be present in the
 				// nominal-form result, or the indexer throws.
@@ -138,7 +135,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				select tf.IdPersonne.Value;
 
 			{
-				Dictionary<int, string> formeNominaleDict = PersonneDataService.GetFormesAutorite(idPersonneSet, rdc);
+				Dictionary<int, string> formeNominaleDict = PersonneDataService.GetFormesAutorite(idPersonneSet, rdc, false, false);
 				Dictionary<int, string> libelleDict = PersonneDataService.GetFormesAutorite(idPersonneSet, rdc, true, false, true);
 
 				// Same rule as for collectivities: a label id missing from the nominal forms
@@ -179,7 +176,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 							List<TitreFormeResultTree.ExpositionNode> idExpositionList;
 							// Only author titles carry their expositions; every other category
 							// gets an empty list.
-							if (titreFormeNode.Categorie == Categorie.Auteur)
+							if (titreFormeNode.Categorie == Categorie.Exposition)
 							{
 								idExpositionList =
 									(from idExposition in idTitreFormeLookup[idTitreForme]

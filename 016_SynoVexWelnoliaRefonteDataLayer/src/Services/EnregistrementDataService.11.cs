@@ -30,9 +30,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			foreach (int[] idAuteurChunk in idAuteurChunks)
 			{
 				Dictionary<int, AuteurDataService.FormeAutorite> formesAutorites
-					= AuteurDataService.GetFormesAutorites(idAuteurChunk.ToList(), isFormeAutorite: true, rdc: rdc);
+					= AuteurDataService.GetFormesAutorites(idAuteurChunk.ToList(), formeNormee: true, rdc: rdc, skipCache: false);
 				Dictionary<int, AuteurDataService.FormeAutorite> formesNominales
-					= AuteurDataService.GetFormesAutorites(idAuteurChunk.ToList(), isFormeAutorite: false, rdc: rdc);
+					= AuteurDataService.GetFormesAutorites(idAuteurChunk.ToList(), formeNormee: false, rdc: rdc, skipCache: false);
 
 				foreach (RechercheControleResultTree.OeuvreNode oeuvreNode in oeuvreNodes)
 				{
@@ -149,7 +149,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			foreach (int[] idsOeuvreChunk in allNodes.Select(node => node.IdsOeuvre[0])
 				.Distinct().ToList().AsChunks(ChunkSize))
 			{
-				var oeuvreTitrailleFactory = new OeuvreTitrailleFactory(idsOeuvreChunk, m_MentionsCalculeesFactory, rdc)
+				var oeuvreTitrailleFactory = new OeuvreTitrailleFactory(idsOeuvreChunk, m_MentionsCalculeesFactory, rdc, false)
 				{
 					NeedListTitre = true
 				};

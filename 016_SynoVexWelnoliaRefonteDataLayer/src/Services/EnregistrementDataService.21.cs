@@ -204,36 +204,36 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // throws.
                 switch (descriptionPhysiqueDataService.CategorieToFamilleDictionary[(short)idCategorie])
                 {
-                    case DescriptionPhysique.Famille.CDRom:
-                        if ((idCategorie != DescriptionPhysique.Categorie.CDRom))
+                    case Constants.DescriptionPhysique.Famille.IdLogiciels:
+                        if ((idCategorie != Constants.DescriptionPhysique.Categorie.IdCDRom))
                         {
                             tva = 20;
                         }
 
                         break;
-                    case DescriptionPhysique.Famille.DVD:
-                        if ((idCategorie != DescriptionPhysique.Categorie.DVDRom))
+                    case Constants.DescriptionPhysique.Famille.IdDocumentsVideo:
+                        if ((idCategorie != Constants.DescriptionPhysique.Categorie.IdDVDRom))
                         {
                             tva = 20;
                         }
 
                         break;
-                    case DescriptionPhysique.Famille.Mp3:
-                        if ((idCategorie != DescriptionPhysique.Categorie.Mp3))
+                    case Constants.DescriptionPhysique.Famille.IdDocumentsAudio:
+                        if ((idCategorie != Constants.DescriptionPhysique.Categorie.IdMp3))
                         {
                             tva = 20;
                         }
 
                         break;
                     // Both of these families always give the 20 rate, whatever the category.
-                    case DescriptionPhysique.Famille.CDRomDVDRom:
-                    case DescriptionPhysique.Famille.Autres:
+                    case Constants.DescriptionPhysique.Famille.IdCDRomDVDRom:
+                    case Constants.DescriptionPhysique.Famille.IdAutres:
                         tva = 20;
                         break;
-                    case DescriptionPhysique.Famille.Livre:
+                    case Constants.DescriptionPhysique.Famille.IdLivres:
                         // Within books, only audio books, three-format books and enriched books
                         // for sale keep 5.5.
-                        if ((idCategorie != DescriptionPhysique.Categorie.LivreAudio) && (idCategorie != DescriptionPhysique.Categorie.LivreAVendreTroisSupports) && (idCategorie != DescriptionPhysique.Categorie.LivreEnriExpAVendre))
+                        if ((idCategorie != Constants.DescriptionPhysique.Categorie.IdLivreLu) && (idCategorie != Constants.DescriptionPhysique.Categorie.IdLivreAVendreTroisSupports) && (idCategorie != Constants.DescriptionPhysique.Categorie.IdLivreEnriExpAVendre))
                         {
                             tva = 20;
                         }

@@ -43,8 +43,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             enregistrementData.NoCalipse = Enregistrement.NoCalipse(dbFiche.IdEnregistrement, dbFiche.ContenuCoffret);
 	        enregistrementData.ContenuCoffret = dbFiche.ContenuCoffret;
 
-            enregistrementData.SetCreationMiseAJour(dbFiche);
-            enregistrementData.SetGestionData(dbFiche, rdc.Enregistrement_Historique, ef => ef.IdEnregistrement == idEnregistrement);
+            CommonDataUtils.SetCreationMiseAJour(enregistrementData, dbFiche);
+            CommonDataUtils.SetGestionData(enregistrementData, dbFiche, rdc.Enregistrement_Historique, ef => ef.IdEnregistrement == idEnregistrement);
             enregistrementData.Source = (Src)dbFiche.IdSource;
             List<int> idsIsuLie = rdc.Enregistrement_Enregistrement.Where(ee => ee.IdEnregistrementLie == idEnregistrement).Select(ee => ee.Id).ToList();
             // Control actions count when they sit on the record itself or on any
@@ -52,14 +52,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // used for the second check are those link ids.
             enregistrementData.HasControleAction = rdc.Enregistrement_ControleAction.Any(eca => eca.IdEnregistrement == idEnregistrement) || rdc.Enregistrement_ControleAction.Any(eca => idsIsuLie.Contains(eca.IdEnregistrement));
             enregistrementData.IdsTypeFicheDialogue = rdc.Enregistrement_FicheDialogue.Where(efd => efd.IdEnregistrement == idEnregistrement).Select(efd => efd.IdType).Distinct().ToList();
-            IEnumerable<EnregistrementFD> fichesDialogue = from ef in rdc.Enregistrement_FicheDialogue where ef.IdEnregistrement == idEnregistrement orderby ef.IdType select ef.GetEnregistrementFD();
+            IEnumerable<EnregistrementFD> fichesDialogue = from ef in rdc.Enregistrement_FicheDialogue where ef.IdEnregistrement == idEnregistrement orderby ef.IdType select ControleActionDataService.GetEnregistrementFD(ef);
 	        enregistrementData.listFicheDialogue = fichesDialogue.ToList();
             enregistrementData.ValidationRED = QuandQui.ServerCreate(dbFiche.QuandValidationRED, dbFiche.IdUtilisateurValidationRED);
             enregistrementData.IdNiveauCompletude = dbFiche.IdNiveauCompletude;
             // A record counts as published only when at least one distribution on any of its EANs
             // has an availability other than cancelled, not published or unknown; with no
             // distribution rows at all, Paru is false.
-            var pdDist = rdc.Enregistrement_Distribution.Where(ed => ed.Enregistrement_Marche.Enregistrement_EAN.IdEnregistrement == idEnregistrement && ed.IdDisponibilite != Disponibilite.Annulé.GetId() && ed.IdDisponibilite != Disponibilite.NonParu.GetId() && ed.IdDisponibilite != Disponibilite.INCONNU.GetId());
+            var pdDist = rdc.Enregistrement_Distribution.Where(ed => ed.Enregistrement_Marche.Enregistrement_EAN.IdEnregistrement == idEnregistrement && ed.IdDisponibilite != Disponibilite.ParutionAnnulée.GetId() && ed.IdDisponibilite != Disponibilite.AParaitre.GetId() && ed.IdDisponibilite != Disponibilite.Inconnu.GetId());
 			enregistrementData.Paru = pdDist.Any();
 
             //Get prix data from Enregistrement_Prix
@@ -134,7 +134,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
                 // The linked parent goes into exactly one of two slots: a digital parent, which
                 // also carries its file format, or a paper parent, which has no format.
-                if (dbFiche.IdEnregistrementPapierEnregistrement_Fiche.IdCategorie.IsNumerique())
+                if (Constants.DescriptionPhysique.Categorie.IsNumerique(dbFiche.IdEnregistrementPapierEnregistrement_Fiche.IdCategorie))
                 {
                     // Indexing TitrailleNative assumes the factory produced a title for the
                     // requested id; a missing entry throws KeyNotFoundException.

@@ -52,11 +52,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             enregistrementFactory.NeedBlocTitreDetails = true;
             enregistrementFactory.NeedTitrailleDetails = true;
             enregistrementFactory.NeedTitrailleCalculee = true;
-            enregistrementFactory.Generate(doFetchOeuvreAvance: false, doFetchTitrailleCalculees: false, needsAlertesTitres: false,
-                                            needsContenuCoffret: false, needsContributions: false, needsEditeur: false, 
-                                            needsEntiteInfoDistribution: false, needsLangue: false, needsMentionsLegales: false,
-                                            needParent: false, needRevueCalcul: false, needSerieListMentionGlobale: false,
-                                            doSynchroniser5Titres: false);
+            enregistrementFactory.Generate();
 
             var produitQuery = from ef in rdc.Enregistrement_Fiche
                                join erep in rdc.Enregistrement_RacineEditorialeProduit on ef.IdRacineEditoriale equals erep.IdRacineEditoriale

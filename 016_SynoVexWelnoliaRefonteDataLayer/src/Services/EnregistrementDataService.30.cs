@@ -104,7 +104,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
           // A mini-notice supplier label always takes precedence; only when no movement carries
           // one does the sheet source decide, and both branches of the fallback currently yield
           // Calipse wording.
-          douchageData.Source = sourceTexte ?? (sourceId == Source.Calipse.GetId() ? Source.Calipse.GetName() : "Calipse");
+          douchageData.Source = sourceTexte ?? (sourceId == Source.Welnolia.GetId() ? Source.Welnolia.GetName() : "Calipse");
 
           // Single throws if the id no longer exists; the id was read from the same context
           // moments earlier, so a row deleted in between would abort the search.
@@ -147,7 +147,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             var lot = redaction.Enregistrement_Enregistrement;
             douchageData.LotOuvert = LotOuvert(lot);
             douchageData.IdFlux = string.IsNullOrEmpty(douchageData.LotOuvert) ? default(byte?) : lot.Lot_Lot?.IdFlux;
-            douchageData.IdNiveauComplétude = (byte)NiveauCompletude.AEncoderSaisie;
+            douchageData.IdNiveauComplétude = NiveauCompletude.IdRedaction;
             douchageData.LivreEnMain = false;
             douchageData.Couverture = redaction.HasCouverture.GetValueOrDefault();
             douchageData.QuatrièmeCouverture = false;

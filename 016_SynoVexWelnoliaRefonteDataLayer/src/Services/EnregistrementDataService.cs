@@ -41,38 +41,27 @@ public partial class EnregistrementDataService : Shared.TableData.Enregistrement
     /// sequence, and duplicates yield one identifier per row.
     /// </summary>
     private static readonly Func<RefonteDataContext, string, IQueryable<int>> m_Query_GetIdEnregistrementsFromEAN = CompiledQuery.Compile((RefonteDataContext rdc, string isbn) =>
-        from i in rdc.IsbnTables.AsQueryable() where i.Ean.Equals(isbn) select i.IdElementReference);
+        from i in rdc.Enregistrement_EAN where i.EAN.Equals(isbn) select i.IdEnregistrement);
     /// <summary>
     /// The cast makes the element identifier non-nullable in the result.
     /// </summary>
     private static readonly Func<RefonteDataContext, int, IQueryable<int>> m_Query_GetIdEnregistrementsFromIdEAN = CompiledQuery.Compile((RefonteDataContext rdc, int idIsbn) =>
-        from isbn in rdc.IsbnTables.AsQueryable() where isbn.IdIsbn == idIsbn select (int)isbn.IdElementReference);
+        from isbn in rdc.Enregistrement_EAN where isbn.Id == idIsbn select (int)isbn.IdEnregistrement);
     /// <summary>
-    /// Returns identifiers of records whose barcode equals the given value, but only where the
-    /// distributor's first undeleted, non-dummy commercialisation maps to the given agreement code
-    /// and the record is sold by that distributor.
+    /// Returns identifiers of records whose barcode equals the given value and that the distributor
+    /// with this gencod distributes on the market of the given country.
     /// </summary>
     private static readonly Func<RefonteDataContext, string, string, int, IQueryable<int>> m_Query_GetIdEnregistrementsFromIdEANAndDistributeur =
-        CompiledQuery.Compile((RefonteDataContext rdc, string ean, string codeAccordPartenaire, int idPartenaireParam) => (
-            from i in rdc.IsbnTables.AsQueryable()
-            join w in rdc.WorkTables on i.IdElementReference equals w.Id
-            let c =
-                (from cm in rdc.CommercialisationTables
-                 where !cm.IsIsuDummy && cm.IdDistributeur == idPartenaireParam && cm.EffaceCommercialisation == false && cm.EffaceAssociationCommerciale == false
-                 select (cm.IdDisponibilite == 2 || cm.IdDisponibilite == 3) ? "IP" : ((cm.IdDisponibilite == 4) ? "AP" : ((cm.IdDisponibilite == 5) ? "NL" : null))).FirstOrDefault()
-            where i.Ean.Equals(ean) && c == codeAccordPartenaire && (
-                from p in rdc.ProduitAssocieCompositions
-                join cm in rdc.CommercialisationTables on p.IdCommercialisation equals cm.IdCommercialisation
-                where !cm.IsIsuDummy && cm.IdDistributeur == idPartenaireParam
-                select p.IdProduit).Concat(from cm in rdc.CommercialisationTables where !cm.IsIsuDummy && cm.IdDistributeur == idPartenaireParam select cm.IdElement).Contains(w.Id)
-            select i.IdElementReference
-        ));
+        CompiledQuery.Compile((RefonteDataContext rdc, string ean, string codeAccordPartenaire, int idPartenaireParam) =>
+            from d in rdc.Enregistrement_Distribution
+            where d.Enregistrement_Marche.Enregistrement_EAN.EAN.Equals(ean) && d.Gencod == codeAccordPartenaire && d.Enregistrement_Marche.IdPays == idPartenaireParam
+            select d.Enregistrement_Marche.Enregistrement_EAN.IdEnregistrement);
     /// <summary>
     /// Returns null when the shared rule query finds no availability for this element and
     /// distributor.
     /// </summary>
     private static readonly Func<RefonteDataContext, int, int, byte?> m_Query_GetIdDisponibilite = CompiledQuery.Compile((RefonteDataContext rdc, int idElement, int idDistributeur) =>
-        Queries.List.GetFirstIdDisponibiliteIpRegleMetierQuery(rdc, idElement, idDistributeur)
+        (from d in rdc.Enregistrement_Distribution where d.Enregistrement_Marche.IdEAN == idElement && d.IdDistributeur == idDistributeur select (byte?)d.IdDisponibilite).FirstOrDefault()
     );
     private readonly GlobalDataService globalDataService;
     private readonly CommercialisationDataService commercialisationDataService;
@@ -105,12 +94,12 @@ public partial class EnregistrementDataService : Shared.TableData.Enregistrement
     };
 
     /// <summary>
-    /// Only the result list is kept; the ventilation is always ordered by commercialisation start
-    /// and the final argument is always false.
+    /// Only the result list is kept; ventilation is off (final argument false), so its order
+    /// does not matter.
     /// </summary>
     public ResultList<IsuListData> SearchIsu(IsuQuery query, SortParam<IsuOrderBy>[] sort, int from, int count, RefonteDataContext rdc)
     {
-        var output = this.SearchAndVentilateIsu(query, sort, from, count, VentilateOrderBy.CommercialisationDebut, rdc, false);
+        var output = this.SearchAndVentilateIsu(query, sort, from, count, VentilateOrderBy.Count, rdc, false);
         return output.ResultList;
     }
 }

@@ -329,7 +329,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
 									break;
 								}
 
-								localAuteurData.Privilege = CodeContribution.IsCodeContributionPrivileged(privilege.IdCodeContribution);
+								localAuteurData.Privilege = Shared.Privilege.IsCodeContributionPrivileged(privilege.IdCodeContribution);
 								break;
 							}
 						}

@@ -280,19 +280,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                         enregistrementsContenusSameFamilleTitrailleFactory.NeedTitrailleNative = ISBDZone7_4 != null;
                         enregistrementsContenusSameFamilleTitrailleFactory.NeedTitrailleDetails =
                             TitrailleDetails != null;
-                        enregistrementsContenusSameFamilleTitrailleFactory.Generate(needListTitre: false
-                                                                                    , needSortTitres: false
-                                                                                    , needSearchTitres: false
-                                                                                    , needTitrailleCalculee: false
-                                                                                    , needTitrailleNative: false
-                                                                                    , needTitrailleDetails: false
-                                                                                    , needCollectionsPrincipales: false
-                                                                                    , needAccesAuteurs: false
-                                                                                    , needSearchIdAuteurs: false
-                                                                                    , needIsbdZone6: false
-                                                                                    , needIsbdZone7_4: false
-                                                                                    , needIsbdZone7_10: false
-                                                                                    , needBlocTitreDetails: false);
+                        enregistrementsContenusSameFamilleTitrailleFactory.Generate();
                     }
                 }
 
@@ -362,7 +350,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     if (TitrailleDetails != null)
                     {
                         titrailleDetailTitreEnsemble = new TitrailleDetails();
-                        titrailleDetailTitreEnsemble.Categorie = Enregistrement.CategorieEnregistrement.Titre;
+                        titrailleDetailTitreEnsemble.Categorie = Enregistrement.CategorieEnregistrement.Oeuvre;
                     }
 
                     // Set from the current work's title below; it decides whether contained titles
@@ -1003,10 +991,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                     idOc_idList
                                     , 0
                                     , idOc_idList.Count
-                                    , sortByAuteurs: false
-                                    , appendTypeTitre: true
-                                    , titreFunc: idOeuvre => TitreCalipseUtils.TitreNormeFromTitreDetailsXml(oeuvreDict[idOeuvre].Titre, ref dummyTitlePrefix)
-                                    , titreMentionNumerotationList: titreMentionNumerotationPerIdOeuvre);
+                                    , appendDots: false
+                                    , useQuotes: true
+                                    , idOeuvreToTitreNorme: idOeuvre => TitreCalipseUtils.TitreNormeFromTitreDetailsXml(oeuvreDict[idOeuvre].Titre, ref dummyTitlePrefix)
+                                    , etmnPerIdOeuvre: titreMentionNumerotationPerIdOeuvre);
 
                                 ISBDZone7_4.Add(idEnregistrement
                                                 , "Contient : " + isbdZone7_4_2);
@@ -1193,11 +1181,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                 string titreTmp = BuildTitresContenus(
                                     idsOcPrioPlusOthers
                                     , maxResult
-                                    , sortByAuteurs: false
-                                    , titreFunc: idOeuvre => oeuvreDict[idOeuvre].Titre
-                                    , titreMentionNumerotationList: titreMentionNumerotationPerIdOeuvre
-                                    , sortTitres: out tmpSortTitres
-                                    , searchTitres: out tmpSearchTitres);
+                                    , appendDots: false
+                                    , idOeuvreToTitreXml: idOeuvre => oeuvreDict[idOeuvre].Titre
+                                    , etmnPerIdOeuvre: titreMentionNumerotationPerIdOeuvre
+                                    , sortTitresContenus: out tmpSortTitres
+                                    , searchTitresContenus: out tmpSearchTitres);
 
                                 if (titreSb.Length != 0)
                                 {
@@ -1238,12 +1226,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                 string tmp = BuildTitrailleContenuCalculee(idsOcPrioPlusOthers
                                                                                 , 0
                                                                                 , maxResult
-                                                                                , sortByAuteurs: false
-                                                                                , appendTypeTitre: false
-                                                                                , liaisonAuteurLookup: liaisonsAuteurPerIdOeuvre
-                                                                                , authorsDict: authorsDict
-                                                                                , titreFunc: idOeuvre => TitreCalipseUtils.TitreNormeFromTitreDetailsXml(oeuvreDict[idOeuvre].Titre, ref dummyTitlePrefix)
-                                                                                , titreMentionNumerotationList: titreMentionNumerotationPerIdOeuvre);
+                                                                                , appendDots: false
+                                                                                , useQuotes: false
+                                                                                , olasPerIdOeuvre: liaisonsAuteurPerIdOeuvre
+                                                                                , formeNominalePerIdLiaisonAuteur: authorsDict
+                                                                                , idOeuvreToTitreNorme: idOeuvre => TitreCalipseUtils.TitreNormeFromTitreDetailsXml(oeuvreDict[idOeuvre].Titre, ref dummyTitlePrefix)
+                                                                                , etmnPerIdOeuvre: titreMentionNumerotationPerIdOeuvre);
 
                                 if (titrailleCalculeeSb.Length != 0)
                                 {
@@ -1259,10 +1247,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                 string tmp = BuildTitrailleContenuNative(idsOcPrioPlusOthers
                                                                             , 0
                                                                             , maxResult
-                                                                            , sortByAuteurs: false
-                                                                            , appendTypeTitre: false
-                                                                            , titreFunc: idOeuvre => TitreCalipseUtils.TitreNormeFromTitreDetailsXml(oeuvreDict[idOeuvre].Titre, ref titlePrefix)
-                                                                            , titreMentionNumerotationList: titreMentionNumerotationPerIdOeuvre);
+                                                                            , appendDots: false
+                                                                            , useQuotes: false
+                                                                            , idOeuvreToTitreNorme: idOeuvre => TitreCalipseUtils.TitreNormeFromTitreDetailsXml(oeuvreDict[idOeuvre].Titre, ref titlePrefix)
+                                                                            , etmnPerIdOeuvre: titreMentionNumerotationPerIdOeuvre);
 
                                 if (titreNativeSb.Length != 0)
                                 {
@@ -1291,10 +1279,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                     string isbdZone7_4_2 = BuildTitrailleContenuNative(idsOcPrioPlusOthers
                                                                                         , maxResult
                                                                                         , idOc_idList.Count
-                                                                                        , sortByAuteurs: false
-                                                                                        , appendTypeTitre: true
-                                                                                        , titreFunc: idOeuvre => TitreCalipseUtils.TitreNormeFromTitreDetailsXml(oeuvreDict[idOeuvre].Titre, ref dummyTitlePrefix)
-                                                                                        , titreMentionNumerotationList: titreMentionNumerotationPerIdOeuvre);
+                                                                                        , appendDots: false
+                                                                                        , useQuotes: true
+                                                                                        , idOeuvreToTitreNorme: idOeuvre => TitreCalipseUtils.TitreNormeFromTitreDetailsXml(oeuvreDict[idOeuvre].Titre, ref dummyTitlePrefix)
+                                                                                        , etmnPerIdOeuvre: titreMentionNumerotationPerIdOeuvre);
 
                                     ISBDZone7_4.Add(idEnregistrement
                                                     , "Contient aussi : " + isbdZone7_4_2);

@@ -38,7 +38,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
             if (TitrailleDetails != null)
             {
                 foreach (var idEnregistrement in idsEnregistrement)
-                    TitrailleDetails.Add(idEnregistrement, new TitrailleDetails() { Categorie = CategorieEnregistrement.Normal });
+                    TitrailleDetails.Add(idEnregistrement, new TitrailleDetails() { Categorie = CategorieEnregistrement.Oeuvre });
             }
 
             // Each idsEnregistrement.Contains is translated by LINQ to SQL into an SQL IN list, so
@@ -121,7 +121,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     {
                         if (ert.IsContenu)
                         {
-                            mentionsCalculees = m_MentionsCalculeesFactory.BuildMentionsCalculees(ertlaLookup[idRedactionTitre], ertla => ertla.Mention, false); // inclu Mentions forcées
+                            mentionsCalculees = m_MentionsCalculeesFactory.BuildMentionsCalculees(ertlaLookup[idRedactionTitre], ertla => ertla.FormeNominaleAuteur, false); // inclu Mentions forcées
                         }
                         else
                         {
@@ -228,7 +228,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                 string numerotation = r.Numerotation;
                                 var rertla = ertlaLookup[idRedactionTitre];
                                 var titreNormeRedaction = titre;
-                                var mentionsCalculees = m_MentionsCalculeesFactory.BuildMentionsCalculees(rertla, ertla => ertla.Mention, true);
+                                var mentionsCalculees = m_MentionsCalculeesFactory.BuildMentionsCalculees(rertla, ertla => ertla.FormeNominaleAuteur, true);
                                 // display forced mentions but fall back on calculated if null
                                 var mentionsForcees = EnregistrementUtils.MentionsFromXml(r.Mentions) ?? mentionsCalculees;
 
@@ -339,7 +339,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                     if (onlyContenusB.Length != 0)
                                         onlyContenusB.Append(separatorQ);
 
-                                    var titleZone6 = enregistrementSerieData.GetTitle(true, includeTomeOrPartie: true);
+                                    var titleZone6 = enregistrementSerieData.GetTitle(true, includeNumerosParties: true);
                                     onlyContenusB.Append(titleZone6);
 
                                     if (IsbdZone6BracketSeparator)
@@ -413,7 +413,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
 
                                     var redactionErtla = ertlaLookup[idRedactionTitre];
                                     var mentionsCalculees = m_MentionsCalculeesFactory.BuildMentionsCalculees(
-                                        redactionErtla, ertla => ertla.Mention, true); // Doit obligatoirement appeler la factory ! (les mentions sont modifiées)
+                                        redactionErtla, ertla => ertla.FormeNominaleAuteur, true); // Doit obligatoirement appeler la factory ! (les mentions sont modifiées)
 
                                     var mentionsForcees = EnregistrementUtils.MentionsFromXml(redaction.Mentions) ?? mentionsCalculees;
                                     if (titre != null)
@@ -455,9 +455,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                         // OPP title. An OPP title with no contents titles, though,
                                         // would leave the group empty and make [0] throw.
                                         if (redactionGroupe[0].NouveauGroupe)
-                                            only7_4content = BuildTitrailleContenuNative(redactionGroupe, 0, redactionGroupe.Count, false, isOnlyCon: true, titreNormeDictionary: titreNormeDictionary);
+                                            only7_4content = BuildTitrailleContenuNative(redactionGroupe, 0, redactionGroupe.Count, false, useQuotes: true, titreNormeDictionary: titreNormeDictionary);
                                         else
-                                            only7_4content = BuildTitrailleContenuCalculee(redactionGroupe, 0, redactionGroupe.Count, false, true, ertlaLookup, titreNormeDictionary, ertla => ertla.Mention);
+                                            only7_4content = BuildTitrailleContenuCalculee(redactionGroupe, 0, redactionGroupe.Count, false, true, ertlaLookup, titreNormeDictionary, ertla => ertla.FormeNominaleAuteur);
 
                                         ISBDZone7_4.Add(idEnregistrement, "Contient : " + only7_4content);
                                     }
@@ -498,12 +498,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                         false,
                                         ertlaLookup,
                                         titreNormeDictionary,
-                                        ertla => ertla.Mention);
+                                        ertla => ertla.FormeNominaleAuteur);
 
                                     // When the first shown title starts a new group, snd uses the
                                     // native rendering while sB keeps the calculated one.
                                     var unsuitedOnlyRedaction = rgToShow[0].NouveauGroupe
-                                        ? BuildTitrailleContenuNative(rgToShow, betterIndex: 0, betterCount: maxCount, type8: false, isOnlyCon: false, titreNormeDictionary: titreNormeDictionary)
+                                        ? BuildTitrailleContenuNative(rgToShow, from: 0, to: maxCount, appendDots: false, useQuotes: false, titreNormeDictionary: titreNormeDictionary)
                                         : betterOnlyRedaction;
 
                                     if (sB.Length != 0)
@@ -523,9 +523,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                         {
                                             string maximizedContent;
                                             if (rgToShow[0].NouveauGroupe)
-                                                maximizedContent = BuildTitrailleContenuNative(rgToShow, betterIndex: maxCount, betterCount: redactionGroupe.Count, type8: false, isOnlyCon: true, titreNormeDictionary: titreNormeDictionary);
+                                                maximizedContent = BuildTitrailleContenuNative(rgToShow, from: maxCount, to: redactionGroupe.Count, appendDots: false, useQuotes: true, titreNormeDictionary: titreNormeDictionary);
                                             else
-                                                maximizedContent = BuildTitrailleContenuCalculee(rgToShow, maxCount, redactionGroupe.Count, false, true, ertlaLookup, titreNormeDictionary, ertla => ertla.Mention);
+                                                maximizedContent = BuildTitrailleContenuCalculee(rgToShow, maxCount, redactionGroupe.Count, false, true, ertlaLookup, titreNormeDictionary, ertla => ertla.FormeNominaleAuteur);
 
                                             ISBDZone7_4.Add(idEnregistrement, "Contient aussi : " + maximizedContent);
                                         }

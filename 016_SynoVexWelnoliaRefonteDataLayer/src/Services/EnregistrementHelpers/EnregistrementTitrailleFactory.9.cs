@@ -151,18 +151,18 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                 {
                     //Ne marche pas pour les anonymes.
                     var formeXml = idPersonne2PersonneFormeXmlDictionary[ertla.IdPersonne.Value];
-                    localAuteurData.IdCategorie = AutoritéCatégorieId.PersonnePhysique;
+                    localAuteurData.IdCategorie = Constants.Auteur.Categorie.IdPersonnePhysique;
                     localAuteurData.FormeAutorite = formeXml.GetFormeNormee(false);
                     localAuteurData.FormeNormeeLH = formeXml.GetFormeNormeeLivresHebdo();
-                    localAuteurData.NormalizedCompareString = formeXml.GetSortFormes(false).NormalizeCompareString();
+                    localAuteurData.NormalizedCompareString = Shared.FrenchCulture.NormalizeCompareString(formeXml.GetSortFormes(false));
                 }
                 else if (ertla.IdCollectivite.HasValue)
                 {
                     var formeXml = idCollectivite2CollectiviteFormeXmlDictionary[ertla.IdCollectivite.Value];
-                    localAuteurData.IdCategorie = AutoritéCatégorieId.CollectivitéAuteur;
+                    localAuteurData.IdCategorie = Constants.Auteur.Categorie.IdCollectivite;
                     localAuteurData.FormeAutorite = formeXml.GetFormeNormee(false);
                     localAuteurData.FormeNormeeLH = formeXml.GetFormeNormee(false);
-                    localAuteurData.NormalizedCompareString = formeXml.GetSortFormes(false).NormalizeCompareString();
+                    localAuteurData.NormalizedCompareString = Shared.FrenchCulture.NormalizeCompareString(formeXml.GetSortFormes(false));
                 }
                 else if (ertla.IdCongres.HasValue)
                     throw new InvalidServerDataException("pure congres not supported");
@@ -180,15 +180,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     switch (propositionAuteur.Name.LocalName)
                     {
                         case "pp":
-                            localAuteurData.IdCategorie = AutoritéCatégorieId.PersonnePhysique;
+                            localAuteurData.IdCategorie = Constants.Auteur.Categorie.IdPersonnePhysique;
                             localAuteurData.FormeAutorite = FormeXml.FormeNormeePersonne(contentElement, null, null, false);
                             break;
                         case "cl":
-                            localAuteurData.IdCategorie = AutoritéCatégorieId.CollectivitéAuteur;
+                            localAuteurData.IdCategorie = Constants.Auteur.Categorie.IdCollectivite;
                             localAuteurData.FormeAutorite = FormeXml.FormeNormeeCollectivite(contentElement, null, false, false);
                             break;
                         case "cg":
-                            localAuteurData.IdCategorie = AutoritéCatégorieId.Congrès;
+                            localAuteurData.IdCategorie = Constants.Auteur.Categorie.IdCongres;
                             localAuteurData.FormeAutorite = FormeXml.FormeNormeeCongres(contentElement, false);
                             break;
                         default:

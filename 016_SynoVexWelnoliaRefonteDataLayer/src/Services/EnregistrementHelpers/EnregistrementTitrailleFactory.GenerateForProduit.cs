@@ -88,7 +88,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                 if (TitrailleDetails != null)
                 {
                     // The category is fixed to product for every record built here.
-                    titrailleDetails = new TitrailleDetails { Categorie = CategorieEnregistrement.ProduitApplicatif };
+                    titrailleDetails = new TitrailleDetails { Categorie = CategorieEnregistrement.Produit };
                 }
 
                 string titrailleContenusGrouped2;

@@ -188,7 +188,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                 var localSerieDataDict = SerieDataService.GetLocalSerieData(lookupSeries.SelectMany(grouping => grouping)
                                                                                             .Select(els => els.IdSerie)
                                                                                             .Distinct()
-                                                                                            .ToList(), m_RefonteDataContext);
+                                                                                            .ToList(), m_RefonteDataContext, false);
                 foreach (var grouping in lookupSeries)
                 {
                     // Series are kept in Rang order. This query is deferred, so it runs each time
@@ -201,7 +201,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                                      {
                                                          IdCategorie = a.localSerieData.IdCategorie.GetValueOrDefault(),
                                                          Titre = a.localSerieData.TitreDetails,
-                                                         NumeroPartieList = a.els.GetNumerosParties()
+                                                         NumeroPartieList = a.els.GetNumerosParties(a.localSerieData.Parties)
                                                      });
 
                     foreach (var serie in seriesList)
