@@ -3,6 +3,8 @@ using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using System.Collections.Generic;
+using System.Linq;
+using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
@@ -23,6 +25,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 TypeRubriqueList = TypeRubrique.List,
             };
 
+        }
+
+        /// <summary>Reloads the rubric types from the database.</summary>
+        public void ReloadAll(RefonteDataContext rdc)
+        {
+            m_TypeRubrique = LibelleData.New(rdc.LivresHebdo_TypeRubrique.ToList().Select(t => IdLibelle.New(t.Id, t.Libelle)));
         }
     }
 }
