@@ -7,8 +7,7 @@ using SynoVex.Welnolia.Refonte.Shared.TableData;
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
     /// <summary>
-    /// Exposes the DILICOM reference data inherited from DILICOMTableData without adding any
-    /// members.
+    /// Exposes the DILICOM reference data inherited from DILICOMTableData, loaded by ReloadAll.
     /// </summary>
     public class DILICOMDataService : DILICOMTableData
     {
