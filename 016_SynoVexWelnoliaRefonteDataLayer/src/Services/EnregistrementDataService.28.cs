@@ -16,7 +16,6 @@ using SynoVex.Welnolia.Refonte.DataLayer.Domain.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
-using SynoVex.Welnolia.Refonte.Search.Bo;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility;
 
@@ -53,11 +52,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             enregistrementFactory.NeedBlocTitreDetails = true;
             enregistrementFactory.NeedTitrailleDetails = true;
             enregistrementFactory.NeedTitrailleCalculee = true;
-            enregistrementFactory.Generate(doFetchOeuvreAvance: false, doFetchTitrailleCalculees: false, needsAlertesTitres: false,
-                                            needsContenuCoffret: false, needsContributions: false, needsEditeur: false, 
-                                            needsEntiteInfoDistribution: false, needsLangue: false, needsMentionsLegales: false,
-                                            needParent: false, needRevueCalcul: false, needSerieListMentionGlobale: false,
-                                            doSynchroniser5Titres: false);
+            enregistrementFactory.Generate();
 
             var produitQuery = from ef in rdc.Enregistrement_Fiche
                                join erep in rdc.Enregistrement_RacineEditorialeProduit on ef.IdRacineEditoriale equals erep.IdRacineEditoriale
@@ -80,7 +75,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // this query preserves that order for each record.
             var enregistrementContenuQuery = from eec in rdc.Enregistrement_ElementContenu
                                              join ee in rdc.Enregistrement_Enregistrement on eec.IdEnregistrementContenu.Value equals ee.Id
-                                             where idsEnregistrements.Contains(eec.IdEnregistrement) && eec.IdEnregistrementContenu != null && eec.IdTypeElement == TypeElement.TitrailleContenu.GetId()
+                                             where idsEnregistrements.Contains(eec.IdEnregistrement) && eec.IdEnregistrementContenu != null && eec.IdTypeElement == TypeElement.Enregistrement.GetId()
                                              orderby eec.Rang
                                              select new { eec, ee };
             var groupedEnregistrementContenuQuery =
