@@ -20,7 +20,7 @@ namespace SynoVex.Welnolia.Refonte.Shared
 		private const string MinFromDate = "<00000000";
 		private const string MaxToDate = ">99999999";
 
-		public static string ToObvoLioDate(DateTime? date)
+		public static string ToObvoLioDate(this DateTime? date)
 		{
 			if (!date.HasValue)
 			{
@@ -88,7 +88,7 @@ namespace SynoVex.Welnolia.Refonte.Shared
 			return b.ToString();
 		}
 
-		public static string Cleanup(string original)
+		public static string Cleanup(this string original)
 		{
 			if (string.IsNullOrEmpty(original))
 			{
@@ -320,7 +320,7 @@ namespace SynoVex.Welnolia.Refonte.Shared
 			return ranges;
 		}
 
-		public static string ToDisplayDateString(string date, bool minusForBC = false)
+		public static string ToDisplayDateString(this string date, bool minusForBC = false)
 		{
 			date = Cleanup(date);
 			if (string.IsNullOrEmpty(date))

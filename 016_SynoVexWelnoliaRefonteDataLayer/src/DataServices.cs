@@ -1,6 +1,5 @@
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Acteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Oeuvre;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
@@ -8,7 +7,6 @@ using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
 using SynoVex.Utility;
-using SynoVex.Utility.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -19,7 +17,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer
     /// <summary>
     /// Ensemble des services data de l'app, pour les besoins de l'AppLayer
     /// </summary>
-    public class DataServices : IDisposable
+    public partial class DataServices : IDisposable
     {
         /// <summary>
         /// Latest Systeme_TableCloseUpdate id reflected in the caches. It is 0 until ReloadAll or

@@ -13,7 +13,9 @@ namespace SynoVex.Welnolia.Refonte.Constants.Blob
         Site = 0x06,
         // Descriptor categories (SignalétiqueBaseModel); no file holds their values: guessed.
         SimpleSignalétique = 0x07,
-        TableDesMatièresSignalétique = 0x08
+        TableDesMatièresSignalétique = 0x08,
+        // Placeholder category of a deleted blob (016 BlobDataService); value guessed.
+        TechniqueDErreur = 0x09
     }
 
     /// <summary>

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using SynoVex.Welnolia.Refonte.Constants;
+using Global = SynoVex.Welnolia.Refonte.Constants.Global;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Data
 {

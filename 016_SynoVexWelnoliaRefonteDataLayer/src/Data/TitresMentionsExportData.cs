@@ -5,7 +5,7 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.TitrailleDetails;
+using static SynoVex.Welnolia.Refonte.DataContracts.Data.TitrailleDetails;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Data
 {
@@ -105,7 +105,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Data
         /// </summary>
         public class TitreFormeInfo
         {
-            public TitreForme.Categorie m_CategorieId;
+            public Constants.TitreForme.Categorie m_CategorieId;
             public int m_TitreConventionnelId;
             public string m_TitreConventionnelNorme;
             public string m_Ville;
@@ -114,7 +114,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Data
             public string m_DateFin;
             public string m_Annee;
             public string m_MoisJour;
-            public AuteurHelpers.PersonneFormeXml m_PersonneFormeXml;
+            public Services.AuteurHelpers.PersonneFormeXml m_PersonneFormeXml;
             public bool? m_CatalogueExposition;
 
             internal TitreFormeInfo()

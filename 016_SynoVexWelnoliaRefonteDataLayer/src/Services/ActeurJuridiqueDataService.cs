@@ -4,7 +4,6 @@ using System.Data.Linq;
 using System.Linq;
 using System.Linq.Expressions;
 using SynoVex.Welnolia.Refonte.Constants;
-using SynoVex.Welnolia.Refonte.Constants.Base;
 using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.Constants.Societe;
 using SynoVex.Welnolia.Refonte.DataContracts;
@@ -75,7 +74,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         /// </summary>
         public SocieteListData GetActeurJuridiqueListData(int idActeurJuridique, RefonteDataContext rdc)
         {
-            var data = new SocieteListData((byte) EntityType.ActeurJuridique, idActeurJuridique);
+            var data = new SocieteListData(TypeEntite.IdActeurJuridique, idActeurJuridique);
             data.NoCalipse = global::SynoVex.Welnolia.Refonte.Constants.Societe.ActeurJuridique.NoCalipse(idActeurJuridique);
             data.Libelle = "«" + data.NoCalipse + "»";
             var aj = rdc.Societe_ActeurJuridique.FirstOrDefault(x => x.Id == idActeurJuridique);
@@ -86,10 +85,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // Only the long label of the appellation that is still open (empty DateFin) gives the
             // display name.
-            var idLibelleType = (byte)Constants.Societe.TypeLibelle.Long;
+            var idLibelleType = Constants.Societe.TypeLibelle.IdReference;
             var libelle = (from slaj in rdc.Societe_LibelleActeurJuridique
                        where slaj.Societe_AppellationActeurJuridique.IdActeurJuridique == idActeurJuridique
-                             && slaj.Societe_AppellationActeurJuridique.DateFin == StringUtils.emptyString
+                             && slaj.Societe_AppellationActeurJuridique.DateFin == string.Empty
                              && slaj.IdTypeLibelle == idLibelleType
                        select slaj.FormeLongue).FirstOrDefault();
             if (libelle != null)
@@ -117,20 +116,20 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // so the list view never shows null or padded text.
             if (string.IsNullOrWhiteSpace(data.CNUFDistributeur))
             {
-                data.CNUFDistributeur = StringUtils.emptyString;
+                data.CNUFDistributeur = string.Empty;
             }
             else
             {
                 data.CNUFDistributeur = data.CNUFDistributeur.Trim();
             }
 
-            data.CNUFs = StringUtils.emptyString;
-            data.IdentifiantsNationaux = StringUtils.emptyString;
+            data.CNUFs = string.Empty;
+            data.IdentifiantsNationaux = string.Empty;
             // Ordered by identifier type, so each comma-separated string follows a stable order.
             // CNUF identifiers are kept apart from all other national identifiers.
             foreach (var sin in aj.Societe_IdentifiantNationalActeurJuridique.OrderBy(sin => sin.IdTypeIdentifiantNational))
             {
-                if (sin.IdTypeIdentifiantNational == (byte) IdentifiantNationalConstants.TypeIdentifiantNationalType.CNUF)
+                if (sin.IdTypeIdentifiantNational == (byte) Constants.Societe.TypeIdentifiantNational.IdCnuf)
                 {
                     if (data.CNUFs.Length > 0)
                     {
@@ -165,7 +164,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             }
 
             var segmentsISBNs = hashSet.OrderBy(p => p).ToArray();
-            data.SegmentsISBN = StringUtils.Join(segmentsISBNs, AbstractEntityConstants.DefaultStringSeparator);
+            data.SegmentsISBN = StringUtils.Join(segmentsISBNs);
 
             return data;
         }
@@ -175,12 +174,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // A commercial department has no id of its own. Its id is the id of the legal entity
             // it belongs to, so both variables hold the same value.
             int idActeurJuridique = idDepartementCommercial;
-            var data = new SocieteListData((byte)EntityType.DepartementCommercial, idDepartementCommercial);
+            var data = new SocieteListData(TypeEntite.IdDepartementCommercial, idDepartementCommercial);
 
-            var idTypeLibelle = (byte)Constants.Societe.TypeLibelle.Long;
+            var idTypeLibelle = Constants.Societe.TypeLibelle.IdReference;
             var libelleActive = (from slaj in rdc.Societe_LibelleActeurJuridique
                        where slaj.Societe_AppellationActeurJuridique.IdActeurJuridique == idActeurJuridique
-                             && slaj.Societe_AppellationActeurJuridique.DateFin == StringUtils.emptyString
+                             && slaj.Societe_AppellationActeurJuridique.DateFin == string.Empty
                              && slaj.IdTypeLibelle == idTypeLibelle
                        select new
                        {
@@ -221,13 +220,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         {
             switch (statutActeurJuridique)
             {
-                case Statut.Annule:
-                case Statut.Pressenti:
+                case Statut.Inactif:
+                case Statut.Inconnu:
                     return statutActeurJuridique;
-                case Statut.Confirme:
+                case Statut.Actif:
                     if (!hasLienCommercialisation)
                     {
-                        return Statut.Pressenti;
+                        return Statut.Inconnu;
                     }
                     
                     return statutActeurJuridique;
@@ -242,12 +241,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         /// </summary>
         internal SocieteListData GetDepartementEditorialListData(int idDepartementEditorial, RefonteDataContext rdc)
         {
-            var data = new SocieteListData((byte)EntityType.DepartementEditorial, idDepartementEditorial);
+            var data = new SocieteListData(TypeEntite.IdDepartementEditorial, idDepartementEditorial);
 
-            var idTypeLibelle = (byte) Constants.Societe.TypeLibelle.Long;
+            var idTypeLibelle = Constants.Societe.TypeLibelle.IdReference;
             var result = (from slde in rdc.Societe_LibelleDepartementEditorial
                         where slde.Societe_AppellationDepartementEditorial.IdDepartementEditorial == idDepartementEditorial
-                            && slde.Societe_AppellationDepartementEditorial.DateFin == StringUtils.emptyString
+                            && slde.Societe_AppellationDepartementEditorial.DateFin == string.Empty
                             && slde.IdTypeLibelle == idTypeLibelle
                         select new
                         {
@@ -281,7 +280,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 }
 
                 var segmentsISBNs = hashSet.OrderBy(p => p).ToArray();
-                data.SegmentsISBN = StringUtils.Join(segmentsISBNs, AbstractEntityConstants.DefaultStringSeparator);
+                data.SegmentsISBN = StringUtils.Join(segmentsISBNs);
             }
 
             return data;
@@ -325,8 +324,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             data.CommentaireEditorial = aj.CommentaireEditorial;
             data.NoBtlf = aj.NoBtlf;
             data.NoBtlf_New = aj.NoBtlf_New;
-            data.IdActivitePrincipale = (byte?)aj.IdActivitePrincipale;
-            data.IdActiviteEdition = (byte?)aj.IdActiviteEdition;
+            data.IdActivitePrincipale = aj.IdActivitePrincipale;
+            data.IdActiviteEdition = aj.IdActiviteEdition;
 
             // Contract and product names are joined in Rang order, giving a stable comma-separated
             // string. An entity with none gets an empty string.
@@ -341,7 +340,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             data.Ingres_so_irefsocie = aj.Ingres_so_irefsocie;
 
             data.MoyenDeLiaisonData = m_MoyenDeLiaisonDataService.GetMoyenDeLiaisonData(aj, rdc);
-            data.LienContactData =m_ContactDataService.GetLienContactData(new EntiteReference((byte) Constants.Base.EntityType.ActeurJuridique, aj.Id), rdc);
+            data.LienContactData =m_ContactDataService.GetLienContactData(new EntiteReference(TypeEntite.IdActeurJuridique, aj.Id), rdc);
             // When the commercial department is folded into the legal entity (Visible == 0), its
             // commercialisation is shown here. Otherwise only the "commercialised by" data is
             // filled, and the visible department is linked separately further down.
@@ -393,8 +392,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
                 // Only an appellation that is still open (DateFin is empty) and has a long label
                 // gives the reference label. If several rows match, the last one read wins.
-                if (appellation.DateFin == StringUtils.emptyString
-                    && libelle.IdTypeLibelle == (byte)Constants.Societe.TypeLibelle.Long)
+                if (appellation.DateFin == string.Empty
+                    && libelle.IdTypeLibelle == Constants.Societe.TypeLibelle.IdReference)
                 {
                     libellé = libelle.FormeLongue;
                 }
@@ -406,7 +405,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             if (aj.Societe_DepartementCommercial == null)
             {
-                data.CnufDistributeur = StringUtils.emptyString;
+                data.CnufDistributeur = string.Empty;
             }
             else
             {
@@ -711,7 +710,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
                 // Last matching row wins: an open appellation with a long label gives the
                 // reference label.
-                if (appellation.DateFin == StringUtils.emptyString && libelle2.IdTypeLibelle == (byte)Constants.Societe.TypeLibelle.Long)
+                if (appellation.DateFin == string.Empty && libelle2.IdTypeLibelle == Constants.Societe.TypeLibelle.IdReference)
                 {
                     libellé = libelle2.FormeLongue;
                 }
@@ -810,10 +809,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             foreach (var idsChunk in idsActeurJuridiques.AsChunks(m_MaxLINQContainsCount))
             {
                 // table concerned : Societe.LibelleActeurJuridique !
-                var idTypeLIbelle = (byte)Constants.Societe.TypeLibelle.Long;
+                var idTypeLIbelle = Constants.Societe.TypeLibelle.IdReference;
                 var libelles = (from slaj in rdc.Societe_LibelleActeurJuridique
                                 where idsChunk.Contains(slaj.Societe_AppellationActeurJuridique.IdActeurJuridique)
-                                      && slaj.Societe_AppellationActeurJuridique.DateFin == StringUtils.emptyString
+                                      && slaj.Societe_AppellationActeurJuridique.DateFin == string.Empty
                                       && slaj.IdTypeLibelle == idTypeLIbelle
                                 select new
                                 {
@@ -857,10 +856,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 return new Dictionary<int, string[]>();
             }
 
-            var idTypeLibelle = (byte)Constants.Societe.TypeLibelle.Long;
+            var idTypeLibelle = Constants.Societe.TypeLibelle.IdReference;
             var libelles = (from slde in rdc.Societe_LibelleDepartementEditorial
                          where idsDepartementEditorial.Contains(slde.Societe_AppellationDepartementEditorial.IdDepartementEditorial)
-                             && slde.Societe_AppellationDepartementEditorial.DateFin == StringUtils.emptyString
+                             && slde.Societe_AppellationDepartementEditorial.DateFin == string.Empty
                              && slde.IdTypeLibelle == idTypeLibelle
                           select new
                           {

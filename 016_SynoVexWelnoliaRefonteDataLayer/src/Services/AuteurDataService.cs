@@ -77,7 +77,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 .Select(aa => 
                     new
                     {
-                        aa.Auteur,
+                        Auteur = aa,
                         IdPersonne = (int?)aa.Auteur_AuteurPersonne.IdPersonne,
                         IdCollectivite = (int?)aa.Auteur_AuteurCollectivite.IdCollectivite,
                         IdCongres = (int?)aa.Auteur_AuteurCongres.IdCongres
@@ -90,26 +90,26 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // The object is created first so the category-specific fillers below can complete it.
             var rv = AuteurData.ServerCreate(idAuteur, res.Auteur.IdCategorie);
 
-            switch ((Category)res.Auteur.IdCategorie)
+            switch (res.Auteur.IdCategorie)
             {
-                case Category.Personne:
+                case Categorie.IdPersonnePhysique:
                 {
                     // .Value assumes that every author of this category has a matching link row. A
                     // missing link throws InvalidOperationException.
                     FillPersonneData(rv, res.IdPersonne.Value, refonteDataContext);
                     break;
                 }
-                case Category.Collectivite:
+                case Categorie.IdCollectivite:
                 {
                     FillCollectiviteData(rv, res.IdCollectivite.Value, refonteDataContext);
                     break;
                 }
-                case Category.Congres:
+                case Categorie.IdCongres:
                 {
                     FillCongresData(rv, res.IdCongres.Value, refonteDataContext);
                     break;
                 }
-                case Category.Inconnu:
+                case Categorie.IdInconnu:
                 {
                     rv.FormeAutorite = res.Auteur.Auteur_AuteurInconnu.Libelle;
                     rv.FormeNominaleAutorite = rv.FormeAutorite;
@@ -178,7 +178,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 .Select(aa =>
                     new
                     {
-                        aa.Auteur,
+                        Auteur = aa,
                         IdPersonne = (int?)aa.Auteur_AuteurPersonne.IdPersonne,
                         IdCollectivite = (int?)aa.Auteur_AuteurCollectivite.IdCollectivite,
                         IdCongres = (int?)aa.Auteur_AuteurCongres.IdCongres
@@ -192,19 +192,19 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // GetAuteurData handles it.
             var rv = new AuteurDataObvoLio();
 
-            switch ((Category)res.Auteur.IdCategorie)
+            switch (res.Auteur.IdCategorie)
             {
-                case Category.Personne:
+                case Categorie.IdPersonnePhysique:
                     {
                         FillPersonneDataObvoLio(rv, res.IdPersonne.Value, refonteDataContext);
                         break;
                     }
-                case Category.Collectivite:
+                case Categorie.IdCollectivite:
                     {
                         FillCollectiviteDataObvoLio(rv, res.IdCollectivite.Value, refonteDataContext);
                         break;
                     }
-                case Category.Congres:
+                case Categorie.IdCongres:
                     {
                         FillCongresDataObvoLio(rv, res.IdCongres.Value, refonteDataContext);
                         break;
@@ -217,7 +217,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // AuteurLie du Reservoir externe
             var idsReservoirData = res.Auteur.Auteur_Liaison
-                .Where(la => la.IdSource == Source.Reservoir.GetId())
+                .Where(la => la.IdSource == Source.Welnolia.GetId())
                 .Select(la => la.IdAuteurLie).ToList();
             // Pas d'index
             Dictionary<int, FormeAutorite> formesAutorites = GetFormesAutorites(idsReservoirData, true, refonteDataContext, false);
@@ -259,7 +259,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     var libelle = formeNormee ? pfx.GetFormeNormee(false) : pfx.FormeNominale;
 
                     var idAuteur = idsPP[id];
-                    rv.Add(idAuteur, new FormeAutorite(libelle, pfx.GetSortFormes(false)) { IdCategorie = (byte)Category.Personne });
+                    rv.Add(idAuteur, new FormeAutorite(libelle, pfx.GetSortFormes(false)) { IdCategorie = Categorie.IdPersonnePhysique });
                     // Removing the id is what stops the shared overload from resolving the same
                     // author again and adding a duplicate key to rv.
                     idsToDo.Remove(idAuteur);
@@ -295,7 +295,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     var idAuteur = idsPP[id];
                     // The array is read by index: 0 is the label, 1 is the heading form (FormeLH)
                     // and 2 is the compare string.
-                    rv.Add(idAuteur, new FormeAutorite(libelles[0], libelles[1], libelles[2]) { IdCategorie = (byte)Category.Personne });
+                    rv.Add(idAuteur, new FormeAutorite(libelles[0], libelles[1], libelles[2]) { IdCategorie = Categorie.IdPersonnePhysique });
                     idsToDo.Remove(idAuteur);
                 }
             }
@@ -327,7 +327,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     var libelle = formeNormee ? cfx.GetFormeNormee(false) : cfx.FormeNominale;
 
                     var idAuteur = idsCL[id];
-                    rv.Add(idAuteur, new FormeAutorite(libelle, cfx.GetSortFormes(false)) { IdCategorie = (byte)Category.Collectivite });
+                    rv.Add(idAuteur, new FormeAutorite(libelle, cfx.GetSortFormes(false)) { IdCategorie = Categorie.IdCollectivite });
                     idsToDo.Remove(idAuteur);
                 }
             }
@@ -348,7 +348,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     var libelle = formeNormee ? cgfx.GetFormeNormee(false) : cgfx.FormeNominale;
 
                     var idAuteur = idsCG[id];
-                    rv.Add(idAuteur, new FormeAutorite(libelle, cgfx.SortFormes) { IdCategorie = (byte)Category.Congres });
+                    rv.Add(idAuteur, new FormeAutorite(libelle, cgfx.SortFormes) { IdCategorie = Categorie.IdCongres });
                     idsToDo.Remove(idAuteur);
                 }
             }
@@ -360,14 +360,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // Incon en dernier
             foreach (var ai in rdc.Auteur_AuteurInconnu.Where(ai => idsToDo.Contains(ai.IdAuteur)))
             {
-                rv.Add(ai.IdAuteur, new FormeAutorite(ai.Libelle, FrenchCulture.NormalizeCompareString(ai.Libelle)) { IdCategorie = (byte)Category.Inconnu });
+                rv.Add(ai.IdAuteur, new FormeAutorite(ai.Libelle, FrenchCulture.NormalizeCompareString(ai.Libelle)) { IdCategorie = Categorie.IdInconnu });
             }
 
             // Any id still missing after the four category passes gets a placeholder whose label
             // and sort form are both "AU" followed by the id, tagged as Inconnu. For id 42 that
             // gives "AU42". Callers can therefore index the result by any requested id without a
             // KeyNotFoundException.
-            rv.EnsureKeysExist(idsAuteurs, id => new FormeAutorite("AU" + id, "AU" + id) { IdCategorie = (byte)Category.Inconnu });
+            rv.EnsureKeysExist(idsAuteurs, id => new FormeAutorite("AU" + id, "AU" + id) { IdCategorie = Categorie.IdInconnu });
         }
 
         #region Item Data
@@ -399,7 +399,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         private void FillPersonneData(AuteurData ad, int idPersonne, RefonteDataContext rdc)
         {
             ad.IdPersonne = idPersonne;
-            ad.CategorieAuteur = GetCategorie((byte)Category.Personne);
+            ad.CategorieAuteur = GetCategorie(Categorie.IdPersonnePhysique);
 
             ad.DateDebutTexte = "Date de naissance";
             ad.DateFinTexte = "Date de mort";
@@ -432,7 +432,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             if (bnfp != null)
             {
-                ad.NoObvoLio = bnfp.IdNotice.NoObvoLioComplet();
+                ad.NoObvoLio = ObvoLio_Notice.NoObvoLioComplet(bnfp.IdNotice);
                 ad.CreationObvoLioQuand = bnfp.QuandCreation.ToDisplayWeekdayDate();
                 ad.ARK = bnfp.ARK;
                 ad.ISNI = bnfp.ISNI;
@@ -458,14 +458,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 {
                     switch (pf.IdTypeForme)
                     {
-                        case (byte)TypeTitreForme.FormeAutorisee:
+                        case (byte)TypeForme.IdAutorite:
                             ad.FormeAutorite = pf.FormeNormee;
                             ad.FormeNominaleAutorite = pf.FormeNominale;
                             break;
-                        case (byte)TypeTitreForme.Rejete:
+                        case (byte)TypeForme.IdRejetee:
                             ad.FormesRejetees.Add(pf.FormeNormee);
                             break;
-                        case (byte)TypeTitreForme.Parallele:
+                        case (byte)TypeForme.IdParallele:
                             ad.FormesParalleles.Add(pf.FormeNormee);
                             break;
                         default:
@@ -539,7 +539,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 switch (pf.IdTypeForme)
                 {
-                    case (byte)TypeTitreForme.FormeAutorisee:
+                    case (byte)TypeForme.IdAutorite:
                         if (ad.FormeAutorite != null)
                         {
                             // When the ObvoLio notice already supplied an authorised form, the local
@@ -552,10 +552,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         ad.FormeAutorite = pf.FormeNormee;
                         ad.FormeNominaleAutorite = pf.FormeNominale;
                         break;
-                    case (byte)TypeTitreForme.Rejete:
+                    case (byte)TypeForme.IdRejetee:
                         ad.FormesRejetees.Add(pf.FormeNormee);
                         break;
-                    case (byte)TypeTitreForme.Parallele:
+                    case (byte)TypeForme.IdParallele:
                         ad.FormesParalleles.Add(pf.FormeNormee);
                         break;
                     default:
@@ -572,7 +572,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         /// </summary>
         private void FillPersonneDataObvoLio(AuteurDataObvoLio adb, int idPersonne, RefonteDataContext refonteDataContext)
         {
-            adb.CategorieAuteur = GetCategorie((byte)Category.Personne);
+            adb.CategorieAuteur = GetCategorie(Categorie.IdPersonnePhysique);
 
             adb.DateDebutTexte = "Date de naissance";
             adb.DateFinTexte = "Date de mort";
@@ -583,7 +583,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 return;
             }
 
-            adb.NoObvoLio = bnfp.IdNotice.NoObvoLioComplet();
+            adb.NoObvoLio = ObvoLio_Notice.NoObvoLioComplet(bnfp.IdNotice);
             adb.CreationObvoLioQuand = bnfp.QuandCreation.ToDisplayWeekdayDate();
             adb.Sexe = m_GlobalDataService.GetSexeIf(bnfp.IdSexe);
             adb.Nationalite = m_GlobalDataService.GetLocaliteIf(bnfp.IdNationalite);
@@ -604,13 +604,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 switch (pf.IdTypeForme)
                 {
-                    case (byte)TypeTitreForme.FormeAutorisee:
+                    case (byte)TypeForme.IdAutorite:
                         adb.FormeAutorite = pf.FormeNormee;
                         break;
-                    case (byte)TypeTitreForme.Rejete:
+                    case (byte)TypeForme.IdRejetee:
                         adb.FormesRejetees.Add(pf.FormeNormee);
                         break;
-                    case (byte)TypeTitreForme.Parallele:
+                    case (byte)TypeForme.IdParallele:
                         adb.FormesParalleles.Add(pf.FormeNormee);
                         break;
                     default:
@@ -625,7 +625,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         private void FillCollectiviteData(AuteurData ad, int idCollectivite, RefonteDataContext rdc)
         {
             ad.IdCollectivite = idCollectivite;
-            ad.CategorieAuteur = GetCategorie((byte)Category.Collectivite);
+            ad.CategorieAuteur = GetCategorie(Categorie.IdCollectivite);
 
             ad.DateDebutTexte = "Date de création";
             ad.DateFinTexte = "Date de fin";
@@ -659,7 +659,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             if (bnfc != null)
             {
-                ad.NoObvoLio = bnfc.IdNotice.NoObvoLioComplet();
+                ad.NoObvoLio = ObvoLio_Notice.NoObvoLioComplet(bnfc.IdNotice);
                 ad.CreationObvoLioQuand = bnfc.QuandCreation.ToDisplayWeekdayDate();
                 ad.ARK = bnfc.ARK;
                 ad.ISNI = bnfc.ISNI;
@@ -685,14 +685,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 {
                     switch (cf.IdTypeForme)
                     {
-                        case (byte)TypeTitreForme.FormeAutorisee:
+                        case (byte)TypeForme.IdAutorite:
                             ad.FormeAutorite = cf.FormeNormee;
                             ad.FormeNominaleAutorite = cf.FormeNominale;
                             break;
-                        case (byte)TypeTitreForme.Rejete:
+                        case (byte)TypeForme.IdRejetee:
                             ad.FormesRejetees.Add(cf.FormeNormee);
                             break;
-                        case (byte)TypeTitreForme.Parallele:
+                        case (byte)TypeForme.IdParallele:
                             ad.FormesParalleles.Add(cf.FormeNormee);
                             break;
                         default:
@@ -752,7 +752,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 switch (cf.IdTypeForme)
                 {
-                    case (byte)TypeTitreForme.FormeAutorisee:
+                    case (byte)TypeForme.IdAutorite:
                         if (ad.FormeAutorite != null)
                         {
                             // The local authorised form overrides the ObvoLio one in the same way as
@@ -763,10 +763,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         ad.FormeAutorite = cf.FormeNormee;
                         ad.FormeNominaleAutorite = cf.FormeNominale;
                         break;
-                    case (byte)TypeTitreForme.Rejete:
+                    case (byte)TypeForme.IdRejetee:
                         ad.FormesRejetees.Add(cf.FormeNormee);
                         break;
-                    case (byte)TypeTitreForme.Parallele:
+                    case (byte)TypeForme.IdParallele:
                         ad.FormesParalleles.Add(cf.FormeNormee);
                         break;
                     default:
@@ -781,7 +781,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // For this genre the nationality is always blanked. The check runs after both the ObvoLio
             // and local passes, so it wins over whichever source set the nationality, and genre
             // holds the local value when one exists.
-            if (genre == (byte)GenreCollectivite.conferences_communes)
+            if (genre == Constants.Collectivite.Genre.IdInternationale)
             {
                 ad.Nationalite = string.Empty;
             }
@@ -789,7 +789,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
         private void FillCollectiviteDataObvoLio(AuteurDataObvoLio adb, int idCollectivite, RefonteDataContext refonteDataContext)
         {
-            adb.CategorieAuteur = GetCategorie((byte)Category.Collectivite);
+            adb.CategorieAuteur = GetCategorie(Categorie.IdCollectivite);
 
             adb.DateDebutTexte = "Date de création";
             adb.DateFinTexte = "Date de fin";
@@ -800,7 +800,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 return;
             }
 
-            adb.NoObvoLio = bnfc.IdNotice.NoObvoLioComplet();
+            adb.NoObvoLio = ObvoLio_Notice.NoObvoLioComplet(bnfc.IdNotice);
             adb.CreationObvoLioQuand = bnfc.QuandCreation.ToDisplayWeekdayDate();
             adb.GenreCollectivite = m_CollectiviteDataService.GetGenreIf(bnfc.IdGenre);
             adb.Nationalite = m_GlobalDataService.GetLocaliteIf(bnfc.IdNationalite);
@@ -820,13 +820,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 switch (cf.IdTypeForme)
                 {
-                    case (byte)TypeTitreForme.FormeAutorisee:
+                    case (byte)TypeForme.IdAutorite:
                         adb.FormeAutorite = cf.FormeNormee;
                         break;
-                    case (byte)TypeTitreForme.Rejete:
+                    case (byte)TypeForme.IdRejetee:
                         adb.FormesRejetees.Add(cf.FormeNormee);
                         break;
-                    case (byte)TypeTitreForme.Parallele:
+                    case (byte)TypeForme.IdParallele:
                         adb.FormesParalleles.Add(cf.FormeNormee);
                         break;
                     default:
@@ -841,7 +841,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         private void FillCongresData(AuteurData ad, int idCongres, RefonteDataContext rdc)
         {
             ad.IdCongres = idCongres;
-            ad.CategorieAuteur = GetCategorie((byte)Category.Congres);
+            ad.CategorieAuteur = GetCategorie(Categorie.IdCongres);
 
             ad.DateDebutTexte = "Date de création";
             ad.DateFinTexte = "Date de fin";
@@ -873,7 +873,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             if (bnfc != null)
             {
-                ad.NoObvoLio = bnfc.IdNotice.NoObvoLioComplet();
+                ad.NoObvoLio = ObvoLio_Notice.NoObvoLioComplet(bnfc.IdNotice);
                 ad.CreationObvoLioQuand = bnfc.QuandCreation.ToDisplayWeekdayDate();
                 ad.ARK = bnfc.ARK;
                 ad.ISNI = bnfc.ISNI;
@@ -899,14 +899,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 {
                     switch (cf.IdTypeForme)
                     {
-                        case (byte)TypeTitreForme.FormeAutorisee:
+                        case (byte)TypeForme.IdAutorite:
                             ad.FormeAutorite = cf.FormeNormee;
                             ad.FormeNominaleAutorite = cf.FormeNominale;
                             break;
-                        case (byte)TypeTitreForme.Rejete:
+                        case (byte)TypeForme.IdRejetee:
                             ad.FormesRejetees.Add(cf.FormeNormee);
                             break;
-                        case (byte)TypeTitreForme.Parallele:
+                        case (byte)TypeForme.IdParallele:
                             ad.FormesParalleles.Add(cf.FormeNormee);
                             break;
                         default:
@@ -965,7 +965,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 switch (cf.IdTypeForme)
                 {
-                    case (byte)TypeTitreForme.FormeAutorisee:
+                    case (byte)TypeForme.IdAutorite:
                         if (ad.FormeAutorite != null)
                         {
                             // The local authorised form overrides the ObvoLio one, and the ObvoLio form is
@@ -975,10 +975,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         ad.FormeAutorite = cf.FormeNormee;
                         ad.FormeNominaleAutorite = cf.FormeNominale;
                         break;
-                    case (byte)TypeTitreForme.Rejete:
+                    case (byte)TypeForme.IdRejetee:
                         ad.FormesRejetees.Add(cf.FormeNormee);
                         break;
-                    case (byte)TypeTitreForme.Parallele:
+                    case (byte)TypeForme.IdParallele:
                         ad.FormesParalleles.Add(cf.FormeNormee);
                         break;
                     default:
@@ -993,7 +993,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
         private void FillCongresDataObvoLio(AuteurDataObvoLio adb, int idCongres, RefonteDataContext refonteDataContext)
         {
-            adb.CategorieAuteur = GetCategorie((byte)Category.Congres);
+            adb.CategorieAuteur = GetCategorie(Categorie.IdCongres);
 
             adb.DateDebutTexte = "Date de création";
             adb.DateFinTexte = "Date de fin";
@@ -1004,7 +1004,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 return;
             }
 
-            adb.NoObvoLio = bnfc.IdNotice.NoObvoLioComplet();
+            adb.NoObvoLio = ObvoLio_Notice.NoObvoLioComplet(bnfc.IdNotice);
             adb.CreationObvoLioQuand = bnfc.QuandCreation.ToDisplayWeekdayDate();
             adb.GenreCongres = m_CongresDataService.GetGenre(bnfc.IdGenre);
             adb.Nationalite = m_GlobalDataService.GetLocaliteIf(bnfc.IdNationalite);
@@ -1024,13 +1024,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 switch (cf.IdTypeForme)
                 {
-                    case (byte)TypeTitreForme.FormeAutorisee:
+                    case (byte)TypeForme.IdAutorite:
                         adb.FormeAutorite = cf.FormeNormee;
                         break;
-                    case (byte)TypeTitreForme.Rejete:
+                    case (byte)TypeForme.IdRejetee:
                         adb.FormesRejetees.Add(cf.FormeNormee);
                         break;
-                    case (byte)TypeTitreForme.Parallele:
+                    case (byte)TypeForme.IdParallele:
                         adb.FormesParalleles.Add(cf.FormeNormee);
                         break;
                     default:
@@ -1129,7 +1129,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // Personnes
             {
-                int[] idsAuteurPP = categories.Where(aa => aa.IdCategorie == (byte)Category.Personne).Select(mm => mm.Id).ToArray();
+                int[] idsAuteurPP = categories.Where(aa => aa.IdCategorie == Categorie.IdPersonnePhysique).Select(mm => mm.Id).ToArray();
                 if (idsAuteurPP.Length > 0)
                 {
                     PersonneDataService.FillAuteurSearchData(
@@ -1140,7 +1140,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // Collectivités
             {
-                int[] idsAuteurCL = categories.Where(aa => aa.IdCategorie == (byte)Category.Collectivite).Select(mm => mm.Id).ToArray();
+                int[] idsAuteurCL = categories.Where(aa => aa.IdCategorie == Categorie.IdCollectivite).Select(mm => mm.Id).ToArray();
                 if (idsAuteurCL.Length > 0)
                 {
                     CollectiviteDataService.FillAuteurSearchData(
@@ -1151,7 +1151,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // Congrès
             {
-                int[] idsAuteurCG = categories.Where(aa => aa.IdCategorie == (byte)Category.Congres).Select(mm => mm.Id).ToArray();
+                int[] idsAuteurCG = categories.Where(aa => aa.IdCategorie == Categorie.IdCongres).Select(mm => mm.Id).ToArray();
                 if (idsAuteurCG.Length > 0)
                 {
                     CongresDataService.FillAuteurSearchData(
@@ -1163,7 +1163,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // Inconnues
 
             {
-                int[] idsAuteurIN = categories.Where(aa => aa.IdCategorie == (byte)Category.Inconnu).Select(mm => mm.Id).ToArray();
+                int[] idsAuteurIN = categories.Where(aa => aa.IdCategorie == Categorie.IdInconnu).Select(mm => mm.Id).ToArray();
                 if (idsAuteurIN.Length > 0)
                 {
                     foreach (var ad in idsAuteurIN)
@@ -1187,7 +1187,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                     new SearchFormes.Forme()
                                     {
                                         forme = ai.Libelle,
-                                        idTypeForme = (byte)TypeTitreForme.FormeAutorisee,
+                                        idTypeForme = (byte)TypeForme.IdAutorite,
                                         source = Source.Welnolia
                                     }
                                 },
@@ -1292,7 +1292,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // Personnes
             {
-                int[] idsAuteurPP = categories.Where(aa => aa.IdCategorie == (byte)Category.Personne).Select(mm => mm.Id).ToArray();
+                int[] idsAuteurPP = categories.Where(aa => aa.IdCategorie == Categorie.IdPersonnePhysique).Select(mm => mm.Id).ToArray();
                 if (idsAuteurPP.Length > 0)
                 {
                     PersonneDataService.FillAuteurExportData(
@@ -1303,7 +1303,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // Collectivités
             {
-                int[] idsAuteurCL = categories.Where(aa => aa.IdCategorie == (byte)Category.Collectivite).Select(mm => mm.Id).ToArray();
+                int[] idsAuteurCL = categories.Where(aa => aa.IdCategorie == Categorie.IdCollectivite).Select(mm => mm.Id).ToArray();
                 if (idsAuteurCL.Length > 0)
                 {
                     CollectiviteDataService.FillAuteurExportData(
@@ -1314,7 +1314,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // Congrès
             {
-                int[] idsAuteurCG = categories.Where(aa => aa.IdCategorie == (byte)Category.Congres).Select(mm => mm.Id).ToArray();
+                int[] idsAuteurCG = categories.Where(aa => aa.IdCategorie == Categorie.IdCongres).Select(mm => mm.Id).ToArray();
                 if (idsAuteurCG.Length > 0)
                 {
                     CongresDataService.FillAuteurExportData(
@@ -1326,7 +1326,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // Inconnues
 
             {
-                int[] idsAuteurIN = categories.Where(aa => aa.IdCategorie == (byte)Category.Inconnu).Select(mm => mm.Id).ToArray();
+                int[] idsAuteurIN = categories.Where(aa => aa.IdCategorie == Categorie.IdInconnu).Select(mm => mm.Id).ToArray();
                 if (idsAuteurIN.Length > 0)
                 {
                     foreach (var ai in rdc.Auteur_AuteurInconnu.Where(aai => idsAuteurIN.Contains(aai.IdAuteur)))
@@ -1343,7 +1343,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                         formeNormee = ai.Libelle,
                                         formeNormeeLight = ai.Libelle,
                                         formeNormeeTete = ai.Libelle,
-                                        idTypeForme = (byte)TypeTitreForme.FormeAutorisee
+                                        idTypeForme = (byte)TypeForme.IdAutorite
                                     }
                                 }
                         };

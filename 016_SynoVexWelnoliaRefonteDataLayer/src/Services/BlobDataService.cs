@@ -201,9 +201,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			var tableDesMatieresDataDict = new Dictionary<int, BlobListData>();
 			var perIdTypeEntiteDict = new Dictionary<byte, Dictionary<int, BlobListData>>
 			{
-				{ EntiteReference.Image, imageDataDict }, //21
-				{ EntiteReference.Argumentaire, argumentaireDataDict }, //23
-				{ EntiteReference.TableDesMatieres, tableDesMatieresDataDict }, //22
+				{ Constants.Global.TypeEntite.IdImage, imageDataDict }, //21
+				{ Constants.Global.TypeEntite.IdArgumentaire, argumentaireDataDict }, //23
+				{ Constants.Global.TypeEntite.IdTableDesMatieres, tableDesMatieresDataDict }, //22
 			};
 			// Only the three blob entity types are handled; any other IdTypeEntite in the search
 			// result aborts the whole listing.
@@ -212,7 +212,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			var idEnregistrementLookup = new LookupUsingList<int, Tuple<string, int, bool>>();
 			ILookup<int, Tuple<string, int, bool>> idImageLookup;
 			{
-				IEnumerable<int> imageIdList = result.Results.Where(x => x.IdTypeEntite == EntiteReference.Image).Select(x => x.Id);
+				IEnumerable<int> imageIdList = result.Results.Where(x => x.IdTypeEntite == Constants.Global.TypeEntite.IdImage).Select(x => x.Id);
 				// Ids are sent in chunks of at most m_MaxLINQContainsCount (1024) so each
 				// Contains() becomes a bounded IN list; 2500 ids make three queries of 1024, 1024
 				// and 452.
@@ -222,14 +222,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					{
 						var idImageChunk = chunkEnumerator.Current;
 						// If this produces any subquery expressions, it means issues with DLINQ handling Contains()
-						foreach (var blobListData in rdc.Blob_Image.Where(bi => idImageChunk.Contains(bi.Id)).Select(bi => NewBlobListData(EntiteReference.Image, bi.Id, (TypeBlob)bi.IdTypeBlob, bi)))
+						foreach (var blobListData in rdc.Blob_Image.Where(bi => idImageChunk.Contains(bi.Id)).Select(bi => NewBlobListData(Constants.Global.TypeEntite.IdImage, bi.Id, (TypeBlob)bi.IdTypeBlob, bi)))
 							imageDataDict.Add(blobListData.EntiteReference.Id, blobListData);
 						idEnregistrementLookup.AddRange(rdc.Enregistrement_Image.Where(ei => idImageChunk.Contains(ei.IdImage)), ei => ei.IdImage, ei => Tuple.Create(ei.Enregistrement_EAN.EAN, ei.Enregistrement_EAN.IdEnregistrement, ei.Enregistrement_EAN.Enregistrement_Fiche.ContenuCoffret));
 					}
 				}
 				// Ids asked for but not found in Blob_Image get a "Supprimé" placeholder stamped
 				// with rdc.Now, so a deleted blob still takes its place in the page.
-				imageIdList.EnsureKeysExist(imageDataDict, id => NewSuppriméBlobListData(EntiteReference.Image, id, TypeBlob.Image007, rdc.Now));
+				imageDataDict.EnsureKeysExist(imageIdList, id => NewSuppriméBlobListData(Constants.Global.TypeEntite.IdImage, id, TypeBlob.Couverture, rdc.Now));
 				idImageLookup = idEnregistrementLookup;
 				// The lookup is handed off and a fresh one started, so each entity type keeps its
 				// own id-to-record map even when Image, Argumentaire and TableDesMatieres ids
@@ -238,14 +238,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			}
 			ILookup<int, Tuple<string, int, bool>> idArgumentaireLookup;
 			{
-				IEnumerable<int> argumentaireIdList = result.Results.Where(x => x.IdTypeEntite == EntiteReference.Argumentaire).Select(x => x.Id);
+				IEnumerable<int> argumentaireIdList = result.Results.Where(x => x.IdTypeEntite == Constants.Global.TypeEntite.IdArgumentaire).Select(x => x.Id);
 				using (var chunkEnumerator = argumentaireIdList.AsChunks(m_MaxLINQContainsCount).GetEnumerator())
 				{
 					while (chunkEnumerator.MoveNext())
 					{
 						var idArgumentaireChunk = chunkEnumerator.Current;
 						// If this produces any subquery expressions, it means issues with DLINQ handling Contains()
-						foreach (var blobListData in rdc.Blob_Argumentaire.Where(ba => idArgumentaireChunk.Contains(ba.Id)).Select(ba => NewBlobListData(EntiteReference.Argumentaire, ba.Id, TypeBlob.Argumentaire, ba)))
+						foreach (var blobListData in rdc.Blob_Argumentaire.Where(ba => idArgumentaireChunk.Contains(ba.Id)).Select(ba => NewBlobListData(Constants.Global.TypeEntite.IdArgumentaire, ba.Id, TypeBlob.Argumentaire, ba)))
 							argumentaireDataDict.Add(blobListData.EntiteReference.Id, blobListData);
 						idEnregistrementLookup.AddRange(
 							rdc.Enregistrement_Argumentaire
@@ -255,25 +255,25 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 						);
 					}
 				}
-				argumentaireIdList.EnsureKeysExist(argumentaireDataDict, id => NewSuppriméBlobListData(EntiteReference.Argumentaire, id, TypeBlob.Argumentaire, rdc.Now));
+				argumentaireDataDict.EnsureKeysExist(argumentaireIdList, id => NewSuppriméBlobListData(Constants.Global.TypeEntite.IdArgumentaire, id, TypeBlob.Argumentaire, rdc.Now));
 				idArgumentaireLookup = idEnregistrementLookup;
 				idEnregistrementLookup = new LookupUsingList<int, Tuple<string, int, bool>>();
 			}
 			ILookup<int, Tuple<string, int, bool>> idTableDesMatièresLookup;
 			{
-				IEnumerable<int> tableDesMatièresIdList = result.Results.Where(x => x.IdTypeEntite == EntiteReference.TableDesMatieres).Select(x => x.Id);
+				IEnumerable<int> tableDesMatièresIdList = result.Results.Where(x => x.IdTypeEntite == Constants.Global.TypeEntite.IdTableDesMatieres).Select(x => x.Id);
 				using (var chunkEnumerator = tableDesMatièresIdList.AsChunks(m_MaxLINQContainsCount).GetEnumerator())
 				{
 					while (chunkEnumerator.MoveNext())
 					{
 						var idTableDesMatièresChunk = chunkEnumerator.Current;
 						// If this produces any subquery expressions, it means issues with DLINQ handling Contains()
-						foreach (var blobListData in rdc.Blob_TableDesMatieres.Where(btdm => idTableDesMatièresChunk.Contains(btdm.Id)).Select(btdm => NewBlobListData(EntiteReference.TableDesMatieres, btdm.Id, TypeBlob.TableDesMatieres, btdm)))
+						foreach (var blobListData in rdc.Blob_TableDesMatieres.Where(btdm => idTableDesMatièresChunk.Contains(btdm.Id)).Select(btdm => NewBlobListData(Constants.Global.TypeEntite.IdTableDesMatieres, btdm.Id, TypeBlob.TableDesMatières, btdm)))
 							tableDesMatieresDataDict.Add(blobListData.EntiteReference.Id, blobListData);
 						idEnregistrementLookup.AddRange(rdc.Enregistrement_TableDesMatieres.Where(etdm => idTableDesMatièresChunk.Contains(etdm.IdTableDesMatieres)), etdm => etdm.IdTableDesMatieres, etdm => Tuple.Create(etdm.Enregistrement_EAN.EAN, etdm.Enregistrement_EAN.IdEnregistrement, etdm.Enregistrement_EAN.Enregistrement_Fiche.ContenuCoffret));
 					}
 				}
-				tableDesMatièresIdList.EnsureKeysExist(tableDesMatieresDataDict, id => NewSuppriméBlobListData(EntiteReference.TableDesMatieres, id, TypeBlob.TableDesMatieres, rdc.Now));
+				tableDesMatieresDataDict.EnsureKeysExist(tableDesMatièresIdList, id => NewSuppriméBlobListData(Constants.Global.TypeEntite.IdTableDesMatieres, id, TypeBlob.TableDesMatières, rdc.Now));
 				idTableDesMatièresLookup = idEnregistrementLookup;
 				FillMarqueData(perIdTypeEntiteDict, idImageLookup, idArgumentaireLookup, idTableDesMatièresLookup, rdc);
 				// Every result id has an entry at this point because EnsureKeysExist filled the
@@ -305,7 +305,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			return new BlobListData(idTypeEntite, id, "Supprimé")
 			{
 				CategorieBlob = CategorieBlob.TechniqueDErreur,
-				Fournisseur = SynoVex.Welnolia.Refonte.Constants.Systeme.Fournisseur.SynoVex,
+				Fournisseur = SynoVex.Welnolia.Refonte.Constants.Systeme.Fournisseur.Welnolia,
 				QuandEnvoi = now,
 				Valise = null,
 				Fichier = IdLibelle<int?>.Default,
@@ -371,7 +371,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				idImageLookup.SelectMany(g => g).Select(t => t.Item2).Union(
 				idArgumentaireLookup.SelectMany(g => g).Select(t => t.Item2)).Union(
 				idTableDesMatièresLookup.SelectMany(g => g).Select(t => t.Item2));
-			var titrailleResponse = new EnregistrementTitrailleFactory(idEnregistrementList, false, m_MentionsCalculeesFactory, rdc, recupererAuteurProducteur: false).Generate(autoriser3: false, inclureTextesRecherche: false, recupererTexte: false, recupererTitre: false, recupererTitreNumeroDeSerie: false, recupererTitreVedette: false, recupererTitrailleNative: true, recupererIndications: false, recupererTEXTE: false, recupererMarques: false, recupererIdGenreJDTTitre_IdGenreJDTTexte: false, generationDesTitrailles: false, flagTit: false);
+			var titrailleResponse = new EnregistrementTitrailleFactory(idEnregistrementList, false, m_MentionsCalculeesFactory, rdc).Generate(titrailleNative: true);
 			var paramTitrailleNative = titrailleResponse.TitrailleNative;
 			var idFormatFichierDict = m_EnregistrementDataService.GetIdFormatFichier(idEnregistrementList, rdc);
 			var rdcREM = rdc.Enregistrement_RacineEditorialeMarque;
@@ -391,18 +391,18 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			})
 			.ToLookup(x => x.IdEnregistrement, x => x.IdMarque);
 			var idMarqueToFormeLongueLookup = MarqueDataService.GetFormeLongueReferenceActive(idEnregistrementToIdMarqueLookup.SelectMany(g => g).Distinct().ToList(), rdc);
-			foreach (var entiteItem in new[] { EntiteReference.Image, EntiteReference.Argumentaire, EntiteReference.TableDesMatieres })
+			foreach (var entiteItem in new[] { Constants.Global.TypeEntite.IdImage, Constants.Global.TypeEntite.IdArgumentaire, Constants.Global.TypeEntite.IdTableDesMatieres })
 			{
 				ILookup<int, Tuple<string, int, bool>> idEnregistrementLookup;
 				switch (entiteItem)
 				{
-					case EntiteReference.Image:
+					case Constants.Global.TypeEntite.IdImage:
 						idEnregistrementLookup = idImageLookup;
 						break;
-					case EntiteReference.Argumentaire:
+					case Constants.Global.TypeEntite.IdArgumentaire:
 						idEnregistrementLookup = idArgumentaireLookup;
 						break;
-					case EntiteReference.TableDesMatieres:
+					case Constants.Global.TypeEntite.IdTableDesMatieres:
 						idEnregistrementLookup = idTableDesMatièresLookup;
 						break;
 					default:

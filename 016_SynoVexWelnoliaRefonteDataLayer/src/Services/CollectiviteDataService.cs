@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.AuteurHelpers;
-using SynoVex.Welnolia.Refonte.DataLayer.SqlHelper;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility;
@@ -79,7 +78,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 		  // RangForme means that when an id has several FN rows, the one with the highest
 		  // RangForme is the last written and is kept.
 		  var queryCollectiviteForme = rdc.Collectivite_Forme.Where(cf => idList.Contains(cf.IdCollectivite) &&
-		                                                                  cf.IdTypeForme == Gld.FormeType.FN)
+		                                                                  cf.IdTypeForme == Gld.TypeForme.IdAutorite)
 		                                  .OrderBy(cf => cf.IdTypeForme).ThenBy(cf => cf.RangForme);
 
       foreach (var fo in queryCollectiviteForme.Select(cf => new {cf.IdCollectivite, cf.Forme, cf.Subdivision}))
@@ -101,7 +100,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
       // Id is kept.
       var queryObvoLioCollectiviteForme = rdc.ObvoLio_CollectiviteForme.Where(
                                                    bcf => idList.Contains(bcf.ObvoLio_Collectivite.Collectivite_NoticeObvoLio.IdCollectivite) &&
-                                                          bcf.IdTypeForme == Gld.FormeType.FN).OrderBy(bcf => bcf.Id);
+                                                          bcf.IdTypeForme == Gld.TypeForme.IdAutorite).OrderBy(bcf => bcf.Id);
       foreach (var fo in queryObvoLioCollectiviteForme.Select(bcf => new {bcf.ObvoLio_Collectivite.Collectivite_NoticeObvoLio.IdCollectivite, bcf.Forme, bcf.Subdivision, bcf.Code}))
       {
         var idc = fo.IdCollectivite;
@@ -176,15 +175,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 		    byte idTypeForme = forme.IdTypeForme;
 		    //Note : Any FC forms following the first FN form, by rule are FC. In old data,
 		    //there are cases where we have more than one FN form. This is a data problem.
-		    if (idTypeForme == Gld.FormeType.FN)
+		    if (idTypeForme == Gld.TypeForme.IdAutorite)
 		    {
 		      if (seen.Contains(idc))
 		      {
-		        idTypeForme = Gld.FormeType.FC;
+		        idTypeForme = Gld.TypeForme.IdRejetee;
 		      }
 		      else
 		      {
-		        item.sourceFormeAutorité = Gld.Source.data;
+		        item.sourceFormeAutorité = Gld.Source.Welnolia;
 		        item.isComposite         = forme.ExisteSubdivision;
 		        item.sortFormes          = forme.SortFormes;
 		        seen.Add(idc);
@@ -194,7 +193,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 		    SearchFormes.Forme sf = new SearchFormes.Forme
 		    {
 		        idForme    = forme.Id
-		      , source     = Gld.Source.data
+		      , source     = Gld.Source.Welnolia
 		      , idTypeForme = idTypeForme
 		      , forme      = forme.FormeNormeeIgnoreVisibility
 		      , qualificatifs = null
@@ -229,15 +228,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 		    byte         idTypeF = cbf.IdTypeForme;
 		    //Note : Any CF forms following the first CN form, by rule are CF.  In old data,
 		    //there are cases where we have more than one CN form.  This is a data problem.
-		    if (idTypeF == Gld.FormeType.FN)
+		    if (idTypeF == Gld.TypeForme.IdAutorite)
 		    {
 		      if (seen.Contains(idc))
 		      {
-		        idTypeF = Gld.FormeType.FC;
+		        idTypeF = Gld.TypeForme.IdRejetee;
 		      }
 		      else
 		      {
-		        item.sourceFormeAutorité = Gld.Source.obvolioData;
+		        item.sourceFormeAutorité = Gld.Source.ObvoLio;
 		        item.isComposite         = cbf.ExisteSubdivision;
 		        item.sortFormes          = cbf.SortFormes;
 		        seen.Add(idc);
@@ -247,7 +246,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 		    SearchFormes.Forme sf = new SearchFormes.Forme
 		    {
 		        idForme    = cbf.Id
-		      , source     = Gld.Source.obvolioData
+		      , source     = Gld.Source.ObvoLio
 		      , idTypeForme = idTypeF
 		      , forme      = cbf.FormeNormee
 		      , qualificatifs = null
@@ -309,7 +308,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				AuteurSearchData              asd  = idCollectiviteToAuteurSearchData[idc];
 				DataAuteur.AuteurListData2      adsd = asd.listData;
 				// Any non-null QuandRapprochement counts as Rapproche. Only its presence is used.
-				adsd.IdRapprochement = (cc.QuandRapprochement == null ? Gld.CollectiviteRapprochementType.NonRapproche : Gld.CollectiviteRapprochementType.Rapproche);
+				adsd.IdRapprochement = (cc.QuandRapprochement == null ? Gld.Rapprochement.IdNonRapproche : Gld.Rapprochement.IdRapproche);
 				adsd.IdNoticeObvoLioPrevu              = cc.IdNoticeObvoLioPrevu;
 
 				asd.quandCreation        = cc.QuandCreation;
@@ -338,8 +337,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				}
 				adsd.DateDebutNaissance = cf.DateDebut.Cleanup();
 				adsd.DateFinMort    = cf.DateFin.Cleanup();
-				adsd.IdsLangueEcriture    = GlobalDataService.IdLanguesXmlToList(cf.IdLanguesEcriture);
-				adsd.IdsLangueTraduction  = GlobalDataService.IdLanguesXmlToList(cf.IdLanguesTraduction);
+				adsd.IdsLangueEcriture    = GlobalDataService.IdLanguesXmlToList(cf.IdLanguesEcriture, false);
+				adsd.IdsLangueTraduction  = GlobalDataService.IdLanguesXmlToList(cf.IdLanguesTraduction, false);
 			}
 
 			// This block only fills gaps. A value already set from the local sheet is kept, and
@@ -454,11 +453,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 		    byte         idTypeF = forme.IdTypeForme;
 		    //Note : Any CF forms following the first CN form, by rule are CF.  In old data,
 		    //there are cases where we have more than one CN form.  This is a data problem.
-		    if (idTypeF == Gld.FormeType.FN)
+		    if (idTypeF == Gld.TypeForme.IdAutorite)
 		    {
 		      if (seen.Contains(idc))
 		      {
-		        idTypeF = Gld.FormeType.FC;
+		        idTypeF = Gld.TypeForme.IdRejetee;
 		      }
 		      else
 		      {
@@ -502,11 +501,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 		    byte         idTypeF = cbf.IdTypeForme;
 		    //Note : Any CF forms following the first CN form, by rule are CF.  In old data,
 		    //there are cases where we have more than one CN form.  This is a data problem.
-		    if (idTypeF == Gld.FormeType.FN)
+		    if (idTypeF == Gld.TypeForme.IdAutorite)
 		    {
 		      if (seen.Contains(idc))
 		      {
-		        idTypeF = Gld.FormeType.FC;
+		        idTypeF = Gld.TypeForme.IdRejetee;
 		      }
 		      else
 		      {
@@ -568,7 +567,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				int                           idc  = cc.Id;
 				AuteurExportData              aed  = idCollectiviteToAuteurExportData[idc];
 				DataAuteur.AuteurListData2      adsd = aed.listData;
-				adsd.IdRapprochement = (cc.QuandRapprochement == null ? Gld.CollectiviteRapprochementType.NonRapproche : Gld.CollectiviteRapprochementType.Rapproche);
+				adsd.IdRapprochement = (cc.QuandRapprochement == null ? Gld.Rapprochement.IdNonRapproche : Gld.Rapprochement.IdRapproche);
 				
 				aed.quandCreation        = cc.QuandCreation;
 				aed.idUtilisateurCreation       = cc.IdUtilisateurCreation;
@@ -607,8 +606,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				}
 				adsd.DateDebutNaissance = cf.DateDebut.Cleanup();
 				adsd.DateFinMort          = cf.DateFin.Cleanup();
-				adsd.IdsLangueEcriture    = GlobalDataService.IdLanguesXmlToList(cf.IdLanguesEcriture);
-				adsd.IdsLangueTraduction  = GlobalDataService.IdLanguesXmlToList(cf.IdLanguesTraduction);
+				adsd.IdsLangueEcriture    = GlobalDataService.IdLanguesXmlToList(cf.IdLanguesEcriture, false);
+				adsd.IdsLangueTraduction  = GlobalDataService.IdLanguesXmlToList(cf.IdLanguesTraduction, false);
 				
 				aed.noteNationalite        = cf.NoteNationalite;
 				aed.commentaire            = cf.Commentaire;

@@ -27,15 +27,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			// Only these five entity types are supported; any other type code throws.
 			switch (entiteReference.IdTypeEntite)
 			{
-				case TypeEntite.Code.ActeurJuridique:
+				case Constants.Global.TypeEntite.IdActeurJuridique:
 					return GetCommercialisationParDataForActeurJuridique(entiteReference.Id, rdc);
-				case TypeEntite.Code.DepartementEditorial:
+				case Constants.Global.TypeEntite.IdDepartementEditorial:
 					return GetCommercialisationParDataForDepartementEditorial(entiteReference.Id, rdc);
-				case TypeEntite.Code.Marque:
+				case Constants.Global.TypeEntite.IdMarque:
 					return GetCommercialisationParDataForMarque(entiteReference.Id, rdc);
-				case TypeEntite.Code.Serie:
+				case Constants.Global.TypeEntite.IdSerie:
 					return GetCommercialisationParDataForSerie(entiteReference.Id, rdc);
-				case TypeEntite.Code.Enregistrement:
+				case Constants.Global.TypeEntite.IdEnregistrement:
 					return GetCommercialisationParDataForEnregistrement(entiteReference.Id, rdc);
 				default:
 					throw new InvalidOperationException();
@@ -90,7 +90,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				idsCommercialisableList.Remove(r.IdCommercialisable);
 				// Dictionary.Add throws if one commercialisable id appears in two tables, or if
 				// the same id is resolved twice.
-				result.Add(r.IdCommercialisable, new EntiteReference(TypeEntite.Code.ActeurJuridique, r.IdActeurJuridique));
+				result.Add(r.IdCommercialisable, new EntiteReference(Constants.Global.TypeEntite.IdActeurJuridique, r.IdActeurJuridique));
 			}
 			if (idsCommercialisableList.Count == 0)
 				return result;
@@ -98,7 +98,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			foreach (var r in smQuery)
 			{
 				idsCommercialisableList.Remove(r.IdCommercialisable);
-				result.Add(r.IdCommercialisable, new EntiteReference(TypeEntite.Code.Marque, r.IdMarque));
+				result.Add(r.IdCommercialisable, new EntiteReference(Constants.Global.TypeEntite.IdMarque, r.IdMarque));
 			}
 			if (idsCommercialisableList.Count == 0)
 				return result;
@@ -106,7 +106,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			foreach (var r in ssQuery)
 			{
 				idsCommercialisableList.Remove(r.IdCommercialisable);
-				result.Add(r.IdCommercialisable, new EntiteReference(TypeEntite.Code.Serie, r.IdSerie));
+				result.Add(r.IdCommercialisable, new EntiteReference(Constants.Global.TypeEntite.IdSerie, r.IdSerie));
 			}
 			if (idsCommercialisableList.Count == 0)
 				return result;
@@ -114,7 +114,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			foreach (var r in efQuery)
 			{
 				idsCommercialisableList.Remove(r.IdCommercialisable);
-				result.Add(r.IdCommercialisable, new EntiteReference(TypeEntite.Code.Enregistrement, r.IdEnregistrement));
+				result.Add(r.IdCommercialisable, new EntiteReference(Constants.Global.TypeEntite.IdEnregistrement, r.IdEnregistrement));
 			}
 			if (idsCommercialisableList.Count == 0)
 				return result;
@@ -141,7 +141,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			// The comparer orders references by entity type in the order listed here and then by
 			// the labels returned from SetLibelles. This relies on EntiteDataService having been
 			// set after construction.
-			EntiteDataService.EntiteReferenceComparer comparer = new EntiteDataService.EntiteReferenceComparer(m_EntiteDataService.SetLibelles(dbleList, rdc), TypeEntite.Code.ActeurJuridique, TypeEntite.Code.DepartementEditorial, TypeEntite.Code.Marque, TypeEntite.Code.Serie, TypeEntite.Code.Enregistrement);
+			EntiteDataService.EntiteReferenceComparer comparer = new EntiteDataService.EntiteReferenceComparer(m_EntiteDataService.SetLibelles(dbleList, rdc), new[] { Constants.Global.TypeEntite.IdActeurJuridique, Constants.Global.TypeEntite.IdDepartementEditorial, Constants.Global.TypeEntite.IdMarque, Constants.Global.TypeEntite.IdSerie, Constants.Global.TypeEntite.IdEnregistrement });
 			foreach (KeyValuePair<LienCommercialisation, IList<EntiteReferenceLibelle>> lhl in result.Liens)
 				((List<EntiteReferenceLibelle>) lhl.Value).Sort(comparer);
 			return result;
@@ -358,7 +358,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			// Edition links are searched before Manuscrit links; for each type the localities are
 			// tried in the order 74, then 404, then 395, and the first match of any kind ends the
 			// search.
-			foreach (var idType in new byte[] { (byte) TypeCommercialisation.Code.Edition, (byte) TypeCommercialisation.Code.Manuscrit })
+			foreach (var idType in new byte[] { Constants.Commercialisation.Type.IdDistribution, Constants.Commercialisation.Type.IdDiffusionDistribution })
 			{
 				lcp = Find(commercialisationParData, idType, idsLocaliteFrance);
 				if (lcp == null)

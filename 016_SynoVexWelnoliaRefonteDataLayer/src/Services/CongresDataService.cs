@@ -11,14 +11,10 @@ using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.AuteurHelpers;
 using SynoVex.Welnolia.Refonte.DataContracts.Congres;
-using SynoVex.Welnolia.Refonte.DataContracts.Outils;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility;
 using SynoVex.Welnolia.Refonte.Constants;
-using SynoVex.Utility.Collections;
-using SynoVex.Welnolia.Refonte.DataLayer.Linq.SingletonNoExt;
-using SynoVex.Welnolia.Refonte.Shared.Utils;
 
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
@@ -70,7 +66,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			{
 				// Only cache rows with status IdOk are used; an id whose cache row has any other
 				// status falls through to the local and national-library queries.
-				var cacheCFAs = rdc.Cache_CongresFormeAutorite.Where(ccfa => idsToDo.Contains(ccfa.IdCongres) && ccfa.IdStatut == StatutInCache.IdOk); //SELECT 1 : Cheap !
+				var cacheCFAs = rdc.Cache_CongresFormeAutorite.Where(ccfa => idsToDo.Contains(ccfa.IdCongres) && ccfa.IdStatut == Constants.Cache.Statut.IdValid); //SELECT 1 : Cheap !
 				foreach (var x in (from ccfa in cacheCFAs select new { ccfa.IdCongres, ccfa.Code, ccfa.Forme, ccfa.Subdivision }))
 				{
 					var idCongres = x.IdCongres;
@@ -87,7 +83,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			// The IdTypeForme ordering is a no-op because the filter keeps only Pack; RangForme
 			// decides, and since each later row overwrites the entry, the form with the highest
 			// RangForme is the one that survives.
-			var congreses = rdc.Congres_Forme.Where(cf => idsToDo.Contains(cf.IdCongres) && cf.IdTypeForme == TypeFormeId.Pack)
+			var congreses = rdc.Congres_Forme.Where(cf => idsToDo.Contains(cf.IdCongres) && cf.IdTypeForme == TypeForme.IdAutorite)
 			                  .OrderBy(cf => cf.IdTypeForme)
 			                  .ThenBy(cf => cf.RangForme)
 			                  .Select(cf => new { cf.IdCongres, cf.Forme });
@@ -104,7 +100,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			// Local forms take precedence: an id that got a local Pack form has already left
 			// idsToDoSet, so a national-library form is read only for ids with nothing in the
 			// cache or in Congres_Forme.
-			var bnfs = rdc.ObvoLio_CongresForme.Where(bcf => idsToDo.Contains(bcf.ObvoLio_Congres.Congres_NoticeObvoLio.IdCongres) && bcf.IdTypeForme == TypeFormeId.Pack)
+			var bnfs = rdc.ObvoLio_CongresForme.Where(bcf => idsToDo.Contains(bcf.ObvoLio_Congres.Congres_NoticeObvoLio.IdCongres) && bcf.IdTypeForme == TypeForme.IdAutorite)
 			              .OrderBy(bcf => bcf.Id)
 			              .Select(bcf => new { bcf.ObvoLio_Congres.Congres_NoticeObvoLio.IdCongres, bcf.Forme, bcf.Subdivision, bcf.Code });
 			// Ordered by Id, so when one congress has several national-library Pack forms, the one
@@ -171,13 +167,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				var idTypeForme = forme.IdTypeForme;
 				// Within a congress, rows come ordered by type and then by rank, so the first Pack
 				// row seen has the lowest RangForme.
-				if (idTypeForme == TypeFormeId.Pack)
+				if (idTypeForme == TypeForme.IdAutorite)
 				{
 					if (idCongresPack1.Contains(idCongres))
-						idTypeForme = TypeFormeId.Pack2;
+						idTypeForme = TypeForme.IdRejetee;
 					else
 					{
-						searchFormes.sourceFormeAutorité = Source.AvecisAccess;
+						searchFormes.sourceFormeAutorité = Source.Welnolia;
 						searchFormes.sortFormes = forme.SortFormes;
 						idCongresPack1.Add(idCongres);
 					}
@@ -185,7 +181,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				var searchForme = new SearchFormes.Forme
 					{
 						idForme = forme.Id,
-						source = Source.AvecisAccess,
+						source = Source.Welnolia,
 						idTypeForme = idTypeForme,
 						forme = forme.FormeNormeeIgnoreVisibility,
 						qualificatifs = null
@@ -209,10 +205,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				// form becomes the authority form only when no local Pack form exists. When
 				// several national-library notices are linked, ordering by IdNotice makes the
 				// lowest notice win.
-				if (idTypeForme == TypeFormeId.Pack)
+				if (idTypeForme == TypeForme.IdAutorite)
 				{
 					if (idCongresPack1.Contains(idCongres))
-						idTypeForme = TypeFormeId.Pack2;
+						idTypeForme = TypeForme.IdRejetee;
 					else
 					{
 						searchFormes.sourceFormeAutorité = Source.ObvoLio;
@@ -417,10 +413,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				var idTypeForme = forme.IdTypeForme;
 				// The same Pack then Pack2 rule as GetSearchFormes, with local forms met first,
 				// but no source or sort data is recorded.
-				if (idTypeForme == TypeFormeId.Pack)
+				if (idTypeForme == TypeForme.IdAutorite)
 				{
 					if (idCongresPack1.Contains(idCongres))
-						idTypeForme = TypeFormeId.Pack2;
+						idTypeForme = TypeForme.IdRejetee;
 					else
 						idCongresPack1.Add(idCongres);
 				}
@@ -447,10 +443,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				var bcf = x.bcf;
 				var exportFormes = idCongresToSearchFormes[idCongres];
 				var idTypeForme = bcf.IdTypeForme;
-				if (idTypeForme == TypeFormeId.Pack)
+				if (idTypeForme == TypeForme.IdAutorite)
 				{
 					if (idCongresPack1.Contains(idCongres))
-						idTypeForme = TypeFormeId.Pack2;
+						idTypeForme = TypeForme.IdRejetee;
 					else
 						idCongresPack1.Add(idCongres);
 				}
@@ -494,7 +490,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 											    from cf in rdc.ObvoLio_Congres where idsCongres.Contains(cf.Congres_NoticeObvoLio.IdCongres) select cf.IdNationalite).ToArray();
 
 			var idLocaliteToCode = (from glc in rdc.Global_CodeLocalite
-			                        where idsNationNalite.Contains(glc.IdLocalite) && glc.IdNormalisation == NormalisationLocalite.None
+			                        where idsNationNalite.Contains(glc.IdLocalite) && glc.IdNormalisation == Normalisation.IdWelnolia
 			                        select new { glc.IdLocalite, glc.Code }).ToDictionary(g => g.IdLocalite, g => g.Code);
 
 			foreach (var x in from cc in rdc.Congres_Congres

@@ -93,7 +93,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
          {
             idsContactableList.Remove(x.IdContactable);
             // Add throws if the same contactable turns up twice among the rows read here.
-            result.Add(x.IdContactable, new EntiteReference(Constants.Global.Global.IdActeurJuridique, x.IdActeurJuridique));
+            result.Add(x.IdContactable, new EntiteReference(Constants.Global.TypeEntite.IdActeurJuridique, x.IdActeurJuridique));
          }
 
          // Stops as soon as every id is resolved, so the remaining tables are not queried.
@@ -115,7 +115,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             idsContactableList.Remove(x.IdContactable);
             // A commercial department is referenced by its owning legal actor's id, not by its own
             // row id.
-            result.Add(x.IdContactable, new EntiteReference(Constants.Global.Global.IdDepartementCommercial, x.IdActeurJuridique));
+            result.Add(x.IdContactable, new EntiteReference(Constants.Global.TypeEntite.IdDepartementCommercial, x.IdActeurJuridique));
          }
 
          if (idsContactableList.Count == 0)
@@ -134,7 +134,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
          foreach (var x in q3)
          {
             idsContactableList.Remove(x.IdContactable);
-            result.Add(x.IdContactable, new EntiteReference(Constants.Global.Global.IdDepartementEditorial, x.IdDepartementEditorial));
+            result.Add(x.IdContactable, new EntiteReference(Constants.Global.TypeEntite.IdDepartementEditorial, x.IdDepartementEditorial));
          }
 
          if (idsContactableList.Count == 0)
@@ -153,7 +153,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
          foreach (var x in q4)
          {
             idsContactableList.Remove(x.IdContactable);
-            result.Add(x.IdContactable, new EntiteReference(Constants.Global.Global.IdMarque, x.IdMarque));
+            result.Add(x.IdContactable, new EntiteReference(Constants.Global.TypeEntite.IdMarque, x.IdMarque));
          }
 
          if (idsContactableList.Count == 0)
@@ -172,7 +172,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
          foreach (var x in q5)
          {
             idsContactableList.Remove(x.IdContactable);
-            result.Add(x.IdContactable, new EntiteReference(Constants.Global.Global.IdSerie, x.IdSerie));
+            result.Add(x.IdContactable, new EntiteReference(Constants.Global.TypeEntite.IdSerie, x.IdSerie));
          }
 
          if (idsContactableList.Count == 0)
@@ -192,13 +192,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
       /// </summary>
       internal SocieteListData GetContactListData(int idContact, RefonteDataContext rdc)
       {
-         var data = new SocieteListData(Constants.Global.Global.IdContact, idContact);
+         var data = new SocieteListData(Constants.Global.TypeEntite.IdContact, idContact);
 
          var dbContact = rdc.Contact_Contact.SingleOrDefault(x => x.Id == idContact);
 
          if (dbContact == null)
          {
-            data.NoCalipse = idContact.NoCalipse();
+            data.NoCalipse = Constants.Contact.Contact.NoCalipse(idContact);
             data.Libelle = "«" + data.NoCalipse + "»";
          }
          else
@@ -222,7 +222,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             }
             else
             {
-               data.Statut = Statut.Undefined;
+               data.Statut = Statut.Inconnu;
             }
          }
 
@@ -304,7 +304,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
          var q8 = rdc.Contact_Lien.Where(cl => cl.IdContact == idContact);
 
-         var overallStatut = Statut.Undefined;
+         var overallStatut = Statut.Inconnu;
 
          foreach (var y in q8)
          {
@@ -380,25 +380,25 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // NotSupportedException.
             switch (x.IdTypeEntite)
             {
-               case Constants.Global.Global.IdActeurJuridique:
+               case Constants.Global.TypeEntite.IdActeurJuridique:
                   idEntite = x.Societe_ActeurJuridique[0].Id;
                   break;
 
-               case Constants.Global.Global.IdDepartementCommercial:
+               case Constants.Global.TypeEntite.IdDepartementCommercial:
                   // Same rule as in GetEntiteReferences: a commercial department resolves to its
                   // legal actor id.
                   idEntite = x.Societe_DepartementCommercial[0].IdActeurJuridique;
                   break;
 
-               case Constants.Global.Global.IdDepartementEditorial:
+               case Constants.Global.TypeEntite.IdDepartementEditorial:
                   idEntite = x.Societe_DepartementEditorial[0].Id;
                   break;
 
-               case Constants.Global.Global.IdMarque:
+               case Constants.Global.TypeEntite.IdMarque:
                   idEntite = x.Societe_Marque[0].Id;
                   break;
 
-               case Constants.Global.Global.IdSerie:
+               case Constants.Global.TypeEntite.IdSerie:
                   idEntite = x.Serie_Serie[0].Id;
                   break;
 

@@ -2,20 +2,13 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Utility;
-using SynoVex.Utility.Time;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Helpers;
 using SynoVex.Welnolia.Refonte.Constants;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.Tools;
-using SynoVex.Welnolia.Refonte.Constants.TitreForme.SearchQueryConstants;
 using SynoVex.Welnolia.Refonte.Constants.Global;
-using SynoVex.Welnolia.Refonte.Search.Helpers;
 using SynoVex.Welnolia.Refonte.Search.TitreForme;
-using SynoVex.Welnolia.Refonte.DataLayer.Services.EntiteReference;
-using SynoVex.Welnolia.Refonte.Constants.Marque;
 using SynoVex.Welnolia.Refonte.Constants.Serie;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Serie;
 using SynoVex.Welnolia.Refonte.Constants.TitreForme;
@@ -58,26 +51,26 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 IDictionary<int, string[]> dictionnaireResult;
                 switch (entiteReferenceLibelleGroupByTypeEntite.Key)
                 {
-                    case TypeEntite.ActeurJuridique:
+                    case TypeEntite.IdActeurJuridique:
                         dictionnaireResult = ActeurJuridiqueDataService.GetAJLibelleReferenceActive(idList, rdc);
                         break;
-                    case TypeEntite.DroitCollection:
+                    case TypeEntite.IdDepartementCommercial:
                         dictionnaireResult = ActeurJuridiqueDataService.GetDCLibelleReferenceActive(idList, rdc);
                         break;
-                    case TypeEntite.DroitEdition:
+                    case TypeEntite.IdDepartementEditorial:
                         dictionnaireResult = ActeurJuridiqueDataService.GetDELibelleReferenceActive(idList, rdc);
                         break;
-                    case TypeEntite.Marque:
+                    case TypeEntite.IdMarque:
                         dictionnaireResult = MarqueDataService.GetLibelleReferenceActive(idList, rdc);
                         break;
-                    case TypeEntite.Serie:
+                    case TypeEntite.IdSerie:
                         // Series only return one title, so it fills both the label and the sort
                         // key; sorting series therefore uses the displayed title.
                         var dictionnarySerie = SerieDataService.GetIssnTitresAutorites(idList, rdc);
                         dictionnaireResult = dictionnarySerie.Keys
-                            .ToDictionary(id => id, id => new[] { dictionnarySerie[id][(int)SerieIssnTitreResult.TitreOuNeSerialInactif], dictionnarySerie[id][(int)SerieIssnTitreResult.TitreOuNeSerialInactif] });
+                            .ToDictionary(id => id, id => new[] { dictionnarySerie[id][1], dictionnarySerie[id][1] });
                         break;
-                    case TypeEntite.Titrailles:
+                    case TypeEntite.IdEnregistrement:
                         dictionnaireResult = m_EnregistrementDataService.GetTitrailleNativeAndSortString(idList, rdc);
                         break;
                     // Any entity type not handled here stops the whole call, even if the other
@@ -91,10 +84,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     string[] libelles = dictionnaireResult[er.EntiteReference.Id];
                     
                     // libelle
-                    er.Libelle = libelles[(int)LibelleType.Libelle];
+                    er.Libelle = libelles[0];
 
                     // tuple form classement
-                    libelleFormeClassement[er] = libelles[(int)LibelleType.FormeClassement];
+                    libelleFormeClassement[er] = libelles[1];
                 }
             }
             return libelleFormeClassement;

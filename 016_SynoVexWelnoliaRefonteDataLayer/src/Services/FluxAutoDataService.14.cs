@@ -1,4 +1,3 @@
-using PMR;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -9,7 +8,6 @@ using System.Transactions;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using Constantes = SynoVex.Utility.Constantes;
 
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services

@@ -4,22 +4,13 @@ using SynoVex.Welnolia.Refonte.Constants.FluxAuto;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Search;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.Search.DataContracts.Search;
-using SynoVex.Welnolia.Refonte.Shared.Conversion;
-using SynoVex.Utility.Files;
-using SynoVex.Utility.LinqHelper;
-using SynoVex.Utility.Logging;
-using SM = SynoVex.Welnolia.Refonte.DataContracts.Data.SM;
 using System;
 using System.Collections.Generic;
 using System.Data.Linq;
 using System.Linq;
 using System.Transactions;
-using Constantes = SynoVex.Welnolia.Refonte.DataContracts.Constantes;
 using IsolationLevel = System.Data.IsolationLevel;
-using SynoVex.Welnolia.Refonte.DataContracts.XL.Internal;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {

@@ -14,7 +14,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
     /// <summary>
     /// Read-only queries over paper auto-feed movements, using the caller's data context.
     /// </summary>
-    public class FluxAutoDataService
+    public partial class FluxAutoDataService
     {
         /// <summary>
         /// Returns an empty list when the file has no movements.

@@ -10,7 +10,7 @@ using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
-    public class FluxAutoDataService
+    public partial class FluxAutoDataService
     {
         /// <summary>
         /// Returns one item per movement of the file, each stamped with pidlot; the query runs

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
-using SynoVex.Welnolia.Refonte.DataContracts.Search.Helpers;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Utility;
 
@@ -10,8 +9,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
     public partial class FluxAutoDataService
     {
-        private readonly EnregistrementDataService m_EnregistrementDataService;
-
         public IDictionary<int, DescriptionEnregistrementData> GetDescriptionEnregistrementListData(IEnumerable<int> idsEnregistrement, RefonteDataContext rdc)
         {
             var enregistrementDataById = m_EnregistrementDataService.GetEnregistrementListData(idsEnregistrement, rdc, false, null);

@@ -5,29 +5,18 @@ using System.Linq.Expressions;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Referentiels;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Evenement;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Lot;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Notice;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Personne;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Referentiel;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Serie;
-using SynoVex.Welnolia.Refonte.DataLayer.Adapters;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.FluxAuto;
 using SynoVex.Welnolia.Refonte.Search.Lot;
 using SynoVex.Welnolia.Refonte.Shared.Extensions;
-using SynoVex.Welnolia.Refonte.DataLayer.Extensions;
-using SynoVex.Welnolia.Refonte.Search.Exceptions;
 using SynoVex.Utility;
 using LinqKit;
 using System.Globalization;
-using SynoVex.Welnolia.Refonte.Domaine.Publique.Enumerations;
-using SynoVex.Welnolia.Refonte.Shared.Statistics.SLA;
-using SynoVex.Welnolia.Refonte.Shared.Statistics.SLA.Providers;
-using static SynoVex.Welnolia.Refonte.Domaine.Publique.Constants.OnixCodeListe29Codes;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {

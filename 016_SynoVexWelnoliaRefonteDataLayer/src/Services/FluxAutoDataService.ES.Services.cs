@@ -2,18 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Synovex.Welnolia.Refonte.Shared.Trace;
-using Synovex.Welnolia.Refonte.Shared.Exception;
-using SynoVex.Welnolia.Refonte.Shared.Common;
 
 using SynoVex.Welnolia.Refonte.Search.FluxAuto;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Utility;
 
-using synovex.welnolia.cache;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using System.Transactions;
 using System.Collections.Concurrent;

@@ -1,9 +1,6 @@
 using System.Linq;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Flux;
-using SynoVex.Welnolia.Refonte.DataContracts.WSEvents;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.Shared.Web.Error;
 
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services

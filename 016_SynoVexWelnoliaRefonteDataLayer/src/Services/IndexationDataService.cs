@@ -82,6 +82,16 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             return GetClilFel(qEEAN, rdc);
         }
 
+        /// <summary>(IdEnregistrement, EAN, CLIL linked to the record or null) for each EAN row selected.</summary>
+        private IEnumerable<Tuple<int, string, CLIL>> GetClilFel(IQueryable<Enregistrement_EAN> qEEAN, RefonteDataContext rdc)
+        {
+            var rows = (from eean in qEEAN
+                        join lc in rdc.Enregistrement_LiaisonCLIL on eean.IdEnregistrement equals lc.IdEnregistrement into lcs
+                        from lc in lcs.DefaultIfEmpty()
+                        select new { eean.IdEnregistrement, eean.EAN, IdCLIL = (int?)lc.IdCLIL }).ToList();
+            return rows.Select(r => Tuple.Create(r.IdEnregistrement, r.EAN, r.IdCLIL.HasValue ? GetCLIL(r.IdCLIL.Value) : null));
+        }
+
         #endregion
     }
 }

@@ -2,7 +2,6 @@ using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.Constants.Societe;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Document;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.GestionHelpers;
@@ -76,7 +75,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
           from lm in rdc.Societe_LibelleMarque
           where idsChunk.Contains(lm.Societe_AppellationMarque.IdMarque)
           where lm.Societe_AppellationMarque.DateFin == ""
-          where lm.IdTypeLibelle == (int)Linq.TypeLibelle.EnumType.FormeOfficielle
+          where lm.IdTypeLibelle == Constants.Societe.TypeLibelle.IdReference
           select new
                    {
                      lm.Societe_AppellationMarque.IdMarque,
@@ -106,7 +105,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
           from lm in rdc.Societe_LibelleMarque
           where idsChunk.Contains(lm.Societe_AppellationMarque.IdMarque)
           where lm.Societe_AppellationMarque.DateFin == ""
-          where lm.IdTypeLibelle == (int)Linq.TypeLibelle.EnumType.FormeOfficielle
+          where lm.IdTypeLibelle == Constants.Societe.TypeLibelle.IdReference
           select new
           {
             lm.Societe_AppellationMarque.IdMarque,
@@ -137,7 +136,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             from lm in rdc.Societe_LibelleMarque
             where idsChunk.Contains(lm.Societe_AppellationMarque.IdMarque)
             where lm.Societe_AppellationMarque.DateFin == ""
-            where lm.IdTypeLibelle == (int)Linq.TypeLibelle.EnumType.FormeOfficielle
+            where lm.IdTypeLibelle == Constants.Societe.TypeLibelle.IdReference
             select new
                    {
                      lm.Societe_AppellationMarque.IdMarque,
@@ -166,7 +165,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
           from lm in rdc.Societe_LibelleMarque
           where idsChunk.Contains(lm.Societe_AppellationMarque.IdMarque)
           where lm.Societe_AppellationMarque.DateFin == ""
-          where lm.IdTypeLibelle == (int)Linq.TypeLibelle.EnumType.FormeOfficielle
+          where lm.IdTypeLibelle == Constants.Societe.TypeLibelle.IdReference
           select new
           {
             lm.Societe_AppellationMarque.IdMarque,
@@ -308,7 +307,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
       {
         // Keeps only segments whose sequence does not come from the French agency and that are
         // flagged for sending to the international agency.
-        query = query.Where(slmsi => slmsi.Velralor_SegmentISBN.Velralor_SequenceISBN.PourVELRALOR != (byte)SourceISBN.EnumValue.Agence_francaise && slmsi.EnvoyerAgenceInternationale); 
+        query = query.Where(slmsi => slmsi.Velralor_SegmentISBN.Velralor_SequenceISBN.PourVELRALOR != 0 && slmsi.EnvoyerAgenceInternationale); 
       }
 
       // Ordering by Code keeps each brand's segments in code order, because rows are appended as
@@ -362,7 +361,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
     internal SocieteListData GetMarqueListData(int idMarque, RefonteDataContext rdc)
     {
-      SocieteListData data = new SocieteListData((byte)Global.Entity.EnumValue.Marque, idMarque);
+      SocieteListData data = new SocieteListData(TypeEntite.IdMarque, idMarque);
       data.NoCalipse = Marque.NoCalipse(idMarque);
 
       // FirstOrDefault yields null both when nobody follows the brand and when the brand does not
@@ -400,7 +399,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                   &&
                                   slm.Societe_AppellationMarque.DateFin == ""
                                   &&
-                                  slm.IdTypeLibelle == (int)Linq.TypeLibelle.EnumType.FormeOfficielle
+                                  slm.IdTypeLibelle == Constants.Societe.TypeLibelle.IdReference
                             select slm.FormeLongue).FirstOrDefault();
       if (formeLongue != null)
       {
@@ -478,7 +477,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
       int idActeurJuridique = dbEntity.IdActeurJuridiqueProprietaire;
       // Indexing is safe because GetAJLibelleReferenceActive is expected to fill every requested
       // id, like the lookups in this class.
-      string acteurJuridiqueProprietaire = ActeurJuridiqueDataService.GetAJLibelleReferenceActive(new List<int>(1) { idActeurJuridique }, rdc)[idActeurJuridique][(int)ActeurJuridiqueData.LibelleField.FormeLongue];
+      string acteurJuridiqueProprietaire = ActeurJuridiqueDataService.GetAJLibelleReferenceActive(new List<int>(1) { idActeurJuridique }, rdc)[idActeurJuridique][0];
       result.ActeurJuridiqueProprietaire = IdLibelle.New(idActeurJuridique, acteurJuridiqueProprietaire);
       result.IdCategorieJuridiqueActeurJuridiqueProprietaire = dbEntity.Societe_ActeurJuridique.IdCategorieJuridique;
 
@@ -486,7 +485,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
       if(dbEntity.IdDepartementEditorial != null)
       {
         int idActeurJuridiqueDepartementEditorial = dbEntity.IdDepartementEditorial.Value;
-        string departementEditorial = ActeurJuridiqueDataService.GetDELibelleReferenceActive(new List<int>(1) { idActeurJuridiqueDepartementEditorial }, rdc)[idActeurJuridiqueDepartementEditorial][(int)ActeurJuridiqueData.LibelleField.FormeLongue];
+        string departementEditorial = ActeurJuridiqueDataService.GetDELibelleReferenceActive(new List<int>(1) { idActeurJuridiqueDepartementEditorial }, rdc)[idActeurJuridiqueDepartementEditorial][0];
         result.DepartementEditorial = IdLibelle.New(idActeurJuridiqueDepartementEditorial, departementEditorial);
       }
 
@@ -519,7 +518,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
           currentAppellation.FormeClassement = appellationMarque.FormeClassement;
         }
 
-        LibelleData libelleData = new LibelleData();
+        DataContracts.Data.Societe.LibelleData libelleData = new DataContracts.Data.Societe.LibelleData();
         currentAppellation.Libelles.Add(libelleData);
         libelleData.TypeLibelle = m_SocieteDataService.GetTypeLibelle(libelleMarque.IdTypeLibelle);
         libelleData.FormeLongue = libelleMarque.FormeLongue;
@@ -527,7 +526,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         libelleData.Pays = m_GlobalDataService.GetLocaliteIf(libelleMarque.IdLocalitePays);
 
         // If several active official names exist, the last row read wins.
-        if (appellationMarque.DateFin == "" && libelleMarque.IdTypeLibelle == (int)Linq.TypeLibelle.EnumType.FormeOfficielle)
+        if (appellationMarque.DateFin == "" && libelleMarque.IdTypeLibelle == Constants.Societe.TypeLibelle.IdReference)
         {
           historiqueFormeLongueActive = libelleMarque.FormeLongue;
         }

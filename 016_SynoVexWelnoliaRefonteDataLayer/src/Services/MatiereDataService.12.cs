@@ -116,7 +116,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                 }
                                 else
                                 {
-                                    searchFormes.sourceFormeAutorité = Source.Welnolia;
+                                    searchFormes.sourceFormeAutorité = Constants.Global.Source.Welnolia;
                                     searchFormes.isComposite = formeWelnoliaToExisteSubdivision(f);
                                     searchFormes.sortFormes = formeWelnoliaToFormesSort(f);
                                     isFormeAutoriteSet = true;
@@ -126,7 +126,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             var searchForme = new SearchFormes.Forme
                             {
                                 idForme = formeWelnoliaToIdForme(f),
-                                source = Source.Welnolia,
+                                source = Constants.Global.Source.Welnolia,
                                 idTypeForme = idTypeForme,
                                 forme = formeWelnoliaToFormeNormee(f),
                                 qualificatifs = null
@@ -150,7 +150,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                 }
                                 else
                                 {
-                                    searchFormes.sourceFormeAutorité = Source.ObvoLio;
+                                    searchFormes.sourceFormeAutorité = Constants.Global.Source.ObvoLio;
                                     searchFormes.isComposite = f.ExisteSubdivision;
                                     searchFormes.sortFormes = ObvoLioFormeUtils.SortFormesFromObvoLioFormeXml(f.Code, f.Forme, f.Subdivision, false);
                                     isFormeAutoriteSet = true;
@@ -160,7 +160,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             var searchForme = new SearchFormes.Forme
                             {
                                 idForme = f.Id,
-                                source = Source.ObvoLio,
+                                source = Constants.Global.Source.ObvoLio,
                                 idTypeForme = idTypeForme,
                                 forme = ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(f.Code, f.Forme, f.Subdivision, false),
                                 qualificatifs = null

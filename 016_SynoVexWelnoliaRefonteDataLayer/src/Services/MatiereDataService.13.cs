@@ -76,11 +76,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         var typeForme = oeuvreForme.IdTypeForme;
                         // Every principal form after the first is downgraded to ADD, so each work
                         // exports at most one principal form.
-                        if (typeForme == (byte)Constants.TypeForme.PRIN)
+                        if (typeForme == Constants.Global.TypeForme.IdAutorite)
                         {
                             if (oeuvreFormePresente)
                             {
-                                typeForme = (byte)Constants.TypeForme.ADD;
+                                typeForme = Constants.Global.TypeForme.IdRejetee;
                             }
                             else
                                 oeuvreFormePresente = true;
@@ -104,11 +104,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     foreach (ObvoLio_OeuvreForme obvolioOeuvreFormes in oeuvreFormes)
                     {
                         var typeForme = obvolioOeuvreFormes.IdTypeForme;
-                        if (typeForme == (byte)Constants.TypeForme.PRIN)
+                        if (typeForme == Constants.Global.TypeForme.IdAutorite)
                         {
                             if (oeuvreFormePresente)
                             {
-                                typeForme = (byte)Constants.TypeForme.ADD;
+                                typeForme = Constants.Global.TypeForme.IdRejetee;
                             }
                             else
                                 oeuvreFormePresente = true;
@@ -119,7 +119,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             idTypeForme = typeForme,
                             formeNormee = ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(obvolioOeuvreFormes.Code, obvolioOeuvreFormes.Forme, obvolioOeuvreFormes.Subdivision),
                             formeNormeeLight = obvolioOeuvreFormes.FormeNormeeLight,
-                            formeNormeeTete = ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(obvolioOeuvreFormes.Code, obvolioOeuvreFormes.Forme),
+                            formeNormeeTete = ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(obvolioOeuvreFormes.Code, obvolioOeuvreFormes.Forme, null),
                             forme = obvolioOeuvreFormes.Forme,
                             subdivision = obvolioOeuvreFormes.Subdivision,
                             obvolioCode = (byte)obvolioOeuvreFormes.Code

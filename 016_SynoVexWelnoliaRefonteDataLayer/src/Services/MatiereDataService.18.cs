@@ -4,11 +4,8 @@ using System.Linq;
 using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
-using SynoVex.Welnolia.Refonte.DataLayer.DataLogic;
-using SynoVex.Welnolia.Refonte.DataLayer.DataServices;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers;
-using SynoVex.Welnolia.Refonte.Shared.Search;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility;
 
@@ -18,7 +15,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
     /// <summary>
     /// Service d'accès aux vedettes
     /// </summary>
-    public class MatiereDataService : MatiereTableData
+    public partial class MatiereDataService : MatiereTableData
     {
         /// <summary>
         /// Adds the chronological forms, the library record id and the ARK to entries that already

@@ -59,7 +59,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             data.EnregistrementsLies = irqs.ToList().
                 Select(x => Refonte.Constants.Enregistrement.Enregistrement.NoCalipse(x.IdEnregistrement, x.ContenuCoffret)).Distinct().ToList();
             
-            if (matiereListData.IdCategorie == (int)CategorieAutoriteType.PERSONNE)
+            if (matiereListData.IdCategorie == Constants.Matiere.Categorie.IdNomPersonne)
             {
                 // Single() throws when the person is missing or duplicated. That keeps the
                 // authority and its person record in a one-to-one match.
@@ -91,7 +91,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     // order. The local forms are appended after them.
                     foreach (ObvoLio_PersonneForme pf in obvolioPersonne.ObvoLio_PersonneForme.OrderBy(pf => pf.Id))
                     {
-                        if (pf.IdTypeForme == (int)TypeForme.Autorise)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                         {
                             data.FormesAutorites.Add(pf.FormeNormee);
                             // If several authorised forms exist, the last one read sets the
@@ -99,9 +99,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             // form's flag wins.
                             data.ExisteSubdivisionSurAutorite = pf.ExisteSubdivision;
                         }
-                        if (pf.IdTypeForme == (int)TypeForme.Rejetee)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdRejetee)
                             data.FormesRejetees.Add(pf.FormeNormee);
-                        if (pf.IdTypeForme == (int)TypeForme.Parallele)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdParallele)
                             data.FormesParalleles.Add(pf.FormeNormee);
                     }
                 }
@@ -110,14 +110,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // appears in both. A form present in both places is listed twice.
                 foreach (Personne_Forme pf in personne.Personne_Forme)
                 {
-                    if (pf.IdTypeForme == (int)TypeForme.Autorise)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                     {
                         data.FormesAutorites.Add(pf.FormeNormee);
                         data.ExisteSubdivisionSurAutorite = pf.ExisteSubdivision;
                     }
-                    if (pf.IdTypeForme == (int)TypeForme.Rejetee)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdRejetee)
                         data.FormesRejetees.Add(pf.FormeNormee);
-                    if (pf.IdTypeForme == (int)TypeForme.Parallele)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdParallele)
                         data.FormesParalleles.Add(pf.FormeNormee);
                 }
 
@@ -129,7 +129,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 data.SetGestionData(personne, rdc.Personne_Historique, ph => ph.IdPersonne == personne.Id);
                 data.SetBlockGestionDataList(m_PersonneDataService.m_BlockGestionList, rdc.Personne_Gestion, pg => pg.IdPersonne == personne.Id);
             }
-            else if (matiereListData.IdCategorie == (int)CategorieAutoriteType.COLLECTIVITE)
+            else if (matiereListData.IdCategorie == Constants.Matiere.Categorie.IdCollectivite)
             {
                 // Same one-to-one rule as for persons. Single() throws if the organisation row is
                 // missing or duplicated.
@@ -154,28 +154,28 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
                     foreach (ObvoLio_CollectiviteForme pf in obvolioCollectivite.ObvoLio_CollectiviteForme.OrderBy(pf => pf.Id))
                     {
-                        if (pf.IdTypeForme == (int)TypeForme.Autorise)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                         {
                             data.FormesAutorites.Add(pf.FormeNormee);
                             data.ExisteSubdivisionSurAutorite = pf.ExisteSubdivision;
                         }
-                        if (pf.IdTypeForme == (int)TypeForme.Rejetee)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdRejetee)
                             data.FormesRejetees.Add(pf.FormeNormee);
-                        if (pf.IdTypeForme == (int)TypeForme.Parallele)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdParallele)
                             data.FormesParalleles.Add(pf.FormeNormee);
                     }
                 }
 
                 foreach (Collectivite_Forme pf in collectivite.Collectivite_Forme)
                 {
-                    if (pf.IdTypeForme == (int)TypeForme.Autorise)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                     {
                         data.FormesAutorites.Add(pf.FormeNormee);
                         data.ExisteSubdivisionSurAutorite = pf.ExisteSubdivision;
                     }
-                    if (pf.IdTypeForme == (int)TypeForme.Rejetee)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdRejetee)
                         data.FormesRejetees.Add(pf.FormeNormee);
-                    if (pf.IdTypeForme == (int)TypeForme.Parallele)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdParallele)
                         data.FormesParalleles.Add(pf.FormeNormee);
                 }
 
@@ -187,7 +187,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 data.SetGestionData(collectivite, rdc.Collectivite_Historique, ch => ch.IdCollectivite == collectivite.Id);
                 data.SetBlockGestionDataList(m_CollectiviteDataService.m_BlockGestionList, rdc.Collectivite_Gestion, cg => cg.IdCollectivite == collectivite.Id);
             }
-            else if (matiereListData.IdCategorie == (int)CategorieAutoriteType.GEOGRAPHIQUE)
+            else if (matiereListData.IdCategorie == Constants.Matiere.Categorie.IdNomGeographique)
             {
                 // Places, topics, genres and periods all take their link from ObvoLio_Matiere, each
                 // through its own navigation property. No ISNI is set for these categories.
@@ -213,14 +213,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     data.NoteApplicationObvoLio = obvolioMatiere.NoteApplication;
                     foreach (ObvoLio_MatiereForme pf in obvolioMatiere.ObvoLio_MatiereForme.OrderBy(pf => pf.Id))
                     {
-                        if (pf.IdTypeForme == (int)TypeForme.Autorise)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                         {
                             data.FormesAutorites.Add(pf.FormeNormee);
                             data.ExisteSubdivisionSurAutorite = pf.ExisteSubdivision;
                         }
-                        if (pf.IdTypeForme == (int)TypeForme.Rejetee)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdRejetee)
                             data.FormesRejetees.Add(pf.FormeNormee);
-                        if (pf.IdTypeForme == (int)TypeForme.Parallele)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdParallele)
                             data.FormesParalleles.Add(pf.FormeNormee);
                     }
                 }
@@ -229,21 +229,21 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // column.
                 foreach (Matiere_GeographiqueForme pf in geographique.Matiere_GeographiqueForme)
                 {
-                    if (pf.IdTypeForme == (int)TypeForme.Autorise)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                     {
                         data.FormesAutorites.Add(pf.GetFormeNormee());
                         data.ExisteSubdivisionSurAutorite = pf.ExisteSubdivision;
                     }
-                    if (pf.IdTypeForme == (int)TypeForme.Rejetee)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdRejetee)
                         data.FormesRejetees.Add(pf.GetFormeNormee());
-                    if (pf.IdTypeForme == (int)TypeForme.Parallele)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdParallele)
                         data.FormesParalleles.Add(pf.GetFormeNormee());
                 }
                 data.SetCreationMiseAJour(geographique);
                 data.SetGestionData(geographique, rdc.Matiere_GeographiqueHistorique, mgh => mgh.IdGeographique == geographique.Id);
                 data.SetBlockGestionDataList(m_BlockGestionGeographiqueList, rdc.Matiere_GeographiqueGestion, mgg => mgg.IdGeographique == geographique.Id);
             }
-            else if (matiereListData.IdCategorie == (int)CategorieAutoriteType.TERMECOMMUN)
+            else if (matiereListData.IdCategorie == Constants.Matiere.Categorie.IdNomCommun)
             {
                 Matiere_NomCommun nomCommun = rdc.Matiere_NomCommun.Where(e => e.Matiere_AutoriteNomCommun.IdAutorite == matiere.Id).Single();
 
@@ -265,35 +265,35 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     data.HasGenreForme = obvolioMatiere.HasGenreForme;
                     foreach (ObvoLio_MatiereForme pf in obvolioMatiere.ObvoLio_MatiereForme.OrderBy(pf => pf.Id))
                     {
-                        if (pf.IdTypeForme == (int)TypeForme.Autorise)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                         {
                             data.FormesAutorites.Add(pf.FormeNormee);
                             data.ExisteSubdivisionSurAutorite = pf.ExisteSubdivision;
                         }
-                        if (pf.IdTypeForme == (int)TypeForme.Rejetee)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdRejetee)
                             data.FormesRejetees.Add(pf.FormeNormee);
-                        if (pf.IdTypeForme == (int)TypeForme.Parallele)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdParallele)
                             data.FormesParalleles.Add(pf.FormeNormee);
                     }
                 }
 
                 foreach (Matiere_NomCommunForme pf in nomCommun.Matiere_NomCommunForme)
                 {
-                    if (pf.IdTypeForme == (int)TypeForme.Autorise)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                     {
                         data.FormesAutorites.Add(pf.GetFormeNormee());
                         data.ExisteSubdivisionSurAutorite = pf.ExisteSubdivision;
                     }
-                    if (pf.IdTypeForme == (int)TypeForme.Rejetee)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdRejetee)
                         data.FormesRejetees.Add(pf.GetFormeNormee());
-                    if (pf.IdTypeForme == (int)TypeForme.Parallele)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdParallele)
                         data.FormesParalleles.Add(pf.GetFormeNormee());
                 }
                 data.SetCreationMiseAJour(nomCommun);
                 data.SetGestionData(nomCommun, rdc.Matiere_NomCommunHistorique, mnch => mnch.IdNomCommun == nomCommun.Id);
                 data.SetBlockGestionDataList(m_BlockGestionNomCommunList, rdc.Matiere_NomCommunGestion, mncg => mncg.IdNomCommun == nomCommun.Id);
             }
-            else if (matiereListData.IdCategorie == (int)CategorieAutoriteType.GENREFORME)
+            else if (matiereListData.IdCategorie == Constants.Matiere.Categorie.IdGenreForme)
             {
                 Matiere_GenreForme genreForme = rdc.Matiere_GenreForme.Where(e => e.Matiere_AutoriteGenreForme.IdAutorite == matiere.Id).Single();
 
@@ -315,35 +315,35 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     data.HasGenreForme = obvolioMatiere.HasGenreForme;
                     foreach (ObvoLio_MatiereForme pf in obvolioMatiere.ObvoLio_MatiereForme.OrderBy(pf => pf.Id))
                     {
-                        if (pf.IdTypeForme == (int)TypeForme.Autorise)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                         {
                             data.FormesAutorites.Add(pf.FormeNormee);
                             data.ExisteSubdivisionSurAutorite = pf.ExisteSubdivision;
                         }
-                        if (pf.IdTypeForme == (int)TypeForme.Rejetee)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdRejetee)
                             data.FormesRejetees.Add(pf.FormeNormee);
-                        if (pf.IdTypeForme == (int)TypeForme.Parallele)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdParallele)
                             data.FormesParalleles.Add(pf.FormeNormee);
                     }
                 }
 
                 foreach (Matiere_GenreFormeForme pf in genreForme.Matiere_GenreFormeForme)
                 {
-                    if (pf.IdTypeForme == (int)TypeForme.Autorise)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                     {
                         data.FormesAutorites.Add(pf.GetFormeNormee());
                         data.ExisteSubdivisionSurAutorite = pf.ExisteSubdivision;
                     }
-                    if (pf.IdTypeForme == (int)TypeForme.Rejetee)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdRejetee)
                         data.FormesRejetees.Add(pf.GetFormeNormee());
-                    if (pf.IdTypeForme == (int)TypeForme.Parallele)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdParallele)
                         data.FormesParalleles.Add(pf.GetFormeNormee());
                 }
                 data.SetCreationMiseAJour(genreForme);
                 data.SetGestionData(genreForme, rdc.Matiere_GenreFormeHistorique, mnch => mnch.IdGenreForme == genreForme.Id);
                 data.SetBlockGestionDataList(m_BlockGestionGenreFormeList, rdc.Matiere_GenreFormeGestion, mncg => mncg.IdGenreForme == genreForme.Id);
             }
-            else if (matiereListData.IdCategorie == (int)CategorieAutoriteType.CHRONOLOGIQUE)
+            else if (matiereListData.IdCategorie == Constants.Matiere.Categorie.IdChronologique)
             {
                 Matiere_Chronologique chronologique = rdc.Matiere_Chronologique.Where(e => e.Matiere_AutoriteChronologique.IdAutorite == matiere.Id).Single();
 
@@ -365,35 +365,35 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     data.HasGenreForme = obvolioMatiere.HasGenreForme;
                     foreach (ObvoLio_MatiereForme pf in obvolioMatiere.ObvoLio_MatiereForme.OrderBy(pf => pf.Id))
                     {
-                        if (pf.IdTypeForme == (int)TypeForme.Autorise)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                         {
                             data.FormesAutorites.Add(pf.FormeNormee);
                             data.ExisteSubdivisionSurAutorite = pf.ExisteSubdivision;
                         }
-                        if (pf.IdTypeForme == (int)TypeForme.Rejetee)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdRejetee)
                             data.FormesRejetees.Add(pf.FormeNormee);
-                        if (pf.IdTypeForme == (int)TypeForme.Parallele)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdParallele)
                             data.FormesParalleles.Add(pf.FormeNormee);
                     }
                 }
 
                 foreach (Matiere_ChronologiqueForme pf in chronologique.Matiere_ChronologiqueForme)
                 {
-                    if (pf.IdTypeForme == (int)TypeForme.Autorise)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                     {
                         data.FormesAutorites.Add(pf.GetFormeNormee());
                         data.ExisteSubdivisionSurAutorite = pf.ExisteSubdivision;
                     }
-                    if (pf.IdTypeForme == (int)TypeForme.Rejetee)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdRejetee)
                         data.FormesRejetees.Add(pf.GetFormeNormee());
-                    if (pf.IdTypeForme == (int)TypeForme.Parallele)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdParallele)
                         data.FormesParalleles.Add(pf.GetFormeNormee());
                 }
                 data.SetCreationMiseAJour(chronologique);
                 data.SetGestionData(chronologique, rdc.Matiere_ChronologiqueHistorique, mch => mch.IdChronologique == chronologique.Id);
                 data.SetBlockGestionDataList(m_BlockGestionChronologiqueList, rdc.Matiere_ChronologiqueGestion, mcg => mcg.IdChronologique == chronologique.Id);
             }
-            else if (matiereListData.IdCategorie == (int)CategorieAutoriteType.OEUVRE)
+            else if (matiereListData.IdCategorie == Constants.Matiere.Categorie.IdOeuvre)
             {
                 Matiere_Oeuvre oeuvre = rdc.Matiere_Oeuvre.Where(e => e.Matiere_AutoriteOeuvre.IdAutorite == matiere.Id).Single();
 
@@ -403,7 +403,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // OeuvreLie is set only when a related work exists. Otherwise it keeps its
                 // default.
                 if (oeuvre.IdOeuvreLie != null)
-                    data.OeuvreLie = Oeuvre.NoCalipse((int)oeuvre.IdOeuvreLie);
+                    data.OeuvreLie = Constants.Oeuvre.Oeuvre.NoCalipse((int)oeuvre.IdOeuvreLie);
 
                 data.UniformeTextuelle = oeuvre.UniformeTextuelle;
 
@@ -423,35 +423,35 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     data.NoteApplicationObvoLio = obvolioMatiere.NoteApplication;
                     foreach (ObvoLio_OeuvreForme pf in obvolioMatiere.ObvoLio_OeuvreForme.OrderBy(pf => pf.Id))
                     {
-                        if (pf.IdTypeForme == (int)TypeForme.Autorise)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                         {
                             data.FormesAutorites.Add(pf.FormeNormee);
                             data.ExisteSubdivisionSurAutorite = pf.ExisteSubdivision;
                         }
-                        if (pf.IdTypeForme == (int)TypeForme.Rejetee)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdRejetee)
                             data.FormesRejetees.Add(pf.FormeNormee);
-                        if (pf.IdTypeForme == (int)TypeForme.Parallele)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdParallele)
                             data.FormesParalleles.Add(pf.FormeNormee);
                     }
                 }
 
                 foreach (Matiere_OeuvreForme pf in oeuvre.Matiere_OeuvreForme)
                 {
-                    if (pf.IdTypeForme == (int)TypeForme.Autorise)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                     {
                         data.FormesAutorites.Add(pf.GetFormeNormee());
                         data.ExisteSubdivisionSurAutorite = pf.ExisteSubdivision;
                     }
-                    if (pf.IdTypeForme == (int)TypeForme.Rejetee)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdRejetee)
                         data.FormesRejetees.Add(pf.GetFormeNormee());
-                    if (pf.IdTypeForme == (int)TypeForme.Parallele)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdParallele)
                         data.FormesParalleles.Add(pf.GetFormeNormee());
                 }
                 data.SetCreationMiseAJour(oeuvre);
                 data.SetGestionData(oeuvre, rdc.Matiere_OeuvreHistorique, moh => moh.IdOeuvre == oeuvre.Id);
                 data.SetBlockGestionDataList(m_BlockGestionOeuvreList, rdc.Matiere_OeuvreGestion, mog => mog.IdOeuvre == oeuvre.Id);
             }
-            else if (matiereListData.IdCategorie == (int)CategorieAutoriteType.SERIE)
+            else if (matiereListData.IdCategorie == Constants.Matiere.Categorie.IdSerie)
             {
                 Matiere_Serie serie = rdc.Matiere_Serie.Where(e => e.Matiere_AutoriteSerie.IdAutorite == matiere.Id).Single();
 
@@ -461,7 +461,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // SerieLie is set only when a related series exists. Otherwise it keeps its
                 // default.
                 if (serie.IdSerieLie != null)
-                    data.SerieLie = Serie.NoCalipse((int)serie.IdSerieLie);
+                    data.SerieLie = Constants.Serie.Serie.NoCalipse((int)serie.IdSerieLie);
 
                 // The link for series comes from ObvoLio_Titre.
                 ObvoLio_Titre obvolioMatiere = rdc.ObvoLio_Titre.Where(e => e.Matiere_SerieNoticeObvoLio != null && e.Matiere_SerieNoticeObvoLio.IdSerie == serie.Id).SingleOrDefault();
@@ -478,28 +478,28 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     data.NoteApplicationObvoLio = obvolioMatiere.NoteApplication;
                     foreach (ObvoLio_TitreForme pf in obvolioMatiere.ObvoLio_TitreForme.OrderBy(pf => pf.Id))
                     {
-                        if (pf.IdTypeForme == (int)TypeForme.Autorise)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                         {
                             data.FormesAutorites.Add(pf.FormeNormee);
                             data.ExisteSubdivisionSurAutorite = pf.ExisteSubdivision;
                         }
-                        if (pf.IdTypeForme == (int)TypeForme.Rejetee)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdRejetee)
                             data.FormesRejetees.Add(pf.FormeNormee);
-                        if (pf.IdTypeForme == (int)TypeForme.Parallele)
+                        if (pf.IdTypeForme == Constants.Global.TypeForme.IdParallele)
                             data.FormesParalleles.Add(pf.FormeNormee);
                     }
                 }
 
                 foreach (Matiere_SerieForme pf in serie.Matiere_SerieForme)
                 {
-                    if (pf.IdTypeForme == (int)TypeForme.Autorise)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                     {
                         data.FormesAutorites.Add(pf.GetFormeNormee());
                         data.ExisteSubdivisionSurAutorite = pf.ExisteSubdivision;
                     }
-                    if (pf.IdTypeForme == (int)TypeForme.Rejetee)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdRejetee)
                         data.FormesRejetees.Add(pf.GetFormeNormee());
-                    if (pf.IdTypeForme == (int)TypeForme.Parallele)
+                    if (pf.IdTypeForme == Constants.Global.TypeForme.IdParallele)
                         data.FormesParalleles.Add(pf.GetFormeNormee());
                 }
                 data.SetCreationMiseAJour(serie);

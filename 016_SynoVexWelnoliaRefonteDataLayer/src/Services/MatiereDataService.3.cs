@@ -75,35 +75,35 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				{
 					// Each category is filled only for its own ids; a subject whose category
 					// matches none of these keeps only the common fields.
-					var ids = a.Where(mm => mm.IdCategorie == (int)eCategorieMatiere.PP).Select(mm => mm.Id).ToArray();
+					var ids = a.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdNomPersonne).Select(mm => mm.Id).ToArray();
 					FillMatiereSearchDataPP(returnObj, ids, forSearchEngine, rdc);
 				}
 				{
-					var ids = a.Where(mm => mm.IdCategorie == (int)eCategorieMatiere.CL).Select(mm => mm.Id).ToArray();
+					var ids = a.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdCollectivite).Select(mm => mm.Id).ToArray();
 					FillMatiereSearchDataCL(returnObj, ids, forSearchEngine, rdc);
 				}
 				{
-					var ids = a.Where(mm => mm.IdCategorie == (int)eCategorieMatiere.OEU).Select(mm => mm.Id).ToArray();
+					var ids = a.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdOeuvre).Select(mm => mm.Id).ToArray();
 					FillMatiereSearchDataOEU(returnObj, ids, forSearchEngine, rdc);
 				}
 				{
-					var ids = a.Where(mm => mm.IdCategorie == (int)eCategorieMatiere.SER).Select(mm => mm.Id).ToArray();
+					var ids = a.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdSerie).Select(mm => mm.Id).ToArray();
 					FillMatiereSearchDataSER(returnObj, ids, forSearchEngine, rdc);
 				}
 				{
-					var ids = a.Where(mm => mm.IdCategorie == (int)eCategorieMatiere.GEO).Select(mm => mm.Id).ToArray();
+					var ids = a.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdNomGeographique).Select(mm => mm.Id).ToArray();
 					FillMatiereSearchDataGEO(returnObj, ids, forSearchEngine, rdc);
 				}
 				{
-					var ids = a.Where(mm => mm.IdCategorie == (int)eCategorieMatiere.NC).Select(mm => mm.Id).ToArray();
+					var ids = a.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdNomCommun).Select(mm => mm.Id).ToArray();
 					FillMatiereSearchDataNC(returnObj, ids, forSearchEngine, rdc);
 				}
 				{
-					var ids = a.Where(mm => mm.IdCategorie == (int)eCategorieMatiere.GF).Select(mm => mm.Id).ToArray();
+					var ids = a.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdGenreForme).Select(mm => mm.Id).ToArray();
 					FillMatiereSearchDataGF(returnObj, ids, forSearchEngine, rdc);
 				}
 				{
-					var ids = a.Where(mm => mm.IdCategorie == (int)eCategorieMatiere.CHR).Select(mm => mm.Id).ToArray();
+					var ids = a.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdChronologique).Select(mm => mm.Id).ToArray();
 					FillMatiereSearchDataCHR(returnObj, ids, forSearchEngine, rdc);
 				}
 

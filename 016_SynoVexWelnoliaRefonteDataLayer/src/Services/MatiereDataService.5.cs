@@ -6,18 +6,13 @@ using System.Linq.Expressions;
 
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
-using SynoVex.Welnolia.Refonte.DataContracts.Exception;
-using SynoVex.Welnolia.Refonte.DataContracts.Services;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
-using SynoVex.Welnolia.Refonte.DataLayer.Extensions;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 
 using C = SynoVex.Welnolia.Refonte.Constants;
 using CC = SynoVex.Welnolia.Refonte.Constants.Collectivite;
-using G = SynoVex.Welnolia.Refonte.Constants.Glossaire;
 using M = SynoVex.Welnolia.Refonte.Constants.Matiere;
-using RE = SynoVex.Welnolia.Refonte.Constants.RelationEntite;
 using S = SynoVex.Welnolia.Refonte.Constants.Serie;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
@@ -81,7 +76,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 int id = item.Key;
                 MatiereListData l = item.Value.listData;
                 l.NoCalipse = CC.Collectivite.NoCalipseMatiere(id);
-                l.EntiteReferenceOrigin = new EntiteReference(RE.Entities.Matiere, id);
+                l.EntiteReferenceOrigin = new EntiteReference(C.Global.TypeEntite.IdCollectivite, id);
                 string idNoticeObvoLio;
                 if (idNoticeObvoLioByIdCollectivite.TryGetValue(id, out idNoticeObvoLio)) {
                     l.IdNoticeObvoLio = idNoticeObvoLio;
@@ -120,7 +115,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                     matiereSearchDataCL[id].searchFormes = searchFormes;
                 }
             } else {
-                foreach (var item in CollectiviteDataService.GetFormesAutorite(idsCollectivite, true, rdc)) {
+                foreach (var item in CollectiviteDataService.GetFormesAutorite(idsCollectivite, true, rdc, false)) {
                     int id = item.Key;
                     string formeAuto = item.Value;
                     matiereSearchDataCL[id].listData.Libelle = formeAuto;

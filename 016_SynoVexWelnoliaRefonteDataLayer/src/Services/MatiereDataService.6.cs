@@ -88,7 +88,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
         var matiereSearchData = item.Value;
         var listData = matiereSearchData.listData;
         listData.NoCalipse = SynoVex.Welnolia.Refonte.Constants.Matiere.Oeuvre.NoCalipseMatiere(idOeuvre);
-        listData.EntiteReferenceOrigin = new EntiteReference(EntiteRefGenTypes.oeuM, idOeuvre);
+        listData.EntiteReferenceOrigin = new EntiteReference(SynoVex.Welnolia.Refonte.Constants.Global.TypeEntite.IdMatiereOeuvre, idOeuvre);
         string idNoticeObvoLio;
 
         if (idOeuvreToIdNoticeObvoLio.TryGetValue(idOeuvre, out idNoticeObvoLio)) {
@@ -137,7 +137,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 if (exists1) {
                   idTypeForme = 2;
                 } else {
-                  searchFormes.sourceFormeAutorité = Constants.Global.Source.EuropéenneMatière;
+                  searchFormes.sourceFormeAutorité = Constants.Global.Source.Welnolia;
                   searchFormes.isComposite = gmft.ExisteSubdivision;
                   searchFormes.sortFormes = new string[1] { gmft.GetFormeNormee() };
                   exists1 = true;
@@ -146,7 +146,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
 
               var searchForme = new SearchFormes.Forme {
                                                                   idForme = gmft.Id,
-                                                                  source = Constants.Global.Source.EuropéenneMatière,
+                                                                  source = Constants.Global.Source.Welnolia,
                                                                   idTypeForme = idTypeForme,
                                                                   forme = gmft.GetFormeNormee(),
                                                                 };

@@ -91,8 +91,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 item => item.IdNotice,
                 item => new
                 {
-                    TypeEmploi = Matiere.TypeEmploi.Parse(item.TypeEmploiRameau),
-                    SubGeo = Matiere.TypeSubGeo.Parse(item.SubGeo),
+                    TypeEmploi = Constants.Matiere.TypeEmploi.Parse(item.TypeEmploiRameau),
+                    SubGeo = Constants.Matiere.TypeSubGeo.Parse(item.SubGeo),
                     item.RenvoiEquivalence,
                     item.RenvoiOrientation,
                     item.ARK
@@ -110,8 +110,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // needed.
             if (!forSearchEngine)
             {
-                linqFormes = linqFormes.Where(mgf => mgf.IdTypeForme == TypeForme.Autorisee);
-                linqFormesObvoLio = linqFormesObvoLio.Where(bmf => bmf.IdTypeForme == TypeForme.Autorisee);
+                linqFormes = linqFormes.Where(mgf => mgf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
+                linqFormesObvoLio = linqFormesObvoLio.Where(bmf => bmf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
             }
 
             // Both queries are run here with ToArray; grouping then happens in memory.
@@ -131,8 +131,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
                 // Number and origin are set for every series, including those without a notice or
                 // forms.
-                matiereData.NoCalipse = Matiere.Serie.NoCalipseMatiere(idSerieMatiere);
-                matiereData.EntiteReferenceOrigin = new EntiteReference(20, idSerieMatiere);
+                matiereData.NoCalipse = Constants.Matiere.Serie.NoCalipseMatiere(idSerieMatiere);
+                matiereData.EntiteReferenceOrigin = new DataContracts.Data.EntiteReference(20, idSerieMatiere);
 
                 string idNoticeObvoLio;
                 // Notice values only fill fields still null, so values already set by
@@ -167,15 +167,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         foreach (Matiere_SerieForme Matiere_SerieForme in matiereFormes)
                         {
                             byte typeForme = Matiere_SerieForme.IdTypeForme;
-                            if (typeForme == TypeForme.Autorisee)
+                            if (typeForme == Constants.Global.TypeForme.IdAutorite)
                             {
                                 // Only one authorised form may stay per record: every later one is
                                 // indexed as rejected so searching still finds it.
                                 if (formeAutoriteExists)
-                                    typeForme = TypeForme.Rejetee; /* rejet de toutes les formes autorisées au-delà de la première */
+                                    typeForme = Constants.Global.TypeForme.IdRejetee; /* rejet de toutes les formes autorisées au-delà de la première */
                                 else
                                 {
-                                    searchFormes.sourceFormeAutorité = Global.Source.Matiere;
+                                    searchFormes.sourceFormeAutorité = Constants.Global.Source.Welnolia;
                                     searchFormes.isComposite = Matiere_SerieForme.ExisteSubdivision;
                                     // The sort key is taken from the same form that becomes the
                                     // authorised one.
@@ -186,7 +186,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             SearchFormes.Forme searchForme = new SearchFormes.Forme
                             {
                                 idForme = Matiere_SerieForme.Id,
-                                source = Global.Source.Matiere,
+                                source = Constants.Global.Source.Welnolia,
                                 idTypeForme = typeForme,
                                 forme = Matiere_SerieForme.GetFormeNormee(),
                                 qualificatifs = null
@@ -200,13 +200,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         foreach (var ObvoLio_TitreForme in obvoLioFormesNotice)
                         {
                             byte typeForme = ObvoLio_TitreForme.IdTypeForme;
-                            if (typeForme == TypeForme.Autorisee)
+                            if (typeForme == Constants.Global.TypeForme.IdAutorite)
                             {
                                 if (formeAutoriteExists)
-                                    typeForme = TypeForme.Rejetee; /* rejet de toutes les formes autorisées au-delà de la première */
+                                    typeForme = Constants.Global.TypeForme.IdRejetee; /* rejet de toutes les formes autorisées au-delà de la première */
                                 else
                                 {
-                                    searchFormes.sourceFormeAutorité = Global.Source.OBVOLIO;
+                                    searchFormes.sourceFormeAutorité = Constants.Global.Source.ObvoLio;
                                     searchFormes.isComposite = ObvoLio_TitreForme.ExisteSubdivision;
                                     searchFormes.sortFormes = ObvoLioFormeUtils.SortFormesFromObvoLioFormeXml(ObvoLio_TitreForme.Code, ObvoLio_TitreForme.Forme, ObvoLio_TitreForme.Subdivision, false);
                                     formeAutoriteExists = true;
@@ -215,7 +215,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             SearchFormes.Forme searchForme = new SearchFormes.Forme
                             {
                                 idForme = ObvoLio_TitreForme.Id,
-                                source = Global.Source.OBVOLIO,
+                                source = Constants.Global.Source.ObvoLio,
                                 idTypeForme = typeForme,
                                 forme = ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(ObvoLio_TitreForme.Code, ObvoLio_TitreForme.Forme, ObvoLio_TitreForme.Subdivision, false, null, false),
                                 qualificatifs = null

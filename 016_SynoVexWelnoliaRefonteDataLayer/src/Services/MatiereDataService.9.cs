@@ -97,7 +97,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             Dictionary<int, ObvoLio_MatiereForme[]> preloadedTfMatiereForme = mcfstf.GroupBy(x => x.IdNomCommun, x => x.ObvoLio_MatiereForme).ToDictionary(bmfg => bmfg.Key, bmfg => bmfg.ToArray());
 
             // Modification des données de recherche pour les NC
-            FillMatiereSearchDataCommon<Matiere_NomCommunForme>((byte)Type.NomCommun, idNomCommunToMatiereSearchData, forSearchEngine, preloadedTòMatiereForme, preloadedTfMatiereForme,
+            FillMatiereSearchDataCommon<Matiere_NomCommunForme>(Constants.Global.TypeEntite.IdMatiereNomCommun, idNomCommunToMatiereSearchData, forSearchEngine, preloadedTòMatiereForme, preloadedTfMatiereForme,
                 gbnfsDIdNcToIdNotice, gbnfsDIdNoticeToTypeEmploi, gbnfsDIdNoticeToTypeSubGeo, gbnfsDIdNoticeToFormeGenre, gbnfsDIdNoticeToRenvoiEquivalence, gbnfsDIdNoticeToRenvoiOrientation, gbnfsDIdNoticeToARK,
                 NomCommun.NoCalipseMatiere, (mncf) => mncf.Id, (mncf) => mncf.IdTypeForme, (mncf) => mncf.ExisteSubdivision, (mncf) => mncf.GetFormeNormee(), (mncf) => mncf.SortFormes()
                 );

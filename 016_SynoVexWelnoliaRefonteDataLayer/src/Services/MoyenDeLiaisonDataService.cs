@@ -22,9 +22,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         /// Bundles the lookup lists inherited from MoyenDeLiaisonTableData into one object for
         /// callers.
         /// </summary>
-        public MoyenDeLiaison.TableData GetTableData()
+        public DataContracts.MoyenDeLiaison.TableData GetTableData()
         {
-            return new MoyenDeLiaison.TableData
+            return new DataContracts.MoyenDeLiaison.TableData
                 {
                     TypeAdresseList = TypeAdresseList,
                     TypeServiceList = TypeServiceList,
@@ -184,13 +184,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             switch (entiteReference.IdTypeEntite)
             {
-                case Societe.Constantes.TypeEntite.ActeurJuridique:
+                case Constants.Global.TypeEntite.IdActeurJuridique:
                     return GetMoyenDeLiaisonDataForActeurJuridique(entiteReference.Id, rdc);
-                case Societe.Constantes.TypeEntite.DepartementCommercial:
+                case Constants.Global.TypeEntite.IdDepartementCommercial:
                     return GetMoyenDeLiaisonDataForDepartementCommercial(entiteReference.Id, rdc);
-                case Societe.Constantes.TypeEntite.DepartementEditorial:
+                case Constants.Global.TypeEntite.IdDepartementEditorial:
                     return GetMoyenDeLiaisonDataForDepartementEditorial(entiteReference.Id, rdc);
-                case Societe.Constantes.TypeEntite.Marque:
+                case Constants.Global.TypeEntite.IdMarque:
                     return GetMoyenDeLiaisonDataForMarque(entiteReference.Id, rdc);
                 default:
                     throw new InvalidOperationException();

@@ -15,18 +15,14 @@ using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Oeuvre;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Auteur;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
-using SynoVex.Welnolia.Refonte.Shared.Util;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement.EnregistrementData;
+using static SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement.EnregistrementData;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
-using SynoVex.Welnolia.Refonte.Shared.DomainHelpers;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
 using SynoVex.Welnolia.Refonte.Constants.Oeuvre;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.RechercheControle.RechercheControleResultTree;
-using SynoVex.Welnolia.Refonte.DataContracts.Util;
+using static SynoVex.Welnolia.Refonte.DataContracts.Data.RechercheControle.RechercheControleResultTree;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.GestionHelpers;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
-using SynoVex.Welnolia.Refonte.DataLayer.Data.EnregistrementData;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
@@ -88,7 +84,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 var idsToDo = oeuvreIdsToDo.ToList();
                 // Only rows with status Online are trusted from the cache; other ids are
                 // recomputed.
-                foreach (var cold in rdc.Cache_Oeuvre.Where(cold => idsToDo.Contains(cold.IdOeuvre) && cold.IdStatut == (byte)Statut.Online))
+                foreach (var cold in rdc.Cache_Oeuvre.Where(cold => idsToDo.Contains(cold.IdOeuvre) && cold.IdStatut == Constants.Cache.Statut.IdValid))
                 {
 
                     var oeuvreId = cold.IdOeuvre;
@@ -126,7 +122,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             var idsToDo = oeuvreIdsToDo.ToList();
             if (!skipCache)
             {
-                foreach (var cold in rdc.Cache_Oeuvre.Where(cold => idsToDo.Contains(cold.IdOeuvre) && cold.IdStatut == (byte)Statut.Online))
+                foreach (var cold in rdc.Cache_Oeuvre.Where(cold => idsToDo.Contains(cold.IdOeuvre) && cold.IdStatut == Constants.Cache.Statut.IdValid))
                 {
 
                     var oeuvreId = cold.IdOeuvre;
@@ -156,7 +152,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 oeuvreIdsToDo.Remove(oeuvreId);
                 oeuvreListDataDict[oeuvreId] = new OeuvreListData(oeuvreId)
                 {
-                    NoCalipse = oeuvreId.NoCalipse(),
+                    NoCalipse = Constants.Oeuvre.Oeuvre.NoCalipse(oeuvreId),
                     Titre = factory.ListTitre[oeuvreId],
                     Auteurs = OeuvreTitrailleFactory.ToAuteurString(factory.ListAuteurs[oeuvreId]),
                     IdCategorie = oeuvre.IdCategorie,
@@ -177,8 +173,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // in guillemets, and whose authors and genres are empty.
             oeuvreListDataDict.EnsureKeysExist(oeuvreIdsToDo, (id) => new OeuvreListData(id)
             {
-                NoCalipse = id.NoCalipse(),
-                Titre = "«" + id.NoCalipse() + "»",
+                NoCalipse = Constants.Oeuvre.Oeuvre.NoCalipse(id),
+                Titre = "«" + Constants.Oeuvre.Oeuvre.NoCalipse(id) + "»",
                 Auteurs = "",
                 Genres = "",
             });
@@ -337,7 +333,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 foreach (var oeuvre in rdc.Oeuvre_Oeuvre.Where(oeuvre => ids.Contains(oeuvre.Id)))
                 {
                     var oeuvreId = oeuvre.Id;
-                    var noCalipse = oeuvreId.NoCalipse();
+                    var noCalipse = Constants.Oeuvre.Oeuvre.NoCalipse(oeuvreId);
                     var genres = olgoList[oeuvreId].ToList();
                     var oc = OeuvreConstellation.ServerCreate(oeuvreId, noCalipse, genres);
                     oc.IdEtat = oeuvre.IdEtat;
@@ -485,7 +481,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 IdDewey = old.IdDewey,
                 CodePaysLitterature = old.CodePaysLitterature,
                 IdNotationGeographique = old.IdNotationGeographique,
-                OeuvreOuCritique = LienDeweyUtils.OCFromDb(old.OeuvreOuCritique)
+                OeuvreOuCritique = LienDeweyHelpers.LienDeweyUtils.OCFromDb(old.OeuvreOuCritique)
             }).ToList();
 
             // fill Lexiques
@@ -549,7 +545,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     toCheckList.Remove(idOeuvre);
                 }
                 // Titre mentions protect only oeuvres of category Titre.
-                var etmnQuery = rdc.Enregistrement_TitreMentionNumerotation.Where(etmn => toCheckList.Contains(etmn.IdOeuvre) && etmn.Oeuvre_Oeuvre.IdCategorie == IdCategorie.Titre);
+                var etmnQuery = rdc.Enregistrement_TitreMentionNumerotation.Where(etmn => toCheckList.Contains(etmn.IdOeuvre) && etmn.Oeuvre_Oeuvre.IdCategorie == Constants.Oeuvre.Categorie.IdOPP);
                 if (idEnregistrementToIgnore.HasValue)
                 {
                     etmnQuery = etmnQuery.Where(etmn => etmn.IdEnregistrement != idEnregistrementToIgnore.Value);
@@ -637,7 +633,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             }
 
             // ETMN
-            foreach (var idOeuvre in rdc.Enregistrement_TitreMentionNumerotation.Where(etmn => idsToDelete.Contains(etmn.IdOeuvre) && etmn.Oeuvre_Oeuvre.IdCategorie == IdCategorie.Titre).Select(etmn => etmn.IdOeuvre))
+            foreach (var idOeuvre in rdc.Enregistrement_TitreMentionNumerotation.Where(etmn => idsToDelete.Contains(etmn.IdOeuvre) && etmn.Oeuvre_Oeuvre.IdCategorie == Constants.Oeuvre.Categorie.IdOPP).Select(etmn => etmn.IdOeuvre))
             {
                 idsToDelete.Remove(idOeuvre);
             }
@@ -672,11 +668,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         {
             switch (dbOeuvre.IdCategorie)
             {
-                case IdCategorie.Fond:
+                case Constants.Oeuvre.Categorie.IdOS:
                     if (!rdc.Oeuvre_LiaisonComprend.Any(olc => olc.IdOeuvreLie == dbOeuvre.Id))
-                        goto case IdCategorie.Sommaire;
+                        goto case Constants.Oeuvre.Categorie.IdOCT;
                     return false;
-                case IdCategorie.Sommaire:
+                case Constants.Oeuvre.Categorie.IdOCT:
                     if (rdc.Oeuvre_Oeuvre.Any(oo => oo.IdOeuvreMaitre == dbOeuvre.Id))
                         return false;
                     // Fiches of the given enregistrement are excluded, so only use by another
@@ -697,11 +693,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         {
             switch (dbOeuvre.IdCategorie)
             {
-                case IdCategorie.Fond:
+                case Constants.Oeuvre.Categorie.IdOS:
                     if (!rdc.Oeuvre_LiaisonComprend.Where(olc => olc.IdOeuvreLie == dbOeuvre.Id).Any())
-                        goto case IdCategorie.Sommaire;
+                        goto case Constants.Oeuvre.Categorie.IdOCT;
                     return false;
-                case IdCategorie.Sommaire:
+                case Constants.Oeuvre.Categorie.IdOCT:
                     if (rdc.Oeuvre_Oeuvre.Any(oo => oo.IdOeuvreMaitre == dbOeuvre.Id && oo.Id != idOeuvre))
                         return false;
                     if (rdc.Enregistrement_Fiche.Any(ef => ef.Enregistrement_RacineEditoriale.IdOeuvre == dbOeuvre.Id))
@@ -1017,7 +1013,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // A maitre id seen twice means a cycle, which would otherwise loop forever.
                 if (!seenIds.Add(idOeuvre))
                 {
-                    throw new InvalidServerDataException(idOeuvre.NoCalipse() + ": idOeuvreMaitre loop detected");
+                    throw new InvalidServerDataException(Constants.Oeuvre.Oeuvre.NoCalipse(idOeuvre) + ": idOeuvreMaitre loop detected");
                 }
             }
         }
@@ -1040,7 +1036,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             var idToIdMaitre = (from oo in tooIds
                                 let ooMaître = oo.IdOeuvreMaitreOeuvre_Oeuvre
-                                where oo.IdCategorie != IdCategorie.Titre && oo.IdCategorie == ooMaître.IdCategorie && oo.IdType == 3
+                                where oo.IdCategorie != Constants.Oeuvre.Categorie.IdOPP && oo.IdCategorie == ooMaître.IdCategorie && oo.IdType == 3
                                 select new { IdOeuvre = oo.Id, IdOeuvreMaitre = oo.IdOeuvreMaitre.Value })
                                .ToDictionary(oo => oo.IdOeuvre, oo => oo.IdOeuvreMaitre);
 
@@ -1059,7 +1055,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         break;
                     idConstellation = idMaitre;
                     if (!seenIds.Add(idConstellation))
-                        throw new InvalidServerDataException(idConstellation.NoCalipse() + ": idOeuvreMaitre loop detected");
+                        throw new InvalidServerDataException(Constants.Oeuvre.Oeuvre.NoCalipse(idConstellation) + ": idOeuvreMaitre loop detected");
                 }
                 idToIdConstellation.Add(idOeuvre, idConstellation);
             }
@@ -1075,14 +1071,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             var idOeuvreOppToIdMaitreDict = rdc.GetIdOeuvreOppToIdMaitreDict(false);
             var idToIdConstellation = idOeuvreOppToIdMaitreDict.GetIdToIdConstellationDictionary();
             var idEnregistrementsPerIdOppConstellationListLookup = rdc.GetIdEnregistrementsPerIdOppConstellationListLookup(idOpp, idToIdConstellation);
-            var oeuvreNodeDict = new HashSet<int>(idEnregistrementsPerIdOppConstellationListLookup.SelectMany(g => g.Key)).ToDictionary(id => id, id => new OeuvreNode(id, id.NoCalipse()));
+            var oeuvreNodeDict = new HashSet<int>(idEnregistrementsPerIdOppConstellationListLookup.SelectMany(g => g.Key)).ToDictionary(id => id, id => new OeuvreNode(id, Constants.Oeuvre.Oeuvre.NoCalipse(id)));
             foreach (var idOpConsToIdConstellation in idToIdConstellation)
             {
                 OeuvreNode oeuvreNode;
                 if (oeuvreNodeDict.TryGetValue(idOpConsToIdConstellation.Value, out oeuvreNode))
                 {
                     oeuvreNode.IdsOeuvre.Add(idOpConsToIdConstellation.Key);
-                    oeuvreNode.NosCalipse.Add(idOpConsToIdConstellation.Key.NoCalipse());
+                    oeuvreNode.NosCalipse.Add(Constants.Oeuvre.Oeuvre.NoCalipse(idOpConsToIdConstellation.Key));
                 }
             }
             EnregistrementDataService.FillOeuvreNodes(rdc, new HashSet<Int32>(new[] { idOpp }), oeuvreNodeDict, m_MentionsCalculeesFactory);

@@ -13,7 +13,6 @@ using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Utility;
-using static SynoVex.Welnolia.Refonte.Shared.XmlUtils;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
 	public class PersonneDataService: PersonneTableData {
@@ -255,7 +254,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                     if (allFormes.Contains(idPersonne)) {
                         idTypeForme = 2;
                     } else {
-                        searchFormes.sourceFormeAutorité = Constants.Global.Source.CalipsoCN;
+                        searchFormes.sourceFormeAutorité = Constants.Global.Source.Welnolia;
                         searchFormes.isComposite = row.ExisteSubdivision;
                         searchFormes.sortFormes = row.SortFormes;
                         allFormes.Add(idPersonne);
@@ -263,7 +262,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 }
                 var form = new SearchFormes.PersonneForme {
                     idForme = row.Id,
-                    source = Constants.Global.Source.CalipsoCN,
+                    source = Constants.Global.Source.Welnolia,
                     idTypeForme = idTypeForme,
                     forme = row.FormeNormee,
                     qualificatifs = null,
@@ -365,7 +364,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 listData.IdEtat = pp.IdEtat;
                 listData.IdStatut = pp.IdStatut;
                 listData.IdSource = pp.IdSource;
-                listData.IdFournisseur = (int)pp.IdFournisseur;
+                listData.IdFournisseur = (byte)pp.IdFournisseur;
                 listData.NiveauLiaisonObvoLio = (Constants.Global.NiveauLiaisonObvoLio)pp.NiveauLiaisonObvoLio;
             }
             #endregion
@@ -546,7 +545,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 listData.IdEtat = pp.IdEtat;
                 listData.IdStatut = pp.IdStatut;
                 listData.IdSource = pp.IdSource;
-                listData.IdFournisseur = (int)pp.IdFournisseur;
+                listData.IdFournisseur = (byte)pp.IdFournisseur;
                 listData.NiveauLiaisonObvoLio = (Constants.Global.NiveauLiaisonObvoLio)pp.NiveauLiaisonObvoLio;
                 if (pp.Ingres_au_cnonotice != null) exportData.Ingres_au_cnonotice = pp.Ingres_au_cnonotice;
             }

@@ -15,7 +15,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
     using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
     using SynoVex.Welnolia.Refonte.DataLayer.Services.GestionHelpers;
     using SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers;
-    using SynoVex.Welnolia.Refonte.DataLayer.Services.ThirdPartyHelpers;
     using SynoVex.Welnolia.Refonte.Shared;
     using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
     using SynoVex.Welnolia.Refonte.Shared.TableData;
@@ -148,7 +147,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             SerieListData serieData = new SerieListData(serie.Id);
             serieData.NoSerie = serie.NoSerie();
             serieData.IdEtat = serie.IdEtat;
-            serieData.IdStatut = (Global.Statut)serie.IdStatut;
+            serieData.IdStatut = (Constants.Global.Statut)serie.IdStatut;
             serieData.IdSource = serie.IdSource;
 
             Serie_Fiche serieFiche = serie.Serie_Fiche;
@@ -310,7 +309,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				// done in memory.
 				var list = rdc.Serie_Liaison
 					.Where(sl => idToDoList.Contains(sl.IdSerie) &&
-						sl.IdTypeLiaison == SerieTypeLiaison.NotDefiniInverse.GetId())
+						sl.IdTypeLiaison == SerieTypeLiaison.Collection.GetId())
 					.Select(sl => new { IdChild = sl.IdSerie, IdParent = sl.IdSerieLie, sl.IdSource })
 					.ToList()
 					.OrderBy(c => c.IdChild)
@@ -564,7 +563,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             byte[] sourceOrder = new byte[] { 0, 1, 3, 2 };
 
             var sIdParent = rdc.Serie_Liaison.Where(sl => sl.IdSerie == idSerie &&
-                sl.IdTypeLiaison == SerieTypeLiaison.NotDefiniInverse.GetId())
+                sl.IdTypeLiaison == SerieTypeLiaison.Collection.GetId())
                 .Select(sl => new { sl.IdSerieLie, sl.IdSource });
             // AsEnumerable moves the ordering into memory, because it indexes a local array. The
             // best-ranked parent is picked the same way as in GetIdChildToIdParentDictionary.
@@ -789,7 +788,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                          select new { p.IdDewey, p.IdNotationGeographique, OC = p.OeuvreOuCritique }).AsEnumerable()
                          .Select(p => new SynoVex.Welnolia.Refonte.DataContracts.IdCodeLibelle<int>(
                          p.IdDewey,
-                         m_IndexationDataService.GetDeweyIndiceNgOcCode(p.IdDewey, p.IdNotationGeographique, LienDewey.OC.Aucun),
+                         m_IndexationDataService.GetDeweyIndiceNgOcCode(p.IdDewey, p.IdNotationGeographique, LienDewey.OC.NonSpecifie),
                          m_IndexationDataService.GetDeweyIndiceNgLibelle(p.IdDewey, p.IdNotationGeographique)));
             serieData.IdsDewey = query.ToList();
             return serieData;
@@ -888,7 +887,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     {
                         IdDewey = p.IdDewey,
                         IdNotationGeographique = p.IdNotationGeographique,
-                        OeuvreOuCritique = LienDeweyUtils.OCFromDb(p.OeuvreOuCritique)
+                        OeuvreOuCritique = LienDeweyHelpers.LienDeweyUtils.OCFromDb(p.OeuvreOuCritique)
                     }).ToList();
         }
 
@@ -930,7 +929,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 .ToList();
             // The dictionary is indexed directly below. An author missing from it throws
             // KeyNotFoundException.
-            var dictFormesAutoritesNormees = AuteurDataService.GetFormesAutorites(serieAuteurs.Select(i => i.IdAuteur).ToList(), true, rdc);
+            var dictFormesAutoritesNormees = AuteurDataService.GetFormesAutorites(serieAuteurs.Select(i => i.IdAuteur).ToList(), true, rdc, false);
 
             var auteurs = serieAuteurs
                 .Select(auteur => new SerieAuteurData
@@ -1067,7 +1066,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 serieListData.IdCategorieSerie = serieFiche.IdCategorie;
                 serieListData.IdTypeNumerotation = serieFiche.IdTypeNumerotation;
                 serieListData.ISSN = serieFiche.ISSN;
-                serieListData.DateDebut = serieFiche.DateDebut.Cleanup().SafeTrim();
+                serieListData.DateDebut = serieFiche.DateDebut.Cleanup()?.Trim();
 
                 serieExportData.hasTitreSignificatif = serieFiche.TitreSignificatif;
                 if (serieFiche.MentionResponsabilite != null && serieFiche.MentionResponsabilite.Length > 0)
@@ -1124,7 +1123,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             }
             var query =
                 rdc.Serie_Liaison.Where(sl => idsSerie.Contains(sl.IdSerie) &&
-                    sl.IdTypeLiaison == SerieTypeLiaison.NotDefiniInverse.GetId());
+                    sl.IdTypeLiaison == SerieTypeLiaison.Collection.GetId());
             var sidParentOrChild = query.Select(sl => new { IdChild = sl.IdSerie, IdParent = sl.IdSerieLie });
             var idParents = sidParentOrChild.Select(x => x.IdParent).Distinct().ToArray();
             // Stops the recursion through GetSerieExportData once a level has no parents.
@@ -1153,16 +1152,16 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     h.liaison.IdSerie,
                     Serie_Obvolio = new SerieObvoLioQueryData
                     {
-                        IdObvoLio = h.liaison.Obvolio_Serie.IdNoticeSerie,
-                        IdPeriodicite = h.liaison.Obvolio_Serie.IdPeriodicite,
-                        IdStatut = h.liaison.Obvolio_Serie.IdStatut,
-                        IdTypeNumerotation = h.liaison.Obvolio_Serie.IdTypeNumerotation,
-                        TitreCleNorme = h.liaison.Obvolio_Serie.TitreCleNorme,
-                        TitreNorme = h.liaison.Obvolio_Serie.TitreNorme(TitreFormat.Welnolia),
-                        Mentions = h.liaison.Obvolio_Serie.Mentions(),
-                        ISSN = h.liaison.Obvolio_Serie.ISSN,
-                        IdCategorieSerie = h.liaison.Obvolio_Serie.IdCategorie,
-                        IdLangue = h.liaison.Obvolio_Serie.IdLangues
+                        IdObvoLio = h.liaison.ObvoLio_Serie.IdNoticeSerie,
+                        IdPeriodicite = h.liaison.ObvoLio_Serie.IdPeriodicite,
+                        IdStatut = h.liaison.ObvoLio_Serie.IdStatut,
+                        IdTypeNumerotation = h.liaison.ObvoLio_Serie.IdTypeNumerotation,
+                        TitreCleNorme = h.liaison.ObvoLio_Serie.TitreCleNorme,
+                        TitreNorme = h.liaison.ObvoLio_Serie.TitreNorme(TitreFormat.Welnolia),
+                        Mentions = h.liaison.ObvoLio_Serie.Mentions(),
+                        ISSN = h.liaison.ObvoLio_Serie.ISSN,
+                        IdCategorieSerie = h.liaison.ObvoLio_Serie.IdCategorie,
+                        IdLangue = h.liaison.ObvoLio_Serie.IdLangues
                     }
                 });
             foreach (var serieObvoLioItem in sObvoLioSerieQuery)

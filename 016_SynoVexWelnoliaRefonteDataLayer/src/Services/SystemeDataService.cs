@@ -43,7 +43,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         {
             switch (tableClose)
             {
-                case TableClose.Utilisateur:
+                case TableClose.Systeme_Utilisateur:
                     ReloadUtilisateur(rdc);
                     break;
                 default:
@@ -54,7 +54,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         public IList<IdCodeLibelle<int>> GetUtilisateursPP(string idProfil, short? idPole, RefonteDataContext rdc)
         {
             var queryUtilisateur = rdc.Systeme_UtilisateurProfil
-                .Where(sup => sup.IdProfil == idProfil && sup.Systeme_Utilisateur.IdTypeUtilisateur == (byte)TypeUtilisateurWelnolia.Gestion)
+                .Where(sup => sup.IdProfil == idProfil && sup.Systeme_Utilisateur.IdTypeUtilisateur == Constants.Systeme.TypeUtilisateur.PersonnePhysique)
                 .Select(sup => sup.Systeme_Utilisateur);
 
             var user = CustomPrincipal.Current;

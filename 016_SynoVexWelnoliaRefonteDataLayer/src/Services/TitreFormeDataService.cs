@@ -294,7 +294,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         {
             // The ids are materialised into a list so Contains can be translated into a SQL IN
             // clause. An empty list gives an empty result.
-            List<int> idToCheckList = idToCheckSet.EnsureList();
+            List<int> idToCheckList = CollectionUtils.EnsureList(idToCheckSet);
             return rdc.TitreForme_TitreForme.Where(tftf => idToCheckList.Contains(tftf.Id)
                                                            && !tftf.Enregistrement_LiaisonTitreForme.Any()
                                                            && !tftf.Enregistrement_RedactionLiaisonTitreForme.Any()).
@@ -306,7 +306,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         /// </summary>
         public static List<TitreForme_Exposition> FindAllObsoleteExpositions(IEnumerable<int> idToCheckSet, RefonteDataContext rdc)
         {
-            List<int> idToCheckList = idToCheckSet.EnsureList();
+            List<int> idToCheckList = CollectionUtils.EnsureList(idToCheckSet);
             return rdc.TitreForme_Exposition.Where(tfe => idToCheckList.Contains(tfe.Id)
                                                           && !tfe.Enregistrement_LiaisonTitreForme.Any()
                                                           && !tfe.Enregistrement_RedactionLiaisonTitreForme.Any()).

@@ -51,7 +51,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             return queryWsReq.Select(S => new WsRequestData(S.Request.Id)
                                                {
-                                                   FormType = S.Request.FormType,
+                                                   FormType = (int)S.Request.FormType,
                                                    RequestContent = S.Request.RequestContent,
                                                    ResponseContent = S.Response.ResponseContent,
                                                    ResponseStatut = S.Response.ResponseStatut,

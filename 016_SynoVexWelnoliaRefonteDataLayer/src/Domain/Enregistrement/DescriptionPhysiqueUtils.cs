@@ -70,42 +70,42 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Domain.Enregistrement
             Type expected;
             switch (profil)
             {
-                case DescriptionPhysique.Profil.PhysiqueLivres:
+                case Constants.DescriptionPhysique.Profil.PhysiqueLivres:
                     expected = typeof(DescriptionPhysiqueData.PDD_PhysiqueLivres);
                     break;
-                case DescriptionPhysique.Profil.PhysiqueSon:
+                case Constants.DescriptionPhysique.Profil.SurSupportPhysique:
                     expected = typeof(DescriptionPhysiqueData.PDD_SurSupportPhysique);
                     break;
-                case DescriptionPhysique.Profil.Logiciel:
+                case Constants.DescriptionPhysique.Profil.Logiciel:
                     expected = typeof(DescriptionPhysiqueData.PDD_Logiciel);
                     break;
-                case DescriptionPhysique.Profil.FichierNumerique:
+                case Constants.DescriptionPhysique.Profil.FichierNumerique:
                     expected = typeof(DescriptionPhysiqueData.PDD_FichierNumerique);
                     break;
-                case DescriptionPhysique.Profil.OuvrageNumerique:
+                case Constants.DescriptionPhysique.Profil.OuvrageNumerique:
                     expected = typeof(DescriptionPhysiqueData.PDD_OuvrageNumerique);
                     break;
-                case DescriptionPhysique.Profil.OuvrageNumeriqueEnLigne:
+                case Constants.DescriptionPhysique.Profil.OuvrageNumeriqueEnLigne:
                     expected = typeof(DescriptionPhysiqueData.PDD_OuvrageNumeriqueEnLigne);
                     break;
                 // Both removed profiles still expect the digital work profile data, so old records
                 // of those profiles keep validating.
-                case DescriptionPhysique.Profil.ProfilSupprime1:
+                case Constants.DescriptionPhysique.Profil.OuvrageNumeriqueMultiformat:
                     expected = typeof(DescriptionPhysiqueData.PDD_OuvrageNumerique);
                     break;
-                case DescriptionPhysique.Profil.ProfilSupprime2:
+                case Constants.DescriptionPhysique.Profil.OuvrageNumeriqueAudio:
                     expected = typeof(DescriptionPhysiqueData.PDD_OuvrageNumerique);
                     break;
-                case DescriptionPhysique.Profil.CartographiePur:
+                case Constants.DescriptionPhysique.Profil.CartographiePur:
                     expected = typeof(DescriptionPhysiqueData.PDD_CartographiePur);
                     break;
-                case DescriptionPhysique.Profil.PlanchesPapeterie:
+                case Constants.DescriptionPhysique.Profil.PlanchesPapeterie:
                     expected = typeof(DescriptionPhysiqueData.PDD_PlanchesPapeterie);
                     break;
-                case DescriptionPhysique.Profil.JeuxNonElectroniques:
+                case Constants.DescriptionPhysique.Profil.JeuxNonElectroniques:
                     expected = typeof(DescriptionPhysiqueData.PDD_JeuxNonElectroniques);
                     break;
-                case DescriptionPhysique.Profil.PackLibraire:
+                case Constants.DescriptionPhysique.Profil.PackLibraire:
                     expected = typeof(DescriptionPhysiqueData.PDD_PackLibraire);
                     break;
                 default:
@@ -159,7 +159,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Domain.Enregistrement
             rv.CNUFDiffuseur = String.Empty;
             rv.PNB = false;
             rv.POD = false;
-            if (DescriptionPhysique.Categorie.IsNumerique(idCategorie))
+            if (Constants.DescriptionPhysique.Categorie.IsNumerique(idCategorie))
             {
                 // Only the first linked record is read; with none, the reset defaults stay.
                 Enregistrement_Fiche fiche = edp.Enregistrement_Fiche.FirstOrDefault();
@@ -231,14 +231,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Domain.Enregistrement
                     switch (xml.Name.ToString()) {
                         case Element_Livre:
                             // On utilise le xml uniquement pour Physique livre
-                            if (profil == DescriptionPhysique.Profil.PhysiqueLivres) {
+                            if (profil == Constants.DescriptionPhysique.Profil.PhysiqueLivres) {
                                 rv.Profil = LivreDataFromXml(xml, edp, idCategorie);
                                 specificDataOK = true;
                             }
                             break;
                         case Element_Audio:
                             // On utilise le xml uniquement pour PhysiqueSon
-                            if (profil == DescriptionPhysique.Profil.PhysiqueSon) {
+                            if (profil == Constants.DescriptionPhysique.Profil.SurSupportPhysique) {
                                 rv.Profil = AudioDataFromXml(xml);
                                 specificDataOK = true;
                             }
@@ -246,7 +246,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Domain.Enregistrement
                         case Element_Video:
                             // Video XML also maps to the sound-on-physical-medium profile, the
                             // same type as audio.
-                            if (profil == DescriptionPhysique.Profil.PhysiqueSon) {
+                            if (profil == Constants.DescriptionPhysique.Profil.SurSupportPhysique) {
                                 rv.Profil = VideoDataFromXml(xml);
                                 specificDataOK = true;
                             }

@@ -56,15 +56,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Query.Auteur
 			AuteurLies = auteur.Auteur_Liaison.Select(auteurLiaison => auteurLiaison.IdAuteurLie).ToList();
 			switch (auteur.IdCategorie)
 			{
-				case (byte)Categorie.aePerson:
+				case Constants.Auteur.Categorie.IdPersonnePhysique:
 					personne = auteur.Auteur_AuteurPersonne.Personne_Personne;
-					goto case (byte)Categorie.aeUnspecified;
-				case (byte)Categorie.aeEntity:
+					goto case Constants.Auteur.Categorie.IdInconnu;
+				case Constants.Auteur.Categorie.IdCollectivite:
 					collectivite = auteur.Auteur_AuteurCollectivite.Collectivite_Collectivite;
-					goto case (byte)Categorie.aeUnspecified;
-				case (byte)Categorie.aeMeeting:
+					goto case Constants.Auteur.Categorie.IdInconnu;
+				case Constants.Auteur.Categorie.IdCongres:
 					congres = auteur.Auteur_AuteurCongres.Congres_Congres;
-					goto case (byte)Categorie.aeUnspecified;
+					goto case Constants.Auteur.Categorie.IdInconnu;
 				// Placed before the shared case only for layout; C# switch order does not matter,
 				// and the goto targets aeUnspecified directly, so an author whose category is
 				// aeUnspecified reaches the shared block with all three entities null and ends
@@ -74,7 +74,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Query.Auteur
 				// Every known category jumps here after loading its one entity, so exactly one of
 				// personne, collectivite or congres is non-null below. Any other category value
 				// throws rather than producing a half-filled sheet.
-				case (byte)Categorie.aeUnspecified:
+				case Constants.Auteur.Categorie.IdInconnu:
 					// Person branch: sexe and birth country exist only for persons; entities and
 					// conferences use a genre instead.
 					if (personne != null)
@@ -118,13 +118,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Query.Auteur
 
 						if (personne.Personne_Forme.Count > 0)
 						{
-							Add(FormeAutorite, personne.Personne_Forme.Where(forme => forme.IdTypeForme == (int)FormeType.aeAutorite));
+							Add(FormeAutorite, personne.Personne_Forme.Where(forme => forme.IdTypeForme == TypeForme.IdAutorite));
 							// The list format shows only the authority heading, so rejected and
 							// parallel forms are skipped to save loading them.
 							if (format != Format.Liste)
 							{
-								Add(FormeRejetes, personne.Personne_Forme.Where(forme => forme.IdTypeForme == (int)FormeType.aeRejet));
-								Add(FormeParalleles, personne.Personne_Forme.Where(forme => forme.IdTypeForme == (int)FormeType.aeParallel));
+								Add(FormeRejetes, personne.Personne_Forme.Where(forme => forme.IdTypeForme == TypeForme.IdRejetee));
+								Add(FormeParalleles, personne.Personne_Forme.Where(forme => forme.IdTypeForme == TypeForme.IdParallele));
 							}
 						}
 
@@ -179,15 +179,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Query.Auteur
 							// the two sources for the heading.
 							if (FormeAutorite.Count == 0)
 							{
-								Add(FormeAutorite, obvolioPersonne.ObvoLio_PersonneForme.Where(pf => pf.IdTypeForme == (int)FormeType.aeAutorite));
+								Add(FormeAutorite, obvolioPersonne.ObvoLio_PersonneForme.Where(pf => pf.IdTypeForme == TypeForme.IdAutorite));
 							}
 							// Unlike authority forms, library rejected and parallel forms are
 							// appended to any in-house ones, so the same name can appear twice
 							// when both sources hold it.
 							if (format != Format.Liste)
 							{
-								Add(FormeRejetes, obvolioPersonne.ObvoLio_PersonneForme.Where(pf => pf.IdTypeForme == (int)FormeType.aeRejet));
-								Add(FormeParalleles, obvolioPersonne.ObvoLio_PersonneForme.Where(pf => pf.IdTypeForme == (int)FormeType.aeParallel));
+								Add(FormeRejetes, obvolioPersonne.ObvoLio_PersonneForme.Where(pf => pf.IdTypeForme == TypeForme.IdRejetee));
+								Add(FormeParalleles, obvolioPersonne.ObvoLio_PersonneForme.Where(pf => pf.IdTypeForme == TypeForme.IdParallele));
 							}
 							// Null here means no in-house fiche was found, because
 							// IdLanguesToStrings is assumed to return a list for a present fiche;
@@ -240,11 +240,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Query.Auteur
 
 						if (collectivite.Collectivite_Forme.Count > 0)
 						{
-							Add(FormeAutorite, collectivite.Collectivite_Forme.Where(forme => forme.IdTypeForme == (int)FormeType.aeAutorite));
+							Add(FormeAutorite, collectivite.Collectivite_Forme.Where(forme => forme.IdTypeForme == TypeForme.IdAutorite));
 							if (format != Format.Liste)
 							{
-								Add(FormeRejetes, collectivite.Collectivite_Forme.Where(forme => forme.IdTypeForme == (int)FormeType.aeRejet));
-								Add(FormeParalleles, collectivite.Collectivite_Forme.Where(forme => forme.IdTypeForme == (int)FormeType.aeParallel));
+								Add(FormeRejetes, collectivite.Collectivite_Forme.Where(forme => forme.IdTypeForme == TypeForme.IdRejetee));
+								Add(FormeParalleles, collectivite.Collectivite_Forme.Where(forme => forme.IdTypeForme == TypeForme.IdParallele));
 							}
 						}
 
@@ -274,12 +274,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Query.Auteur
 							}
 							if (FormeAutorite.Count == 0)
 							{
-								Add(FormeAutorite, obvolioCollectivite.ObvoLio_CollectiviteForme.Where(pf => pf.IdTypeForme == (int)FormeType.aeAutorite));
+								Add(FormeAutorite, obvolioCollectivite.ObvoLio_CollectiviteForme.Where(pf => pf.IdTypeForme == TypeForme.IdAutorite));
 							}
 							if (format != Format.Liste)
 							{
-								Add(FormeRejetes, obvolioCollectivite.ObvoLio_CollectiviteForme.Where(pf => pf.IdTypeForme == (int)FormeType.aeRejet));
-								Add(FormeParalleles, obvolioCollectivite.ObvoLio_CollectiviteForme.Where(pf => pf.IdTypeForme == (int)FormeType.aeParallel));
+								Add(FormeRejetes, obvolioCollectivite.ObvoLio_CollectiviteForme.Where(pf => pf.IdTypeForme == TypeForme.IdRejetee));
+								Add(FormeParalleles, obvolioCollectivite.ObvoLio_CollectiviteForme.Where(pf => pf.IdTypeForme == TypeForme.IdParallele));
 							}
 							if (LangueEcritureList == null)
 							{
@@ -327,11 +327,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Query.Auteur
 
 						if (congres.Congres_Forme.Count > 0)
 						{
-							Add(FormeAutorite, congres.Congres_Forme.Where(forme => forme.IdTypeForme == (int)FormeType.aeAutorite));
+							Add(FormeAutorite, congres.Congres_Forme.Where(forme => forme.IdTypeForme == TypeForme.IdAutorite));
 							if (format != Format.Liste)
 							{
-								Add(FormeRejetes, congres.Congres_Forme.Where(forme => forme.IdTypeForme == (int)FormeType.aeRejet));
-								Add(FormeParalleles, congres.Congres_Forme.Where(forme => forme.IdTypeForme == (int)FormeType.aeParallel));
+								Add(FormeRejetes, congres.Congres_Forme.Where(forme => forme.IdTypeForme == TypeForme.IdRejetee));
+								Add(FormeParalleles, congres.Congres_Forme.Where(forme => forme.IdTypeForme == TypeForme.IdParallele));
 							}
 						}
 
@@ -361,12 +361,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Query.Auteur
 							}
 							if (FormeAutorite.Count == 0)
 							{
-								Add(FormeAutorite, obvolioCongres.ObvoLio_CongresForme.Where(pf => pf.IdTypeForme == (int)FormeType.aeAutorite));
+								Add(FormeAutorite, obvolioCongres.ObvoLio_CongresForme.Where(pf => pf.IdTypeForme == TypeForme.IdAutorite));
 							}
 							if (format != Format.Liste)
 							{
-								Add(FormeRejetes, obvolioCongres.ObvoLio_CongresForme.Where(pf => pf.IdTypeForme == (int)FormeType.aeRejet));
-								Add(FormeParalleles, obvolioCongres.ObvoLio_CongresForme.Where(pf => pf.IdTypeForme == (int)FormeType.aeParallel));
+								Add(FormeRejetes, obvolioCongres.ObvoLio_CongresForme.Where(pf => pf.IdTypeForme == TypeForme.IdRejetee));
+								Add(FormeParalleles, obvolioCongres.ObvoLio_CongresForme.Where(pf => pf.IdTypeForme == TypeForme.IdParallele));
 							}
 							if (LangueEcritureList == null)
 							{

@@ -14,13 +14,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.GestionHelpers
     /// Fills management data objects from an entity and its history table; each history list gets
     /// at most three entries, newest first, and lists are appended to rather than reset.
     /// </summary>
-    public class CommonDataUtils
+    public static class CommonDataUtils
     {
         /// <summary>
         /// Groups block history by block id and keeps the three most recent when-and-who pairs for
         /// each block.
         /// </summary>
-        public static void SetBlockGestionDataList<TGestion>(IGestionBlockGestionDataList data, IList<IdLibelle<short>> blockGestionLibelleList, Table<TGestion> gestionTable, Expression<Func<TGestion, bool>> predicate) where TGestion : class, IEntityGestion
+        public static void SetBlockGestionDataList<TGestion>(this IGestionBlockGestionDataList data, IList<IdLibelle<short>> blockGestionLibelleList, Table<TGestion> gestionTable, Expression<Func<TGestion, bool>> predicate) where TGestion : class, IEntityGestion
         {
             var blockGestionDict = blockGestionLibelleList.ToDictionary(il => il.Id, il => il.Libelle);
             // Id breaks ties between rows with the same Quand so the three kept entries are
@@ -64,7 +64,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.GestionHelpers
         /// Creation is always set; MiseAJour is set only when both the update date and the updating
         /// user are present.
         /// </summary>
-        public static void SetCreationMiseAJour(IGestionCreationMiseAJourData data, IEntityReservoir entityReservoir)
+        public static void SetCreationMiseAJour(this IGestionCreationMiseAJourData data, IEntityReservoir entityReservoir)
         {
             data.Creation = QuandQui.ServerCreate(entityReservoir.QuandCreation, entityReservoir.IdUtilisateurCreation);
             // Both update fields must be set; if either is null, MiseAJour is left untouched
@@ -78,7 +78,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.GestionHelpers
             }
         }
 
-        public static void SetGestionData<THistorique>(IGestionEtatData data, IEntityReservoirWithEtat dbEntityReservoir, Table<THistorique> dbEntityReservoirHistorique, Expression<Func<THistorique, bool>> predicate) 
+        public static void SetGestionData<THistorique>(this IGestionEtatData data, IEntityReservoirWithEtat dbEntityReservoir, Table<THistorique> dbEntityReservoirHistorique, Expression<Func<THistorique, bool>> predicate) 
             where THistorique : class, IEntityReservoirHistoriqueWithEtat
         {
             // The casts do not validate; an id with no matching enum member yields an unnamed enum
@@ -100,7 +100,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.GestionHelpers
                 }
             }
         }
-        public static void SetGestionData<THistorique>(IGestionEtatSourceData data, IEntityReservoirWithEtatSource dbEntityReservoir, Table<THistorique> dbEntityReservoirHistorique, Expression<Func<THistorique, bool>> predicate) 
+        public static void SetGestionData<THistorique>(this IGestionEtatSourceData data, IEntityReservoirWithEtatSource dbEntityReservoir, Table<THistorique> dbEntityReservoirHistorique, Expression<Func<THistorique, bool>> predicate) 
             where THistorique : class, IEntityReservoirHistoriqueWithEtat
         {
             data.Etat = (Constants.Global.Etat)dbEntityReservoir.IdEtat;
@@ -117,7 +117,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.GestionHelpers
             }
         }
         
-        public static void SetGestionData<THistorique>(IGestionEtatStatutData data, IEntityReservoirWithEtatStatut dbEntityReservoir, Table<THistorique> dbEntityReservoirHistorique, Expression<Func<THistorique, bool>> predicate) 
+        public static void SetGestionData<THistorique>(this IGestionEtatStatutData data, IEntityReservoirWithEtatStatut dbEntityReservoir, Table<THistorique> dbEntityReservoirHistorique, Expression<Func<THistorique, bool>> predicate) 
             where THistorique : class, IEntityReservoirHistoriqueWithEtatStatut
         {
             data.Etat = (Constants.Global.Etat)dbEntityReservoir.IdEtat;
@@ -141,7 +141,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.GestionHelpers
             }
         }
         
-        public static void SetGestionData<THistorique>(IGestionEtatStatutSourceNiveauLiaisonObvoLioData data, IEntityReservoirWithEtatStatutSourceNiveauLiaisonObvoLio dbEntityReservoir, Table<THistorique> dbEntityReservoirHistorique, Expression<Func<THistorique, bool>> predicate) 
+        public static void SetGestionData<THistorique>(this IGestionEtatStatutSourceNiveauLiaisonObvoLioData data, IEntityReservoirWithEtatStatutSourceNiveauLiaisonObvoLio dbEntityReservoir, Table<THistorique> dbEntityReservoirHistorique, Expression<Func<THistorique, bool>> predicate) 
             where THistorique : class, IEntityReservoirHistoriqueWithEtatStatutRapprochement
         {
             data.Etat = (Constants.Global.Etat)dbEntityReservoir.IdEtat;

@@ -1,5 +1,5 @@
 using System;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.LienDewey;
+using static SynoVex.Welnolia.Refonte.DataContracts.Data.LienDewey;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services.LienDeweyHelpers
 {
@@ -9,7 +9,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.LienDeweyHelpers
         private const string Critique = "c";
 
         /// <summary>
-        /// Any other value, including null and the empty string, maps to OC.None. This matches
+        /// Any other value, including null and the empty string, maps to OC.NonSpecifie. This matches
         /// OCToDb writing an empty string for None.
         /// </summary>
         public static OC OCFromDb(string oeuvreOuCritique)
@@ -23,7 +23,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.LienDeweyHelpers
                     return OC.Critique;
 
                 default:
-                    return OC.None;
+                    return OC.NonSpecifie;
             }
         }
 
@@ -31,7 +31,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.LienDeweyHelpers
         {
             switch (oc)
             {
-                case OC.None:
+                case OC.NonSpecifie:
                     return string.Empty;
 
                 case OC.Critique:

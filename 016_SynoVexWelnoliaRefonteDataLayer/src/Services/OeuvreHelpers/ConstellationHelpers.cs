@@ -13,7 +13,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers
         /// Keeps only category-3, type-3 works whose master has the same category. Each work id
         /// appears once, so the keys are unique.
         /// </summary>
-        public static Dictionary<int, int> GetIdOeuvreOppToIdMaitreDict(RefonteDataContext rdc, bool includeOeuvreDérivéeLinks = false)
+        public static Dictionary<int, int> GetIdOeuvreOppToIdMaitreDict(this RefonteDataContext rdc, bool includeOeuvreDérivéeLinks = false)
         {
             if (includeOeuvreDérivéeLinks)
             {
@@ -40,7 +40,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers
         /// Follows each chain to its root, the first id that is not itself a key. For 5→3 and 3→1,
         /// with 1 absent as a key, both 5 and 3 map to 1.
         /// </summary>
-        public static Dictionary<int, int> GetIdToIdConstellationDictionary(Dictionary<int, int> idToIdMaitreDict)
+        public static Dictionary<int, int> GetIdToIdConstellationDictionary(this Dictionary<int, int> idToIdMaitreDict)
         {
             var idToIdConstellationDict_ = new Dictionary<int, int>();
             var idMaitreSet = new HashSet<int>();
@@ -70,7 +70,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers
             return GetIdEnregistrementsPerIdOppConstellationListLookup(rdc, idOpp, idOppToIdConstellationDict);
         }
 
-        public static ILookup<List<int>, int> GetIdEnregistrementsPerIdOppConstellationListLookup(RefonteDataContext rdc, int idOpp, Dictionary<int, int> idOppToIdConstellation)
+        public static ILookup<List<int>, int> GetIdEnregistrementsPerIdOppConstellationListLookup(this RefonteDataContext rdc, int idOpp, Dictionary<int, int> idOppToIdConstellation)
         {
             // For each idOpp, find all idOpp in same constellation...: idOppConstellation
             var idOppConstellationListPerOppDict = idOppToIdConstellation

@@ -152,7 +152,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
                 // (source, target) pair.
                 List<KeyValuePair<int, int>> serieSerieList = (from sl in m_RefonteDataContext.Serie_Liaison
                                                                where newIds.Contains(sl.IdSerie)
-                                                               && sl.IdTypeLiaison == TypeLiaison.SerieSerie.GetId()
+                                                               && sl.IdTypeLiaison == TypeLiaison.SousCollection.GetId()
                                                                select new KeyValuePair<int, int>(sl.IdSerie, sl.IdSerieLie)).ToList();
 
                 idSerieSerieList.AddRange(serieSerieList);
@@ -289,7 +289,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
             {
                 List<KeyValuePair<int, int>> serieSerieList = (
                     from sl in m_RefonteDataContext.Serie_Liaison
-                    where newIds.Contains(sl.IdSerie) && sl.IdTypeLiaison == TypeLiaison.SerieSerie.GetId()
+                    where newIds.Contains(sl.IdSerie) && sl.IdTypeLiaison == TypeLiaison.SousCollection.GetId()
                     select new KeyValuePair<int, int>(sl.IdSerie, sl.IdSerieLie)).ToList();
                 idSerieSerieList.AddRange(serieSerieList);
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using SynoVex.Welnolia.Refonte.DataContracts.Constants;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 
@@ -121,7 +120,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 				// these relations would make this loop run forever.
 				currentDbActeurJuridique =
 					currentDbActeurJuridique.Societe_LienRelationnel.Where(
-						slr => slr.Hierarchique != HierarchiqueTypeEnum.Aucun)
+						slr => slr.Hierarchique != 0)
 					.Select(slr => slr.IdActeurJuridiqueParentSociete_ActeurJuridique)
 					.FirstOrDefault();
 
@@ -133,7 +132,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 				var hierarchyNode = new HierarchyNode<TPayload>
 					{
 						EntityBase = currentDbActeurJuridique,
-						EntiteReference = new EntiteReference((byte)TypeEntiteEnum.ActeurJuridique, currentDbActeurJuridique.Id),
+						EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdActeurJuridique, currentDbActeurJuridique.Id),
 						Payload = GetPayload(currentDbActeurJuridique)
 					};
 
@@ -188,7 +187,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 				var hierarchyNode = new HierarchyNode<TPayload>
 					{
 						EntityBase = dbDepEditorial,
-						EntiteReference = new EntiteReference((byte)TypeEntiteEnum.DepartementEditorial, dbDepEditorial.Id),
+						EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdDepartementEditorial, dbDepEditorial.Id),
 						Payload = GetPayload(dbDepEditorial)
 					};
 				m_AllHierarchyNodeSet.Add(hierarchyNode);
@@ -243,9 +242,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 			{
 				var ids = erGrouping.Select(er => er.Id).ToList();
 
-				switch ((TypeEntiteEnum)erGrouping.Key)
+				switch (erGrouping.Key)
 				{
-					case TypeEntiteEnum.ActeurJuridique:
+					case Constants.Global.TypeEntite.IdActeurJuridique:
 						var acteursJuridiquesLibelleRef = ActeurJuridiqueDataService.GetAJLibelleReferenceActive(ids, m_RefonteDataContext);
 						foreach (var er in erGrouping)
 						{
@@ -254,14 +253,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 							dictionnary.Add(er, new EntiteReferenceLibelle(er, acteursJuridiquesLibelleRef[er.Id][0]));
 						}
 						break;
-					case TypeEntiteEnum.DepartementEditorial:
+					case Constants.Global.TypeEntite.IdDepartementEditorial:
 						var depEditorialLibelleRef = ActeurJuridiqueDataService.GetDELibelleReferenceActive(ids, m_RefonteDataContext);
 						foreach (var er in erGrouping)
 						{
 							dictionnary.Add(er, new EntiteReferenceLibelle(er, depEditorialLibelleRef[er.Id][0]));
 						}
 						break;
-					case TypeEntiteEnum.Marque:
+					case Constants.Global.TypeEntite.IdMarque:
 						var marqueFormeLongueRef = MarqueDataService.GetFormeLongueReferenceActive(ids, m_RefonteDataContext);
 						foreach (var er in erGrouping)
 						{
@@ -291,7 +290,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 			var hierarchyNode = new HierarchyNode<TPayload>
 				{
 					EntityBase = dbMarque,
-					EntiteReference = new EntiteReference((byte)TypeEntiteEnum.Marque, dbMarque.Id),
+					EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdMarque, dbMarque.Id),
 					Payload = GetPayload(dbMarque)
 				};
 			m_AllHierarchyNodeSet.Add(hierarchyNode);
@@ -303,7 +302,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 				hierarchyNode = new HierarchyNode<TPayload>
 					{
 						EntityBase = dbDepEd,
-						EntiteReference = new EntiteReference((byte)TypeEntiteEnum.DepartementEditorial, dbDepEd.Id),
+						EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdDepartementEditorial, dbDepEd.Id),
 						Payload = GetPayload(dbDepEd)
 					};
 				m_AllHierarchyNodeSet.Add(hierarchyNode);
@@ -324,7 +323,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 				var hierarchyNode = new HierarchyNode<TPayload>
 					{
 						EntityBase = dbActeurJuridique,
-						EntiteReference = new EntiteReference((byte)TypeEntiteEnum.ActeurJuridique, dbActeurJuridique.Id),
+						EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdActeurJuridique, dbActeurJuridique.Id),
 						Payload = GetPayload(dbActeurJuridique)
 					};
 				m_AllHierarchyNodeSet.Add(hierarchyNode);
@@ -332,7 +331,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 
 				dbActeurJuridique =
 					dbActeurJuridique.Societe_LienRelationnel.Where(
-						slr => slr.Hierarchique != HierarchiqueTypeEnum.Aucun)
+						slr => slr.Hierarchique != 0)
 					.Select(slr => slr.IdActeurJuridiqueParentSociete_ActeurJuridique)
 					.FirstOrDefault();
 
@@ -352,7 +351,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 			var returnValue = new HierarchyNode<TPayload>
 				{
 					EntityBase = dbActeurJuridique,
-					EntiteReference = new EntiteReference((byte)TypeEntiteEnum.ActeurJuridique, dbActeurJuridique.Id),
+					EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdActeurJuridique, dbActeurJuridique.Id),
 					Payload = GetPayload(dbActeurJuridique),
 					Children = new List<HierarchyNode<TPayload>>(),
 				};
@@ -364,7 +363,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 
 			// Children are ordered by capital stake first, then by rate, both highest first.
 			var children = dbActeurJuridique.LienRelationnel_ActeurJuridique_Parent
-							.Where(slr => slr.Hierarchique != HierarchiqueTypeEnum.Aucun)
+							.Where(slr => slr.Hierarchique != 0)
 							.OrderByDescending(slr => slr.Capitalistique).ThenByDescending(slr => slr.Taux)
 							.Select(slr => slr.Societe_ActeurJuridique);
 			foreach (var child in children)
@@ -373,7 +372,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 			}
 
 			// A commercial department is shown only if it exists and is not marked NonVisible.
-			if (dbActeurJuridique.Societe_DepartementCommercial != null && dbActeurJuridique.Societe_DepartementCommercial.Visible != VisibleTypeEnum.NonVisible)
+			if (dbActeurJuridique.Societe_DepartementCommercial != null && dbActeurJuridique.Societe_DepartementCommercial.Visible != 0)
 			{
 				returnValue.Children.Add(GetHierarchyNodeAndChildren(dbActeurJuridique.Societe_DepartementCommercial));
 			}
@@ -399,7 +398,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 			var returnValue = new HierarchyNode<TPayload>
 			{
 				EntityBase = dbDepartementCommercial,
-				EntiteReference = new EntiteReference((byte)TypeEntiteEnum.DepartementCommercial, dbDepartementCommercial.IdActeurJuridique),
+				EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdDepartementCommercial, dbDepartementCommercial.IdActeurJuridique),
 				Payload = GetPayload(dbDepartementCommercial),
 				Children = new List<HierarchyNode<TPayload>>(),
 			};
@@ -414,7 +413,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 			var returnValue = new HierarchyNode<TPayload>
 			{
 				EntityBase = dbDepartementEditorial,
-				EntiteReference = new EntiteReference((byte)TypeEntiteEnum.DepartementEditorial, dbDepartementEditorial.Id),
+				EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdDepartementEditorial, dbDepartementEditorial.Id),
 				Payload = GetPayload(dbDepartementEditorial),
 				Children = new List<HierarchyNode<TPayload>>(),
 			};
@@ -435,7 +434,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 			var returnValue = new HierarchyNode<TPayload>
 			{
 				EntityBase = dbMarque,
-				EntiteReference = new EntiteReference((byte)TypeEntiteEnum.Marque, dbMarque.Id),
+				EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdMarque, dbMarque.Id),
 				Payload = GetPayload(dbMarque),
 				Children = new List<HierarchyNode<TPayload>>(),
 			};
@@ -451,7 +450,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 			var returnValue = new HierarchyNode<TPayload>
 			{
 				EntityBase = dbSerie,
-				EntiteReference = new EntiteReference((byte)TypeEntiteEnum.Serie, dbSerie.Id),
+				EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdSerie, dbSerie.Id),
 				Payload = GetPayload(dbSerie),
 				Children = new List<HierarchyNode<TPayload>>(),
 			};
@@ -464,7 +463,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 			var returnValue = new HierarchyNode<TPayload>
 			{
 				EntityBase = dbFiche,
-				EntiteReference = new EntiteReference((byte)TypeEntiteEnum.Enregistrement, dbFiche.IdEnregistrement),
+				EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdEnregistrement, dbFiche.IdEnregistrement),
 				Payload = GetPayload(dbFiche),
 				Children = new List<HierarchyNode<TPayload>>(),
 			};

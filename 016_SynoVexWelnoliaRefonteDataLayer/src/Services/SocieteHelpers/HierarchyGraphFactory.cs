@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.IEC.Welnolia.Constants.Types;
 using SynoVex.Utility;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using Serie = SynoVex.Welnolia.Refonte.Constants.Serie;
@@ -93,22 +92,22 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 			// IdTypeEntite throws InvalidOperationException.
 			switch (m_EntiteReference.IdTypeEntite)
 			{
-				case (byte)TypeEntiteId.ActeurJuridique:
+				case Constants.Global.TypeEntite.IdActeurJuridique:
 					GenerateForActeurJuridique(m_EntiteReference);
 					break;
-				case (byte)TypeEntiteId.DepartementCommercial:
+				case Constants.Global.TypeEntite.IdDepartementCommercial:
 					GenerateForDepartementCommercial(m_EntiteReference);
 					break;
-				case (byte)TypeEntiteId.DepartementEditorial:
+				case Constants.Global.TypeEntite.IdDepartementEditorial:
 					GenerateForDepartementEditorial(m_EntiteReference);
 					break;
-				case (byte)TypeEntiteId.Marque:
+				case Constants.Global.TypeEntite.IdMarque:
 					GenerateForMarque(m_EntiteReference);
 					break;
-				case (byte)TypeEntiteId.Serie:
+				case Constants.Global.TypeEntite.IdSerie:
 					GenerateForSerie(m_EntiteReference);
 					break;
-				case (byte)TypeEntiteId.Enregistrement:
+				case Constants.Global.TypeEntite.IdEnregistrement:
 					GenerateForEnregistrement(m_EntiteReference);
 					break;
 				default:
@@ -267,7 +266,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 
 					if (marque.IdDepartementEditorial != null)
 					{
-						var de = new EntiteReference((byte)TypeEntiteId.DepartementEditorial, marque.IdDepartementEditorial.Value);
+						var de = new EntiteReference(Constants.Global.TypeEntite.IdDepartementEditorial, marque.IdDepartementEditorial.Value);
 
 						// A marque under a departement editorial hangs from that department
 						// through a non-ownership edge. The direct ownership edge from the acteur
@@ -364,7 +363,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 				{
 					var qSerieLiaison =
 						from sl in m_RefonteDataContext.Serie_Liaison
-						where idsSerieListChunk.Contains(sl.IdSerie) && sl.IdTypeLiaison == Serie.TypeLiaison.TYPETIEN.GetId()
+						where idsSerieListChunk.Contains(sl.IdSerie) && sl.IdTypeLiaison == Serie.TypeLiaison.SousCollection.GetId()
 						select new { sl.IdSerie, sl.IdSerieLie };
 
 					foreach (var idSerieEnfant in qSerieLiaison.Select(x => new { x.IdSerie, x.IdSerieLie }))
@@ -463,7 +462,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 							continue;
 					}
 
-					var serieEntiteReference = new EntiteReference((byte)TypeEntiteId.Serie, localSerie.IdSerie);
+					var serieEntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdSerie, localSerie.IdSerie);
 					var nodeAdded = false;
 
 					// Add edges to parents :
@@ -582,7 +581,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 
 		private void AddParentsFromS(EntiteReference serieEntiteReference)
 		{
-			foreach (var idSerieParent in m_RefonteDataContext.Serie_Liaison.Where(sl => sl.IdTypeLiaison == Serie.TypeLiaison.TYPETIEN.GetId() && sl.IdSerieLie == serieEntiteReference.Id).Select(sl => sl.IdSerie))
+			foreach (var idSerieParent in m_RefonteDataContext.Serie_Liaison.Where(sl => sl.IdTypeLiaison == Serie.TypeLiaison.SousCollection.GetId() && sl.IdSerieLie == serieEntiteReference.Id).Select(sl => sl.IdSerie))
 			{
 				var serieEntiteReferenceParent = EntiteReference.NewForSerie(idSerieParent);
 				if (AddAncestorNode(serieEntiteReferenceParent))
@@ -630,22 +629,22 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 			Dictionary<int, HierarchyGraphNode<TNodePayload>> nodeDictionary;
 			switch (entiteReference.IdTypeEntite)
 			{
-				case (byte)TypeEntiteId.ActeurJuridique:
+				case Constants.Global.TypeEntite.IdActeurJuridique:
 					nodeDictionary = m_HierarchyGraph.AJNodeDictionary;
 					break;
-				case (byte)TypeEntiteId.DepartementCommercial:
+				case Constants.Global.TypeEntite.IdDepartementCommercial:
 					nodeDictionary = m_HierarchyGraph.DCNodeDictionary;
 					break;
-				case (byte)TypeEntiteId.DepartementEditorial:
+				case Constants.Global.TypeEntite.IdDepartementEditorial:
 					nodeDictionary = m_HierarchyGraph.DENodeDictionary;
 					break;
-				case (byte)TypeEntiteId.Marque:
+				case Constants.Global.TypeEntite.IdMarque:
 					nodeDictionary = m_HierarchyGraph.MNodeDictionary;
 					break;
-				case (byte)TypeEntiteId.Serie:
+				case Constants.Global.TypeEntite.IdSerie:
 					nodeDictionary = m_HierarchyGraph.SNodeDictionary;
 					break;
-				case (byte)TypeEntiteId.Enregistrement:
+				case Constants.Global.TypeEntite.IdEnregistrement:
 					nodeDictionary = m_HierarchyGraph.ENodeDictionary;
 					break;
 				default:
