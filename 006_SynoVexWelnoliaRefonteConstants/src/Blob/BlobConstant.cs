@@ -15,7 +15,12 @@ namespace SynoVex.Welnolia.Refonte.Constants.Blob
         SimpleSignalétique = 0x07,
         TableDesMatièresSignalétique = 0x08,
         // Placeholder category of a deleted blob (016 BlobDataService); value guessed.
-        TechniqueDErreur = 0x09
+        TechniqueDErreur = 0x09,
+        // Cover-image categories read by 016 FluxAutoDataService.6/.7; values guessed.
+        Grand = 0x0A,
+        Moyen = 0x0B,
+        CATEGORIE_NUMERISATION = 0x0C,
+        CATEGORIE_PAPIER = 0x0D
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ using DepartementCommercialData = SynoVex.Welnolia.Refonte.DataContracts.Data.So
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
-    public class ActeurJuridiqueDataService : ActeurJuridiqueTableData
+    public partial class ActeurJuridiqueDataService : ActeurJuridiqueTableData
     {
         /// <summary>
         /// Upper bound on how many ids go into one Contains query. LINQ to SQL sends each id as a

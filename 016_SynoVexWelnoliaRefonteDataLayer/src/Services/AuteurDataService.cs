@@ -27,7 +27,7 @@ using SynoVex.Welnolia.Refonte.Constants;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
-    public class AuteurDataService : AuteurTableData
+    public partial class AuteurDataService : AuteurTableData
     {
         private readonly GlobalDataService m_GlobalDataService;
         private readonly PersonneDataService m_PersonneDataService;

@@ -14,7 +14,7 @@ using SynoVex.Utility;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
-	public class CollectiviteDataService : CollectiviteTableData
+	public partial class CollectiviteDataService : CollectiviteTableData
 	{
        
 		internal volatile IList<Dc.IdLibelle<short>> m_BlockGestionList;

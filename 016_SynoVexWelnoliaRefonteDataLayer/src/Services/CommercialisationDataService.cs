@@ -16,7 +16,7 @@ using CommercialisationTD=SynoVex.Welnolia.Refonte.DataContracts.Commercialisati
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
-	public class CommercialisationDataService : CommercialisationTableData
+	public partial class CommercialisationDataService : CommercialisationTableData
 	{
 		private readonly GlobalDataService globalDataService;
 		private readonly SocieteDataService societeDataService;

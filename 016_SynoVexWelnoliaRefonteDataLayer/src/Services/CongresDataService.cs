@@ -19,7 +19,7 @@ using SynoVex.Welnolia.Refonte.Constants;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
-	public class CongresDataService : CongresTableData
+	public partial class CongresDataService : CongresTableData
 	{
 		internal volatile IList<IdLibelle<short>> m_BlockGestionList;
 

@@ -12,7 +12,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
     /// Serves quality-check reference data and maps dialogue-sheet records to transfer objects for
     /// the check type lists inherited from ControleActionTableData.
     /// </summary>
-    public class ControleActionDataService : ControleActionTableData
+    public partial class ControleActionDataService : ControleActionTableData
     {
         public TableData GetTableData()
         {

@@ -7,7 +7,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
     /// Serves the reference lists needed to describe a book's physical form, all taken from
     /// DescriptionPhysiqueTableData.
     /// </summary>
-    public class DescriptionPhysiqueDataService : DescriptionPhysiqueTableData
+    public partial class DescriptionPhysiqueDataService : DescriptionPhysiqueTableData
     {
         public TableData GetTableData()
         {

@@ -78,11 +78,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         mvtsSoc = new List<SocieteMouvementInfo>();
                     }
 
-                    nbCreations = mvtsSoc.Count(m => m.IdEtat == (short)FluxAutoEtatMouvement.EtatMouvement.Cree);
-                    nbMaj = mvtsSoc.Count(m => m.IdEtat == (short)FluxAutoEtatMouvement.EtatMouvement.Mofifie);
+                    nbCreations = mvtsSoc.Count(m => m.IdEtat == (short)FluxAutoEtatMouvement.EtatMouvement.Creation);
+                    nbMaj = mvtsSoc.Count(m => m.IdEtat == (short)FluxAutoEtatMouvement.EtatMouvement.Maj);
                     nbRejet = mvtsSoc.Count(m => etatsRejet.Contains((short)m.IdEtat));
                     nbSuppressionsTrouvees = mvtsSoc.Count(m => m.IdEtat == (short)FluxAutoEtatMouvement.EtatMouvement.SuppressionTrouve);
-                    nbSuppressionsNonTrouvees = mvtsSoc.Count(m => m.IdEtat == (short)FluxAutoEtatMouvement.EtatMouvement.SuppressionPasTrouve);
+                    nbSuppressionsNonTrouvees = mvtsSoc.Count(m => m.IdEtat == (short)FluxAutoEtatMouvement.EtatMouvement.SuppressionNonTrouve);
 
                     // Empty and duplicate identifiers are dropped, so movements with "A1", "",
                     // "A1" and "B2" give "A1, B2".

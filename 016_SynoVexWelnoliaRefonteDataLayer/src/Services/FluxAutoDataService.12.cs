@@ -129,16 +129,16 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     if (!mouvements.TryGetValue(idD, out var lm))
                         lm = new List<MouvementInfo>();
 
-                    countNouveau = lm.Count(m => m.IdEtat == (int)EtatMouvement.Insertion);
-                    countModif = lm.Count(m => m.IdEtat == (int)EtatMouvement.Modification);
+                    countNouveau = lm.Count(m => m.IdEtat == (int)EtatMouvement.Creation);
+                    countModif = lm.Count(m => m.IdEtat == (int)EtatMouvement.Maj);
                     // One movement adds to the rejection count whatever rejected state it holds. A
                     // state counted on another line can also be counted here if it is in the
                     // rejected list.
                     countRejet = lm.Count(m => etatsRejet.Contains((short)m.IdEtat));
-                    countSupprimeTrouve = lm.Count(m => m.IdEtat == (int)EtatMouvement.SupprimeTrouve);
-                    countSupprimeNonTrouve = lm.Count(m => m.IdEtat == (int)EtatMouvement.SupprimeNonTrouve);
-                    countMarqueNonActivePaye = lm.Count(m => m.IdEtat == (int)EtatMouvement.FournisseurConfirme);
-                    countWelnolia = lm.Count(m => m.IdEtat == (int)EtatMouvement.PresentWelnolia);
+                    countSupprimeTrouve = lm.Count(m => m.IdEtat == (int)EtatMouvement.SuppressionTrouve);
+                    countSupprimeNonTrouve = lm.Count(m => m.IdEtat == (int)EtatMouvement.SuppressionNonTrouve);
+                    countMarqueNonActivePaye = lm.Count(m => m.IdEtat == (int)EtatMouvement.MarqueNonActive);
+                    countWelnolia = lm.Count(m => m.IdEtat == (int)EtatMouvement.EanSourceWelnolia);
 
                     idsEnregistrement = lm
                         .Where(m => m.IdEnregistrement != null)
@@ -153,7 +153,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     if (!mouvementsAttente.TryGetValue(idD, out var la))
                         la = new List<MouvementInfo>();
 
-                    countHorsFiltre = la.Count(m => m.IdEtat == (int)EtatMouvement.HorsFiltre);
+                    countHorsFiltre = la.Count(m => m.IdEtat == (int)EtatMouvement.FiltreSansCorrespondances);
                     countMarqueInconnue = la.Count(m => m.IdEtat == (int)EtatMouvement.MarqueInconnue);
                 }
 

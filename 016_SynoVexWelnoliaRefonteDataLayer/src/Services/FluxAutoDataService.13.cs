@@ -36,18 +36,22 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                                             fxa;
             }
 
-            // Afficher and Etat count as true only when they equal the byte value 1. Any other
-            // stored value, such as 2, reads as false.
+            // Columns as in the newer copy (FluxAutoDataService.16 GetFluxAutoGestionFournisseurData).
             var fxColl = from fxa in
                             col_FluxAutoGestionFournisseurDatas
                          select
-                            new FluxAutoGestionFournisseurData
-                                (
-                                    fxa.Four.Id,
-                                    fxa.Gest.Afficher.Equals((byte)1) ? true : false,
-                                    fxa.Four.Nom,
-                                    fxa.Four.Etat.Equals((byte)1) ? true : false
-                                );
+                            new FluxAutoGestionFournisseurData(fxa.Gest.Id)
+                                {
+                                    IdFournisseur = fxa.Four.Id,
+                                    Fournisseur = fxa.Four.Libelle,
+                                    Actif = fxa.Gest.Actif,
+                                    Export = fxa.Gest.Export,
+                                    MajDilicom = fxa.Gest.MajDilicom,
+                                    EligibleAPLH = fxa.Gest.EligibleAPLH,
+                                    EligibleLDSLH = fxa.Gest.EligibleLDSLH,
+                                    ExportName = fxa.Gest.ExportName,
+                                    DateCreation = fxa.Gest.DateCreation
+                                };
 
             // ToList runs the query against the context at this point. The returned collection
             // does not depend on the context staying open.
@@ -131,7 +135,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                                 MGFC.IdMarqueGestionFilter == MarqueGestionFilter.Id &&
                                                 MGFC.IdOperateur ==
                                                 (
-                                                    FluxAutoMarqueGestionFilterOperateur.Appliquer.GetId()
+                                                    FluxAutoMarqueGestionFilterOperateur.Et.GetId()
                                                 )
                                             select
                                                 MGFC).ToList();
@@ -142,7 +146,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             MGFC.IdMarqueGestionFilter == MarqueGestionFilter.Id &&
                             MGFC.IdOperateur ==
                             (
-                                FluxAutoMarqueGestionFilterOperateur.Exclure.GetId()
+                                FluxAutoMarqueGestionFilterOperateur.Ou.GetId()
                             )
                         select
                             MGFC).ToList();
@@ -153,7 +157,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                          MGFC.IdMarqueGestionFilter == MarqueGestionFilter.Id &&
                          MGFC.IdOperateur ==
                          (
-                             FluxAutoMarqueGestionFilterOperateur.Conserver.GetId()
+                             FluxAutoMarqueGestionFilterOperateur.Sauf.GetId()
                          )
                      select
                          MGFC).ToList();

@@ -124,47 +124,30 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             listFluxAutoGestionMarqueData = listFluxAuto_MarquesGestion.Select(MGest =>
             {
-                FluxAutoGestionMarqueData pFluxAutoGestionMarqueData = new FluxAutoGestionMarqueData();
+                // Members as in the newer copy (FluxAutoDataService.16 GetFluxAutoGestionMarqueDatas).
+                FluxAutoGestionMarqueData pFluxAutoGestionMarqueData = new FluxAutoGestionMarqueData(MGest.Id);
 
                 var fournisseur = libellesFournisseursRestantsDict.FirstOrDefault(f => f.Id == MGest.IdFournisseur);
 
-                pFluxAutoGestionMarqueData.FournisseurLibelle = (fournisseur != null) ? fournisseur.Libelle : string.Empty;
+                pFluxAutoGestionMarqueData.Fournisseur = (fournisseur != null) ? fournisseur.Libelle : string.Empty;
 
                 if (MGest.MarqueId != null)
                 {
                     // If the brand has no active label, the default KeyValuePair has a null Value,
-                    // so MarqueBDD is null. Rows without a MarqueId leave MarqueBDD at its
+                    // so MarqueBdd is null. Rows without a MarqueId leave MarqueBdd at its
                     // default.
                     var libelle = dicMarquesRestantes.Where(kvp => kvp.Key == MGest.MarqueId).SingleOrDefault();
 
-                    pFluxAutoGestionMarqueData.MarqueBDD = libelle.Value;
+                    pFluxAutoGestionMarqueData.MarqueBdd = libelle.Value;
                 }
 
-                pFluxAutoGestionMarqueData.IdMarqueGestion = MGest.Id;
-                pFluxAutoGestionMarqueData.CreateurId = MGest.CreateurId;
                 pFluxAutoGestionMarqueData.MarqueId = MGest.MarqueId;
                 pFluxAutoGestionMarqueData.IdFournisseur = MGest.IdFournisseur;
                 pFluxAutoGestionMarqueData.MarqueOnix = MGest.MarqueOnix;
                 pFluxAutoGestionMarqueData.Actif = MGest.Actif;
-                pFluxAutoGestionMarqueData.IdTypeComportement = MGest.IdTypeComportement;
                 pFluxAutoGestionMarqueData.DateCreation = MGest.DateCreation;
-                pFluxAutoGestionMarqueData.DateModification = MGest.DateModification;
-                pFluxAutoGestionMarqueData.BySystem = MGest.BySystem;
-                pFluxAutoGestionMarqueData.Commentaires = MGest.Commentaires;
-
-                // The filter association is loaded on access, so rdc must still be usable while
-                // this projection runs.
-                pFluxAutoGestionMarqueData.DatasFilter = MGest.FluxAuto_MarquesGestionFilter.Select(MGF => new FluxAutoGestionMarqueFilterData()
-                {
-                    IdMarqueGestionFilter = MGF.Id,
-                    CreateurId = MGF.CreateurId,
-                    FiltreId = MGF.FiltreId,
-                    IdExpression = MGF.IdExpression,
-                    IdMarqueGestion = MGest.Id,
-                    MarqueGestionFilterActif = MGF.Actif,
-                    DateCreation = MGF.DateCreation,
-                    DateModification = MGF.DateModification
-                }).ToList();
+                pFluxAutoGestionMarqueData.DateModification = MGest.DateModification.GetValueOrDefault();
+                pFluxAutoGestionMarqueData.FilterExist = MGest.FluxAuto_MarquesGestionFilter.Any();
 
                 return pFluxAutoGestionMarqueData;
             }).ToList();

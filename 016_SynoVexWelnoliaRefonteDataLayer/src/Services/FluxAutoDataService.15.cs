@@ -163,9 +163,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 						// Submitted at once so the generated Id is filled in; the conditions below
 						// need it as their foreign key.
 						rdc.SubmitChanges("UpdateMarqueFilterDatasLinq - New ");
-						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListET, FluxAutoMarqueGestionFilterOperateur.ET, pIdUtilisateur);
-						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListOU, FluxAutoMarqueGestionFilterOperateur.OU, pIdUtilisateur);
-						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListSAUF, FluxAutoMarqueGestionFilterOperateur.SAUF, pIdUtilisateur);
+						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListET, FluxAutoMarqueGestionFilterOperateur.Et, pIdUtilisateur);
+						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListOU, FluxAutoMarqueGestionFilterOperateur.Ou, pIdUtilisateur);
+						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListSAUF, FluxAutoMarqueGestionFilterOperateur.Sauf, pIdUtilisateur);
 					}
 					else
 					{
@@ -174,9 +174,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 						fAMGF.IdUtilisateurModification = pIdUtilisateur;
 						fAMGF.DateModification = DateTime.Now;
 
-						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListET, FluxAutoMarqueGestionFilterOperateur.ET, pIdUtilisateur);
-						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListOU, FluxAutoMarqueGestionFilterOperateur.OU, pIdUtilisateur);
-						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListSAUF, FluxAutoMarqueGestionFilterOperateur.SAUF, pIdUtilisateur);
+						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListET, FluxAutoMarqueGestionFilterOperateur.Et, pIdUtilisateur);
+						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListOU, FluxAutoMarqueGestionFilterOperateur.Ou, pIdUtilisateur);
+						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListSAUF, FluxAutoMarqueGestionFilterOperateur.Sauf, pIdUtilisateur);
 					}
 				}
 				rdc.SubmitChanges("UpdateMarqueFilterDatasLinq");

@@ -115,17 +115,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             var descending = spec.Descending; //tous les filtrages sont basiques on pourra inveser le sens du tri
             // The direction asked for on IdFluxAuto is inverted before ordering, so "descending"
             // on this key yields ascending ids and the reverse.
-            if (spec.Sort == FluxAutoOrderBy.IdFluxAuto)
+            if (spec.Sort == FluxAutoOrderBy.IdFichier)
                 descending = !descending;
             switch (spec.Sort)
             {
-                case FluxAutoOrderBy.IdFluxAuto:
+                case FluxAutoOrderBy.IdFichier:
                     queryData = descending ? dataFluxAutoPapiers.OrderByDescending(lsd => lsd.Id) : dataFluxAutoPapiers.OrderBy(lsd => lsd.Id);
                     break;
                 case FluxAutoOrderBy.Fournisseur:
                     queryData = descending ? dataFluxAutoPapiers.OrderByDescending(lsd => lsd.Systeme_Fournisseur.Libelle) : dataFluxAutoPapiers.OrderBy(lsd => lsd.Systeme_Fournisseur.Libelle);
                     break;
-                case FluxAutoOrderBy.FichierNom:
+                case FluxAutoOrderBy.NomFichier:
                     queryData = descending ? dataFluxAutoPapiers.OrderByDescending(lsd => lsd.Nom) : dataFluxAutoPapiers.OrderBy(lsd => lsd.Nom);
                     break;
                 case FluxAutoOrderBy.QuandLivraison:
@@ -138,10 +138,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 case FluxAutoOrderBy.NbEAN:
                 case FluxAutoOrderBy.NbEANMaj:
                 case FluxAutoOrderBy.NbEANNouveau:
-                case FluxAutoOrderBy.NbEANSupprimes:
                 case FluxAutoOrderBy.NbEANSupprimesTrouve:
                 case FluxAutoOrderBy.NbEANSupprimesNonTrouve:
-                case FluxAutoOrderBy.NbMarquesInconnues:
+                case FluxAutoOrderBy.NbMarquesInconnue:
                 case FluxAutoOrderBy.NbEANHorsFiltre:
                 case FluxAutoOrderBy.NbMarquesNonActives:
                 case FluxAutoOrderBy.NbEANWelnolia:
@@ -202,7 +201,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					case FluxAutoOrderBy.NbEANSupprimesNonTrouve:
 						sortedQuery = descending ? fsd.OrderByDescending(lsd => lsd.listData.NbEANSupprimesNonTrouve) : fsd.OrderBy(lsd => lsd.listData.NbEANSupprimesNonTrouve);
 						break;
-					case FluxAutoOrderBy.NbMarquesInconnues:
+					case FluxAutoOrderBy.NbMarquesInconnue:
 						sortedQuery = descending ? fsd.OrderByDescending(lsd => lsd.listData.NbMarquesInconnue) : fsd.OrderBy(lsd => lsd.listData.NbMarquesInconnue);
 						break;
 					case FluxAutoOrderBy.NbEANHorsFiltre:

@@ -63,7 +63,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			var fieldQuery = flux;
 			var sortField = sort[0];
 			var sortFieldDescendending = sortField.Descending;
-			if (sortField.Sort == FluxAutoSocieteOrderBy.Id)
+			if (sortField.Sort == FluxAutoSocieteOrderBy.IdFichier)
 			{
 				// For Id the requested direction is inverted, so an ascending request lists the
 				// highest ids first.
@@ -74,7 +74,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			bool doResourceSort = false;
 			switch (sortField.Sort)
 			{
-				case FluxAutoSocieteOrderBy.Id:
+				case FluxAutoSocieteOrderBy.IdFichier:
 					fieldQuery = sortFieldDescendending ? fieldQuery.OrderByDescending(lsd => lsd.Id) : fieldQuery.OrderBy(lsd => lsd.Id);
 					break;
 				case FluxAutoSocieteOrderBy.Fournisseur:
@@ -98,9 +98,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 						: fieldQuery.OrderBy(lsd => lsd.QuandImport);
 					break;
 				case FluxAutoSocieteOrderBy.NbFiches:
-				case FluxAutoSocieteOrderBy.NbFichesCreation:
+				case FluxAutoSocieteOrderBy.NbFichesCreations:
 				case FluxAutoSocieteOrderBy.NbFichesMaj:
-				case FluxAutoSocieteOrderBy.NbRejets:
+				case FluxAutoSocieteOrderBy.NbFichesRejet:
 				case FluxAutoSocieteOrderBy.NbFichesSuppressionsTrouvees:
 				case FluxAutoSocieteOrderBy.NbFichesSuppressionsNonTrouvees:
 					doResourceSort = true;
@@ -149,13 +149,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     case FluxAutoSocieteOrderBy.NbFiches:
                         sortedResults = desc ? results.OrderByDescending(lsd => lsd.listData.NbFiches) : results.OrderBy(lsd => lsd.listData.NbFiches);
                         break;
-                    case FluxAutoSocieteOrderBy.NbFichesCreation:
+                    case FluxAutoSocieteOrderBy.NbFichesCreations:
                         sortedResults = desc ? results.OrderByDescending(lsd => lsd.listData.NbFichesCreations) : results.OrderBy(lsd => lsd.listData.NbFichesCreations);
                         break;
                     case FluxAutoSocieteOrderBy.NbFichesMaj:
                         sortedResults = desc ? results.OrderByDescending(lsd => lsd.listData.NbFichesMaj) : results.OrderBy(lsd => lsd.listData.NbFichesMaj);
                         break;
-                    case FluxAutoSocieteOrderBy.NbRejets:
+                    case FluxAutoSocieteOrderBy.NbFichesRejet:
                         sortedResults = desc ? results.OrderByDescending(lsd => lsd.listData.NbFichesRejet) : results.OrderBy(lsd => lsd.listData.NbFichesRejet);
                         break;
                     case FluxAutoSocieteOrderBy.NbFichesSuppressionsTrouvees:

@@ -84,17 +84,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // For Id the requested direction is inverted before the query is built. A caller
             // asking for ascending Id gets descending Id.
             var desc = sp.Descending;
-            if (sp.Sort == FluxAutoOrderBy.Id)
+            if (sp.Sort == FluxAutoOrderBy.IdFichier)
                 desc = !desc;
             switch (sp.Sort)
             {
-                case FluxAutoOrderBy.Id:
+                case FluxAutoOrderBy.IdFichier:
                     orderedQuery = desc ? fichiers.OrderByDescending(lsd => lsd.Id) : fichiers.OrderBy(lsd => lsd.Id);
                     break;
                 case FluxAutoOrderBy.Fournisseur:
                     orderedQuery = desc ? fichiers.OrderByDescending(lsd => lsd.Systeme_Fournisseur.Libelle) : fichiers.OrderBy(lsd => lsd.Systeme_Fournisseur.Libelle);
                     break;
-                case FluxAutoOrderBy.Nom:
+                case FluxAutoOrderBy.NomFichier:
                     orderedQuery = desc ? fichiers.OrderByDescending(lsd => lsd.Nom) : fichiers.OrderBy(lsd => lsd.Nom);
                     break;
                 case FluxAutoOrderBy.QuandLivraison:
@@ -108,12 +108,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 case FluxAutoOrderBy.NbEAN:
                 case FluxAutoOrderBy.NbEANMaj:
                 case FluxAutoOrderBy.NbEANNouveau:
-                case FluxAutoOrderBy.NbEANSupprimes:
                 case FluxAutoOrderBy.NbEANSupprimesNonTrouve:
                 case FluxAutoOrderBy.NbEANSupprimesTrouve:
                 case FluxAutoOrderBy.NbEANHorsFiltre:
                 case FluxAutoOrderBy.NbMarquesInconnue:
-                case FluxAutoOrderBy.NbEANMarquesInactives://nb eans appartenant aux marques non actives
+                case FluxAutoOrderBy.NbMarquesNonActives://nb eans appartenant aux marques non actives
                 case FluxAutoOrderBy.NbEANWelnolia:
                     needToOrderOnClient = true;
                     break;
@@ -171,7 +170,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     case FluxAutoOrderBy.NbEANHorsFiltre:
                         orderedEnumerable = descending ? listData.OrderByDescending(lsd => lsd.listData.NbEANHorsFiltre) : listData.OrderBy(lsd => lsd.listData.NbEANHorsFiltre);
                         break;
-                    case FluxAutoOrderBy.NbEANMarquesInactives://nb eans appartenant aux marques non actives
+                    case FluxAutoOrderBy.NbMarquesNonActives://nb eans appartenant aux marques non actives
                         orderedEnumerable = descending ? listData.OrderByDescending(lsd => lsd.listData.NbMarquesNonActives) : listData.OrderBy(lsd => lsd.listData.NbMarquesNonActives);
                         break;
                     case FluxAutoOrderBy.NbEANWelnolia:

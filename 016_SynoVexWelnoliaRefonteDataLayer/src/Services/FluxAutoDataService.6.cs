@@ -53,10 +53,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                  !E_RED.Enregistrement_Enregistrement.ImportsFichiers_FichierCouvertures.Any() &&
                                  !E_RED.Enregistrement_Enregistrement.ImportsFichiers_FichierTextes.Any() &&
                                  (E_RED.Enregistrement_Enregistrement.Enregistrement_Fiche == null
-                                 || E_RED.Enregistrement_Enregistrement.Enregistrement_Fiche.IdEtat == (int)Etat.AttenteDeSaisieAncienne.GetId()),
+                                 || E_RED.Enregistrement_Enregistrement.Enregistrement_Fiche.IdEtat == (int)Etat.Propose.GetId()),
                            CouvertureViaEan = (from bi in rdc.Blob_Image
                                                where bi.Ean == E_RED.EanNatif
-                                               && bi.IdTypeBlob == (int)TypeBlob.BLOB_IMAGE.GetId()
+                                               && bi.IdTypeBlob == (int)TypeBlob.Couverture.GetId()
                                                && (bi.IdCategorie == (int)CategorieBlob.CATEGORIE_NUMERISATION.GetId()
                                                 || bi.IdCategorie == (int)CategorieBlob.CATEGORIE_PAPIER.GetId())
                                                orderby bi.Id descending

@@ -52,7 +52,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                     !E_RED.Enregistrement_Enregistrement.ImportsFichiers_FichierTextes.Any() &&
                                     (E_RED.Enregistrement_Enregistrement.Enregistrement_Fiche == null ||
                                     ((int)E_RED.Enregistrement_Enregistrement.Enregistrement_Fiche.IdEtat ==
-                                     (int)Etat.Supprimer.GetId()))),
+                                     (int)Etat.Propose.GetId()))),
                     CouvertureViaEan = (from bi in rdc.Blob_Image
                         where
                         bi.Ean == E_RED.EanNatif && (bi.IdTypeBlob == (int)TypeBlob.Couverture.GetId()) &&

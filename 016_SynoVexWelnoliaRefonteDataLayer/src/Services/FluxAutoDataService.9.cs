@@ -90,19 +90,19 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         {
             switch (orderBy)
             {
-                case FluxAutoEnregistrementOrderBy.EAN:
+                case FluxAutoEnregistrementOrderBy.EanNatif:
                     return lsd => lsd.EanNatif;
                 case FluxAutoEnregistrementOrderBy.IdIsu:
                     return lsd => lsd.IdIsu;
                 case FluxAutoEnregistrementOrderBy.EANs:
                     return lsd => lsd.EANs;
-                case FluxAutoEnregistrementOrderBy.Images:
+                case FluxAutoEnregistrementOrderBy.Image:
                     // A null image list counts as zero images, so records without images sort with
                     // those that have an empty list.
                     return lsd => lsd.ImageCouvertureList == null ? 0 : lsd.ImageCouvertureList.Count;
-                case FluxAutoEnregistrementOrderBy.IdDisponibilité:
+                case FluxAutoEnregistrementOrderBy.Disponibilite:
                     return lsd => lsd.IdDisponibilite;
-                case FluxAutoEnregistrementOrderBy.DateDeParution:
+                case FluxAutoEnregistrementOrderBy.DatesParution:
                     // Only a value of exactly 10 characters is parsed, with French culture, so
                     // "05/03/2014" becomes 5 March 2014; any other length sorts as 1 January 1900,
                     // placing those records together at one end. A 10-character value that is not
@@ -110,9 +110,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     return lsd => lsd.DatesParution.Count() == 10 ?
                         DateTime.Parse(lsd.DatesParution, CultureInfo.GetCultureInfo("FR-fr"))
                         : new DateTime(1900,1,1);
-                case FluxAutoEnregistrementOrderBy.HasArgumentaire:
+                case FluxAutoEnregistrementOrderBy.Argumentaire:
                     return lsd => lsd.HasArgumentaire;
-                case FluxAutoEnregistrementOrderBy.HasTableDesMatieres:
+                case FluxAutoEnregistrementOrderBy.TDM:
                     return lsd => lsd.HasTableDesMatieres;
                 case FluxAutoEnregistrementOrderBy.Titre:
                     return lsd => lsd.Titre;
@@ -126,11 +126,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     return lsd => lsd.Prix.PadLeft(15, '0');
                 case FluxAutoEnregistrementOrderBy.Marques:
                     return lsd => lsd.Marques;
-                case FluxAutoEnregistrementOrderBy.IdManager:
+                case FluxAutoEnregistrementOrderBy.IdUtilisateurCreation:
                     return lsd => lsd.IdUtilisateurCreation;
-                case FluxAutoEnregistrementOrderBy.IdSuivi:
+                case FluxAutoEnregistrementOrderBy.IdUtilisateurSuiviPar:
                     return lsd => lsd.IdUtilisateurSuiviPar;
-                case FluxAutoEnregistrementOrderBy.IdFlux:
+                case FluxAutoEnregistrementOrderBy.Flux:
                     return lsd => lsd.IdFlux;
                 case FluxAutoEnregistrementOrderBy.Distributeurs:
                     return lsd => lsd.Distributeurs;
@@ -138,13 +138,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     return lsd => lsd.Series;
                 case FluxAutoEnregistrementOrderBy.ISSN:
                     return lsd => lsd.ISSN;
-                case FluxAutoEnregistrementOrderBy.IdEnregistrementLie:
+                case FluxAutoEnregistrementOrderBy.NoCalipse:
                     return lsd => lsd.IdEnregistrementLie;
-                case FluxAutoEnregistrementOrderBy.IdLot:
+                case FluxAutoEnregistrementOrderBy.NoLot:
                     return lsd => lsd.IdLot;
-                case FluxAutoEnregistrementOrderBy.QuandScan:
+                case FluxAutoEnregistrementOrderBy.DateScan:
                     return doc => doc.QuandScan;
-                case FluxAutoEnregistrementOrderBy.IdFormatFichier:
+                case FluxAutoEnregistrementOrderBy.Format:
                     return doc => doc.IdFormatFichier;
                 case FluxAutoEnregistrementOrderBy.RaisonInaccessibilité:
                     return doc => doc.RaisonInaccessibilité;

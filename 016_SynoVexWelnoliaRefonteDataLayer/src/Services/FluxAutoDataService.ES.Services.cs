@@ -147,7 +147,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     }
                     desc.IdFormatFichier = null;
                     desc.EmpecherAccessibilite = false;
-                    desc.RaisonInaccessibilité = RaisonInaccessibilité.Aucune;
+                    desc.RaisonInaccessibilité = RaisonInaccessibilité.None;
                 }
             }
 
@@ -207,9 +207,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // Inconnu is not combined with the other reasons. As soon as it appears in the
                 // selection, the filter keeps only records whose reason equals it exactly and
                 // drops the rest of the selection.
-                if (query.VentilationRaisonInaccessibilité.Any(ri => ri == RaisonInaccessibilité.Inconnu))
+                if (query.VentilationRaisonInaccessibilité.Any(ri => ri == RaisonInaccessibilité.None))
                 {
-                    filteredResultList = filteredResultList.Where(lild => lild.RaisonInaccessibilité == RaisonInaccessibilité.Inconnu);
+                    filteredResultList = filteredResultList.Where(lild => lild.RaisonInaccessibilité == RaisonInaccessibilité.None);
                 }
                 else
                 {
@@ -247,7 +247,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // several reasons and the counts can total more than totalCount. Inconnu is counted
             // only on exact equality, the same rule the filter uses. Reasons with a count of zero
             // are left out.
-            ventilator.RaisonInaccessibilité = SynoVex.Utility.EnumUtils.GetValues<RaisonInaccessibilité>().Select(ri => new { ri, cnt = ri == RaisonInaccessibilité.Inconnu ? resultList.Count(lild => lild.RaisonInaccessibilité == RaisonInaccessibilité.Inconnu) : resultList.Count(lild => (lild.RaisonInaccessibilité & ri) == ri) }).OrderByDescending(a => a.cnt).Where(a => a.cnt != 0).Select(a => CountedId.New(a.ri, a.cnt)).ToList();
+            ventilator.RaisonInaccessibilité = SynoVex.Utility.EnumUtils.GetValues<RaisonInaccessibilité>().Select(ri => new { ri, cnt = ri == RaisonInaccessibilité.None ? resultList.Count(lild => lild.RaisonInaccessibilité == RaisonInaccessibilité.None) : resultList.Count(lild => (lild.RaisonInaccessibilité & ri) == ri) }).OrderByDescending(a => a.cnt).Where(a => a.cnt != 0).Select(a => CountedId.New(a.ri, a.cnt)).ToList();
 
 
 

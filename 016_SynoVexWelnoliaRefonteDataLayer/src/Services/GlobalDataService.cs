@@ -14,7 +14,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 	/// <summary>
 	/// Global service
 	/// </summary>
-	public class GlobalDataService : GlobalTableData
+	public partial class GlobalDataService : GlobalTableData
 	{
 
 		/// <summary>

@@ -14,7 +14,7 @@ using System.Linq;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
-  public class MarqueDataService
+  public partial class MarqueDataService
   {
     private const int m_MaxLINQContainsCount = 1024;
 

@@ -13,7 +13,7 @@ using System.Data.Linq;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
-    public class MoyenDeLiaisonDataService : MoyenDeLiaisonTableData
+    public partial class MoyenDeLiaisonDataService : MoyenDeLiaisonTableData
     {
         private readonly GlobalDataService globalDataService;
         private readonly SocieteDataService societeDataService;

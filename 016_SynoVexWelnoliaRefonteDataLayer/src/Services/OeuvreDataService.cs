@@ -26,7 +26,7 @@ using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
-    public class OeuvreDataService : OeuvreTableData
+    public partial class OeuvreDataService : OeuvreTableData
     {
         private readonly GlobalDataService m_GlobalDataService;
         private readonly AuteurDataService m_AuteurDataService;

@@ -15,7 +15,7 @@ using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Utility;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
-	public class PersonneDataService: PersonneTableData {
+	public partial class PersonneDataService: PersonneTableData {
         public DataContracts.Personne.TableData GetTableData() {
             return new DataContracts.Personne.TableData {
                 FormeNomList = FormeNomList,

@@ -28,7 +28,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
     using System.Text;
     using System.Xml.Linq;
 
-    public class SerieDataService : SerieTableData
+    public partial class SerieDataService : SerieTableData
     {
         #region Fields
         /// <see cref="SerieDataService.GetSerieData"/>

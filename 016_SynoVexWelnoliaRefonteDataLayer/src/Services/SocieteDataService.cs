@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
-    public class SocieteDataService : SocieteTableData {
+    public partial class SocieteDataService : SocieteTableData {
         public DataContracts.Societe.TableData GetTableData() {
             return new DataContracts.Societe.TableData {
                 ProduitList = ProduitList,

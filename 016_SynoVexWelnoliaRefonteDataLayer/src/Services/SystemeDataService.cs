@@ -12,7 +12,7 @@ using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
-    public class SystemeDataService : SystemeTableData
+    public partial class SystemeDataService : SystemeTableData
     {
         protected volatile ILookup<byte, IdLibelle<short>> m_PolePerType;
 

@@ -15,7 +15,7 @@ using TitreForme = SynoVex.Welnolia.Refonte.DataContracts.TitreForme.TableData;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
-    public class TitreFormeDataService : TitreFormeTableData
+    public partial class TitreFormeDataService : TitreFormeTableData
     {
         /// <summary>
         /// The block list is shared by every call; volatile makes each read see the latest
