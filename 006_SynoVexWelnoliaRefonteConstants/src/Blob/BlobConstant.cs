@@ -20,7 +20,14 @@ namespace SynoVex.Welnolia.Refonte.Constants.Blob
         VisuelDeVente = 0x0C,
         // Descriptor categories (SignalétiqueBaseModel); no file holds their values: guessed.
         SimpleSignalétique = 0x0D,
-        TableDesMatièresSignalétique = 0x0E
+        TableDesMatièresSignalétique = 0x0E,
+        // Placeholder category of a deleted blob (016 BlobDataService); value guessed.
+        TechniqueDErreur = 0x0F,
+        // Cover-image categories read by 016 FluxAutoDataService.6/.7; values guessed.
+        Grand = 0x10,
+        Moyen = 0x11,
+        CATEGORIE_NUMERISATION = 0x12,
+        CATEGORIE_PAPIER = 0x13
     }
 
     /// <summary>

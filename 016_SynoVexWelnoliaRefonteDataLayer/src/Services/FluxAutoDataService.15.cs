@@ -4,22 +4,13 @@ using SynoVex.Welnolia.Refonte.Constants.FluxAuto;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Search;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.Search.DataContracts.Search;
-using SynoVex.Welnolia.Refonte.Shared.Conversion;
-using SynoVex.Utility.Files;
-using SynoVex.Utility.LinqHelper;
-using SynoVex.Utility.Logging;
-using SM = SynoVex.Welnolia.Refonte.DataContracts.Data.SM;
 using System;
 using System.Collections.Generic;
 using System.Data.Linq;
 using System.Linq;
 using System.Transactions;
-using Constantes = SynoVex.Welnolia.Refonte.DataContracts.Constantes;
 using IsolationLevel = System.Data.IsolationLevel;
-using SynoVex.Welnolia.Refonte.DataContracts.XL.Internal;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
@@ -172,9 +163,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 						// Submitted at once so the generated Id is filled in; the conditions below
 						// need it as their foreign key.
 						rdc.SubmitChanges("UpdateMarqueFilterDatasLinq - New ");
-						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListET, FluxAutoMarqueGestionFilterOperateur.ET, pIdUtilisateur);
-						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListOU, FluxAutoMarqueGestionFilterOperateur.OU, pIdUtilisateur);
-						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListSAUF, FluxAutoMarqueGestionFilterOperateur.SAUF, pIdUtilisateur);
+						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListET, FluxAutoMarqueGestionFilterOperateur.Et, pIdUtilisateur);
+						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListOU, FluxAutoMarqueGestionFilterOperateur.Ou, pIdUtilisateur);
+						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListSAUF, FluxAutoMarqueGestionFilterOperateur.Sauf, pIdUtilisateur);
 					}
 					else
 					{
@@ -183,9 +174,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 						fAMGF.IdUtilisateurModification = pIdUtilisateur;
 						fAMGF.DateModification = DateTime.Now;
 
-						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListET, FluxAutoMarqueGestionFilterOperateur.ET, pIdUtilisateur);
-						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListOU, FluxAutoMarqueGestionFilterOperateur.OU, pIdUtilisateur);
-						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListSAUF, FluxAutoMarqueGestionFilterOperateur.SAUF, pIdUtilisateur);
+						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListET, FluxAutoMarqueGestionFilterOperateur.Et, pIdUtilisateur);
+						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListOU, FluxAutoMarqueGestionFilterOperateur.Ou, pIdUtilisateur);
+						ProcessConditions(rdc, fAMGF.Id, MGFD.TypeListSAUF, FluxAutoMarqueGestionFilterOperateur.Sauf, pIdUtilisateur);
 					}
 				}
 				rdc.SubmitChanges("UpdateMarqueFilterDatasLinq");

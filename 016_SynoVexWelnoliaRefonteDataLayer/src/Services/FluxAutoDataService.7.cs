@@ -10,7 +10,7 @@ using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
-    public class FluxAutoDataService
+    public partial class FluxAutoDataService
     {
         /// <summary>
         /// Returns one item per movement of the file, each stamped with pidlot; the query runs
@@ -52,7 +52,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                     !E_RED.Enregistrement_Enregistrement.ImportsFichiers_FichierTextes.Any() &&
                                     (E_RED.Enregistrement_Enregistrement.Enregistrement_Fiche == null ||
                                     ((int)E_RED.Enregistrement_Enregistrement.Enregistrement_Fiche.IdEtat ==
-                                     (int)Etat.Supprimer.GetId()))),
+                                     (int)Etat.Propose.GetId()))),
                     CouvertureViaEan = (from bi in rdc.Blob_Image
                         where
                         bi.Ean == E_RED.EanNatif && (bi.IdTypeBlob == (int)TypeBlob.Couverture.GetId()) &&

@@ -2,18 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Synovex.Welnolia.Refonte.Shared.Trace;
-using Synovex.Welnolia.Refonte.Shared.Exception;
-using SynoVex.Welnolia.Refonte.Shared.Common;
 
 using SynoVex.Welnolia.Refonte.Search.FluxAuto;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
-using SynoVex.Welnolia.Refonte.DataLayer.Utility;
 
-using synovex.welnolia.cache;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using System.Transactions;
 using System.Collections.Concurrent;
@@ -152,7 +147,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     }
                     desc.IdFormatFichier = null;
                     desc.EmpecherAccessibilite = false;
-                    desc.RaisonInaccessibilité = RaisonInaccessibilité.Aucune;
+                    desc.RaisonInaccessibilité = RaisonInaccessibilité.None;
                 }
             }
 
@@ -212,9 +207,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // Inconnu is not combined with the other reasons. As soon as it appears in the
                 // selection, the filter keeps only records whose reason equals it exactly and
                 // drops the rest of the selection.
-                if (query.VentilationRaisonInaccessibilité.Any(ri => ri == RaisonInaccessibilité.Inconnu))
+                if (query.VentilationRaisonInaccessibilité.Any(ri => ri == RaisonInaccessibilité.None))
                 {
-                    filteredResultList = filteredResultList.Where(lild => lild.RaisonInaccessibilité == RaisonInaccessibilité.Inconnu);
+                    filteredResultList = filteredResultList.Where(lild => lild.RaisonInaccessibilité == RaisonInaccessibilité.None);
                 }
                 else
                 {
@@ -252,7 +247,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // several reasons and the counts can total more than totalCount. Inconnu is counted
             // only on exact equality, the same rule the filter uses. Reasons with a count of zero
             // are left out.
-            ventilator.RaisonInaccessibilité = SynoVex.Utility.EnumUtils.GetValues<RaisonInaccessibilité>().Select(ri => new { ri, cnt = ri == RaisonInaccessibilité.Inconnu ? resultList.Count(lild => lild.RaisonInaccessibilité == RaisonInaccessibilité.Inconnu) : resultList.Count(lild => (lild.RaisonInaccessibilité & ri) == ri) }).OrderByDescending(a => a.cnt).Where(a => a.cnt != 0).Select(a => CountedId.New(a.ri, a.cnt)).ToList();
+            ventilator.RaisonInaccessibilité = SynoVex.Utility.EnumUtils.GetValues<RaisonInaccessibilité>().Select(ri => new { ri, cnt = ri == RaisonInaccessibilité.None ? resultList.Count(lild => lild.RaisonInaccessibilité == RaisonInaccessibilité.None) : resultList.Count(lild => (lild.RaisonInaccessibilité & ri) == ri) }).OrderByDescending(a => a.cnt).Where(a => a.cnt != 0).Select(a => CountedId.New(a.ri, a.cnt)).ToList();
 
 
 
