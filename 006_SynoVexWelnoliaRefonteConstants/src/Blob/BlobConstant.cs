@@ -27,7 +27,11 @@ namespace SynoVex.Welnolia.Refonte.Constants.Blob
         Grand = 0x10,
         Moyen = 0x11,
         CATEGORIE_NUMERISATION = 0x12,
-        CATEGORIE_PAPIER = 0x13
+        CATEGORIE_PAPIER = 0x13,
+        // Certified copy (not offered in searches), batch sampling and its analysis reports (013 Blob); values guessed.
+        CopieConforme = 0x14,
+        Echantillonnage = 0x15,
+        RapportAnalyseLot = 0x16
     }
 
     /// <summary>

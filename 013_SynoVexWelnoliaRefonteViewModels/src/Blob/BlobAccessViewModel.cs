@@ -114,7 +114,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
             private const string s_ElementsDeCouvertureWindowName = "ElementsDeCouvertureWindow";
 
             public BlobLineViewModel(int index, ICommand openLinkCommand, BlobListData data)
-                : base(index, openLinkCommand, data)
+                : base(index, openLinkCommand, data, null)
             {
                 EnregistrementLiéList = data.EnregistrementLiéDataList
                     .Select(eld => new EnregistrementLiéDataViewModel(eld)).ToList();
@@ -122,7 +122,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
                 // Only product covers get a thumbnail and the command that opens a separate
                 // window. For any other element type, Imagette stays null and HasImagette stays
                 // false.
-                var imageBlobModel = data.TypeBlob == SynoVex.Welnolia.Refonte.Constants.Blob.TypeBlob.COUVERTURE_DE_PRODUIT
+                var imageBlobModel = data.TypeBlob == SynoVex.Welnolia.Refonte.Constants.Blob.TypeBlob.Couverture
                     ? new ImageBlobModel(data.EntiteReference.Id, data.Fournisseur, ImageBlobLoader.DefaultImagetteBlobLoader)
                     : null;
 
@@ -390,7 +390,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
 
                             switch (blob.EntiteReference.IdTypeEntite)
                             {
-                                case TypeEntite.Media:
+                                case Constants.Global.TypeEntite.IdImage:
                                     // Media bytes are written as they arrive. Only the two XML
                                     // kinds get a UTF-8 BOM.
                                     content = serviceHolder.Proxy.GetImageBytes(id, false);
@@ -398,7 +398,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
                                         throw new InvalidOperationException("image not found");
                                     break;
 
-                                case TypeEntite.Argumentaire:
+                                case Constants.Global.TypeEntite.IdArgumentaire:
                                     var argumentaireXml = serviceHolder.Proxy.GetArgumentaireXml(id);
                                     if (argumentaireXml == null || argumentaireXml.Xml == null)
                                         throw new InvalidOperationException("argumentaire not found");
@@ -408,7 +408,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
                                     content = encoding.GetBytes(argumentaireString);
                                     break;
 
-                                case TypeEntite.TableDesMatières:
+                                case Constants.Global.TypeEntite.IdTableDesMatieres:
                                     var tableDesMatièresXml = serviceHolder.Proxy.GetTableDesMatièresXml(id);
                                     if (tableDesMatièresXml == null || tableDesMatièresXml.Xml == null)
                                         throw new InvalidOperationException("table des matières not found");
@@ -481,7 +481,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
                 }
             }
 
-            private static readonly SortParam<BlobOrderBy>[] m_DefaultSort = { new SortParam<BlobOrderBy> { Sort = BlobOrderBy.Type, Descending = false } };
+            private static readonly SortParam<BlobOrderBy>[] m_DefaultSort = { new SortParam<BlobOrderBy> { Sort = BlobOrderBy.TypeBlob, Descending = false } };
 
             private static readonly ExportColumn[] m_AvailableExportColumns =
             {
@@ -577,7 +577,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
                 LastVentilatedQuery = query;
                 using (var serviceHolder = ServiceFactory.CreateService<IEnregistrementService>())
                     return serviceHolder.Proxy.SearchAndVentilateBlobs(
-                        query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.NbElement);
+                        query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.Count);
             }
 
             public override void Activate()
@@ -611,19 +611,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
                 FichePartEditViewModelBase fiche;
                 switch (line.Content.TypeBlob)
                 {
-                    case TypeBlob.COUVERTURE_DE_PRODUIT:
+                    case TypeBlob.Couverture:
                         fiche = new CouvertureFichePartSignalétiqueViewModel(line.EntiteReference.Id);
                         break;
-                    case TypeBlob.COPIE_NUMERIQUE_ARGUMENTAIRE:
+                    case TypeBlob.CopieNumériqueArgumentaire:
                         fiche = new CopieNumériqueArgumentaireFichePartSignalétiqueViewModel(line.EntiteReference.Id);
                         break;
-                    case TypeBlob.COPIE_NUMERIQUE_DE_TABLE_DES_MATIERES:
+                    case TypeBlob.CopieNumériqueTableDesMatières:
                         fiche = new CopieNumériqueTableDesMatièresFichePartSignalétiqueViewModel(line.EntiteReference.Id);
                         break;
-                    case TypeBlob.ARGUMENTAIRE_EDITO:
+                    case TypeBlob.Argumentaire:
                         fiche = new ArgumentaireFichePartSignalétiqueViewModel(line.EntiteReference.Id);
                         break;
-                    case TypeBlob.TABLE_DES_MATIERES:
+                    case TypeBlob.TableDesMatières:
                         fiche = new TableDesMatièresFichePartSignalétiqueViewModel(line.EntiteReference.Id);
                         break;
                     default:

@@ -98,7 +98,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
 		public class BlobLineViewModel : CommonLineViewModel<BlobListData>
 		{
 			public BlobLineViewModel(int index, ICommand openLinkCommand, BlobListData data)
-				: base(index, openLinkCommand, data)
+				: base(index, openLinkCommand, data, null)
 			{
 			}
 

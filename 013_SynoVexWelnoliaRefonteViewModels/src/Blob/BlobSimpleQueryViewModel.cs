@@ -231,7 +231,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
                     m_Lot = value;
                     // Parsing may give null for bad text; the indexer reports that as invalid, so
                     // the text is kept separately from the id.
-                    m_Query.IdLot = SynoVex.Welnolia.Refonte.Constants.Lot.Lot.ParseNoCalipse(m_Lot);
+                    m_Query.IdLot = SynoVex.Welnolia.Refonte.Constants.Lot.Lot.ParseNoCalipse(m_Lot, true);
                     OnPropertyChanged("Lot");
                 }
             }
@@ -249,7 +249,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
                 if (value != m_Isu)
                 {
                     m_Isu = value;
-                    m_Query.IdIsu = SynoVex.Welnolia.Refonte.Constants.Lot.Isu.ParseNoCalipse(m_Isu);
+                    m_Query.IdIsu = SynoVex.Welnolia.Refonte.Constants.Lot.Isu.ParseNoCalipse(m_Isu, true);
                     OnPropertyChanged("Isu");
                 }
             }
@@ -267,7 +267,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
                 if (value != m_Enregistrement)
                 {
                     m_Enregistrement = value;
-                    m_Query.IdEnregistrement = SynoVex.Welnolia.Refonte.Constants.Enregistrement.Enregistrement.ParseNoCalipse(m_Enregistrement);
+                    m_Query.IdEnregistrement = SynoVex.Welnolia.Refonte.Constants.Enregistrement.Enregistrement.ParseNoCalipse(m_Enregistrement, true);
                     OnPropertyChanged("Enregistrement");
                 }
             }
@@ -358,14 +358,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
         {
             query.TypeBlobCollection.AssignTo(TypeBlobCollection.IdCollection);
             query.CategorieBlobCollection.AssignTo(CategorieBlobCollection.IdCollection);
-            // Ticks the suppliers from m_Query, not from the query argument.
-            Fournisseur.SetCheckedIds(m_Query.FournisseurCollection);
+            Fournisseur.SetCheckedIds(query.FournisseurCollection);
             MinQuandEnvoi = query.QuandEnvoi.Min;
             MaxQuandEnvoi = query.QuandEnvoi.Max;
             Ean = query.Ean;
             Lot = SynoVex.Welnolia.Refonte.Constants.Lot.Lot.NoCalipseIf(query.IdLot);
             Isu = SynoVex.Welnolia.Refonte.Constants.Lot.Isu.NoCalipseIf(query.IdIsu);
-            Enregistrement = SynoVex.Welnolia.Refonte.Constants.Enregistrement.Enregistrement.NoCalipseIf(query.IdEnregistrement);
+            Enregistrement = SynoVex.Welnolia.Refonte.Constants.Enregistrement.Enregistrement.NoCalipseIf(query.IdEnregistrement, false);
             MarquePicker.CopyFrom(query.Marque);
         }
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Blob;
+using SynoVex.Welnolia.Refonte.ClientLayer.Ventilateur;
 using SynoVex.Welnolia.Refonte.Constants.Blob;
 using SynoVex.Welnolia.Refonte.Search.Blob;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
@@ -134,7 +135,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
         /// </summary>
         public override void Reload(BlobVentilator ventilator)
         {
-            var rootChildren = Items;
+            ICollection<VentilateurNodeBase> rootChildren = Items;
             rootChildren.Clear();
 
             if (ventilator == null)

@@ -12,7 +12,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
         : ImageSignalétiqueEditViewModel<CopieNumériqueArgumentaireSignalétiqueModel, CopieNumériqueArgumentaireSignalétique>
     {
         public CopieNumériqueArgumentaireSignalétiqueEditViewModel(CopieNumériqueArgumentaireSignalétiqueModel copieNumériqueArgumentaireSignalétiqueModel)
-            : base(copieNumériqueArgumentaireSignalétiqueModel, TypeBlob.CopieNumériqueArgumentaireSignalétique)
+            : base(copieNumériqueArgumentaireSignalétiqueModel, TypeBlob.CopieNumériqueArgumentaire)
         {
         }
     }

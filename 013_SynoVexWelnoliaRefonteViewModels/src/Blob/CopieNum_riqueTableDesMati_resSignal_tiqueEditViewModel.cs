@@ -12,7 +12,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
         : ImageSignalétiqueEditViewModel<CopieNumériqueTableDesMatièresSignalétiqueModel, CopieNumériqueTableDesMatièresSignalétique>
     {
         public CopieNumériqueTableDesMatièresSignalétiqueEditViewModel(CopieNumériqueTableDesMatièresSignalétiqueModel copieNumériqueTableDesMatièresSignalétiqueModel)
-            : base(copieNumériqueTableDesMatièresSignalétiqueModel, TypeBlob.CopieNumériqueTableDesMatièresSignalétique)
+            : base(copieNumériqueTableDesMatièresSignalétiqueModel, TypeBlob.CopieNumériqueTableDesMatières)
         {
         }
     }

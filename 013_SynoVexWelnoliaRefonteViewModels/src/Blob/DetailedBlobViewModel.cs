@@ -76,12 +76,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
 		}
 		public string IdIsu
 		{
-			get { return Isu.NoCalipseIf(m_Data.IdIsu); }
+			get { return Constants.Lot.Isu.NoCalipseIf(m_Data.IdIsu); }
 		}
 
 		public string IdLot
 		{
-			get { return Lot.NoCalipseIf(m_Data.IdLot); }
+			get { return Constants.Lot.Lot.NoCalipseIf(m_Data.IdLot); }
 		}
 
 		public string ValiseFilename

@@ -20,9 +20,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
 		public static ImageBlobLoader DefaultImageBlobLoader = new ImageBlobLoader( /* m_Imagette = */ false, /* m_StopAfterTotalSize = */ 2000000);
 		public static ImageBlobLoader DefaultImagetteBlobLoader = new ImageBlobLoader( /* m_Imagette = */ true, /* m_StopAfterTotalSize = */ 2000000);
 
-	
-
-
+		public ImageBlobLoader(bool imagette, int stopAfterTotalSize)
+		{
+			m_Imagette = imagette;
+			m_StopAfterTotalSize = stopAfterTotalSize;
+		}
 
 		/// <summary>
 		/// One service call per batch; the proxy is disposed when the call returns or throws.

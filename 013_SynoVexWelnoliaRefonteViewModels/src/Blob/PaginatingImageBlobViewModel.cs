@@ -88,7 +88,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
 				if (value != m_ShowControls)
 				{
 					m_ShowControls = value;
-					OnPropertyChanged();
+					OnPropertyChanged("ShowControls");
 				}
 			}
 		}
@@ -115,7 +115,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
 				if (value != m_ImageSource)
 				{
 					m_ImageSource = value;
-					OnPropertyChanged();
+					OnPropertyChanged("ImageSource");
 				}
 			}
 		}
@@ -156,7 +156,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
 				if (value != m_FrameNr)
 				{
 					m_FrameNr = value;
-					OnPropertyChanged();
+					OnPropertyChanged("FrameNr");
 					GetFrame(m_FrameNr - 1);
 				}
 			}

@@ -119,9 +119,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
 			LibelleTypeBlob = InstanceData.Instance.Global.TypeBlobData.GetLibelle(typeBlob);
 			LibelleFournisseur = InstanceData.Instance.Systeme.Fournisseur.GetLibelle(model.Data._Fournisseur);
 			HasLot = model.Data._IdLot.HasValue;
-			NoCalipseLot = Lot.Lot.NoCalipseIf(model.Data._IdLot);
+			NoCalipseLot = Constants.Lot.Lot.NoCalipseIf(model.Data._IdLot);
 			HasIsu = model.Data._IdIsu.HasValue;
-			NoCalipseIsu = Lot.Isu.NoCalipseIf(model.Data._IdIsu);
+			NoCalipseIsu = Constants.Lot.Isu.NoCalipseIf(model.Data._IdIsu);
 			HasValise = model.Data._Valise != null;
 			// Uses an empty string, not null, when there is no file.
 			ValiseFilename = HasValise ? model.Data._Valise.Libelle : "";
@@ -159,7 +159,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
 		{
 			// Creates and shows the window if needed; reusing the same name means a single window
 			// is shared by all elements.
-			var window = UIVisualizerService.GetNamedWindow(s_ElementsDeCouvertureWindowName, "WindowView", showIfNew: true);
+			var window = UIVisualizerService.GetNamedWindow(s_ElementsDeCouvertureWindowName, "WindowView");
 			window.Title = LibelleTypeBlob + ": " + Model.Data._Ean;
 			window.Content = GetContentForExtraWindow();
 		}

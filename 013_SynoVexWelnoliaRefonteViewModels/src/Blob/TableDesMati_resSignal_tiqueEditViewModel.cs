@@ -19,11 +19,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
         public TableDesMatieresViewModel TableDesMatièresViewModel { get; private set; }
 
         public TableDesMatièresSignalétiqueEditViewModel(TableDesMatièresSignalétiqueModel tableDesMatièresSignalétiqueModel)
-            : base(tableDesMatièresSignalétiqueModel, TypeBlob.TableDesMatièresSignalétique)
+            : base(tableDesMatièresSignalétiqueModel, TypeBlob.TableDesMatières)
         {
             // The nested view model is built from the stored id; its changes reach this view model
             // only through the handler below.
-            TableDesMatièresViewModel = new TableDesMatieresViewModel(Model.Data.IdTableDesMatières);
+            TableDesMatièresViewModel = new TableDesMatieresViewModel(Model.Data.IdTableDesMatières, false);
             TableDesMatièresViewModel.PropertyChanged += TableDesMatièresViewModel_PropertyChanged;
 
             if (Model.Data.ImageCopieNumériqueTableDesMatières != null)

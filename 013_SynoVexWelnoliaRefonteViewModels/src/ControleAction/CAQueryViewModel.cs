@@ -11,7 +11,6 @@ using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.Search.ControleAction;
-using SynoVex.Welnolia.Refonte.ClientLayer.Common;
 using SynoVex.Welnolia.Refonte.ViewModels.Systeme;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.ControleAction
@@ -23,7 +22,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ControleAction
 		public CAQueryViewModel( ControleActionQuery query ) :
 			base( query, false )
 		{
-			this.m_Priorite = new CheckedIdCollectionViewModelByte( this.m_Query.Priorite, this.m_Priorites, false );
+			this.m_Priorite = new CheckedIdCollectionViewModelByte( this.m_Query.Priorite, m_Priorites, false );
 			// Types are sorted by label so that the checkbox list appears in alphabetical order.
 			this.m_IdType = new CheckedIdCollectionViewModelShort( this.m_Query.IdType, InstanceData.Instance.ControleAction.TypeControleAction.List.ToList().OrderBy( idCodeLibelle => idCodeLibelle.Libelle ).ToList(), false );
             this.m_IdPoleSaisie = new CheckedIdCollectionViewModelShort(this.m_Query.IdPoleSaisie, InstanceData.Instance.Lot.PoleSaisieList, false);

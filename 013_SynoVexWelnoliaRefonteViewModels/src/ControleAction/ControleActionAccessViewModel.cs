@@ -5,7 +5,6 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
-using SynoVex.Welnolia.Refonte.MVVM.Shared;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.ControleAction;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
@@ -202,7 +201,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ControleAction
 				{
 					// The block size comes from the list's cache so a page and its breakdown stay
 					// aligned; breakdown entries come back ordered by label.
-					tmp = service.Proxy.SearchAndVentilate(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.LibelleAsc);
+					tmp = service.Proxy.SearchAndVentilate(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.Label);
 				}
 
 				// Not reached if the service call throws, so a failed load closes no trace.
@@ -297,10 +296,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ControleAction
 					case VentilationType.Bloquant:
 						caq.Bloquant = (bool)vcn.Id;
 						break;
-					// The entry desk id is applied to the IdType filter.
 					case VentilationType.IdPoleSaisie:
-						caq.IdType.Clear();
-						caq.IdType.Add((short)vcn.Id);
+						caq.IdPoleSaisie.Clear();
+						caq.IdPoleSaisie.Add((short)vcn.Id);
 						break;
 					default:
 						// Only the four breakdown kinds are handled; any other kind throws.
@@ -373,7 +371,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ControleAction
 		/// </summary>
 		public override void Reload(ControleActionVentilator ventilator)
 		{
-			var rootChildren = Items;
+			ICollection<VentilateurViewModel.VentilateurNodeBase> rootChildren = Items;
 			rootChildren.Clear();
 
 			if (ventilator == null)

@@ -1,9 +1,7 @@
 using System;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Client;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction.DILICOM;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Fiche;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ViewModels.ControleAction.Details.DILICOM;
 using SynoVex.Utility.ViewModels;
