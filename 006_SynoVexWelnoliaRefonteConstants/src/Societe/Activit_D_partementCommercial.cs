@@ -8,6 +8,11 @@ namespace SynoVex.Welnolia.Refonte.Constants.Societe
         Inconnu = 0,
         Diffusion = 4,
         Distribution = 5,
-        DiffusionDistribution = 6
+        DiffusionDistribution = 6,
+        // sales-side activities of a commercial department: values are guesses
+        SAV = 7,
+        Ventes = 8,
+        VentesEtSAV = 9,
+        Concessionnaire = 10
     }
 }

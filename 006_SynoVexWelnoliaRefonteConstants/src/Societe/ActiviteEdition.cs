@@ -11,6 +11,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.Societe
 		Commercialisation = 3,
 		Diffusion = 4,
 		Distribution = 5,
-		DiffusionDistribution = 6
+		DiffusionDistribution = 6,
+		Liste_d_adresses = 7 // value is a guess (activity 'C - Liste d'adresses' set on ISBN-agency companies)
 	}
 }

@@ -31,7 +31,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
         /// </summary>
         protected override SocieteListData GetListData(EntiteReference entiteReference)
         {
-            using (var service = Services.ServiceFactory.CreateService<ISocieteService>())
+            using (var service = ClientLayer.Services.ServiceFactory.CreateService<ISocieteService>())
             {
                 return service.Proxy.GetListData(entiteReference);
             }

@@ -32,7 +32,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
         /// </summary>
         private readonly short[] m_IdActiviteCommerciale =
         {
-            Constants.Societe.ActivitéDépartementCommercial.DiffusionCommercialisation.GetId(),
+            Constants.Societe.ActivitéDépartementCommercial.Diffusion.GetId(),
             Constants.Societe.ActivitéDépartementCommercial.SAV.GetId(),
             Constants.Societe.ActivitéDépartementCommercial.Ventes.GetId(),
             Constants.Societe.ActivitéDépartementCommercial.VentesEtSAV.GetId()

@@ -30,7 +30,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Contact
 			// FichePartViewModel.
 			ConstructCommands();
 
-			if (entiteReference.IdTypeEntite != IdTypeEntite.Contact)
+			if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdContact)
 			{
 				throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite + " for ContactEditViewModel");
 			}

@@ -7,7 +7,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Contact;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.ViewModels.Societe;
-using SynoVex.Welnolia.Refonte.ViewModels.Xrm;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;

@@ -12,7 +12,6 @@ using SynoVex.Welnolia.Refonte.Models.Contact;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Welnolia.Refonte.ViewModels.Societe;
-using SynoVex.Welnolia.Refonte.ViewModels.Xrm;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.WCF;

@@ -9,10 +9,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Contact
     using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
     using SynoVex.Welnolia.Refonte.DataContracts.Domain.Contact;
     using SynoVex.Welnolia.Refonte.Search.Societe;
-    using SynoVex.Welnolia.Refonte.Search.Tiers;
     using SynoVex.Welnolia.Refonte.ServiceContracts;
     using SynoVex.Welnolia.Refonte.Shared;
-    using SynoVex.Welnolia.Refonte.Shared.Extensions.EntiteReference;
     using SynoVex.Welnolia.Refonte.Shared.TableData;
     using SynoVex.Utility;
     using SynoVex.Utility.ViewModels;

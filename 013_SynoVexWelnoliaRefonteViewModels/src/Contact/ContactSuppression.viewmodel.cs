@@ -65,7 +65,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Contact
                     return true;
                 }
                 
-                UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Ok, "Mot de passe incorrect", "Contact non supprimé");
+                UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, "Mot de passe incorrect", "Contact non supprimé");
             }
         }
 

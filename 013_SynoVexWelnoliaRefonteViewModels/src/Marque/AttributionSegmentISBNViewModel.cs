@@ -38,6 +38,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
 
         #region constructor
 
+        public AttributionSegmentISBNViewModel(bool forVelralor)
+        {
+            m_ForVelralor = forVelralor;
+            m_UIdSelected = string.Empty;
+            m_PropositionsList = new ObservableCollection<SegmentISBNPropositionViewModel>();
+            NationaliteList = ClientLayer.InstanceData.Instance.Global.NationaliteList.ToList();
+            // Segment sizes offered: powers of ten, as the remaining count of a segment is.
+            NombreList = new[] { 10, 100, 1000, 10000, 100000 }.Select(n => IdLibelle.New(n, n.ToString())).ToList();
+            ProposerCommand = new SynoVex.Utility.ViewModels.Commands.DelegateCommand(Proposer, CanProposer);
+            AjouterCommand = new SynoVex.Utility.ViewModels.Commands.DelegateCommand(Ajouter);
+            CloseDialogCommand = new SynoVex.Utility.ViewModels.Commands.DelegateCommand(() => this.EndDialog(true), IsValid);
+        }
+
         #endregion
 
         #region Commands

@@ -5,8 +5,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
 using SynoVex.Welnolia.Refonte.ViewModels.Societe;
 using SynoVex.Welnolia.Refonte.ViewModels.Commercialisation;
-using SynoVex.Welnolia.Refonte.ViewModels.Search;
-using SynoVex.Welnolia.Refonte.DataContracts.Search;
 using SynoVex.Welnolia.Refonte.Constants;
 
 using SynoVex.Utility.ViewModels;
@@ -52,7 +50,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
 
             // Only brand references are accepted; other entity types throw once the commands are
             // built.
-            if (entiteReference.IdTypeEntite != (int)EntiteReferenceType.Marque)
+            if (entiteReference.IdTypeEntite != (int)Constants.Global.TypeEntite.IdMarque)
             {
                 throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite + " for MarqueEditViewModel");
             }

@@ -3,10 +3,8 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe.Line;
 using SynoVex.Welnolia.Refonte.Search.Societe;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Welnolia.Refonte.ViewModels.Dialog;
 using SynoVex.Welnolia.Refonte.ViewModels.Societe;
 using SynoVex.Utility.ViewModels.GridColumns;
 
@@ -27,7 +25,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
                 new MarqueQueryViewModel(),
                 new SocieteListViewModel(isSingleSelect, false),
                 selection,
-                (byte)EntityType.Marque
+                (byte)Constants.Global.TypeEntite.IdMarque
             )
         {
             // No columns are frozen in the result list, and the selection grid shows only the

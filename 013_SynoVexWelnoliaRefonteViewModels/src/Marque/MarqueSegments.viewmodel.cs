@@ -98,7 +98,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
 
 			catch (ConflictingChangeException exception)
 			{
-				UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Ok, exception.Message, "Attribution d'un segment");
+				UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, exception.Message, "Attribution d'un segment");
 			}
 
 			catch (Exception exception)

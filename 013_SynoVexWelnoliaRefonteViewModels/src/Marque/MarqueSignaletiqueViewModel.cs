@@ -367,7 +367,7 @@ public List<IdLibelle<Int32>> SuiviParList { get; private set; }
 
             //Du plus récent au plus ancien
             m_MarqueSignaletique.AppellationList = m_MarqueSignaletique.AppellationList
-                .OrderByDescending(appellation => appellation.DateDebut.ConvertToSortable())
+                .OrderByDescending(appellation => DateUtils.ConvertToSortable(appellation.DateDebut))
                 .ToList();
 
             // The appellations are sorted before the list view model wraps them, so the screen

@@ -63,7 +63,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
 					SocieteViewModel.DeleteMarque(idMarque);
 					return true;
 				}
-				UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Error, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Ok, "Mot de passe incorrect", "Marque non supprimée");
+				UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Error, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK, "Mot de passe incorrect", "Marque non supprimée");
 			}
 		}
 

@@ -50,7 +50,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
                     if (!SequencePourVelralor)
                         return string.Empty;
                     else
-                        return m_Model.Reste.NumberToDisplayString();
+                        return FrenchCulture.NumberToDisplayString(m_Model.Reste);
                 }
             }
             public bool EnvoyerAgenceInternationale

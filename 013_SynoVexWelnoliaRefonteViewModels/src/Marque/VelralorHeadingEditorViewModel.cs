@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Contact.LienContactData;
+using static SynoVex.Welnolia.Refonte.DataContracts.Data.Contact.LienContactData;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;

@@ -291,7 +291,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
                 var acteurJuridiqueData = m_SocieteViewModel.Data as SynoVex.Welnolia.Refonte.DataContracts.Data.Societe.ActeurJuridiqueData;
                 if (acteurJuridiqueData != null)
                 {
-                    hasActivitéCommercialisation = acteurJuridiqueData.IdActiviteEdition == Constants.Societe.ActiviteEdition.Ciblee.GetId() || acteurJuridiqueData.IdActiviteEdition == Constants.Societe.ActiviteEdition.Generale.GetId();
+                    hasActivitéCommercialisation = acteurJuridiqueData.IdActiviteEdition == Constants.Societe.ActiviteEdition.Edition.GetId() || acteurJuridiqueData.IdActiviteEdition == Constants.Societe.ActiviteEdition.AutoEdition.GetId();
                 }
             }
             this.MainContent = new ActeurJuridiqueMarqueViewModel(EntiteReference.Id, hasActivitéCommercialisation);

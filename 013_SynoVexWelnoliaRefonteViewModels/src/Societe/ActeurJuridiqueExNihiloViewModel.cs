@@ -95,9 +95,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
         public ActeurJuridiqueActivitéCommonViewModel ActeurJuridiqueActivitéCommon { get; private set; }
 
         /// <summary>
-        /// Source is always set to Auto for entities created from this form.
+        /// Source is always set to Welnolia for entities created from this form.
         /// </summary>
-        private readonly ActeurJuridiqueExNihilo m_ActeurJuridiqueExNihilo = new ActeurJuridiqueExNihilo { Source = Source.Auto };
+        private readonly ActeurJuridiqueExNihilo m_ActeurJuridiqueExNihilo = new ActeurJuridiqueExNihilo { Source = Source.Welnolia };
 
         public ActeurJuridiqueExNihiloViewModel()
         {
@@ -176,8 +176,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             // Starts on today's date, with no uncertain or BC dates allowed.
             DateDebut = new ObvoLioDateViewModel(DateUtils.ToObvoLioDate(DateTime.Now)) { CanBeUncertain = false, CanBeBC = false };
             Statut = Statut.Actif;
-            ActeurJuridiqueActivitéCommon.IdActivitePrincipale = SynoVex.Welnolia.Refonte.Constants.Societe.ActivitePrincipale.SansObjet.GetId();
-            ActeurJuridiqueActivitéCommon.IdActiviteEdition = SynoVex.Welnolia.Refonte.Constants.Societe.ActiviteEdition.Ciblee.GetId();
+            ActeurJuridiqueActivitéCommon.IdActivitePrincipale = SynoVex.Welnolia.Refonte.Constants.Societe.ActivitePrincipale.Inconnu.GetId();
+            ActeurJuridiqueActivitéCommon.IdActiviteEdition = SynoVex.Welnolia.Refonte.Constants.Societe.ActiviteEdition.Edition.GetId();
         }
 
         void DateDebut_PropertyChanged(object sender, PropertyChangedEventArgs e)

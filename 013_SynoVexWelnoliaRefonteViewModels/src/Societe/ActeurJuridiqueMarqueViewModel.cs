@@ -4,7 +4,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.ActeurJuridique;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Societe;
 using SynoVex.Welnolia.Refonte.Models;
-using SynoVex.Welnolia.Refonte.Models.Collections;
 using SynoVex.Welnolia.Refonte.Models.Societe;
 using SynoVex.Welnolia.Refonte.ViewModels.Velralor;
 using SynoVex.Welnolia.Refonte.ViewModels.Marque;
@@ -277,7 +276,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 					return;
 				}
 
-				UIVisualizerService.Show(MessageBoxKind.PasswordError, MessageBoxReply.OK, "Mot de passe incorrect", "aucune modification effectuée");
+				UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, "Mot de passe incorrect", "aucune modification effectuée");
 			}
 		}
 

@@ -79,7 +79,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			// The password is handed back on the buyout object, which the caller reads once the
 			// dialog closes with OK.
 			m_RachatMarqueImpact.ActeurJuridiqueRachatMarque.Password = m_Password;
-			this.EndDialog(isOk: true);
+			this.EndDialog(true);
 		}
 
 		private Boolean CanRachat()

@@ -7,7 +7,6 @@ using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.DataContracts;
-using SynoVex.Welnolia.Refonte.MVVM.Shared;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility;
@@ -430,8 +429,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 					!m_ActeurJuridiqueSignaletique._HasExplicitDépartementCommercial
 					&& ActeurJuridiqueActivitéCommon != null
 					&& (
-						ActeurJuridiqueActivitéCommon.IdActiviteEdition == Constants.Societe.ActiviteEdition.Editeur.GetId()
-						|| ActeurJuridiqueActivitéCommon.IdActiviteEdition == Constants.Societe.ActiviteEdition.EditeurPublisher.GetId()
+						ActeurJuridiqueActivitéCommon.IdActiviteEdition == Constants.Societe.ActiviteEdition.Edition.GetId()
+						|| ActeurJuridiqueActivitéCommon.IdActiviteEdition == Constants.Societe.ActiviteEdition.AutoEdition.GetId()
 					);
 			}
 		}

@@ -109,7 +109,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             }
             // Every failed deletion is reported as a wrong password, whatever the reason the
             // server gave false.
-            UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Ok, "Mot de passe incorrect", "Acteur juridique non supprimé");
+            UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, "Mot de passe incorrect", "Acteur juridique non supprimé");
          }
       }
 

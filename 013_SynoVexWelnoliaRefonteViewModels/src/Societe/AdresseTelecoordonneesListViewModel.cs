@@ -128,8 +128,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             {
                 UIVisualizerService.Show(
                     MessageBoxKind.Information,
-                    MessageBoxReply.Ok,
-                    "Action impossible car des télé-coordonnées ont encore des liens actifs sur un ou plusieurs contacts.");
+                    MessageBoxReply.OK,
+                    "Action impossible car des télé-coordonnées ont encore des liens actifs sur un ou plusieurs contacts.", null);
 
                 return;
             }

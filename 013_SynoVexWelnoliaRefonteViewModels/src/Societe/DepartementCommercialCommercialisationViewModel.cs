@@ -10,7 +10,6 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Commercialisation;
-using SynoVex.Welnolia.Refonte.Models.Helpers;
 using SynoVex.Welnolia.Refonte.ViewModels.Commercialisation;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;

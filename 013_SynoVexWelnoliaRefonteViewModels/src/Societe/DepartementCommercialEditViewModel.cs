@@ -45,7 +45,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 
 			// Throws on any other entity type. The commands are already built by then, but the
 			// type is checked before any data is loaded.
-			if (entiteReference.IdTypeEntite != TypeEntiteValues.DépartementCommercial)
+			if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdDepartementCommercial)
 				throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite + " for DepartementCommercialEditViewModel");
 
 			// Gets the shared company view model for this entity rather than always building a new

@@ -5,7 +5,6 @@ using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.Constants.Societe;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.ActeurJuridique;
-using SynoVex.Welnolia.Refonte.Models.ActeurJuridique;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Utility.Extensions;
 

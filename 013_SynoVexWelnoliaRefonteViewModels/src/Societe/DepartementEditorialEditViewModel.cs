@@ -45,7 +45,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			ConstructCommands();
 
 			// Only editorial departments are accepted.
-			if (entiteReference.IdTypeEntite != TypeEntiteValues.DépartementEditorial)
+			if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdDepartementEditorial)
 				throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite + " for DepartementEditorialEditViewModel");
 
 			this.m_SocieteViewModel = SocieteViewModel.FindOrCreate(entiteReference);

@@ -1,6 +1,4 @@
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.Constants.EntiteOrigine;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Judicaire;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Utility.ViewModels;
 using System;

@@ -63,7 +63,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 					SocieteViewModel.DeleteDepartementEditorial(idDepartementEditorial);
 					return true;
 				}
-				UIVisualizerService.Show(MessageBoxKind.Exclamation, MessageBoxReply.Ok, "Mot de passe incorrect", "Département éditorial non supprimé");
+				UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, "Mot de passe incorrect", "Département éditorial non supprimé");
 			}
 		}
 
@@ -80,7 +80,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 				m_DeleteError = !ok;
 				// The dialog closes as OK even when deletion fails; m_DeleteError tells Execute to
 				// report a wrong password and retry.
-				this.EndDialog(isOk: true);
+				this.EndDialog(true);
 			});
 		}
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.EntityEnums;
 using SynoVex.Welnolia.Refonte.Search.Societe;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Utility;
@@ -22,7 +21,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 		public DistributeurPickerViewModel(ICollection<EntiteReference> selection)
 			: base(SocieteListViewModel.SocieteLineViewModel.Create,
 			  new DistributeurSimpleSearchViewModel(),
-			  new SocieteListViewModel(false), selection)
+			  new SocieteListViewModel(false, false), selection)
 		{
 			// No frozen columns in the results grid. The selection grid shows only the company
 			// name.

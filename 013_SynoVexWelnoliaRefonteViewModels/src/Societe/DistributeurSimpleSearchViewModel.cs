@@ -12,13 +12,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 	public class DistributeurSimpleSearchViewModel : SocieteQueryViewModel
 	{
 		readonly byte[] m_IdTypeEntite = new[] {
-			TypeEntiteValues.Editeur,
-			TypeEntiteValues.DépartementCommercial
+			Constants.Global.TypeEntite.IdActeurJuridique,
+			Constants.Global.TypeEntite.IdDepartementCommercial
 		};
 
 		readonly short[] m_IdActiviteCommerciale = new[] {
-			Constants.Societe.ActivitéDépartementCommercial.Distributeur.GetId(),
-			Constants.Societe.ActivitéDépartementCommercial.Diffuseur.GetId(),
+			Constants.Societe.ActivitéDépartementCommercial.Distribution.GetId(),
+			Constants.Societe.ActivitéDépartementCommercial.Diffusion.GetId(),
 			Constants.Societe.ActivitéDépartementCommercial.Concessionnaire.GetId()
 		};
 

@@ -6,7 +6,6 @@ using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.MoyenDeLiaison;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.MoyenDeLiaison;
-using SynoVex.Welnolia.Refonte.DataContracts.Enums.MoyenDeLiaison;
 using SynoVex.Welnolia.Refonte.Shared.Extensions.MoyenDeLiaison;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;

@@ -5,16 +5,12 @@ using System.Linq;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Contact;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Constellation;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.MoyenDeLiaison;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe.FlagsLien;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Contact;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
-using SynoVex.Welnolia.Refonte.ViewModels.Constellation.Comparison;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Service;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 {

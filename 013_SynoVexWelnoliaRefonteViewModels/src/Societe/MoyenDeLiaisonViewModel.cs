@@ -6,10 +6,7 @@ using System.Linq;
 using System.Windows.Input;
 
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Adresse;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.PersonnesLiees;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.MoyenDeLiaison;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.LiensPersonnelsHistorisees;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.MoyenDeLiaison;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
@@ -293,7 +290,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			}
 			catch (Exception e)
 			{
-				SynoVex.Utility.ViewModels.ExceptionDialogViewModel.ShowDialog(e);
+				ExceptionDialogViewModel.ShowDialog(e);
 			}
 		}
 

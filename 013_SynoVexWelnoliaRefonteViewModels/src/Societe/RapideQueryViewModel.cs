@@ -33,12 +33,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             // The base reset runs first, then all six entity types are added to the filter.
             base.ReinitInternal();
 
-            Model.IdTypeEntite.Add((byte)Constants.Global.EntityType.ActeurJuridique);
-            Model.IdTypeEntite.Add((byte)Constants.Global.EntityType.DepartementCommercial);
-            Model.IdTypeEntite.Add((byte)Constants.Global.EntityType.DepartementEditorial);
-            Model.IdTypeEntite.Add((byte)Constants.Global.EntityType.Marque);
-            Model.IdTypeEntite.Add((byte)Constants.Global.EntityType.Societe);
-            Model.IdTypeEntite.Add((byte)Constants.Global.EntityType.Contact);
+            Model.IdTypeEntite.Add((byte)Constants.Global.TypeEntite.IdActeurJuridique);
+            Model.IdTypeEntite.Add((byte)Constants.Global.TypeEntite.IdDepartementCommercial);
+            Model.IdTypeEntite.Add((byte)Constants.Global.TypeEntite.IdDepartementEditorial);
+            Model.IdTypeEntite.Add((byte)Constants.Global.TypeEntite.IdMarque);
+            Model.IdTypeEntite.Add((byte)Constants.Global.TypeEntite.IdSerie);
+            Model.IdTypeEntite.Add((byte)Constants.Global.TypeEntite.IdContact);
         }
     }
     #endregion Rapide

@@ -115,11 +115,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
                 }
                 
                 VentilatedResultList<SocieteListData, SocieteVentilator> result;
-                using (var proxy = Services.ServiceFactory.CreateService<ISocieteService>(null))
+                using (var proxy = ClientLayer.Services.ServiceFactory.CreateService<ISocieteService>(null))
                 {
                     // Loads one cache block of results from startIndex, with the list's current
-                    // sort, together with a breakdown ordered by ArticleDeCompte.
-                    result = proxy.Proxy.SearchAndVentilate(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, SynoVex.Welnolia.Refonte.Search.VentilateOrderBy.ArticleDeCompte);
+                    // sort, together with a breakdown ordered by count.
+                    result = proxy.Proxy.SearchAndVentilate(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, SynoVex.Welnolia.Refonte.Search.VentilateOrderBy.Count);
                 }
 
                 if (query.IdTypeEntite.Count > 1)
@@ -168,7 +168,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
     public class RapideAccessViewModel : SocieteAccesViewModel
     {
         public RapideAccessViewModel()
-            : base((byte)MenuAction.AccesRapide, new RapideQueryViewModel(), "Sociétés")
+            : base((byte)Constants.Systeme.TypeRequeteSauvee.Societe_Rapide, new RapideQueryViewModel(), "Sociétés")
         {
             Title = "Société - Rapide";
             // Adds the extra result columns specific to this screen after the base constructor has
@@ -183,7 +183,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
     public class ActeurJuridiqueAccessViewModel : SocieteAccesViewModel
     {
         public ActeurJuridiqueAccessViewModel()
-            : base((byte)MenuAction.AccesActeurJuridique, new ActeurJuridiqueQueryViewModel(), "Acteurs juridiques")
+            : base((byte)Constants.Systeme.TypeRequeteSauvee.Societe_ActeurJuridique, new ActeurJuridiqueQueryViewModel(), "Acteurs juridiques")
         {
             Title = "Société - Acteur juridique";
             m_ListWithVentilateur.List.AddColumsForActeurJuridique();
@@ -196,7 +196,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
     public class ContactAccessViewModel : SocieteAccesViewModel
     {
         public ContactAccessViewModel()
-            : base((byte)MenuAction.AccesContact, new ContactQueryViewModel(), "Contacts")
+            : base((byte)Constants.Systeme.TypeRequeteSauvee.Societe_Contact, new ContactQueryViewModel(), "Contacts")
         {
             Title = "Société - Contact";
         }
@@ -208,7 +208,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
     public class MarqueAccessViewModel : SocieteAccesViewModel
     {				
         public MarqueAccessViewModel() 
-            : base((byte)MenuAction.AccesMarque, new Marque.MarqueQueryViewModel(), "Marques")
+            : base((byte)Constants.Systeme.TypeRequeteSauvee.Societe_Marque, new Marque.MarqueQueryViewModel(), "Marques")
         {
             Title = "Société - Marque";
         }

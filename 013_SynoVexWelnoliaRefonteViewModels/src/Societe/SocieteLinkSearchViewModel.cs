@@ -4,9 +4,9 @@ using System.ComponentModel;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-using SynoVex.Welnolia.Refonte.ClientLayer.Search;
+using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Search.Societe;
+using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
 using SynoVex.Welnolia.Refonte.Search.Societe;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Utility.ViewModels;
@@ -330,11 +330,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             {
                 if (e.Error != null)
                 {
-                    UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Ok, e.Error.Message, "Erreur de recherche");
+                    UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, e.Error.Message, "Erreur de recherche");
                 }
                 else
                 {
-                    UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.Ok, "Recherche annulée", null);
+                    UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Recherche annulée", null);
                 }
 
                 // After an error or cancellation the list is emptied rather than left showing

@@ -2,47 +2,27 @@ using System.Data.SqlClient;
 using System.IO.Compression;
 using System.Diagnostics;
 using System.Windows;
-using ICSharpCode.SharpZipLib.Zip;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.GridColumns;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility;
-using SynoVex.Utility.SerializationHelper;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Helpers;
-using SynoVex.Welnolia.Refonte.DataContracts.Search;
-using SynoVex.Welnolia.Refonte.DataContracts.Search.Societe;
 using SynoVex.Welnolia.Refonte.Models;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.Constants.Societe;
-using SynoVex.Welnolia.Refonte.Constants.Reference;
-using SynoVex.Welnolia.Refonte.Constants.Exceptions;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.Shared.ExportImport;
-using SynoVex.Welnolia.Refonte.Shared.BaseTypes;
-using SynoVex.Welnolia.Refonte.Shared.Udt;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.ClientLayer.Helpers;
-using SynoVex.Welnolia.Refonte.ClientLayer.Search;
-using SynoVex.Welnolia.Refonte.ClientLayer.Security;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-using SynoVex.Welnolia.Refonte.ClientLayer.CustomEventSystem;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Welnolia.Refonte.ClientLayer.Database;
-using SynoVex.Welnolia.Refonte.ClientLayer.Shared;
-using SynoVex.Welnolia.Refonte.MVVM.Shared;
 using SynoVex.ServiceUtilities;
 using SynoVex.Welnolia.Refonte.ClientLayer.Societe;
-using SynoVex.Welnolia.Refonte.ClientLayer.Exceptions;
-using SynoVex.Welnolia.Refonte.ViewModels.ClientLayerExtensions;
-using SynoVex.Welnolia.Refonte.Shared.GridColumns;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 {
@@ -66,7 +46,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             get
             { 
                 // The global table instance must be a GlobalTableData, otherwise the cast throws.
-                return ((GlobalTableData)InstanceData.Instance.Global).GetLocaliteIf(Content.IdNationalite); 
+                return ((GlobalTableData)ClientLayer.InstanceData.Instance.Global).GetLocaliteIf(Content.IdNationalite); 
             }
         }
     }

@@ -147,17 +147,17 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             {
                 switch (data.EntiteReference.IdTypeEntite)
                 {
-                    case TypeEntiteDefinition.ActeurJuridique:
+                    case Constants.Global.TypeEntite.IdActeurJuridique:
                         return new ActeurJuridiqueSummaryViewModel(data);
-                    case TypeEntiteDefinition.DepartementCommercial:
+                    case Constants.Global.TypeEntite.IdDepartementCommercial:
                         return new DepartementCommercialSummaryViewModel(data);
-                    case TypeEntiteDefinition.DepartementEditorial:
+                    case Constants.Global.TypeEntite.IdDepartementEditorial:
                         return new DepartementEditorialSummaryViewModel(data);
-                    case TypeEntiteDefinition.Marque:
+                    case Constants.Global.TypeEntite.IdMarque:
                         return new Marque.MarqueSummaryViewModel(data);
-                    case TypeEntiteDefinition.SocieteSerie:
+                    case Constants.Global.TypeEntite.IdSerie:
                         return new SocieteSerieSummaryViewModel(data);
-                    case TypeEntiteDefinition.Contact:
+                    case Constants.Global.TypeEntite.IdContact:
                         return new ContactSummaryViewModel(data);
                 }
 
@@ -223,7 +223,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
                     SocieteListData c = Content;
                     // Legal entities show their legal category in place of the generic entity type
                     // label; all other types show the type label.
-                    return c.EntiteReference.IdTypeEntite != TypeEntiteDefinition.ActeurJuridique
+                    return c.EntiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdActeurJuridique
                         ? InstanceData.Instance.Global.GetTypeEntite(c.EntiteReference.IdTypeEntite) 
                         : InstanceData.Instance.ActeurJuridique.GetCategorieJuridique(c.IdCategorieJuridique);
                 }

@@ -274,45 +274,45 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
         /// </summary>
         public bool StructureCommercialePrive
         {
-            get { return Model.IdCategorieJuridique.Contains(CategorieJuridiqueDefinition.StructureCommerciale); }
+            get { return Model.IdCategorieJuridique.Contains(Constants.Societe.CategorieJuridique.IdStructureCommercialePrive); }
             set
             {
                 if (value == StructureCommercialePrive)
                     return;
-                Model.IdCategorieJuridique.Update(CategorieJuridiqueDefinition.StructureCommerciale, value);
+                Model.IdCategorieJuridique.Update(Constants.Societe.CategorieJuridique.IdStructureCommercialePrive, value);
                 OnPropertyChanged("StructureCommercialePrive");
             }
         }
         public bool OrganismeDroitPublic
         {
-            get { return Model.IdCategorieJuridique.Contains(CategorieJuridiqueDefinition.Organisme); }
+            get { return Model.IdCategorieJuridique.Contains(Constants.Societe.CategorieJuridique.IdOrganismeDroitPublic); }
             set
             {
                 if (value == OrganismeDroitPublic)
                     return;
-                Model.IdCategorieJuridique.Update(CategorieJuridiqueDefinition.Organisme, value);
+                Model.IdCategorieJuridique.Update(Constants.Societe.CategorieJuridique.IdOrganismeDroitPublic, value);
                 OnPropertyChanged("OrganismeDroitPublic");
             }
         }
         public bool StructureAssociativePrive
         {
-            get { return Model.IdCategorieJuridique.Contains(CategorieJuridiqueDefinition.StructureAssociative); }
+            get { return Model.IdCategorieJuridique.Contains(Constants.Societe.CategorieJuridique.IdStructureAssociativePrive); }
             set
             {
                 if (value == StructureAssociativePrive)
                     return;
-                Model.IdCategorieJuridique.Update(CategorieJuridiqueDefinition.StructureAssociative, value);
+                Model.IdCategorieJuridique.Update(Constants.Societe.CategorieJuridique.IdStructureAssociativePrive, value);
                 OnPropertyChanged("StructureAssociativePrive");
             }
         }
         public bool PersonnesPhysiques
         {
-            get { return Model.IdCategorieJuridique.Contains(CategorieJuridiqueDefinition.PersonnePhysique); }
+            get { return Model.IdCategorieJuridique.Contains(Constants.Societe.CategorieJuridique.IdPersonnesPhysiques); }
             set
             {
                 if (value == PersonnesPhysiques)
                     return;
-                Model.IdCategorieJuridique.Update(CategorieJuridiqueDefinition.PersonnePhysique, value);
+                Model.IdCategorieJuridique.Update(Constants.Societe.CategorieJuridique.IdPersonnesPhysiques, value);
                 OnPropertyChanged("PersonnesPhysiques");
             }
         }
@@ -509,10 +509,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             LimiterRecenseWelnolia = query.RecenseWelnolia;
             LimiterPerimetreWelnolia = query.PerimetreWelnolia;
             IdNationalite = Undefined.GetSingleValue(query.IdNationalite);
-            StructureCommercialePrive = query.IdCategorieJuridique.Contains(CategorieJuridiqueDefinition.StructureCommerciale);
-            OrganismeDroitPublic = query.IdCategorieJuridique.Contains(CategorieJuridiqueDefinition.Organisme);
-            StructureAssociativePrive = query.IdCategorieJuridique.Contains(CategorieJuridiqueDefinition.StructureAssociative);
-            PersonnesPhysiques = query.IdCategorieJuridique.Contains(CategorieJuridiqueDefinition.PersonnePhysique);
+            StructureCommercialePrive = query.IdCategorieJuridique.Contains(Constants.Societe.CategorieJuridique.IdStructureCommercialePrive);
+            OrganismeDroitPublic = query.IdCategorieJuridique.Contains(Constants.Societe.CategorieJuridique.IdOrganismeDroitPublic);
+            StructureAssociativePrive = query.IdCategorieJuridique.Contains(Constants.Societe.CategorieJuridique.IdStructureAssociativePrive);
+            PersonnesPhysiques = query.IdCategorieJuridique.Contains(Constants.Societe.CategorieJuridique.IdPersonnesPhysiques);
             IdFormeJuridique = Undefined.GetSingleValue(query.IdFormeJuridique);
             // Collections are copied into the model's existing instances, so bindings that hold
             // those collections stay valid.

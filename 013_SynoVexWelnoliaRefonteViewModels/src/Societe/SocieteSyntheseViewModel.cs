@@ -1,12 +1,10 @@
 using System;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.Constants.Ventilateur;
 
 
 using SynoVex.Utility.ViewModels;
 using SynoVex.Welnolia.Refonte.Search.Societe;
-using SynoVex.Welnolia.Refonte.MVVM.Shared.ViewModels;
 using SynoVex.Welnolia.Refonte.ClientLayer.Ventilateur;
 using System.Windows;
 using SynoVex.Utility.WCF;
@@ -165,7 +163,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             var data = ((DepartementCommercialData)societeViewModel.Data);
             // Unlike the type-4 case, CommercialisationData is read here without a null check.
             if (data.CommercialisationData.Liens.Count != 0) LiensDeCommercialisationVisibility = Visibility.Visible;
-            ActivitéDépartementCommercialLibelle = InstanceData.Instance.ActeurJuridique.ActivitéDépartementCommercialData.GetLibelle(data.ActivitéDépartementCommercial);
+            ActivitéDépartementCommercialLibelle = ClientLayer.InstanceData.Instance.ActeurJuridique.ActivitéDépartementCommercialData.GetLibelle(data.ActivitéDépartementCommercial);
         }
 
         private void PrepareDepartementEditorial(SocieteViewModel societeViewModel)

@@ -11,11 +11,8 @@ using SynoVex.Utility.WCF;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.ViewModels;
-using SynoVex.Welnolia.Refonte.MVVM.Shared;
-using SynoVex.Welnolia.Refonte.Shared.GridColumns;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.MVVM.Shared.Delegates;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 {
@@ -38,35 +35,35 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             {
                 switch (item.VentilationType)
                 {
-                    case VentilationType.TypeEntite:
+                    case VentilationType.IdTypeEntite:
                         // Clearing first narrows the search to exactly the value drilled into,
                         // discarding any broader selection the base query held.
                         sq.IdTypeEntite.Clear();
                         sq.IdTypeEntite.Add((byte)item.Id);
                         break;
-                    case VentilationType.CategorieJuridique:
+                    case VentilationType.IdCategorieJuridique:
                         sq.IdCategorieJuridique.Clear();
                         sq.IdCategorieJuridique.Add((byte)item.Id);
                         break;
-                    case VentilationType.Etat:
+                    case VentilationType.IdEtat:
                         sq.Gestion.EtatCollection.Clear();
                         sq.Gestion.EtatCollection.Add((Etat)item.Id);
                         break;
-                    case VentilationType.Statut:
+                    case VentilationType.IdStatut:
                         sq.Gestion.StatutCollection.Clear();
                         sq.Gestion.StatutCollection.Add((Statut)item.Id);
                         break;
-                    case VentilationType.Diffuseur:
+                    case VentilationType.IdDiffuseur:
                         sq.VentilationIdDiffuseur.Clear();
                         sq.VentilationIdDiffuseur.Add((EntiteReference)item.Id);
                         break;
-                    case VentilationType.Distributeur:
+                    case VentilationType.IdDistributeur:
                         sq.VentilationIdDistributeur.Clear();
                         sq.VentilationIdDistributeur.Add((EntiteReference)item.Id);
                         break;
                     // A group with no account manager is sent as user 0, so that group stays
                     // searchable as its own value.
-                    case VentilationType.SuiviPar:
+                    case VentilationType.IdSuiviPar:
                         sq.IdUtilisateurSuiviPar.Clear();
                         if (!item.ID.HasValue)
                         {

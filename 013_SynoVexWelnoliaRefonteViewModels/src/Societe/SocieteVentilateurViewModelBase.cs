@@ -115,7 +115,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
         public override void Reload(SocieteVentilator ventilator)
         {
             // Items is cleared in place. When the ventilator is null, the tree is left empty.
-            var rootChildren = base.Items;
+            ICollection<VentilateurNodeBase> rootChildren = base.Items;
             rootChildren.Clear();
             if (ventilator == null) return;
             rootChildren = AddExistingVentilationPath(rootChildren);

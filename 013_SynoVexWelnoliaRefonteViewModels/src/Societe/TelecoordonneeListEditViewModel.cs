@@ -8,7 +8,6 @@ using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.MoyenDeLiaison;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.ViewModels.Util;
 using SynoVex.Utility;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;
@@ -194,7 +193,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
         /// <summary>
         /// Liste des télé-coordonnées de la société
         /// </summary>
-        public class TelecoordonneeListViewModel : RankedListViewModel<ItemViewModel>
+        public class TelecoordonneeListViewModel : RankedListViewModel<TelecoordonneeListViewModel.ItemViewModel>
         {
             /// <summary>
             /// Les télécoordonnées en entrée
@@ -290,7 +289,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
                 // stay unchanged.
                 if (!item.ForContact && item.Content._EstLié)
                 {
-                    UIVisualizerService.Show(MessageBoxKind.Stop, MessageBoxReply.OK, "Action impossible car cette télé-coordonnée a encore des liens actifs sur un ou plusieurs contacts.", null);
+                    UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, "Action impossible car cette télé-coordonnée a encore des liens actifs sur un ou plusieurs contacts.", null);
                 }
                 else
                 {

@@ -23,7 +23,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
     /// </summary>
     public class PortefeuilleListViewModel : CommonVirtualListViewModel<PortefeuilleQuery, PortefeuilleListViewModel.PortefeuilleLineViewModel, PortefeuilleListData, SocieteOrderBy>
     {
-        private static readonly SortParam<SocieteOrderBy>[] m_DefaultSort = { new SortParam<SocieteOrderBy> { Sort = SocieteOrderBy.Default, Descending = false } };
+        private static readonly SortParam<SocieteOrderBy>[] m_DefaultSort = { new SortParam<SocieteOrderBy> { Sort = SocieteOrderBy.Libelle, Descending = false } };
 
         /// <summary>
         /// Counts for one brand and one month; each count opens the matching record list.

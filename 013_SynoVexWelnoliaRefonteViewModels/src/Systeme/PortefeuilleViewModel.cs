@@ -164,7 +164,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
             using (var proxy = ServiceFactory.CreateService<IPortefeuilleService>())
             {
                 // Get the list data
-                var result = proxy.Proxy.SearchAndVentilate(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.None);
+                var result = proxy.Proxy.SearchAndVentilate(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, SynoVex.Welnolia.Refonte.Search.VentilateOrderBy.Count);
 
                 // update portefeuille constants
                 m_PortefeuilleLineCreator.BinDates = result.Item1.BinDates;
@@ -307,11 +307,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
                 {
                     switch (node.VentilationType)
                     {
-                        case VentilationType.Diffuseur:
+                        case VentilationType.IdDiffuseur:
                             query.VentilationIdDiffuseur.Clear();
                             query.VentilationIdDiffuseur.Add((EntiteReference)node.Id);
                             break;
-                        case VentilationType.Distributeur:
+                        case VentilationType.IdDistributeur:
                             query.VentilationIdDistributeur.Clear();
                             query.VentilationIdDistributeur.Add((EntiteReference)node.Id);
                             break;
@@ -336,7 +336,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
                 {
                     return rootChildren;
                 }
-                var instanceData = InstanceData.Instance;
+                var instanceData = ClientLayer.InstanceData.Instance;
                 var pathIndex = 0;
                 // PathIndex counts from 0 at the root and goes up by one per step, so a path of
                 // two nodes gives indexes 0, 1 and 2.
@@ -363,21 +363,21 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
                         };
                         switch (node.VentilationType)
                         {
-                            case VentilationType.TypeEntite:
+                            case VentilationType.IdTypeEntite:
                                 newNode.Text = String.Format("Type d'entité: {0}", instanceData.Global.GetTypeEntite((Byte)node.Id));
                                 break;
-                            case VentilationType.CategorieJuridique:
+                            case VentilationType.IdCategorieJuridique:
                                 newNode.Text = String.Format("Catégorie juridique: {0}",
                                                              instanceData.ActeurJuridique.GetCategorieJuridique(
                                                                  (Byte) node.Id));
                                 break;
-                            case VentilationType.Statut:
+                            case VentilationType.IdStatut:
                                 newNode.Text = String.Format("Statut: {0}",  instanceData.Global.GetStatut((Byte)node.Id));
                                 break;
-                            case VentilationType.Etat:
+                            case VentilationType.IdEtat:
                                 newNode.Text = String.Format("Etat: {0}",  instanceData.Global.GetEtat((Etat) node.Id));
                                 break;
-                            case VentilationType.Diffuseur:
+                            case VentilationType.IdDiffuseur:
                                 if (companyServiceProxy == null)
                                 {
                                     companyServiceProxy = ServiceFactory.CreateService<ISocieteService>();
@@ -386,7 +386,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
                                 // this node's name.
                                 newNode.Text = String.Format("Diffuseur: {0}", companyServiceProxy.Proxy.GetLibelles(new[] { (EntiteReference)node.Id })[0]);
                                 break;
-                            case VentilationType.Distributeur:
+                            case VentilationType.IdDistributeur:
                                 if (companyServiceProxy == null)
                                 {
                                     companyServiceProxy = ServiceFactory.CreateService<ISocieteService>();
@@ -415,14 +415,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
             {
                 // Items is cleared before the null check, so a null ventilator leaves the tree
                 // empty.
-                var data = Items;
+                ICollection<VentilateurNodeBase> data = Items;
                 data.Clear();
                 if (ventilator == null)
                 {
                     return;
                 }
                 data = AddExistingVentilationPath(data);
-                var instanceData = InstanceData.Instance;
+                var instanceData = ClientLayer.InstanceData.Instance;
                 if (ventilator.IdTypeEntite.Count > 0)
                 {
                     var typentite = new VentilateurNode<VentilationType>(null);
@@ -434,7 +434,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
                     {
                         typentite.Text = "1 Type d'entité";
                     }
-                    typentite.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.TypeEntite);
+                    typentite.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.IdTypeEntite);
                     
                     data.Add(typentite);
 
@@ -444,7 +444,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
                         // gets no command and can't be clicked. Group header nodes never get a
                         // command either.
                         var curnode = new VentilateurNode<VentilationType>(typentiteid.Count < ventilator.TotalCount ? m_Command : null);
-                        curnode.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.TypeEntite, typentiteid.Id);
+                        curnode.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.IdTypeEntite, typentiteid.Id);
                         curnode.Count = typentiteid.Count;
                         curnode.Text = String.Format("{0} ({1})", instanceData.Global.GetTypeEntite(typentiteid.Id),
                                                      typentiteid.Count);
@@ -463,14 +463,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
                     {
                         categorieJuridique.Text = "1 Catégorie juridique";
                     }
-                    categorieJuridique.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.CategorieJuridique);
+                    categorieJuridique.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.IdCategorieJuridique);
 
                     data.Add(categorieJuridique);
 
                     foreach (var typeId in ventilator.IdCategorieJuridique)
                     {
                         var curnode = new VentilateurNode<VentilationType>(typeId.Count < ventilator.TotalCount ? m_Command : null);
-                        curnode.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.CategorieJuridique, typeId.Id);
+                        curnode.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.IdCategorieJuridique, typeId.Id);
                         curnode.Text = String.Format("{0} ({1})", instanceData.ActeurJuridique.GetCategorieJuridique(typeId.Id), typeId.Count);
                         categorieJuridique.Add(curnode);
                     }
@@ -487,14 +487,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
                     {
                         statut.Text = "1 Statut";
                     }
-                    statut.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.Statut);
+                    statut.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.IdStatut);
 
                     data.Add(statut);
 
                     foreach (var typeId in ventilator.IdStatut)
                     {
                         var curnode = new VentilateurNode<VentilationType>(typeId.Count < ventilator.TotalCount ? m_Command : null);
-                        curnode.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.Statut, typeId.Id);
+                        curnode.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.IdStatut, typeId.Id);
                         curnode.Text = String.Format("{0} ({1})", instanceData.Global.GetStatut(typeId.Id), typeId.Count);
                         statut.Add(curnode);
                     }
@@ -511,14 +511,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
                     {
                         etat.Text = "1 Etat";
                     }
-                    etat.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.Etat);
+                    etat.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.IdEtat);
 
                     data.Add(etat);
 
                     foreach (var etatId in ventilator.IdEtat)
                     {
                         var curnode = new VentilateurNode<VentilationType>(etatId.Count < ventilator.TotalCount ? m_Command : null);
-                        curnode.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.Etat, etatId.Id);
+                        curnode.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.IdEtat, etatId.Id);
                         curnode.Text = String.Format("{0} ({1})", instanceData.Global.GetEtat((Etat)(Int32)etatId.Id), etatId.Count);
                         etat.Add(curnode);
                     }
@@ -543,7 +543,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
                         {
                             diffuseurs.Text = "1 Diffuseur";
                         }
-                        diffuseurs.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.Diffuseur);
+                        diffuseurs.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.IdDiffuseur);
 
                         data.Add(diffuseurs);
 
@@ -551,7 +551,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
                         foreach (var diff in ventilator.IdDiffuseur)
                         {
                             var diffVenAtt = new VentilateurNode<VentilationType>(diff.Count < ventilator.TotalCount ? m_Command : null);
-                            diffVenAtt.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.Diffuseur, diff.Id);
+                            diffVenAtt.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.IdDiffuseur, diff.Id);
                             diffVenAtt.Text = String.Format("{0} ({1})", libs[i++], diff.Count);
                             diffuseurs.Add(diffVenAtt);
                         }
@@ -570,7 +570,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
                         {
                             distributeurs.Text = "1 Distributeur";
                         }
-                        distributeurs.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.Distributeur);
+                        distributeurs.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.IdDistributeur);
 
                         data.Add(distributeurs);
 
@@ -578,7 +578,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
                         foreach (var dis in ventilator.IdDistributeur)
                         {
                             var disVenAtt = new VentilateurNode<VentilationType>(dis.Count < ventilator.TotalCount ? m_Command : null);
-                            disVenAtt.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.Distributeur, dis.Id);
+                            disVenAtt.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.IdDistributeur, dis.Id);
                             disVenAtt.Text = String.Format("{0} ({1})", libs[i++], dis.Count);
                             distributeurs.Add(disVenAtt);
                         }

@@ -158,7 +158,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
                 var adresse = new Adresse();
                 var formulaire = new AdresseEditViewModel(adresse);
                 bool? result = EditDialogViewModel.ExecuteDialog("AdresseEdit", formulaire,
-                    "Ajouter une adresse et/ou des télécoordonnées", null, null, forceCompletude: true);
+                    "Ajouter une adresse et/ou des télécoordonnées", null, null, true);
             }
 
             // == IEditableCollectionViewAddNewItem ==

@@ -5,9 +5,7 @@ using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.ActeurJuridique;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.ForceVente;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.MoyenDeLiaison;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Ressource;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Welnolia.Refonte.ViewModels.Societe;
 using SynoVex.Utility;
@@ -201,11 +199,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
             ActeurJuridiqueActivitéCommon = new ActeurJuridiqueActivitéCommonViewModel(
                 acteurJuridiqueExNihilo,
                 m_InstanceData.ActeurJuridique,
-                ((GlobalTableData)(m_InstanceData.Global)).NationaliteList,
-                readOnly: false,
-                forAutoriteJudiciaire: false,
-                mandatryIdCatégorieJuridique: false,
-                ignoreForFacette: false);
+                ((GlobalTableData)(m_InstanceData.Global)).NationaliteList);
 
             IdentifiantNationalList = new ActeurJuridiqueSignaletiqueViewModel.IdentifiantNationalListViewModel(acteurJuridiqueExNihilo.IdentifiantNationalList);
 

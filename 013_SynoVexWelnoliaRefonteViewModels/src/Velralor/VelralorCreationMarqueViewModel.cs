@@ -12,8 +12,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Commercialisation;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.MoyenDeLiaison;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Societe;
-using SynoVex.Welnolia.Refonte.MVVM.Shared.Search.EntiteAbstraite;
-using SynoVex.Welnolia.Refonte.MVVM.Shared.Search.Juridique;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ViewModels.Commercialisation;
 using SynoVex.Welnolia.Refonte.ViewModels.MoyenDeLiaison;
