@@ -125,6 +125,23 @@ namespace SynoVex.Welnolia.Refonte.Constants.Systeme
         Msgs3 = 115,
         Mops3 = 116,
         Sankei = 117,
-        Monde = 118
+        Monde = 118,
+        // Suppliers the 013 feed query panels pre-check that no member above means; values are guesses.
+        Amazon_FR = 119,
+        Amazon_US = 120,
+        Amazon_UK = 121,
+        Amazon_DE = 122,
+        Amazon_JP = 123,
+        Amazon_ES = 124,
+        Amazon_IT = 125,
+        Amazon_CN = 126,
+        Amazon_CA = 127,
+        iTunes_FR = 128,
+        iTunes_US = 129,
+        Kindle_FR = 130,
+        Kindle_US = 131,
+        WelnoliaOnix = 132,
+        // "No supplier" choice of the feed query panel (guess: the unused zero).
+        sansFournisseur = 0
     }
 }

@@ -2,31 +2,16 @@ using System.ComponentModel;
 using System.Windows;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-using SynoVex.Welnolia.Refonte.ClientLayer.ReferenceService;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Notions;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.FluxAuto;
 using SynoVex.Welnolia.Refonte.UIControls;
 using SynoVex.Welnolia.Refonte.ViewModels.FluxAuto;
-using SynoVex.Welnolia.Refonte.ViewModels.FluxAuto.Line;
-using SynoVex.Welnolia.Refonte.ViewModels.Notions.Line;
 using SynoVex.Utility;
 using System.Collections.Generic;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Annotation;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Notions.Serie;
-using SynoVex.Welnolia.Refonte.ClientLayer.CombinedService;
-using SynoVex.Welnolia.Refonte.ViewModels.Notions;
-using SynoVex.Welnolia.Refonte.ViewModels.Annotations.Line;
-using SynoVex.Welnolia.Refonte.ViewModels.Ontologie;
-using SynoVex.Welnolia.Refonte.UIControls.Equality;
 using WelnoliaUtility;
-using SynoVex.Welnolia.Refonte.ClientLayer.SearchService;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Fonctionnalite;
-using SynoVex.Welnolia.Refonte.ViewModels.Fonctionnalites;
-using SynoVex.Welnolia.Refonte.ViewModels.Notions.List;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
 {

@@ -3,36 +3,17 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAutoEnregistrement;
-using SynoVex.Welnolia.Refonte.ClientLayer.ReferenceService;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.Search.FluxAuto;
-using SynoVex.Welnolia.Refonte.Search.Ouvrages;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Welnolia.Refonte.UIControls.Ontologie;
-using SynoVex.Welnolia.Refonte.ViewModels.FluxAuto.Line;
-using SynoVex.Welnolia.Refonte.ViewModels.FluxAuto.Visitor;
-using SynoVex.Welnolia.Refonte.ViewModels.Notions.List;
-using SynoVex.Welnolia.Refonte.ViewModels.Notions.Visitor;
-using SynoVex.Welnolia.Refonte.ViewModels.Ontologie;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.WCF;
-using SynoVex.Welnolia.Refonte.ViewModels.FluxAutoEnregistrement.Line;
 using System.Windows;
 
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Notions;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Notions.Serie;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Ouvrages;
-using SynoVex.Welnolia.Refonte.UIControls.Ontologie.Ontologie.Notions;
-using SynoVex.Welnolia.Refonte.ViewModels.Ontologie.Notions;
-using SynoVex.Welnolia.Refonte.ViewModels.Ouvrages.Line;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Combined;
 using WelnoliaUtility;
-using SynoVex.Welnolia.Refonte.ViewModels.Combined;
 using SynoVex.Welnolia.Refonte.UIControls.ResultList;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Annotation;
-using SynoVex.Welnolia.Refonte.ViewModels.Annotations;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
 {
@@ -51,7 +32,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         public FluxAutoEditViewModel(EntiteReference entiteReference):base(entiteReference)
         {
             // Only FluxAuto entities are accepted; any other type fails at construction.
-            if (entiteReference.IdTypeEntite != (int)TypeEntiteEnum.FluxAuto)
+            if (entiteReference.IdTypeEntite != (int)Constants.Global.TypeEntite.IdFichier)
             {
                 throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite + " for ImportEditViewModel");
             }

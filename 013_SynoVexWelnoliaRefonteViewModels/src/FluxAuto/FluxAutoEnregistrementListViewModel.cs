@@ -12,13 +12,11 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.FluxAuto;
+using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared;
-using SynoVex.Welnolia.Refonte.Shared.MVVM;
 using SynoVex.Welnolia.Refonte.Shared.Security;
-using SynoVex.Welnolia.Refonte.UIControls.DataGrid;
 using SynoVex.Welnolia.Refonte.ViewModels.Blob;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
-using SynoVex.Welnolia.Refonte.ViewModels.Extract;
 using SynoVex.Welnolia.Refonte.ViewModels.Lot;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
@@ -31,7 +29,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         private static readonly SortParam<FluxAutoEnregistrementOrderBy>[] m_DefaultSort = new[] {
             new SortParam<FluxAutoEnregistrementOrderBy>()
             {
-                Sort = FluxAutoEnregistrementOrderBy.DateCreation, Descending = true
+                Sort = FluxAutoEnregistrementOrderBy.IdIsu, Descending = true
             }
         };
         private bool m_ForPanier;
@@ -39,7 +37,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         private bool m_ForScanneriste;
 
         public FluxAutoEnregistrementListViewModel(bool forPanier, bool withFlux, bool forScanneriste, SortParam<FluxAutoEnregistrementOrderBy>[] sort = null)
-            : base(ItemViewModel.Create, false)
+            : base(ItemViewModel.Create, false, 100)
         {
             this.m_WithFlux = withFlux;
             this.m_ForPanier = forPanier;
@@ -177,7 +175,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             ExportDialogViewModel dialogViewModel = new ExportDialogViewModel("FluxAutoList", columns, enumerable, enumerable.Count);
             if (m_ForScanneriste)
                 dialogViewModel.GenerateHeader = false;
-            dialogViewModel.ExecuteDialog("ExportDialog", "ExportDialogView");
+            dialogViewModel.ExecuteDialog("ExportDialog", "ExportDialogView", "Export");
             // Ticks are cleared after the export dialog closes, whatever the user chose in it.
             SetIsChecked(false);
         }
@@ -197,7 +195,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             var canEditStatutEdc = !m_ForPanier && m_WithFlux && CustomPrincipal.ClientIsInRole("Lot.PostChangement");
             var canEditFlux = m_ForPanier && m_WithFlux ||
                               !m_ForPanier && m_WithFlux && CustomPrincipal.ClientIsInRole("Lot.PostChangement");
-            var res = ModificationGroupeeDialogViewModel.Run(selection, selection.Count, new SynoVex.Welnolia.Refonte.ViewModels.Lot.ModificationGroupeeViewModel(canEditStatutEdc, canEditFlux), 540, 690);
+            var res = ModificationGroupeeDialogViewModel.Run<ItemViewModel, FluxAutoEnregistrementListData>(selection, selection.Count, new SynoVex.Welnolia.Refonte.ViewModels.Lot.ModificationGroupeeViewModel(canEditStatutEdc, canEditFlux), 540, 690);
             // The list reloads and ticks are cleared only when the dialog reports success, so a
             // cancelled edit keeps the selection.
             if (res)
@@ -234,7 +232,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             private void ShowInExtraWindow()
             {
                 // Every row uses the same window name, so all rows target the same named window.
-                var wvm = UIVisualizerService.GetNamedWindow(s_ElementsDeCouvertureWindowName, "WindowView", autoOwn: true);
+                var wvm = UIVisualizerService.GetNamedWindow(s_ElementsDeCouvertureWindowName, "WindowView");
                 wvm.Title = this.NoCalipse + ": " + this.Content.EanNatif;
                 // A new model is built from the thumbnail's image id and supplier, but with the
                 // full image loader instead of the thumbnail one.
@@ -336,7 +334,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             {
                 // A record with no linked record has no Calipse number and exports an empty
                 // string.
-                get { return !Content.IdEnregistrementLie.HasValue ? "" : SynoVex.Welnolia.Refonte.Constants.Enregistrement.Enregistrement.NoCalipse(Content.IdEnregistrementLie.Value); }
+                get { return !Content.IdEnregistrementLie.HasValue ? "" : SynoVex.Welnolia.Refonte.Constants.Enregistrement.Enregistrement.NoCalipse(Content.IdEnregistrementLie.Value, false); }
             }
             public string NoLot
             {

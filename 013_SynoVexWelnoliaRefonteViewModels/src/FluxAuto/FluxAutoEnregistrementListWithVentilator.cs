@@ -4,7 +4,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.FluxAuto;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Welnolia.Refonte.ViewModels.Edition.List;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
 {

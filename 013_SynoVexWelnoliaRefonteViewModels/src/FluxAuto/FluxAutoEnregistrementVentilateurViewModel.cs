@@ -34,12 +34,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
                 {
                     // A later Lot step in the path overwrites an earlier one, since only one lot
                     // id is kept.
-                    case VentilationType.Lot:
+                    case VentilationType.IdLot:
                         result.IdLot = (int)item.Id;
                         break;
                     // Access reasons accumulate, so each step of this type adds one more reason to
                     // the filter.
-                    case VentilationType.RaisonInaccessiblite:
+                    case VentilationType.RaisonInaccessibilité:
                         result.VentilationRaisonInaccessibilité.Add((RaisonInaccessibilité) item.Id);
                         break;
                     // Only Lot and access-reason steps can filter the query; any other type in the
@@ -84,28 +84,28 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
                 {
                     // Each case casts item.Id to the type its node was built with; a mismatch
                     // throws an InvalidCastException here.
-                    case VentilationType.TypeLot:
+                    case VentilationType.IdTypeLot:
                         nextMirror.Text = instanceData.Lot.GetType((byte)item.Id);
                         break;
-                    case VentilationType.Lot:
+                    case VentilationType.IdLot:
                         nextMirror.Text = Constants.Lot.Lot.NoCalipse((int)item.Id);
                         break;
-                    case VentilationType.UtilisateurCreationLot:
+                    case VentilationType.IdUtilisateurCreationLot:
                         nextMirror.Text = ((IdLibelle<int>)item.Id).Libelle;
                         break;
-                    case VentilationType.UtilisateurRedaction:
+                    case VentilationType.IdUtilisateurRedacteur:
                         nextMirror.Text = ((IdLibelle<int>)item.Id).Libelle;
                         break;
-                    case VentilationType.UtilisateurScan:
+                    case VentilationType.IdUtilisateurScan:
                         nextMirror.Text = ((IdLibelle<int>)item.Id).Libelle;
                         break;
-                    case VentilationType.DateLivraison:
+                    case VentilationType.DateLivraisonPrevue:
                         nextMirror.Text = ((System.DateTime)item.Id).ToDisplayWeekdayDate();
                         break;
-                    case VentilationType.IndicateurAvancement:
+                    case VentilationType.IdIndicateurAvancement:
                         nextMirror.Text = EnregistrementTableData.IndicateurAvancementDictionary[(byte)item.Id].Libelle;
                         break;
-                    case VentilationType.RaisonInaccessiblite:
+                    case VentilationType.RaisonInaccessibilité:
                         nextMirror.Text = EnregistrementVentilateurViewModel.GetLibelle((RaisonInaccessibilité)item.Id);
                         break;
                     default:
@@ -127,7 +127,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         /// </summary>
         public override void Reload(FluxAutoEnregistrementVentilator ventilator)
         {
-            var rootChildren = Items;
+            ICollection<VentilateurNodeBase> rootChildren = Items;
             rootChildren.Clear();
     
             if (ventilator == null)
@@ -139,21 +139,21 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
 
             // One group per breakdown, each label showing the value and its record count, as in
             // "Lot (12)".
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.TypeLot, ventilator.IdTypeLot,
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdTypeLot, ventilator.IdTypeLot,
                 "Type de lot", "Types de lot", typeLot => string.Format("{0} ({1})", instanceData.Lot.GetType(typeLot.Id), typeLot.Count));
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.Lot, ventilator.IdLot,
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdLot, ventilator.IdLot,
                 "Lot", "Lots", lot => string.Format("{0} ({1})", Constants.Lot.Lot.NoCalipse(lot.Id), lot.Count));
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.UtilisateurCreationLot, ventilator.UtilisateurCreationLot,
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdUtilisateurCreationLot, ventilator.UtilisateurCreationLot,
                 "CRE", "CREs", utilisateurCreationLot => string.Format("{0} ({1})", utilisateurCreationLot.Id.Libelle, utilisateurCreationLot.Count));
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.UtilisateurRedaction, ventilator.UtilisateurRedacteur,
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdUtilisateurRedacteur, ventilator.UtilisateurRedacteur,
                 "Rédacteur", "Rédacteurs", utilisateurRedaction => string.Format("{0} ({1})", utilisateurRedaction.Id.Libelle, utilisateurRedaction.Count));
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.UtilisateurScan, ventilator.UtilisateurScan,
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdUtilisateurScan, ventilator.UtilisateurScan,
                 "Scannériste", "Scannéristes", utilisateurScan => string.Format("{0} ({1})", utilisateurScan.Id.Libelle, utilisateurScan.Count));
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.DateLivraison, ventilator.DateLivraisonPrevue,
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.DateLivraisonPrevue, ventilator.DateLivraisonPrevue,
                 "Date de livraison prévu", "Dates de livraison prévu", date => string.Format("{0} ({1})", date.Id.ToDisplayWeekdayDate(), date.Count));
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IndicateurAvancement, ventilator.IdIndicateurAvancement,
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdIndicateurAvancement, ventilator.IdIndicateurAvancement,
                 "Indicateur d'avancement", "Indicateurs d'avancement", indicateurAvancement => string.Format("{0} ({1})", EnregistrementTableData.IndicateurAvancementDictionary[indicateurAvancement.Id].Libelle, indicateurAvancement.Count));
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.RaisonInaccessiblite, ventilator.RaisonInaccessibilité,
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.RaisonInaccessibilité, ventilator.RaisonInaccessibilité,
                 "Accessibilité", "Accessibilités", raisonInaccessibilité => string.Format("{0} ({1})", EnregistrementVentilateurViewModel.GetLibelle(raisonInaccessibilité.Id), raisonInaccessibilité.Count));
         }
     }

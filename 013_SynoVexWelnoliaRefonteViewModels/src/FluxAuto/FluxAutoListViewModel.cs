@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.ClientLayer.Export;
 using SynoVex.Welnolia.Refonte.DataContracts;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Catalogue;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
 using SynoVex.Welnolia.Refonte.Search;
@@ -242,7 +241,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
                     // The service call is inside the using block, so the proxy is disposed even
                     // when the call throws. No ventilation is requested, so only the result list
                     // is used.
-                    return svc.Proxy.SearchAndVentilateFluxAuto(query, Sort, startIndex, count, VentilateOrderBy.None).ResultList;
+                    return svc.Proxy.SearchAndVentilateFluxAuto(query, Sort, startIndex, count, VentilateOrderBy.Count).ResultList;
                 }
             }
             catch (QueryParserException ex)
@@ -267,8 +266,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
                                                                                                // This is the default order used whenever no other
                                                                                                // sort is set. It also seeds Sort in the
                                                                                                // constructor.
-                                                                                               Sort = FluxAutoOrderBy.IdFichierDesc,
-                                                                                               Descending = false,
+                                                                                               Sort = FluxAutoOrderBy.IdFichier,
+                                                                                               Descending = true,
                                                                                            }
                                                                                    };
 

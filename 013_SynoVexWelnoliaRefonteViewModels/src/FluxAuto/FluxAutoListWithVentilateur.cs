@@ -2,11 +2,9 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto;
 using SynoVex.Welnolia.Refonte.Search;
-using SynoVex.Welnolia.Refonte.Search.Annotations;
 using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.Search.FluxAuto;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Welnolia.Refonte.ViewModels.Edition.List;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
 {

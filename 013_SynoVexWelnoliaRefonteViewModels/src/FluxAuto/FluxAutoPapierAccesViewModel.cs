@@ -1,20 +1,14 @@
 using System.ComponentModel;
 using SynoVex.Utility.ViewModels.GridColumns;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.Constants.Fiche;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.FluxAuto;
-using SynoVex.Welnolia.Refonte.Constants.Documents;
 using SynoVex.Welnolia.Refonte.Constants;
 using System.Collections.Generic;
-using SynoVex.Welnolia.Refonte.Constants.Exports;
 using SynoVex.Welnolia.Refonte.Constants.ImportsFichiers;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
-using SynoVex.Welnolia.Refonte.ViewModels.Dialogs;
-using SynoVex.Welnolia.Refonte.ViewModels.Exports;
-using SynoVex.Welnolia.Refonte.ViewModels.Fiches;
 
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto

@@ -8,8 +8,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
     using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto;
     using SynoVex.Welnolia.Refonte.Search;
     using SynoVex.Welnolia.Refonte.Search.FluxAuto;
-    using SynoVex.Welnolia.Refonte.MVVM.Shared;
-    using SynoVex.Welnolia.Refonte.ViewModels.Shared;
     using SynoVex.Welnolia.Refonte.ServiceContracts;
     using SynoVex.Welnolia.Refonte.ClientLayer.Services;
     using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
@@ -29,7 +27,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         {
             new SortParam<FluxAutoOrderBy>
             {
-                Sort = FluxAutoOrderBy.Default,
+                Sort = FluxAutoOrderBy.IdFichier,
                 Descending = false,
             },
         };
@@ -170,7 +168,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
                         Sort,
                         startIndex,
                         count,
-                        VentilateOrderBy.Default).ResultList;
+                        VentilateOrderBy.Count).ResultList;
                 }
             }
             catch (QueryParserException e)

@@ -5,7 +5,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
     using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto;
     using SynoVex.Welnolia.Refonte.Search.FluxAuto;
     using SynoVex.Welnolia.Refonte.Search;
-    using SynoVex.Welnolia.Refonte.ViewModels.Shared;
     using SynoVex.Welnolia.Refonte.ServiceContracts;
     using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 
@@ -72,7 +71,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
                     List.Sort, 
                     startIndex, 
                     List.List.NumItemsPerCacheBlock, 
-                    VentilateOrderBy.Default);
+                    VentilateOrderBy.Count);
             }
         }
     }

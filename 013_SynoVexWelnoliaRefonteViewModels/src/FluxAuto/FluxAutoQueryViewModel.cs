@@ -61,7 +61,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             // truncation.
             FournisseurCollection =
                 new CheckedIdCollectionViewModel<Fournisseur>(m_Query.FournisseurCollection, 
-                    InstanceData.Instance.Systeme.Fournisseur.List.Where(fil => fil.ONIX && list.Contains(fil.Id)).Select(
+                    InstanceData.Instance.Systeme.Fournisseur.List.Where(fil => fil.ONIX && list.Contains((int)fil.Id)).Select(
                         fil => IdLibelle.New(fil.Id, fil.Libelle)).ToList(), false) { MaxContentLibelles = int.MaxValue };
 
             // FF stays empty unless the user has the Enregistrement.FournisseurMulti role. In that

@@ -55,7 +55,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             
             // The search itself is ordered by Titre ascending, separately from the view's
             // IdFichier sort.
-            m_ListWithVentilateur.List.Sort = new[] { new SortParam<FluxAutoSocieteOrderBy> { Sort = FluxAutoSocieteOrderBy.Titre, Descending = false } };
+            m_ListWithVentilateur.List.Sort = new[] { new SortParam<FluxAutoSocieteOrderBy> { Sort = FluxAutoSocieteOrderBy.NomFichier, Descending = false } };
             m_ListWithVentilateur.Search(Query.Model);
         }
 

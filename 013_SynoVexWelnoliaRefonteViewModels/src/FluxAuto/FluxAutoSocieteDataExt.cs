@@ -15,7 +15,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto {
         /// The number shown for a file is derived from IdFichier by FichierONIX.
         /// </summary>
         public static string NoCalipse(this DataContracts.Data.FluxAuto.FluxAutoSocieteData data) {
-            return ImportsFichiers.FichierONIX.NoCalipse(data.IdFichier);
+            return Constants.ImportsFichiers.FichierONIX.NoCalipse(data.IdFichier);
         }
     }
 }

@@ -111,7 +111,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto {
             fluxAutoEnregistrementQuery.IdsExterne = Data.IdsExterne;
             fluxAutoEnregistrementQuery.IdsEnregistrements = Data.IdsEnregistrements;
 
-            MainContent = new FluxAutoEnregistrementListWithVentilator(fluxAutoEnregistrementQuery, false);
+            MainContent = new FluxAutoEnregistrementListWithVentilator(fluxAutoEnregistrementQuery, false, false, false);
             SetSelectedIndexTo(m_ActivateContenuCommand);
         }
 

@@ -28,15 +28,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
     #region Fields / Constructors
 
     /// <summary>
-    /// Default order is the import-date key, applied ascending; Descending is false, so any
-    /// reversal comes from the key itself.
+    /// Default order is the import date, newest first.
     /// </summary>
     private static readonly SortParam<FluxAutoSocieteOrderBy>[] m_DefaultSort =
       {
         new SortParam<FluxAutoSocieteOrderBy>
         {
-          Sort = FluxAutoSocieteOrderBy.QuandImportDesc,
-          Descending = false
+          Sort = FluxAutoSocieteOrderBy.QuandImport,
+          Descending = true
         }
       };
 
@@ -256,7 +255,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         using (var sh = ServiceFactory.CreateService<IFluxAutoGestionService>())
         {
           // Only the result list is kept; the ventilation returned alongside it is dropped here.
-          return sh.Proxy.SearchAndVentilateFluxAutoSociete(query, this.Sort, startIndex, count, VentilateOrderBy.Auto).ResultList;
+          return sh.Proxy.SearchAndVentilateFluxAutoSociete(query, this.Sort, startIndex, count, VentilateOrderBy.Count).ResultList;
         }
       }
       catch (QueryParserException exc)

@@ -52,7 +52,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
       using (var sh = ServiceFactory.CreateService<IFluxAutoGestionService>())
       {
         // The page size is the list's cache block size, so the first page fills one block.
-        return sh.Proxy.SearchAndVentilateFluxAutoSociete(query, this.List.Sort, startIndex, this.List.List.NumItemsPerCacheBlock, VentilateOrderBy.Auto);
+        return sh.Proxy.SearchAndVentilateFluxAutoSociete(query, this.List.Sort, startIndex, this.List.List.NumItemsPerCacheBlock, VentilateOrderBy.Count);
       }
     }
 

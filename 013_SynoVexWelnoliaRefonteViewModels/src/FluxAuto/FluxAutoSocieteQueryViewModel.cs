@@ -47,7 +47,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
       // Offers suppliers flagged ONIX that also appear in the feed list, and shows every selected
       // label in the summary.
       FournisseurCollection = new CheckedIdCollectionViewModel<Fournisseur>(m_Query.FournisseurCollection,
-          InstanceData.Instance.Systeme.Fournisseur.List.Where(fil => fil.ONIX && list.Contains(fil.Id)).Select(fil => IdLibelle.New(fil.Id, fil.Libelle)).ToList(), false) {MaxContentLibelles = Int32.MaxValue};
+          InstanceData.Instance.Systeme.Fournisseur.List.Where(fil => fil.ONIX && list.Contains((int)fil.Id)).Select(fil => IdLibelle.New(fil.Id, fil.Libelle)).ToList(), false) {MaxContentLibelles = Int32.MaxValue};
       IList<IdLibelle<Fournisseur>> listFiltered = new List<IdLibelle<Fournisseur>>();
       Collection<Fournisseur> listProtected = new Collection<Fournisseur>();
       // Users with the multi-supplier role get the full matching global supplier list; others get

@@ -91,7 +91,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         /// </summary>
         public override void Reload(FluxAutoVentilateur ventilator)
         {
-            var rootChildren = Items;
+            ICollection<VentilateurNodeBase> rootChildren = Items;
             rootChildren.Clear();
 
             if (ventilator == null)

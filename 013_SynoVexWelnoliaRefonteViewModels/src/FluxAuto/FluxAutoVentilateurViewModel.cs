@@ -87,7 +87,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
 
         public override void Reload(FluxAutoVentilateur ventilator)
         {
-            var rootChildren = Items;
+            ICollection<VentilateurNodeBase> rootChildren = Items;
             rootChildren.Clear();
             
             // A null result leaves the tree empty, without even the selection path.

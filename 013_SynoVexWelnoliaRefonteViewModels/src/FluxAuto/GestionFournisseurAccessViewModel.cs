@@ -5,24 +5,16 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.ClientLayer.CombinedService;
-using SynoVex.Welnolia.Refonte.ClientLayer.ReferenceService;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Combined;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.FluxAuto;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Notions;
 using SynoVex.Welnolia.Refonte.Search;
-using SynoVex.Welnolia.Refonte.Search.Notions;
-using SynoVex.Welnolia.Refonte.Search.Ouvrages;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Welnolia.Refonte.UIControls.Commands;
 using SynoVex.Welnolia.Refonte.UIControls.ResultList;
 using SynoVex.Welnolia.Refonte.ViewModels;
 using SynoVex.Welnolia.Refonte.ViewModels.FluxAuto;
-using SynoVex.Welnolia.Refonte.ViewModels.Notions;
-using SynoVex.Welnolia.Refonte.ViewModels.Ontologie;
 using SynoVex.Utility.ViewModels.Commands;
 
 

@@ -149,8 +149,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         internal static bool CanClosePopup()
         {
             var msg = "Vous quittez la Gestion des Marques du FluxAuto sans enregistrer, votre saisie sera perdue : confirmez-vous votre choix ?";
-            // Defaults to No so an unconsidered confirm does not discard edits.
-            MessageBoxReply result = UIVisualizerService.Show(MessageBoxKind.YesNo, MessageBoxReply.No, msg, "La Gestion des Marques du FluxAuto n'est pas pas encore enregistrée");
+            // Only a Yes answer discards the edits.
+            MessageBoxReply result = UIVisualizerService.Show(MessageBoxKind.Question, MessageBoxReply.YesNo, msg, "La Gestion des Marques du FluxAuto n'est pas pas encore enregistrée");
 
             if (result == MessageBoxReply.Yes)
             {
@@ -162,7 +162,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         internal static bool CanRefreshPopup()
         {
             var msg = "Vous rafraichisser la liste des Marques sans l'enregistrer, votre saisie sera perdue : confirmez-vous votre choix ?";
-            MessageBoxReply result = UIVisualizerService.Show(MessageBoxKind.YesNo, MessageBoxReply.No, msg, "La Gestion des Marques du FluxAuto n'est pas pas encore enregistrée");
+            MessageBoxReply result = UIVisualizerService.Show(MessageBoxKind.Question, MessageBoxReply.YesNo, msg, "La Gestion des Marques du FluxAuto n'est pas pas encore enregistrée");
 
             if (result == MessageBoxReply.Yes)
             {
@@ -295,7 +295,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
 
                 Init();
 
-                UIVisualizerService.ShowInformation(MessageBoxReply.OK, "Mise à jour effectuée !");
+                UIVisualizerService.ShowInformation(MessageBoxReply.OK, "Mise à jour effectuée !", null);
             }
         }
 

@@ -11,6 +11,7 @@ using System.Windows.Input;
 using System.Windows;
 using System.Collections.Specialized;
 using SynoVex.Welnolia.Refonte.DataContracts;
+using ResultList = SynoVex.Welnolia.Refonte.UIControls.ResultList;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
 {
@@ -343,11 +344,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
                 string error = service.Proxy.UpdateFluxAutoGestionMarqueFilterInfos(m_List_Modified, m_List_Deleted);
                 if (!string.IsNullOrEmpty(error))
                 {
-                    UIVisualizerService.ShowError(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Ok, error, "Erreur lors de la mise a jour des filtres");
+                    UIVisualizerService.ShowError(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK, error, "Erreur lors de la mise a jour des filtres");
                     return;
                 }
                 Init();
-                UIVisualizerService.ShowInformation(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Ok, "Mise à jour effectuée !", null);
+                UIVisualizerService.ShowInformation(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK, "Mise à jour effectuée !", null);
             }
         }
 

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.Search.ImportONIX;
-using SynoVex.Welnolia.Refonte.ServiceContracts.Data.ImportONIX;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 {
@@ -95,7 +94,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 			m_ListWithVentilateur.List.Sort = new[]
 			{
 				new Search.SortParam<Search.ImportONIX.ImportOrderBy>
-				{ Sort = ImportOrderBy.IMPORTDATE, Descending = false }
+				{ Sort = ImportOrderBy.QuandImport, Descending = false }
 			};
 
 			m_ListWithVentilateur.Search(Query.Model);
@@ -253,7 +252,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 			m_ListWithVentilateur.List.Sort = new[]
 			{
 				new Search.SortParam<Search.ImportONIX.MouvementOrderBy>
-				{ Sort = MouvementOrderBy.EAN, Descending = false }
+				{ Sort = MouvementOrderBy.EANNumerique, Descending = false }
 			};
 
 			m_ListWithVentilateur.Search(Query.Model);

@@ -4,14 +4,11 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.Constants.ImportsFichiers;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Catalogue;
-using SynoVex.Welnolia.Refonte.ServiceContracts.Catalogue;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Utility.WCF;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Utility.ViewModels.Commands;
 using System.Windows.Input;
-using SynoVex.Welnolia.Refonte.EntityEditors.Lot;
 using SynoVex.Welnolia.Refonte.ViewModels.Lot;
 using SynoVex.Welnolia.Refonte.Search.Lot;
 
@@ -58,7 +55,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 		{
 			// Only references of type ImportONIX are accepted; anything else fails at
 			// construction.
-			if( entiteReference.IdTypeEntite != (byte)TypeEntite.ImportONIX )
+			if( entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdFichier )
 				throw new ArgumentException( "Invalid TypeEntite " + entiteReference.IdTypeEntite + " for ImportEditViewModel" );
 
 			Init();

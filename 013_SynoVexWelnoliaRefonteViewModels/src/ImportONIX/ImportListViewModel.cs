@@ -4,16 +4,11 @@ using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants;
-using SynoVex.Welnolia.Refonte.ConstantsExtensions.Ventilateur;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Planification;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX.Ventilateur;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
-using SynoVex.Welnolia.Refonte.EntityEditors.Planification;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared;
-using SynoVex.Welnolia.Refonte.ConstantsExtensions.Planification;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
@@ -81,7 +76,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 				{
 
 					// Only the result list is used; ventilation is turned off here.
-					return service.Proxy.SearchAndVentilateImport( query, Sort, startIndex, count, Search.VentilateOrderBy.None ).ResultList;
+					return service.Proxy.SearchAndVentilateImport( query, Sort, startIndex, count, Search.VentilateOrderBy.Count ).ResultList;
 				}
 			}
 			catch( QueryParserException ex )
@@ -141,7 +136,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 
 			public void OpenLotNouveau()
 			{
-				GlobalCommands.CreateEntityFicheCommand.Execute( new EntiteReference( (byte)TypeEntite.Lot,Content.NbEANNouveau.Id ) );
+				GlobalCommands.CreateEntityFicheCommand.Execute( new EntiteReference( Constants.Global.TypeEntite.IdLot,Content.NbEANNouveau.Id ) );
 			}
 			/// <summary>
 			/// Each link is enabled only when its batch has at least one item, so empty batches
@@ -153,7 +148,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 			}
 			public void OpenLotExistant()
 			{
-				GlobalCommands.CreateEntityFicheCommand.Execute( new EntiteReference( (byte)TypeEntite.Lot, Content.NbEANExistant.Id ) );
+				GlobalCommands.CreateEntityFicheCommand.Execute( new EntiteReference( Constants.Global.TypeEntite.IdLot, Content.NbEANExistant.Id ) );
 			}
 			public bool CanOpenLotExistant()
 			{
@@ -161,7 +156,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 			}
 			public void OpenLotNouveauRejet()
 			{
-				GlobalCommands.CreateEntityFicheCommand.Execute( new EntiteReference( (byte)TypeEntite.Lot, Content.NbEANNouveauRejet.Id ) );
+				GlobalCommands.CreateEntityFicheCommand.Execute( new EntiteReference( Constants.Global.TypeEntite.IdLot, Content.NbEANNouveauRejet.Id ) );
 			}
 			public bool CanOpenLotNouveauRejet()
 			{
@@ -169,7 +164,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 			}
 			public void OpenLotExistantRejet()
 			{
-				GlobalCommands.CreateEntityFicheCommand.Execute( new EntiteReference( (byte)TypeEntite.Lot, Content.NbEANExistantRejet.Id ) );
+				GlobalCommands.CreateEntityFicheCommand.Execute( new EntiteReference( Constants.Global.TypeEntite.IdLot, Content.NbEANExistantRejet.Id ) );
 			}
 			public bool CanOpenLotExistantRejet()
 			{

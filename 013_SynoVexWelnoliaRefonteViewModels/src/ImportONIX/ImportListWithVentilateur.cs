@@ -35,7 +35,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 			// Remembers the query so that a refresh repeats it.
 			m_QueryModel = query;
 			using( var service = ServiceFactory.CreateService<IImportONIXService>() )
-				return service.Proxy.SearchAndVentilateImport( query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock,  VentilateOrderBy.None);
+				return service.Proxy.SearchAndVentilateImport( query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock,  VentilateOrderBy.Count);
 		}
 	}
 }

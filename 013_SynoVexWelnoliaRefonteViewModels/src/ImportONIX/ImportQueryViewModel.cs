@@ -194,7 +194,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 			query.FournisseurCollection.AssignTo(FournisseurCollection.IdCollection);
 			MinQuandImport = query.QuandImport.Min;
 			MaxQuandImport = query.QuandImport.Max;
-			Fichier = query.IdFichier.NoCalipseIf();
+			Fichier = FichierONIX.NoCalipseIf(query.IdFichier);
 			EAN = query.EAN;
 		}
 	}

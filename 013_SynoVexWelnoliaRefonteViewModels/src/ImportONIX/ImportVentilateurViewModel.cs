@@ -52,7 +52,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 			}
 			else
 			{
-				var instanceData = InstanceData.Instance;
+				var instanceData = ClientLayer.InstanceData.Instance;
 				int pathIndex = 0;
 				var parent = new VentilateurNode<ImportVentilationType>(m_Command) { Text = "Liste complète", IsExpanded = true, PathIndex = pathIndex++ };
 				rootChildren.Add(parent);
@@ -82,7 +82,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 		/// </summary>
 		public override void Reload(ImportVentilateur ventilator)
 		{
-			var iChildren = Items;
+			ICollection<VentilateurNodeBase> iChildren = Items;
 			iChildren.Clear();
 
 			if (ventilator == null)
@@ -90,7 +90,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 
 			iChildren = AddExistingVentilationPath(iChildren);
 
-			var instanceData = InstanceData.Instance;
+			var instanceData = ClientLayer.InstanceData.Instance;
 
 			AppendVentilateurNode(m_Command, iChildren, ventilator.TotalCount, ImportVentilationType.Fournisseur, ventilator.Fournisseur, "Fournisseur", "Fournisseurs",
 				item => instanceData.Systeme.Fournisseur.GetLibelle(item.Id) + " (" + item.Count + ")");

@@ -8,10 +8,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using System.Windows.Input;
 using SynoVex.Utility.ViewModels.GridColumns;
-using SynoVex.Welnolia.Refonte.Shared.Systeme;
-using SynoVex.Welnolia.Refonte.ViewModels.ConsultationEditionExport.LigneExemplaire;
-using SynoVex.Utility.ViewModels.Dialogs;
-using SynoVex.Welnolia.Refonte.ViewModels.ConsultationEditionExport.LigneExemplaire.CartonPalette;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using System.ServiceModel;
@@ -22,9 +18,7 @@ using System.IO;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
 using SynoVex.ServiceUtilities;
-using SynoVex.Welnolia.Refonte.DataContracts.Exceptions.Dispatcher;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
-using SynoVex.Welnolia.Refonte.Shared.LigneCommande;
 using SynoVex.Utility;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
@@ -211,7 +205,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
                 {
                     // Uses the same search-and-ventilate call as the ventilator screen but keeps
                     // only the rows, ignoring the grouping counts.
-                    return service.Proxy.SearchAndVentilateMouvement(query, Sort, startIndex, count, Search.VentilateOrderBy.IdMouvement).ResultList;
+                    return service.Proxy.SearchAndVentilateMouvement(query, Sort, startIndex, count, Search.VentilateOrderBy.Count).ResultList;
                 }
             }
             catch (QueryParserException ex)
@@ -222,7 +216,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
             }
             catch (Exception ex)
             {
-                SynoVex.Welnolia.Refonte.ViewModels.Dialogs.ExceptionDialogViewModel.ShowDialog(ex);
+                ExceptionDialogViewModel.ShowDialog(ex);
             }
             return null;
         }
@@ -235,7 +229,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
         protected override void Export()
         {
             var enumerable = new Enumerable(this);
-            Dialogs.ExportDialogViewModel.Run("MouvementList", m_AvailableExportColumns, enumerable, enumerable.Count);
+            ExportDialogViewModel.Run("MouvementList", m_AvailableExportColumns, enumerable, enumerable.Count);
         }
 
         protected override Boolean CanModificationGroupee()
@@ -247,7 +241,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
             var enumerable = new Enumerable(this);
             var content = new ModificationGroupeeViewModel();
             // The list is reloaded only when the dialog reports that changes were applied.
-            if (ModificationGroupeeDialogViewModel.Run(enumerable, enumerable.Count, content))
+            if (ModificationGroupeeDialogViewModel.Run<MouvementLineViewModel, MouvementListData>(enumerable, enumerable.Count, content))
             {
                 RefreshList();
             }

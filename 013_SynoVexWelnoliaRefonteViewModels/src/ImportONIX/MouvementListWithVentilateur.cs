@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Attributes;
-using SynoVex.Utility.ViewModels.VM;
 using SynoVex.Welnolia.Refonte.Search.ImportONIX;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
-using SynoVex.Welnolia.Refonte.ViewModels.ConsultationEditionExport.LigneCommande;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.Search;
-using SynoVex.Welnolia.Refonte.Constants.EtatCommande;
-using SynoVex.Welnolia.Refonte.Constants.TypeSociete;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using System.ServiceModel;
@@ -69,7 +65,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
                 // the page size follows the list's cache block size.
                 objMouvementVR = service.Proxy.SearchAndVentilateMouvement(query, List.Sort, startIndex,
                                                                            List.List.NumItemsPerCacheBlock,
-                                                                           VentilateOrderBy.IdMouvement);
+                                                                           VentilateOrderBy.Count);
             }
             // Reached only on success; an exception from the service skips EndTrace.
             oTrace.EndTrace();

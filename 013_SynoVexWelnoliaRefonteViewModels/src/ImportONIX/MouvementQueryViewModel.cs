@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.Search.ImportONIX;
-using SynoVex.Utility.ViewModels.VM;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
 using SynoVex.Welnolia.Refonte.DataContracts;

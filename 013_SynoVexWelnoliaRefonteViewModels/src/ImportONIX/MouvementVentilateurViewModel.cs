@@ -40,7 +40,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
                         mqNiveau.FournisseurCollection.Clear();
                         mqNiveau.FournisseurCollection.Add((Fournisseur)vnId.Id);
                         break;
-                    case MouvementVentilationType.EtatMouvement:
+                    case MouvementVentilationType.Etat:
                         mqNiveau.EtatMouvementCollection.Clear();
                         mqNiveau.EtatMouvementCollection.Add((Byte)vnId.Id);
                         break;
@@ -52,7 +52,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
                     case MouvementVentilationType.Marque:
                         mqNiveau.Marque = (String)vnId.Id;
                         break;
-                    case MouvementVentilationType.FormatFichier:
+                    case MouvementVentilationType.Format:
                         mqNiveau.VentilationIdFormatFichier = (short)vnId.Id;
                         break;
                     case MouvementVentilationType.PNB:
@@ -78,7 +78,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
             {
                 return rootChildren;
             }
-            InstanceData imudata = InstanceData.Instance;
+            ClientLayer.InstanceData imudata = ClientLayer.InstanceData.Instance;
             int ipathIndex = 0;
 
             // Noeud de retour à la racine
@@ -104,7 +104,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
                     case MouvementVentilationType.Fournisseur:
                         currentVentilateurNode.Text = imudata.Systeme.Fournisseur.GetLibelle((Fournisseur)vnId.Id);
                         break;
-                    case MouvementVentilationType.EtatMouvement:
+                    case MouvementVentilationType.Etat:
                         // The casts must match the Id types stored for each ventilation type in
                         // Apply, or the unboxing fails at run time.
                         currentVentilateurNode.Text = imudata.ImportONIX.GetEtatMouvement((byte)vnId.Id);
@@ -115,7 +115,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
                     case MouvementVentilationType.Marque:
                         currentVentilateurNode.Text = (String)vnId.Id;
                         break;
-                    case MouvementVentilationType.FormatFichier:
+                    case MouvementVentilationType.Format:
                         currentVentilateurNode.Text = imudata.DescriptionPhysique.FormatFichier.GetLibelle((short)vnId.Id);
                         break;
                     case MouvementVentilationType.PNB:
@@ -146,7 +146,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
             // The path nodes must be added before the groupings, because the groupings attach to
             // the collection returned here.
             rootChildren = AddExistingVentilationPath(rootChildren);
-            var idata = InstanceData.Instance;
+            var idata = ClientLayer.InstanceData.Instance;
 
             // Fournisseur
             AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount,
@@ -157,7 +157,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 
             // Etat du mouvement
             AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount,
-                MouvementVentilationType.EtatMouvement,
+                MouvementVentilationType.Etat,
                 ventilator.Etat, "Etat", "Etats",
                 item => String.Format("{0} ({1})", idata.ImportONIX.GetEtatMouvement(item.Id), item.Count));
 
@@ -175,7 +175,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 
             // Format Fichier
             AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount,
-                MouvementVentilationType.FormatFichier,
+                MouvementVentilationType.Format,
                 ventilator.Format, "Format", "Formats",
                 item => String.Format("{0} ({1})", idata.DescriptionPhysique.FormatFichier.GetLibelle(item.Id), item.Count));
 

@@ -11,7 +11,6 @@ using System.Windows.Input;
 using SynoVex.Utility.ViewModels.Attributes;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 using System.IO;
-using SynoVex.Utility.ViewModels.Dialogs;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 {

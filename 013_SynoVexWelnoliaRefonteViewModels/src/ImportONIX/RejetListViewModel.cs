@@ -112,9 +112,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
             {
                 using (ServiceHolder<IImportONIXService> service = ServiceFactory.CreateService<IImportONIXService>())
                 {
-                    // Only the result page is kept; breakdown is turned off with
-                    // VentilateOrderBy.NONE.
-                    return service.Proxy.SearchAndVentilateRejet(query, Sort, startIndex, count, Search.VentilateOrderBy.NONE).ResultList;
+                    // Only the result page is kept; the breakdown is ignored.
+                    return service.Proxy.SearchAndVentilateRejet(query, Sort, startIndex, count, Search.VentilateOrderBy.Count).ResultList;
                 }
             }
             catch (DataContracts.Exceptions.QueryParserException ex)
@@ -147,7 +146,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
         /// <summary>
         /// Default order is by record id, ascending.
         /// </summary>
-        static readonly Search.SortParam<RejetOrderBy>[] m_DefaultSort = new[] { new Search.SortParam<RejetOrderBy> { Sort = RejetOrderBy.ID_ENREGISTREMENT, Descending = false } };
+        static readonly Search.SortParam<RejetOrderBy>[] m_DefaultSort = new[] { new Search.SortParam<RejetOrderBy> { Sort = RejetOrderBy.IdEnregistrement, Descending = false } };
         #region ModificationGroupee
 
         protected override bool CanModificationGroupee()

@@ -57,7 +57,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
             using (var service = ClientLayer.Services.ServiceFactory.CreateService<IImportONIXService>())
             {
                 result = service.Proxy
-                    .SearchAndVentilateRejet(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.TitreProduit);
+                    .SearchAndVentilateRejet(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.Label);
             }
             trace.EndTrace();
             return result;

@@ -1,11 +1,9 @@
 using SynoVex.Welnolia.Refonte.Search.ImportONIX;
-using SynoVex.Utility.ViewModels.VM;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Systeme;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.Shared.Systeme;
 using SynoVex.Utility.ViewModels.Attributes;
 using SynoVex.Welnolia.Refonte.Constants.Lot;
 using SynoVex.Welnolia.Refonte.Constants.ImportsFichiers;

@@ -45,7 +45,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
                     case RejetVentilationType.Format:
                         query.VentilationIdFormatFichier = (short) item.Id;
                         break;
-                    case RejetVentilationType.Pnb:
+                    case RejetVentilationType.PNB:
                         query.PNB = (bool) item.Id;
                         break;
                     case RejetVentilationType.Lot:
@@ -73,7 +73,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
         private ICollection<VentilateurNodeBase> AddExistingVentilationPath( ICollection<VentilateurNodeBase> rootChildren )
         {
             if ( m_Path.Count == 0 ) return rootChildren;
-            var instanceData = InstanceData.Instance;
+            var instanceData = ClientLayer.InstanceData.Instance;
             var pathIndex = 0;
             // PathIndex 0 is the full list; each path step then takes the next index, so a path of
             // two gives 1 and 2.
@@ -95,7 +95,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
                     case RejetVentilationType.Format:
                         newNode.Text = instanceData.DescriptionPhysique.FormatFichier.GetLibelle( (short) item.Id );
                         break;
-                    case RejetVentilationType.Pnb:
+                    case RejetVentilationType.PNB:
                         newNode.Text =  ( (bool) item.Id ) ? "PNB" : "Non PNB";
                         break;
                     case RejetVentilationType.Lot:
@@ -123,13 +123,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
         /// </summary>
         public override void Reload( RejetVentilateur ventilator )
         {
-            var roots = Items;
+            ICollection<VentilateurNodeBase> roots = Items;
             roots.Clear();
 
             if ( ventilator == null ) return;
 
             roots = AddExistingVentilationPath( roots );
-            var instanceData = InstanceData.Instance;
+            var instanceData = ClientLayer.InstanceData.Instance;
 
             // Groups are added in this order under the deepest path node; each label shows the
             // value and its count.
@@ -164,7 +164,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
                 "Formats", ( item ) => instanceData.DescriptionPhysique.FormatFichier.GetLibelle(item.Id) + " (" + item.Count + ")"
             );
             AppendVentilateurNode( m_Command, roots , ventilator.TotalCount,
-                RejetVentilationType.Pnb, ventilator.PNB,
+                RejetVentilationType.PNB, ventilator.PNB,
                 "PNB",
                 "PNB", ( item ) => ( item.Id ? "PNB" : "Non PNB" ) + " (" + item.Count + ")"
             );

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
 using SynoVex.Welnolia.Refonte.Search.ImportONIX;
-using SynoVex.Welnolia.Refonte.ViewModels.Documentation;
 using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX

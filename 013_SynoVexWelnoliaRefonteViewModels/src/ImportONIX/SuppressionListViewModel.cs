@@ -7,18 +7,12 @@ using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
-using SynoVex.Welnolia.Refonte.MVVM.Shared;
-using SynoVex.Welnolia.Refonte.QueryParsing.DD.Automaton;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.ImportONIX;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.Shared.TableData.Enregistrement;
-using SynoVex.Welnolia.Refonte.UIControls.Controls;
-using SynoVex.Welnolia.Refonte.UIControls.TableDataBinding;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
 using SynoVex.Utility;
-using SynoVex.Utility.Reflection;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.ViewModels.GridColumns;
@@ -39,12 +33,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
   public class SuppressionListViewModel : CommonVirtualListViewModel<SuppressionQuery, SuppressionListViewModel.SuppressionLineViewModel, SuppressionListData, SuppressionOrderBy>
   {
     /// <summary>
-    /// Shared by every instance; results are sorted by publication date ascending until the user
+    /// Shared by every instance; results are sorted by suppression date ascending until the user
     /// picks another sort.
     /// </summary>
     private static readonly SortParam<SuppressionOrderBy>[] m_DefaultSort = new[]
     {
-      new SortParam<SuppressionOrderBy>() { Sort = SuppressionOrderBy.DateParution, Descending = false },
+      new SortParam<SuppressionOrderBy>() { Sort = SuppressionOrderBy.QuandSuppression, Descending = false },
     };
 
     /// <summary>
@@ -109,7 +103,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
       {
         // A new service proxy per call, disposed as soon as the block is read.
         using (var service = ServiceFactory.CreateService<IImportONIXService>())
-          return service.Proxy.SearchAndVentilateSuppression(query, this.Sort, startIndex, count, VentilateOrderBy.Nombre).ResultList;
+          return service.Proxy.SearchAndVentilateSuppression(query, this.Sort, startIndex, count, VentilateOrderBy.Count).ResultList;
       }
       catch (QueryParserException ex)
       {
@@ -180,7 +174,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
       {
         // Supplier name is looked up in the cached system data on each read, not stored on the
         // row.
-        get { return InstanceData.Instance.Systeme.Fournisseur.GetLibelle(this.Content.IdFournisseur); }
+        get { return ClientLayer.InstanceData.Instance.Systeme.Fournisseur.GetLibelle(this.Content.IdFournisseur); }
       }
 
       public string Marque
@@ -230,13 +224,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
       public string Format
       {
         // No file format gives an empty string instead of a lookup.
-        get { return this.Content.IdFormatFichier.HasValue ? InstanceData.Instance.DescriptionPhysique.FormatFichier.GetLibelle(this.Content.IdFormatFichier.Value) : string.Empty; }
+        get { return this.Content.IdFormatFichier.HasValue ? ClientLayer.InstanceData.Instance.DescriptionPhysique.FormatFichier.GetLibelle(this.Content.IdFormatFichier.Value) : string.Empty; }
       }
 
       public string Disponibilite
       {
         // Empty string when no availability is set; the lookup receives the nullable id as is.
-        get { return (this.Content.IdDisponibilite.HasValue ? InstanceData.Instance.Enregistrement.GetDisponibilite(this.Content.IdDisponibilite).Libelle : ""); }
+        get { return (this.Content.IdDisponibilite.HasValue ? ClientLayer.InstanceData.Instance.Enregistrement.GetDisponibilite(this.Content.IdDisponibilite).Libelle : ""); }
       }
 
       FormatFichierViewModel m_FormatFichierVM;

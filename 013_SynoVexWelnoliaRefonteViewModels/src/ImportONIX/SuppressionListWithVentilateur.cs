@@ -44,7 +44,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
       // Asks for one cache block, matching the list's block size, plus ventilation ordered by
       // count.
       using (var service = ServiceFactory.CreateService<IImportONIXService>())
-        return service.Proxy.SearchAndVentilateSuppression(query, this.List.Sort, startIndex, this.List.List.NumItemsPerCacheBlock, VentilateOrderBy.Nombre);
+        return service.Proxy.SearchAndVentilateSuppression(query, this.List.Sort, startIndex, this.List.List.NumItemsPerCacheBlock, VentilateOrderBy.Count);
     }
   }
 }

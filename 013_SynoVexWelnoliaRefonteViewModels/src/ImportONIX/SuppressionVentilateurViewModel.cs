@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SynoVex.Welnolia.Refonte.ViewModels.Ventilateur;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Utility.WCF;
 using SynoVex.Welnolia.Refonte.ClientLayer.ImportONIX;
@@ -41,7 +40,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 			{
 				switch( nodeData.VentilationType )
 				{
-					case SuppressionVentilationType.IdFournisseur:
+					case SuppressionVentilationType.Fournisseur:
 						// Supplier and format filters are reduced to a single value; any
 						// multi-selection already in the query is dropped.
 						retour.FournisseurCollection.Clear();
@@ -50,7 +49,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 					case SuppressionVentilationType.Marque:
 						retour.Marque = (string)nodeData.Id;
 						break;
-					case SuppressionVentilationType.IdFormatFichier:
+					case SuppressionVentilationType.Format:
 						retour.IdFormatFichierCollection.Clear();
 						retour.IdFormatFichierCollection.Add( (short)nodeData.Id );
 						break;
@@ -73,7 +72,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 			if( m_Path.Count == 0 )
 				return rootChildren;
 
-			InstanceData instance = InstanceData.Instance;
+			ClientLayer.InstanceData instance = ClientLayer.InstanceData.Instance;
 			int pathIndex = 0;
 
 			// The "Liste complète" node takes PathIndex 0, so each path entry's PathIndex is its
@@ -85,13 +84,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 				VentilateurNode<SuppressionVentilationType> newNode = new VentilateurNode<SuppressionVentilationType>( m_Command ) { NodeId = nodeData, IsExpanded = true, PathIndex = pathIndex++ };
 				switch( nodeData.VentilationType )
 				{
-					case SuppressionVentilationType.IdFournisseur:
+					case SuppressionVentilationType.Fournisseur:
 						newNode.Text = instance.Systeme.Fournisseur.GetLibelle( (Fournisseur)nodeData.Id );
 						break;
 					case SuppressionVentilationType.Marque:
 						newNode.Text = (string)nodeData.Id;
 						break;
-					case SuppressionVentilationType.IdFormatFichier:
+					case SuppressionVentilationType.Format:
 						newNode.Text = instance.DescriptionPhysique.FormatFichier.GetLibelle( (short)nodeData.Id );
 						break;
 					default:
@@ -111,7 +110,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 		/// </summary>
 		public override void Reload( SuppressionVentilateur ventilator )
 		{
-			var nodes = Items;
+			ICollection<VentilateurNodeBase> nodes = Items;
 
 			nodes.Clear();
 			if( ventilator == null )
@@ -125,9 +124,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 
 			// Labels read as name plus count, for example a supplier with 12 files shows "Name
 			// (12)".
-			AppendVentilateurNode( m_Command, nodes, ventilator.TotalCount, SuppressionVentilationType.IdFournisseur, ventilator.Fournisseur, "Fournisseur", "Fournisseurs", ( item ) => instance.Systeme.Fournisseur.GetLibelle( item.Id ) + " (" + item.Count + ")" );
+			AppendVentilateurNode( m_Command, nodes, ventilator.TotalCount, SuppressionVentilationType.Fournisseur, ventilator.Fournisseur, "Fournisseur", "Fournisseurs", ( item ) => instance.Systeme.Fournisseur.GetLibelle( item.Id ) + " (" + item.Count + ")" );
 			AppendVentilateurNode( m_Command, nodes, ventilator.TotalCount, SuppressionVentilationType.Marque, ventilator.Marque, "Marque", "Marques", ( item ) => item.Id + " (" + item.Count + ")" );
-			AppendVentilateurNode( m_Command, nodes, ventilator.TotalCount, SuppressionVentilationType.IdFormatFichier, ventilator.Format, "Format", "Formats", ( item ) => instance.DescriptionPhysique.FormatFichier.GetLibelle( item.Id ) + " (" + item.Count + ")" );
+			AppendVentilateurNode( m_Command, nodes, ventilator.TotalCount, SuppressionVentilationType.Format, ventilator.Format, "Format", "Formats", ( item ) => instance.DescriptionPhysique.FormatFichier.GetLibelle( item.Id ) + " (" + item.Count + ")" );
 		}
 	}
 }
