@@ -4,7 +4,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.ObvoLio;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.ObvoLio;
 using SynoVex.Welnolia.Refonte.Models;
-using SynoVex.Welnolia.Refonte.Models.ObvoLio;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Utility.WCF;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;

@@ -11,8 +11,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-using SynoVex.Welnolia.Refonte.DataContracts.Search;
-using SynoVex.Welnolia.Refonte.Search.Refined;
 using System.Linq;
 using System.Windows.Input;
 

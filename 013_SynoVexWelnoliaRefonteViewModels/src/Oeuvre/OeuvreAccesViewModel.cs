@@ -4,7 +4,6 @@ using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using Data = SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Oeuvre;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.WithVentilation;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using SynoVex.Welnolia.Refonte.Models;
 using SynoVex.Welnolia.Refonte.Search;

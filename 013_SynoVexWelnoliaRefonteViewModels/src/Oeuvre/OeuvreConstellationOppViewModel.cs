@@ -1,12 +1,10 @@
 namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 {
     using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-    using SynoVex.Welnolia.Refonte.DataContracts.Data.CSPerso;
     using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
     using SynoVex.Welnolia.Refonte.DataContracts.Data.Oeuvre;
     using SynoVex.Welnolia.Refonte.DataContracts.Data.RechercheControle;
     using SynoVex.Welnolia.Refonte.DataContracts.Domain.Oeuvre;
-    using SynoVex.Welnolia.Refonte.DataContracts.Enum;
     using SynoVex.Welnolia.Refonte.ServiceContracts;
     using SynoVex.Welnolia.Refonte.ViewModels.Graph;
     using SynoVex.Utility.ViewModels;

@@ -14,11 +14,9 @@ using SynoVex.Welnolia.Refonte.Shared.Extensions;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Welnolia.Refonte.ViewModels.Indexation;
 using SynoVex.Welnolia.Refonte.UIControls;
-using SynoVex.Utility.Collections.ObjectModel;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.Extensions;
-using SynoVex.Welnolia.Refonte.Shared.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 {

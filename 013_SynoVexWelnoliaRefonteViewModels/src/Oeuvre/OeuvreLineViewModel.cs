@@ -9,7 +9,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
     using SynoVex.Welnolia.Refonte.Constants.Global;
     using SynoVex.Welnolia.Refonte.DataContracts.Data.Oeuvre;
     using SynoVex.Welnolia.Refonte.Shared;
-    using SynoVex.Welnolia.Refonte.Shared.LookupTables;
     using SynoVex.Welnolia.Refonte.Shared.TableData;
     using SynoVex.Welnolia.Refonte.UIControls;
     using SynoVex.Utility.ViewModels;

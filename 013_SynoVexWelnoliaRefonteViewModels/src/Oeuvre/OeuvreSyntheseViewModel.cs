@@ -1,12 +1,10 @@
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-using SynoVex.Welnolia.Refonte.Constants.Langue;
 using SynoVex.Welnolia.Refonte.Constants.Oeuvre;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Oeuvre;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared.Extensions;
-using SynoVex.Welnolia.Refonte.Shared.Resources;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using EntiteViewModelCache = SynoVex.Welnolia.Refonte.ViewModels.EntiteViewModelCache;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.ClientLayer.Pojo;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants;
-using SynoVex.Welnolia.Refonte.Constants.Entity.Table;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Serie;

@@ -3,12 +3,9 @@ using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique;
 using SynoVex.Welnolia.Refonte.DataContracts;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.EntiteFiltree;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Enumeration;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Serie;
 using SynoVex.Welnolia.Refonte.DataContracts.Serie;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Welnolia.Refonte.ViewModels.Domain.EntiteFiltree;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;
 

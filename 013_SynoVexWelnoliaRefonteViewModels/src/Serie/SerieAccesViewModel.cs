@@ -2,7 +2,6 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Serie;
-using SynoVex.Welnolia.Refonte.DataContracts.ResultListCacheCommands;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Serie;
 using SynoVex.Welnolia.Refonte.ServiceContracts;

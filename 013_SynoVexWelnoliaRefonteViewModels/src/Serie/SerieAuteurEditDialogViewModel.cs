@@ -1,16 +1,11 @@
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-using SynoVex.Welnolia.Refonte.Constants.IMS;
-using SynoVex.Welnolia.Refonte.Constants.IMS.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Serie;
-using SynoVex.Welnolia.Refonte.Models.IMS.Auteur;
-using SynoVex.Welnolia.Refonte.Models.IMS.Serie;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.ViewModels.Auteur;
-using SynoVex.Welnolia.Refonte.ViewModels.IMS.Serie;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels;
 using System;

@@ -1,27 +1,13 @@
 using System;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.ClientLayer.Db;
-using SynoVex.Welnolia.Refonte.ClientLayer.DimpInterface;
-using SynoVex.Welnolia.Refonte.ClientLayer.Helpers;
-using SynoVex.Welnolia.Refonte.Constants.IMS;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataLayer.WelnoliaD;
-using SynoVex.Welnolia.Refonte.MVVM.Shared;
-using SynoVex.Welnolia.Refonte.ViewModels.Common;
 using SynoVex.Welnolia.Refonte.ViewModels.Commercialisation;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
-using SynoVex.Welnolia.Refonte.ViewModels.IMS.Indexation;
-using SynoVex.Welnolia.Refonte.ViewModels.IMS.Modele;
-using SynoVex.Welnolia.Refonte.ViewModels.IMS.Serie;
-using SynoVex.Welnolia.Refonte.ViewModels.IMS.Titre;
-using SynoVex.Welnolia.Refonte.ViewModels.Query;
-using SynoVex.Utility.Collections;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
-using SynoVex.Utility.ViewModels.Collections;
 using SynoVex.Utility.Extensions;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Serie

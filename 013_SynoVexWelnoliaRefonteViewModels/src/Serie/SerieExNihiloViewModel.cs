@@ -1,12 +1,9 @@
-using SynoVex.Welnolia.Refonte.ClientLayer.Providers;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Serie;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Serie;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Welnolia.Refonte.ViewModels.Commun;
-using SynoVex.Welnolia.Refonte.ViewModels.IMS.Serie;
 using SynoVex.Utility.ViewModels;
 using System.Collections.Generic;
 using System.ComponentModel;

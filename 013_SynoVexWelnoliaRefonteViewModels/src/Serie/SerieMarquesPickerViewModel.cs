@@ -12,7 +12,6 @@ using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.WCF;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-using SynoVex.Welnolia.Refonte.DataLayer;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 {

@@ -3,7 +3,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Serie;
 using SynoVex.Welnolia.Refonte.Search.Serie;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Welnolia.Refonte.DataLayer;
 using SynoVex.Utility.WCF;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 

@@ -5,7 +5,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
     using SynoVex.Welnolia.Refonte.DataContracts;
     using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
     using SynoVex.Welnolia.Refonte.DataContracts.Domain.Serie;
-    using SynoVex.Welnolia.Refonte.DataLayer.Services;
     using SynoVex.Utility.Extensions;
     using SynoVex.Utility.ViewModels.Commands;
     using SynoVex.Welnolia.Refonte.Shared.TableData;

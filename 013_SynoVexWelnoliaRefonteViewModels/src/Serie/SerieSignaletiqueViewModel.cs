@@ -8,7 +8,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
     using SynoVex.Welnolia.Refonte.ServiceContracts;
     using SynoVex.Utility.ViewModels.Commands;
     using WelnoliaUtility;
-    using WelnoliaUtility.Encoding.XML;
     using System;
     using System.Windows.Input;
 

@@ -8,7 +8,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
     using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
     using SynoVex.Welnolia.Refonte.ServiceContracts;
     using SynoVex.Utility.ViewModels;
-    using WelnoliaUtility.Encoding.XML;
     using System;
     using System.Collections.Generic;
 

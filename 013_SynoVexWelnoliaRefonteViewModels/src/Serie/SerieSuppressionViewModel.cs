@@ -1,7 +1,6 @@
 using System.Configuration;
 using System.Reflection;
 using System.Windows.Input;
-using SynoVex.Welnolia.Refonte.ClientLayer.CommonViewModels;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.WCF;

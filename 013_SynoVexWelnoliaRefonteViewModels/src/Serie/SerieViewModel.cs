@@ -10,7 +10,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Serie;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
-using SynoVex.Welnolia.Refonte.ViewModels.Notice;
 using SynoVex.Utility;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;

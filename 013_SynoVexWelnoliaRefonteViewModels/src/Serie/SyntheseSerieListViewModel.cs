@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Serie;
-using SynoVex.Welnolia.Refonte.ViewModels.Common;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;

@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreDetails;
+using SynoVex.Welnolia.Refonte.DataContracts.Domain;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreDetails;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
 using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
 using SynoVex.Utility.ViewModels;
