@@ -54,7 +54,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
 					m_Fichier = value;
 					// The parsed file id is what the search uses; the raw text is kept only for
 					// display and the search summary.
-					m_Query.IdFichier = Fichier.ParseNoCalipse(true);
+					m_Query.IdFichier = Constants.ImportsFichiers.FichierONIX.ParseNoCalipse(Fichier, true);
 					OnPropertyChanged("Fichier");
 				}
 			}
@@ -194,7 +194,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
 			MinQuandLivraison = query.QuandLivraison.Min;
 			MaxQuandLivraison = query.QuandLivraison.Max;
 
-			Fichier = ImportsFichiers.FichierONIX.NoCalipseIf(query.IdFichier);
+			Fichier = Constants.ImportsFichiers.FichierONIX.NoCalipseIf(query.IdFichier);
 
 			IdNotice = query.IdNotice;
 		}

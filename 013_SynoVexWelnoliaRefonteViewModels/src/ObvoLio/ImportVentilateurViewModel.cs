@@ -77,7 +77,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
 		/// </summary>
 		public override void Reload(ImportVentilateur ventilator)
 		{
-			var children = Items;
+			ICollection<VentilateurNodeBase> children = Items;
 			children.Clear();
 
 			if (ventilator == null)

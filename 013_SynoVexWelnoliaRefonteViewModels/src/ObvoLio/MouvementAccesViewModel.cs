@@ -63,7 +63,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
 			{
 				new SortParam<MouvementOrderBy>()
 				{
-					Sort = MouvementOrderBy.Date,
+					Sort = MouvementOrderBy.QuandImport,
 					Descending = false,
 				},
 			};

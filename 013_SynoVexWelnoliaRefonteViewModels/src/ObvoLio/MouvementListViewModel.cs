@@ -66,7 +66,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
             try
             {
                 using (var serviceHolder = ServiceFactory.CreateService<IObvoLioService>())
-                    return serviceHolder.Proxy.SearchAndVentilateMouvement(query, Sort, startIndex, count, VentilateOrderBy.InvariantCulture).ResultList;
+                    return serviceHolder.Proxy.SearchAndVentilateMouvement(query, Sort, startIndex, count, VentilateOrderBy.Label).ResultList;
             }
             catch (QueryParserException e)
             {
@@ -209,7 +209,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
 
         private static readonly SortParam<MouvementOrderBy>[] m_DefaultSort =
             {
-                new SortParam<MouvementOrderBy>{ Sort = MouvementOrderBy.Id, Descending = false}
+                new SortParam<MouvementOrderBy>{ Sort = MouvementOrderBy.IdMouvement, Descending = false}
             };
         
         #endregion

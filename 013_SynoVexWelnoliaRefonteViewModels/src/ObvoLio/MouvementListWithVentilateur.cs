@@ -34,7 +34,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
             // Keeps the query so that a later refresh repeats this same search.
             m_QueryModel = query;
             using (var serviceHolder = ServiceFactory.CreateService<IObvoLioService>())
-                return serviceHolder.Proxy.SearchAndVentilateMouvement(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.InvariantCulture);
+                return serviceHolder.Proxy.SearchAndVentilateMouvement(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.Label);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.ObvoLio;
+using SynoVex.Welnolia.Refonte.ClientLayer.Ventilateur;
 using SynoVex.Welnolia.Refonte.Constants.ImportsFichiers;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.ObvoLio;
@@ -40,7 +41,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
                         result.TypeEntiteCollection.Clear();
                         result.TypeEntiteCollection.Add((byte)nodeId.Id);
                         break;
-                    case MouvementVentilationType.State:
+                    case MouvementVentilationType.Etat:
                         result.EtatMouvementCollection.Clear();
                         result.EtatMouvementCollection.Add((byte)nodeId.Id);
                         break;
@@ -49,7 +50,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
                         // was built with: byte, int or bool.
                         result.IdFichier = (int)nodeId.Id;
                         break;
-                    case MouvementVentilationType._039:
+                    case MouvementVentilationType.N039:
                         result.N039 = (bool)nodeId.Id;
                         break;
                     default:
@@ -73,7 +74,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
             if (m_Path.Count == 0)
                 return rootChildren;
 
-            var instance = InstanceData.Instance;
+            var instance = ClientLayer.InstanceData.Instance;
             var pathIndex = 0;
 
             // PathIndex counts from 0 at the root, so clicking a node can cut the path back to
@@ -90,13 +91,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
                     case MouvementVentilationType.TypeEntite:
                         subNode.Text = instance.ObvoLio.GetTypeEntite((byte)nodeId.Id);
                         break;
-                    case MouvementVentilationType.State:
+                    case MouvementVentilationType.Etat:
                         subNode.Text = instance.ObvoLio.GetEtatMouvement((byte)nodeId.Id);
                         break;
                     case MouvementVentilationType.Fichier:
                         subNode.Text = FichierONIX.NoCalipse((int)nodeId.Id);
                         break;
-                    case MouvementVentilationType._039:
+                    case MouvementVentilationType.N039:
                         subNode.Text = ((bool)nodeId.Id) ? "039":"Non 039";
                         break;
                     default:
@@ -123,7 +124,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
 
             nodes = AddExistingVentilationPath(nodes);
 
-            var instance = InstanceData.Instance;
+            var instance = ClientLayer.InstanceData.Instance;
 
             // Each facet group shows labels like "label (count)", counted against the total number
             // of rows.
@@ -138,7 +139,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
             VentilateurViewModel.AppendVentilateurNode<MouvementVentilationType, byte>(
                                   m_Command, nodes,
                                   ventilator.TotalCount,
-                                  MouvementVentilationType.State,
+                                  MouvementVentilationType.Etat,
                                   ventilator.Etat,
                                   "Etat", "Etats",
                                   item => instance.ObvoLio.GetEtatMouvement(item.Id) + " (" + item.Count + ")");
@@ -154,7 +155,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
             VentilateurViewModel.AppendVentilateurNode<MouvementVentilationType, bool>(
                                   m_Command, nodes,
                                   ventilator.TotalCount,
-                                  MouvementVentilationType._039,
+                                  MouvementVentilationType.N039,
                                   ventilator.N039,
                                   "039", "039",
                                   item => (item.Id ?"039":"Non 039") + " (" + item.Count + ")");

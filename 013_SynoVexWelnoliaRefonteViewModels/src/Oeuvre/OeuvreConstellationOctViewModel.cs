@@ -194,7 +194,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
             protected override void Add()
             {
                 var criteria = new OeuvreQuery();
-                criteria.IdCategorie.Add((byte)OeuvreCategoryId.OCT);
+                criteria.IdCategorie.Add((byte)Constants.Oeuvre.CatégorieEnum.OCT);
 
                 var oeuvrePickerViewModel = new OeuvrePickerViewModel(true, criteria);
                 oeuvrePickerViewModel.Query.IsIdCategorieEnabled = false;

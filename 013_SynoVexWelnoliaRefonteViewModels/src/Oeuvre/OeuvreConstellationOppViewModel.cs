@@ -297,7 +297,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
         private void PickOtherOeuvre()
         {
             Search.Oeuvre.OeuvreQuery criteria = new Search.Oeuvre.OeuvreQuery();
-            criteria.IdCategorie.Add((byte)OeuvreCategoryId.OPP);
+            criteria.IdCategorie.Add((byte)Constants.Oeuvre.CatégorieEnum.OPP);
 
             OeuvrePickerViewModel oeuvrePickerViewModel = new OeuvrePickerViewModel(true, criteria);
             oeuvrePickerViewModel.Query.IsIdCategorieEnabled = false;

@@ -106,8 +106,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
             {
                 var criteria = new OeuvreQuery();
                 // Both OSP and OCT works may be grouped; the filter is locked in the picker.
-                criteria.IdCategorie.Add((byte)OeuvreCategoryId.OSP);
-                criteria.IdCategorie.Add((byte)OeuvreCategoryId.OCT);
+                criteria.IdCategorie.Add((byte)Constants.Oeuvre.CatégorieEnum.Simple);
+                criteria.IdCategorie.Add((byte)Constants.Oeuvre.CatégorieEnum.OCT);
 
                 var oeuvrePickerViewModel = new OeuvrePickerViewModel(true, criteria);
                 oeuvrePickerViewModel.Query.IsIdCategorieEnabled = false;

@@ -150,7 +150,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
             {
                 // True only when the record's source id matches the IODAS source, meaning it came
                 // from the automatic supplier feed.
-                return this.Content.IdSource == Source.IODAS.GetId();
+                return this.Content.IdSource == Source.FluxAuto.GetId();
             }
         }
         #endregion

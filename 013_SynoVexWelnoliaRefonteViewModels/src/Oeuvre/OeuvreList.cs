@@ -45,7 +45,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 		/// <summary>
 		/// Shared default sort: the default order, ascending.
 		/// </summary>
-		private static readonly SortParam<OeuvreOrderBy>[] m_DefaultSort = { new SortParam<OeuvreOrderBy> { Sort = OeuvreOrderBy.Default, Descending = false } };
+		private static readonly SortParam<OeuvreOrderBy>[] m_DefaultSort = { new SortParam<OeuvreOrderBy> { Sort = OeuvreOrderBy.Titre, Descending = false } };
 		/// <summary>
 		/// Each entry maps an export header to a property of the line view model. The Genre column
 		/// reads the "Genres" property.

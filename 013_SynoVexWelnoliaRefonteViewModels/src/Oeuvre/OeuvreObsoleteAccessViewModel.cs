@@ -53,7 +53,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
     public void Refresh()
     {
       // Lists only works in the Obsolete state.
-      var oeuvreQuery = new OeuvreQuery { Gestion = { EtatCollection = { Etat.Obsolete } } };
+      var oeuvreQuery = new OeuvreQuery { Gestion = { EtatCollection = { Etat.@default } } };
       var oeuvreResultList = OeuvreListViewModel.Load(oeuvreQuery);
       OeuvreListViewModel.Refresh(oeuvreQuery, oeuvreResultList);
     }

@@ -314,8 +314,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 			var instanceData = InstanceData.Instance.Oeuvre;
 			// Id 0 is filtered from every list built here so it never appears as a checkable
 			// choice.
-			this.IdCategorie = new CheckedIdCollectionViewModelByte(query.IdCategorie, instanceData.CategorieList.Where(x => x.Id != 0).ToList(), false);
-			this.IdType = new CheckedIdCollectionViewModelByte(query.IdType, instanceData.TypeList.Where(x => x.Id != 0).ToList(), false);
+			this.IdCategorie = new CheckedIdCollectionViewModelByte(query.IdCategorie, instanceData.CategorieAndCodeList.Where(x => x.Id != 0).ToList(), false);
+			this.IdType = new CheckedIdCollectionViewModelByte(query.IdType, instanceData.TypeAndCodeList.Where(x => x.Id != 0).ToList(), false);
 			// Genre 34 is excluded from the choices alongside the 0 entry, so
 			// ReinitInternal(OeuvreQuery) must translate it before checking ids.
 			this.IdGenre = new CheckedIdCollectionViewModelShort(query.IdGenre, instanceData.GenreList.Where(x => x.Id != 0 && x.Id != 34).ToList(), true);

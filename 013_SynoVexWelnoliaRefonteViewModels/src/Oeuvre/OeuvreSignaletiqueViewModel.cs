@@ -179,7 +179,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 				this.OnPropertyChanged("IdMedia");
 				// The stored ISTC goes through FormatIstcIfValid before display. Assigning it
 				// through the setter raises ISTC, which is then checked at 656.
-				this.ISTC = IstcUtils.FormatIstcIfValid(m_OeuvreSignaletique.ISTC);
+				this.ISTC = IstcUtils.FormatIstcIfValid(m_OeuvreSignaletique.ISTC, '-');
 
 				// Detach from the previous date view models before replacing them. Otherwise edits
 				// to an old instance would still raise notifications and set IsChanged.
@@ -715,13 +715,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
                         IstcUtils.TestResult lTestResult = IstcUtils.Test(m_ISTC, true);
                         switch (lTestResult)
                         {
-                            case IstcUtils.TestResult.NoInput:
-                            case IstcUtils.TestResult.IstcValid:
+                            case IstcUtils.TestResult.Empty:
+                            case IstcUtils.TestResult.Valid:
                                 return "";
-                            case IstcUtils.TestResult.CharacterNotPermitted:        return "Caractère invalide";
-                            case IstcUtils.TestResult.WrongLength:                  return "Longueur invalide";
-                            case IstcUtils.TestResult.WrongGroupDelimiters:         return "Regroupement invalide";
-                            case IstcUtils.TestResult.CheckCharDiff:                return "Chiffre de contrôle erroné";
+                            case IstcUtils.TestResult.IllegalCharacter:        return "Caractère invalide";
+                            case IstcUtils.TestResult.InvalidLength:                  return "Longueur invalide";
+                            case IstcUtils.TestResult.BadGrouping:         return "Regroupement invalide";
+                            case IstcUtils.TestResult.BadCheckDigit:                return "Chiffre de contrôle erroné";
                         }
                         // Reached for any test result not listed above.
                         return "???";

@@ -40,42 +40,42 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
       {
         switch (item.VentilationType)
         {
-          case VentilationType.Auteur:
+          case VentilationType.IdAuteur:
             newOeuvreQuery.VentilationIdAuteur.Add((int)item.Id);
             break;
 
-          case VentilationType.Categorie:
+          case VentilationType.IdCategorie:
             newOeuvreQuery.IdCategorie.Clear();
             newOeuvreQuery.IdCategorie.Add((byte)item.Id);
             break;
 
-          case VentilationType.Etat:
+          case VentilationType.IdEtat:
             newOeuvreQuery.Gestion.EtatCollection.Clear();
             newOeuvreQuery.Gestion.EtatCollection.Add((Etat)item.Id);
             break;
 
-          case VentilationType.Genre:
+          case VentilationType.IdGenre:
             newOeuvreQuery.VentilationIdGenre.Add((short)item.Id);
             break;
 
-          case VentilationType.LangueInitiale:
+          case VentilationType.IdLangueInitiale:
             newOeuvreQuery.VentilationIdLangueInitiale.Add((short)item.Id);
             break;
 
-          case VentilationType.LangueOriginale:
+          case VentilationType.IdLangueOriginale:
             newOeuvreQuery.VentilationIdLangueOriginale.Add((short)item.Id);
             break;
 
-          case VentilationType.Media:
+          case VentilationType.IdMedia:
             newOeuvreQuery.IdMediaSet.Clear();
             newOeuvreQuery.IdMediaSet.Add((short)item.Id);
             break;
 
-          case VentilationType.Theme:
+          case VentilationType.IdTheme:
             newOeuvreQuery.VentilationIdTheme.Add((int)item.Id);
             break;
 
-          case VentilationType.Type:
+          case VentilationType.IdType:
             newOeuvreQuery.IdType.Clear();
             newOeuvreQuery.IdType.Add((byte)item.Id);
             break;
@@ -99,7 +99,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
       if (m_Path.Count == 0)
         return rootChildren;
 
-      var instanceData = InstanceData.Instance;
+      var instanceData = ClientLayer.InstanceData.Instance;
       int pathIndex = 0;
 
       // The "complete list" node gets PathIndex 0, and each path step gets the next index, so a
@@ -123,41 +123,41 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 
         switch (item.VentilationType)
         {
-          case VentilationType.Auteur:
+          case VentilationType.IdAuteur:
             // Id 0 means no author and gets a fixed label without a service call.
             using (var service = ServiceFactory.CreateService<IAuteurService>())
               thisoffNode.Text = ((int)item.Id == 0) ? "«Aucun auteur»" : service.Proxy.GetFormesAutorites(new List<int> { (int)item.Id })[(int)item.Id];
             break;
 
-          case VentilationType.Categorie:
+          case VentilationType.IdCategorie:
             thisoffNode.Text = String.Format(@"Catégorie: {0}", instanceData.Oeuvre.GetCategorieCode((byte)item.Id));
             break;
 
-          case VentilationType.Etat:
+          case VentilationType.IdEtat:
             thisoffNode.Text = "Etat: " + instanceData.Global.GetEtat((Etat)item.Id);
             break;
 
-          case VentilationType.Genre:
+          case VentilationType.IdGenre:
             thisoffNode.Text = String.Format(@"Genre: {0}", instanceData.Oeuvre.GetGenre((short)item.Id));
             break;
 
-          case VentilationType.LangueInitiale:
+          case VentilationType.IdLangueInitiale:
             thisoffNode.Text = "Langue initiale: " + instanceData.Global.GetLangue((short)item.Id);
             break;
 
-          case VentilationType.LangueOriginale:
+          case VentilationType.IdLangueOriginale:
             thisoffNode.Text = "Langue originale: " + instanceData.Global.GetLangue((short)item.Id);
             break;
 
-          case VentilationType.Media:
+          case VentilationType.IdMedia:
             thisoffNode.Text = "Média: " + instanceData.Oeuvre.GetMedia((short)item.Id);
             break;
 
-          case VentilationType.Theme:
+          case VentilationType.IdTheme:
             thisoffNode.Text = ((int)item.Id == 0) ? "«Aucun thème»" : String.Format(@"Thème: {0}", instanceData.Indexation.GetThemeLibelle((int)item.Id, true));
             break;
 
-          case VentilationType.Type:
+          case VentilationType.IdType:
             thisoffNode.Text = String.Format(@"Type: {0}", instanceData.Oeuvre.GetType((byte)item.Id));
             break;
 
@@ -179,7 +179,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
     /// </summary>
     public override void Reload(OeuvreVentilator ventilator)
     {
-      var rootChildren = Items;
+      ICollection<VentilateurNodeBase> rootChildren = Items;
       // Cleared before the null check, so a null ventilator leaves an empty tree.
       rootChildren.Clear();
       if (ventilator == null)
@@ -187,7 +187,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 
       rootChildren = AddExistingVentilationPath(rootChildren);
 
-      InstanceData instanceData = InstanceData.Instance;
+      ClientLayer.InstanceData instanceData = ClientLayer.InstanceData.Instance;
 
       if (ventilator.IdAuteur.Count > 0)
       {
@@ -203,31 +203,31 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
         // Id 0 is given a fixed label so the format lambda can index the dictionary for author 0
         // without a missing key.
         idAuteurLibelleDict[0] = "«Aucun auteur»";
-        AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.Auteur, listCountedId, "Auteur", "Auteurs",
+        AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdAuteur, listCountedId, "Auteur", "Auteurs",
           auteur => string.Format(@"{0} ({1})", idAuteurLibelleDict[auteur.Id], auteur.Count));
       }
-      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.Categorie, ventilator.IdCategorie, "Catégorie", "Catégories",
+      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdCategorie, ventilator.IdCategorie, "Catégorie", "Catégories",
         categorie => string.Format(@"{0} ({1})", instanceData.Oeuvre.GetCategorieCode(categorie.Id), categorie.Count));
 
-      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.Type, ventilator.IdType, "Type", "Types",
+      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdType, ventilator.IdType, "Type", "Types",
         type => string.Format(@"{0} ({1})", instanceData.Oeuvre.GetType(type.Id), type.Count));
 
-      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.Genre, ventilator.IdGenre, "Genre", "Genres",
+      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdGenre, ventilator.IdGenre, "Genre", "Genres",
         genre => string.Format(@"{0} ({1})", instanceData.Oeuvre.GetGenre(genre.Id), genre.Count));
 
-      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.Etat, ventilator.IdEtat, "Etat", "Etats",
+      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdEtat, ventilator.IdEtat, "Etat", "Etats",
         etat => string.Format(@"{0} ({1})", instanceData.Global.GetEtat((Etat)etat.Id), etat.Count));
 
-      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.LangueInitiale, ventilator.IdLangueInitiale, "Langue init.", "Langues init.",
+      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdLangueInitiale, ventilator.IdLangueInitiale, "Langue init.", "Langues init.",
         langue => string.Format(@"{0} ({1})", instanceData.Global.GetLangue(langue.Id), langue.Count));
 
-      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.LangueOriginale, ventilator.IdLangueOriginale, "Langue orig.", "Langues orig.",
+      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdLangueOriginale, ventilator.IdLangueOriginale, "Langue orig.", "Langues orig.",
         langue => string.Format(@"{0} ({1})", instanceData.Global.GetLangue(langue.Id), langue.Count));
 
-      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.Media, ventilator.IdMedia, "Média", "Médias",
+      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdMedia, ventilator.IdMedia, "Média", "Médias",
         media => string.Format(@"{0} ({1})", instanceData.Oeuvre.GetMedia(media.Id), media.Count));
 
-      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.Theme, ventilator.IdTheme, "Thème", "Thèmes",
+      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdTheme, ventilator.IdTheme, "Thème", "Thèmes",
         theme => string.Format(@"{0} ({1})", instanceData.Indexation.GetThemeLibelle(theme.Id, true) ?? @"«Aucun thème»", theme.Count));
     }
     #endregion

@@ -151,7 +151,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                 else if (columnName == "IdStatut")
                 {
                     // AUCUN counts as no status chosen.
-                    if (ChangeStatut && IdStatut == Constants.Global.Statut.AUCUN)
+                    if (ChangeStatut && IdStatut == Constants.Global.Statut.Inconnu)
                         return "Un statut valide doit être renseigné";
                 }
                 else if (columnName == "IdCategorie")

@@ -88,7 +88,7 @@ public class SerieAccesViewModel : AccessViewModel<RapideQueryViewModel, SerieQu
          VentilatedResultList<SerieListData, SerieVentilator> results;
          // Disposing the container ends the service proxy once the call has returned.
          using (var serviceContainer = ServiceFactory.CreateService<ISerieService>()) {
-            results = serviceContainer.Proxy.SearchAndVentilate(query, this.List.Sort, startIndex, this.List.List.NumItemsPerCacheBlock, VentilateOrderBy.ValeurVentilatedDesc);
+            results = serviceContainer.Proxy.SearchAndVentilate(query, this.List.Sort, startIndex, this.List.List.NumItemsPerCacheBlock, VentilateOrderBy.Count);
          }
          traceIt.EndTrace();
          return results;

@@ -354,7 +354,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 			{
 				// The current genres are passed as conflicts, so the picker knows which ones are
 				// already linked. The Contains check below still refuses a duplicate.
-				var picker = new GenrePickerViewModel(workOf: true, negative: false, initialValue: null, initialChecked: item.Id, conflicts: m_ParentViewModel.m_Model.Genre.ToList());
+				var picker = new GenrePickerViewModel(true, false, null, item.Id, m_ParentViewModel.m_Model.Genre.ToList());
 				if (picker.ExecuteDialog(ViewNames.GenrePicker, DialogChildWindowNames.ExtendibleDialogWindow, "Edition du genre", null, -1) == true &&
 				    !m_ParentViewModel.m_Model.Genre.Contains(picker.CheckedItem.Value))
 					item.Id = picker.CheckedItem.Value;
@@ -535,7 +535,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 			{
 				get
 				{
-					var code = InstanceData.Instance.Indexation.GetDeweyIndiceNgOcCode(IdDewey, IdNotationGeographique, LienDewey.OC.Object);
+					var code = InstanceData.Instance.Indexation.GetDeweyIndiceNgOcCode(IdDewey, IdNotationGeographique, LienDewey.OC.NonSpecifie);
 					var libelle = InstanceData.Instance.Indexation.GetDeweyIndiceNgLibelle(IdDewey, IdNotationGeographique);
 					var sb = new StringBuilder();
 					// The country code prefixes the label only when one is set. For example, "C

@@ -223,9 +223,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             if (e.Error != null || e.Cancelled )
             {
                 if (e.Error != null)
-                    UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Ok, e.Error.Message, "Erreur de recherche");
+                    UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, e.Error.Message, "Erreur de recherche");
                 else
-                    UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.Ok, "Recherche annulée", null);
+                    UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Recherche annulée", null);
 
                 m_SerieList.Refresh(null, null);
                 return;

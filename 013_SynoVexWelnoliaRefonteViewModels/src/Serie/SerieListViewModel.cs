@@ -28,7 +28,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
         /// </summary>
         private static readonly SortParam<SerieOrderBy>[] m_DefaultSort = 
         { 
-            new SortParam<SerieOrderBy> { Sort = SerieOrderBy.TitreAutorite } 
+            new SortParam<SerieOrderBy> { Sort = SerieOrderBy.Titre } 
         };
 
         /// <summary>
@@ -281,7 +281,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                 get
                 {
                     // Neant has no label, so it shows as blank.
-                    if (Content.IdStatut != Refonte.Constants.Global.Statut.Neant)
+                    if (Content.IdStatut != Refonte.Constants.Global.Statut.Inconnu)
                     {
                         return InstanceData.Instance.Global.GetStatut(Content.IdStatut);
                     }

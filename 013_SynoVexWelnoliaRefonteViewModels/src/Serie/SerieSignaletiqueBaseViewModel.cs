@@ -26,7 +26,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
         public SerieSignaletiqueBaseViewModel() : base()
         {
             // Category 0 is left out of the choices offered for editing.
-            CategorieList = InstanceData.Instance.Serie.CategorieList.Where(c => c.Id != 0).ToList();
+            CategorieList = ClientLayer.InstanceData.Instance.Serie.CategorieList.Where(c => c.Id != 0).ToList();
         }
 
         /// <summary>
@@ -39,11 +39,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             IsChanged = true;
         }
 
-        public IList<IdLibelle<short>> PeriodiciteList => InstanceData.Instance.Serie.PeriodiciteList;
+        public IList<IdLibelle<short>> PeriodiciteList => ClientLayer.InstanceData.Instance.Serie.PeriodiciteList;
 
-        public IList<IdLibelle<byte>> TypeNumerotationList => InstanceData.Instance.Serie.TypeNumerotationList;
+        public IList<IdLibelle<byte>> TypeNumerotationList => ClientLayer.InstanceData.Instance.Serie.TypeNumerotationList;
 
-        public IList<IdLibelle<short>> LangueList => InstanceData.Instance.Global.LangueList;
+        public IList<IdLibelle<short>> LangueList => ClientLayer.InstanceData.Instance.Global.LangueList;
 
 
 
@@ -122,10 +122,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 
         public List<short> IdLangueWelnolia
         {
-            get => GlobalDataService.IdLanguesXmlToList(this.m_Model.IdLangueWelnolia);
+            get => ClientLayer.InstanceData.Instance.Global.IdLanguesXmlToListString(this.m_Model.IdLangueWelnolia);
             set
             {
-                var oldValue = GlobalDataService.IdLanguesXmlToList(this.m_Model.IdLangueWelnolia);
+                var oldValue = ClientLayer.InstanceData.Instance.Global.IdLanguesXmlToListString(this.m_Model.IdLangueWelnolia);
                 // At most five languages are kept; any beyond the fifth are dropped silently.
                 if (value is not null && value.Count > 5)
                     value = value.Take(5).ToList();
@@ -133,7 +133,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                 // assignment is treated as a change.
                 if (value != oldValue)
                 {
-                    m_Model.IdLangueWelnolia = GlobalDataService.IdLanguesListToXml(value, false);
+                    m_Model.IdLangueWelnolia = IdLanguesXml.FromList(value, false);
                     SignalChanged(nameof(IdLangueWelnolia));
                 }
             }
@@ -141,7 +141,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 
         public List<short> IdLangueObvoLio
         {
-            get => GlobalDataService.IdLanguesXmlToList(this.m_Model.IdLangueObvoLio);
+            get => ClientLayer.InstanceData.Instance.Global.IdLanguesXmlToListString(this.m_Model.IdLangueObvoLio);
             set
             {
             }

@@ -29,33 +29,33 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             {
                 switch (VentilationNode.VentilationType)
                 {
-                    case VentilationType.CATEGORIE:
+                    case VentilationType.IdCategorie:
                         newSerieQuery.IdCategorie.Clear();
                         newSerieQuery.IdCategorie.Add((byte)VentilationNode.Id);
                         break;
-                    case VentilationType.LANGUE:
+                    case VentilationType.IdLangue:
                         newSerieQuery.IdLangue.Clear();
                         newSerieQuery.IdLangue.Add((short)VentilationNode.Id);
                         break;
-                    case VentilationType.PERIODICITE:
+                    case VentilationType.IdPeriodicite:
                         newSerieQuery.IdPeriodicite.Clear();
                         newSerieQuery.IdPeriodicite.Add((short)VentilationNode.Id);
                         break;
-                    case VentilationType.SOURCE:
+                    case VentilationType.IdSource:
                         newSerieQuery.IdSource.Clear();
                         newSerieQuery.IdSource.Add((byte)VentilationNode.Id);
                         break;
-                    case VentilationType.RAPPROCHEMENT:
+                    case VentilationType.IdRapprochement:
                         // Id 2 keeps only matched records and id 1 only unmatched ones; any other
                         // id clears both flags.
                         newSerieQuery.Rapproche = ((byte)VentilationNode.Id == 2);
                         newSerieQuery.NonRapproche = ((byte)VentilationNode.Id == 1);
                         break;
-                    case VentilationType.STATUT:
+                    case VentilationType.IdStatut:
                         newSerieQuery.Gestion.StatutCollection.Clear();
                         newSerieQuery.Gestion.StatutCollection.Add((Constants.Global.Statut)VentilationNode.Id);
                         break;
-                    case VentilationType.MARQUE:
+                    case VentilationType.IdMarque:
                         // Brand ids are added without clearing, so each brand node in the path
                         // narrows the query further.
                         newSerieQuery.VentilationIdMarque.Add((int)VentilationNode.Id);
@@ -80,7 +80,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             if (m_Path.Count == 0)
                 return rootChildren;
 
-            var instanceData = InstanceData.Instance;
+            var instanceData = ClientLayer.InstanceData.Instance;
 
             int j = 0;
             // PathIndex counts from 0 at the root, so each node's index is its depth along the
@@ -98,16 +98,16 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                 // though Apply accepts it.
                 switch (ventilationInfo.VentilationType)
                 {
-                    case VentilationType.CATEGORIE:
+                    case VentilationType.IdCategorie:
                         newNode.Text = string.Format("Catégorie: {0}", instanceData.Serie.GetCategorie((byte)ventilationInfo.Id));
                         break;
-                    case VentilationType.PERIODICITE:
+                    case VentilationType.IdPeriodicite:
                         newNode.Text = string.Format("Périodicité: {0}", instanceData.Serie.GetPeriodicite((short)ventilationInfo.Id));
                         break;
-                    case VentilationType.SOURCE:
+                    case VentilationType.IdSource:
                         newNode.Text = string.Format("Source: {0}", instanceData.Global.GetSource((byte)ventilationInfo.Id));
                         break;
-                    case VentilationType.MARQUE:
+                    case VentilationType.IdMarque:
                         using (var client = ServiceFactory.CreateService<IMarqueService>())
                         {
                             // Looks up a single brand label per brand node in the path, one
@@ -115,10 +115,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                             newNode.Text = client.Proxy.GetFormeLongueReferenceActive(new List<int> { (int)ventilationInfo.Id })[(int)ventilationInfo.Id];
                         }
                         break;
-                    case VentilationType.RAPPROCHEMENT:
+                    case VentilationType.IdRapprochement:
                         newNode.Text = string.Format("Rapprochement: {0}", instanceData.Global.GetRapprochement((byte)ventilationInfo.Id));
                         break;
-                    case VentilationType.STATUT:
+                    case VentilationType.IdStatut:
                         newNode.Text = string.Format("Statut: {0}", instanceData.Global.GetStatut((byte)ventilationInfo.Id));
                         break;
                     default:
@@ -148,21 +148,21 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 
             newRoot = AddExistingVentilationPath(newRoot);
 
-            var instanceData = InstanceData.Instance;
+            var instanceData = ClientLayer.InstanceData.Instance;
             AppendVentilateurNode(m_Command, newRoot, ventilator.TotalCount,
-                                  VentilationType.CATEGORIE, ventilator.IdCategorie,
+                                  VentilationType.IdCategorie, ventilator.IdCategorie,
                                   "Catégorie", "Catégories",
                                   categorie => string.Format("{0} ({1})", instanceData.Serie.GetCategorie(categorie.Id), categorie.Count));
             AppendVentilateurNode(m_Command, newRoot, ventilator.TotalCount,
-                                  VentilationType.PERIODICITE, ventilator.IdPeriodicite,
+                                  VentilationType.IdPeriodicite, ventilator.IdPeriodicite,
                                   "Periodicité", "Periodicités",
                                   periodicite => string.Format("{0} ({1})", instanceData.Serie.GetPeriodicite(periodicite.Id), periodicite.Count));
             AppendVentilateurNode(m_Command, newRoot, ventilator.TotalCount,
-                                  VentilationType.STATUT, ventilator.IdStatut,
+                                  VentilationType.IdStatut, ventilator.IdStatut,
                                   "Statut", "Statuts",
                                   statut => string.Format("{0} ({1})", instanceData.Global.GetStatut(statut.Id), statut.Count));
             AppendVentilateurNode(m_Command, newRoot, ventilator.TotalCount,
-                                  VentilationType.SOURCE, ventilator.Source,
+                                  VentilationType.IdSource, ventilator.Source,
                                   "Source", "Sources",
                                   source => string.Format("{0} ({1})", instanceData.Global.GetSource(source.Id), source.Count));
 
@@ -188,13 +188,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                 idMarqueLibelleDict[0] = "«Aucun marque»";
 
                 AppendVentilateurNode(m_Command, newRoot, ventilator.TotalCount,
-                      VentilationType.MARQUE, ventilatorIdMarque,
+                      VentilationType.IdMarque, ventilatorIdMarque,
                       "Marque", "Marques",
                       marque => string.Format("{0} ({1})", idMarqueLibelleDict[marque.Id], marque.Count));
             }
 
             AppendVentilateurNode(m_Command, newRoot, ventilator.TotalCount,
-                                  VentilationType.RAPPROCHEMENT, ventilator.IdRapprochement,
+                                  VentilationType.IdRapprochement, ventilator.IdRapprochement,
                                   "Rapprochement", "Rapprochements",
                                   rapprochement => string.Format("{0} ({1})", instanceData.Global.GetRapprochement(rapprochement.Id), rapprochement.Count));
         }

@@ -59,9 +59,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie{
 			CommandManager.InvalidateRequerySuggested();
 			if(e.Error != null || e.Cancelled){
 				if(e.Error != null)
-					UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Ok, e.Error.Message, "Erreur de recherche");
+					UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, e.Error.Message, "Erreur de recherche");
 				else
-					UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.Ok, "Recherche annulée", null);
+					UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Recherche annulée", null);
 				// On failure the full list is cleared and the count zeroed, which also turns
 				// IsLargeList off.
 				m_SerieList.Refresh(null, null);
@@ -158,7 +158,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie{
 			m_SummaryList.Clear();
 			if(serieList.List != null){
 				int i = 0;
-				foreach(DataRefBase<SerieListViewModel.SerieLineViewModel> serieItem in serieList.List){
+				foreach(var serieItem in serieList.List){
 					m_SummaryList.Add(serieItem.Data);
 					// Pre-increment stops right after the maxItems-th row, e.g. 10 rows copied for
 					// a limit of 10.

@@ -35,7 +35,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             public TitreViewModel(DataContracts.Domain.TitreDetails.SingleTitre model, TitresListViewModel parentViewModel)
                 : base(parentViewModel)
             {
-                m_IdSource = Global.Source.WELNOLIA.GetId();
+                m_IdSource = Constants.Global.Source.Welnolia.GetId();
                 Model = model;
             }
 
@@ -46,7 +46,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             public TitreViewModel(string libelle, TitresListViewModel parentViewModel)
                 : base(parentViewModel)
             {
-                m_IdSource = Global.Source.OBVOLIO.GetId();
+                m_IdSource = Constants.Global.Source.ObvoLio.GetId();
                 m_LibelleObvoLio = libelle;
             }
 
@@ -145,7 +145,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                     int index = ParentViewModel.List.IndexOf(this);
                     for (int i = 0; i < ParentViewModel.List.Count; i++)
                     {
-                        if (ParentViewModel.List[i].IdSource != Global.Source.OBVOLIO.GetId())
+                        if (ParentViewModel.List[i].IdSource != Constants.Global.Source.ObvoLio.GetId())
                         {
                             if (i != index)
                                 return "Titre parallèle";
@@ -181,7 +181,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             {
                 get
                 {
-                    if (m_IdSource == Global.Source.WELNOLIA.GetId())
+                    if (m_IdSource == Constants.Global.Source.Welnolia.GetId())
                         return Model.TitreNorme();
                     else
                         return m_LibelleObvoLio;
@@ -276,7 +276,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
         {
             get
             {
-                return List.Any(f => f.IdSource == Global.Source.WELNOLIA.GetId());
+                return List.Any(f => f.IdSource == Constants.Global.Source.Welnolia.GetId());
             }
         }
 
@@ -334,7 +334,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                     bool hasTitre = false;
                     foreach (var titreViewModel in List)
                     {
-                        if (titreViewModel.IdSource != Global.Source.OBVOLIO.GetId())
+                        if (titreViewModel.IdSource != Constants.Global.Source.ObvoLio.GetId())
                         {
                             if (hasTitre)
                             {
@@ -377,7 +377,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                 return false;
 
             // National-library entries are read-only and cannot be edited or deleted.
-            if (item.IdSource == Global.Source.OBVOLIO.GetId())
+            if (item.IdSource == Constants.Global.Source.ObvoLio.GetId())
                 return false;
 
             return true;
@@ -398,7 +398,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             if (item == null)
                 return false;
 
-            if (item.IdSource == Global.Source.OBVOLIO.GetId())
+            if (item.IdSource == Constants.Global.Source.ObvoLio.GetId())
                 return false;
 
             return true;
