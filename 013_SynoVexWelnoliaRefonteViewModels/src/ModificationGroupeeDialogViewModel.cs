@@ -138,7 +138,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             return new ModificationGroupeeDialogViewModel<U>(enumerable, count, content).ExecuteDialog("ModificationGroupeeDialog", "ModificationGroupeeDialogView", "Modification groupée", width, height) ?? false;
         }
 
-        public static bool Run<U>(IEnumerable<U> enumerable, int count, ModificationGroupeeContentViewModel content, double? width = null, double? height = null)
+        public static bool Run<U>(IEnumerable<CommonLineViewModel<U>> enumerable, int count, ModificationGroupeeContentViewModel content, double? width = null, double? height = null)
             where U : EntiteReferenceLibelle
         {
             return new ModificationGroupeeDialogViewModel<U>(enumerable, count, content).ExecuteDialog("ModificationGroupeeDialog", "ModificationGroupeeDialogView", "Modification groupée", width, height) ?? false;

@@ -12,6 +12,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.Global
         Velralor = 4,
         ImportEditeur = 5,
         ImportSaisie = 6,
-        FluxAuto = 7
+        FluxAuto = 7,
+        MacroBibliographique = 8 // value guessed: series links the collection checks leave aside
     }
 }

@@ -34,7 +34,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
         {
             public CandidatItem(RapprochementData.CandidatData data)
             {
-                Checker = new Checker();                
+                Checker = new Checker(false);                
                 ViewSyntheseCommand = new DelegateCommand(ViewSynthese, CanViewSynthese);
 
                 Data = data;
@@ -49,9 +49,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
             void ViewSynthese()
             {
                 if (Data.IdAuteur.HasValue)
-                    OpenLinkCommand.PopupSynthese(new EntiteReferenceLibelle((byte)TypeEntiteEnum.Auteur, Data.IdAuteur.Value, ""));
+                    OpenLinkCommand.PopupSynthese(new EntiteReferenceLibelle(Constants.Global.TypeEntite.IdAuteur, Data.IdAuteur.Value, ""));
                 else if (Data.IdAutorite.HasValue)
-                    OpenLinkCommand.PopupSynthese(new EntiteReferenceLibelle((byte)TypeEntiteEnum.Autorite, Data.IdAutorite.Value, ""));
+                    OpenLinkCommand.PopupSynthese(new EntiteReferenceLibelle(Constants.Global.TypeEntite.IdMatiereAutorite, Data.IdAutorite.Value, ""));
             }
 
             bool CanViewSynthese()
@@ -130,7 +130,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
 
             // Author merge: the current record is always the first id and the candidate the
             // second. IdAuteur must have a value here, or Value throws.
-            if (m_EntiteReference.IdTypeEntite == (byte)TypeEntiteEnum.Auteur)
+            if (m_EntiteReference.IdTypeEntite == Constants.Global.TypeEntite.IdAuteur)
             {
                 AuteurMerge mergeAuteur;
                 using (var service = ServiceFactory.CreateService<IAuteurDomainService>())
@@ -165,7 +165,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
 
             // This is a separate if, not an else. An entity is one type only, so at most one
             // branch runs.
-            if (m_EntiteReference.IdTypeEntite == (byte)TypeEntiteEnum.Autorite)
+            if (m_EntiteReference.IdTypeEntite == Constants.Global.TypeEntite.IdMatiereAutorite)
             {
                 int id1 = m_EntiteReference.Id;
                 int id2 = checkedOne.Data.IdAutorite.Value;

@@ -278,7 +278,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 			// empty ones so bindings and HasMergeWarnings still have lists to read.
 			if (m_OtherIdOeuvre != null)
 			{
-				OtherSynthese = OeuvreSyntheseViewModel.FindOrCreate(new EntiteReference(EntiteReference.EntiteReferenceType.Oeuvre, m_OtherIdOeuvre.Value));
+				OtherSynthese = OeuvreSyntheseViewModel.FindOrCreate(new EntiteReference(Constants.Global.TypeEntite.IdOeuvre, m_OtherIdOeuvre.Value));
 				using (var service = ServiceFactory.CreateService<IOeuvreDomainService>())
 				{
 					m_OeuvreMerge = service.Proxy.GetOeuvreMerge(ThisSynthese.Data.IdOeuvre, m_OtherIdOeuvre.Value);
@@ -336,15 +336,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 			{
 				switch (mergeError)
 				{
-					case MergeConflict.CategorieDifference: ret.Add("Les catégories en correspondent pas"); break;
-					case MergeConflict.ContributionDifference: ret.Add("Les contributions ne correspondent pas"); break;
-					case MergeConflict.ContributionOrderDifference: ret.Add("Les contributions sont dans une ordre différente"); break;
-					case MergeConflict.NothingToMerge: ret.Add("Les œuvres n'ont pas de contributions!"); break;
-					case MergeConflict.OeuvreTitreDifference: ret.Add("Les titres ne sont pas identiques"); break;
-					case MergeConflict.OppOeuvreDifference: ret.Add("Les œuvres sont regroupées dans des OPP différentes"); break;
-					case MergeConflict.OeuvresContenuesDifference: ret.Add("Les œuvres contenues ne correspondent pas"); break;
-					case MergeConflict.OeuvreSameDifference: ret.Add("Seulement une des œuvres a une œuvre identique déclarée"); break;
-					case MergeConflict.OeuvresSameDifference: ret.Add("Les œuvres identiques ne correspondent pas"); break;
+					case MergeConflict.CategorieDifferentError: ret.Add("Les catégories en correspondent pas"); break;
+					case MergeConflict.ContributionsDoNotMatchError: ret.Add("Les contributions ne correspondent pas"); break;
+					case MergeConflict.ContributionsDifferentOrderWarning: ret.Add("Les contributions sont dans une ordre différente"); break;
+					case MergeConflict.NoContributionsWarning: ret.Add("Les œuvres n'ont pas de contributions!"); break;
+					case MergeConflict.TitresDifferentWarning: ret.Add("Les titres ne sont pas identiques"); break;
+					case MergeConflict.OppsDifferentWarning: ret.Add("Les œuvres sont regroupées dans des OPP différentes"); break;
+					case MergeConflict.OeuvresContenusDifferentError: ret.Add("Les œuvres contenues ne correspondent pas"); break;
+					case MergeConflict.HasOeuvreIdentiqueWarning: ret.Add("Seulement une des œuvres a une œuvre identique déclarée"); break;
+					case MergeConflict.HasOeuvreIdentiqueError: ret.Add("Les œuvres identiques ne correspondent pas"); break;
 
 					// A conflict with no French text falls back to its enum name, so it is still
 					// shown.
@@ -381,7 +381,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 			q.IdCategorie.Add(m_ThisSynthese.Data.IdCategorie);
 			OeuvrePickerViewModel popupViewModel = new OeuvrePickerViewModel(true, q);
 			popupViewModel.Query.IsIdCategorieEnabled = false;
-			if (popupViewModel.ExecuteDialog("OeuvrePicker", "DialogWindow", Title: "Rechercher une œuvre") == true)
+			if (popupViewModel.ExecuteDialog("OeuvrePicker", "DialogWindow", title: "Rechercher une œuvre") == true)
 			{
 				OeuvreListData oeuvreListData = popupViewModel.List.CheckedListData;
 				// Choosing nothing, or choosing this same work, sets the other id to null, and

@@ -64,7 +64,7 @@ public class OeuvreIndexationViewModel : FichePartWithSaveCommandToolTipBase
 	{
 		m_IdOeuvre = idOeuvre;
 
-		EntiteReference entiteReference = new EntiteReference(EntiteReference.EntityType.Oeuvre, idOeuvre);
+		EntiteReference entiteReference = new EntiteReference(Constants.Global.TypeEntite.IdOeuvre, idOeuvre);
 
 		m_Theme = new LiensThemeViewModel(this);
 		m_Dewey = new LiensDeweyViewModel(this);
@@ -579,8 +579,8 @@ public class OeuvreIndexationViewModel : FichePartWithSaveCommandToolTipBase
         {
             // Genres already linked are passed as ignored, so the picker can hide them. The
             // Contains check still guards against a duplicate.
-            var viewModel = new GenrePickerViewModel(addAction: true, goToAdd: false, id: default(int?), idBloc: default(int?), multiSelection: false, searchBind: false, selectedItems: null, topAdd: true,
-                                                     ignored: m_ParentViewModel.m_Model.Genre.ToList());
+            var viewModel = new GenrePickerViewModel(true, false, default(int?), default(int?), false, false, null, true,
+                                                     m_ParentViewModel.m_Model.Genre.ToList());
 
             if (viewModel.ExecuteDialog("GenrePicker", "ExtendibleDialogWindow", "Nouveau mot clé", null, -1) == true)
             {
@@ -1121,7 +1121,7 @@ public class OeuvreIndexationViewModel : FichePartWithSaveCommandToolTipBase
 
 		protected override void Add()
 		{
-            var viewModel = new PublicPickerViewModel();
+            var viewModel = new PublicPickerViewModel(null);
 
             if (viewModel.ExecuteDialog("PublicPicker", "ExtendibleDialogWindow", "Nouveau public", null, -1) == true)
             {

@@ -35,7 +35,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             : base(parentViewModel)
         {
             m_Model = model;
-            m_IdSource = SynoVex.Welnolia.Refonte.Constants.Global.Source.Calipse.GetId();
+            m_IdSource = SynoVex.Welnolia.Refonte.Constants.Global.Source.Welnolia.GetId();
             m_TitreViewModel = new TitresListViewModel(m_Model.Titre, "Appellations :", "Ajouter un titre");
             m_TitreViewModel.PropertyChanged += TitreViewModel_PropertyChanged;
 
@@ -51,7 +51,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             // The ObvoLio constructors leave m_Model and the child view models unset, so only the
             // properties that branch on source are meant to be read for such lines.
             m_TypeAppellationObvoLio = 2; // dans le cas des OBVOLIO, pour le libelleSeco, on force le type appellation à 2 (Populaire)
-            m_IdSource = SynoVex.Welnolia.Refonte.Constants.Global.Source.BiblioNationaleFrance.GetId();
+            m_IdSource = SynoVex.Welnolia.Refonte.Constants.Global.Source.ObvoLio.GetId();
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             }
 
             m_TypeAppellationObvoLio = 1;
-            m_IdSource = SynoVex.Welnolia.Refonte.Constants.Global.Source.BiblioNationaleFrance.GetId();
+            m_IdSource = SynoVex.Welnolia.Refonte.Constants.Global.Source.ObvoLio.GetId();
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
         {
             get
             {
-                if (m_IdSource == SynoVex.Welnolia.Refonte.Constants.Global.Source.BiblioNationaleFrance.GetId())
+                if (m_IdSource == SynoVex.Welnolia.Refonte.Constants.Global.Source.ObvoLio.GetId())
                 {
                     return null;
                 }
@@ -127,7 +127,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
         {
             get
             {
-                if (m_IdSource == SynoVex.Welnolia.Refonte.Constants.Global.Source.Calipse.GetId())
+                if (m_IdSource == SynoVex.Welnolia.Refonte.Constants.Global.Source.Welnolia.GetId())
                 {
                     return m_Model.IdTypeAppellation;
                 }
@@ -152,7 +152,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
         {
             get
             {
-                if (m_IdSource == SynoVex.Welnolia.Refonte.Constants.Global.Source.Calipse.GetId())
+                if (m_IdSource == SynoVex.Welnolia.Refonte.Constants.Global.Source.Welnolia.GetId())
                 {
                     // Dates "1950" and "1962" show as "1950-1962". With both empty, only "-"
                     // shows.
@@ -204,7 +204,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
         {
             get
             {
-                if (m_IdSource == SynoVex.Welnolia.Refonte.Constants.Global.Source.Calipse.GetId())
+                if (m_IdSource == SynoVex.Welnolia.Refonte.Constants.Global.Source.Welnolia.GetId())
                 {
                     return InstanceData.Instance.Serie.GetTypeAppellation(m_Model.IdTypeAppellation);
                 }
@@ -237,7 +237,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
         {
             get
             {
-                if (m_IdSource == SynoVex.Welnolia.Refonte.Constants.Global.Source.Calipse.GetId())
+                if (m_IdSource == SynoVex.Welnolia.Refonte.Constants.Global.Source.Welnolia.GetId())
                 {
                     return Model.Titre.TitreNorme();
                 }
@@ -260,7 +260,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
         {
             get
             {
-                if (m_IdSource == SynoVex.Welnolia.Refonte.Constants.Global.Source.BiblioNationaleFrance.GetId())
+                if (m_IdSource == SynoVex.Welnolia.Refonte.Constants.Global.Source.ObvoLio.GetId())
                 {
                     return m_VarianteObvoLio;
                 }

@@ -78,7 +78,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                     List<Appellation> appellationList = new List<Appellation>();
                     foreach (AppellationViewModel appellationViewModel in List)
                     {
-                        if (appellationViewModel.IdSource != Global.Source.OBVOLIO.GetId())
+                        if (appellationViewModel.IdSource != Constants.Global.Source.ObvoLio.GetId())
                             appellationList.Add(appellationViewModel.Model);
                     }
                     return appellationList;
@@ -88,7 +88,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 
         public bool ExistAppellationActiveWelnolia()
         {
-            return List.Any(a => a.IdSource == Global.Source.WELNOLIA.GetId() && a.IdTypeAppellation == 1);
+            return List.Any(a => a.IdSource == Constants.Global.Source.Welnolia.GetId() && a.IdTypeAppellation == 1);
         }
 
         public override bool CanAdd
@@ -118,7 +118,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             if (item == null)
                 return false;
 
-            if (item.IdSource == Global.Source.OBVOLIO.GetId())
+            if (item.IdSource == Constants.Global.Source.ObvoLio.GetId())
                 return false;
 
             return true;
@@ -138,7 +138,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             if (item == null)
                 return false;
 
-            if (item.IdSource == Global.Source.OBVOLIO.GetId())
+            if (item.IdSource == Constants.Global.Source.ObvoLio.GetId())
                 return false;
 
             return true;

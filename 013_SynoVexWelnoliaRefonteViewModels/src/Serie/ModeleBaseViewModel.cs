@@ -1,4 +1,5 @@
 using System;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Serie;
 using SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique;
 using SynoVex.Utility.ViewModels;

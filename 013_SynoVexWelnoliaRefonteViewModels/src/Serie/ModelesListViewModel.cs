@@ -65,7 +65,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
         {
             // Throws if the chosen category has no entry in CategorieToFamilleDictionary; CanAdd
             // only guards against zero.
-            var data = ModeleBaseData.CreateModeleData(ClientLayer.InstanceData.Instance.DescriptionPhysique.CategorieToFamilleDictionary[IdCategorieToAdd], IdCategorieToAdd);
+            var data = ModeleBaseData.CreateModeleData(ClientLayer.InstanceData.Instance.DescriptionPhysique.CategorieToFamilleDictionary[IdCategorieToAdd], IdCategorieToAdd, null);
             var vm = new ModeleBaseViewModel(this, data);
             bool? ret = vm.ExecuteDialog("Ajout d'un modèle");
             // A cancelled or closed dialog (null or false) adds nothing, so the new data never

@@ -116,7 +116,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                 {
                     // Added after the base reset; whether the reset clears IdCategorie first is up
                     // to the base class.
-                    m_Query.IdCategorie.Add((byte)EnumCategorieSerie.Collection);
+                    m_Query.IdCategorie.Add(Constants.Serie.Categorie.IdCollection);
                 }
 
                 // A null list adds no brand filter. An empty, non-null list still sets UseIds with

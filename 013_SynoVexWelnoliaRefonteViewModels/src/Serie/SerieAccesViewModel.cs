@@ -22,15 +22,15 @@ public class SerieAccesViewModel : AccessViewModel<RapideQueryViewModel, SerieQu
    readonly SerieListWithVentilator m_ListWithVentilateur;
    readonly FicheListViewModel m_FicheList;
 
-   public SerieAccesViewModel() : base(Constants.Global.Database.Serie, new RapideQueryViewModel()) {
+   public SerieAccesViewModel() : base(Constants.Systeme.TypeRequeteSauvee.Serie, new RapideQueryViewModel()) {
       this.Title = "Série - Rapide";
 
       this.m_ListWithVentilateur = new SerieListWithVentilator(this.Query.Model);
       this.m_ListWithVentilateur.List.OpenLink += List_OpenLink;
       this.m_ListWithVentilateur.Ventilateur.Ventilated += Ventilateur_Ventilated;
       this.m_FicheList = new SerieFicheListViewModel(this.m_ListWithVentilateur.List);
-      this.SetTab(AccessTabs.ListTab, this.m_ListWithVentilateur);
-      this.SetTab(AccessTabs.FicheTab, this.m_FicheList);
+      this.SetTab(TabList, this.m_ListWithVentilateur);
+      this.SetTab(TabFiche, this.m_FicheList);
 
       // Changing the sort reorders the results, so the selection goes back to the first line and
       // the detail view is dropped.

@@ -16,6 +16,7 @@ using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;
+using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.WCF;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
@@ -31,6 +32,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
         /// has run, so CancelEdit before BeginEdit would fail.
         /// </summary>
         private SerieLien m_BackupModel;
+
+        /// <summary>
+        /// A null model starts a new link. The search or creation of the linked series is kept to
+        /// the given brands, to collections when onlyCollection, and offers idsPropositions.
+        /// </summary>
+        public SerieLienViewModel(SerieLien model, IEnumerable<EntiteReferenceLibelle> marques, bool onlyCollection, HashSet<int> idsPropositions)
+        {
+            Model = model ?? new SerieLien();
+            TypeLiaisonList = InstanceData.Instance.Serie.TypeLiaisonList;
+            SerieLink = new SearchOrCreateNewSerieViewModel(marques, onlyCollection, idsPropositions);
+            SerieLink.PropertyChanged += SerieLink_PropertyChanged;
+            CloseDialogCommand = new DelegateCommand(() => this.EndDialog(true), CanCloseDialog);
+        }
 
         public ICommand CloseDialogCommand
         {
@@ -202,7 +216,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                 SerieListData serieListData = SerieLink.SerieListData;
                 // A series picked from the list is always recorded with the Web source, whatever
                 // source was set before.
-                IdSource = SynoVex.Welnolia.Refonte.Constants.Global.Source.Web.GetId();
+                IdSource = SynoVex.Welnolia.Refonte.Constants.Global.Source.Welnolia.GetId();
                 ISSN = serieListData.ISSN;
                 Titre = serieListData.TitreNorme;
                 // IdSerieLie is assigned before the service call because the call below uses it to

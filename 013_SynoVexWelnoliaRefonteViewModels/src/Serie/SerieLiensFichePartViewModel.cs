@@ -18,7 +18,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie{
 			using(var proxy = ServiceFactory.CreateService<ServiceContracts.ISerieDomainService>())     {
 				m_Model = proxy.Proxy.GetSerieLiens(m_IdSerie);
 			}
-			Content = new SerieLiensListViewModel(m_Model, null);
+			Content = new SerieLiensListViewModel(m_Model, null, false, null);
 			return true;
 		}
 		/// <summary>

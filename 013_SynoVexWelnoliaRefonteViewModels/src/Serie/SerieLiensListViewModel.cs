@@ -181,7 +181,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 
             // Links whose source is MacroBibliographique are left out of every check below, so any
             // number of them is accepted.
-            if (m_Model.Liens.Where(l => l.IdTypeLiaison == (byte)EnumTypeLiaison.SerieCollection && l.IdSource != (int)EnumTypeLiaisonSource.MacroBibliographique).Count() > 1)
+            if (m_Model.Liens.Where(l => l.IdTypeLiaison == (short)Constants.Serie.TypeLiaison.Collection && l.IdSource != (byte)Constants.Global.Source.MacroBibliographique).Count() > 1)
             {
                 errors.AppendLine("Plusieurs liaisons de type Collection pour cette série");
             }
@@ -190,7 +190,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 
             #region vérification que si la série est une sous-collection qu'elle n'en étant pas déjà une, sinon il y aura 2 collections
 
-            foreach (SerieLien mLien in m_Model.Liens.Where(l => l.IdTypeLiaison == (byte)EnumTypeLiaison.SerieSousCollection && l.IdSource != (int)EnumTypeLiaisonSource.MacroBibliographique))
+            foreach (SerieLien mLien in m_Model.Liens.Where(l => l.IdTypeLiaison == (short)Constants.Serie.TypeLiaison.SousCollection && l.IdSource != (byte)Constants.Global.Source.MacroBibliographique))
             {
                 // A link with no Id has not been saved yet; its counts are read from the linked
                 // series and combined with this series' own counts, while a saved link's counts
@@ -227,7 +227,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             #region vérification que si la série est une collection qu'elle n'en étant pas déjà une, sinon il y aura 2 collections
 
 
-            foreach (SerieLien mLien in m_Model.Liens.Where(l => l.IdTypeLiaison == (byte)EnumTypeLiaison.SerieCollection && l.IdSource != (int)EnumTypeLiaisonSource.MacroBibliographique))
+            foreach (SerieLien mLien in m_Model.Liens.Where(l => l.IdTypeLiaison == (short)Constants.Serie.TypeLiaison.Collection && l.IdSource != (byte)Constants.Global.Source.MacroBibliographique))
             {
                 if (!mLien.Id.HasValue) // lien non sauvegardé, donc destinée à la série que l'on est en train d'éditer
                 {

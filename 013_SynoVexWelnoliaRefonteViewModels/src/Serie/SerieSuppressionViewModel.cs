@@ -5,6 +5,7 @@ using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.WCF;
 using ElectreUtility;
+using WelnoliaUtility;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using System.Windows;
