@@ -1,12 +1,10 @@
 namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 {
     using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-    using SynoVex.Welnolia.Refonte.DataContracts.Data.CSPerso;
     using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
     using SynoVex.Welnolia.Refonte.DataContracts.Data.Oeuvre;
     using SynoVex.Welnolia.Refonte.DataContracts.Data.RechercheControle;
     using SynoVex.Welnolia.Refonte.DataContracts.Domain.Oeuvre;
-    using SynoVex.Welnolia.Refonte.DataContracts.Enum;
     using SynoVex.Welnolia.Refonte.ServiceContracts;
     using SynoVex.Welnolia.Refonte.ViewModels.Graph;
     using SynoVex.Utility.ViewModels;
@@ -299,7 +297,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
         private void PickOtherOeuvre()
         {
             Search.Oeuvre.OeuvreQuery criteria = new Search.Oeuvre.OeuvreQuery();
-            criteria.IdCategorie.Add((byte)OeuvreCategoryId.OPP);
+            criteria.IdCategorie.Add((byte)Constants.Oeuvre.CatégorieEnum.OPP);
 
             OeuvrePickerViewModel oeuvrePickerViewModel = new OeuvrePickerViewModel(true, criteria);
             oeuvrePickerViewModel.Query.IsIdCategorieEnabled = false;

@@ -9,7 +9,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
     using SynoVex.Welnolia.Refonte.Constants.Global;
     using SynoVex.Welnolia.Refonte.DataContracts.Data.Oeuvre;
     using SynoVex.Welnolia.Refonte.Shared;
-    using SynoVex.Welnolia.Refonte.Shared.LookupTables;
     using SynoVex.Welnolia.Refonte.Shared.TableData;
     using SynoVex.Welnolia.Refonte.UIControls;
     using SynoVex.Utility.ViewModels;
@@ -151,7 +150,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
             {
                 // True only when the record's source id matches the IODAS source, meaning it came
                 // from the automatic supplier feed.
-                return this.Content.IdSource == Source.IODAS.GetId();
+                return this.Content.IdSource == Source.FluxAuto.GetId();
             }
         }
         #endregion

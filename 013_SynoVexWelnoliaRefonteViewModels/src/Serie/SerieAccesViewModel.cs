@@ -2,7 +2,6 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Serie;
-using SynoVex.Welnolia.Refonte.DataContracts.ResultListCacheCommands;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Serie;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
@@ -23,15 +22,15 @@ public class SerieAccesViewModel : AccessViewModel<RapideQueryViewModel, SerieQu
    readonly SerieListWithVentilator m_ListWithVentilateur;
    readonly FicheListViewModel m_FicheList;
 
-   public SerieAccesViewModel() : base(Constants.Global.Database.Serie, new RapideQueryViewModel()) {
+   public SerieAccesViewModel() : base(Constants.Systeme.TypeRequeteSauvee.Serie, new RapideQueryViewModel()) {
       this.Title = "Série - Rapide";
 
       this.m_ListWithVentilateur = new SerieListWithVentilator(this.Query.Model);
       this.m_ListWithVentilateur.List.OpenLink += List_OpenLink;
       this.m_ListWithVentilateur.Ventilateur.Ventilated += Ventilateur_Ventilated;
       this.m_FicheList = new SerieFicheListViewModel(this.m_ListWithVentilateur.List);
-      this.SetTab(AccessTabs.ListTab, this.m_ListWithVentilateur);
-      this.SetTab(AccessTabs.FicheTab, this.m_FicheList);
+      this.SetTab(TabList, this.m_ListWithVentilateur);
+      this.SetTab(TabFiche, this.m_FicheList);
 
       // Changing the sort reorders the results, so the selection goes back to the first line and
       // the detail view is dropped.
@@ -89,7 +88,7 @@ public class SerieAccesViewModel : AccessViewModel<RapideQueryViewModel, SerieQu
          VentilatedResultList<SerieListData, SerieVentilator> results;
          // Disposing the container ends the service proxy once the call has returned.
          using (var serviceContainer = ServiceFactory.CreateService<ISerieService>()) {
-            results = serviceContainer.Proxy.SearchAndVentilate(query, this.List.Sort, startIndex, this.List.List.NumItemsPerCacheBlock, VentilateOrderBy.ValeurVentilatedDesc);
+            results = serviceContainer.Proxy.SearchAndVentilate(query, this.List.Sort, startIndex, this.List.List.NumItemsPerCacheBlock, VentilateOrderBy.Count);
          }
          traceIt.EndTrace();
          return results;
