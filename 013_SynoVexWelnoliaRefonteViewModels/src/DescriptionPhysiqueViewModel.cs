@@ -20,6 +20,7 @@ using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Serie;
 using DescriptionPhysique = SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique;
 using SynoVex.Welnolia.Refonte.ClientLayer;
+using InstanceData = SynoVex.Welnolia.Refonte.ClientLayer.InstanceData;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels
 {
@@ -155,29 +156,29 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             switch (profil)
             {
                 case Profil.PhysiqueLivres:
-                    return new PhysiqueLivresViewModel((DescriptionPhysiqueData.PDD_PhysiqueLivres)pdd, idCategorie);
+                    return new PhysiqueLivresViewModel((DescriptionPhysiqueData.PDD_PhysiqueLivres)pdd, idCategorie, false);
                 case Profil.SurSupportPhysique:
-                    return new SurSupportPhysiqueViewModel((DescriptionPhysiqueData.PDD_SurSupportPhysique)pdd, idCategorie);
+                    return new SurSupportPhysiqueViewModel((DescriptionPhysiqueData.PDD_SurSupportPhysique)pdd, idCategorie, false);
                 case Profil.Logiciel:
-                    return new LogicielViewModel((DescriptionPhysiqueData.PDD_Logiciel)pdd, idCategorie);
+                    return new LogicielViewModel((DescriptionPhysiqueData.PDD_Logiciel)pdd, idCategorie, false);
                 case Profil.FichierNumerique:
-                    return new FichierNumeriqueViewModel((DescriptionPhysiqueData.PDD_FichierNumerique)pdd, idCategorie);
+                    return new FichierNumeriqueViewModel((DescriptionPhysiqueData.PDD_FichierNumerique)pdd, idCategorie, false);
                 case Profil.OuvrageNumerique:
-                    return new OuvrageNumeriqueViewModel((DescriptionPhysiqueData.PDD_OuvrageNumerique)pdd, idCategorie);
+                    return new OuvrageNumeriqueViewModel((DescriptionPhysiqueData.PDD_OuvrageNumerique)pdd, idCategorie, false);
                 case Profil.OuvrageNumeriqueEnLigne:
-                    return new OuvrageNumeriqueEnLigneViewModel((DescriptionPhysiqueData.PDD_OuvrageNumeriqueEnLigne)pdd, idCategorie);
+                    return new OuvrageNumeriqueEnLigneViewModel((DescriptionPhysiqueData.PDD_OuvrageNumeriqueEnLigne)pdd, idCategorie, false);
                 case Profil.OuvrageNumeriqueMultiformat:
-                    return new OuvrageNumeriqueMultiformatViewModel((DescriptionPhysiqueData.PDD_OuvrageNumerique)pdd, idCategorie);
+                    return new OuvrageNumeriqueMultiformatViewModel((DescriptionPhysiqueData.PDD_OuvrageNumerique)pdd, idCategorie, false);
                 case Profil.OuvrageNumeriqueAudio:
-                    return new OuvrageNumeriqueAudioViewModel((DescriptionPhysiqueData.PDD_OuvrageNumerique)pdd, idCategorie);
+                    return new OuvrageNumeriqueAudioViewModel((DescriptionPhysiqueData.PDD_OuvrageNumerique)pdd, idCategorie, false);
                 case Profil.CartographiePur:
-                    return new CartographiePurViewModel((DescriptionPhysiqueData.PDD_CartographiePur)pdd, idCategorie);
+                    return new CartographiePurViewModel((DescriptionPhysiqueData.PDD_CartographiePur)pdd, idCategorie, false);
                 case Profil.PlanchesPapeterie:
-                    return new PlanchesPapeterieViewModel((DescriptionPhysiqueData.PDD_PlanchesPapeterie)pdd, idCategorie);
+                    return new PlanchesPapeterieViewModel((DescriptionPhysiqueData.PDD_PlanchesPapeterie)pdd, idCategorie, false);
                 case Profil.JeuxNonElectroniques:
-                    return new JeuxNonElectroniquesViewModel((DescriptionPhysiqueData.PDD_JeuxNonElectroniques)pdd, idCategorie);
+                    return new JeuxNonElectroniquesViewModel((DescriptionPhysiqueData.PDD_JeuxNonElectroniques)pdd, idCategorie, false);
                 case Profil.PackLibraire:
-                    return new PackLibraireViewModel((DescriptionPhysiqueData.PDD_PackLibraire)pdd, idCategorie);
+                    return new PackLibraireViewModel((DescriptionPhysiqueData.PDD_PackLibraire)pdd, idCategorie, false);
                 default:
                     throw new Exception("Profil inconnu " + profil);
             }
@@ -657,7 +658,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                 this.OnPropertyChanged("ProfilViewModel");
                 if (m_ElementContenuListVM != null)
                     foreach (var materiel in m_ModelesData.MaterielsAccompagnement)
-                        m_ElementContenuListVM.AddIf(TypeElement.MA, materiel.Description);
+                        m_ElementContenuListVM.AddIf(TypeElement.MaterielAccompagnement, materiel.Description);
                 IsChanged = true;
             }
         }

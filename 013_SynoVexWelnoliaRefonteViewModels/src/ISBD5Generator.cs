@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using SynoVex.Welnolia.Refonte.ClientLayer;
+using InstanceData = SynoVex.Welnolia.Refonte.ClientLayer.InstanceData;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
 using SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement;

@@ -12,6 +12,12 @@ namespace SynoVex.Welnolia.Refonte.Constants.Enregistrement
         MaterielPromotionnel = 4,
         // authors named in a record's contents: values are guesses
         AuteurDuTexte = 5,
-        AuteurDeLaPreface = 6
+        AuteurDeLaPreface = 6,
+        // content kinds the record's content list offers (013): values are guesses
+        FichierNumerique = 7,
+        AnalyseCritique = 8,
+        // components written after " + " in the ISBD physical description (013): values are guesses
+        Composant1 = 9,
+        Composant2 = 10
     }
 }

@@ -5,15 +5,12 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.ClientLayer;
+using InstanceData = SynoVex.Welnolia.Refonte.ClientLayer.InstanceData;
 using SynoVex.Welnolia.Refonte.Constants.Blob;
 using SynoVex.Welnolia.Refonte.DataContracts;
-using SynoVex.Welnolia.Refonte.DataContracts.AttachedFile;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Utility.ViewModels;
-using SynoVex.Welnolia.Refonte.Shared.Messaging;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-using SynoVex.Welnolia.Refonte.Constants.MediaType;
-using SynoVex.Welnolia.Refonte.DataContracts.Media;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Utility.WCF;
 

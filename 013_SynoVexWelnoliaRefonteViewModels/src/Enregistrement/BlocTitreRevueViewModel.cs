@@ -10,7 +10,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.Serie;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
-using SynoVex.Welnolia.Refonte.DataContracts.Shared;
 using SynoVex.Welnolia.Refonte.Models;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;

@@ -1,13 +1,8 @@
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction.Oeuvre;
-using SynoVex.Welnolia.Refonte.DataContracts.Enums.Referentiel.Lang;
-using SynoVex.Welnolia.Refonte.DataContracts.Extensions;
 using SynoVex.Welnolia.Refonte.Models.Enregistrement;
 using SynoVex.Welnolia.Refonte.Search.Auteur;
 using SynoVex.Welnolia.Refonte.ViewModels.Auteur;
-using SynoVex.Welnolia.Refonte.ViewModels.Helpers;
 using SynoVex.Utility;
-using SynoVex.Utility.Messenger;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using System;

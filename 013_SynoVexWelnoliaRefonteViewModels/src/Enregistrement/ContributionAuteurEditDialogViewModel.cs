@@ -4,23 +4,17 @@ using System.Linq;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Theme;
 using SynoVex.Welnolia.Refonte.Models;
 using SynoVex.Welnolia.Refonte.ViewModels.Auteur;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Utility.ViewModels.Notifications;
 using System.ComponentModel;
-using SynoVex.Welnolia.Refonte.Models.ContributionAccessTag;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Personne;
 using SynoVex.Welnolia.Refonte.Constants;
-using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.Notices;
 using SynoVex.Welnolia.Refonte.Shared;
-using SynoVex.Utility.DispatcherThreadInvoke;
-using SynoVex.Welnolia.Refonte.ClientLayer.ReferentialSector;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 {

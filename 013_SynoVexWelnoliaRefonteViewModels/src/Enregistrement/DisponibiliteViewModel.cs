@@ -51,7 +51,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             get
             {
                 if (m_IdDisponibilite.HasValue)
-                    return (int?)IdDisponibilite == Disponibilite.Vert.GetId();
+                    return (int?)IdDisponibilite == Disponibilite.Disponible.GetId();
                 else
                     return false;
             }
@@ -61,7 +61,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             get
             {
                 if (m_IdDisponibilite.HasValue)
-                    return (int?)IdDisponibilite == Disponibilite.Bleu.GetId();
+                    return (int?)IdDisponibilite == Disponibilite.AParaitre.GetId();
                 else
                     return false;
             }
@@ -72,7 +72,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 // Jaune shares the orange icon. There is no separate yellow icon.
                 if (m_IdDisponibilite.HasValue)
-                    return (int?)IdDisponibilite == Disponibilite.Orange.GetId() || (int?)IdDisponibilite == Disponibilite.Jaune.GetId();
+                    return (int?)IdDisponibilite == Disponibilite.Reimpression.GetId() || (int?)IdDisponibilite == Disponibilite.Manque.GetId();
                 else
                     return false;
             }
@@ -83,7 +83,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 // Rouge, Mauve, Fuchsia and Violet all share the red icon.
                 if (m_IdDisponibilite.HasValue)
-                    return (int?)IdDisponibilite == Disponibilite.Rouge.GetId() || (int?)IdDisponibilite == Disponibilite.Mauve.GetId() || (int?)IdDisponibilite == Disponibilite.Fuchsia.GetId() || (int?)IdDisponibilite == Disponibilite.Violet.GetId();
+                    return (int?)IdDisponibilite == Disponibilite.Epuise.GetId() || (int?)IdDisponibilite == Disponibilite.Arret.GetId() || (int?)IdDisponibilite == Disponibilite.NeSeraPlusDistribue.GetId() || (int?)IdDisponibilite == Disponibilite.AReparaitre.GetId();
                 else
                     return false;
             }
@@ -93,7 +93,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             get
             {
                 if (m_IdDisponibilite.HasValue)
-                    return (int?)IdDisponibilite == Disponibilite.Noir.GetId();
+                    return (int?)IdDisponibilite == Disponibilite.ParutionAnnulée.GetId();
                 else
                     return false;
             }

@@ -2,18 +2,11 @@ using System;
 using System.Windows.Input;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Welnolia.Refonte.UIControls;
-using SynoVex.Welnolia.Refonte.ClientLayer.DAL.DataAdapter;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 using SynoVex.Welnolia.Refonte.ViewModels;
 using SynoVex.Welnolia.Refonte.Models;
-using SynoVex.Welnolia.Refonte.ClientLayer.DAL.DataManager;
-using SynoVex.Utility.Exceptions;
-using SynoVex.Utility.Enums;
-using SynoVex.Welnolia.Refonte.ClientLayer.AdminOperations;
-using SynoVex.Welnolia.Refonte.ViewModels.DialogViewModels;
 using SynoVex.Welnolia.Refonte.Shared;
 
-using SynoVex.Welnolia.Refonte.ClientLayer.Factories;
 
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
@@ -21,9 +14,7 @@ using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Utility.WCF;
 
-using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.Interfaces;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
-using SynoVex.Utility.ViewModels.ReportOutput;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 {

@@ -2,6 +2,7 @@ using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts;
+using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
 using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.ElementsContenus;
 using SynoVex.Welnolia.Refonte.Models.Enregistrement;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
@@ -209,7 +210,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             // Isu elements are created only through AddIsuCommand, so Isu is left out of the type
             // choices offered for a row.
             m_TypeElementList = InstanceData.Instance.Enregistrement.TypeElementData.List
-                .Where(il => il.Id != TypeElement.Isu)
+                .Where(il => il.Id != TypeElement.Enregistrement)
                 .ToList();
         }
 
@@ -295,14 +296,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             if (item == null)
                 return false;
 
-            return item.Content.TypeElement == TypeElement.Isu;
+            return item.Content.TypeElement == TypeElement.Enregistrement;
         }
 
         protected override void Edit(ItemViewModel item)
         {
             switch (item.Content.TypeElement)
             {
-                case TypeElement.Isu:
+                case TypeElement.Enregistrement:
                     // Deletion is not allowed from the nested editor (false). The record is then
                     // reloaded because the editor may have altered or removed the element on the
                     // server.
@@ -345,7 +346,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
         protected override void Delete(ItemViewModel item)
         {
-            if (item.Content.TypeElement == TypeElement.Isu)
+            if (item.Content.TypeElement == TypeElement.Enregistrement)
             {
                 // Remove both checks and forgets the id, so a second delete of the same row never
                 // calls the server again.

@@ -1,13 +1,9 @@
 using System;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-using SynoVex.Utility.ServiceContracts;
-using SynoVex.Utility.ViewModels.DependencyInjection;
-using SynoVex.Utility.ViewModels.MessageBoxService;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.Models;
 using SynoVex.Welnolia.Refonte.Models.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Trace;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
 using SynoVex.Welnolia.Refonte.UIControls;
 using SynoVex.Welnolia.Refonte.ServiceContracts;

@@ -3,7 +3,6 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
 using SynoVex.Welnolia.Refonte.Models;
-using SynoVex.Welnolia.Refonte.Models.DataModels.Enregistrement;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ViewModels.Isu;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;

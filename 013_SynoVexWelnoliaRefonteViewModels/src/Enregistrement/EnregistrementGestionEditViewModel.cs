@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.Constants;
+using Global = SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.Models.Enregistrement;
 using SynoVex.Welnolia.Refonte.Shared;
@@ -30,7 +31,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             InstanceData instanceData = InstanceData.Instance;
             // Built once here. The EnCoursREdaction entry gets a new instance with its own label,
             // and every other entry is the same shared instance, in the same order.
-            EtatEnregistrementList = instanceData.Global.EtatData.List.Select(il => il.Id == Global.Etat.EnCoursREdaction ? new  IdLibelle<Global.Etat>(il.Id, "En cours de rédaction") : il ) .ToList() ;
+            EtatEnregistrementList = instanceData.Global.EtatData.List.Select(il => il.Id == Global.Etat.Propose ? new  IdLibelle<Global.Etat>(il.Id, "En cours de rédaction") : il ) .ToList() ;
 
         }
 

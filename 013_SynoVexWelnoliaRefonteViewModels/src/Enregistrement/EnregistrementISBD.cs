@@ -5,8 +5,6 @@ using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Utility.ViewModels;
-using SynoVex.Utility.ViewModels.DependencyInjection;
-using SynoVex.Utility.ViewModels.MessageBoxService;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 {

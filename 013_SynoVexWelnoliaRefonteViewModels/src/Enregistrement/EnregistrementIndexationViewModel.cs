@@ -1,14 +1,11 @@
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-using SynoVex.Welnolia.Refonte.ClientLayer.UI;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
-using SynoVex.Welnolia.Refonte.MVVM.Utility;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Welnolia.Refonte.Services.Search;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Welnolia.Refonte.ViewModels.Indexation;
 using SynoVex.Utility.Extensions;

@@ -422,22 +422,22 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 {
                     switch (raisonInacce)
                     {
-                        case RaisonInaccessibilité.MISE_EN_SERVICE:
+                        case RaisonInaccessibilité.NonValidé:
                             strBuilder.Append("NV ");
                             break;
-                        case RaisonInaccessibilité.PAN:
+                        case RaisonInaccessibilité.ParutionAnnulée:
                             strBuilder.Append("PAN ");
                             break;
-                        case RaisonInaccessibilité.NON_ACCÈS_FICHIER_SERVICE:
+                        case RaisonInaccessibilité.Empêchée:
                             strBuilder.Append("NAC ");
                             break;
-                        case RaisonInaccessibilité.NON_ACCÈS_PROGRAMME_SERVICE:
+                        case RaisonInaccessibilité.EditeurHorsPérimètre:
                             strBuilder.Append("HP ");
                             break;
-                        case RaisonInaccessibilité.NON_ACCÈS_EMBALLEUR:
+                        case RaisonInaccessibilité.DateEmbargoEnVigueur:
                             strBuilder.Append("EMB ");
                             break;
-                        case RaisonInaccessibilité.CONDITIONNEMENT_COMPOSÉ:
+                        case RaisonInaccessibilité.ContenuCoffret:
                             strBuilder.Append("CC ");
                             break;
                         default:

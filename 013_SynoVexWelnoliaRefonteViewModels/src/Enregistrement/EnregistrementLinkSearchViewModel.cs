@@ -1,7 +1,6 @@
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Search.Query;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
 using SynoVex.Utility;
 using System;

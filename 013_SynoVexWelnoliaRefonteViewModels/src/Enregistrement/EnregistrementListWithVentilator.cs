@@ -1,11 +1,8 @@
-using SynoVex.Welnolia.Refonte.ClientLayer.Http;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Utility.WCF;
-using SynoVex.Utility.ViewModels.MessageBoxService;
-using SynoVex.Utility.Xml;
 using System.Configuration;
 using TraceIt = WelnoliaUtility.TraceIt;
 using System.Reflection;

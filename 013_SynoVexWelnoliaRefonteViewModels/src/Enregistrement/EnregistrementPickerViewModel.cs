@@ -2,12 +2,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 {
     using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
     using SynoVex.Welnolia.Refonte.Search.Enregistrement;
-    using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.EnregistrementTab;
     using SynoVex.Welnolia.Refonte.ViewModels.Societe;
     using SynoVex.Utility.ViewModels.Commands;
     using SynoVex.Welnolia.Refonte.DataContracts.Data;
 
     using System.Collections.Generic;
+    using System.Linq;
+    using SynoVex.Welnolia.Refonte.ClientLayer.Services;
+    using SynoVex.Welnolia.Refonte.Constants.Global;
+    using SynoVex.Welnolia.Refonte.ServiceContracts;
 
     /// <summary>
     /// Record picker: searches records with a multi-criteria query and keeps the ids of the chosen
@@ -25,12 +28,22 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
              EnregistrementLineViewModel.Create,
              new MulticritereQueryViewModel(EnregistrementQuery.CreateSingle()),
              new EnregistrementListViewModel(isSingleChecked),
-             selection)
+             selection,
+             TypeEntite.IdEnregistrement)
         {
             // No frozen columns in the result list, so all columns scroll horizontally.
             List.ColumnDefinitions.FrozenColumnCount = 0;
             // The selection list additionally shows the company label column.
             Selected.ColumnDefinitions.Add(SocieteColumn.Libelle);
+        }
+
+        /// <summary>Fetches the record's list row through the record service.</summary>
+        protected override EnregistrementListData GetListData(EntiteReference entiteReference)
+        {
+            using (var service = ServiceFactory.CreateService<IEnregistrementService>())
+            {
+                return service.Proxy.GetEnregistrementListData(new[] { entiteReference.Id }).FirstOrDefault();
+            }
         }
     }
 }

@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Navigation;
-using SynoVex.Welnolia.Refonte.DataContracts.Epub;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
-using SynoVex.Welnolia.Refonte.Shared.Services.Epub;
-using SynoVex.Welnolia.Refonte.ViewModels.Produit;
 using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement

@@ -5,8 +5,6 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
-using SynoVex.Utility.ViewModels.DependencyInjection;
-using SynoVex.Utility.ViewModels.MessageBoxService;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 using WelnoliaUtility;
 using System.Configuration;

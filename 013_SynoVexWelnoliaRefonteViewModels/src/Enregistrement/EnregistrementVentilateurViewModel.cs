@@ -9,22 +9,19 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
 using SynoVex.Welnolia.Refonte.Search.Oeuvre;
-using SynoVex.Welnolia.Refonte.Search.Edition;
-using SynoVex.Welnolia.Refonte.Constants.Editing;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.Constants.Societe;
-using SynoVex.Welnolia.Refonte.Constants.Dewey;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Publicite;
 using SynoVex.Utility.WCF;
 
 using SynoVex.Welnolia.Refonte.ClientLayer;
+using InstanceData = SynoVex.Welnolia.Refonte.ClientLayer.InstanceData;
+using Global = SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using System.Threading.Tasks;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Ventilateur.DataContracts.Enregistrement;
 
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
@@ -63,51 +60,51 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 				{
 					// A record has a single Etat, so the list is cleared first and only the last
 					// Etat step in the path is kept.
-					case VentilationType.Etat:
+					case VentilationType.IdEtat:
 						result.VentilationIdEtat.Clear();
 						result.VentilationIdEtat.Add((Global.Etat)nodeId.Id);
 						break;
-					case VentilationType.Oeuvre:
+					case VentilationType.IdOeuvre:
 						result.VentilationIdOeuvre.Add((int)nodeId.Id);
 						break;
-					case VentilationType.Auteur:
+					case VentilationType.IdAuteur:
 						result.VentilationIdAuteur.Add((int)nodeId.Id);
 						break;
-					case VentilationType.Marque:
+					case VentilationType.IdMarque:
 						result.VentilationIdMarque.Add((int)nodeId.Id);						
 						break;
-					case VentilationType.MarqueRang1:
+					case VentilationType.IdMarqueRang1:
 						result.VentilationIdMarqueRang1.Add((int)nodeId.Id);
 						break;
-					case VentilationType.Serie:
+					case VentilationType.IdSerie:
 						result.VentilationIdSerie.Add((int)nodeId.Id);
 						break;
-					case VentilationType.Genre:
+					case VentilationType.IdGenre:
 						result.VentilationIdGenre.Add((int)nodeId.Id);
 						break;
-					case VentilationType.Lexique:
+					case VentilationType.IdLexique:
 						result.VentilationIdLexique.Add((int)nodeId.Id);
 						break;
-					case VentilationType.Public:
+					case VentilationType.IdPublic:
 						result.VentilationIdPublic.Add((int)nodeId.Id);
 						break;
-					case VentilationType.Theme:
+					case VentilationType.IdTheme:
 						result.VentilationIdTheme.Add((int)nodeId.Id);
 						break;
-					case VentilationType.TypeCA:
+					case VentilationType.IdTypeCA:
 						// TypeCA and DeweyLH ids are boxed shorts. The unboxing casts must match
 						// the boxed type exactly, or they throw at run time.
 						result.VentilationIdTypeCA.Add((short)nodeId.Id);
 						break;
-					case VentilationType.Disponibilite:
+					case VentilationType.IdDisponibilite:
 						// Disponibilite and Distributeur steps carry structured ids rather than
 						// plain numbers, and they are added as they are.
 						result.VentilationIdDisponibilite.Add((EnregistrementVentilator.Disponibilite)nodeId.Id);
 						break;
-					case VentilationType.DeweyLH:
+					case VentilationType.IdDeweyLH:
 						result.VentilationIdDeweyLH.Add((short)nodeId.Id);
 						break;
-					case VentilationType.Distributeur:
+					case VentilationType.IdDistributeur:
 						result.VentilationIdDistributeurPays.Add((EnregistrementVentilator.DistributeurPays)nodeId.Id);
 						break;
 					case VentilationType.RaisonInaccessibilité:
@@ -116,16 +113,16 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 					case VentilationType.LienDewey:
 						result.VentilationLienDewey.Add((LienDewey)nodeId.Id);
 						break;
-					case VentilationType.ClilCalculé:
+					case VentilationType.IdClilCalculé:
 						result.VentilationIdClilCalculé.Add((int)nodeId.Id);
 						break;
-					case VentilationType.ClilFel:
+					case VentilationType.IdClilFel:
 						result.VentilationIdClilFel.Add((int)nodeId.Id);
 						break;
-					case VentilationType.Thema:
+					case VentilationType.IdThema:
 						result.VentilationIdThema.Add((int)nodeId.Id);
 						break;
-					case VentilationType.Qualificatif:
+					case VentilationType.IdQualificatif:
 						result.VentilationIdQualificatif.Add((int)nodeId.Id);
 						break;
 					case VentilationType.PNB:
@@ -181,7 +178,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 				m_Path
 				.Where
 				(
-					nodeId => nodeId.VentilationType == VentilationType.Distributeur
+					nodeId => nodeId.VentilationType == VentilationType.IdDistributeur
 				)
 				.Select
 				(
@@ -220,64 +217,64 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 				{
 					// For Oeuvre, Auteur, Marque and Serie, each path step makes its own service
 					// call. Id 0 skips the call and uses a "none" label.
-					case VentilationType.Oeuvre:
+					case VentilationType.IdOeuvre:
 						{
 							using (ServiceHolder<IOeuvreService> service = ServiceFactory.CreateService<IOeuvreService>())
 								newNode.Text = (int)nodeId.Id == 0 ? "«Aucune œuvre»" : service.Proxy.GetFullTitre(new List<int> { (int)nodeId.Id })[(int)nodeId.Id];
 						}
 						break;
-					case VentilationType.Auteur:
+					case VentilationType.IdAuteur:
 						{
 							using (ServiceHolder<IAuteurService> service = ServiceFactory.CreateService<IAuteurService>())
 								newNode.Text = (int)nodeId.Id == 0 ? "«Aucun auteur»" : service.Proxy.GetFormesAutorites(new List<int> { (int)nodeId.Id })[(int)nodeId.Id];
 						}
 						break;
-					case VentilationType.Marque:
+					case VentilationType.IdMarque:
 						{
 							using (ServiceHolder<IMarqueService> service = ServiceFactory.CreateService<IMarqueService>())
 								newNode.Text = (int)nodeId.Id == 0 ? "«Aucun marque»" : service.Proxy.GetFormeLongueReferenceActive(new List<int> { (int)nodeId.Id })[(int)nodeId.Id];
 						}
 						break;
-					case VentilationType.MarqueRang1:
+					case VentilationType.IdMarqueRang1:
 						{
 							using (ServiceHolder<IMarqueService> service = ServiceFactory.CreateService<IMarqueService>())
 								newNode.Text = (int)nodeId.Id == 0 ? "«Aucun marque»" : service.Proxy.GetFormeLongueReferenceActive(new List<int> { (int)nodeId.Id })[(int)nodeId.Id];
 						}
 						break;
-					case VentilationType.Serie:
+					case VentilationType.IdSerie:
 						{
 							using (ServiceHolder<ISerieService> service = ServiceFactory.CreateService<ISerieService>())
 								newNode.Text = (int)nodeId.Id == 0 ? "«Aucune série»" : service.Proxy.GetIssnTitresAutorites(new List<int> { (int)nodeId.Id })[(int)nodeId.Id][1];
 						}
 						break;
-					case VentilationType.Etat:
+					case VentilationType.IdEtat:
 						newNode.Text = String.Format("Etat: {0}", instanceData.Global.GetEtat((Global.Etat)nodeId.Id));
 						break;
-					case VentilationType.Genre:
+					case VentilationType.IdGenre:
 						newNode.Text = (int)nodeId.Id == 0 ? "«Aucun genre»" : String.Format("Genre: {0}", instanceData.Indexation.GetGenre((int)nodeId.Id, true));
 						break;
-					case VentilationType.Lexique:
+					case VentilationType.IdLexique:
 						newNode.Text = (int)nodeId.Id == 0 ? "«Aucun lexique»" : String.Format("Lexique: {0}", instanceData.Indexation.GetLexiqueMotCle((int)nodeId.Id));
 						break;
-					case VentilationType.Public:
+					case VentilationType.IdPublic:
 						newNode.Text = (int)nodeId.Id == 0 ? "«Aucun public»" : String.Format("Public: {0}", instanceData.Indexation.GetPublic((int)nodeId.Id, true));
 						break;
-					case VentilationType.Theme:
+					case VentilationType.IdTheme:
 						newNode.Text = (int)nodeId.Id == 0 ? "«Aucun thème»" : String.Format("Thème: {0}", instanceData.Indexation.GetThemeLibelle((int)nodeId.Id, true));
 						break;
-					case VentilationType.TypeCA:
+					case VentilationType.IdTypeCA:
 						newNode.Text = String.Format("Contrôle/Action: {0}", instanceData.ControleAction.TypeControleAction.GetLibelle((short)nodeId.Id));
 						break;
-					case VentilationType.Disponibilite:						
+					case VentilationType.IdDisponibilite:						
 						// An unknown availability id leaves the node text null instead of
 						// throwing.
 						disponibilite = instanceData.Enregistrement.GetDisponibilite(((EnregistrementVentilator.Disponibilite)nodeId.Id).Id);
 						newNode.Text = disponibilite == null ? null : disponibilite.Libelle;
 						break;
-					case VentilationType.DeweyLH:
+					case VentilationType.IdDeweyLH:
 						newNode.Text = String.Format("DeweyLH: {0}", instanceData.Indexation.GetDeweyLHCodeLibelle((short)nodeId.Id));
 						break;
-					case VentilationType.Distributeur:
+					case VentilationType.IdDistributeur:
 						newNode.Text = "Distributeur: " + GetLibelleDistributeur(((EnregistrementVentilator.DistributeurPays)nodeId.Id).IdDistributeur, entiteReferenceLibelleFormeClassementDict);
 						break;
 					//Suivi Par
@@ -304,15 +301,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 						break;
 
 					// Both CLIL facets use the same CLIL label table, so they share one case.
-					case VentilationType.ClilCalculé:
-					case VentilationType.ClilFel:
+					case VentilationType.IdClilCalculé:
+					case VentilationType.IdClilFel:
 						newNode.Text = (int)nodeId.Id == 0 ? "«Aucun»" : String.Format("Clil: {0}", instanceData.Indexation.GetCLILCodeLibelle((int)nodeId.Id));
 						break;
 
-					case VentilationType.Thema:
+					case VentilationType.IdThema:
 						newNode.Text = (int)nodeId.Id == 0 ? "«Aucun thema»" : String.Format("Thema {0}" , instanceData.Indexation.GetThemaCodeLibelle((int)nodeId.Id));
 						break;
-					case VentilationType.Qualificatif:
+					case VentilationType.IdQualificatif:
 						newNode.Text = (int)nodeId.Id == 0 ? "«Aucun qualificatif»" : String.Format("Qualificatif: {0}", instanceData.Indexation.GetQualificatifCodeLibelle((int)nodeId.Id));
 						break;
 					case VentilationType.PNB:
@@ -343,12 +340,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 			// Known reasons get fixed French labels.
 			switch (raisonInaccessibilité)
 			{
-				case RaisonInaccessibilité.Aucune: return "Accessible";
-				case RaisonInaccessibilité.NonValide: return "Inaccessible: non-validé";
+				case RaisonInaccessibilité.None: return "Accessible";
+				case RaisonInaccessibilité.NonValidé: return "Inaccessible: non-validé";
 				case RaisonInaccessibilité.ParutionAnnulée: return "Inaccessible: parution annulée";
 				case RaisonInaccessibilité.Empêchée: return "Inaccessible: empêchée";
 				case RaisonInaccessibilité.EditeurHorsPérimètre: return "Inaccessible: editeur hors périmètre";
-				case RaisonInaccessibilité.DateEmbargo: return "Inaccessible: date embargo en vigueur";
+				case RaisonInaccessibilité.DateEmbargoEnVigueur: return "Inaccessible: date embargo en vigueur";
 				case RaisonInaccessibilité.ContenuCoffret: return "Inaccessible: contenu coffret";
 			}
 			// Values not listed above fall back to their enum name, for example "Inaccessible: "
@@ -384,25 +381,25 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 		/// </summary>
 		readonly static VentilationType[] s_OrderedVentilationTypeArray = 
 		{
-			VentilationType.Oeuvre,
-			VentilationType.Marque,
-			VentilationType.MarqueRang1,
-			VentilationType.Auteur,
-			VentilationType.Serie,
-			VentilationType.Genre,
-			VentilationType.Public,
-			VentilationType.Theme,
-			VentilationType.Lexique,
-			VentilationType.Etat,
-			VentilationType.TypeCA,
-			VentilationType.Disponibilite,
+			VentilationType.IdOeuvre,
+			VentilationType.IdMarque,
+			VentilationType.IdMarqueRang1,
+			VentilationType.IdAuteur,
+			VentilationType.IdSerie,
+			VentilationType.IdGenre,
+			VentilationType.IdPublic,
+			VentilationType.IdTheme,
+			VentilationType.IdLexique,
+			VentilationType.IdEtat,
+			VentilationType.IdTypeCA,
+			VentilationType.IdDisponibilite,
 			VentilationType.LienDewey,
-			VentilationType.DeweyLH,
-			VentilationType.ClilFel,
-			VentilationType.ClilCalculé,
-			VentilationType.Thema,
-			VentilationType.Qualificatif,
-			VentilationType.Distributeur,
+			VentilationType.IdDeweyLH,
+			VentilationType.IdClilFel,
+			VentilationType.IdClilCalculé,
+			VentilationType.IdThema,
+			VentilationType.IdQualificatif,
+			VentilationType.IdDistributeur,
 			VentilationType.RaisonInaccessibilité,
 			VentilationType.PNB,
 			VentilationType.SuiviPar
@@ -465,7 +462,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 						(
 							m_Command,
 							ventilator.TotalCount,
-							VentilationType.Genre,
+							VentilationType.IdGenre,
 							ventilator.IdGenre,
 							"Genre",
 							"Genres",
@@ -479,7 +476,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 						(
 							m_Command,
 							ventilator.TotalCount,
-							VentilationType.Lexique,
+							VentilationType.IdLexique,
 							ventilator.IdLexique,
 							"Lexique",
 							"Lexiques",
@@ -493,7 +490,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 						(
 							m_Command,
 							ventilator.TotalCount,
-							VentilationType.Public,
+							VentilationType.IdPublic,
 							ventilator.IdPublic,
 							"Public",
 							"Publics",
@@ -507,7 +504,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 						(
 							m_Command,
 							ventilator.TotalCount,
-							VentilationType.Theme,
+							VentilationType.IdTheme,
 							ventilator.IdTheme,
 							"Thème",
 							"Thèmes",
@@ -522,7 +519,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 						(
 							m_Command,
 							ventilator.TotalCount,
-							VentilationType.Etat,
+							VentilationType.IdEtat,
 							ventilator.IdEtat,
 							"Etat",
 							"Etats",
@@ -536,7 +533,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 						(
 							m_Command,
 							ventilator.TotalCount,
-							VentilationType.TypeCA,
+							VentilationType.IdTypeCA,
 							ventilator.IdTypeCA,
 							"Contrôle/Action",
 							"Controle/Actions",
@@ -550,7 +547,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 							(
 								m_Command,
 								ventilator.TotalCount,
-								VentilationType.Disponibilite,
+								VentilationType.IdDisponibilite,
 								ventilator.IdDisponibilite,
 								"Disponibilité",
 								"Disponibilités",
@@ -565,7 +562,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 						(
 							m_Command,
 							ventilator.TotalCount,
-							VentilationType.DeweyLH,
+							VentilationType.IdDeweyLH,
 							ventilator.IdDeweyLH,
 							"DeweyLH",
 							"DeweyLH",
@@ -607,7 +604,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 						(
 							m_Command,
 							ventilator.TotalCount,
-							VentilationType.ClilFel,
+							VentilationType.IdClilFel,
 							ventilator.IdClilFel,
 							"CLIL Fel",
 							"CLIL Fel",
@@ -621,7 +618,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 						(
 							m_Command,
 							ventilator.TotalCount,
-							VentilationType.ClilCalculé,
+							VentilationType.IdClilCalculé,
 							ventilator.IdClilCalculé,
 							"CLIL calculée",
 							"CLIL calculée",
@@ -635,7 +632,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 						(
 							m_Command,
 							ventilator.TotalCount,
-							VentilationType.Thema,
+							VentilationType.IdThema,
 							ventilator.IdThema,
 							"Thema",
 							"Thema",
@@ -649,7 +646,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 						(
 							m_Command,
 							ventilator.TotalCount,
-							VentilationType.Qualificatif,
+							VentilationType.IdQualificatif,
 							ventilator.IdQualificatif,
 							"Qualificatif",
 							"Qualificatif",
@@ -744,7 +741,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 						(
 							m_Command,
 							ventilator.TotalCount,
-							VentilationType.Oeuvre,
+							VentilationType.IdOeuvre,
 							oeuvreList,
 							"Œuvre",
 							"Œuvres",
@@ -776,7 +773,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 						(
 							m_Command,
 							ventilator.TotalCount,
-							VentilationType.Marque,
+							VentilationType.IdMarque,
 							marqueList,
 							"Marque",
 							"Marques",
@@ -809,7 +806,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 						(
 							m_Command,
 							ventilator.TotalCount,
-							VentilationType.Auteur,
+							VentilationType.IdAuteur,
 							auteurList,
 							"Auteur",
 							"Auteurs",
@@ -842,7 +839,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 						(
 							m_Command,
 							ventilator.TotalCount,
-							VentilationType.Serie,
+							VentilationType.IdSerie,
 							serieList,
 							"Série",
 							"Séries",
@@ -868,7 +865,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
 				items.Add
 				(
-					CreateVentilateurNode(m_Command, ventilator.TotalCount, VentilationType.Distributeur,
+					CreateVentilateurNode(m_Command, ventilator.TotalCount, VentilationType.IdDistributeur,
 						distributeurList, "Distributeur", "Distributeurs", (CountedId<EnregistrementVentilator.DistributeurPays> dp) => DistributeurPaysFormatter(dp, entiteReferenceLibelleFormeClassementDict), ventilator.IdDistributeurPaysTotal)
 				);
 			}

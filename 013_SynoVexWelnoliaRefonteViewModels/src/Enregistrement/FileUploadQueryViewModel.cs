@@ -11,14 +11,11 @@ using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
 using SynoVex.Welnolia.Refonte.Shared.Security;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Utility.Service;
 using SynoVex.Utility.WCF;
-using SynoVex.Utility.ViewModels.EnumExtensions;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 using QueryParameters = SynoVex.Welnolia.Refonte.Search.Enregistrement.EnregistrementQuery.QueryParameters;
 using Thread = System.Threading.Thread;
 using WelnoliaUtility;
-using SynoVex.Welnolia.Refonte.ClientLayer.Http;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 {
@@ -45,10 +42,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 InstanceData.Instance.Global.SourceList.ToList().ForEach(Elem => SL.Add(new IdLibelle<Source>((Source)Elem.Id, Elem.Libelle)));
             else
                 // sinon on n'affiche que celle ayant l’ID = 1
-                SL.Add(new IdLibelle<Source>(Source.SourceCPI, Source.SourceCPI.ToString()));
+                SL.Add(new IdLibelle<Source>(Source.Welnolia, Source.Welnolia.ToString()));
 
             // SourceCPI is always pre-checked, whatever the role.
-            listChecked.Add(Source.SourceCPI);
+            listChecked.Add(Source.Welnolia);
             // When the query has no SourceCollection, m_SourceCollection stays unset.
             if (query.Parameters[0].SourceCollection != null)
             {
@@ -63,9 +60,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             if (CustomPrincipal.ClientIsInRole("Enregistrement.FournisseurMulti"))
                 InstanceData.Instance.Global.FournisseurList.ToList().ForEach(Elem => FF.Add(new IdLibelle<Fournisseur>((Fournisseur)Elem.Id, Elem.Libelle)));
             else
-                FF.Add(new IdLibelle<Fournisseur>(Fournisseur.FournisseurCPI, Fournisseur.FournisseurCPI.ToString()));
+                FF.Add(new IdLibelle<Fournisseur>(Fournisseur.Welnolia, Fournisseur.Welnolia.ToString()));
 
-            l_listChecked.Add(Fournisseur.FournisseurCPI);
+            l_listChecked.Add(Fournisseur.Welnolia);
             // When the query has no FournisseurCollection, m_FournisseurCollection stays unset.
             if (query.Parameters[0].FournisseurCollection != null)
             {
@@ -218,13 +215,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             m_SourceCollection.Clear();
             ICollection<Source> listChecked = new Collection<Source>
             {
-                Source.SourceCPI
+                Source.Welnolia
             };
             m_SourceCollection.SetCheckedIds(listChecked);
             m_FournisseurCollection.Clear();
             ICollection<Fournisseur> l_listChecked = new Collection<Fournisseur>
             {
-                Fournisseur.FournisseurCPI
+                Fournisseur.Welnolia
             };
             m_FournisseurCollection.SetCheckedIds(l_listChecked);
         }

@@ -6,13 +6,10 @@ using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Systeme;
-using SynoVex.Welnolia.Refonte.MVVM.Shared.QueryInterface;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.ViewModels.QueryBuilder;
 using SynoVex.Utility.ViewModels;
-using SearchExpnHelper=SynoVex.Welnolia.Refonte.Search.QueryInterface.SearchExpressionHelper;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 {

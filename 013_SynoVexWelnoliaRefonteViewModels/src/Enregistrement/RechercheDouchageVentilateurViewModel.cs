@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer;
+using InstanceData = SynoVex.Welnolia.Refonte.ClientLayer.InstanceData;
 using SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
@@ -33,7 +34,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 switch (node.VentilationType)
                 {
-                    case RechercheDouchageVentilationType.IdFlux:
+                    case RechercheDouchageVentilationType.Flux:
                         ret.VentilationIdFlux = (byte?)node.Id;
                         break;
 
@@ -55,7 +56,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                         ret.VentilationDateParution = ((DateTime?)node.Id).GetValueOrDefault();
                         break;
 
-                    case RechercheDouchageVentilationType.IdDisponibilité:
+                    case RechercheDouchageVentilationType.IdDisponibilite:
                         ret.VentilationIdDisponibilité = ((byte?)node.Id).GetValueOrDefault();
                         break;
 
@@ -130,7 +131,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
                 switch (node.VentilationType)
                 {
-                    case RechercheDouchageVentilationType.IdFlux:
+                    case RechercheDouchageVentilationType.Flux:
                         // Flux id 0 is shown as "néant" and is not looked up.
                         newNode.Text = ((byte)node.Id == 0) ? "néant" : instanceData.Lot.GetFlux((byte)node.Id);
                         break;
@@ -151,7 +152,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                         newNode.Text = ((DateTime?)node.Id).ToDisplayWeekdayDate();
                         break;
 
-                    case RechercheDouchageVentilationType.IdDisponibilité:
+                    case RechercheDouchageVentilationType.IdDisponibilite:
                         newNode.Text = (node.Id == null)
                                            ? "néant"
                                            : instanceData.Enregistrement.GetDisponibiliteLibelle((byte) node.Id);
@@ -206,7 +207,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         /// </summary>
         public override void Reload(RechercheDouchageVentilator ventilator)
         {
-            var rootChildren = this.Items;
+            ICollection<VentilateurNodeBase> rootChildren = this.Items;
             rootChildren.Clear();
 
             if (ventilator == null)
@@ -221,12 +222,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             var instanceData = InstanceData.Instance;
             // Labels read "value (count)", e.g. a brand with 12 records shows "X (12)"; flux 0,
             // completeness 255 and null ids show "Néant".
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, RechercheDouchageVentilationType.IdFlux, ventilator.IdFlux, "Flux", "Flux", data => string.Format("{0} ({1})", (data.Id != 0u) ? instanceData.Lot.GetFlux(data.Id) : "Néant", data.Count));
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, RechercheDouchageVentilationType.Flux, ventilator.IdFlux, "Flux", "Flux", data => string.Format("{0} ({1})", (data.Id != 0u) ? instanceData.Lot.GetFlux(data.Id) : "Néant", data.Count));
             AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, RechercheDouchageVentilationType.Marque, ventilator.Marque, "Marque", "Marques", data => string.Format("{0} ({1})", data.Id, data.Count));
             AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, RechercheDouchageVentilationType.Distributeur, ventilator.Distributeur, "Distributeur", "Distributeurs", data => string.Format("{0} ({1})", data.Id, data.Count));
             AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, RechercheDouchageVentilationType.Source, ventilator.Source, "Source", "Sources", data => string.Format("{0} ({1})", data.Id, data.Count));
             AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, RechercheDouchageVentilationType.DateParution, ventilator.DateParution, "Date de parution", "Dates de parution", data => string.Format("{0} ({1})", data.Id.ToDisplayDateList(), data.Count));
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, RechercheDouchageVentilationType.IdDisponibilité, ventilator.IdDisponibilité, "Disponibilité", "Disponibilités", data => string.Format("{0} ({1})", (data.Id != null) ? instanceData.Enregistrement.GetDisponibiliteLibelle(data.Id.Value) : "Néant", data.Count));
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, RechercheDouchageVentilationType.IdDisponibilite, ventilator.IdDisponibilité, "Disponibilité", "Disponibilités", data => string.Format("{0} ({1})", (data.Id != null) ? instanceData.Enregistrement.GetDisponibiliteLibelle(data.Id.Value) : "Néant", data.Count));
             AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, RechercheDouchageVentilationType.Collection, ventilator.Collection, "Collection", "Collections", data => string.Format("{0} ({1})", data.Id, data.Count));
             AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, RechercheDouchageVentilationType.IdNiveauComplétude, ventilator.IdNiveauComplétude, "Niveau de complétude", "Niveaux de complétude", data => string.Format("{0} ({1})", (data.Id != 255) ? instanceData.Enregistrement.NiveauCompletudeData.GetLibelle(data.Id) : "Néant", data.Count));
             AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, RechercheDouchageVentilationType.LivreEnMain, ventilator.LivreEnMain, "Livre en main", "Livre en main", data => string.Format("{0} ({1})", data.Id ? "oui" : "non", data.Count));

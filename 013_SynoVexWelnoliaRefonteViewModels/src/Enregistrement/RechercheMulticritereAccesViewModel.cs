@@ -1,16 +1,9 @@
 using System.ComponentModel;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.Constants;
-using SynoVex.Welnolia.Refonte.Constants.Search;
 using SynoVex.Welnolia.Refonte.DataContracts;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Editeur;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Emetteur;
-using SynoVex.Welnolia.Refonte.Navigation.Facades;
-using SynoVex.Welnolia.Refonte.Resources;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Welnolia.Refonte.ViewModels.Editeur;
-using SynoVex.Welnolia.Refonte.ViewModels.ListeOppOut;
 using SynoVex.Welnolia.Refonte.ViewModels.RechercheControle;
 using SynoVex.Utility.WCF;
 

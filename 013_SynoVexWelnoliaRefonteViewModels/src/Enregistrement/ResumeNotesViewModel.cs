@@ -7,12 +7,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement {
     using SynoVex.Welnolia.Refonte.Constants.Extensions;
     using SynoVex.Welnolia.Refonte.DataContracts;
     using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
-    using SynoVex.Welnolia.Refonte.DataContracts.Domain.Systeme;
     using SynoVex.Welnolia.Refonte.MVVM.Shared.ServiceInterfaces;
     using SynoVex.Welnolia.Refonte.ServiceContracts;
     using SynoVex.Welnolia.Refonte.Shared.Security;
     using SynoVex.Welnolia.Refonte.Shared.TableData;
-    using SynoVex.Welnolia.Refonte.ViewModels.DialogWindow.FicheDialogue;
     using SynoVex.Utility;
     using SynoVex.Utility.Extensions;
     using SynoVex.Utility.ViewModels;

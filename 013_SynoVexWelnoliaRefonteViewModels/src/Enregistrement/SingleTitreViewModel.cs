@@ -2,7 +2,7 @@
 
 using System;
 using System.Windows.Input;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreDetails;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreDetails;
 using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels;

@@ -4,7 +4,8 @@ using System;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreDetails;
+using SynoVex.Welnolia.Refonte.DataContracts.Domain;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreDetails;
 using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
 using SynoVex.Utility.ViewModels;
 

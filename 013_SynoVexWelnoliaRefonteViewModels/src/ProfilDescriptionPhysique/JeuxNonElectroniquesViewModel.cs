@@ -1,4 +1,4 @@
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
 using System.ComponentModel;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique

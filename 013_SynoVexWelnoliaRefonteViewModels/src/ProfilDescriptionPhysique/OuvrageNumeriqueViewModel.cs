@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using SynoVex.Welnolia.Refonte.Base.LayerServices;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.DataContracts;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
-using SynoVex.Welnolia.Refonte.ViewModels.Contributions;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
 using SynoVex.Utility.Extensions;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique

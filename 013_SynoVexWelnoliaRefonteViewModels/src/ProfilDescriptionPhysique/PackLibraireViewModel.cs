@@ -7,13 +7,12 @@ using System.Linq;
 using System.Text;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.DataContracts;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.Extensions;
-using SynoVex.Welnolia.Refonte.ViewModels.Dialogs;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique

@@ -1,12 +1,11 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using SynoVex.Welnolia.Refonte.DataContracts;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using System.Text;
-using SynoVex.Welnolia.Refonte.ViewModels.Dialogs;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
 	{

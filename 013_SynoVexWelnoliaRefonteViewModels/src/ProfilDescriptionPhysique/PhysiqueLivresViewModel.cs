@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Text;
 
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
 using SynoVex.Utility;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.DataContracts.DescriptionPhysique;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
 using SynoVex.Utility.ViewModels;
 using JetBrains.Annotations;
 using SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.DataContracts;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
 using JetBrains.Annotations;
 using SynoVex.Utility;
 using SynoVex.Utility.Extensions;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.DataContracts;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
+using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility.Extensions;
 

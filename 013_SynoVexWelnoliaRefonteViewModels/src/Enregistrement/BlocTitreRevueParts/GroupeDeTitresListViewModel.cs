@@ -1,6 +1,6 @@
 namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.BlocTitreRevueParts {
     using System;
-    using SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreRevueDetails;
+    using static SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreRevueDetails;
     using SynoVex.Welnolia.Refonte.Models.Enregistrement.BlocTitreRevueParts;
     using SynoVex.Utility.ViewModels;
     using Constants.Enregistrement;

@@ -1,5 +1,5 @@
 namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.BlocTitreRevueParts {
-    using SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreRevueDetails;
+    using static SynoVex.Welnolia.Refonte.DataContracts.Domain.TitreRevueDetails;
     using SynoVex.Welnolia.Refonte.Models.Enregistrement.BlocTitreRevueParts;
     using Constants.Enregistrement;
     using DataContracts.Domain;

@@ -2,7 +2,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.FichePartEvenements
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
-    using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.Evenement;
+    using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.Evenement;
     using SynoVex.Welnolia.Refonte.Models.Enregistrement;
     using SynoVex.Utility.ViewModels;
     using Constants.Enregistrement;

@@ -4,7 +4,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.FichePartEvenements
     using SynoVex.Welnolia.Refonte.Search.Enregistrement;
     using DataContracts;
     using DataContracts.Data.Enregistrement;
-    using DataContracts.Domain.Enregistrement.Evenement;
+    using static DataContracts.Domain.Enregistrement.Evenement;
     using ViewModels;
     using SynoVex.Utility.WCF;
     using ClientLayer;
