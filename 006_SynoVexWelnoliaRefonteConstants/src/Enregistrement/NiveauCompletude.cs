@@ -12,6 +12,9 @@ namespace SynoVex.Welnolia.Refonte.Constants.Enregistrement
         public const byte IdResume = 2;
         public const byte IdIndexation = 3;
         public const byte IdComplet = 4;
+        // levels the RechercheDouchage list shows (013): values are guesses
+        public const byte IdIncomplet = 5;
+        public const byte IdSeulementIssueDuCLL = 6;
 
         public static IDictionary<byte, string> GetKnownIdCodePairs()
         {

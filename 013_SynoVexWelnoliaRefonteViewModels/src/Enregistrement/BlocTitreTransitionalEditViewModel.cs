@@ -1,4 +1,5 @@
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction;
+using SynoVex.Welnolia.Refonte.Constants.Systeme;
 using SynoVex.Welnolia.Refonte.Models.Enregistrement;
 using SynoVex.Welnolia.Refonte.Search.Auteur;
 using SynoVex.Welnolia.Refonte.ViewModels.Auteur;
@@ -31,12 +32,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         {
             // TitreForme and TitreEnsembleList dialogues are built without rangTitre, while the
             // other four receive it; keep that asymmetry in mind before adding a rank to them.
-            OpenFichesDialogueLienOeuvre = new OpenFichesDialogueViewModel(idEnregistrement, (short)FicheDialogueTypes.Oeuvre, rangTitre);
-            OpenFichesDialogueTitreForme = new OpenFichesDialogueViewModel(idEnregistrement, (short)FicheDialogueTypes.TitreForme);
-            OpenFichesDialogueTitre = new OpenFichesDialogueViewModel(idEnregistrement, (short)FicheDialogueTypes.Titre, rangTitre);
-            OpenFichesDialogueAuteur = new OpenFichesDialogueViewModel(idEnregistrement, (short)FicheDialogueTypes.Auteur, rangTitre);
-            OpenFichesDialogueMentions = new OpenFichesDialogueViewModel(idEnregistrement, (short)FicheDialogueTypes.Mentions, rangTitre);
-            OpenFichesDialogueTitreEnsembleList = new OpenFichesDialogueViewModel(idEnregistrement,(short)FicheDialogueTypes.TitreEnsembleList);
+            OpenFichesDialogueLienOeuvre = new OpenFichesDialogueViewModel(idEnregistrement, TypeControleAction.FdCProblemeLienOeuvre, rangTitre);
+            OpenFichesDialogueTitreForme = new OpenFichesDialogueViewModel(idEnregistrement, TypeControleAction.FdCProblemeTitreForme);
+            OpenFichesDialogueTitre = new OpenFichesDialogueViewModel(idEnregistrement, TypeControleAction.FdCProblemeTitre, rangTitre);
+            OpenFichesDialogueAuteur = new OpenFichesDialogueViewModel(idEnregistrement, TypeControleAction.FdCProblemeAuteur, rangTitre);
+            OpenFichesDialogueMentions = new OpenFichesDialogueViewModel(idEnregistrement, TypeControleAction.FdCProblemeMentions, rangTitre);
+            OpenFichesDialogueTitreEnsembleList = new OpenFichesDialogueViewModel(idEnregistrement,TypeControleAction.FdCProblemeTitreEnsembleList);
             // Every dialogue view model reloads from the same shared list, so a caller must pass
             // the full list for the record rather than one pre-filtered per type.
             OpenFichesDialogueLienOeuvre.Reload(ficheDialogueList);

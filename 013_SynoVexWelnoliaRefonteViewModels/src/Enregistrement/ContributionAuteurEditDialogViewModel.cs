@@ -6,10 +6,12 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
 using SynoVex.Welnolia.Refonte.Models;
 using SynoVex.Welnolia.Refonte.ViewModels.Auteur;
+using static SynoVex.Welnolia.Refonte.ViewModels.Auteur.FormesListViewModel;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Welnolia.Refonte.ClientLayer;
+using static SynoVex.Welnolia.Refonte.ClientLayer.InstanceData;
 using System.ComponentModel;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Personne;
@@ -98,7 +100,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             // The dialog edits a copy built from each item's data, so that cancelling leaves the
             // caller's list as it was; the main list is updated only by EndEdit.
             var contributionAuteurs = contributionAuteurListViewModel.List.Select(l => new ContributionAuteur(l.Content.GetData())).ToList();
-            m_LocalContributionAuteurListViewModel = new ContributionAuteurListViewModel(contributionAuteurs, referentialAccess: null, contributionFullData: null, modelMapper: new StrongReferenceModelMapper());
+            m_LocalContributionAuteurListViewModel = new ContributionAuteurListViewModel(contributionAuteurs, allContributionsAuteurs: null, liaisonTitreFormeModelList: null, modelMapper: new StrongReferenceModelMapper());
             m_LocalContributionAuteurListViewModel.OnEdit += LocalContributionAuteurListViewModel_OnEdit;
             m_LocalContributionAuteurListViewModel.PropertyChanged += this.ContributionsAuteurs_PropertyChanged;
 
@@ -133,7 +135,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 .Select(ca => new LocalExistingAuteursItem(ca));
             this.ExistingAuteurList = existingAuteurs.ToList();
 
-            this.AuteurPickerViewModel = new ContributionAuteur_AuteurPickerViewModel(null, resultatRemplace: false);
+            this.AuteurPickerViewModel = new ContributionAuteur_AuteurPickerViewModel(null, isSingleSelection: false);
             this.AuteurPickerViewModel.List.PropertyChanged += AuteurPickerViewModel_PropertyChanged;
             this.AuteurPickerViewModel.List.OpenLink += OpenLinkCommand.PopupSynthese;
             this.AuteurPickerViewModel.IsMultiSelect = false;
@@ -146,7 +148,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 }
             }
 
-            this.CategorieAuteurList = Instance.Auteur.CategorieList.Where(idLibelle => idLibelle.Id != (byte)CategorieEnum.Auteur_Inconnu).ToList();
+            this.CategorieAuteurList = Instance.Auteur.CategorieList.Where(idLibelle => idLibelle.Id != (byte)Constants.Auteur.Categorie.IdInconnu).ToList();
 
             // An edited contribution without an authority link opens on the proposition tab. A new
             // contribution opens on existing authors when there are any, and the search tab is
@@ -309,15 +311,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     m_IdCategorieAuteur = value;
                     switch (value)
                     {
-                        case (byte)CategorieEnum.PersonnePhysique:
+                        case (byte)Constants.Auteur.Categorie.IdPersonnePhysique:
                             this.ActiveFormeViewModel = m_FormePersonnePhysiqueViewModel;
                             break;
 
-                        case (byte)CategorieEnum.CollectiviteTerritoriale:
+                        case (byte)Constants.Auteur.Categorie.IdCollectivite:
                             this.ActiveFormeViewModel = m_FormeCollectiviteViewModel;
                             break;
 
-                        case (byte)CategorieEnum.Congres:
+                        case (byte)Constants.Auteur.Categorie.IdCongres:
                             this.ActiveFormeViewModel = m_FormeCongresViewModel;
                             break;
 
@@ -382,7 +384,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             // The role and translation languages of the current Model carry over, so several
             // authors added in a row share them; with no current Model the role is Contributeur
             // and no languages are set.
-            result.IdCodeContribution = Model != null ? Model.IdCodeContribution : ConstantesContributionAcces.Contributeur;
+            result.IdCodeContribution = Model != null ? Model.IdCodeContribution : Constants.Auteur.CodeContribution.IdAuteur;
 
             var authorContribution = result;
             if (Model != null)
@@ -486,7 +488,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     {
                         var newContributionAuteurModel = GetNewModel(avecProposition: false);
                         newContributionAuteurModel.IdAuteur = auteur.EntiteReference.Id;
-                        newContributionAuteurModel.IsAuteurInconnu = (auteur.IdCategorie == (byte)CategorieEnum.Auteur_Inconnu);
+                        newContributionAuteurModel.IsAuteurInconnu = (auteur.IdCategorie == (byte)Constants.Auteur.Categorie.IdInconnu);
                         newContributionAuteurModel.IdPersonne = auteur.IdPersonne;
                         newContributionAuteurModel.IdCollectivite = auteur.IdCollectivite;
                         newContributionAuteurModel.IdCongres = auteur.IdCongres;
@@ -668,13 +670,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 switch (IdCategorieAuteur)
                 {
-                    case (byte)CategorieEnum.PersonnePhysique:
+                    case (byte)Constants.Auteur.Categorie.IdPersonnePhysique:
                         Model.FormePersonnePhysiqueViewModel = m_FormePersonnePhysiqueViewModel;
                         break;
-                    case (byte)CategorieEnum.CollectiviteTerritoriale:
+                    case (byte)Constants.Auteur.Categorie.IdCollectivite:
                         Model.FormeCollectiviteViewModel = m_FormeCollectiviteViewModel;
                         break;
-                    case (byte)CategorieEnum.Congres:
+                    case (byte)Constants.Auteur.Categorie.IdCongres:
                         Model.FormeCongresViewModel = m_FormeCongresViewModel;
                         break;
                     default:
@@ -724,27 +726,27 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             // hint both open on the person form.
             if (contributionAuteurModel2 == null)
             {
-                IdCategorieAuteur = (byte)CategorieEnum.PersonnePhysique;
+                IdCategorieAuteur = (byte)Constants.Auteur.Categorie.IdPersonnePhysique;
             }
             else if (contributionAuteurModel2.IdAuteur.HasValue)
             {
-                IdCategorieAuteur = (byte)CategorieEnum.PersonnePhysique;
+                IdCategorieAuteur = (byte)Constants.Auteur.Categorie.IdPersonnePhysique;
             }
             else if (contributionAuteurModel2.IdPersonne.HasValue || contributionAuteurModel2.FormePersonnePhysiqueViewModel != null)
             {
-                IdCategorieAuteur = (byte)CategorieEnum.PersonnePhysique;
+                IdCategorieAuteur = (byte)Constants.Auteur.Categorie.IdPersonnePhysique;
             }
             else if (contributionAuteurModel2.IdCollectivite.HasValue || contributionAuteurModel2.FormeCollectiviteViewModel != null)
             {
-                IdCategorieAuteur = (byte)CategorieEnum.CollectiviteTerritoriale;
+                IdCategorieAuteur = (byte)Constants.Auteur.Categorie.IdCollectivite;
             }
             else if (contributionAuteurModel2.IdCongres.HasValue || contributionAuteurModel2.FormeCongresViewModel != null)
             {
-                IdCategorieAuteur = (byte)CategorieEnum.Congres;
+                IdCategorieAuteur = (byte)Constants.Auteur.Categorie.IdCongres;
             }
             else
             {
-                IdCategorieAuteur = (byte)CategorieEnum.PersonnePhysique;
+                IdCategorieAuteur = (byte)Constants.Auteur.Categorie.IdPersonnePhysique;
             }
         }
 
@@ -893,7 +895,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 // present, linked to an authority record and not the unknown author.
                 if (this.ContributionAuteurModel2.IdAuteur.HasValue)
                 {
-                    OpenLinkCommand.PopupSynthese(new DataContracts.Data.EntiteReferenceLibelle((byte)Base.Auteur, this.ContributionAuteurModel2.IdAuteur.Value, string.Empty));
+                    OpenLinkCommand.PopupSynthese(new DataContracts.Data.EntiteReferenceLibelle((byte)Constants.Global.TypeEntite.IdAuteur, this.ContributionAuteurModel2.IdAuteur.Value, string.Empty));
                 }
             }
 

@@ -388,7 +388,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             return List.Select(ca => ca.Content)
                 .Union(m_AllContributionsAuteurs)
                 .Where(ca => !ca.IsAuteurInconnu)
-                .Distinct(HasSameAuteurContributeurComparer.Instance).ToList();
+                .Distinct<ContributionAuteurModel2>(HasSameAuteurContributeurComparer.Instance).ToList();
         }
 
         public string Error
@@ -469,7 +469,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
             private void ViewSyntheseAuteur()
             {
-                OpenLinkCommand.PopupSynthese(new EntiteReferenceLibelle((byte)ObjetReference2Code.Auteur, Content.IdAuteur.Value, ""));
+                OpenLinkCommand.PopupSynthese(new EntiteReferenceLibelle((byte)Constants.Global.TypeEntite.IdAuteur, Content.IdAuteur.Value, ""));
             }
 
             private bool CanViewSyntheseAuteur()

@@ -31,8 +31,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
             // IMAGE
             var vmCouvertures = new EnregistrementImageViewModel(idEnregistrement, TypeBlob.Couverture) { Title = "Couvertures" };
-            var vmCopiesNumerisées = new EnregistrementImageViewModel(idEnregistrement, TypeBlob.CopieNumeriseeArgumentaire) { Title = "Copies num. argumentaires" };
-            var vmCopiesNumeriseesTablesDesMatières = new EnregistrementImageViewModel(idEnregistrement, TypeBlob.CopieNumeriseeTableMatiere) { Title = "Copies num. tables des matières" };
+            var vmCopiesNumerisées = new EnregistrementImageViewModel(idEnregistrement, TypeBlob.CopieNumériqueArgumentaire) { Title = "Copies num. argumentaires" };
+            var vmCopiesNumeriseesTablesDesMatières = new EnregistrementImageViewModel(idEnregistrement, TypeBlob.CopieNumériqueTableDesMatières) { Title = "Copies num. tables des matières" };
 
             // Tabs appear in insertion order, so covers come first even though the blurb and
             // contents view models are built before them.
@@ -174,7 +174,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
             // Table-of-contents category entries can never be linked from here, even with the
             // write permission.
-            if (blobEntryViewModel.Model.CategorieBlob == CategorieBlob.TableMatiere)
+            if (blobEntryViewModel.Model.CategorieBlob == CategorieBlob.TableDesMatièresSignalétique)
             {
                 return false;
             }

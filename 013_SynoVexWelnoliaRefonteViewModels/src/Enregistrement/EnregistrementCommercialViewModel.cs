@@ -1557,7 +1557,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 {
                     if (!IsbnEanUtils.IsValidIsbn10(item.Value, false, false))
                     {
-                        UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Error, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Ok, "Clé de contrôle incorrecte – La clé va être recalculée. Merci de vérifier votre saisie", "Clé de contrôle incorrecte");
+                        UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Error, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK, "Clé de contrôle incorrecte – La clé va être recalculée. Merci de vérifier votre saisie", "Clé de contrôle incorrecte");
                         // Assumes a non-empty value. An empty string would fail Substring.
                         item.Value = item.Value.Substring(0, item.Value.Length - 1) + IsbnEanUtils.GetIsbn10CheckDigit(item.Value);
                         return false;
@@ -1755,7 +1755,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 {
                     if (!IsbnEanUtils.IsValidIsbn13(item.Value, false, false))
                     {
-                        UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Error, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Ok, "Clé de contrôle incorrecte – La clé va être recalculée. Merci de vérifier votre saisie", "Clé de contrôle incorrecte");
+                        UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Error, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK, "Clé de contrôle incorrecte – La clé va être recalculée. Merci de vérifier votre saisie", "Clé de contrôle incorrecte");
                         item.Value = item.Value.Substring(0, item.Value.Length - 1) + IsbnEanUtils.GetIsbn13CheckDigit(item.Value);
                         return false;
                     }
@@ -2096,7 +2096,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
                 if (!IsbnEanUtils.IsValidEan(item.Value, false))
                 {
-                    UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Error, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Ok, "Clé de contrôle incorrecte – La clé va être recalculée. Merci de vérifier votre saisie", "Clé de contrôle incorrecte");
+                    UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Error, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK, "Clé de contrôle incorrecte – La clé va être recalculée. Merci de vérifier votre saisie", "Clé de contrôle incorrecte");
                     item.Value = item.Value.Substring(0, item.Value.Length - 1) + IsbnEanUtils.GetEanCheckDigit(item.Value);
                     return ValidateEanResult.CheckDigitRecalculated;
                 }
@@ -2126,12 +2126,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     if (concatenatedColumnErrors != null)
                     {
                         UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Information,
-                            SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Ok,
+                            SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK,
                             "Il y a des mouvements articles Dilicom en attente pour l'EAN " + item.Value + ", mais l'enregistrement du bloc n'est pas possible pour l'instant:\n" + concatenatedColumnErrors, "Mouvements articles Dilicom en attente");
                         return ValidateEanResult.EnregistrerForDilicomNotPossible;
                     }
 
-                    UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Warning, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Ok, "Il y a des mouvements articles Dilicom en attente pour l'EAN " + item.Value + ". Ils vont être implémentés automatiquement. Merci de les contrôler (Prix, dispo, date, distributeur).", "Mouvements articles Dilicom en attente");
+                    UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Warning, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK, "Il y a des mouvements articles Dilicom en attente pour l'EAN " + item.Value + ". Ils vont être implémentés automatiquement. Merci de les contrôler (Prix, dispo, date, distributeur).", "Mouvements articles Dilicom en attente");
                 }
 
                 #endregion
@@ -2156,7 +2156,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 // assumed not null here.
                 if (segmentData.Count == 0)
                 {
-                    UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Error, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Ok, "Segment éditeur inconnu en base", "\u00A0Segment éditeur inconnu en base");
+                    UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Error, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK, "Segment éditeur inconnu en base", "\u00A0Segment éditeur inconnu en base");
                 }
                 else
                 {
@@ -2641,7 +2641,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     {
                         if (i != item && entiteReferenceLibelle.EntiteReference == i.Content.EntiteReference)
                         {
-                            UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Information, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Ok, "La marque existe déja dans votre liste et ne sera pas modifiée");
+                            UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Information, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK, "La marque existe déja dans votre liste et ne sera pas modifiée", null);
                             return;
                         }
                     }
@@ -2675,7 +2675,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 {
                     if (messageWhenDuplicate)
                     {
-                        UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Information, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Ok, "La marque existe déja dans votre liste et ne sera pas ajoutée");
+                        UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Information, SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK, "La marque existe déja dans votre liste et ne sera pas ajoutée", null);
                     }
                     return;
                 }
@@ -3960,7 +3960,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 m_Distributeur = new DistributeurLinkViewModel(Content.Distributeur);
                 // Zero prices are allowed only while the availability is Promotion. This is kept
                 // in step by the IdDisponibilite setter.
-                m_Prix.PrixZeroPossible = IdDisponibilite == Disponibilite.Promotion.GetId();
+                m_Prix.PrixZeroPossible = IdDisponibilite == Disponibilite.AParaitre.GetId();
                 m_Distributeur.PropertyChanged += Distributeur_PropertyChanged;
                 m_Prix.PropertyChanged += Prix_PropertyChanged;
                 IsCodeDistributeurFocused = true;
@@ -4010,7 +4010,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     if (value != Content.IdDisponibilite)
                     {
                         Content.IdDisponibilite = value;
-                        m_Prix.PrixZeroPossible = IdDisponibilite == Disponibilite.Promotion.GetId();
+                        m_Prix.PrixZeroPossible = IdDisponibilite == Disponibilite.AParaitre.GetId();
                         OnPropertyChanged("IdDisponibilite");
                         OnPropertyChanged("DisponibiliteLibelle");
                         OnPropertyChanged("Details");
@@ -4092,8 +4092,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 {
                     // Availabilities other than Promotion and NonCommercialise need a price of
                     // type 2, 4 or 9.
-                    if (IdDisponibilite != Disponibilite.Promotion.GetId() &&
-                        IdDisponibilite != Disponibilite.NonCommercialise.GetId() &&
+                    if (IdDisponibilite != Disponibilite.AParaitre.GetId() &&
+                        IdDisponibilite != Disponibilite.Arret.GetId() &&
                         Details.List.Where(l => l.IdTypePrix == 2 || l.IdTypePrix == 4 || l.IdTypePrix == 9).Count() == 0)
                         return "Prix obligatoire sur disponible";
                     else
@@ -4432,18 +4432,18 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 if (prevIdDisponibilite == 0)
                 {
                     if (DateParution.Value >= plus15)
-                        return Disponibilite.Promotion.GetId();
+                        return Disponibilite.AParaitre.GetId();
                     else
-                        return Disponibilite.Commandable.GetId();
+                        return Disponibilite.Disponible.GetId();
                 }
 
-                if (prevIdDisponibilite == Disponibilite.Promotion.GetId())
+                if (prevIdDisponibilite == Disponibilite.AParaitre.GetId())
                 {
                     if (DateParution.Value <= plus15)
-                        return Disponibilite.Commandable.GetId();
+                        return Disponibilite.Disponible.GetId();
                 }
                 else if (DateParution.Value > plus15)
-                    return Disponibilite.Promotion.GetId();
+                    return Disponibilite.AParaitre.GetId();
 
                 return prevIdDisponibilite;
             }
@@ -4821,7 +4821,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     if (m_EnregistrementSerieData.NumerosParties == null)
                         m_EnregistrementSerieData.NumerosParties = new List<string>();
                     else
-                        m_EnregistrementSerieData.NumerosParties = m_EnregistrementSerieData.NumerosParties.EnsureList();
+                        m_EnregistrementSerieData.NumerosParties = CollectionUtils.EnsureList(m_EnregistrementSerieData.NumerosParties);
 
                     do
                     {
@@ -5079,8 +5079,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                         if (i != item && enregistrementSerieData.Serie.IdSerie == i.Model.Serie.IdSerie)
                         {
                             UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Information,
-                                                     SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Ok,
-                                                     "La série existe déja dans votre liste et ne sera pas modifiée");
+                                                     SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK,
+                                                     "La série existe déja dans votre liste et ne sera pas modifiée", null);
                             return;
                         }
                     }
@@ -5114,8 +5114,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                             if (i.Model.Serie.IdSerie == enregistrementSerieData.Serie.IdSerie)
                             {
                                 UIVisualizerService.Show(SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Information,
-                                                         SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Ok,
-                                                         "La série existe déja dans votre liste et ne sera pas ajoutée");
+                                                         SynoVex.Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK,
+                                                         "La série existe déja dans votre liste et ne sera pas ajoutée", null);
                                 return;
                             }
                         }

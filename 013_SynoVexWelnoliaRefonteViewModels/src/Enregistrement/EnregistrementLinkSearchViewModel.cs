@@ -144,7 +144,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     {
                         // E.g. three checked records give "3 enregistrements"; exactly one gives
                         // the singular wording.
-                        long count = m_EnregistrementList.CheckedIds.GetCount();
+                        long count = m_EnregistrementList.CheckedIds.GetCount(true);
                         if (count == 1)
                             retVal = "1 enregistrement";
                         else
@@ -269,14 +269,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 if (e.Error != null)
                 {
-                    UIVisualizerService.Show(Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Error, Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Ok, e.Error.Message, "Erreur de recherche");
+                    UIVisualizerService.Show(Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Error, Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK, e.Error.Message, "Erreur de recherche");
                 }
                 else
                 {
-                    UIVisualizerService.Show(Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Information, Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Ok, "Recherche annulée", null);
+                    UIVisualizerService.Show(Utility.ViewModels.ServiceInterfaces.MessageBoxKind.Information, Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK, "Recherche annulée", null);
                 }
                 // Clears the results so a failed or cancelled search does not leave stale rows.
-                m_EnregistrementList.Refresh(null);
+                m_EnregistrementList.Refresh(null, null);
             }
             else
             {

@@ -84,7 +84,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                                                                                       { 
                                                                                           new SortParam<EnregistrementOrderBy>
                                                                                               {
-                                                                                                  Sort = EnregistrementOrderBy.Titre,
+                                                                                                  Sort = EnregistrementOrderBy.OeuvreTitre,
                                                                                                   Descending = false
                                                                                               }
                                                                                       };

@@ -63,7 +63,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             _Trace.BeginTrace();
             VentilatedResultList<EnregistrementListData, EnregistrementVentilator> result;
             using (var serviceHolder = ServiceFactory.CreateService<IEnregistrementService>())
-                result = serviceHolder.Proxy.SearchAndVentilate(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.Default);
+                result = serviceHolder.Proxy.SearchAndVentilate(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.Count);
 
             _Trace.EndTrace();
             return result;

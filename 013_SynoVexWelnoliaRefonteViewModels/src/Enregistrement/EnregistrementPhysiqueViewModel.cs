@@ -57,7 +57,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             // Changes inside the linked description are passed on under the
             // "DescriptionPhysiqueEditableLinkVM" name, so bindings on that view model refresh.
             m_DescrPhysiqueEditableLinkVM.PropertyChanged += DescriptionPhysiqueEditableLinkVM_PropertyChanged;
-            OpenFichesDialogueVM = new OpenFichesDialogueViewModel(m_IdEnregistrement, (short)ShowPopupOptions.DescriptionPhysique);
+            OpenFichesDialogueVM = new OpenFichesDialogueViewModel(m_IdEnregistrement, Constants.Systeme.TypeControleAction.FdCSupport);
             m_Contexte = contexte;
             // Reload runs last because ReloadImplementation reads m_DescrPhysiqueEditableLinkVM,
             // OpenFichesDialogueVM and m_Contexte, which must all be set by then.
@@ -263,7 +263,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 // nothing is saved. The update runs only when the message is empty.
                 if (!string.IsNullOrEmpty(alertMessageBox) &&
                     UIVisualizerService.Show(MessageBoxKind.Warning,
-                        MessageBoxReply.Okcancel, alertMessageBox, "Revue") ==
+                        MessageBoxReply.OKCancel, alertMessageBox, "Revue") ==
                     MessageBoxReply.Cancel)
                 {
                     alertMessageBox = string.Empty;
@@ -286,14 +286,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             }
             catch (EnregistrementContenuLoopException)
             {
-                UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Close,"La présence d'une boucle d'enregistrements contenus a été détectée - veuillez sélectionner un enregistrement différent", "La présence d'une boucle d'enregistrements contenus a été détectée");
+                UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK,"La présence d'une boucle d'enregistrements contenus a été détectée - veuillez sélectionner un enregistrement différent", "La présence d'une boucle d'enregistrements contenus a été détectée");
             }
 
          
 
             if (displayAlertTVACognitif)
             {
-                UIVisualizerService.Show(MessageBoxKind.Info, MessageBoxReply.Close, "Vous choisissez une catégorie dont le taux de TVA par défaut est différent de celui que vous avez renseigné dans les informations commerciales. Merci de modifier le taux de TVA après la validation de ce bloc", "TVA par défaut");
+                UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Vous choisissez une catégorie dont le taux de TVA par défaut est différent de celui que vous avez renseigné dans les informations commerciales. Merci de modifier le taux de TVA après la validation de ce bloc", "TVA par défaut");
             }
             return null;
         }

@@ -87,15 +87,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         {
             // Accessible only when no inaccessibility reason is set at all; any combined flag
             // makes this false.
-            get { return Data.RaisonInaccessibilité == RaisonInaccessibilité.Accessible; }
+            get { return Data.RaisonInaccessibilité == RaisonInaccessibilité.None; }
         }
 
         public bool AccessibilitéEmpêchée
         {
             // Flag test: true whenever the AccessibilitéEmpêchée bit is present, whatever other
             // reasons are combined with it.
-            get { return (Data.RaisonInaccessibilité & RaisonInaccessibilité.AccessibilitéEmpêchée) 
-                == RaisonInaccessibilité.AccessibilitéEmpêchée; }
+            get { return (Data.RaisonInaccessibilité & RaisonInaccessibilité.Empêchée) 
+                == RaisonInaccessibilité.Empêchée; }
         }
         #endregion
 

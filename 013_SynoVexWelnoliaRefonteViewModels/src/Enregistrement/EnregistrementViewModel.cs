@@ -18,6 +18,7 @@ using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 using SynoVex.Utility.WCF;
 using SynoVex.Welnolia.Refonte.ClientLayer;
+using InstanceData = SynoVex.Welnolia.Refonte.ClientLayer.InstanceData;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.Security;
@@ -261,7 +262,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         {
           if (Data.HasONIX)
           {
-            m_ONIX = new ONIXViewModel(new EntiteReference(ConstantCodes.TypeEntite.TypeEntiteId.Isu, Data.IdEnregistrement));
+            m_ONIX = new ONIXViewModel(new EntiteReference(Constants.Global.TypeEntite.IdIsu, Data.IdEnregistrement));
           }
           else
           {
@@ -278,7 +279,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         {
             if (m_Feuilletage == null && !m_IsDeleted)
             {
-                m_Feuilletage = new FeuilletageViewModel(new EntiteReference(ConstantCodes.TypeEntite.TypeEntiteId.Isu, Data.IdEnregistrement), Data.HasFeuilletage);
+                m_Feuilletage = new FeuilletageViewModel(new EntiteReference(Constants.Global.TypeEntite.IdIsu, Data.IdEnregistrement), Data.HasFeuilletage);
             }
             return m_Feuilletage;
         }
@@ -298,7 +299,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
       {
           if (m_XMLExport == null && !m_IsDeleted)
           {
-              m_XMLExport = new XMLExportViewModel(new EntiteReference(ConstantCodes.TypeEntite.TypeEntiteId.Isu, Data.IdEnregistrement));
+              m_XMLExport = new XMLExportViewModel(new EntiteReference(Constants.Global.TypeEntite.IdIsu, Data.IdEnregistrement));
           }
           return m_XMLExport;
       }
@@ -579,7 +580,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
       // The suffix is added only when the record was reached through a Lot that is a different
       // entity than the record itself.
-      if (m_Data.EntiteReference.IdTypeEntite == ConstantCodes.TypeEntite.TypeEntiteId.Lot &&
+      if (m_Data.EntiteReference.IdTypeEntite == Constants.Global.TypeEntite.IdLot &&
           m_Data.EntiteReference.Id != m_Data.IdEnregistrement)
       {
         IsuNoCalipseSuffix = " - " + Constants.Lot.Isu.NoCalipse(m_Data.EntiteReference.Id);
@@ -731,7 +732,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         if (IsuData != null)
         {
           return SynoVex.Utility.StringUtils.IdsToString(
-            from id in IsuData.IdLotList orderby id descending select id, id => id.ToString(), maxLength: int.MaxValue);
+            from id in IsuData.IdLotList orderby id descending select id, id => id.ToString(), max: int.MaxValue);
         }
         return "";
       }
@@ -775,17 +776,17 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
     public bool IconDisponibiliteBleuVisible
     {
-      get { return !IsDeleted && (Data.IdDisponibilite == Constants.Enregistrement.Disponibilite.Bientot.GetId()); }
+      get { return !IsDeleted && (Data.IdDisponibilite == Constants.Enregistrement.Disponibilite.AParaitre.GetId()); }
     }
 
     public bool IconDisponibiliteOrangeVisible
     {
-      get { return !IsDeleted && ((Data.IdDisponibilite == Constants.Enregistrement.Disponibilite.AlerteADistribution.GetId()) || (Data.IdDisponibilite == Constants.Enregistrement.Disponibilite.EnCours.GetId())); }
+      get { return !IsDeleted && ((Data.IdDisponibilite == Constants.Enregistrement.Disponibilite.Reimpression.GetId()) || (Data.IdDisponibilite == Constants.Enregistrement.Disponibilite.Manque.GetId())); }
     }
 
     public bool IconDisponibiliteRougeVisible
     {
-      get { return !IsDeleted && ((Data.IdDisponibilite == Constants.Enregistrement.Disponibilite.H.GetId()) || (Data.IdDisponibilite == Constants.Enregistrement.Disponibilite.Illicite.GetId()) || (Data.IdDisponibilite == Constants.Enregistrement.Disponibilite.Indisponible.GetId()) || (Data.IdDisponibilite == Constants.Enregistrement.Disponibilite.Sortie.GetId())); }
+      get { return !IsDeleted && ((Data.IdDisponibilite == Constants.Enregistrement.Disponibilite.Epuise.GetId()) || (Data.IdDisponibilite == Constants.Enregistrement.Disponibilite.Arret.GetId()) || (Data.IdDisponibilite == Constants.Enregistrement.Disponibilite.NeSeraPlusDistribue.GetId()) || (Data.IdDisponibilite == Constants.Enregistrement.Disponibilite.AReparaitre.GetId())); }
     }
 
     public string TooltipDisponibilite
@@ -900,7 +901,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
     public bool IconFluxAutoVisible
     {
-      get { return !IsDeleted && (Data.IdSource == Constants.Global.Source.ECP_flux.GetId()); }
+      get { return !IsDeleted && (Data.IdSource == Constants.Global.Source.FluxAuto.GetId()); }
     }
     #endregion // Accessors for views
 

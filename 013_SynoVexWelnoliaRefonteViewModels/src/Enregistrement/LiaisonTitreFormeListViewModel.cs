@@ -223,7 +223,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                             ltf.DateDebut = "";
                             ltf.DateFin = "";
                         break;
-                    case TitreFormeCategorie.Traité:
+                    case TitreFormeCategorie.Traite:
                                 // A treaty without an existing title gets empty city and date,
                                 // which lets the date editor bind to a value.
                                 if (titreFormePickerDialogViewModel.SelectedTitreFormeNode != null)
@@ -238,7 +238,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                                 ltf.Date = "";
                             }
                             break;
-                        case TitreFormeCategorie.Mélanges:
+                        case TitreFormeCategorie.Melanges:
                             if (titreFormePickerDialogViewModel.SelectedTitreFormeNode != null)
                                 {
                                 ltf.IdTitreForme = titreFormePickerDialogViewModel.SelectedTitreFormeNode.IdTitreForme;
@@ -376,7 +376,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         /// </summary>
         private IEnumerable<FormePersonnePhysiqueViewModel> GetExistingFormePersonnePhysiqueViewModelList()
         {
-            return this.List.Where(ivm => ivm.Content.Categorie == TitreFormeCategorie.Mélanges && ivm.Content.FormePersonnePhysiqueViewModel != null)
+            return this.List.Where(ivm => ivm.Content.Categorie == TitreFormeCategorie.Melanges && ivm.Content.FormePersonnePhysiqueViewModel != null)
                 .Select(ivm => ivm.Content.FormePersonnePhysiqueViewModel);
         }
 
@@ -505,7 +505,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     liaisonTitreFormeModel2.TitreExposition = liaisonTitreFormeModel2.TitreDetailsModel.GetData().TitreNorme();
                 }
 
-                this.Date = new ObvoLioDateViewModel(liaisonTitreFormeModel2.Date, messageY: null);
+                this.Date = new ObvoLioDateViewModel(liaisonTitreFormeModel2.Date, obvolioDate: null);
                 // The date is pushed back to the model only when it is editable, that is, for a
                 // treaty not linked to an existing title.
                 if (this.CanEditDate)
@@ -517,13 +517,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 // null leaves the property null, so bindings must allow for that.
                 if (liaisonTitreFormeModel2.DateDebut != null)
                 {
-                    this.DateDebut = new ObvoLioDateViewModel(liaisonTitreFormeModel2.DateDebut, messageY: null);
+                    this.DateDebut = new ObvoLioDateViewModel(liaisonTitreFormeModel2.DateDebut, obvolioDate: null);
                     this.DateDebut.PropertyChanged += DateDebut_PropertyChanged;
                 }
 
                 if (liaisonTitreFormeModel2.DateFin != null)
                 {
-                    this.DateFin = new ObvoLioDateViewModel(liaisonTitreFormeModel2.DateFin, messageY: null);
+                    this.DateFin = new ObvoLioDateViewModel(liaisonTitreFormeModel2.DateFin, obvolioDate: null);
                     this.DateFin.PropertyChanged += DateFin_PropertyChanged;
                 }
 
@@ -621,7 +621,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 get
                 {
-                    return this.Content.Categorie == TitreFormeCategorie.Traité;
+                    return this.Content.Categorie == TitreFormeCategorie.Traite;
                 }
             }
 
@@ -629,7 +629,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 get
                 {
-                    return this.Content.Categorie == TitreFormeCategorie.Mélanges;
+                    return this.Content.Categorie == TitreFormeCategorie.Melanges;
                 }
             }
 

@@ -206,7 +206,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
             // Organising bodies are sent only for the organisation category; for any other
             // category the list is nulled even if rows still exist in the UI.
-            if (Categorie != TitreForme.Categorie.Collectivité)
+            if (Categorie != Constants.TitreForme.Categorie.Exposition)
             {
                 m_LiaisonTitreForme.CollectiviteOrganisatriceList = null;
             }

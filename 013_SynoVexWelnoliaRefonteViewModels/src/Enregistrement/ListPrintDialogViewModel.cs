@@ -49,7 +49,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             m_Count = count;
             m_BackgroundProcess = new BackgroundProcessViewModel()
                              {WorkerSupportsCancellation = true, Progress = BackgroundWorker_ProgressChanged};
-            PrintFormat = PrintFormat.Synthèse;
+            PrintFormat = PrintFormat.Synthese;
         }
 
         public PrintFormat PrintFormat
@@ -136,7 +136,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
             switch (PrintFormat)
             {
-                case PrintFormat.Synthèse:
+                case PrintFormat.Synthese:
                     PrintSynthèse();
                     break;
                 case PrintFormat.ISBD:

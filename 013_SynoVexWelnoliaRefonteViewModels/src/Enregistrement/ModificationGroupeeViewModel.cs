@@ -121,7 +121,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         /// </summary>
         private static bool NeedsParameter(Operation operation)
         {
-            return operation != Operation.Rien && operation != Operation.Supprimer ;
+            return operation != Operation.None && operation != Operation.Delete ;
         }
 
         public byte IdDisponibilite
@@ -259,10 +259,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     // its enabled state, so only that one is notified.
                     switch(IdTypeAccessibiliteChange)
                     {
-                        case (byte)TypeAccessibilite.Embargo :
+                        case (byte)Constants.Enregistrement.TypeAccessibiliteChange.Embargo :
                             OnPropertiesChanged("IsDateEmbargoEnabled");
                             break;
-                        case (byte)TypeAccessibilite.DateLeveeEmbargoDiffusion :
+                        case (byte)Constants.Enregistrement.TypeAccessibiliteChange.DateLeveeEmbargoDiffusion :
                             OnPropertiesChanged("IsDateLeveeEmbargoDiffusionEnabled");
                             break;
                     }
@@ -285,7 +285,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             }
         }
 
-        public bool IsDateEmbargoEnabled { get { return NeedsParameter(AccessChange) && IdTypeAccessibiliteChange == (byte)TypeAccessibilite.Embargo ; } }
+        public bool IsDateEmbargoEnabled { get { return NeedsParameter(AccessChange) && IdTypeAccessibiliteChange == (byte)Constants.Enregistrement.TypeAccessibiliteChange.Embargo ; } }
 
         public DateTime? DateLeveeEmbargoDiffusion
         {
@@ -300,7 +300,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             }
         }
 
-        public bool IsDateLeveeEmbargoDiffusionEnabled { get { return NeedsParameter(AccessChange) && IdTypeAccessibiliteChange == (byte)TypeAccessibilite.DateLeveeEmbargoDiffusion ; } }
+        public bool IsDateLeveeEmbargoDiffusionEnabled { get { return NeedsParameter(AccessChange) && IdTypeAccessibiliteChange == (byte)Constants.Enregistrement.TypeAccessibiliteChange.DateLeveeEmbargoDiffusion ; } }
 
         public Operation EmbargoResumeChange
         {
@@ -364,27 +364,27 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             m_IdEnregistrement2Data = new Dictionary<int, EnregistrementListData>();
 
             m_TypeModificationMsg1 = "" ;
-            if (PrixTTCChange != Operation.Rien)
+            if (PrixTTCChange != Operation.None)
             {
                 m_TypeModificationMsg1 += "du prix," ;
             }
-            if (DistributeurChange != Operation.Rien)
+            if (DistributeurChange != Operation.None)
             {
                 m_TypeModificationMsg1 += "du distributeur," ;
             }
-            if (DispoChange != Operation.Rien)
+            if (DispoChange != Operation.None)
             {
                 m_TypeModificationMsg1 += "de la disponibilité," ;
             }
-            if (DateParutChange != Operation.Rien)
+            if (DateParutChange != Operation.None)
             {
                 m_TypeModificationMsg1 += "de la date de parution," ;
             }
-            if (AccessChange != Operation.Rien)
+            if (AccessChange != Operation.None)
             {
                 m_TypeModificationMsg1 += "de l'accessibilité," ;
             }
-            if (EmbargoResumeChange != Operation.Rien)
+            if (EmbargoResumeChange != Operation.None)
             {
                 m_TypeModificationMsg1 += "de l'embargo résumé," ;
             }
@@ -393,27 +393,27 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             // Same order of fields as m_TypeModificationMsg1, in the article form that {1} of the
             // messages uses.
             m_TypeModificationMsg2 = "" ;
-            if (PrixTTCChange != Operation.Rien)
+            if (PrixTTCChange != Operation.None)
             {
                 m_TypeModificationMsg2 += "le prix," ;
             }
-            if (DistributeurChange != Operation.Rien)
+            if (DistributeurChange != Operation.None)
             {
                 m_TypeModificationMsg2 += "le distributeur," ;
             }
-            if (DispoChange != Operation.Rien)
+            if (DispoChange != Operation.None)
             {
                 m_TypeModificationMsg2 += "la disponibilité," ;
             }
-            if (DateParutChange != Operation.Rien)
+            if (DateParutChange != Operation.None)
             {
                 m_TypeModificationMsg2 += "la date de parution," ;
             }
-            if (AccessChange != Operation.Rien)
+            if (AccessChange != Operation.None)
             {
                 m_TypeModificationMsg2 += "l'accessibilité," ;
             }
-            if (EmbargoResumeChange != Operation.Rien)
+            if (EmbargoResumeChange != Operation.None)
             {
                 m_TypeModificationMsg2 += "l'embargo résumé," ;
             }
@@ -475,37 +475,37 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     string BaseMessage = "";
                     switch (current.Cause)
                     {
-                        case ModificationGroupeeRejet.CauseRejet.MultiDistributeurs:
+                        case ModificationGroupeeRejet.CauseRejet.MultiDistributeur:
                             BaseMessage = @"La mise à jour {0} est impossible pour un enregistrement comportant multiple distributeurs. Pour l'enregistrement {2}, EAN {3}, votre demande ne sera pas prise en compte." ;
                             break;
-                        case ModificationGroupeeRejet.CauseRejet.MultiEANsSansMarche :
+                        case ModificationGroupeeRejet.CauseRejet.MultiEANSansMarché :
                             BaseMessage = @"La mise à jour {0} est impossible pour un enregistrement comportant multiple EAN sans marché. Pour l'enregistrement {2}, EAN {3}, votre demande ne sera pas prise en compte." ;
                             break;
-                        case ModificationGroupeeRejet.CauseRejet.MultiMarches:
+                        case ModificationGroupeeRejet.CauseRejet.MultiMarchéFrançais:
                             BaseMessage = @"La mise à jour {0} est impossible pour un enregistrement comportant multiple marchés français. Pour l'enregistrement {2}, EAN {3}, votre demande ne sera pas prise en compte." ;
                             break;
                         case ModificationGroupeeRejet.CauseRejet.MultiPrix:
                             BaseMessage = @"La mise à jour {0} est impossible pour un enregistrement comportant multiple prix. Pour l'enregistrement {2}, EAN {3}, votre demande ne sera pas prise en compte." ;
                             break;
-                        case ModificationGroupeeRejet.CauseRejet.MultiTVAs:
+                        case ModificationGroupeeRejet.CauseRejet.MultiTVA:
                             BaseMessage = @"La mise à jour {0} est impossible pour un enregistrement comportant multiple tva. Pour l'enregistrement {2}, EAN {3}, votre demande ne sera pas prise en compte." ;
                             break;
-                        case ModificationGroupeeRejet.CauseRejet.PrixUniquePasVenteParExemple:
+                        case ModificationGroupeeRejet.CauseRejet.UniquePrixNonVente:
                             BaseMessage = @"La mise à jour {0} est impossible pour un enregistrement comportant un prix unique différent de 'Prix de vente'. Pour l'enregistrement {2}, EAN {3}, votre demande ne sera pas prise en compte." ;
                             break;
-                        case ModificationGroupeeRejet.CauseRejet.DoitCreerLePrixAvant:
+                        case ModificationGroupeeRejet.CauseRejet.PasDePrix:
                             BaseMessage = @"La mise à jour {0} est impossible pour un enregistrement dont le prix n'est pas renseigné. Pour modifier {1} de l’enregistrement {2}, EAN {3}, merci d’en saisir d’abord le prix." ;
                             break ;
-                        case ModificationGroupeeRejet.CauseRejet.ControleLivresEnMainAParaitre:
+                        case ModificationGroupeeRejet.CauseRejet.APSurLivreEnMain:
                             BaseMessage = @"La mise à jour {0} avec la disponibilité ""A paraître"" est impossible pour un ouvrage contrôlé livres en main. Pour l'enregistrement {2}, EAN {3}, votre demande ne sera pas prise en compte.";
                             break ;
-                        case ModificationGroupeeRejet.CauseRejet.LDSDefini:
+                        case ModificationGroupeeRejet.CauseRejet.APSurLDS:
                             BaseMessage = @"La mise à jour {0} avec la disponibilité ""A paraître"" est impossible pour un enregistrement dont le numéro LDS est renseigné. Pour modifier {1} de l’enregistrement {2}, EAN {3}, merci de supprimer d'abord le numéro LDS et de prévenir le CCRE s'il s'agit du LDS en cours.";
                             break ;
-                        case ModificationGroupeeRejet.CauseRejet.EmbargoResume_DateParut21Jours:
+                        case ModificationGroupeeRejet.CauseRejet.EmbargoResumeImpossible:
                             BaseMessage = @"La mise à jour {0} avec un embargo résumé est impossible pour un enregistrement dont la date de parution < 21 jours. Pour l'enregistrement {2}, EAN {3}, votre demande ne sera pas prise en compte." ;
                             break ;
-                        case ModificationGroupeeRejet.CauseRejet.SourceFluxAuto:
+                        case ModificationGroupeeRejet.CauseRejet.FluxAuto:
                             BaseMessage = @"La mise à jour {0} est impossible pour un enregistrement dont la source est ""FluxAuto"". Pour l'enregistrement {2}, EAN {3}, votre demande ne sera pas prise en compte." ;
                             break ;
 
@@ -541,9 +541,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 // With every operation at Rien, nothing would be sent, so the dialog is refused as
                 // a whole.
-                if (DispoChange == Operation.Rien && DateParutChange == Operation.Rien &&
-                    PrixTTCChange == Operation.Rien && DistributeurChange == Operation.Rien &&
-                    AccessChange == Operation.Rien && EmbargoResumeChange == Operation.Rien)
+                if (DispoChange == Operation.None && DateParutChange == Operation.None &&
+                    PrixTTCChange == Operation.None && DistributeurChange == Operation.None &&
+                    AccessChange == Operation.None && EmbargoResumeChange == Operation.None)
                 {
                     return "Au moins un paramètre doit être changé/ajouté/supprimé";
                 }

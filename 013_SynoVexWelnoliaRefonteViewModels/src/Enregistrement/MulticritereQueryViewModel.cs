@@ -309,11 +309,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 Public = new PublicPickerBoxViewModel(query.Public);
                 // These three pickers are built from generic parts: a dialog opener plus a
                 // summarizer that turns the picked ids into display text.
-                Lexique = new PickerBoxViewModel<int>(query: query.Lexique, openPicker: OpenLexiquePicker, summaryMaker: SummarizePickedLexique);
-                DeweyLH = new PickerBoxViewModel<short>(query: query.DeweyLH,
-                    openPicker: OpenDeweyLHPicker, summaryMaker: SummarizePickedDeweyLH);
-                Matiere = new PickerBoxViewModel<int>(query: query.Matiere,
-                    openPicker: OpenMatierePicker, summaryMaker: SummarizePickedMatiere);
+                Lexique = new PickerBoxViewModel<int>(parameter: query.Lexique, openPicker: OpenLexiquePicker, summarize: SummarizePickedLexique);
+                DeweyLH = new PickerBoxViewModel<short>(parameter: query.DeweyLH,
+                    openPicker: OpenDeweyLHPicker, summarize: SummarizePickedDeweyLH);
+                Matiere = new PickerBoxViewModel<int>(parameter: query.Matiere,
+                    openPicker: OpenMatierePicker, summarize: SummarizePickedMatiere);
                 ClilCalculé = new ClilCalculéePickerBoxViewModel(query.ClilCalculé);
                 ClilFel = new ClilFELPickerBoxViewModel(query.ClilFel);
                 Thema = new ThemaPickerBoxViewModel(query.Thema);
@@ -518,10 +518,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 }
                 else
                 {
-                    SL.Add(new IdLibelle<Source>(Source.LH, Source.LH.ToString()));
+                    SL.Add(new IdLibelle<Source>(Source.Welnolia, Source.Welnolia.ToString()));
                 }
                 // LH is ticked by default whatever the user's role.
-                PossibleSource.Add(Source.LH);
+                PossibleSource.Add(Source.Welnolia);
                 // The source filter exists only when the query carries a source collection.
                 if (query.SourceCollection != null)
                 {
@@ -542,10 +542,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 }
                 else
                 {
-                    FF.Add(new IdLibelle<Fournisseur>(Fournisseur.LH, Fournisseur.LH.ToString()));
+                    FF.Add(new IdLibelle<Fournisseur>(Fournisseur.Welnolia, Fournisseur.Welnolia.ToString()));
                 }
                 // LH is ticked by default here as well.
-                PossibleFournisseur.Add(Fournisseur.LH);
+                PossibleFournisseur.Add(Fournisseur.Welnolia);
                 if (query.FournisseurCollection != null)
                 {
                     this.m_FournisseurCollection = new CheckedIdCollectionViewModel<Fournisseur>(query.FournisseurCollection, FF);
@@ -928,11 +928,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 // state as a fresh form.
                 this.m_SourceCollection.Clear();
                 Collection<Source> Elems = new Collection<Source>();
-                Elems.Add(Source.LH);
+                Elems.Add(Source.Welnolia);
                 this.m_SourceCollection.SetCheckedIds(Elems);
                 this.m_FournisseurCollection.Clear();
                 Collection<Fournisseur> Elems2 = new Collection<Fournisseur>();
-                Elems2.Add(Fournisseur.LH);
+                Elems2.Add(Fournisseur.Welnolia);
                 this.m_FournisseurCollection.SetCheckedIds(Elems2);
             }
 

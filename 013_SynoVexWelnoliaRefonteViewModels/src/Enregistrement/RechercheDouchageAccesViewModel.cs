@@ -79,7 +79,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             var sd = m_ListWithVentilateur.List.List.SortDescriptions;
             sd.Clear();
             sd.Add(new SortDescription("Rang", ListSortDirection.Ascending));
-            m_ListWithVentilateur.List.Sort = new[] { new SortParam<RechercheDouchageOrderBy>() { Sort = RechercheDouchageOrderBy.Rank, Descending = false } };
+            m_ListWithVentilateur.List.Sort = new[] { new SortParam<RechercheDouchageOrderBy>() { Sort = RechercheDouchageOrderBy.Rang, Descending = false } };
         }
 
         protected override void InvalidateSelectedFiche()

@@ -76,7 +76,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     // Rows not yet linked to a record have no entity reference.
                     if (!Content.IdEnregistrement.HasValue)
                         return null;
-                    return new EntiteReference((Byte)ENRTypeEntite.Enregistrement, Content.IdEnregistrement.Value);
+                    return new EntiteReference((Byte)TypeEntite.IdEnregistrement, Content.IdEnregistrement.Value);
                 }
             }
 
@@ -270,7 +270,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 {
                     // The completeness icon flags compare with a nullable level. When the level is
                     // null, every flag is false, so no completeness icon is shown.
-                    return Content.IdNiveauComplétude == (byte)NiveauCompletude.De_travail ? true : false;
+                    return Content.IdNiveauComplétude == NiveauCompletude.IdRedaction ? true : false;
                 }
             }
 
@@ -278,7 +278,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 get
                 {
-                    return Content.IdNiveauComplétude == (byte)NiveauCompletude.OK ? true : false;
+                    return Content.IdNiveauComplétude == NiveauCompletude.IdComplet ? true : false;
                 }
             }
 
@@ -286,7 +286,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 get
                 {
-                    return Content.IdNiveauComplétude == (byte)NiveauCompletude.Descriptif_minimal ? true : false;
+                    return Content.IdNiveauComplétude == NiveauCompletude.IdMinimum ? true : false;
                 }
             }
 
@@ -294,7 +294,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 get
                 {
-                    return Content.IdNiveauComplétude == (byte)NiveauCompletude.Incomplet ? true : false;
+                    return Content.IdNiveauComplétude == NiveauCompletude.IdIncomplet ? true : false;
                 }
             }
 
@@ -302,7 +302,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 get
                 {
-                    return Content.IdNiveauComplétude == (byte)NiveauCompletude.Seulement_issue_du_CLL ? true : false;
+                    return Content.IdNiveauComplétude == NiveauCompletude.IdSeulementIssueDuCLL ? true : false;
                 }
             }
 
@@ -329,7 +329,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 {
                     // This compares the Source text with the name of the Flux_Auto source value,
                     // so it depends on Source holding that exact name.
-                    return Content.Source == GlobalExtensions.GetName(SynoVex.Welnolia.Refonte.Constants.Global.Source.Flux_Auto);
+                    return Content.Source == GlobalExtensions.GetName(SynoVex.Welnolia.Refonte.Constants.Global.Source.FluxAuto);
                 }
             }
         }
@@ -340,7 +340,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         /// </summary>
         static SortParam<RechercheDouchageOrderBy>[] m_DefaultSort = new SortParam<RechercheDouchageOrderBy>[] 
         {
-            new SortParam<RechercheDouchageOrderBy> { Sort = RechercheDouchageOrderBy.ENR_IdEnregistrement, Descending = false }
+            new SortParam<RechercheDouchageOrderBy> { Sort = RechercheDouchageOrderBy.Rang, Descending = false }
         };
 
         public RechercheDouchageListViewModel(bool? isSingleSelect, int itemsPerCacheBlock)
@@ -526,92 +526,92 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 // Ordering uses the record's EntiteReference Id, not the nullable IdEnregistrement
                 // shown by the line.
-                case RechercheDouchageOrderBy.ENR_IdEnregistrement:
+                case RechercheDouchageOrderBy.Rang:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.EntiteReference.Id)
                         : data.OrderBy(l => l.EntiteReference.Id);
                     break;
-                case RechercheDouchageOrderBy.E_EAN:
+                case RechercheDouchageOrderBy.EAN:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.EAN)
                         : data.OrderBy(l => l.EAN);
                     break;
-                case RechercheDouchageOrderBy.LBF_IdFlux:
+                case RechercheDouchageOrderBy.Flux:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.IdFlux)
                         : data.OrderBy(l => l.IdFlux);
                     break;
-                case RechercheDouchageOrderBy.ENR_Titre:
+                case RechercheDouchageOrderBy.Titre:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.Titre)
                         : data.OrderBy(l => l.Titre);
                     break;
-                case RechercheDouchageOrderBy.ENR_Marque:
+                case RechercheDouchageOrderBy.Marque:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.Marque)
                         : data.OrderBy(l => l.Marque);
                     break;
-                case RechercheDouchageOrderBy.ENR_Distributeur:
+                case RechercheDouchageOrderBy.Distributeur:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.Distributeur)
                         : data.OrderBy(l => l.Distributeur);
                     break;
-                case RechercheDouchageOrderBy.ENR_Source:
+                case RechercheDouchageOrderBy.Source:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.Source)
                         : data.OrderBy(l => l.Source);
                     break;
-                case RechercheDouchageOrderBy.LBF_DateParution:
+                case RechercheDouchageOrderBy.DateParution:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.DateParution)
                         : data.OrderBy(l => l.DateParution);
                     break;
-                case RechercheDouchageOrderBy.LBF_IdDisponibilité:
+                case RechercheDouchageOrderBy.Disponibilité:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.IdDisponibilité)
                         : data.OrderBy(l => l.IdDisponibilité);
                     break;
-                case RechercheDouchageOrderBy.LBF_Collection:
+                case RechercheDouchageOrderBy.Collection:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.Collection)
                         : data.OrderBy(l => l.Collection);
                     break;
-                case RechercheDouchageOrderBy.LBF_PrixTTC:
+                case RechercheDouchageOrderBy.Prix:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.PrixTTC)
                         : data.OrderBy(l => l.PrixTTC);
                     break;
-                case RechercheDouchageOrderBy.ENR_IdNiveauComplétude:
+                case RechercheDouchageOrderBy.Complétude:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.IdNiveauComplétude)
                         : data.OrderBy(l => l.IdNiveauComplétude);
                     break;
-                case RechercheDouchageOrderBy.LBF_LotOuvert:
+                case RechercheDouchageOrderBy.LotOuvert:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.LotOuvert)
                         : data.OrderBy(l => l.LotOuvert);
                     break;
-                case RechercheDouchageOrderBy.LBF_LivreEnMain:
+                case RechercheDouchageOrderBy.LivreEnMain:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.LivreEnMain)
                         : data.OrderBy(l => l.LivreEnMain);
                     break;
-                case RechercheDouchageOrderBy.ENR_Couverture:
+                case RechercheDouchageOrderBy.Couverture:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.Couverture)
                         : data.OrderBy(l => l.Couverture);
                     break;
-                case RechercheDouchageOrderBy.ENR_QuatrièmeCouverture:
+                case RechercheDouchageOrderBy.QuatrièmeCouverture:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.QuatrièmeCouverture)
                         : data.OrderBy(l => l.QuatrièmeCouverture);
                     break;
-                case RechercheDouchageOrderBy.LBF_TDM:
+                case RechercheDouchageOrderBy.TDM:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.TDM)
                         : data.OrderBy(l => l.TDM);
                     break;
-                case RechercheDouchageOrderBy.LBF_IdUtilisateurCRE:
+                case RechercheDouchageOrderBy.CRE:
                     orderedData = sort[0].Descending
                         ? data.OrderByDescending(l => l.IdUtilisateurCRE)
                         : data.OrderBy(l => l.IdUtilisateurCRE);
@@ -721,7 +721,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             // Count() and the dialog each enumerate it again.
             IEnumerable<EnregistrementLineViewModel> lines = enumerable.Where(e => e.Content.EnregistrementListData != null).Select(e => new EnregistrementLineViewModel(-1, null, e.Content.EnregistrementListData));
 
-            if (ModificationGroupeeDialogViewModel.Run(lines, lines.Count(), new ModificationGroupeeViewModel(), 540, 690))
+            if (ModificationGroupeeDialogViewModel.Run<EnregistrementLineViewModel, EnregistrementListData>(lines, lines.Count(), new ModificationGroupeeViewModel(), 540, 690))
             {
                 // References are taken from every row, including those with no linked record. The
                 // server call then reloads all of them.

@@ -19,7 +19,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         private readonly FicheListViewModel m_FicheList;
 
         public RechercheMulticritereAccesViewModel()
-            : base(BoutonBar.BtnRechercher, new MulticritereQueryViewModel(EnregistrementQuery.CreateSingle()))
+            : base(Constants.Systeme.TypeRequeteSauvee.Enregistrement, new MulticritereQueryViewModel(EnregistrementQuery.CreateSingle()))
         {
             Title = "Enregistrement - Recherche multicritère";
 

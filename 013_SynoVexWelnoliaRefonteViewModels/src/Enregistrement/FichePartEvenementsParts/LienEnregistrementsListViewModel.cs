@@ -19,7 +19,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.FichePartEvenements
         private IList<LienEnregistrement> m_LienEnregistrementList;
 
         public LienEnregistrementsListViewModel(IList<LienEnregistrement> lienEnregistrementList)
-            : base() {
+            : base(false) {
             this.m_LienEnregistrementList = lienEnregistrementList;
             this.Exportable = false;
             this.ModificationGroupéeAble = false;
