@@ -144,7 +144,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 if (contributionAuteurModel2.IdAuteur.HasValue)
                 {
-                    this.AuteurPickerViewModel.Query.ElementForme = contributionAuteurModel2.FormeNominaleAuteur;
+                    ((AuteurQueryViewModel)this.AuteurPickerViewModel.Query).ElementForme = contributionAuteurModel2.FormeNominaleAuteur;
                 }
             }
 
@@ -190,7 +190,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 BeginEdit();
                 if (Model.IdAuteur.HasValue)
                 {
-                    AuteurPickerViewModel.Query.ElementForme = Model.FormeNominaleAuteur;
+                    ((AuteurQueryViewModel)AuteurPickerViewModel.Query).ElementForme = Model.FormeNominaleAuteur;
                     SelectedTabTag = SearchTabTag;
                 }
                 else
@@ -564,7 +564,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         {
             // Requires ActiveFormeViewModel, which is null until the first BeginEdit and again
             // after a proposition is added.
-            return (string.IsNullOrEmpty(ActiveFormeViewModel.Error));
+            return (string.IsNullOrEmpty(((IDataErrorInfo)ActiveFormeViewModel).Error));
         }
 
         private bool IsPropositionTabEmpty()
