@@ -1,20 +1,12 @@
-using SynoVex.Welnolia.Refonte.Bases.Components;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.ClientLayer.Base.Utilities;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Acquisition;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Parametrage;
-using SynoVex.Welnolia.Refonte.LogData;
 using SynoVex.Welnolia.Refonte.Models;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.Comparers;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.Shared.Transformations;
-using SynoVex.Welnolia.Refonte.ViewModels.Acquisition;
-using SynoVex.Welnolia.Refonte.ViewModels.Administration.SignaletiquePositionnement;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
@@ -396,7 +388,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             return List.Select(ca => ca.Content)
                 .Union(m_AllContributionsAuteurs)
                 .Where(ca => !ca.IsAuteurInconnu)
-                .Distinct(HasSameAuteurContributeurComparer.Instance).ToList();
+                .Distinct<ContributionAuteurModel2>(HasSameAuteurContributeurComparer.Instance).ToList();
         }
 
         public string Error
@@ -477,7 +469,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
             private void ViewSyntheseAuteur()
             {
-                OpenLinkCommand.PopupSynthese(new EntiteReferenceLibelle((byte)ObjetReference2Code.Auteur, Content.IdAuteur.Value, ""));
+                OpenLinkCommand.PopupSynthese(new EntiteReferenceLibelle((byte)Constants.Global.TypeEntite.IdAuteur, Content.IdAuteur.Value, ""));
             }
 
             private bool CanViewSyntheseAuteur()

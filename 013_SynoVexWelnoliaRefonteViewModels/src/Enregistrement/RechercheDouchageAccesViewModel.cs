@@ -7,7 +7,6 @@ using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
-using SynoVex.Welnolia.Refonte.ViewModels.InternalUtils;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
@@ -80,7 +79,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             var sd = m_ListWithVentilateur.List.List.SortDescriptions;
             sd.Clear();
             sd.Add(new SortDescription("Rang", ListSortDirection.Ascending));
-            m_ListWithVentilateur.List.Sort = new[] { new SortParam<RechercheDouchageOrderBy>() { Sort = RechercheDouchageOrderBy.Rank, Descending = false } };
+            m_ListWithVentilateur.List.Sort = new[] { new SortParam<RechercheDouchageOrderBy>() { Sort = RechercheDouchageOrderBy.Rang, Descending = false } };
         }
 
         protected override void InvalidateSelectedFiche()

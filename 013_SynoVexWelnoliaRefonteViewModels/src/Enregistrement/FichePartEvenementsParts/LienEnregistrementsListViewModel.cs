@@ -4,7 +4,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.FichePartEvenements
     using SynoVex.Welnolia.Refonte.Search.Enregistrement;
     using DataContracts;
     using DataContracts.Data.Enregistrement;
-    using DataContracts.Domain.Enregistrement.Evenement;
+    using static DataContracts.Domain.Enregistrement.Evenement;
     using ViewModels;
     using SynoVex.Utility.WCF;
     using ClientLayer;
@@ -19,7 +19,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.FichePartEvenements
         private IList<LienEnregistrement> m_LienEnregistrementList;
 
         public LienEnregistrementsListViewModel(IList<LienEnregistrement> lienEnregistrementList)
-            : base() {
+            : base(false) {
             this.m_LienEnregistrementList = lienEnregistrementList;
             this.Exportable = false;
             this.ModificationGroupéeAble = false;
