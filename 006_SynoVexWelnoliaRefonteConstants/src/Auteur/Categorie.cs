@@ -30,5 +30,6 @@ namespace SynoVex.Welnolia.Refonte.Constants.Auteur
                            {IdCongres, "congres"}
                        };
         }
+        public const byte IdSanction = 4; // value guessed: the sanction category, left out of new authors' choices
     }
 }

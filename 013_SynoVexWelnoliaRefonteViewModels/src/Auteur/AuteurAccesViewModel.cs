@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using SynoVex.Welnolia.Refonte.DataContracts;
-using SynoVex.Welnolia.Refonte.DataContracts.Criteria;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Auteur;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Search;
@@ -105,7 +104,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 {
                     // Fetches one cache block of rows from startIndex with their counts, grouped
                     // and ordered by count.
-                    result = welnoliaService.Proxy.SearchAndVentilate(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.Counts);
+                    result = welnoliaService.Proxy.SearchAndVentilate(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.Count);
                 }
 
                 if (query.IdCategorie.Count == 3)
@@ -142,7 +141,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
     public class RapideAccessViewModel : AuteurAccesViewModel
     {
         public RapideAccessViewModel()
-            : base((byte)TypeRef.RequeteAuteurRapide, new RapideQueryViewModel(), "Auteurs")
+            : base((byte)Constants.Systeme.TypeRequeteSauvee.Auteur_Rapide, new RapideQueryViewModel(), "Auteurs")
         {
             Title = "Auteur - Rapide";
         }
@@ -151,7 +150,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
     public class CollectiviteAccessViewModel : AuteurAccesViewModel
     {
         public CollectiviteAccessViewModel()
-            : base((byte)TypeRef.RequeteAuteurCollectivite, new CollectiviteQueryViewModel(), "Collectivités")
+            : base((byte)Constants.Systeme.TypeRequeteSauvee.Auteur_Collectivite, new CollectiviteQueryViewModel(), "Collectivités")
         {
             Title = "Auteur - Collectivité";
         }
@@ -159,7 +158,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
     public class CongresAccessViewModel : AuteurAccesViewModel
     {
         public CongresAccessViewModel()
-            : base((byte)TypeRef.RequeteAuteurCongres, new CongresQueryViewModel(), "Congrès")
+            : base((byte)Constants.Systeme.TypeRequeteSauvee.Auteur_Congres, new CongresQueryViewModel(), "Congrès")
         {
             Title = "Auteur - Congrès";
         }
@@ -168,7 +167,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
     public class PersonnePhysiqueAccessViewModel : AuteurAccesViewModel
     {
         public PersonnePhysiqueAccessViewModel()
-            : base((byte)TypeRef.RequeteAuteurPersonne, new PersonnePhysiqueQueryViewModel(), "Personnes")
+            : base((byte)Constants.Systeme.TypeRequeteSauvee.Auteur_Personne, new PersonnePhysiqueQueryViewModel(), "Personnes")
         {
             Title = "Auteur - Personne";
         }

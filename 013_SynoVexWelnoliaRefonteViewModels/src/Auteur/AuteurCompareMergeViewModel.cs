@@ -12,9 +12,7 @@ using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 
-using SynoVex.Welnolia.Refonte.Constants.Notice;
 using SynoVex.Welnolia.Refonte.Constants.Oeuvre;
-using SynoVex.Welnolia.Refonte.Constants.Service.ApursWs;
 using SynoVex.Welnolia.Refonte.Constants.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Auteur;
@@ -23,17 +21,9 @@ using SynoVex.Welnolia.Refonte.DataContracts.Domain.Auteur;
 using SynoVex.Welnolia.Refonte.Search.Auteur;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-using SynoVex.Welnolia.Refonte.ViewModels.Associe;
 using SynoVex.Welnolia.Refonte.ViewModels.Auteur;
-using SynoVex.Welnolia.Refonte.ViewModels.Common;
-using SynoVex.Welnolia.Refonte.ViewModels.Descriptions;
-using SynoVex.Welnolia.Refonte.ViewModels.Edition;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
-using SynoVex.Welnolia.Refonte.ViewModels.Forme;
-using SynoVex.Welnolia.Refonte.ViewModels.Notice;
-using SynoVex.Welnolia.Refonte.ViewModels.Notice.Apurs;
 using SynoVex.Welnolia.Refonte.ViewModels.Oeuvre;
-using SynoVex.Welnolia.Refonte.ViewModels.User;
 
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur

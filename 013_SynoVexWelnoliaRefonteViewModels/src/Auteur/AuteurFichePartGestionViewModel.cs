@@ -33,7 +33,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             {
                 // Only person and organisation records can be shared as a subject; any other
                 // category gets the author-only message.
-                if (Data.IdCategorie != Constants.Categorie.Personne && Data.IdCategorie != Constants.Categorie.Collectivite)
+                if (Data.IdCategorie != Constants.Auteur.Categorie.IdPersonnePhysique && Data.IdCategorie != Constants.Auteur.Categorie.IdCollectivite)
                     return "Fiche auteur uniquement";
                 if (!Data.IdMatiere.HasValue)
                     return "Cette fiche peut être partagée comme matière.";
@@ -48,7 +48,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         {
             get
             {
-                if (Data.IdCategorie != Constants.Categorie.Personne && Data.IdCategorie != Constants.Categorie.Collectivite)
+                if (Data.IdCategorie != Constants.Auteur.Categorie.IdPersonnePhysique && Data.IdCategorie != Constants.Auteur.Categorie.IdCollectivite)
                     return false;
                 return !Data.IdMatiere.HasValue;
             }
@@ -90,19 +90,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 
             switch (Data.IdCategorie)
             {
-                case Constants.Categorie.Personne:
+                case Constants.Auteur.Categorie.IdPersonnePhysique:
                     using (ServiceHolder<IPersonneDomainService> personneService = ServiceFactory.CreateService<IPersonneDomainService>())
                     {
                         personneService.Proxy.UpdatePersonneGestion(entiteGestion);
                     }
                     break;
-                case Constants.Categorie.Collectivite:
+                case Constants.Auteur.Categorie.IdCollectivite:
                     using (ServiceHolder<ICollectiviteDomainService> collectiviteService = ServiceFactory.CreateService<ICollectiviteDomainService>())
                     {
                         collectiviteService.Proxy.UpdateCollectiviteGestion(entiteGestion);
                     }
                     break;
-                case Constants.Categorie.Congres:
+                case Constants.Auteur.Categorie.IdCongres:
                     using (ServiceHolder<ICongresDomainService> congresService = ServiceFactory.CreateService<ICongresDomainService>())
                     {
                         congresService.Proxy.UpdateCongresGestion(entiteGestion);                            
@@ -126,19 +126,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             EntiteGestion entiteGestion;
             switch (Data.IdCategorie)
             {
-                case Constants.Categorie.Personne:                 
+                case Constants.Auteur.Categorie.IdPersonnePhysique:                 
                     using (ServiceHolder<IPersonneDomainService> service = ServiceFactory.CreateService<IPersonneDomainService>())
                     {
                         entiteGestion = service.Proxy.GetPersonneGestion(Data.IdPersonne.Value);
                     }
                     break;
-                case Constants.Categorie.Collectivite:
+                case Constants.Auteur.Categorie.IdCollectivite:
                     using (ServiceHolder<ICollectiviteDomainService> service = ServiceFactory.CreateService<ICollectiviteDomainService>())
                     {
                         entiteGestion = service.Proxy.GetCollectiviteGestion(Data.IdCollectivite.Value);
                     }
                     break;
-                case Constants.Categorie.Congres:
+                case Constants.Auteur.Categorie.IdCongres:
                     using (ServiceHolder<ICongresDomainService> service = ServiceFactory.CreateService<ICongresDomainService>())
                     {
                         entiteGestion = service.Proxy.GetCongresGestion(Data.IdCongres.Value);

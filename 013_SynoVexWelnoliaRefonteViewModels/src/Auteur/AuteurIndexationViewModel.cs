@@ -164,7 +164,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 			protected override void Add()
 			{
 				var viewModel = new ThemePickerViewModel();
-				bool? result = viewModel.ExecuteDialog("ThemePicker", "ExtendibleDialogWindow", "Nouveau thème", heightAdjustment: -1);
+				bool? result = viewModel.ExecuteDialog("ThemePicker", "ExtendibleDialogWindow", "Nouveau thème", height: -1);
 				if (result.HasValue && result.Value)
 				{
 					if (viewModel.CheckedItem.HasValue)
@@ -188,7 +188,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 			protected override void Edit(LienThemeViewModel lien)
 			{
 				var viewModel = new ThemePickerViewModel(lien.Id);
-				bool? result = viewModel.ExecuteDialog("ThemePicker", "ExtendibleDialogWindow", "Edition du thème", heightAdjustment: -1);
+				bool? result = viewModel.ExecuteDialog("ThemePicker", "ExtendibleDialogWindow", "Edition du thème", height: -1);
 				if (result.HasValue && result.Value)
 				{
 					// Assumes a confirmed dialog always returns a checked item.
@@ -304,7 +304,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 				{
                     // Shown as an optional country code, then the Dewey index with its geographic
                     // notation, then " - " and the label.
-                    string deweyCode = InstanceData.Instance.Indexation.GetDeweyIndiceNgOcCode(IdDewey, IdNotationGeographique, LienDewey.OC.Standard);
+                    string deweyCode = InstanceData.Instance.Indexation.GetDeweyIndiceNgOcCode(IdDewey, IdNotationGeographique, LienDewey.OC.NonSpecifie);
                     string libelle = InstanceData.Instance.Indexation.GetDeweyIndiceNgLibelle(IdDewey, IdNotationGeographique);
 					var sb = new StringBuilder();
 					if (!string.IsNullOrEmpty(m_LienDewey.CodePaysLitterature))
@@ -402,7 +402,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 			protected override void Add()
 			{
                 var viewModel = new DeweyPickerViewModel();
-				bool? result = viewModel.ExecuteDialog("DeweyPicker", "ExtendibleDialogWindow", "Nouvelle Dewey", heightAdjustment: -1);
+				bool? result = viewModel.ExecuteDialog("DeweyPicker", "ExtendibleDialogWindow", "Nouvelle Dewey", height: -1);
 				if (result.HasValue && result.Value && viewModel.CheckedItem != null)
 				{
                     if (!Exists(viewModel.CheckedItem))
@@ -425,7 +425,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 			protected override void Edit(LienDeweyViewModel item)
 			{
                 var viewModel = new DeweyPickerViewModel();
-				bool? result = viewModel.ExecuteDialog("DeweyPicker", "ExtendibleDialogWindow", "Edition de la Dewey", heightAdjustment: -1);
+				bool? result = viewModel.ExecuteDialog("DeweyPicker", "ExtendibleDialogWindow", "Edition de la Dewey", height: -1);
 				if (result.HasValue && result.Value && viewModel.CheckedItem != null && !Exists(viewModel.CheckedItem))
 				{
 					// Editing replaces the values in place; a choice that matches any existing

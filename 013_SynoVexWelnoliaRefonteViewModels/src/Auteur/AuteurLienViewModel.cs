@@ -7,7 +7,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere;
-using SynoVex.Welnolia.Refonte.DataContracts.Enum;
 using SynoVex.Welnolia.Refonte.Search.Auteur;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
@@ -75,7 +74,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 
             this.Model = model ?? new AuteurLien();
 
-            this.EntiteReferenceAuteurLie = new EntiteReference(Categorie.Auteur, Model.IdAuteurLie);
+            this.EntiteReferenceAuteurLie = new EntiteReference(Constants.Global.TypeEntite.IdAuteur, Model.IdAuteurLie);
 
             // An empty string stands in for the heading when the link has no authority form.
             Forme = Model.FormeAutorite.IfNotNull(f => f.LibelleTete, "");
@@ -86,7 +85,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             NewAuteurVM = new NewAuteurViewModel();
 
             // The unknown category is left out, so a proposed author must get a real category.
-            this.NewAuteurVM.CategorieList = InstanceData.Instance.Auteur.CategorieList.Where(idLibelle => idLibelle.Id != Constants.Categorie.Inconnu).ToList();
+            this.NewAuteurVM.CategorieList = InstanceData.Instance.Auteur.CategorieList.Where(idLibelle => idLibelle.Id != Constants.Auteur.Categorie.IdInconnu).ToList();
             
             SelectedTabTag = SearchTabTag;
         }
@@ -105,7 +104,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             AuteurPickerVM = new AuteurPickerViewModel(null, new SimpleMultiCategorieQueryViewModel(), true);
             AuteurPickerVM.List.OpenLink += OpenLinkCommand.PopupSynthese;
             NewAuteurVM = new NewAuteurViewModel(forme);
-            NewAuteurVM.CategorieList = InstanceData.Instance.Auteur.CategorieList.Where(idLibelle => idLibelle.Id != Constants.Categorie.Inconnu).ToList();
+            NewAuteurVM.CategorieList = InstanceData.Instance.Auteur.CategorieList.Where(idLibelle => idLibelle.Id != Constants.Auteur.Categorie.IdInconnu).ToList();
             
             Model = new AuteurLien();
             // The link shares the form model of the new-author view model, so edits to the form
@@ -223,7 +222,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             m_BackupModel.CopyTo(Model);
 
             // Rebuilt from the restored model so the reference matches IdAuteurLie again.
-            this.EntiteReferenceAuteurLie = new EntiteReference(Categorie.Auteur, Model.IdAuteurLie);
+            this.EntiteReferenceAuteurLie = new EntiteReference(Constants.Global.TypeEntite.IdAuteur, Model.IdAuteurLie);
 
             NewAuteurVM.CancelEdit();
 

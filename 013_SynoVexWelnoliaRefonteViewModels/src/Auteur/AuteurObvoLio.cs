@@ -3,16 +3,13 @@ using System.ComponentModel;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Search;
 using SynoVex.Welnolia.Refonte.ViewModels.ObvoLio;
 using SynoVex.Utility.ViewModels.Commands;
-using SynoVex.Utility.In;
 using SynoVex.Utility.WCF;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using System.Windows.Input;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
-using SynoVex.Utility.Types;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur

@@ -40,10 +40,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur {
     // ObvoLio_Agence as the only choice.
     if ( CustomPrincipal.ClientIsInRole ( "Enregistrement.FournisseurMulti" ) )
      InstanceData.Instance.Global.FournisseurList.ToList ().ForEach (  Elem => FF.Add ( new IdLibelle<Fournisseur> ( (Fournisseur)Elem.Id,Elem.Libelle ) ) );
-    else FF.Add ( new IdLibelle<Fournisseur> ( Fournisseur.ObvoLio_Agence,Fournisseur.ObvoLio_Agence.ToString () ) );
+    else FF.Add ( new IdLibelle<Fournisseur> ( Fournisseur.Welnolia,Fournisseur.Welnolia.ToString () ) );
     // ObvoLio_Agence is always checked at start, whatever query.FournisseurCollection held.
     // ReinitInternal() repeats this default.
-    PreferredFournisseur.Add ( Fournisseur.ObvoLio_Agence );
+    PreferredFournisseur.Add ( Fournisseur.Welnolia );
     // The supplier collection is built only when the query has one. Otherwise
     // m_FournisseurCollection stays null, which GetSearchExpressionText tolerates but both
     // ReinitInternal overloads do not.
@@ -464,7 +464,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur {
    // this call then throws.
    m_FournisseurCollection.Clear ();
    Collection<Fournisseur> PreferredFournisseur=new Collection<Fournisseur> ();
-   PreferredFournisseur.Add ( Fournisseur.ObvoLio_Agence );
+   PreferredFournisseur.Add ( Fournisseur.Welnolia );
    m_FournisseurCollection.SetCheckedIds ( PreferredFournisseur );
   }
   /// <summary>
@@ -502,10 +502,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur {
   NonRapproche=query.NonRapproche;
   Rapproche=query.Rapproche;
   // FluxAuto is not reloaded here, so it keeps its current state instead of taking the saved one.
-  SourceObvoLio=query.IdSource.Contains ( Constants.Extensions.GlobalExtensions.GetId ( Global.Source.ObvoLio ) );
-  SourceWelnolia=query.IdSource.Contains ( Constants.Extensions.GlobalExtensions.GetId ( Global.Source.Welnolia ) );
-  SourceFormeAutoritéBnF=query.SourceFormeAutoritéCollection.Contains ( Global.Source.ObvoLio );
-  SourceFormeAutoritéWelnolia=query.SourceFormeAutoritéCollection.Contains ( Global.Source.Welnolia );
+  SourceObvoLio=query.IdSource.Contains ( Constants.Extensions.GlobalExtensions.GetId ( Constants.Global.Source.ObvoLio ) );
+  SourceWelnolia=query.IdSource.Contains ( Constants.Extensions.GlobalExtensions.GetId ( Constants.Global.Source.Welnolia ) );
+  SourceFormeAutoritéBnF=query.SourceFormeAutoritéCollection.Contains ( Constants.Global.Source.ObvoLio );
+  SourceFormeAutoritéWelnolia=query.SourceFormeAutoritéCollection.Contains ( Constants.Global.Source.Welnolia );
   TypeFormeAutorite=query.IdTypeForme.Contains ( 1 );
   // Ids 3 and 2 go to parallel and rejected respectively, matching the property getters.
   TypeFormeParallele=query.IdTypeForme.Contains ( 3 );

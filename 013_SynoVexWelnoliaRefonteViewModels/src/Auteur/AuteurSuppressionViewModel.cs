@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Input;
-using SynoVex.Welnolia.Refonte.Shared.Parsers;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;

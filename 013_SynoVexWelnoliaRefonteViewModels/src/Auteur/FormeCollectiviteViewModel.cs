@@ -10,8 +10,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Domain.Collectivite;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere;
 using SynoVex.Welnolia.Refonte.Models;
 using SynoVex.Welnolia.Refonte.Shared;
-using SynoVex.Welnolia.Refonte.ViewModels.Mots;
-using SynoVex.Utility.AOP.ObjectPool;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.WCF;
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.Constants;
+using Global = SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Collectivite;
@@ -66,21 +67,21 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             List.Clear();
             if (m_Model != null)
             {
-                if (IdTypeForme == (byte)FormesListItemType.Autorite)
+                if (IdTypeForme == (byte)Global.TypeForme.IdAutorite)
                 {
                     if (m_Model.FormeAutoriteWelnolia != null)
                         List.Add(FormeViewModel.CreateFormeViewModel(m_Model.FormeAutoriteWelnolia, this));
                     if (m_Model.FormeAutoriteObvoLio != null)
                         List.Add(FormeViewModel.CreateFormeViewModel(m_Model.FormeAutoriteObvoLio, this));
                 }
-                if (IdTypeForme == (byte)FormesListItemType.Rejetee)
+                if (IdTypeForme == (byte)Global.TypeForme.IdRejetee)
                 {
                     foreach (FormeBaseData formeRejetee in m_Model.FormesRejeteesObvoLio)
                         List.Add(FormeViewModel.CreateFormeViewModel(formeRejetee, this));
                     foreach (FormeBaseData formeRejetee in m_Model.FormesRejeteesWelnolia)
                         List.Add(FormeViewModel.CreateFormeViewModel(formeRejetee, this));
                 }
-                if (IdTypeForme == (byte)FormesListItemType.Parallele)
+                if (IdTypeForme == (byte)Global.TypeForme.IdParallele)
                 {
                     foreach (FormeBaseData formeParallele in m_Model.FormesParallelesObvoLio)
                         List.Add(FormeViewModel.CreateFormeViewModel(formeParallele, this));
@@ -100,7 +101,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		{
             if (m_Model != null)
             {
-                if (IdTypeForme == (byte)FormesListItemType.Autorite)
+                if (IdTypeForme == (byte)Global.TypeForme.IdAutorite)
                 {
                     // Both authority slots are cleared first so a form moved to another list does
                     // not stay behind. If several rows share a source, the last one in the list
@@ -116,7 +117,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                             m_Model.FormeAutoriteObvoLio = forme.Model;
                     }
                 }
-                if (IdTypeForme == (byte)FormesListItemType.Rejetee)
+                if (IdTypeForme == (byte)Global.TypeForme.IdRejetee)
                 {
                     // The rejected and parallel branches test for ObvoLio instead, so any source other
                     // than ObvoLio goes to the Welnolia lists.
@@ -125,19 +126,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 
                     foreach (FormeViewModel forme in List)
                     {
-                        if (forme.IdSource == Global.Source.Obvolio.GetId())
+                        if (forme.IdSource == Global.Source.ObvoLio.GetId())
                             m_Model.FormesRejeteesObvoLio.Add(forme.Model);
                         else
                             m_Model.FormesRejeteesWelnolia.Add(forme.Model);
                     }
                 }
-                if (IdTypeForme == (byte)FormesListItemType.Parallele)
+                if (IdTypeForme == (byte)Global.TypeForme.IdParallele)
                 {
                     m_Model.FormesParallelesObvoLio.Clear();
                     m_Model.FormesParallelesWelnolia.Clear();
                     foreach (FormeViewModel forme in List)
                     {
-                        if (forme.IdSource == Global.Source.Obvolio.GetId())
+                        if (forme.IdSource == Global.Source.ObvoLio.GetId())
                         {
                             m_Model.FormesParallelesObvoLio.Add(forme.Model);
                         }
@@ -176,7 +177,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         /// </summary>
         public override bool CanAdd
         {
-            get { return !((IdTypeForme == (byte) FormesListItemType.Autorite) && HasWelnoliaFormes); }
+            get { return !((IdTypeForme == (byte) Global.TypeForme.IdAutorite) && HasWelnoliaFormes); }
         }
 
         /// <summary>
@@ -188,13 +189,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             FormeBaseData formeModel = null;
             switch (m_Model.IdCategorie)
             {
-                case (byte) AuteurCategorie.Personne:
+                case (byte) Constants.Auteur.Categorie.IdPersonnePhysique:
                     formeModel = new PersonneFormeData(null, Global.Source.Welnolia.GetId());
                     break;
-                case (byte) AuteurCategorie.Collectivite:
+                case (byte) Constants.Auteur.Categorie.IdCollectivite:
                     formeModel = new CollectiviteFormeData(null, Global.Source.Welnolia.GetId());
                     break;
-                case (byte) AuteurCategorie.Congres:
+                case (byte) Constants.Auteur.Categorie.IdCongres:
                     formeModel = new CongresFormeData(null, Global.Source.Welnolia.GetId());
                     break;
             }
@@ -217,7 +218,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         {
             if (item == null)
                 return false;
-            if (item.IdSource == Global.Source.Obvolio.GetId())
+            if (item.IdSource == Global.Source.ObvoLio.GetId())
                 return false;
             return true;
         }
@@ -280,21 +281,21 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 				return false;
 		    // A Welnolia form can go to the authority list only from another list, and only while
 		    // that list has no Welnolia form yet. This keeps the limit of one Welnolia authority.
-		    return (forme.IdSource == Global.Source.Welnolia.GetId() && IdTypeForme != (byte)FormesListItemType.Autorite && !ParentViewModel.FormesAutorites.HasWelnoliaFormes);
+		    return (forme.IdSource == Global.Source.Welnolia.GetId() && IdTypeForme != (byte)Global.TypeForme.IdAutorite && !ParentViewModel.FormesAutorites.HasWelnoliaFormes);
 		}
 
         public bool CanConvertToRejetee(FormeViewModel forme)
 		{
 			if (forme == null)
 				return false;
-            return (forme.IdSource == Global.Source.Welnolia.GetId() && IdTypeForme != (byte)FormesListItemType.Rejetee);
+            return (forme.IdSource == Global.Source.Welnolia.GetId() && IdTypeForme != (byte)Global.TypeForme.IdRejetee);
 		}
 
         public bool CanConvertToParallele(FormeViewModel forme)
 		{
 			if (forme == null)
 				return false;
-            return (forme.IdSource == Global.Source.Welnolia.GetId() && IdTypeForme != (byte)FormesListItemType.Parallele);
+            return (forme.IdSource == Global.Source.Welnolia.GetId() && IdTypeForme != (byte)Global.TypeForme.IdParallele);
 		}
 
 	    public bool CanConvertToPseudo(FormeViewModel forme)
@@ -329,7 +330,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             FormeViewModel clone;
 
             //Dans le cas d'une forme autorité participative, on ne peut pas dupliquer l'autorité
-            if (IdTypeForme == (byte)FormesListItemType.Autorite && HasWelnoliaFormes)
+            if (IdTypeForme == (byte)Global.TypeForme.IdAutorite && HasWelnoliaFormes)
                 clone = FormeViewModel.CreateFormeViewModel(formeModel, ParentViewModel.FormesRejetees);
             else
                 clone = FormeViewModel.CreateFormeViewModel(formeModel, this);
@@ -339,7 +340,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             {
                 // The same test as above is made again after the dialog; HasWelnoliaFormes has not
                 // changed between the two.
-                if (IdTypeForme == (byte)FormesListItemType.Autorite && HasWelnoliaFormes)
+                if (IdTypeForme == (byte)Global.TypeForme.IdAutorite && HasWelnoliaFormes)
                     ParentViewModel.FormesRejetees.List.Add(clone);
                 else
                     List.Add(clone);
@@ -354,11 +355,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             get
             {
                 //"Forme autorité", "Forme rejetée" ou "Forme parallèle"
-                if (IdTypeForme == (byte)FormesListItemType.Autorite)
+                if (IdTypeForme == (byte)Global.TypeForme.IdAutorite)
                     return "Forme autorité";
-                if (IdTypeForme == (byte)FormesListItemType.Rejetee)
+                if (IdTypeForme == (byte)Global.TypeForme.IdRejetee)
                     return "Forme rejetée";
-                if (IdTypeForme == (byte)FormesListItemType.Parallele)
+                if (IdTypeForme == (byte)Global.TypeForme.IdParallele)
                     return "Forme parallèle";
                 // An empty title is returned for a type id that is none of the three.
                 return "";
@@ -404,6 +405,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 
             public ICommand CloseDialogCommand { get; private set; }
 
+            protected FormeViewModel(FormeBaseData model, FormesListViewModel parentViewModel)
+                : base(parentViewModel)
+            {
+                Model = model;
+                CloseDialogCommand = new DelegateCommand(() => this.EndDialog(true), CanClose);
+            }
+
             /// <summary>
             /// Returns null for an unknown category. model must not be null, since its category is
             /// read.
@@ -412,11 +420,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             {
                 switch (model.IdCategorie)
                 {
-                    case (byte) AuteurCategorie.Personne:
+                    case (byte) Constants.Auteur.Categorie.IdPersonnePhysique:
                         return new FormePersonnePhysiqueViewModel((PersonneFormeData) model, parentViewModel);
-                    case (byte) AuteurCategorie.Collectivite:
+                    case (byte) Constants.Auteur.Categorie.IdCollectivite:
                         return new FormeCollectiviteViewModel((CollectiviteFormeData) model, parentViewModel);
-                    case (byte) AuteurCategorie.Congres:
+                    case (byte) Constants.Auteur.Categorie.IdCongres:
                         return new FormeCongresViewModel((CongresFormeData) model, parentViewModel);
                 }
                 return null;
@@ -430,11 +438,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             {
                 switch (model.IdCategorie)
                 {
-                    case (byte)AuteurCategorie.Personne:
+                    case (byte)Constants.Auteur.Categorie.IdPersonnePhysique:
                         return new FormePersonnePhysiqueViewModel(new PersonneFormeData((PersonneFormeData)model), parentViewModel);
-                    case (byte)AuteurCategorie.Collectivite:
+                    case (byte)Constants.Auteur.Categorie.IdCollectivite:
                         return new FormeCollectiviteViewModel(new CollectiviteFormeData((CollectiviteFormeData)model), parentViewModel);
-                    case (byte)AuteurCategorie.Congres:
+                    case (byte)Constants.Auteur.Categorie.IdCongres:
                         return new FormeCongresViewModel(new CongresFormeData((CongresFormeData)model), parentViewModel);
                 }
                 return null;

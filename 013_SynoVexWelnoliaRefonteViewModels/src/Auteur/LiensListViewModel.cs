@@ -7,7 +7,6 @@ using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Auteur;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.FormeAuteur;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 {

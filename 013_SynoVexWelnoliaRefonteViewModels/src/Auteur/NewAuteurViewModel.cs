@@ -36,11 +36,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             {
                 switch (IdCategorie)
                 {
-                    case Constants.Auteur.CategorieAuteur.CategoriePhysique:
+                    case Constants.Auteur.Categorie.IdPersonnePhysique:
                         return FormePersonnePhysiqueViewModel;
-                    case Constants.Auteur.CategorieAuteur.CategorieCollectiviteCongres:
+                    case Constants.Auteur.Categorie.IdCollectivite:
                         return FormeCollectiviteViewModel;
-                    case Constants.Auteur.CategorieAuteur.CategorieCongres:
+                    case Constants.Auteur.Categorie.IdCongres:
                         return FormeCongresViewModel;
                     default:
                         return null;
@@ -113,17 +113,17 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             // with none, the category defaults to person.
             if (collectiviteForme != null)
             {
-                m_IdCategorie = Constants.Auteur.CategorieAuteur.CategorieCollectiviteCongres;
+                m_IdCategorie = Constants.Auteur.Categorie.IdCollectivite;
             }
             else
             {
                 if (congresForme != null)
                 {
-                    m_IdCategorie = Constants.Auteur.CategorieAuteur.CategorieCongres;
+                    m_IdCategorie = Constants.Auteur.Categorie.IdCongres;
                 }
                 else
                 {
-                    m_IdCategorie = Constants.Auteur.CategorieAuteur.CategoriePhysique;
+                    m_IdCategorie = Constants.Auteur.Categorie.IdPersonnePhysique;
 
                 }
             }
@@ -139,7 +139,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             FormeCongresViewModel = new FormeCongresViewModel(congresForme, null);
 
             // The sanction category is left out of the choices offered here.
-            CategorieList = InstanceData.Instance.Auteur.CategorieList.Where(ac => ac.Id != Constants.Auteur.CategorieAuteur.CategorieSanction).ToList();
+            CategorieList = InstanceData.Instance.Auteur.CategorieList.Where(ac => ac.Id != Constants.Auteur.Categorie.IdSanction).ToList();
         }
         #endregion
 
@@ -153,11 +153,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         {
             switch (IdCategorie)
             {
-                case Constants.Auteur.CategorieAuteur.CategoriePhysique:
+                case Constants.Auteur.Categorie.IdPersonnePhysique:
                     return FormePersonnePhysiqueViewModel.CreateNow();
-                case Constants.Auteur.CategorieAuteur.CategorieCollectiviteCongres:
+                case Constants.Auteur.Categorie.IdCollectivite:
                     return FormeCollectiviteViewModel.CreateNow();
-                case Constants.Auteur.CategorieAuteur.CategorieCongres:
+                case Constants.Auteur.Categorie.IdCongres:
                     return FormeCongresViewModel.CreateNow();
                 default:
                     return null;

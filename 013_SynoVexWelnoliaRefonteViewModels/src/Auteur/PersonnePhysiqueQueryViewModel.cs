@@ -26,7 +26,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             base.ReinitInternal();
 
             // Applied after the base reset so the category survives every reset.
-            this.IdCategorie = Constants.Auteur.CategorieAuteur.CategoriePhysique;
+            this.IdCategorie = Constants.Auteur.Categorie.IdPersonnePhysique;
             
         }
     }

@@ -65,11 +65,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 				// the type list unbound.
 				switch (m_IdCategorie)
 				{
-					case Cst.Categorie.Personne:
+					case Constants.Auteur.Categorie.IdPersonnePhysique:
 						return InstanceData.Instance.Personne.TypeQualificatifList;
-					case Cst.Categorie.Collectivite:
+					case Constants.Auteur.Categorie.IdCollectivite:
 						return InstanceData.Instance.Collectivite.TypeQualificatifList;
-					case Cst.Categorie.Congres:
+					case Constants.Auteur.Categorie.IdCongres:
 						return InstanceData.Instance.Congres.TypeQualificatifList;
 					default:
 						break;
@@ -91,17 +91,17 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 				if (val != Model.IdTypeQualificatif)
 				{
 					Model.IdTypeQualificatif = val;
-					if (m_IdCategorie == Cst.Categorie.Personne)
+					if (m_IdCategorie == Constants.Auteur.Categorie.IdPersonnePhysique)
 					{
 						switch (val)
 						{
-							case Cst.TypeQualificatif.AuteurPretendu:
+							case Constants.Personne.TypeQualificatif.IdAuteurPretendu:
 								Texte = "auteur prétendu";
 								break;
-							case Cst.TypeQualificatif.Pseudonyme:
+							case Constants.Personne.TypeQualificatif.IdPseudonyme:
 								Texte = "pseudonyme";
 								break;
-							case Cst.TypeQualificatif.PseudonymeCollectif:
+							case Constants.Personne.TypeQualificatif.IdPseudonymeCollectif:
 								Texte = "pseudonyme collectif";
 								break;
 							default:
@@ -127,11 +127,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 			{
 				// For Personne the control id equals the qualifier type; for the other categories
 				// every path returns 0.
-				if (m_IdCategorie == Cst.Categorie.Personne)
+				if (m_IdCategorie == Constants.Auteur.Categorie.IdPersonnePhysique)
 				{
 					return IdTypeQualificatif;
 				}
-				else if (m_IdCategorie == Cst.Categorie.Collectivite)
+				else if (m_IdCategorie == Constants.Auteur.Categorie.IdCollectivite)
 				{
 					switch (IdTypeQualificatif)
 					{
@@ -145,7 +145,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 							return 0;
 					}
 				}
-				else if (m_IdCategorie == Cst.Categorie.Congres)
+				else if (m_IdCategorie == Constants.Auteur.Categorie.IdCongres)
 				{
 					switch (IdTypeQualificatif)
 					{

@@ -86,9 +86,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 Model.IdCategorie.Clear();
                 if (IdMyCategorie == IdAllCategorie)
                 {
-                    Model.IdCategorie.Add((byte)SynoVex.Welnolia.Refonte.Constants.CategorieAuteur.Personne);
-                    Model.IdCategorie.Add((byte)SynoVex.Welnolia.Refonte.Constants.CategorieAuteur.Collectivite);
-                    Model.IdCategorie.Add((byte)SynoVex.Welnolia.Refonte.Constants.CategorieAuteur.Congres);
+                    Model.IdCategorie.Add((byte)SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdPersonnePhysique);
+                    Model.IdCategorie.Add((byte)SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdCollectivite);
+                    Model.IdCategorie.Add((byte)SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdCongres);
                 }
                 else
                     Model.IdCategorie.Add(IdMyCategorie);

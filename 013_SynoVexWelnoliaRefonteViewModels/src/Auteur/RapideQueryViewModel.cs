@@ -3,7 +3,6 @@ using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.Search.Auteur;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.ViewModels.Shared;
 using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
@@ -30,9 +29,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 			base.ReinitInternal();
 
 			// Adds to whatever base.ReinitInternal leaves in the category list.
-			Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Cst.Categorie.Personne);
-			Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Cst.Categorie.Collectivite);
-			Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Cst.Categorie.Congres);
+			Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdPersonnePhysique);
+			Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdCollectivite);
+			Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdCongres);
 		}
 
 

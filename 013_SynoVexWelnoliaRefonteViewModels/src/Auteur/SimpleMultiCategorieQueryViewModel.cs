@@ -66,7 +66,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 				{
 					// Leaving Personne saves and clears the date criteria so they do not filter
 					// other categories.
-					if (IdMyCategorie == Refonte.Constants.Cst.Categorie.Personne)
+					if (IdMyCategorie == Refonte.Constants.Auteur.Categorie.IdPersonnePhysique)
 					{
 						m_BackupDateDebutNaissance = DateDebutNaissance;
 						m_BackupDateFinMort = DateFinMort;
@@ -75,7 +75,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 						DateFinMort = string.Empty;
 					}
 
-					if (value == Refonte.Constants.Cst.Categorie.Personne)
+					if (value == Refonte.Constants.Auteur.Categorie.IdPersonnePhysique)
 					{
 						DateDebutNaissance = m_BackupDateDebutNaissance;
 						DateFinMort = m_BackupDateFinMort;
@@ -91,9 +91,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 				Model.IdCategorie.Clear();
 				if (IdMyCategorie == m_IdAllCategorie)
 				{
-					Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Cst.Categorie.Personne);
-					Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Cst.Categorie.Collectivite);
-					Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Cst.Categorie.Congres);
+					Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdPersonnePhysique);
+					Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdCollectivite);
+					Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdCongres);
 				}
 				else
 				{
@@ -104,7 +104,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 
 		public bool IsPersonnePhysique
 		{
-			get { return m_IdMyCategorie == SynoVex.Welnolia.Refonte.Constants.Cst.Categorie.Personne; }
+			get { return m_IdMyCategorie == SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdPersonnePhysique; }
 		}
 	}
 }

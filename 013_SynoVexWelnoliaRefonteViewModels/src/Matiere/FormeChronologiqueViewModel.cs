@@ -8,25 +8,16 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 	using SynoVex.Welnolia.Refonte.DataContracts.Data;
 	using SynoVex.Welnolia.Refonte.DataContracts.Data.Auteur;
 	using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
-	using SynoVex.Welnolia.Refonte.DataContracts.Data.Tree.Aeq;
 	using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 	using SynoVex.Welnolia.Refonte.DataContracts.Domain.Auteur;
 	using SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere;
-	using SynoVex.Welnolia.Refonte.DataContracts.Enums;
 	using SynoVex.Welnolia.Refonte.DataContracts.Matiere;
-	using SynoVex.Welnolia.Refonte.DataContracts.Search;
-	using SynoVex.Welnolia.Refonte.MVVM.Shared;
 	using SynoVex.Welnolia.Refonte.ServiceContracts;
 	using SynoVex.Welnolia.Refonte.ViewModels.Auteur;
-	using SynoVex.Welnolia.Refonte.ViewModels.Edition;
-	using MatiereTreeNodeViewModel = SynoVex.Welnolia.Refonte.ViewModels.Matiere.TreeMatiere.TreeNodeViewModel;
-	using SynoVex.Welnolia.Refonte.ViewModels.Search;
 	using SynoVex.Utility;
 	using SynoVex.Utility.ViewModels;
 	using SynoVex.Utility.ViewModels.Commands;
-	using SynoVex.Utility.ViewModels.Notifs;
 	using SynoVex.Utility.ViewModels.ServiceInterfaces;
-	using SynoVex.Utility.ViewModels.ServiceInterfaces.Services;
 
 	using WelnoliaUtility;
 	using SynoVex.Welnolia.Refonte.Shared;
@@ -51,7 +42,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 
 		#region Ctor
 
-		public FormeChronologiqueViewModel(FormeBaseData model, FormesListViewModel parentViewModel)
+		public FormeChronologiqueViewModel(FormeBaseData model, FormesListViewModel parentViewModel = null)
 			: base(model, parentViewModel)
 		{
 			// On force le focus sur le premier champ de saisie de la forme

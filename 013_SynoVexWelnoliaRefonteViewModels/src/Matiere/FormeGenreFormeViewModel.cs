@@ -16,7 +16,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 	/// </summary>
 	public class FormeGenreFormeViewModel : FormesListViewModel.FormeViewModel, IDataErrorInfo, IEditableObject
 	{
-		public FormeGenreFormeViewModel(FormeBaseData model, FormesListViewModel parentViewModel) : base(model, parentViewModel)
+		public FormeGenreFormeViewModel(FormeBaseData model, FormesListViewModel parentViewModel = null) : base(model, parentViewModel)
 		{
             FocusMainField();
 		}

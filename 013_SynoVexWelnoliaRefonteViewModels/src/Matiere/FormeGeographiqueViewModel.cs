@@ -13,7 +13,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 	public class FormeGeographiqueViewModel : FormesListViewModel.FormeViewModel, System.ComponentModel.IDataErrorInfo, System.ComponentModel.IEditableObject
 	{
 		#region Constructeur
-		public FormeGeographiqueViewModel(FormeBaseData model, FormesListViewModel parentViewModel)
+		public FormeGeographiqueViewModel(FormeBaseData model, FormesListViewModel parentViewModel = null)
 			: base(model, parentViewModel)
 		{
 			FocusMainField();

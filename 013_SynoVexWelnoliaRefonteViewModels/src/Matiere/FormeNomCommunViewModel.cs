@@ -13,7 +13,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 	public class FormeNomCommunViewModel : FormesListViewModel.FormeViewModel, System.ComponentModel.IDataErrorInfo, System.ComponentModel.IEditableObject
 	{
 		#region Constructeur
-		public FormeNomCommunViewModel(FormeBaseData model, FormesListViewModel parentViewModel)
+		public FormeNomCommunViewModel(FormeBaseData model, FormesListViewModel parentViewModel = null)
 			: base(model, parentViewModel)
 		{
 			FocusMainField();

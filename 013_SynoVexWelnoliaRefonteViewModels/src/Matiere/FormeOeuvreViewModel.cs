@@ -19,7 +19,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 	public class FormeOeuvreViewModel : FormesListViewModel.FormeViewModel, System.ComponentModel.IDataErrorInfo, System.ComponentModel.IEditableObject
 	{
 		#region Constructeur
-		public FormeOeuvreViewModel(FormeBaseData model, FormesListViewModel parentViewModel)
+		public FormeOeuvreViewModel(FormeBaseData model, FormesListViewModel parentViewModel = null)
 			: base(model, parentViewModel)
 		{
 			// The qualifier list wraps the model's Qualificatifs collection. Its change events are

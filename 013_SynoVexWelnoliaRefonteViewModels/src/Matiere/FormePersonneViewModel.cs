@@ -60,7 +60,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 
         #region Constructeur ------------------------------------------------------------
 
-        public FormePersonneViewModel(FormeBaseData model, FormesListViewModel parentViewModel)
+        public FormePersonneViewModel(FormeBaseData model, FormesListViewModel parentViewModel = null)
             : base(model, parentViewModel)
         {
             // Subscribe before anything can change the qualifier list, so that every change to it

@@ -25,7 +25,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 
         #region Constructeur ------------------------------------------------------------
 
-        public FormeSerieViewModel(FormeBaseData model, FormesListViewModel parentViewModel)
+        public FormeSerieViewModel(FormeBaseData model, FormesListViewModel parentViewModel = null)
             : base(model, parentViewModel)
         {
             // Focus goes to the title as soon as the form is built, since the title is its only

@@ -26,6 +26,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             private SubdivisionsListViewModel m_Subdivisions;
             public abstract void FocusMainField();
             public ICommand CloseDialogCommand { get; private set; }
+
+            protected FormeViewModel(FormeBaseData model, FormesListViewModel parentViewModel)
+                : base(parentViewModel)
+            {
+                Model = model;
+                m_Subdivisions = new SubdivisionsListViewModel(model.Subdivisions, model.IdCategorie);
+                m_Subdivisions.PropertyChanged += Subdivisions_PropertyChanged;
+                CloseDialogCommand = new DelegateCommand(() => this.EndDialog(true), CanClose);
+            }
             /// <summary>
             /// Picks the view model from IdCategorie. Any category outside 1 to 8 returns null, and
             /// callers add that null to the list unchecked. Category 3 is cast to
@@ -267,7 +276,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                     m_Model.FormesRejeteesWelnolia.Clear();
                     foreach (FormeViewModel forme in List)
                     {
-                        if (forme.IdSource == Source.OBVOLIO.GetId())
+                        if (forme.IdSource == Source.ObvoLio.GetId())
                         {
                             m_Model.FormesRejeteesObvoLio.Add(forme.Model);
                         }
@@ -283,7 +292,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                     m_Model.FormesParallelesWelnolia.Clear();
                     foreach (FormeViewModel forme in List)
                     {
-                        if (forme.IdSource == Source.OBVOLIO.GetId())
+                        if (forme.IdSource == Source.ObvoLio.GetId())
                         {
                             m_Model.FormesParallelesObvoLio.Add(forme.Model);
                         }
@@ -373,7 +382,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             {
                 return false;
             }
-            if (item.IdSource == Source.OBVOLIO.GetId())
+            if (item.IdSource == Source.ObvoLio.GetId())
             {
                 return false;
             }

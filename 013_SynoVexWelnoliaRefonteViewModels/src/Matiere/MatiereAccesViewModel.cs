@@ -3,7 +3,6 @@ using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Combined;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
 using SynoVex.Welnolia.Refonte.Search;
-using SynoVex.Welnolia.Refonte.Search.Combined;
 using SynoVex.Welnolia.Refonte.Search.Matiere;
 using System;
 using System.ComponentModel;
@@ -86,7 +85,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         private readonly MatiereListWithVentilator m_ListWithVentilateur;
         private readonly FicheListViewModel m_FicheList;
         public MatiereAccesViewModel()
-            : base((byte)ModuleGridData.ModuleName.Matiere, new RapideQueryViewModel(new MatiereQuery(), false))
+            : base((byte)Constants.Systeme.TypeRequeteSauvee.Matiere, new RapideQueryViewModel(new MatiereQuery(), false))
         {
             Title = "Matière - Rapide";
 

@@ -11,12 +11,9 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Matiere;
-using SynoVex.Welnolia.Refonte.Search.Nature;
 
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Nature;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.CommonReference;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere;
 using SynoVex.Welnolia.Refonte.Models;
 

@@ -51,14 +51,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             // starts empty with the Welnolia source.
             CategorieList = ((MatiereTableData)InstanceData.Instance.Matiere).CategorieList;
             Title = "Création ex-nihilo";
-            m_FormePersonneVM = new FormePersonneViewModel(new MatiereFormePersonneData(null, Global.Source.WelnoliaRefonte.GetId()));
-            m_FormeCollectiviteVM = new FormeCollectiviteViewModel(new MatiereFormeCollectiviteData(null, Global.Source.WelnoliaRefonte.GetId()));
-            m_FormeChronologiqueVM = new FormeChronologiqueViewModel(new MatiereFormeChronologiqueData(null, Global.Source.WelnoliaRefonte.GetId()));
-            m_FormeGeographiqueVM = new FormeGeographiqueViewModel(new MatiereFormeGeographiqueData(null, Global.Source.WelnoliaRefonte.GetId()));
-            m_FormeNomCommunVM = new FormeNomCommunViewModel(new MatiereFormeNomCommunData(null, Global.Source.WelnoliaRefonte.GetId()));
-            m_FormeOeuvreVM = new FormeOeuvreViewModel(new MatiereFormeOeuvreData(null, Global.Source.WelnoliaRefonte.GetId()));
-            m_FormeSerieVM = new FormeSerieViewModel(new MatiereFormeSerieData(null, Global.Source.WelnoliaRefonte.GetId()));
-            m_FormeGenreFormeVM = new FormeGenreFormeViewModel(new MatiereFormeGenreFormeData(null, Global.Source.WelnoliaRefonte.GetId()));
+            m_FormePersonneVM = new FormePersonneViewModel(new MatiereFormePersonneData(null, Constants.Global.Source.Welnolia.GetId()));
+            m_FormeCollectiviteVM = new FormeCollectiviteViewModel(new MatiereFormeCollectiviteData(null, Constants.Global.Source.Welnolia.GetId()));
+            m_FormeChronologiqueVM = new FormeChronologiqueViewModel(new MatiereFormeChronologiqueData(null, Constants.Global.Source.Welnolia.GetId()));
+            m_FormeGeographiqueVM = new FormeGeographiqueViewModel(new MatiereFormeGeographiqueData(null, Constants.Global.Source.Welnolia.GetId()));
+            m_FormeNomCommunVM = new FormeNomCommunViewModel(new MatiereFormeNomCommunData(null, Constants.Global.Source.Welnolia.GetId()));
+            m_FormeOeuvreVM = new FormeOeuvreViewModel(new MatiereFormeOeuvreData(null, Constants.Global.Source.Welnolia.GetId()));
+            m_FormeSerieVM = new FormeSerieViewModel(new MatiereFormeSerieData(null, Constants.Global.Source.Welnolia.GetId()));
+            m_FormeGenreFormeVM = new FormeGenreFormeViewModel(new MatiereFormeGenreFormeData(null, Constants.Global.Source.Welnolia.GetId()));
             // Setting the category last raises Forme and fills the usage and subdivision defaults,
             // which needs the form view models already built.
             IdCategorie = 1;

@@ -44,7 +44,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 
                 // Only person or organisation subjects with no subdivision on the authority can be
                 // shared as an author record.
-                if ((Data.IdCategorie == MatiereCategorie.Personne || Data.IdCategorie == MatiereCategorie.Collectivite) && !Data.ExisteSubdivisionSurAutorite)
+                if ((Data.IdCategorie == Constants.Matiere.Categorie.IdNomPersonne || Data.IdCategorie == Constants.Matiere.Categorie.IdCollectivite) && !Data.ExisteSubdivisionSurAutorite)
                 {
                     // A record that already has an author id is shown as shared (mixed) rather
                     // than shareable.
@@ -62,7 +62,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             get
             {
 
-                if ((Data.IdCategorie == MatiereCategorie.Personne || Data.IdCategorie == MatiereCategorie.Collectivite)
+                if ((Data.IdCategorie == Constants.Matiere.Categorie.IdNomPersonne || Data.IdCategorie == Constants.Matiere.Categorie.IdCollectivite)
                     && !Data.ExisteSubdivisionSurAutorite)
                 {
                     // Must use the same rule as MsgPartage so the command's availability matches
@@ -110,13 +110,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             switch (this.Data.IdCategorie)
             {
 
-                case MatiereCategorie.Nom_Commun:
+                case Constants.Matiere.Categorie.IdNomCommun:
                     using (ServiceHolder<IMatiereDomainService> matiereService = ServiceFactory.CreateService<IMatiereDomainService>())
                     {
                         matiereService.Proxy.UpdateMatiereNomCommunGestion(portableEntiteGestion);    
                     }
                     break;
-                case MatiereCategorie.Genre_Forme:
+                case Constants.Matiere.Categorie.IdGenreForme:
                     using (ServiceHolder<IMatiereDomainService> matiereService = ServiceFactory.CreateService<IMatiereDomainService>())
                     {
                         matiereService.Proxy.UpdateMatiereGenreFormeGestion(portableEntiteGestion);
@@ -124,37 +124,37 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                     break;
                 // Person and organisation subjects keep their administrative details through the
                 // person and organisation services, not the subject service.
-                case MatiereCategorie.Personne:
+                case Constants.Matiere.Categorie.IdNomPersonne:
                     using (ServiceHolder<IPersonneDomainService> personneService = ServiceFactory.CreateService<IPersonneDomainService>())
                     {
                         personneService.Proxy.UpdatePersonneGestion(portableEntiteGestion);
                     }
                     break;
-                case MatiereCategorie.Collectivite:
+                case Constants.Matiere.Categorie.IdCollectivite:
                     using (ServiceHolder<ICollectiviteDomainService> collectiviteService = ServiceFactory.CreateService<ICollectiviteDomainService>())
                     {
                         collectiviteService.Proxy.UpdateCollectiviteGestion(portableEntiteGestion);
                     }
                     break;
-                case MatiereCategorie.Nom_Geographique:
+                case Constants.Matiere.Categorie.IdNomGeographique:
                     using (ServiceHolder<IMatiereDomainService> matiereService = ServiceFactory.CreateService<IMatiereDomainService>())
                     {
                         matiereService.Proxy.UpdateMatiereNomGeographiqueGestion(portableEntiteGestion);
                     }
                     break;
-                case MatiereCategorie.Chronologique:
+                case Constants.Matiere.Categorie.IdChronologique:
                     using (ServiceHolder<IMatiereDomainService> matiereService = ServiceFactory.CreateService<IMatiereDomainService>())
                     {
                         matiereService.Proxy.UpdateMatiereChronologiqueGestion(portableEntiteGestion);
                     }
                     break;
-                case MatiereCategorie.Oeuvre:
+                case Constants.Matiere.Categorie.IdOeuvre:
                     using (ServiceHolder<IMatiereDomainService> matiereService = ServiceFactory.CreateService<IMatiereDomainService>())
                     {
                         matiereService.Proxy.UpdateMatiereOeuvreGestion(portableEntiteGestion);
                     }
                     break;
-                case MatiereCategorie.Serie:
+                case Constants.Matiere.Categorie.IdSerie:
                     using (ServiceHolder<IMatiereDomainService> matiereService = ServiceFactory.CreateService<IMatiereDomainService>())
                     {
                         matiereService.Proxy.UpdateMatiereSerieGestion(portableEntiteGestion);
@@ -176,7 +176,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             switch (this.Data.IdCategorie)
             {
 
-                case MatiereCategorie.Nom_Commun:
+                case Constants.Matiere.Categorie.IdNomCommun:
                     using (ServiceHolder<IMatiereDomainService> matiereService = ServiceFactory.CreateService<IMatiereDomainService>())
                     {
                         // Each cast assumes the id matching the category is set; a null id throws
@@ -184,43 +184,43 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                         portableEntiteGestion = matiereService.Proxy.GetMatiereNomCommunGestion((int)Data.IdNomCommun);
                     }
                     break;
-                case MatiereCategorie.Genre_Forme:
+                case Constants.Matiere.Categorie.IdGenreForme:
                     using (ServiceHolder<IMatiereDomainService> matiereService = ServiceFactory.CreateService<IMatiereDomainService>())
                     {
                         portableEntiteGestion = matiereService.Proxy.GetMatiereGenreFormeGestion((int)Data.IdGenreForme);
                     }
                     break;
-                case MatiereCategorie.Personne:
+                case Constants.Matiere.Categorie.IdNomPersonne:
                     using (ServiceHolder<IPersonneDomainService> personneService = ServiceFactory.CreateService<IPersonneDomainService>())
                     {
                         portableEntiteGestion = personneService.Proxy.GetPersonneGestion((int)Data.IdPersonne);
                     }
                     break;
-                case MatiereCategorie.Collectivite:
+                case Constants.Matiere.Categorie.IdCollectivite:
                     using (ServiceHolder<ICollectiviteDomainService> collectiviteService = ServiceFactory.CreateService<ICollectiviteDomainService>())
                     {
                         portableEntiteGestion = collectiviteService.Proxy.GetCollectiviteGestion((int)Data.IdCollectivite);
                     }
                     break;
-                case MatiereCategorie.Nom_Geographique:
+                case Constants.Matiere.Categorie.IdNomGeographique:
                     using (ServiceHolder<IMatiereDomainService> matiereService = ServiceFactory.CreateService<IMatiereDomainService>())
                     {
                         portableEntiteGestion = matiereService.Proxy.GetMatiereNomGeographiqueGestion((int)Data.IdGeographique);
                     }
                     break;
-                case MatiereCategorie.Chronologique:
+                case Constants.Matiere.Categorie.IdChronologique:
                     using (ServiceHolder<IMatiereDomainService> matiereService = ServiceFactory.CreateService<IMatiereDomainService>())
                     {
                         portableEntiteGestion = matiereService.Proxy.GetMatiereChronologiqueGestion((int)Data.IdChronologique);
                     }
                     break;
-                case MatiereCategorie.Oeuvre:
+                case Constants.Matiere.Categorie.IdOeuvre:
                     using (ServiceHolder<IMatiereDomainService> matiereService = ServiceFactory.CreateService<IMatiereDomainService>())
                     {
                         portableEntiteGestion = matiereService.Proxy.GetMatiereOeuvreGestion((int)Data.IdOeuvre);
                     }
                     break;
-                case MatiereCategorie.Serie:
+                case Constants.Matiere.Categorie.IdSerie:
                     using (ServiceHolder<IMatiereDomainService> matiereService = ServiceFactory.CreateService<IMatiereDomainService>())
                     {
                         portableEntiteGestion = matiereService.Proxy.GetMatiereSerieGestion((int)Data.IdSerie);

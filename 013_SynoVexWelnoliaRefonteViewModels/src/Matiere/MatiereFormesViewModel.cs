@@ -26,15 +26,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 
             // Each list is told its form type and this owner, so it can pick its own forms out of
             // the shared model.
-            this.FormesAutorites = new FormesListViewModel(TypeFormeAutorite.Autorite, this);
+            this.FormesAutorites = new FormesListViewModel(Constants.Global.TypeForme.IdAutorite, this);
             // Forwarding a list's change as a change of the named property makes the validation
             // for that property run again.
             this.FormesAutorites.PropertyChanged += this.FormesAutorites_PropertyChanged;
 
-            this.FormesRejetees = new FormesListViewModel(TypeFormeAutorite.Rejetee, this);
+            this.FormesRejetees = new FormesListViewModel(Constants.Global.TypeForme.IdRejetee, this);
             this.FormesRejetees.PropertyChanged += this.FormesRejetees_PropertyChanged;
 
-            this.FormesParalleles = new FormesListViewModel(TypeFormeAutorite.Parallele, this);
+            this.FormesParalleles = new FormesListViewModel(Constants.Global.TypeForme.IdParallele, this);
             this.FormesParalleles.PropertyChanged += this.FormesParalleles_PropertyChanged;
 
             // Loads the model right away, so the lists are filled before any binding reads them.

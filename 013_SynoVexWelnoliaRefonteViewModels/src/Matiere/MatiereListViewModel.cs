@@ -6,7 +6,6 @@ using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Export;
 using SynoVex.Welnolia.Refonte.ClientLayer.Matiere;
-using SynoVex.Welnolia.Refonte.ClientLayer.Matiere.Queries;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.DataContracts;
@@ -14,10 +13,8 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
 using SynoVex.Welnolia.Refonte.Search.Matiere;
+using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Welnolia.Refonte.MVVM.Shared;
-using SynoVex.Welnolia.Refonte.UIControls.Views;
-using SynoVex.Welnolia.Refonte.ViewModels.Composite;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.GridColumns;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
@@ -170,7 +167,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 			/// <summary>
 			/// Maps the raw status id straight onto the enum with no range check.
 			/// </summary>
-			public Global.Statut Statut { get { return (Global.Statut)Content.IdStatut; } }
+			public Constants.Global.Statut Statut { get { return (Constants.Global.Statut)Content.IdStatut; } }
 
 			/// <summary>
 			/// Supplies the expandable summary shown under each row.

@@ -6,6 +6,7 @@ using SynoVex.Utility.WCF;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using System.Windows.Input;
 using SynoVex.Utility.ViewModels.Commands;
+using SynoVex.Utility.ViewModels;
 using SynoVex.Welnolia.Refonte.ViewModels.ObvoLio;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere {

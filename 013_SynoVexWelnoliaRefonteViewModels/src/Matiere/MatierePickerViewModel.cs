@@ -4,8 +4,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
 using SynoVex.Welnolia.Refonte.Search.Matiere;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Welnolia.Refonte.ViewModels.Composite;
-using SynoVex.Welnolia.Refonte.MVVM.Shared;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 {

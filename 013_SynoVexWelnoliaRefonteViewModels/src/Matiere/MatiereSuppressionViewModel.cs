@@ -3,37 +3,19 @@ using System.ServiceModel;
 using System.Windows.Input;
 using WelnoliaUtility;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-using SynoVex.Welnolia.Refonte.ClientLayer.ViewModels;
 using SynoVex.Welnolia.Refonte.DataContracts.Combined;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Tree.Aeq;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Tree.Matieres;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere;
-using SynoVex.Welnolia.Refonte.DataContracts.Edition;
 using SynoVex.Welnolia.Refonte.DataContracts.Matiere;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ViewModels.Auteur;
-using SynoVex.Welnolia.Refonte.ViewModels.Edition;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels;
-using SynoVex.Utility.ViewModels.Notifs;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 using SynoVex.Utility.ViewModels.Commands;
-using SynoVex.Welnolia.Refonte.DataLayer.Extensions;
-using SynoVex.Welnolia.Refonte.DataLayer.Model;
-using SynoVex.Welnolia.Refonte.Sorting;
-using SynoVex.Utility.ViewModels.ServiceInterfaces.Services;
-using Vocabulary = SynoVex.Welnolia.Refonte.DataContracts.Vocabulary;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Tree.Matiere;
-using SynoVex.Welnolia.Refonte.ViewModels.Matiere.TreeMatiere;
-using SynoVex.Welnolia.Refonte.ViewModels.Corpus;
-using SynoVex.Welnolia.Refonte.DataContracts.Search;
-using SynoVex.Welnolia.Refonte.ViewModels.Search;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Corpus;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Corpus;
 
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere

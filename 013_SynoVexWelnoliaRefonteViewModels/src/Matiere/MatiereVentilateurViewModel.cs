@@ -45,7 +45,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 						break;
 					case VentilationType.Source:
 						result.SourceCollection.Clear();
-						result.SourceCollection.Add((Global.Source)entry.Id);
+						result.SourceCollection.Add((Constants.Global.Source)entry.Id);
 						break;
 					default:
 						// Every VentilationType has to be handled here and in
@@ -107,7 +107,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 						node.Text = ((bool)entry.Id) ? "Rapproché" : "Non rapproché";
 						break;
 					case VentilationType.Source:
-						node.Text = ((GlobalTableData)instanceData.Global).GetSource((Global.Source)entry.Id);
+						node.Text = ((GlobalTableData)instanceData.Global).GetSource((Constants.Global.Source)entry.Id);
 						break;
 					default:
 						throw new Exception(string.Format("Unknown ventilationtype {0} {1}", entry.VentilationType, entry.Id));

@@ -5,8 +5,6 @@ using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Personne;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Signaletique;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Welnolia.Refonte.ViewModels.Auteur;

@@ -12,7 +12,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere;
 using SynoVex.Welnolia.Refonte.Search.Matiere;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Utility.ValidationRules;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
