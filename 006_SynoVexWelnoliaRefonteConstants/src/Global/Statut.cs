@@ -7,6 +7,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.Global
     {
         Inconnu = 0,
         Actif = 1,
-        Inactif = 2
+        Inactif = 2,
+        Saisie = 3 // value guessed: a record still being entered
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
+using SynoVex.Welnolia.Refonte.DataContracts.Data.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere;
@@ -241,8 +242,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                     // source.
                     this.IdSource = Constants.Global.Source.Welnolia.GetId();
                     this.Forme = auteur.FormeAutorite[0].FormeNormee;
-                    this.EntiteReferenceAuteurLie = auteur.EntiteReferenceLibelle.EntiteReference;
-                    this.Model.IdAuteurLie = auteur.EntiteReferenceLibelle.EntiteReference.Id;
+                    this.EntiteReferenceAuteurLie = auteur.EntiteReference;
+                    this.Model.IdAuteurLie = auteur.EntiteReference.Id;
                 }
             }
             else if (SelectedTabTag == PropositionTabTag) // proposition d'un nouvel auteur
@@ -274,7 +275,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                     {
                         error.AppendLine("Sélectionnez un auteur");
                     }
-                    else if (AuteurPickerVM.List.EnumerateChecked().First().EntiteReferenceLibelle.EntiteReference.Id == m_IdAuteur)
+                    else if (AuteurPickerVM.List.EnumerateChecked().First().EntiteReference.Id == m_IdAuteur)
                     {
                         error.AppendLine("Sélectionnez un autre auteur que lui même");
                     }

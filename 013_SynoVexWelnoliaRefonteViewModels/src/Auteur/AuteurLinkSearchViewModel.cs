@@ -139,11 +139,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 			{
 			    if (e.Error != null)
 			    {
-                    UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Ok, e.Error.Message, "Erreur de recherche");
+                    UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, e.Error.Message, "Erreur de recherche");
 			    }
 			    else
 			    {
-                    UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.Ok, "Recherche annulée");
+                    UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Recherche annulée", null);
 			    }
 
                 // On error or cancel the grid is emptied rather than left showing results of an

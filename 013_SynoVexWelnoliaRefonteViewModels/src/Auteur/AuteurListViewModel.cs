@@ -161,7 +161,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             Enumerable enumerable = new Enumerable(this);
 
             // The list is reloaded only when the dialog reports that changes were applied.
-            if (ModificationGroupeeDialogViewModel.Run(enumerable, enumerable.Count, new ModificationGroupeeViewModel()))
+            if (ModificationGroupeeDialogViewModel.Run<AuteurLineViewModel, AuteurListData>(enumerable, enumerable.Count, new ModificationGroupeeViewModel()))
             {
                 RefreshList();
             }
@@ -317,7 +317,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                                                                       {
                                                                           new SortParam<AuteurOrderBy>
                                                                               {
-                                                                                  Sort = AuteurOrderBy.Auto, Descending = false
+                                                                                  Sort = AuteurOrderBy.FormeNormee, Descending = false
                                                                               },
                                                                       };
     }

@@ -15,11 +15,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
     public class AuteurPickerViewModel : EntityPickerViewModel<AuteurQuery, AuteurListViewModel.AuteurLineViewModel, AuteurListData, AuteurOrderBy>
     {
         public AuteurPickerViewModel(ICollection<int> selection, AuteurQueryViewModel auteurQueryViewModel, bool? isSingleSelection = false)
-            : base(AuteurListViewModel.AuteurLineViewModel.Create, auteurQueryViewModel, new AuteurListViewModel(isSingleSelection), selection, WelnoliaConstants.Categorie.Auteur)
+            : base(AuteurListViewModel.AuteurLineViewModel.Create, auteurQueryViewModel, new AuteurListViewModel(isSingleSelection, false), selection, WelnoliaConstants.Global.TypeEntite.IdAuteur)
         {
             // Export, grouped modification and frozen columns are turned off in the picker list.
-            this.List.Exportable = false;
-            this.List.ModificationGroupéeAble = false;
+            ((AuteurListViewModel)this.List).Exportable = false;
+            ((AuteurListViewModel)this.List).ModificationGroupéeAble = false;
             this.List.ColumnDefinitions.FrozenColumnCount = 0;
             Selected.ColumnDefinitions.Add(AuteurColumn.Forme);
         }

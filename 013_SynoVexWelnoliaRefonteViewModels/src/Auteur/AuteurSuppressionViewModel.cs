@@ -75,7 +75,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 }
 
                 // on réaffiche le dialogue en entrée si le mot de passe est faux
-                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok, "Mot de passe incorrect", "Auteur non supprimé");
+                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, "Mot de passe incorrect", "Auteur non supprimé");
             }
         }
 
@@ -104,7 +104,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                         }, ok =>
                                {
                                    m_DeleteError = !ok;
-                                   EndDialog(true);
+                                   this.EndDialog(true);
                                });
         }
 

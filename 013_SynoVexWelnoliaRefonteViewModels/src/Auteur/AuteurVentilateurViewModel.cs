@@ -34,41 +34,41 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             {
                 switch (node.VentilationType)
                 {
-                    case AccesTypeType.Categorie:
+                    case AccesTypeType.IdCategorie:
                         // Clear before Add keeps exactly one id per facet, the one picked in the
                         // tree, even if the incoming query already held several.
                         newQuery.IdCategorie.Clear(); 
                         newQuery.IdCategorie.Add((byte)node.Id);
                         break;
-                    case AccesTypeType.CodeContribution:
+                    case AccesTypeType.IdCodeContribution:
                         newQuery.IdCodeContribution.Clear();
                         newQuery.IdCodeContribution.Add((short)node.Id);
                         break;
-                    case AccesTypeType.GenreCollectivite:
+                    case AccesTypeType.IdGenreCollectivite:
                         newQuery.IdGenreCollectivite.Clear();
                         newQuery.IdGenreCollectivite.Add((byte)node.Id);
                         break;
-                    case AccesTypeType.GenreCongres:
+                    case AccesTypeType.IdGenreCongres:
                         newQuery.IdGenreCongres.Clear();
                         newQuery.IdGenreCongres.Add((byte)node.Id);
                         break;
-                    case AccesTypeType.LangueEcriture:
+                    case AccesTypeType.IdLangueEcriture:
                         newQuery.IdLangueEcriture.Clear();
                         newQuery.IdLangueEcriture.Add((short)node.Id);
                         break;
-                    case AccesTypeType.LangueTraduction:
+                    case AccesTypeType.IdLangueTraduite:
                         newQuery.IdLangueTraduction.Clear();
                         newQuery.IdLangueTraduction.Add((short)node.Id);
                         break;
-                    case AccesTypeType.Nationalite:
+                    case AccesTypeType.IdNationalite:
                         newQuery.IdNationalite.Clear();
                         newQuery.IdNationalite.Add((int)node.Id);
                         break;
-                    case AccesTypeType.Sexe:
+                    case AccesTypeType.IdSexe:
                         newQuery.IdSexe.Clear();
                         newQuery.IdSexe.Add((byte)node.Id);
                         break;
-                    case AccesTypeType.Source:
+                    case AccesTypeType.IdSource:
                         newQuery.IdSource.Clear();
                         newQuery.IdSource.Add((byte)node.Id);
                         break;
@@ -103,7 +103,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 return rootChildren;
             }
 
-            var instanceData = InstanceData.Instance;
+            var instanceData = ClientLayer.InstanceData.Instance;
 
             var pathIdx = 0;
             // The root entry carries PathIndex 0, and each path node gets the next index (1, 2,
@@ -117,33 +117,33 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 
                 switch (nodeId.VentilationType)
                 {
-                    case AccesTypeType.Categorie:
+                    case AccesTypeType.IdCategorie:
                         // The casts here match the casts in Apply for the same facet. Labels are
                         // looked up in the reference tables loaded on the client.
                         node.Text = string.Format("Catégorie: {0}", instanceData.Auteur.GetCategorie((byte)nodeId.Id));
                         break;
-                    case AccesTypeType.CodeContribution:
+                    case AccesTypeType.IdCodeContribution:
                         node.Text = string.Format("Contribution: {0}", instanceData.Auteur.CodeContribution.GetCodeLibelle((short)nodeId.Id));
                         break;
-                    case AccesTypeType.GenreCollectivite:
+                    case AccesTypeType.IdGenreCollectivite:
                         node.Text = string.Format("Genre de collectivité: {0}", instanceData.Collectivite.GetGenre((byte)nodeId.Id));
                         break;
-                    case AccesTypeType.GenreCongres:
+                    case AccesTypeType.IdGenreCongres:
                         node.Text = string.Format("Genre de congrès: {0}", instanceData.Congres.GetGenre((byte)nodeId.Id));
                         break;
-                    case AccesTypeType.LangueEcriture:
+                    case AccesTypeType.IdLangueEcriture:
                         node.Text = string.Format("Langue d’expression: {0}", instanceData.Global.GetLangue((short)nodeId.Id));
                         break;
-                    case AccesTypeType.LangueTraduction:
+                    case AccesTypeType.IdLangueTraduite:
                         node.Text = string.Format("Langue traduite: {0}", instanceData.Global.GetLangue((short)nodeId.Id));
                         break;
-                    case AccesTypeType.Nationalite:
+                    case AccesTypeType.IdNationalite:
                         node.Text = string.Format("Nationalité: {0}", instanceData.Global.GetLocalite((int)nodeId.Id));
                         break;
-                    case AccesTypeType.Sexe:
+                    case AccesTypeType.IdSexe:
                         node.Text = string.Format("Sexe: {0}", instanceData.Global.GetSexe((byte)nodeId.Id));
                         break;
-                    case AccesTypeType.Source:
+                    case AccesTypeType.IdSource:
                         node.Text = string.Format("Source: {0}", instanceData.Global.GetSource((byte)nodeId.Id));
                         break;
                     case AccesTypeType.Rapprochement:
@@ -166,7 +166,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         /// </summary>
         public override void Reload(AuteurVentilator ventilator)
         {
-            var rootChildren = Items;
+            ICollection<VentilateurNodeBase> rootChildren = Items;
             rootChildren.Clear();
             if (ventilator == null)
             {
@@ -177,29 +177,29 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             // groups appear under the current selection.
             rootChildren = AddExistingVentilationPath(rootChildren);
 
-            var instanceData = InstanceData.Instance;
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.Categorie, ventilator.IdCategorie, 
+            var instanceData = ClientLayer.InstanceData.Instance;
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdCategorie, ventilator.IdCategorie, 
                 "Catégorie", "Catégories", (CountedId<byte> item) => string.Format("{0} ({1})", instanceData.Auteur.GetCategorie(item.Id), item.Count));
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.CodeContribution, ventilator.IdCodeContribution, 
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdCodeContribution, ventilator.IdCodeContribution, 
                 "Contribution", "Contributions", (CountedId<short> item) => string.Format("{0} ({1})", instanceData.Auteur.CodeContribution.GetCodeLibelle(item.Id), item.Count));
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.GenreCollectivite, ventilator.IdGenreCollectivite, 
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdGenreCollectivite, ventilator.IdGenreCollectivite, 
                 "Genre de collectivité", "Genres de collectivité", (CountedId<byte> item) => string.Format("{0} ({1})", instanceData.Collectivite.GetGenre(item.Id), item.Count));
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.GenreCongres, ventilator.IdGenreCongres, 
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdGenreCongres, ventilator.IdGenreCongres, 
                 "Genre de congrès", "Genres de congrès", (CountedId<byte> item) => string.Format("{0} ({1})", instanceData.Congres.GetGenre(item.Id), item.Count));
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.LangueEcriture, ventilator.IdLangueEcriture, 
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdLangueEcriture, ventilator.IdLangueEcriture, 
                 "Langue d’expression", "Langues d'écriture", (CountedId<short> item) => string.Format("{0} ({1})", instanceData.Global.GetLangue(item.Id), item.Count));
             // The facet type is LangueTraduction, but the counts come from IdLangueTraduite.
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.LangueTraduction, ventilator.IdLangueTraduite, 
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdLangueTraduite, ventilator.IdLangueTraduite, 
                 "Langue traduite", "Langues traduites", (CountedId<short> item) => string.Format("{0} ({1})", instanceData.Global.GetLangue(item.Id), item.Count));
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.Nationalite, ventilator.IdNationalite, 
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdNationalite, ventilator.IdNationalite, 
                 "Nationalité", "Nationalités", (CountedId<int> item) => string.Format("{0} ({1})", instanceData.Global.GetLocalite(item.Id), item.Count));
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.Sexe, ventilator.IdSexe, 
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdSexe, ventilator.IdSexe, 
                 "Sexe", "Sexes", (CountedId<byte> item) => string.Format("{0} ({1})", instanceData.Global.GetSexe(item.Id), item.Count));
             AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.Rapprochement, ventilator.IdRapprochement, 
                 "Rapprochement", "Rapprochements", (CountedId<byte> item) => string.Format("{0} ({1})", instanceData.Global.GetRapprochement(item.Id), item.Count));
             // Source is added last, so it is the last facet group in the tree, although Apply
             // handles it before Rapprochement.
-            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.Source, ventilator.Source, 
+            AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdSource, ventilator.Source, 
                 "Source", "Sources", (CountedId<byte> source) => string.Format("{0} ({1})", instanceData.Global.GetSource(source.Id), source.Count));
         }
     }

@@ -44,7 +44,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         {
             // Qualifiers feed both derived forms, so their list changes must be relayed to refresh
             // FormeNormee and FormeNominale.
-            m_Qualificatifs = new QualificatifsViewModel(QualificatifsViewModel.QualificatifsContexte.Personne, ExtModel.Qualificatifs);
+            m_Qualificatifs = new QualificatifsViewModel(Constants.Auteur.Categorie.IdPersonnePhysique, ExtModel.Qualificatifs);
             m_Qualificatifs.PropertyChanged += Qualificatifs_PropertyChanged;
             // Runs after the qualifiers exist because the mode switch can rewrite fields that
             // raise change notifications. A record with no non-blank direct name opens in compound
@@ -438,8 +438,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 string honorifique = null;
                 foreach (var titre in Qualificatifs.QualificatifsList)
                 {
-                    if (titre.IdTypeQualificatif == (byte)eIdTypeQualificatif.Particule || 
-                        titre.IdTypeQualificatif == (byte)eIdTypeQualificatif.Honorifique)
+                    if (titre.IdTypeQualificatif == Constants.Personne.TypeQualificatif.IdTitreNobiliaire || 
+                        titre.IdTypeQualificatif == Constants.Personne.TypeQualificatif.IdTitreReligieux)
                     {
                         if (titre.Texte.EndsWith(" de") || titre.Texte.EndsWith(" d'") ||
                             titre.Texte.EndsWith(" von") || titre.Texte.EndsWith(" vom"))

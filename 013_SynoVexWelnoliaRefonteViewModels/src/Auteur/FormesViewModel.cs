@@ -178,7 +178,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		    }
 		    catch (InvalidStateException exception)
 		    {
-                UIVisualizerService.ShowWarning(Utility.ViewModels.ServiceInterfaces.MessageBoxReply.Ok, exception.Message, "Sauvegarde impossible");
+                UIVisualizerService.ShowWarning(Utility.ViewModels.ServiceInterfaces.MessageBoxReply.OK, exception.Message, "Sauvegarde impossible");
 		        // Returning null signals a failed save. The links are then not saved either,
 		        // although the lists have already changed the in-memory model.
 		        return null;

@@ -62,7 +62,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         /// </summary>
         protected override void Add()
         {
-            AuteurLienViewModel dlg = new AuteurLienViewModel(null, m_IdAuteur);
+            AuteurLienViewModel dlg = new AuteurLienViewModel((AuteurLien)null, m_IdAuteur);
 
             bool? res = EditDialogViewModel.ExecuteDialog("AuteurLien", dlg, "Nouveau lien auteur", 1300, -1, false);
             if (res == true)

@@ -44,9 +44,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 
             switch (item.Content.IdCategorie)
             {
-                case DataCategories.Personne: this.m_IdsPersonne.Add(item.Content.IdPersonne); break;
-                case DataCategories.Collectivite: this.m_IdsCollectivite.Add(item.Content.IdCollectivite); break;
-                case DataCategories.Congres: this.m_IdsCongres.Add(item.Content.IdCongres); break;
+                case Constants.Auteur.Categorie.IdPersonnePhysique: this.m_IdsPersonne.Add(item.Content.IdPersonne); break;
+                case Constants.Auteur.Categorie.IdCollectivite: this.m_IdsCollectivite.Add(item.Content.IdCollectivite); break;
+                case Constants.Auteur.Categorie.IdCongres: this.m_IdsCongres.Add(item.Content.IdCongres); break;
                 // An unknown category stops the batch with an exception; category 0 is skipped, so
                 // the author is sent without an entity id.
                 default: throw new System.NotImplementedException(string.Format("IdCategorie {0} n'est pas défini pour IdAuteur {1}", item.Content.IdCategorie, item.Content.EntiteReference.Id));

@@ -174,7 +174,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             {
                 // The object-level error is the current form's error, reached through the same
                 // indexer.
-                return this[Utils.ExtractPropertyName<NewAuteurViewModel>(_ => FormeViewModel)];
+                return this[ExtractPropertyName<NewAuteurViewModel>(_ => FormeViewModel)];
             }
         }
 
@@ -182,7 +182,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         {
             get
             {
-                if (columnName == Utils.ExtractPropertyName<NewAuteurViewModel>(_ => FormeViewModel))
+                if (columnName == ExtractPropertyName<NewAuteurViewModel>(_ => FormeViewModel))
                 {
                     var vm = this.FormeViewModel as IDataErrorInfo;
                     if (vm != null)

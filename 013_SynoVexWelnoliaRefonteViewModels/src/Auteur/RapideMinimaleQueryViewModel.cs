@@ -23,7 +23,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             Model.IdCategorie.Add(1);
             Model.IdCategorie.Add(2);
             Model.IdCategorie.Add(3);
-            Model.Gestion.StatutCollection.Add(Statut.Valide);
+            Model.Gestion.StatutCollection.Add(Statut.Actif);
         }
     }
 }

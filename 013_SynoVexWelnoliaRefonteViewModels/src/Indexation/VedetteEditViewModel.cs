@@ -1,6 +1,7 @@
 using System;
 using SynoVex.Welnolia.Refonte.ClientLayer.Matiere;
 using SynoVex.Welnolia.Refonte.Constants.Matiere;
+using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
 using SynoVex.Welnolia.Refonte.Search.Matiere;
 using SynoVex.Welnolia.Refonte.Shared;

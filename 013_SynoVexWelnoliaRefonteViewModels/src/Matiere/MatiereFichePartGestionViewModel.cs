@@ -87,14 +87,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 
             if (m != null)
             {
-                UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.Ok, $"La fiche auteur {m} a été créée", "Partage de fiche");
+                UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, $"La fiche auteur {m} a été créée", "Partage de fiche");
                 // FicheChanged is raised only on success, so the record reloads only when sharing
                 // actually happened.
                 SignalFicheChanged(null);
             }
             else
             {
-                UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Ok, $"La fiche auteur n'a pas été créée", "Partage de fiche");
+                UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, $"La fiche auteur n'a pas été créée", "Partage de fiche");
             }
         }
    

@@ -84,7 +84,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 					return true;
 				}
 
-				UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Ok, "Mot de passe incorrect", "Matière non supprimée");
+				UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, "Mot de passe incorrect", "Matière non supprimée");
 			}
 
 		}

@@ -31,16 +31,16 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 			{
 				switch (entry.VentilationType)
 				{
-					case VentilationType.Categorie:
+					case VentilationType.IdCategorie:
 						// Clearing first makes the chosen category replace any category filter
 						// instead of widening it.
 						result.IdCategorie.Clear();
 						result.IdCategorie.Add((byte)entry.Id);
 						break;
-					case VentilationType.Composite:
+					case VentilationType.IsComposite:
 						result.IsComposite = (bool)entry.Id;
 						break;
-					case VentilationType.EstRapproché:
+					case VentilationType.IsRapproché:
 						result.IsRapproché = (bool)entry.Id;
 						break;
 					case VentilationType.Source:
@@ -69,7 +69,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 				return rootChildren;
 			}
 
-			var instanceData = InstanceData.Instance;
+			var instanceData = ClientLayer.InstanceData.Instance;
 
 			// PathIndex numbers the nodes from 0 at the root; a path of two steps yields 0, 1 and
 			// 2.
@@ -94,16 +94,16 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 
 				switch (entry.VentilationType)
 				{
-					case VentilationType.Categorie:
+					case VentilationType.IdCategorie:
 						// Category id 0 means no category and gets a fixed label instead of a
 						// lookup.
 						node.Text = ((byte)entry.Id) == 0 ? "«Aucune catégorie»"
 							: "Catégorie: " + ((MatiereTableData)instanceData.Matiere).GetCategorie((byte)entry.Id);
 						break;
-					case VentilationType.Composite:
+					case VentilationType.IsComposite:
 						node.Text = ((bool)entry.Id) ? "Composite" : "Simple";
 						break;
-					case VentilationType.EstRapproché:
+					case VentilationType.IsRapproché:
 						node.Text = ((bool)entry.Id) ? "Rapproché" : "Non rapproché";
 						break;
 					case VentilationType.Source:
@@ -128,7 +128,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 		/// </summary>
 		public override void Reload(MatiereVentilator ventilator)
 		{
-			var children = Items;
+			ICollection<VentilateurViewModel.VentilateurNodeBase> children = Items;
 			children.Clear();
 
 			if (ventilator == null)
@@ -138,9 +138,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 
 			children = AddExistingVentilationPath(children);
 
-			var instanceData = InstanceData.Instance;
+			var instanceData = ClientLayer.InstanceData.Instance;
 			AppendVentilateurNode(m_Command, children, ventilator.TotalCount,
-				VentilationType.Categorie,
+				VentilationType.IdCategorie,
 				ventilator.IdCategorie,
 				"Catégorie",
 				"Catégories",
@@ -149,14 +149,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 					categorie.Count));
 
 			AppendVentilateurNode(m_Command, children, ventilator.TotalCount,
-				VentilationType.Composite,
+				VentilationType.IsComposite,
 				ventilator.IsComposite,
 				"Simple/Composite",
 				"Simple/Composite",
 				(CountedId<bool> isComposite) => string.Format("{0} ({1})", isComposite.Id ? "Composite" : "Simple", isComposite.Count));
 
 			AppendVentilateurNode(m_Command, children, ventilator.TotalCount,
-				VentilationType.EstRapproché,
+				VentilationType.IsRapproché,
 				ventilator.IsRapproché,
 				"Rapprochement",
 				"Rapprochements",

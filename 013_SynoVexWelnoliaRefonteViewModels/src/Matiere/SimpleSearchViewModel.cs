@@ -287,11 +287,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 			{
 				if (e.Error != null)
 				{
-					UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Ok, e.Error.Message, "Erreur de recherche");
+					UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, e.Error.Message, "Erreur de recherche");
 				}
 				else
 				{
-					UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.Ok, "Recherche annulée", null);
+					UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Recherche annulée", null);
 				}
 				// On error or cancellation the result list is emptied rather than left with old
 				// results.

@@ -173,6 +173,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             public ICommand CloseDialogCommand { get; private set; }
             #endregion
 
+            public SubdivisionViewModel(SubdivisionData model, SubdivisionsListViewModel parentViewModel)
+                : base(parentViewModel)
+            {
+                m_Model = model;
+                m_ModelBackup = new SubdivisionData();
+                CloseDialogCommand = new DelegateCommand(() => this.EndDialog(true), IsValid);
+            }
+
             #region Properties
             /// <summary>
             /// Libellé
