@@ -209,7 +209,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 
             if (this.m_OtherIdAuteur != null)
             {
-                var otherAuteurViewModel = AuteurViewModel.FindOrCreate(new EntiteReference(EntiteType.Auteur, m_OtherIdAuteur.Value));
+                var otherAuteurViewModel = AuteurViewModel.FindOrCreate(new EntiteReference(Constants.Global.TypeEntite.IdAuteur, m_OtherIdAuteur.Value));
 
                 this.OtherSynthese = new AuteurSyntheseViewModel(otherAuteurViewModel);
 

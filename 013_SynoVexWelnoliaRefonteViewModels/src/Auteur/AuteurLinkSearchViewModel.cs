@@ -36,7 +36,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		{
             // Opening a link shows the author's summary in a modal dialog of width 800, without
             // changing the selection.
-            this.ExecuteDialog(new AuteurSyntheseViewModel(AuteurViewModel.FindOrCreate(erl.EntiteReference)), "AuteurSynthese", "SyntheseDialogWindow", "Synthèse", 800);
+            new AuteurSyntheseViewModel(AuteurViewModel.FindOrCreate(erl.EntiteReference)).ExecuteDialog("AuteurSynthese", "SyntheseDialogWindow", "Synthèse", 800);
 		}
 
 		private void AuteurList_PropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -196,7 +196,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 									"Êtes-vous sûr ?";
 			}
 
-			MessageBoxReply reply = UIVisualizerService.ShowQuestion(MessageBoxButton.YesNo, message, "Subdivision");
+			MessageBoxReply reply = UIVisualizerService.ShowQuestion(MessageBoxReply.YesNo, message, "Subdivision");
 
 			if (reply == MessageBoxReply.Yes)
 			{

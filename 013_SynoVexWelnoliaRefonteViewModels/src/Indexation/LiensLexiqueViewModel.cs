@@ -40,7 +40,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Indexation
         {
             LexiquePickerViewModel viewModel = new LexiquePickerViewModel(null, false, null, true);
 
-            if (viewModel.ExecuteDialog("LexiquePicker", "ExtendibleDialogWindow", "Nouveau mot clé", Height: -1) ?? false)
+            if (viewModel.ExecuteDialog("LexiquePicker", "ExtendibleDialogWindow", "Nouveau mot clé", height: -1) ?? false)
             {
                 List<int> ids = new List<int>();
                 viewModel.CollectChecked(ids);
@@ -73,7 +73,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Indexation
         {
             var viewModel = new LexiquePickerViewModel(item.Id);
 
-            if (viewModel.ExecuteDialog("LexiquePicker", "ExtendibleDialogWindow", "Edition d'un mot clé", Height: -1) ?? false)
+            if (viewModel.ExecuteDialog("LexiquePicker", "ExtendibleDialogWindow", "Edition d'un mot clé", height: -1) ?? false)
             {
                 // An id already in the list is ignored, so the list never holds duplicates and
                 // IndexOf below finds the right slot.

@@ -28,7 +28,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             : base(entiteReference)
         {
             // Verify object type
-            if (entiteReference.IdTypeEntite != TypeEntite.Matiere)
+            if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdMatiereAutorite)
                 throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite + " for MatiereEditViewModel");
 
             // The shared MatiereViewModel for this reference is looked up or created, so header
@@ -121,7 +121,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 
         private void ActivateSynthese()
         {
-            MainContent = new SynoVex.Welnolia.Refonte.ViewModels.Matiere.ToolbarOverlayViewModel
+            MainContent = new SynoVex.Welnolia.Refonte.ViewModels.ToolbarOverlayViewModel
             {
                 Content = new MatiereSyntheseViewModel
                 {

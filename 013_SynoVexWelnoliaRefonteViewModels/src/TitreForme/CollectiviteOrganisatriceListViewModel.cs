@@ -3,6 +3,7 @@ using SynoVex.Welnolia.Refonte.DataContracts.Domain.Collectivite;
 using static SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.LiaisonTitreForme;
 using SynoVex.Welnolia.Refonte.Models;
 using SynoVex.Welnolia.Refonte.ViewModels.Auteur;
+using static SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.LiaisonTitreFormeModel2;
 using System;
 using System.Collections.Generic;
 
