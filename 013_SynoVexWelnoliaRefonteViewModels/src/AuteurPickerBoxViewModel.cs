@@ -5,6 +5,7 @@ using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ViewModels.Auteur;
 using SynoVex.Utility;
+using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels
 {
