@@ -175,7 +175,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         {
             Run(rdc =>
             {
-                var lh = new LivresHebdo_LivresHebdo { NumeroLH = issue.NumeroLH, Sortie = issue.Sortie, Semaine = (byte)System.Globalization.ISOWeek.GetWeekOfYear(issue.Sortie) };
+                var lh = new LivresHebdo_LivresHebdo { NumeroLH = issue.NumeroLH, Sortie = issue.Sortie, Semaine = (byte)System.Globalization.CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(issue.Sortie, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday) };
                 rdc.LivresHebdo_LivresHebdo.InsertOnSubmit(lh);
                 var lds = rdc.LivresHebdo_PlanningLDS_sav.FirstOrDefault(s => s.IdLivresHebdo == issue.Id);
                 lh.LivresHebdo_PlanningLDS = lds != null
