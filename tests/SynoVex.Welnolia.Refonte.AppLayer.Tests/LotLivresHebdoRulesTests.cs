@@ -1,0 +1,54 @@
+using System;
+using System.Linq;
+using SynoVex.Welnolia.Refonte.AppLayer.Services;
+using SynoVex.Welnolia.Refonte.Search.Enregistrement;
+using Xunit;
+using LotEtat = SynoVex.Welnolia.Refonte.Constants.Lot.Etat;
+
+namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
+{
+    /// <summary>The rules of the lot, Livres Hebdo, portfolio and production services that need no database.</summary>
+    public class LotLivresHebdoRulesTests
+    {
+        [Theory]
+        [InlineData(LotEtat.IdCree, false, null)]
+        [InlineData(LotEtat.IdNomme, false, LotEtat.IdValideCRE)]
+        [InlineData(LotEtat.IdValideCRED, false, LotEtat.IdValideRedacteur)]
+        [InlineData(LotEtat.IdValideRedacteur, false, null)]
+        [InlineData(LotEtat.IdValideCRE, true, LotEtat.IdValideSCAN)]
+        [InlineData(LotEtat.IdNomme, true, null)]
+        public void ALotValidatesOneStepAtATimeAndTheScanOperatorOnlyAfterCRE(byte etat, bool forScanneriste, byte? next)
+        {
+            Assert.Equal(next, LotDomainService.NextEtat(etat, forScanneriste));
+        }
+
+        [Fact]
+        public void APlanningsRecordsTakeTheQuerysInclusionsAndLoseItsExclusions()
+        {
+            var query = new EnregistrementQuery();
+            query.IdsEnregistrementToInclude.Add(9);
+            query.IdsEnregistrementToExclude.Add(2);
+
+            Assert.Equal(new[] { 1, 3, 9 }, LivresHebdoService.ApplyQuery(new[] { 3, 2, 1, 3 }, query));
+            Assert.Equal(new[] { 1, 2 }, LivresHebdoService.ApplyQuery(new[] { 2, 1 }, null));
+        }
+
+        [Fact]
+        public void ThePortfolioCountsTwelveMonthsAroundTheCurrentOneAcrossYears()
+        {
+            var bins = PortefeuilleService.BinDates(new DateTime(2024, 2, 15));
+
+            Assert.Equal(12, bins.Length);
+            Assert.Equal(Tuple.Create(2023, 8), Tuple.Create(bins[0].Year, bins[0].Month));
+            Assert.Equal(Tuple.Create(2024, 2), Tuple.Create(bins[6].Year, bins[6].Month));
+            Assert.Equal(Tuple.Create(2024, 7), Tuple.Create(bins[11].Year, bins[11].Month));
+        }
+
+        [Fact]
+        public void AProductionTemplateCellGetsTheDayInEveryDatePlaceholder()
+        {
+            Assert.Equal("where d between '2024-03-05' and '2024-03-05' -- 2024-03-05",
+                SuiviProductionService.ReplaceDates("where d between '{datedebutjour}' and '{datefinjour}' -- {dateexecution}", new DateTime(2024, 3, 5, 17, 0, 0)));
+        }
+    }
+}
