@@ -436,12 +436,12 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>Takes the records out of the LDS; permanently, they may not come into an LDS again (NumeroLH_LDS = NuméroLH_NotYet).</summary>
+        /// <summary>Takes the records out of the LDS (NumeroLH_LDS null: not yet in one); permanently, 0: never in one.</summary>
         public void DeleteEnregistrementsFromPlanningLDS(int numeroLH, ICollection<int> idsEnregistrement, bool permanently)
         {
             Run(rdc =>
             {
-                SetLDSNumero(idsEnregistrement, permanently ? EnregistrementQuery.NuméroLH_NotYet : (int?)null, rdc);
+                SetLDSNumero(idsEnregistrement, permanently ? 0 : (int?)null, rdc);
                 rdc.SubmitChanges("LivresHebdo.DeleteEnregistrementsFromPlanningLDS");
             });
         }
@@ -684,6 +684,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         /// <summary>Saves the brand's campaign data for the dossier and its Livres Hebdo contact.</summary>
         public void UpdateMarqueData(int idPlanningDossier, int idMarque, LienContactData.LienContact lienContact, CampagneEntry.PerMarqueData marqueData)
         {
+            Shared.Security.CustomPrincipal.DemandRole("CampagnesLH");
             Run(rdc =>
             {
                 var c = rdc.LivresHebdo_CampagneDossier.SingleOrDefault(x => x.IdPlanningDossier == idPlanningDossier && x.IdMarque == idMarque);

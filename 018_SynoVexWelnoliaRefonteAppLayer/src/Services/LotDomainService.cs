@@ -43,6 +43,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         public int CreatePanier()
         {
+            CustomPrincipal.DemandRole("Panier.Creation");
             int idUtilisateur = CustomPrincipal.Current.Id;
             return Run(rdc =>
             {
@@ -111,7 +112,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var l = rdc.Lot_Lot.Single(x => x.Id == idLot);
                 var result = LotNommage.ServerCreate(idLot);
                 result.IdEtat = l.IdEtat;
-                result.HaveDescription = l.Enregistrement_Enregistrement.Any();
+                result.HaveDescription = rdc.Enregistrement_Enregistrement.Any(e => e.IdLot == idLot);
                 result.IdType = l.IdType;
                 result.Emetteur = l.Emetteur;
                 result.Commentaire = l.Commentaire;
@@ -128,6 +129,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         /// <summary>Saves the naming; a created lot becomes named.</summary>
         public void UpdateLotNommage(LotNommage lotNommage)
         {
+            CustomPrincipal.DemandRole("Lot.Nommage");
             int idUtilisateur = CustomPrincipal.Current.Id;
             Run(rdc =>
             {
@@ -155,9 +157,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         {
             return Run(rdc =>
             {
-                int id = SaveIsu(isu, e => e.IdLot = idLot, rdc);
+                var r = SaveIsu(isu, e => e.IdLot = idLot, rdc);
                 rdc.SubmitChanges("Lot.UpdateLotIsu");
-                return (int?)(id != 0 ? id : IsuId(isu, rdc));
+                return (int?)r.Enregistrement_Enregistrement.Id;
             });
         }
 
@@ -198,6 +200,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         /// <summary>Validates the basket's next step: CCRE, or SCAN for the scan operator.</summary>
         public void UpdatePanierGestion(PanierGestion panierGestion, bool forScanneriste)
         {
+            CustomPrincipal.DemandRole(forScanneriste ? "Panier.Validation.SCAN" : "Panier.Validation.CCRE");
             int idUtilisateur = CustomPrincipal.Current.Id;
             Run(rdc =>
             {
@@ -224,9 +227,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 if (rdc.Lot_Panier.Single(p => p.Id == idPanier).IdUtilisateurValidationCCRE != null)
                     return null;
-                int id = SaveIsu(isu, e => e.IdPanier = idPanier, rdc);
+                var r = SaveIsu(isu, e => e.IdPanier = idPanier, rdc);
                 rdc.SubmitChanges("Lot.UpdatePanierIsu");
-                return (int?)(id != 0 ? id : IsuId(isu, rdc));
+                return (int?)r.Enregistrement_Enregistrement.Id;
             });
         }
 
@@ -242,8 +245,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>Inserts or updates a record of a lot or basket with its redaction line; returns its id (0 when new, known after saving).</summary>
-        private static int SaveIsu(DescriptionListData isu, Action<Enregistrement_Enregistrement> attach, RefonteDataContext rdc)
+        /// <summary>Inserts or updates a record of a lot or basket with its redaction line (its id known once saved).</summary>
+        private static Enregistrement_Redaction SaveIsu(DescriptionListData isu, Action<Enregistrement_Enregistrement> attach, RefonteDataContext rdc)
         {
             Enregistrement_Redaction r;
             if (isu.IdIsu.HasValue)
@@ -271,12 +274,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             r.IsScanDirect = isu.IsScanDirect;
             if (isu.DateLivraisonPrevueRedaction != default)
                 r.QuandLivraisonPrevu = isu.DateLivraisonPrevueRedaction;
-            return isu.IdIsu ?? 0;
-        }
-
-        private static int IsuId(DescriptionListData isu, RefonteDataContext rdc)
-        {
-            return rdc.Enregistrement_Redaction.Where(r => r.EanNatif == isu.EanNatif).OrderByDescending(r => r.IdEnregistrement).Select(r => r.IdEnregistrement).First();
+            return r;
         }
 
         /// <summary>Deletes a record that has no catalogue entry yet (the screens offer it only when IsDeletable).</summary>
@@ -324,6 +322,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         /// <summary>Saves the lots of the sending: existing ones updated, new ones created in the basket with its unassigned records of their flux.</summary>
         public void UpdatePaniersEnvois(PanierEnvois panierEnvois)
         {
+            CustomPrincipal.DemandRole("Panier.Validation.CCRE");
             int idUtilisateur = CustomPrincipal.Current.Id;
             Run(rdc =>
             {
@@ -351,6 +350,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         public void ValidationEnvoisPanier(int idPanier)
         {
+            CustomPrincipal.DemandRole("Panier.Validation.CCRE");
             int idUtilisateur = CustomPrincipal.Current.Id;
             Run(rdc =>
             {
@@ -398,6 +398,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         /// <summary>Marks the record scanned by the caller and puts it in the lot.</summary>
         public void ScanDone(ScanningData scanningData)
         {
+            CustomPrincipal.DemandRole("Scan.Ecriture");
             int idUtilisateur = CustomPrincipal.Current.Id;
             Run(rdc =>
             {

@@ -10,7 +10,6 @@ using SynoVex.Welnolia.Refonte.DataLayer.Services;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Lot;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Welnolia.Refonte.Shared.Security;
 
 namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 {

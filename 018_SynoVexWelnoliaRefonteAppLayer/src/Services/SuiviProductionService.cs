@@ -38,6 +38,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         public bool UpdateUtilisateurs(ICollection<UtilisateurItemData> utilisateurs)
         {
+            CustomPrincipal.DemandRole("SuiviProduction.Parametre");
             int id = CustomPrincipal.Current.Id;
             return Run(rdc => DataServices.SuiviProductionDataService.UpdateUtilisateurs(rdc, utilisateurs, id));
         }
@@ -46,6 +47,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         public bool UpdateJoursReposHebdo(ICollection<JourReposHebdoItemData> joursReposHebdo)
         {
+            CustomPrincipal.DemandRole("SuiviProduction.Parametre");
             int id = CustomPrincipal.Current.Id;
             return Run(rdc => DataServices.SuiviProductionDataService.UpdateJoursReposHebdo(rdc, joursReposHebdo, id));
         }
@@ -54,6 +56,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         public bool UpdateJoursFeries(ICollection<JourFerieItemData> joursFeries)
         {
+            CustomPrincipal.DemandRole("SuiviProduction.Parametre");
             int id = CustomPrincipal.Current.Id;
             return Run(rdc => DataServices.SuiviProductionDataService.UpdateJoursFeries(rdc, joursFeries, id));
         }
@@ -62,12 +65,14 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         public bool UpdatePlanning(ICollection<PlanningJourItemData> planningModifie, ICollection<PlanningJourItemData> planningInitial)
         {
+            CustomPrincipal.DemandRole("SuiviProduction");
             int id = CustomPrincipal.Current.Id;
             return Run(rdc => DataServices.SuiviProductionDataService.UpdatePlanning(rdc, planningModifie, planningInitial, id));
         }
 
         public bool UpdateHeureSup(DateTime jour, ICollection<PlanningJourUtilisateurItemData> planningModifie, ICollection<PlanningJourUtilisateurItemData> planningInitial)
         {
+            CustomPrincipal.DemandRole("SuiviProduction");
             int id = CustomPrincipal.Current.Id;
             return Run(rdc => DataServices.SuiviProductionDataService.UpdateHeureSup(rdc, jour, planningModifie, planningInitial, id));
         }
@@ -79,6 +84,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         /// </summary>
         public string SaveTodayDatas(DateTime dateExecution)
         {
+            CustomPrincipal.DemandRole("SuiviProduction");
             var date = dateExecution.Date;
             return Run(rdc =>
             {
