@@ -6,6 +6,7 @@ namespace SynoVex.Welnolia.Refonte.Search
     public enum VentilateOrderBy
     {
         Count,
-        Label
+        Label,
+        Pays, // added for Lot/LotListWithVentilator (order by country); no data service reads it
     }
 }

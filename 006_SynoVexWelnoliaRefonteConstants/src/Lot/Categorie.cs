@@ -9,5 +9,6 @@ namespace SynoVex.Welnolia.Refonte.Constants.Lot
         public const byte IdArticle = 2;
         public const byte IdArticlePanier = 3;
         public const byte IdImport = 4;
+        public const byte IdEncart = 5; // value is a guess
     }
 }

@@ -79,6 +79,16 @@ namespace SynoVex.Welnolia.Refonte.Constants.Lot
 
     public const byte IdCatalogueImport = 37; // value is a guess
 
+    public const byte IdPurgeDefinitive = 38; // value is a guess (Lot/LotNommageViewModel: lots with no writing pole)
+
+    public const byte IdPartitionEmbargoDocument = 39; // value is a guess
+
+    public const byte IdPartitionEmbargoLivre = 40; // value is a guess
+
+    public const byte IdEmbargoEnvoiLivre = 41; // value is a guess
+
+    public const byte IdSchemaEnvoiRemix = 42; // value is a guess (baskets: Lot/LotScanViewModel)
+
     /// <summary>
     /// True only for the four ids 19 to 22, both the creation and the update kinds, with or without
     /// rejects.

@@ -16,5 +16,8 @@ namespace SynoVex.Welnolia.Refonte.Constants.Systeme
         public const short IdImport = 8;
         public const short IdPepex = 9;
         public const short IdRedacteur = 10;
+        public const short IdTransfert = 7; // value is a guess: Lot/LotNommageViewModel sets 7 as 'Transfert'
+        public const short IdDelict = 11; // value is a guess
+        public const short IdSST = 12; // value is a guess
     }
 }

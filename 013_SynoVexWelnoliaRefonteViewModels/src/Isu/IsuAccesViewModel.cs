@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
-using SynoVex.Welnolia.Refonte.ViewModels.Common;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;

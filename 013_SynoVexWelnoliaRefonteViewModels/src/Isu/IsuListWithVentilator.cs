@@ -29,7 +29,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
       // A list refresh clears the tree and reruns the original query, dropping any grouping the
       // user had chosen.
       List.Refreshing += List_Refreshing;
-      List.IsuVentilateurViewModel = Ventilateur;
+      List.IsuVentilateurViewModel = (IsuVentilateurViewModel)Ventilateur;
 
     }
 

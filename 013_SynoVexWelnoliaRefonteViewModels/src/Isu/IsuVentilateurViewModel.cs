@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Isu;
+using SynoVex.Welnolia.Refonte.ClientLayer.Ventilateur;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
@@ -35,30 +36,30 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
       {
         switch (nodeId.VentilationType)
         {
-          case VentilationType.TypeLot:
+          case VentilationType.IdTypeLot:
             // Node ids are boxed objects, so each cast must match the type the server used for
             // that grouping; a mismatch throws InvalidCastException.
             clonedQuery.VentilationIdTypeLot = (byte)nodeId.Id;
             break;
-          case VentilationType.CategorieLot:
+          case VentilationType.IdCategorieLot:
             clonedQuery.VentilationIdCategorieLot = (byte)nodeId.Id;
             break;
-          case VentilationType.Lot:
+          case VentilationType.IdLot:
             clonedQuery.IdLot = (int)nodeId.Id;
             break;
-          case VentilationType.UtilisateurCreation:
+          case VentilationType.IdUtilisateurCreationLot:
             clonedQuery.VentilationIdUtilisateurCreationLot = ((IdLibelle<int>)nodeId.Id).Id;
             break;
-          case VentilationType.UtilisateurRédaction:
+          case VentilationType.IdUtilisateurRedacteur:
             clonedQuery.VentilationIdUtilisateurRedacteur = ((IdLibelle<int>)nodeId.Id).Id;
             break;
-          case VentilationType.UtilisateurScan:
+          case VentilationType.IdUtilisateurScan:
             clonedQuery.VentilationIdUtilisateurScan = ((IdLibelle<int>)nodeId.Id).Id;
             break;
-          case VentilationType.DateLivraisonPrevu:
+          case VentilationType.DateLivraisonPrevue:
             clonedQuery.VentilationDateLivraisonPrevu = ((DateTime)nodeId.Id);
             break;
-          case VentilationType.IndicateurAvancement:
+          case VentilationType.IdIndicateurAvancement:
             // The id is boxed as a byte, so it has to be unboxed as byte before it can be widened
             // to int.
             clonedQuery.VentilationIdIndicateurAvancement = (int)(byte)nodeId.Id;
@@ -102,28 +103,28 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
         var currentNode = new VentilateurNode<VentilationType>(m_Command) { NodeId = nodeId, IsExpanded = true, PathIndex = (pathIndex++) };
         switch (nodeId.VentilationType)
         {
-          case VentilationType.TypeLot:
+          case VentilationType.IdTypeLot:
             currentNode.Text = ((LotTableData)instanceData.Lot).GetType((byte)nodeId.Id);
             break;
-          case VentilationType.CategorieLot:
+          case VentilationType.IdCategorieLot:
             currentNode.Text = ((LotTableData)instanceData.Lot).GetCategorie((byte)nodeId.Id);
             break;
-          case VentilationType.Lot:
-            currentNode.Text = Lot.Lot.NoCalipse((int)nodeId.Id);
+          case VentilationType.IdLot:
+            currentNode.Text = Constants.Lot.Lot.NoCalipse((int)nodeId.Id);
             break;
-          case VentilationType.UtilisateurCreation:
+          case VentilationType.IdUtilisateurCreationLot:
             currentNode.Text = ((IdLibelle<int>)nodeId.Id).Libelle;
             break;
-          case VentilationType.UtilisateurRédaction:
+          case VentilationType.IdUtilisateurRedacteur:
             currentNode.Text = ((IdLibelle<int>)nodeId.Id).Libelle;
             break;
-          case VentilationType.UtilisateurScan:
+          case VentilationType.IdUtilisateurScan:
             currentNode.Text = ((IdLibelle<int>)nodeId.Id).Libelle;
             break;
-          case VentilationType.DateLivraisonPrevu:
+          case VentilationType.DateLivraisonPrevue:
             currentNode.Text = ((DateTime)nodeId.Id).ToDisplayWeekdayDate();
             break;
-          case VentilationType.IndicateurAvancement:
+          case VentilationType.IdIndicateurAvancement:
             currentNode.Text = EnregistrementTableData.IndicateurAvancementDictionary[(byte)nodeId.Id].Libelle;
             break;
           case VentilationType.RaisonInaccessibilité:
@@ -146,7 +147,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
     /// </summary>
     public override void Reload(IsuVentilator ventilator)
     {
-      var rootChildren = Items;
+      ICollection<VentilateurNodeBase> rootChildren = Items;
       rootChildren.Clear();
       if (ventilator == null)
       {
@@ -157,27 +158,27 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
       var instanceData = InstanceData.Instance;
 
       // Each label shows the group name followed by its count, for example "Lot X (12)".
-      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.TypeLot, ventilator.IdTypeLot,
+      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdTypeLot, ventilator.IdTypeLot,
         "Type de lot", "Types de lot", typeLot => string.Format("{0} ({1})", ((LotTableData)instanceData.Lot).GetType(typeLot.Id), typeLot.Count));
 
-      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.CategorieLot, ventilator.IdCategorieLot,
+      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdCategorieLot, ventilator.IdCategorieLot,
         "Categorie du lot", "Catégorie du lot", categorieLot => string.Format("{0} ({1})", ((LotTableData)instanceData.Lot).GetCategorie(categorieLot.Id), categorieLot.Count));
 
-      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.Lot, ventilator.IdLot,
-        "Lot", "Lots", lot => string.Format("{0} ({1})", Lot.Lot.NoCalipse(lot.Id), lot.Count));
+      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdLot, ventilator.IdLot,
+        "Lot", "Lots", lot => string.Format("{0} ({1})", Constants.Lot.Lot.NoCalipse(lot.Id), lot.Count));
 
-      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.UtilisateurCreation, ventilator.UtilisateurCreationLot,
+      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdUtilisateurCreationLot, ventilator.UtilisateurCreationLot,
         "CRE", "CREs", utilisateurCreationLot => string.Format("{0} ({1})", utilisateurCreationLot.Id.Libelle, utilisateurCreationLot.Count));
 
-      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.UtilisateurRédaction, ventilator.UtilisateurRedacteur,
+      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdUtilisateurRedacteur, ventilator.UtilisateurRedacteur,
         "Rédacteur", "Rédacteurs", utilisateurRedaction => string.Format("{0} ({1})", utilisateurRedaction.Id.Libelle, utilisateurRedaction.Count));
 
-      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.UtilisateurScan, ventilator.UtilisateurScan,
+      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdUtilisateurScan, ventilator.UtilisateurScan,
         "Scannériste", "Scannéristes", utilisateurScan => string.Format("{0} ({1})", utilisateurScan.Id.Libelle, utilisateurScan.Count));
 
-      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.DateLivraisonPrevu, ventilator.DateLivraisonPrevue,
+      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.DateLivraisonPrevue, ventilator.DateLivraisonPrevue,
         "Date de livraison prévu", "Dates de livraison prévu", date => string.Format("{0} ({1})", date.Id.ToDisplayWeekdayDate(), date.Count));
-      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IndicateurAvancement, ventilator.IdIndicateurAvancement,
+      AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdIndicateurAvancement, ventilator.IdIndicateurAvancement,
         "Indicateur d'avancement", "Indicateurs d'avancement", indicateurAvancement => string.Format("{0} ({1})", EnregistrementTableData.IndicateurAvancementDictionary[indicateurAvancement.Id].Libelle, indicateurAvancement.Count));
 
       AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.RaisonInaccessibilité, ventilator.RaisonInaccessibilité,

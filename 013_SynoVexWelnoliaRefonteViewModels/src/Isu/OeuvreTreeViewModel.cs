@@ -276,12 +276,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
 
                 // ... construire la description de la relation ...
                 var libelle = new StringBuilder();
-                libelle.Append('(').Append(InstanceData.Instance.Auteur.CodeContribution.GetLibelle(ca.IdContribution));
+                libelle.Append('(').Append(ClientLayer.InstanceData.Instance.Auteur.CodeContribution.GetLibelle(ca.IdContribution));
                 // ... la suite de la description dépend du type d'auteur ...
                 if (ca.IdContribution == 5)
                 {
                     // ... pour les traducteurs, ajouter la liste des langues de traduction ...
-                    string langues = InstanceData.Instance.Global.IdLanguesToString(ca.IdLanguesTraductionList);
+                    string langues = ClientLayer.InstanceData.Instance.Global.IdLanguesToString(ca.IdLanguesTraductionList);
                     if (!string.IsNullOrEmpty(langues))
                         libelle.Append(' ').Append(langues);
                 }
@@ -578,7 +578,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
                     Data = data;
                     ParentNode = parentNode;
 
-                    var id = InstanceData.Instance;
+                    var id = ClientLayer.InstanceData.Instance;
                     // Codes are resolved once here. CategorieCode drives CanCreateLiaisonOeuvre,
                     // so it must be set before any command state is queried.
                     CategorieCode = id.Oeuvre.GetCategorieCode(data.IdCategorie);

@@ -1,4 +1,4 @@
-using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
+using static SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
 using System.Collections.Generic;
 namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
 {

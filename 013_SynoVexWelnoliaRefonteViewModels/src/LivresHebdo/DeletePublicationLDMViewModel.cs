@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
+using static SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
 using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo;
-using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
+using static SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
 using SynoVex.Utility.Extensions;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo

@@ -5,13 +5,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
     using System.ServiceModel;
     using System.Windows.Input;
 
-    using SynoVex.Welnolia.Refonte.ClientApplication;
     using SynoVex.Welnolia.Refonte.ClientLayer;
     using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-    using SynoVex.Welnolia.Refonte.ClientLayer.ViewModels;
     using SynoVex.Welnolia.Refonte.DataContracts.Combined.LivresHebdo;
     using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo;
-    using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
+    using static SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
     using SynoVex.Welnolia.Refonte.ServiceContracts;
     using SynoVex.Utility.ViewModels;
     using SynoVex.Utility.ViewModels.Commands;

@@ -6,7 +6,6 @@ using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
-using SynoVex.Welnolia.Refonte.ViewModels.GestionCorbeille;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;

@@ -218,11 +218,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
                 get
                 {
                     var fields = new List<IdLibelle<Field>>();
-                    foreach (var field in m_Fields)
+                    foreach (var @field in m_Fields)
                     {
-                        if (!List.Any(item => item.Field == field.Id))
+                        if (!List.Any(item => item.Field == @field.Id))
                         {
-                            fields.Add(field);
+                            fields.Add(@field);
                         }
                     }
 
@@ -252,7 +252,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
                             new IdLibelle<Field>(Field.Auteur, "Auteur"),
                             new IdLibelle<Field>(Field.DateParution, "Date parution"),
                             new IdLibelle<Field>(Field.Dewey, "Dewey"),
-                            new IdLibelle<Field>(Field.DeweyExtended, "Dewey LH"),
+                            new IdLibelle<Field>(Field.DeweyLH, "Dewey LH"),
                             new IdLibelle<Field>(Field.Disponibilite, "Disponibilité"),
                             new IdLibelle<Field>(Field.Genre, "Genre"),
                             new IdLibelle<Field>(Field.Marque, "Marque"),
@@ -272,16 +272,16 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
             m_IndexationDisplays = new ReadOnlyCollection<IdLibelle<ExportMode.Indexation>>
                                         (new List<IdLibelle<ExportMode.Indexation>>
                                          {
-                                             new IdLibelle<ExportMode.Indexation>(ExportMode.Indexation.ByCode, "par code"),
-                                             new IdLibelle<ExportMode.Indexation>(ExportMode.Indexation.ByLibelle, "par libelle"),
+                                             new IdLibelle<ExportMode.Indexation>(ExportMode.Indexation.Code, "par code"),
+                                             new IdLibelle<ExportMode.Indexation>(ExportMode.Indexation.Libelle, "par libelle"),
                                         });
 
             m_DateDisplays = new ReadOnlyCollection<IdLibelle<ExportMode.Date>>
                                 (new List<IdLibelle<ExportMode.Date>>
                                  {
-                                     new IdLibelle<ExportMode.Date>(ExportMode.Date.yyMM, "MM"),
-                                     new IdLibelle<ExportMode.Date>(ExportMode.Date.ddMM, "JJ.MM"),
-                                     new IdLibelle<ExportMode.Date>(ExportMode.Date.dd, "JJ"),
+                                     new IdLibelle<ExportMode.Date>(ExportMode.Date.Month, "MM"),
+                                     new IdLibelle<ExportMode.Date>(ExportMode.Date.DayMonth, "JJ.MM"),
+                                     new IdLibelle<ExportMode.Date>(ExportMode.Date.Day, "JJ"),
                                 });
 
             m_Filters = new ReadOnlyCollection<IdLibelle<ExportMode.Filter>>
@@ -290,7 +290,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
                                  new IdLibelle<ExportMode.Filter>(ExportMode.Filter.Auteur, "Auteur"),
                                  new IdLibelle<ExportMode.Filter>(ExportMode.Filter.DateParution, "Date parution"),
                                  new IdLibelle<ExportMode.Filter>(ExportMode.Filter.Dewey, "Dewey"),
-                                 new IdLibelle<ExportMode.Filter>(ExportMode.Filter.DeweyExtended, "Dewey LH"),
+                                 new IdLibelle<ExportMode.Filter>(ExportMode.Filter.DeweyLH, "Dewey LH"),
                                  new IdLibelle<ExportMode.Filter>(ExportMode.Filter.Disponibilite, "Disponibilité"),
                                  new IdLibelle<ExportMode.Filter>(ExportMode.Filter.Genre, "Genre"),
                                  new IdLibelle<ExportMode.Filter>(ExportMode.Filter.Marque, "Marque"),
@@ -303,14 +303,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
             m_ExportFormats = new ReadOnlyCollection<IdLibelle<ExportMode.Format>>(
                                     new List<IdLibelle<ExportMode.Format>>
                                     {
-                                        new IdLibelle<ExportMode.Format>(ExportMode.Format.ISBDLH, "ISBD LH"),
-                                        new IdLibelle<ExportMode.Format>(ExportMode.Format.Collection, "Collection"),
+                                        new IdLibelle<ExportMode.Format>(ExportMode.Format.ISBD_LH, "ISBD LH"),
+                                        new IdLibelle<ExportMode.Format>(ExportMode.Format.Collections, "Collection"),
                                     });
 
             m_ExportEncodings = new List<IdLibelle<ExportMode.Encoding>>
                                     {
-                                        new IdLibelle<ExportMode.Encoding>(ExportMode.Encoding.Unicode, "UTF-8 (Unicode)"),
-                                        new IdLibelle<ExportMode.Encoding>(ExportMode.Encoding.Macintosh, "Macintosh (MacOS)"),
+                                        new IdLibelle<ExportMode.Encoding>(ExportMode.Encoding.UTF8, "UTF-8 (Unicode)"),
+                                        new IdLibelle<ExportMode.Encoding>(ExportMode.Encoding.Mac, "Macintosh (MacOS)"),
                                     };
         }
 
@@ -325,7 +325,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
             m_ExclusionFilters = new CheckedIdCollectionViewModel<ExportMode.Filter>(m_ExportMode.ToExclude, m_Filters, false);
             m_TypeNoteCollection =
                 new CheckedIdCollectionViewModel<TypeNote>(m_ExportMode.TypeNoteSet,
-                    InstanceData.Instance.Enregistrement.TypeNote.List, false /*default*/);
+                    ClientLayer.InstanceData.Instance.Enregistrement.TypeNote.List, false /*default*/);
         }
 
         #endregion
@@ -543,11 +543,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
             var sortFields = SelectedFields.List.Where(f => f.Mode == Mode.Sort).Select(f => f.Field).ToList();
             // Only the yyMM date display counts as grouping by publication date. ddMM and dd do
             // not.
-            var byPublicationDate = this.DateDisplay == ExportMode.Date.yyMM;
-            var indexedByCode = this.IndexationDisplay == ExportMode.Indexation.ByCode;
-            var byCode = this.IndexationDisplay == ExportMode.Indexation.ByCode;
+            var byPublicationDate = this.DateDisplay == ExportMode.Date.Month;
+            var indexedByCode = this.IndexationDisplay == ExportMode.Indexation.Code;
+            var byCode = this.IndexationDisplay == ExportMode.Indexation.Code;
 
-            var sortParams = new SortParams(groupFields, sortFields, this.IndexationDisplay == ExportMode.Indexation.ByCode, indexedByCode, byCode, this.IndexationDisplay == ExportMode.Indexation.ByCode, this.IndexationDisplay == ExportMode.Indexation.ByCode, byPublicationDate, false, false, false, false, false);
+            var sortParams = new SortParams(groupFields, sortFields, this.IndexationDisplay == ExportMode.Indexation.Code, indexedByCode, byCode, this.IndexationDisplay == ExportMode.Indexation.Code, this.IndexationDisplay == ExportMode.Indexation.Code, byPublicationDate, false, false, false, false, false);
 
             return Grouping.Process(sortParams, isbdDataList);
         }
@@ -575,7 +575,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
         /// </summary>
         public XElement SaveToXml()
         {
-            var typeNoteTableData = InstanceData.Instance.Enregistrement.TypeNote;
+            var typeNoteTableData = ClientLayer.InstanceData.Instance.Enregistrement.TypeNote;
             return
                 new XElement("GroupSorterViewModel",
                     new XElement("Fields",
@@ -685,7 +685,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
                 // DeltaOnly may be absent and then defaults to false.
                 this.ExportDeltaOnly = bool.Parse((xElement.Attribute("DeltaOnly") ?? new XAttribute("DeltaOnly", false)).Value);
 
-                var typeNoteDict = InstanceData.Instance.Enregistrement.TypeNote.CodeDictionary;
+                var typeNoteDict = ClientLayer.InstanceData.Instance.Enregistrement.TypeNote.CodeDictionary;
                 // TypeNotes is optional. Note types that are not in the loaded list are skipped.
                 var xTypeNotes = xElement.Element("TypeNotes");
                 if (xTypeNotes != null)

@@ -1,7 +1,7 @@
 using System;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo;
-using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
+using static SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo

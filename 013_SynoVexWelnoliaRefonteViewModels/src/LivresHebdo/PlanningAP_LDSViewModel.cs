@@ -1,26 +1,19 @@
 using System;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo;
-using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
-using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning.DataChoice;
+using static SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
 using SynoVex.Welnolia.Refonte.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.ClientLayer.DAL.DataAdapter;
 using SynoVex.Utility.ViewModels;
-using SynoVex.Welnolia.Refonte.ViewModels.ServiceInterfaces;
-using SynoVex.Welnolia.Refonte.ClientLayer.DAL.DataManager;
 using System.Collections;
 using SynoVex.Welnolia.Refonte.Models;
-using SynoVex.Welnolia.Refonte.ClientLayer.Factories;
-using SynoVex.Utility.Enums;
 
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
 using SynoVex.Utility.WCF;
 
-using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.Interfaces;
 
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 
@@ -87,7 +80,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
 			// instead.
 			if (deletablelist.Count == 0)
 			{
-				UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.Ok, "Aucune publication est supprimable", "Suppression d'une publication");
+				UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Aucune publication est supprimable", "Suppression d'une publication");
 				return;
 			}
 
@@ -141,7 +134,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
 			// Same guard as for deletion: no dialog when the service offers nothing to add.
 			if (addablelist.Count == 0)
 			{
-				UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.Ok, "Aucune publication ne peut être ajoutée", "Ajout d'une publication");
+				UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Aucune publication ne peut être ajoutée", "Ajout d'une publication");
 				return;
 			}
 

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo;
-using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
+using static SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Utility;
 using SynoVex.Utility.Extensions;

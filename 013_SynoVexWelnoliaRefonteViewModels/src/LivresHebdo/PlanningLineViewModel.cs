@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
+using static SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
 using SynoVex.Utility.Dates;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo

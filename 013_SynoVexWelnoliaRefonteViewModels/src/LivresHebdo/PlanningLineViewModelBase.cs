@@ -1,5 +1,5 @@
 using System;
-using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
+using static SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
 using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo

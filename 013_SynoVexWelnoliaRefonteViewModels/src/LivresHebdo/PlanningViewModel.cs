@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Input;
-using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
+using static SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
 using SynoVex.Utility.ViewModels.Commands;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo

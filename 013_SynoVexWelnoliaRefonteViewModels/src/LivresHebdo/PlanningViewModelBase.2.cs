@@ -1,26 +1,19 @@
 using System;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo;
-using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
-using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning.DataChoice;
+using static SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
 using SynoVex.Welnolia.Refonte.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.ClientLayer.DAL.DataAdapter;
 using SynoVex.Utility.ViewModels;
-using SynoVex.Welnolia.Refonte.ViewModels.ServiceInterfaces;
-using SynoVex.Welnolia.Refonte.ClientLayer.DAL.DataManager;
 using System.Collections;
 using SynoVex.Welnolia.Refonte.Models;
-using SynoVex.Welnolia.Refonte.ClientLayer.Factories;
-using SynoVex.Utility.Enums;
 
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
 using SynoVex.Utility.WCF;
 
-using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.Interfaces;
 
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 
@@ -121,11 +114,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
 			{
 				if (e.Error != null)
 				{
-					UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Ok, e.Error.Message, "Erreur de recherche");
+					UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, e.Error.Message, "Erreur de recherche");
 				}
 				else
 				{
-					UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.Ok, "Recherche annulée");
+					UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Recherche annulée", null);
 				}
 				return;
 			}

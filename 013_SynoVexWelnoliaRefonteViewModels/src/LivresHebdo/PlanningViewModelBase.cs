@@ -1,25 +1,18 @@
 using System;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo;
-using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
-using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning.DataChoice;
+using static SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo.Planning;
 using SynoVex.Welnolia.Refonte.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.ClientLayer.DAL.DataAdapter;
 using SynoVex.Utility.ViewModels;
-using SynoVex.Welnolia.Refonte.ViewModels.ServiceInterfaces;
-using SynoVex.Welnolia.Refonte.ClientLayer.DAL.DataManager;
 using SynoVex.Welnolia.Refonte.Models;
-using SynoVex.Welnolia.Refonte.ClientLayer.Factories;
-using SynoVex.Utility.Enums;
 
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
 using SynoVex.Utility.WCF;
 
-using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.Interfaces;
 
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 

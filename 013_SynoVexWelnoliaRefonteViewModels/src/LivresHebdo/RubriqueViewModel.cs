@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using SynoVex.Welnolia.Refonte.Constants.TypesRéférencesDocuments;
-using SynoVex.Welnolia.Refonte.Constants.Vues;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Combined.LivresHebdo;
 using SynoVex.Welnolia.Refonte.ClientLayer;
-using SynoVex.Welnolia.Refonte.Search.DateTimeIntervals;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
 using SynoVex.Utility;

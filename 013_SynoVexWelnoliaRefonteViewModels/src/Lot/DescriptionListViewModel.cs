@@ -9,7 +9,6 @@ using System.Windows.Threading;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.ViewModels.Blob;
-using SynoVex.Welnolia.Refonte.ViewModels.Common;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
@@ -216,7 +215,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             // at length 13.
             if (ean.Length != 13 || !double.TryParse(ean, out eanNumeric))
             {
-                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok, "EAN invalide", "EAN");
+                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, "EAN invalide", "EAN");
                 item.EanNatif = "";
                 return;
             }
@@ -251,7 +250,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             // excluded so it does not match itself.
             if (m_Model.Any(i => i != item.Model && i.EanNatif == ean))
             {
-                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok, "EAN déjà dans la liste", "EAN");
+                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, "EAN déjà dans la liste", "EAN");
                 item.EanNatif = "";
                 return;
             }
@@ -273,7 +272,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                     SystemeExtensions.FournisseurDict.TryGetValue(idFournisseur, out fournisseur);
                 }
                 catch (Exception) { }
-                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok, 
+                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, 
                     String.Format("Notice déjà présente dans FluxAuto ({0})", fournisseur), "EAN");
                 item.EanNatif = "";
                 return;
@@ -290,7 +289,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             // marques would be acceptable.
             if (exportRGPD)
             {
-                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok, "Coordonnées de la marque masquées à l'export", "EAN");
+                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, "Coordonnées de la marque masquées à l'export", "EAN");
                 item.EanNatif = "";
                 return;
             }
@@ -309,11 +308,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                     // When both conditions held, only the nationality message is shown.
                     if (exportCa)
                     {
-                        UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok, "Marque liée à un acteur juridique canadien", "EAN");
+                        UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, "Marque liée à un acteur juridique canadien", "EAN");
                     }
                     else if (inPerimetreWelnolia)
                     {
-                        UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok, "Marque hors périmètre Welnolia", "EAN");
+                        UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, "Marque hors périmètre Welnolia", "EAN");
                     }
                     item.EanNatif = "";
                     return;
@@ -336,19 +335,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                 // entry is cleared.
                 if (eanData.IdPanier != null && eanData.PaniersList.Contains(eanData.IdPanier.Value))
                 {
-                    UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok, "EAN déjà dans le panier via un autre utilisateur", "EAN");
+                    UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, "EAN déjà dans le panier via un autre utilisateur", "EAN");
                     item.EanNatif = "";
                     return;
                 }
                 if (eanData.PaniersList.Count == 1)
                 {
-                    UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok,
+                    UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK,
                         String.Format("EAN déjà présent dans le panier {0}", eanData.PaniersList[0])
                         , "EAN");
                 }
                 else
                 {
-                    UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok,
+                    UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK,
                         String.Format("EAN déjà présent dans les paniers {0}", string.Join(", ", eanData.PaniersList.Select(i => i.ToString())))
                         , "EAN");
                 }
@@ -364,7 +363,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                         InstanceData.Instance.Lot.Categorie.GetLibelle(lot.IdCategorie), lot.Id,
                         InstanceData.Instance.Systeme.UtilisateurData.GetCode(lot.IdUtilisateurCRE)));
                 }
-                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok, sb.ToString(), "EAN");
+                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, sb.ToString(), "EAN");
             }
 
             // This and the following warnings are informational only; processing continues after
@@ -378,7 +377,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                 str.Append("EAN contrôlé LEM");
                 if (idRedacteur != null)
                     str.Append(" (").Append(InstanceData.Instance.Systeme.UtilisateurData.GetCode(idRedacteur.Value)).Append(")");
-                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok, str.ToString(), "EAN");
+                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, str.ToString(), "EAN");
             }
 
             if (eanData.EnregistrementsList.Count() > 0)
@@ -388,7 +387,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                     StringBuilder str = new StringBuilder();
                     str.Append("Enregistrement sans résumé");
 
-                    UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok, str.ToString(), "EAN");
+                    UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, str.ToString(), "EAN");
                 }
             }
 
@@ -400,7 +399,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                     StringBuilder str = new StringBuilder();
                     str.Append("Marque inconnue");
 
-                    UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok, str.ToString(), "EAN");
+                    UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, str.ToString(), "EAN");
                 }
             }
             
@@ -611,15 +610,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             if (enrData.ParutionAnnulee)
             {
-                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok, "Enregistrement Parution Annulée", "EAN");
+                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, "Enregistrement Parution Annulée", "EAN");
             }
             if (enrData.EmpecherAccessibilite)
             {
-                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok, "Enregistrement non accessible", "EAN");
+                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, "Enregistrement non accessible", "EAN");
             }
             if (enrData.HasDateEmbargo)
             {
-                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok, "Enregistrement Embargo", "EAN");
+                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, "Enregistrement Embargo", "EAN");
             }
 
             item.SetEnregistrement(enrData.IdEnregistrement, enrData.HasCouverture);

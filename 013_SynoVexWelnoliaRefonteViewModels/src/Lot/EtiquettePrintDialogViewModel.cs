@@ -5,8 +5,6 @@ using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
 using SynoVex.Welnolia.Refonte.MVVM.Shared.ServiceInterfaces;
-using SynoVex.Welnolia.Refonte.MVVM.Shared.ViewModels;
-using SynoVex.Utility.Environment;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 

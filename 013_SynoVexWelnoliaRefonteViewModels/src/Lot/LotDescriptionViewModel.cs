@@ -2,7 +2,6 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.FundContent;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Lot;
 using SynoVex.Welnolia.Refonte.MVVM.Shared.ServiceInterfaces;
 using SynoVex.Welnolia.Refonte.ServiceContracts;

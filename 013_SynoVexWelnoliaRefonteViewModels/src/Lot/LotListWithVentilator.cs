@@ -1,5 +1,4 @@
 using System;
-using SynoVex.Welnolia.Refonte.Constants.Versioning;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
@@ -14,12 +13,9 @@ using SynoVex.Welnolia.Refonte.DataContracts.Enregistrement;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.Extensions;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Lot;
-using SynoVex.Welnolia.Refonte.DataContracts.Tables.Lot;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.ViewModels.Societe;
 using SynoVex.Welnolia.Refonte.Search.Societe;
-using WelnoliaUtility.ViewModels;
-using SynoVex.Welnolia.Refonte.ViewModels.Publication;
 using SynoVex.Utility;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
@@ -40,7 +36,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             // A list refresh reruns the last query through Search so the breakdown is recomputed
             // along with the rows, not just the rows reloaded.
             List.Refreshing += new Func<bool>(List_Refreshing);
-            List.LotVentilateurViewModel = Ventilateur;
+            List.LotVentilateurViewModel = (LotVentilateurViewModel)Ventilateur;
         }
         #endregion Constructor
 

@@ -8,7 +8,6 @@ using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Lot;
-using SynoVex.Welnolia.Refonte.MVVM.Shared;
 using SynoVex.Welnolia.Refonte.Shared.Security;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared;
@@ -192,7 +191,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             // This tests the lot's Type from LotData, not IdTypeLot, so changing the type in the
             // form does not affect it.
-            get { return m_Data.Type.Id != (short)Nommage.PurgeDefinitive; }
+            get { return m_Data.Type.Id != (short)Constants.Lot.Type.IdPurgeDefinitive; }
         }
 
         /// <summary>
@@ -202,7 +201,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             // This uses the same condition as HavePoleSaisie. The constructor relies on this
             // getter to decide whether PoleScanList is loaded at all.
-            get { return m_Data.Categorie.Id != (short)Categorie.Document && m_Data.Categorie.Id != (short)Categorie.Encart && m_Data.Circuit != "G"; }
+            get { return m_Data.Categorie.Id != (short)Constants.Lot.Categorie.IdDocument && m_Data.Categorie.Id != (short)Constants.Lot.Categorie.IdEncart && m_Data.Circuit != "G"; }
         }
 
         /// <summary>
@@ -210,7 +209,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         /// </summary>
         public bool HavePoleSaisie
         {
-            get { return m_Data.Categorie.Id != (short)Categorie.Document && m_Data.Categorie.Id != (short)Categorie.Encart && m_Data.Circuit != "G"; }
+            get { return m_Data.Categorie.Id != (short)Constants.Lot.Categorie.IdDocument && m_Data.Categorie.Id != (short)Constants.Lot.Categorie.IdEncart && m_Data.Circuit != "G"; }
         }
 
         /// <summary>
@@ -218,8 +217,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         /// </summary>
         public bool HasEmbargo
         {
-            get { return IdTypeLot == (byte)TypeLot.PartitionEmbargoDocument || IdTypeLot == (byte)TypeLot.PartitionEmbargoLivre || 
-                IdTypeLot == (byte)TypeLot.Embargo || IdTypeLot == (byte)TypeLot.EmbargoLivre || IdTypeLot == (byte)TypeLot.EmbargoEnvoiLivre; }
+            get { return IdTypeLot == Constants.Lot.Type.IdPartitionEmbargoDocument || IdTypeLot == Constants.Lot.Type.IdPartitionEmbargoLivre || 
+                IdTypeLot == Constants.Lot.Type.IdLotDocumentEmbargo || IdTypeLot == Constants.Lot.Type.IdLotArticleEmbargo || IdTypeLot == Constants.Lot.Type.IdEmbargoEnvoiLivre; }
         }
 
         /// <summary>
@@ -241,9 +240,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         protected override bool ReloadImplementation()
         {
             //On initialise la liste des types de lot
-            if(m_Data.Categorie.Id == (short)Categorie.Document)
+            if(m_Data.Categorie.Id == (short)Constants.Lot.Categorie.IdDocument)
                 TypeLotList = ((LotTableData)InstanceData.Instance.Lot).TypeLotDocumentList.ToList();
-            else if (m_Data.Categorie.Id == (short)Categorie.Livre)
+            else if (m_Data.Categorie.Id == (short)Constants.Lot.Categorie.IdArticlePanier)
                 TypeLotList = ((LotTableData)InstanceData.Instance.Lot).TypeLotLivreList.ToList();
             else
                 TypeLotList = null;
@@ -265,7 +264,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             }
 
             //Pas de pôle rédacteur => On met Transfert
-            if (m_Model.IdPoleRedacteur == null && m_Data.Type.Id != (short)Nommage.PurgeDefinitive) //Sauf pour purge définitive
+            if (m_Model.IdPoleRedacteur == null && m_Data.Type.Id != (short)Constants.Lot.Type.IdPurgeDefinitive) //Sauf pour purge définitive
                 m_Model.IdPoleRedacteur = (short)7;
 
             //Si un seule pôle saisie et que la valeur dans IdPoleSaisie n'est pas renseignée => On met automatiquement le seul libellé
@@ -306,21 +305,21 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             if (m_Model.IdPoleSaisie == null)
             {
                 //Un pôle saisie doit être saisi (pas de délit ou transfert)
-                PoleSaisieList = ((LotTableData)InstanceData.Instance.Lot).PoleSaisieList.Where(o => o.Id != (short)PolesSaisie.Delict && o.Id != (short)PolesSaisie.Transfert).ToList();
+                PoleSaisieList = ((LotTableData)InstanceData.Instance.Lot).PoleSaisieList.Where(o => o.Id != Constants.Systeme.Pole.IdDelict && o.Id != Constants.Systeme.Pole.IdTransfert).ToList();
             }
-            else if (m_Model.IdPoleSaisie == (short)PolesSaisie.Transfert)
+            else if (m_Model.IdPoleSaisie == Constants.Systeme.Pole.IdTransfert)
             {
                 PoleSaisieList = ((LotTableData)InstanceData.Instance.Lot).PoleSaisieList; //Pour s'assurer que les editeurs sont bien à jour
             }
             else if (m_Model.IdPoleRedacteur == 6)
             {
-                PoleSaisieList = ((LotTableData)InstanceData.Instance.Lot).PoleSaisieList.Where(o => o.Id != (short)PolesSaisie.Transfert).ToList();
+                PoleSaisieList = ((LotTableData)InstanceData.Instance.Lot).PoleSaisieList.Where(o => o.Id != Constants.Systeme.Pole.IdTransfert).ToList();
             }
 
             //Pôle Scan non renseigné ou différent de SST => On supprime le pôle SST de la liste
-            if (m_Model.IdPoleScan != (short)PolesScan.SST)
+            if (m_Model.IdPoleScan != Constants.Systeme.Pole.IdSST)
             {
-                PoleScanList = ((LotTableData)InstanceData.Instance.Lot).PoleScanList.Where(o => o.Id != (short)PolesScan.SST).ToList();
+                PoleScanList = ((LotTableData)InstanceData.Instance.Lot).PoleScanList.Where(o => o.Id != Constants.Systeme.Pole.IdSST).ToList();
             }
 
             // The model was replaced, so every bound value is notified for the view to read it

@@ -4,7 +4,6 @@ using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Lot;
-using SynoVex.Welnolia.Refonte.MVVM.Shared;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
@@ -205,7 +204,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
            if (m_Model.IdIsu == null)
            {
                string message;
-               if (Data.Type.Id == (short)TypeLot.SchemaEnvoiRemix)
+               if (Data.Type.Id == Constants.Lot.Type.IdSchemaEnvoiRemix)
                {
                    message = String.Format("L'EAN renseigné ({0}) ne fait pas partie du panier", m_Model.EanNatif);
                }
@@ -213,7 +212,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                {
                    message = String.Format("L'EAN renseigné ({0}) ne fait pas partie du lot", m_Model.EanNatif);
                }
-               UIVisualizerService.Show(MessageBoxKind.OK | MessageBoxKind.Exclamation, MessageBoxReply.Accepter,
+               UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK,
                   message, "EAN");
            }
 

@@ -1,13 +1,11 @@
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.Constants;
-using SynoVex.Welnolia.Refonte.MVVM.Shared.Access;
 using SynoVex.Welnolia.Refonte.Search.Lot;
 using SynoVex.Welnolia.Refonte.ViewModels.Societe;
 using SynoVex.Utility.ViewModels.Commands;
 using System;
 using SynoVex.Utility;
-using WelnoliaUtility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
 {

@@ -3,16 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Windows.Input;
-using SynoVex.Welnolia.Refonte.ViewModels.Shared.Sort;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
-using SynoVex.Welnolia.Refonte.DataContracts.Search.Lot;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.Search.Lot;
-using SynoVex.Welnolia.Refonte.Search.Common;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.ClientLayer.CustomData;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 using SynoVex.Welnolia.Refonte.Constants;
 

@@ -6,6 +6,7 @@ using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.Search.Lot;
 using SynoVex.Welnolia.Refonte.ClientLayer.Lot;
+using SynoVex.Welnolia.Refonte.ClientLayer.Ventilateur;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.DataContracts;
 
@@ -76,7 +77,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                 return rootChildren;
             }
 
-            InstanceData data = InstanceData.Instance;
+            ClientLayer.InstanceData data = ClientLayer.InstanceData.Instance;
             
             int pathIndex = 0;
 
@@ -144,7 +145,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             // En cas de sélection, on affiche l'arbre des clics de l'utilisateur
             children = AddExistingVentilationPath(children);
 
-            InstanceData data = InstanceData.Instance;
+            ClientLayer.InstanceData data = ClientLayer.InstanceData.Instance;
 
             VentilateurViewModel.AppendVentilateurNode(m_Command, children, ventilator.TotalCount, LotVentilationType.IdType, ventilator.IdType,
                                  "Type de lot", "Types de lot", typeLot => string.Format("{0} ({1})", data.Lot.GetType(typeLot.Id), typeLot.Count));

@@ -3,7 +3,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.WCF;
-using WelnoliaUtility.ViewModels;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Lot;
 using SynoVex.Utility;

@@ -1,18 +1,15 @@
 using System;
-using SynoVex.Welnolia.Refonte.DataContracts.ViewModels.Lot;
 using SynoVex.Utility.ViewModels;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Utility.WCF;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
-using SynoVex.Welnolia.Refonte.MVVM.Shared.TableData;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 using SynoVex.Welnolia.Refonte.Shared.Security;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Welnolia.Refonte.Search.Lot;
-using SynoVex.Welnolia.Refonte.DataContracts.ViewModels;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Lot

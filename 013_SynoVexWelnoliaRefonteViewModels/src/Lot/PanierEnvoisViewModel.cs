@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using System.Windows.Input;
-using SynoVex.Welnolia.Refonte.MVVM.Shared.DataItemAdapters;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels;
@@ -783,7 +782,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                     VilleDestinataire = "93100 Montreuil";
                     TelephonneDestinataire = "";
                 }
-                else if (lot.IdPoleRedacteur == (short)PolesRedacteurs.Telemos)
+                else if (lot.IdPoleRedacteur == Constants.Systeme.Pole.IdTELEMOS)
                 {
                     NomDestinataire = "TELEMOS";
                     NomCourtDestinataire = "TELEMOS";
@@ -791,7 +790,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                     VilleDestinataire = "75017 Paris";
                     TelephonneDestinataire = "Tel. 01.00.00.00.01";
                 }
-                else if (lot.IdPoleRedacteur == (short)PolesRedacteurs.IDConnexion)
+                else if (lot.IdPoleRedacteur == Constants.Systeme.Pole.IdIDC)
                 {
                     NomDestinataire = "I.D. CONNEXION";
                     NomCourtDestinataire = "IDC";
@@ -799,7 +798,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                     VilleDestinataire = "93100 Montreuil";
                     TelephonneDestinataire = "";
                 }
-                else if (lot.IdPoleRedacteur == (short)PolesRedacteurs.SYNOVEX)
+                else if (lot.IdPoleRedacteur == Constants.Systeme.Pole.IdSYNOVEX)
                 {
                     NomDestinataire = "Société Exemple Diffusion";
                     NomCourtDestinataire = "SYNOVEX";
@@ -835,7 +834,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             }
             public bool IsScan
             {
-                get { return Data.IdType == (short)TypeLot.Scan; }
+                get { return Data.IdType == Constants.Lot.Type.IdLotScanDirect; }
             }
             /// <summary>
             /// A new FluxViewModel is built on every read, so bindings do not share one instance.

@@ -7,7 +7,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Lot;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
-using SynoVex.Welnolia.Refonte.Models.Shared;
 using SynoVex.Welnolia.Refonte.Search.Lot;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;

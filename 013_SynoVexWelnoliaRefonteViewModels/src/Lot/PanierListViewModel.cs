@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SynoVex.Welnolia.Refonte.ClientLayer.Lot;
+using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
@@ -183,16 +184,16 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             {
                 using (var lotSrv = SynoVex.Welnolia.Refonte.ClientLayer.Services.ServiceFactory.CreateService<SynoVex.Welnolia.Refonte.ServiceContracts.ILotService>())
                 {
-                    return lotSrv.Proxy.SearchAndVentilatePanier(query, Sort, startIndex, count, SynoVex.Welnolia.Refonte.Search.VentilateOrderBy.LibelleAndCode).ResultList;
+                    return lotSrv.Proxy.SearchAndVentilatePanier(query, Sort, startIndex, count, SynoVex.Welnolia.Refonte.Search.VentilateOrderBy.Label).ResultList;
                 }
             }
             catch (QueryParserException ex)
             {
-                SynoVex.Welnolia.Refonte.Shared.UI.UIVisualizerService.InvokeError(ex);
+                SynoVex.Welnolia.Refonte.ViewModels.UIVisualizerService.InvokeError(ex);
             }
             catch (System.Exception ex)
             {
-                SynoVex.Welnolia.Refonte.Shared.UI.ExceptionDialogViewModel.ShowDialog(ex);
+                SynoVex.Welnolia.Refonte.ViewModels.ExceptionDialogViewModel.ShowDialog(ex);
             }
             return null;
         }
@@ -201,7 +202,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             new SortParam<PanierOrderBy>
             {
-                Sort = PanierOrderBy.DatLocCcre,
+                Sort = PanierOrderBy.CreationQuand,
                 Descending = false
             }
         };

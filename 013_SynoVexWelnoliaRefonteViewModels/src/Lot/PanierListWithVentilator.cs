@@ -1,23 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using SynoVex.Welnolia.Refonte.ClientLayer.Commun;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.CplMsq;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Common;
-using SynoVex.Welnolia.Refonte.DataContracts.Enum;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
 using SynoVex.Welnolia.Refonte.Models;
-using SynoVex.Welnolia.Refonte.Models.LayerModels;
 using SynoVex.Welnolia.Refonte.Search;
-using SynoVex.Welnolia.Refonte.Search.Admin;
-using SynoVex.Welnolia.Refonte.Search.CplMsq;
-using SynoVex.Welnolia.Refonte.Search.Flux;
 using SynoVex.Welnolia.Refonte.Search.Lot;
 using SynoVex.Welnolia.Refonte.Shared.Security;
-using SynoVex.Welnolia.Refonte.Shared.UI;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.ViewModels.GridColumns;
@@ -61,7 +52,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             {
                 // Fetches one cache block of the list per call, starting at startIndex.
                 return lotService.Proxy.SearchAndVentilatePanier(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock
-                    , SynoVex.Welnolia.Refonte.Search.VentilateOrderBy.LibelleAndCode);
+                    , SynoVex.Welnolia.Refonte.Search.VentilateOrderBy.Label);
             }
         }
     }

@@ -2,20 +2,9 @@ using System;
 using System.Collections.Generic;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
-using SynoVex.Welnolia.Refonte.DataContracts.Model.Shared;
 using SynoVex.Welnolia.Refonte.ClientLayer.Lot;
-using SynoVex.Utility.ViewModels.Tabs;
-using SynoVex.Welnolia.Refonte.Models.Shared;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
-using SynoVex.Welnolia.Refonte.Shared.UI;
-using SynoVex.Welnolia.Refonte.ClientLayer.Lot.Panier;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.ViewModels.Flux;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Flux;
-using SynoVex.Welnolia.Refonte.ViewModels.Document;
-using SynoVex.Welnolia.Refonte.DataContracts.Domain.Document;
-using SynoVex.Welnolia.Refonte.UIControls.Document.MotCle;
-using SynoVex.Welnolia.Refonte.ViewModels.Search.Common;
 using SynoVex.Welnolia.Refonte.ViewModels.Lot;
 using SynoVex.Welnolia.Refonte.Search.Lot;
 namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
@@ -48,7 +37,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             }
             catch (Exception ex)
             {
-                SynoVex.Welnolia.Refonte.Shared.UI.ExceptionDialogViewModel.ShowDialog(ex);
+                SynoVex.Welnolia.Refonte.ViewModels.ExceptionDialogViewModel.ShowDialog(ex);
             }
         }
 

@@ -4,7 +4,6 @@ using System.IO;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
-using SynoVex.Welnolia.Refonte.Constants.Diffusion;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
 using SynoVex.Welnolia.Refonte.Shared.TableData;

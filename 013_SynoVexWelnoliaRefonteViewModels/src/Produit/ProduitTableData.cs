@@ -27,8 +27,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Produit
         {
             m_TypeResultat = LibelleData.New(new IdLibelle<byte>[]
             {
-                IdLibelle.New((byte) EnumTypeResultat.Statique, "Statique"),
-                IdLibelle.New((byte) EnumTypeResultat.Aleatoire, "Aléatoire")
+                IdLibelle.New(Constants.Produit.TypeResultat.IdStatique, "Statique"),
+                IdLibelle.New(Constants.Produit.TypeResultat.IdAleatoire, "Aléatoire")
             });
         }
     }

@@ -8,8 +8,6 @@ using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
-using SynoVex.Utility.ViewModels.Settings;
-using Settings = SynoVex.Utility.ViewModels.Settings.Settings;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
