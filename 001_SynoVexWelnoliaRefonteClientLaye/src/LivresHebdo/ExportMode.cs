@@ -46,7 +46,9 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
         public enum Encoding
         {
             UTF8,
-            Mac
+            Mac,
+            UTF16, // added for the LDM export (LivresHebdo/EnregistrementListLDMViewModel)
+            ANSI, // added for the LDS export (LivresHebdo/EnregistrementListLDSViewModel)
         }
 
         public Format ExportFormat { get; set; }

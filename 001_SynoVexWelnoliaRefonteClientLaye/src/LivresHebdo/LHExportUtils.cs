@@ -39,6 +39,12 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 					// endings instead of the platform newline.
 					return new StreamWriter(stream, Encoding.GetEncoding("macintosh")) { NewLine = "\r" };
 
+				case ExportMode.Encoding.UTF16:
+					return new StreamWriter(stream, Encoding.Unicode);
+
+				case ExportMode.Encoding.ANSI:
+					return new StreamWriter(stream, Encoding.GetEncoding(1252));
+
 				default:
 					throw new NotImplementedException($"Export encoding {encoding} not implemented");
 			}

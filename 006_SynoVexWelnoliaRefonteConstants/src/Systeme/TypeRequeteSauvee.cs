@@ -35,6 +35,8 @@ namespace SynoVex.Welnolia.Refonte.Constants.Systeme
 
     public const byte ControleAction = 14;
 
+    public const byte Lot = 15; // value is a guess (Lot/ScanAccesViewModel saves lot queries)
+
     /// <summary>
     /// The labels are for display and hold accents and spaces.
     /// </summary>

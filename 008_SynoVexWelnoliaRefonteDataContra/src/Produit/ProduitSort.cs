@@ -9,7 +9,8 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Combined.Produit
 	{
 		public enum OrderBy
 		{
-			Nom
+			Nom,
+			Id // added for Produit/ProduitListViewModel's default sort
 		}
 	}
 }

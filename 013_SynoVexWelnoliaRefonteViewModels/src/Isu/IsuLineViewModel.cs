@@ -104,11 +104,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
 				{
 					// Only the in-progress and validated states get a code; other states give an
 					// empty string.
-					if (Content.IdEtat.Value == (byte)TypesÉtatIdEnregistrement.EnCours)
+					if (Content.IdEtat.Value == (byte)Constants.Global.Etat.Propose)
 					{
 						return "EC";
 					}
-					if (Content.IdEtat.Value == (byte)TypesÉtatIdEnregistrement.Validé)
+					if (Content.IdEtat.Value == (byte)Constants.Global.Etat.Valide)
 					{
 						return "V";
 					}

@@ -29,7 +29,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
     {
       new SortParam<IsuOrderBy>()
       {
-        Sort = IsuOrderBy.DateEmission,
+        Sort = IsuOrderBy.QuandLivraisonPrevu,
         Descending = false
       }
     };
@@ -120,7 +120,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
       if (count == 0)
         return;
       var enumerable = new Enumerable(this);
-      if (ModificationGroupeeDialogViewModel.Run(enumerable, enumerable.Count, new ModificationGroupéeViewModel()))
+      if (ModificationGroupeeDialogViewModel.Run<IsuLineViewModel, IsuListData>(enumerable, enumerable.Count, new ModificationGroupéeViewModel()))
       {
         // Passes whether every row was checked, so the grouping tree can tell a full-list change
         // from a partial one.

@@ -56,7 +56,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
         // Missing TraceLog or TraceLogPath settings are passed as empty strings rather than null.
         var tracelog = new TraceIt(ConfigurationManager.AppSettings["TraceLog"] ?? "", this, MethodBase.GetCurrentMethod().Name, ConfigurationManager.AppSettings["TraceLogPath"] ?? "", "Interface rédacteur/Liste à traiter");
         tracelog.BeginTrace();
-        var resultat = serviceHolder.Proxy.SearchAndVentilateIsu(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.NbEnregistrementDesc);
+        var resultat = serviceHolder.Proxy.SearchAndVentilateIsu(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.Count);
         tracelog.EndTrace();
         return resultat;
       }

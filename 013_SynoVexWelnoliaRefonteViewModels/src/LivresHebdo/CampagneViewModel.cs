@@ -114,7 +114,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
 		private void Edit(CampagneLineViewModel entry)
 		{
 			// A closed dialog returning null counts as cancel.
-			bool ok = EditDialogViewModel.ExecuteDialog("CampagneLine", entry, "Edition", canOk: true) ?? false;
+			bool ok = EditDialogViewModel.ExecuteDialog("CampagneLine", entry, "Edition") ?? false;
 
 			if (ok)
 			{

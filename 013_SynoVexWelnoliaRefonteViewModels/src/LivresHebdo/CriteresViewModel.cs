@@ -169,7 +169,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
         {
             // New rubriques are always of the general type and have no id until the server returns
             // the reloaded list.
-            var rubrique = new RubriqueViewModel(new Rubrique() { IdTypeRubrique = TypeRubrique.Generale.GetId() }, IsDuplicateSujet);
+            var rubrique = new RubriqueViewModel(new Rubrique() { IdTypeRubrique = TypeRubrique.Biblio.GetId() }, IsDuplicateSujet);
             if (EditDialogViewModel.ExecuteDialogEx("Rubrique", rubrique, "Nouvelle rubrique").GetValueOrDefault())
             {
                 m_Process.Run(

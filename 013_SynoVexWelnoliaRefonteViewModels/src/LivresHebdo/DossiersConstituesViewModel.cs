@@ -122,7 +122,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
         {
             // No try/catch here, so a service error while deleting is not shown as a dialog and
             // passes to the caller.
-            if (this.UIVisualizerService.Show(MessageBoxKind.Question, MessageBoxReply.Yes | MessageBoxReply.No, string.Format("Etes-vous sur de vouloir supprimer le dossier \"{0}\" du numéro LH {1}?", item.Rubrique.Sujet, item.Issue.NumeroLH), "Suppression d'un dossier en cours") == MessageBoxReply.Yes)
+            if (UIVisualizerService.Show(MessageBoxKind.Question, MessageBoxReply.Yes | MessageBoxReply.No, string.Format("Etes-vous sur de vouloir supprimer le dossier \"{0}\" du numéro LH {1}?", item.Rubrique.Sujet, item.Issue.NumeroLH), "Suppression d'un dossier en cours") == MessageBoxReply.Yes)
             {
                 using (ServiceHolder<ILivresHebdoService> serviceHolder = ServiceFactory.CreateService<ILivresHebdoService>())
                 {

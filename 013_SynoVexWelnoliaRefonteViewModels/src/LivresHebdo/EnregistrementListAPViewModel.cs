@@ -60,7 +60,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
             {
                 // This calls the service through GetFournisseurs_APLH, so every query rebuild on
                 // an unfixed line makes a round trip.
-                m_QueryModel.Parameters[0].InitializeLHAP(Line.Du, Line.Au, InstanceData.Instance.DescriptionPhysique.AllCategorie.List, 74, GetFournisseurs_APLH());
+                m_QueryModel.Parameters[0].InitializeLHAP(Line.Du, Line.Au, ClientLayer.InstanceData.Instance.DescriptionPhysique.AllCategorie.List, 74, GetFournisseurs_APLH());
             }
         }
 
@@ -88,6 +88,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
             }
         }
         
+        /// <summary>
+        /// Grouped by publisher, release date and LH class, the headings the AP export writes.
+        /// </summary>
+        public SortParams SortParams
+        {
+            get { return new SortParams(new[] { Field.Marque, Field.DateParution, Field.DeweyLH }, new[] { Field.Auteur }); }
+        }
+
         //==========================================================================       
         void Export(string fileName)
         {

@@ -128,7 +128,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
         public bool DoMiseEnForme()
         {
             bool result = EditDialogViewModel.ExecuteDialog(
-                "GroupSorter", GroupSorter, "Mise en forme", autoSize: true) == true;
+                "GroupSorter", GroupSorter, "Mise en forme") == true;
             // The setting is compared and saved even when the dialog is cancelled, since the
             // dialog may already have changed GroupSorter.
             var setting = GroupSorter.SaveToXml();
@@ -173,7 +173,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
 
             var vm = new DossierDeltaViewModel(idPlanningDossier.Value);
             bool result = EditDialogViewModel.ExecuteDialog(
-                "DossierDelta", vm, "Delta", autoSize: true) == true;
+                "DossierDelta", vm, "Delta") == true;
             if (result)
             {
                 // Checked missing records are added and checked excess ones removed in one

@@ -87,7 +87,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
                     var parameters = new EnregistrementQuery.QueryParameters();
                     // An open LDS is queried by its date range over all categories; the service
                     // call here runs while the query is being built.
-                    parameters.InitializeLHLDS(lds.Du, lds.Au, InstanceData.Instance.DescriptionPhysique.AllCategorie.List, 74, GetFournisseurs_LDSLH());
+                    parameters.InitializeLHLDS(lds.Du, lds.Au, ClientLayer.InstanceData.Instance.DescriptionPhysique.AllCategorie.List, 74, GetFournisseurs_LDSLH());
 
                     // Ids the service lists for this range are removed from the main query so they
                     // are not counted in it.
@@ -100,7 +100,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
                     // The extra query takes the same range and suppliers but is limited to the
                     // themes returned by the service, so it adds records the main query leaves
                     // out.
-                    parameters_more.InitializeLHLDS_More(lds.Du, lds.Au, InstanceData.Instance.DescriptionPhysique.AllCategorie.List, 74, GetFournisseurs_LDSLH(), GetTheme_LDS_More().ToList());
+                    parameters_more.InitializeLHLDS_More(lds.Du, lds.Au, ClientLayer.InstanceData.Instance.DescriptionPhysique.AllCategorie.List, 74, GetFournisseurs_LDSLH(), GetTheme_LDS_More().ToList());
 
                     m_QueryModel.Parameters.Add(parameters_more);
                 }

@@ -99,7 +99,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
                 // An unfrozen line is searched again from its date range (Du to Au), all
                 // categories and the supplier list. Parameters[0] and Parameters[1] both take
                 // these, and Parameters[1] also takes the extra themes.
-                m_QueryModel.Parameters[0].InitializeLHLDS(Line.Du, Line.Au, InstanceData.Instance.DescriptionPhysique.AllCategorie.List, 74, GetFournisseurs_LDSLH());
+                m_QueryModel.Parameters[0].InitializeLHLDS(Line.Du, Line.Au, ClientLayer.InstanceData.Instance.DescriptionPhysique.AllCategorie.List, 74, GetFournisseurs_LDSLH());
 
                 // The exclusion list is computed from Parameters[0] after it is initialised, so it
                 // has to follow InitializeLHLDS.
@@ -107,7 +107,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
                 m_QueryModel.Parameters[0].ExcludeIdEnregistrementList = excludeEnregistrement;
 
                 // Pour une ligne de ce type, on a le thème en plus.
-                m_QueryModel.Parameters[1].InitializeLHLDS_More(Line.Du, Line.Au, InstanceData.Instance.DescriptionPhysique.AllCategorie.List, 74, GetFournisseurs_LDSLH(), GetTheme_LDS_More().ToList());
+                m_QueryModel.Parameters[1].InitializeLHLDS_More(Line.Du, Line.Au, ClientLayer.InstanceData.Instance.DescriptionPhysique.AllCategorie.List, 74, GetFournisseurs_LDSLH(), GetTheme_LDS_More().ToList());
             }
         }
 
@@ -193,7 +193,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
             get
             {
                 var mainFields = new[] { Field.Auteur };
-                var subFields = new[] { Field.Distributeur };
+                var subFields = new[] { Field.Marque };
                 return new SortParams(mainFields, subFields);
             }
         }

@@ -64,7 +64,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
 
             // Default sort is by TitreClef. The false flag is passed as the second argument of
             // SortParam.New.
-            m_ListWithVentilateur.List.Sort = new[] { SortParam.New(EnregistrementOrderBy.TitreClef, false) };
+            m_ListWithVentilateur.List.Sort = new[] { SortParam.New(EnregistrementOrderBy.OeuvreTitre, false) };
 
             m_Tabs.Tabs.Add(m_ListWithVentilateur);
 

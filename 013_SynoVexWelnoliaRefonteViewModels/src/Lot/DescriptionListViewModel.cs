@@ -828,7 +828,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                 DisponibiliteVM.IdDisponibilite = null;
                 NoCalipse = null;
                 EnregistrementHasCouverture = EnregistrementHasArgumentaire = EnregistrementHasTableDesMatieres = false;
-                RaisonInaccessibilité = Constants.Enregistrement.RaisonInaccessibilité.Aucune;
+                RaisonInaccessibilité = Constants.Enregistrement.RaisonInaccessibilité.None;
                 RaisonInaccessibilitéAsString = EnregistrementLineViewModel.CreateRaisonInaccesibilitéAsString(RaisonInaccessibilité);
                 EnregistrementIsSourceFluxAuto = false;
                 HasDateParution = false;
@@ -1139,7 +1139,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             private void ShowInExtraWindow()
             {
                 var windowViewModel = UIVisualizerService.GetNamedWindow(s_ElementsDeCouvertureWindowName,
-                    showInTaskbar: true);
+                    "WindowView");
                 windowViewModel.Title = NoCalipse + ": " + EanNatif;
                 var blob = new ImageBlobModel(Imagette.ImageBlobModel.IdImage, Imagette.ImageBlobModel.Fournisseur, ImageBlobLoader.DefaultImageBlobLoader);
                 windowViewModel.Content = new PaginatingImageBlobViewModel(blob, 755.9055118110236, 755.9055118110236, true);

@@ -106,7 +106,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             m_ColumnDefinitions.FrozenColumnCount = 1 + (IsSingleChecked.HasValue ? 1 : 0);
         }
 
-        static readonly SortParam<IsuOrderBy>[] m_DefaultSort = new[] { new SortParam<IsuOrderBy>() { Sort = IsuOrderBy.DateParution, Descending = true } };
+        static readonly SortParam<IsuOrderBy>[] m_DefaultSort = new[] { new SortParam<IsuOrderBy>() { Sort = IsuOrderBy.DatesParution, Descending = true } };
 
         protected override ResultList<LotIsuListData> Load(IsuQuery query, int startIndex, int count)
         {
@@ -117,7 +117,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                 {
                     // The current Sort is sent on each page request, so a sort change only applies
                     // to pages loaded after it.
-                    return client.Proxy.SearchAndVentilateIsu(query, Sort, startIndex, count, VentilateOrderBy.Default).ResultList;
+                    return client.Proxy.SearchAndVentilateIsu(query, Sort, startIndex, count, VentilateOrderBy.Count).ResultList;
                 }
             }
             catch (System.Exception ex)
@@ -215,7 +215,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             // Bouclage is always on for a panier with flux. Outside a panier it needs flux and the
             // Lot.PostChangement role. A panier without flux gets neither option.
             var bouclageEnabled = (m_ForPanier && m_WithFlux) || (!m_ForPanier && m_WithFlux && CustomPrincipal.ClientIsInRole("Lot.PostChangement"));
-            if (ModificationGroupeeDialogViewModel.Run(list, list.Count, new ModificationGroupeeViewModel(postChangementEnabled, bouclageEnabled), 540, 690))
+            if (ModificationGroupeeDialogViewModel.Run<ItemViewModel, LotIsuListData>(list, list.Count, new ModificationGroupeeViewModel(postChangementEnabled, bouclageEnabled), 540, 690))
             {
                 // The list is refreshed and the checks cleared only when the dialog reports
                 // success. A cancelled dialog keeps the user's selection.

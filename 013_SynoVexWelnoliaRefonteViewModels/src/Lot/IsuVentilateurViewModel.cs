@@ -97,7 +97,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             // shown.
             if (m_Path.Count == 0) return rootChildren;
 
-            var instanceData = InstanceData.Instance;
+            var instanceData = ClientLayer.InstanceData.Instance;
 
             int index = 0;
             var currentNode = new VentilateurNode<IsuVentilationType>(m_Command)
@@ -161,7 +161,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         /// </summary>
         public override void Reload(IsuVentilator ventilator)
         {
-            var itemCollection = Items;
+            ICollection<VentilateurNodeBase> itemCollection = Items;
             itemCollection.Clear();
 
             if (ventilator == null) return;
@@ -170,7 +170,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             // itself.
             itemCollection = AddExistingVentilationPath(itemCollection);
 
-            var instanceData = InstanceData.Instance;
+            var instanceData = ClientLayer.InstanceData.Instance;
 
             AppendVentilateurNode<IsuVentilationType, int>(m_Command, itemCollection, ventilator.TotalCount, IsuVentilationType.IdLot, ventilator.IdLot, "N° de lot", "N° de lot",
                 (idLot => idLot.Id == 0 ? String.Format("Aucun ({1})", idLot.Id, idLot.Count) : String.Format("{0} ({1})", idLot.Id, idLot.Count)));
@@ -213,7 +213,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             // The proxy is disposed after each block load; results are asked in blocks of the list
             // cache size, with criteria ordered by occurrence count.
             using (ServiceHolder<ILotService> serviceHolder = ServiceFactory.CreateService<ILotService>())
-                return serviceHolder.Proxy.SearchAndVentilateIsu(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.NbOccurence);
+                return serviceHolder.Proxy.SearchAndVentilateIsu(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.Count);
         }
     }
 }

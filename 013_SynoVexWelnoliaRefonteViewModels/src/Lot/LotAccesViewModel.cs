@@ -45,8 +45,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
 
             m_FicheList = new LotFicheListViewModel(m_ListWithVentilateur.List);
 
-            SetTab(TabAccesResultat.TabResultat, m_ListWithVentilateur);
-            SetTab(TabAccesResultat.TabList, m_FicheList);
+            SetTab(TabList, m_ListWithVentilateur);
+            SetTab(TabFiche, m_FicheList);
 
             CreerLotDocumentCommand = new DelegateCommand(CreerLotDocument, CanCreerLotDocument);
             CreerLotScanCommand = new DelegateCommand(CreerLotScan, CanCreerLotScan);
@@ -96,7 +96,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         /// </summary>
         protected override void Reinit()
         {
-            Tabs.SelectedTab = TabAccesResultat.TabResultat;
+            Tabs.SelectedTab = TabList;
             base.Reinit();
             InternalSearch();
         }
@@ -121,7 +121,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             {
                 (m_FicheList as LotFicheListViewModel).CreateMode = true;
                 m_ListWithVentilateur.List.SelectedIndex = 0;
-                Tabs.SelectedTab = TabAccesResultat.TabList;
+                Tabs.SelectedTab = TabFiche;
                 m_IdLotCreated = -1;
             }
         }
@@ -130,7 +130,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             if (e.PropertyName == "SelectedTab")
             {
-                if (Tabs.SelectedTab == TabAccesResultat.TabResultat)
+                if (Tabs.SelectedTab == TabList)
                 {
                     m_OldListSelectedIndex = m_ListWithVentilateur.List.SelectedIndex;
                     m_ListWithVentilateur.List.RefreshList();
@@ -153,7 +153,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             // Creation is only offered from the result tab, since it reruns the search and
             // rebuilds that list.
-            return Tabs.SelectedTab == TabAccesResultat.TabResultat;
+            return Tabs.SelectedTab == TabList;
         }
 
         private void CreerLotScan()
@@ -164,7 +164,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
 
         private bool CanCreerLotScan()
         {
-            return Tabs.SelectedTab == TabAccesResultat.TabResultat;
+            return Tabs.SelectedTab == TabList;
         }
 
         private void CreateLot(byte idCategorie, string circuit = null)

@@ -12,7 +12,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             Nommage,
             Gestion,
-            Description
+            Description,
+            Transfert // handled by LotEditViewModel; no sender in this part yet
         }
 
         public ChangeType Change;

@@ -15,6 +15,7 @@ using SynoVex.Welnolia.Refonte.ViewModels.Societe;
 using SynoVex.Utility;
 using SynoVex.Utility.Extensions;
 using System.ComponentModel;
+using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
@@ -61,7 +62,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         /// filled in.
         /// </summary>
         private static bool NeedsParameter(Operation operation)
-        {return operation != Operation.None && operation != Operation.Remove;}
+        {return operation != Operation.None && operation != Operation.Delete;}
         
         #region Definiton des paramètres de la modification
 
@@ -272,7 +273,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             // The report dialog opens only when the run was not cancelled and at least one warning
             // was collected.
             if(!cancelled && m_WarningMessages.Count>0)
-                this.ExecuteDialog(new SimpleReportingViewModel("Rapport de modification groupée", m_WarningMessages),"SimpleReporting","PlainDialogWindow",
+                new SimpleReportingViewModel("Rapport de modification groupée", m_WarningMessages).ExecuteDialog("SimpleReporting","PlainDialogWindow",
                     "Rapport de modification groupée", 800,300);
 
             return true;

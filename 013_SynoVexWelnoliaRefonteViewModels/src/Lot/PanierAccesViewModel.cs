@@ -119,7 +119,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                 System.ComponentModel.SortDescriptionCollection sortDescriptionList = m_ListWithVentilateur.List.List.SortDescriptions;
                 sortDescriptionList.Clear();
                 sortDescriptionList.Add(new System.ComponentModel.SortDescription("IdPanier", System.ComponentModel.ListSortDirection.Ascending));
-                m_ListWithVentilateur.List.Sort = new SortParam<PanierOrderBy>[] { new SortParam<PanierOrderBy> { Sort = PanierOrderBy.Id, Descending = false } };
+                m_ListWithVentilateur.List.Sort = new SortParam<PanierOrderBy>[] { new SortParam<PanierOrderBy> { Sort = PanierOrderBy.IdPanier, Descending = false } };
             }
 
             m_ListWithVentilateur.Search(Query.Model);

@@ -100,7 +100,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
 
             if (Data == null && withCreate)
             {
-                if (UIVisualizerService.Show(MessageBoxKind.LargeCentral | MessageBoxKind.Warning, MessageBoxReply.YesNo,
+                if (UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.YesNo,
                     "Il n'y a pas de panier ouvert, voulez-vous en ouvrir un ?", "Ouverture d'un panier") == MessageBoxReply.Yes)
                 {
                     // After creation, the current basket is read again with a null id to get the
@@ -171,7 +171,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             var query = new IsuQuery { IdPanier = Data.IdPanier };
             // The content list is editable only while the basket has no CCRE validation.
-            MainContent = new IsuListWithVentilator(query, true, Data.ValidationCCRE == null);
+            MainContent = new IsuListWithVentilator(query, true, Data.ValidationCCRE == null, false);
             SetSelectedIndexTo(m_ActivateContenuCommand);
         }
 

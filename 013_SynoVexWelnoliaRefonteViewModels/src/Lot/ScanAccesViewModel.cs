@@ -21,7 +21,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         bool m_StopAutoTabFiche;
 
         public ScanAccesViewModel()
-            : base(WelnoliaSearch.Lot, new LotScanneristeQueryViewModel(new LotQuery { IsScanMode = true }))
+            : base(Constants.Systeme.TypeRequeteSauvee.Lot, new LotScanneristeQueryViewModel(new LotQuery { IsScanMode = true }))
         {
             m_BackgroundWorker = new BackgroundWorker();
             m_BackgroundWorker.DoWork += new DoWorkEventHandler(BackgroundWorker_DoWork);

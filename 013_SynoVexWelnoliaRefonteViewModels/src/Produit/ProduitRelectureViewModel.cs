@@ -92,7 +92,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Produit
                                 {
                                     // Only normal prices are printed; other price types are
                                     // skipped.
-                                    if (prix.IdTypePrix == (int)EnumTypePx.Normal)
+                                    if (prix.IdTypePrix == Constants.Enregistrement.TypePrix.IdPrixVente)
                                     {
                                         // Each normal price gets its own line, with the format
                                         // summary before it when physical data exists.
@@ -103,7 +103,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Produit
                                             builder.WriteString("{0} ", new DescriptionPhysiqueViewModel(isbdData.DescriptionPhysiqueData, null, null, true, false, isbdData.DescriptionPhysiqueData.IdCategorie).ProfilViewModel.DescriptionSommaire);
                                         }
 
-                                        string symbole = GlobalTableData.DeviseSymbol(InstanceData.Instance.Global.GetDeviseCode(marche.IdDevise));
+                                        string symbole = GlobalTableData.DeviseSymbol(ClientLayer.InstanceData.Instance.Global.GetDeviseCode(marche.IdDevise));
 
                                         // Price with two decimals then currency symbol, e.g. 12.5
                                         // in euros gives "12.50 €".

@@ -60,26 +60,26 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Produit
 		{
 			m_SortFields = LibelleData.New(new List<IdLibelle<EnregistrementOrderBy>>
 					{
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.AuteurLibelle, "Auteur"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.DatePub, "Date de parution"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.DateDisponibilite, "Disponibilité"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.AuteurFormeNormee, "Auteur"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.DateParution, "Date de parution"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.Disponibilite, "Disponibilité"),
 						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.Distributeur, "Distributeur"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.Ean, "EAN"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.EtatLibelle, "Etat"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.GenreEnregistrementLibelle, "Genre de l'enregistrement"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.IdCalipse, "N°Calipse de l'enregistrement"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.Isbn, "ISBN"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.Isbn13, "ISBN13"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.EAN, "EAN"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.Etat, "Etat"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.Genre, "Genre de l'enregistrement"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.IdEnregistrement, "N°Calipse de l'enregistrement"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.ISBN, "ISBN"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.ISBN13, "ISBN13"),
 						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.MarqueLibelle, "Libellé de la marque"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.CategorieOeuvre, "Catégorie de l'œuvre"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.GenreOeuvreLibelle, "Genre de l'œuvre"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.OeuvreIdCalipse, "N°Calipse de l'œuvre"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.TitreOeuvre, "Titre de l'œuvre"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.TypeOeuvre, "Type de l'œuvre"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.PrixVente, "Prix de vente"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.PublicLibelle, "Public"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.TitreSerie, "Titre de la série"),
-						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.ThemeLibelle, "Thème")
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.OeuvreCategorie, "Catégorie de l'œuvre"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.OeuvreGenre, "Genre de l'œuvre"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.OeuvreIdOeuvre, "N°Calipse de l'œuvre"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.OeuvreTitre, "Titre de l'œuvre"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.OeuvreType, "Type de l'œuvre"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.PrixDeVente, "Prix de vente"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.Public, "Public"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.SerieTitre, "Titre de la série"),
+						new IdLibelle<EnregistrementOrderBy>(EnregistrementOrderBy.Theme, "Thème")
 					});
 		}
 

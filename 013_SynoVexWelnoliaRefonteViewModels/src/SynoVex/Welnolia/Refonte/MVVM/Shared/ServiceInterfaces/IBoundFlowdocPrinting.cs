@@ -1,6 +1,6 @@
 namespace SynoVex.Welnolia.Refonte.MVVM.Shared.ServiceInterfaces
 {
-    /// <summary>Printing of one flow document per item, offered by a print dialog's view.</summary>
+    /// <summary>A view that prints a run of data contexts as one flow document.</summary>
     public interface IBoundFlowdocPrinting
     {
         bool BeginPrint(string resource);
