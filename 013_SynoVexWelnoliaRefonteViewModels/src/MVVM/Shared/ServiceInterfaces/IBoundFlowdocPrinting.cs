@@ -1,6 +1,6 @@
 namespace SynoVex.Welnolia.Refonte.MVVM.Shared.ServiceInterfaces
 {
-    /// <summary>A view that prints a run of data contexts as one flow document.</summary>
+    /// <summary>Printing of one flow document per item, offered by a print dialog's view.</summary>
     public interface IBoundFlowdocPrinting
     {
         bool BeginPrint(string resource);
