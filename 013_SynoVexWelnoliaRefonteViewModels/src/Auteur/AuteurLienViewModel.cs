@@ -4,10 +4,10 @@ using System.Linq;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
+using SynoVex.Welnolia.Refonte.DataContracts.Data.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Auteur;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere;
-using SynoVex.Welnolia.Refonte.DataContracts.Enum;
 using SynoVex.Welnolia.Refonte.Search.Auteur;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
@@ -75,7 +75,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 
             this.Model = model ?? new AuteurLien();
 
-            this.EntiteReferenceAuteurLie = new EntiteReference(Categorie.Auteur, Model.IdAuteurLie);
+            this.EntiteReferenceAuteurLie = new EntiteReference(Constants.Global.TypeEntite.IdAuteur, Model.IdAuteurLie);
 
             // An empty string stands in for the heading when the link has no authority form.
             Forme = Model.FormeAutorite.IfNotNull(f => f.LibelleTete, "");
@@ -86,7 +86,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             NewAuteurVM = new NewAuteurViewModel();
 
             // The unknown category is left out, so a proposed author must get a real category.
-            this.NewAuteurVM.CategorieList = InstanceData.Instance.Auteur.CategorieList.Where(idLibelle => idLibelle.Id != Constants.Categorie.Inconnu).ToList();
+            this.NewAuteurVM.CategorieList = InstanceData.Instance.Auteur.CategorieList.Where(idLibelle => idLibelle.Id != Constants.Auteur.Categorie.IdInconnu).ToList();
             
             SelectedTabTag = SearchTabTag;
         }
@@ -105,7 +105,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             AuteurPickerVM = new AuteurPickerViewModel(null, new SimpleMultiCategorieQueryViewModel(), true);
             AuteurPickerVM.List.OpenLink += OpenLinkCommand.PopupSynthese;
             NewAuteurVM = new NewAuteurViewModel(forme);
-            NewAuteurVM.CategorieList = InstanceData.Instance.Auteur.CategorieList.Where(idLibelle => idLibelle.Id != Constants.Categorie.Inconnu).ToList();
+            NewAuteurVM.CategorieList = InstanceData.Instance.Auteur.CategorieList.Where(idLibelle => idLibelle.Id != Constants.Auteur.Categorie.IdInconnu).ToList();
             
             Model = new AuteurLien();
             // The link shares the form model of the new-author view model, so edits to the form
@@ -223,7 +223,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             m_BackupModel.CopyTo(Model);
 
             // Rebuilt from the restored model so the reference matches IdAuteurLie again.
-            this.EntiteReferenceAuteurLie = new EntiteReference(Categorie.Auteur, Model.IdAuteurLie);
+            this.EntiteReferenceAuteurLie = new EntiteReference(Constants.Global.TypeEntite.IdAuteur, Model.IdAuteurLie);
 
             NewAuteurVM.CancelEdit();
 
@@ -242,8 +242,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                     // source.
                     this.IdSource = Constants.Global.Source.Welnolia.GetId();
                     this.Forme = auteur.FormeAutorite[0].FormeNormee;
-                    this.EntiteReferenceAuteurLie = auteur.EntiteReferenceLibelle.EntiteReference;
-                    this.Model.IdAuteurLie = auteur.EntiteReferenceLibelle.EntiteReference.Id;
+                    this.EntiteReferenceAuteurLie = auteur.EntiteReference;
+                    this.Model.IdAuteurLie = auteur.EntiteReference.Id;
                 }
             }
             else if (SelectedTabTag == PropositionTabTag) // proposition d'un nouvel auteur
@@ -275,7 +275,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                     {
                         error.AppendLine("Sélectionnez un auteur");
                     }
-                    else if (AuteurPickerVM.List.EnumerateChecked().First().EntiteReferenceLibelle.EntiteReference.Id == m_IdAuteur)
+                    else if (AuteurPickerVM.List.EnumerateChecked().First().EntiteReference.Id == m_IdAuteur)
                     {
                         error.AppendLine("Sélectionnez un autre auteur que lui même");
                     }

@@ -36,7 +36,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		{
             // Opening a link shows the author's summary in a modal dialog of width 800, without
             // changing the selection.
-            this.ExecuteDialog(new AuteurSyntheseViewModel(AuteurViewModel.FindOrCreate(erl.EntiteReference)), "AuteurSynthese", "SyntheseDialogWindow", "Synthèse", 800);
+            new AuteurSyntheseViewModel(AuteurViewModel.FindOrCreate(erl.EntiteReference)).ExecuteDialog("AuteurSynthese", "SyntheseDialogWindow", "Synthèse", 800);
 		}
 
 		private void AuteurList_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -139,11 +139,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 			{
 			    if (e.Error != null)
 			    {
-                    UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.Ok, e.Error.Message, "Erreur de recherche");
+                    UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, e.Error.Message, "Erreur de recherche");
 			    }
 			    else
 			    {
-                    UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.Ok, "Recherche annulée");
+                    UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Recherche annulée", null);
 			    }
 
                 // On error or cancel the grid is emptied rather than left showing results of an

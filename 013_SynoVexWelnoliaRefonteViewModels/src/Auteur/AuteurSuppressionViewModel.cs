@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Input;
-using SynoVex.Welnolia.Refonte.Shared.Parsers;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
@@ -76,7 +75,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 }
 
                 // on réaffiche le dialogue en entrée si le mot de passe est faux
-                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.Ok, "Mot de passe incorrect", "Auteur non supprimé");
+                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, "Mot de passe incorrect", "Auteur non supprimé");
             }
         }
 
@@ -105,7 +104,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                         }, ok =>
                                {
                                    m_DeleteError = !ok;
-                                   EndDialog(true);
+                                   this.EndDialog(true);
                                });
         }
 

@@ -6,7 +6,6 @@ using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Export;
 using SynoVex.Welnolia.Refonte.ClientLayer.Matiere;
-using SynoVex.Welnolia.Refonte.ClientLayer.Matiere.Queries;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.DataContracts;
@@ -14,10 +13,8 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
 using SynoVex.Welnolia.Refonte.Search.Matiere;
+using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
-using SynoVex.Welnolia.Refonte.MVVM.Shared;
-using SynoVex.Welnolia.Refonte.UIControls.Views;
-using SynoVex.Welnolia.Refonte.ViewModels.Composite;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.GridColumns;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
@@ -137,7 +134,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 		{
 			var enumerable = new Enumerable(this);
 
-			if (ModificationGroupeeDialogViewModel.Run(enumerable, enumerable.Count, new ModificationGroupeeViewModel()))
+			if (ModificationGroupeeDialogViewModel.Run<MatiereLineViewModel, MatiereListData>(enumerable, enumerable.Count, new ModificationGroupeeViewModel()))
 			{
 				RefreshList();
 			}
@@ -154,23 +151,23 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 			/// Names come from the shared reference table, so the cast assumes
 			/// InstanceData.Instance.Matiere is a MatiereTableData.
 			/// </summary>
-			public string Categorie { get { return ((MatiereTableData)InstanceData.Instance.Matiere).GetCategorie(Content.IdCategorie); } }
+			public string Categorie { get { return ((MatiereTableData)ClientLayer.InstanceData.Instance.Matiere).GetCategorie(Content.IdCategorie); } }
 
 			public string GenreForme
 			{
-				get { return ((MatiereTableData)InstanceData.Instance.Matiere).GetGenreForme(Content.HasGenreForme); }			  
+				get { return ((MatiereTableData)ClientLayer.InstanceData.Instance.Matiere).GetGenreForme(Content.HasGenreForme); }			  
 			}
 
 			public string Forme { get { return Content.Libelle; } }
 			public string NoCalipse { get { return Content.NoCalipse; } }
 			public string IdNoticeObvoLio { get { return Content.IdNoticeObvoLio; } }
-			public string Source { get { return ((GlobalTableData)InstanceData.Instance.Global).GetSource(Content.IdSource); } }
+			public string Source { get { return ((GlobalTableData)ClientLayer.InstanceData.Instance.Global).GetSource(Content.IdSource); } }
 			public string ISNI { get { return Content.ISNI; } }
 			public string ARK { get { return Content.ARK; } }
 			/// <summary>
 			/// Maps the raw status id straight onto the enum with no range check.
 			/// </summary>
-			public Global.Statut Statut { get { return (Global.Statut)Content.IdStatut; } }
+			public Constants.Global.Statut Statut { get { return (Constants.Global.Statut)Content.IdStatut; } }
 
 			/// <summary>
 			/// Supplies the expandable summary shown under each row.

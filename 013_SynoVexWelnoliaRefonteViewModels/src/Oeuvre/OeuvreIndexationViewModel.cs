@@ -14,11 +14,9 @@ using SynoVex.Welnolia.Refonte.Shared.Extensions;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Welnolia.Refonte.ViewModels.Indexation;
 using SynoVex.Welnolia.Refonte.UIControls;
-using SynoVex.Utility.Collections.ObjectModel;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.Extensions;
-using SynoVex.Welnolia.Refonte.Shared.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 {
@@ -66,7 +64,7 @@ public class OeuvreIndexationViewModel : FichePartWithSaveCommandToolTipBase
 	{
 		m_IdOeuvre = idOeuvre;
 
-		EntiteReference entiteReference = new EntiteReference(EntiteReference.EntityType.Oeuvre, idOeuvre);
+		EntiteReference entiteReference = new EntiteReference(Constants.Global.TypeEntite.IdOeuvre, idOeuvre);
 
 		m_Theme = new LiensThemeViewModel(this);
 		m_Dewey = new LiensDeweyViewModel(this);
@@ -581,8 +579,8 @@ public class OeuvreIndexationViewModel : FichePartWithSaveCommandToolTipBase
         {
             // Genres already linked are passed as ignored, so the picker can hide them. The
             // Contains check still guards against a duplicate.
-            var viewModel = new GenrePickerViewModel(addAction: true, goToAdd: false, id: default(int?), idBloc: default(int?), multiSelection: false, searchBind: false, selectedItems: null, topAdd: true,
-                                                     ignored: m_ParentViewModel.m_Model.Genre.ToList());
+            var viewModel = new GenrePickerViewModel(true, false, default(int?), default(int?), false, false, null, true,
+                                                     m_ParentViewModel.m_Model.Genre.ToList());
 
             if (viewModel.ExecuteDialog("GenrePicker", "ExtendibleDialogWindow", "Nouveau mot clé", null, -1) == true)
             {
@@ -1123,7 +1121,7 @@ public class OeuvreIndexationViewModel : FichePartWithSaveCommandToolTipBase
 
 		protected override void Add()
 		{
-            var viewModel = new PublicPickerViewModel();
+            var viewModel = new PublicPickerViewModel(null);
 
             if (viewModel.ExecuteDialog("PublicPicker", "ExtendibleDialogWindow", "Nouveau public", null, -1) == true)
             {

@@ -1,11 +1,11 @@
 using System.Configuration;
 using System.Reflection;
 using System.Windows.Input;
-using SynoVex.Welnolia.Refonte.ClientLayer.CommonViewModels;
 using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.WCF;
 using ElectreUtility;
+using WelnoliaUtility;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using System.Windows;
