@@ -29,7 +29,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
       // A list refresh clears the tree and reruns the original query, dropping any grouping the
       // user had chosen.
       List.Refreshing += List_Refreshing;
-      List.IsuVentilateurViewModel = Ventilateur;
+      List.IsuVentilateurViewModel = (IsuVentilateurViewModel)Ventilateur;
 
     }
 
@@ -56,7 +56,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
         // Missing TraceLog or TraceLogPath settings are passed as empty strings rather than null.
         var tracelog = new TraceIt(ConfigurationManager.AppSettings["TraceLog"] ?? "", this, MethodBase.GetCurrentMethod().Name, ConfigurationManager.AppSettings["TraceLogPath"] ?? "", "Interface rédacteur/Liste à traiter");
         tracelog.BeginTrace();
-        var resultat = serviceHolder.Proxy.SearchAndVentilateIsu(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.NbEnregistrementDesc);
+        var resultat = serviceHolder.Proxy.SearchAndVentilateIsu(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.Count);
         tracelog.EndTrace();
         return resultat;
       }

@@ -4,21 +4,18 @@ using System.Linq;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Data.Article;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Lot;
 using SynoVex.Welnolia.Refonte.DataContracts.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Tables.Lot;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.Search.Societe;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.ViewModels.Publication;
 using SynoVex.Welnolia.Refonte.ViewModels.Societe;
 using SynoVex.Utility;
 using SynoVex.Utility.Extensions;
-using WelnoliaUtility.ViewModels;
 using System.ComponentModel;
+using SynoVex.Utility.ViewModels;
 using SynoVex.Utility.ViewModels.Commands;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
@@ -65,7 +62,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         /// filled in.
         /// </summary>
         private static bool NeedsParameter(Operation operation)
-        {return operation != Operation.None && operation != Operation.Remove;}
+        {return operation != Operation.None && operation != Operation.Delete;}
         
         #region Definiton des paramètres de la modification
 
@@ -276,7 +273,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             // The report dialog opens only when the run was not cancelled and at least one warning
             // was collected.
             if(!cancelled && m_WarningMessages.Count>0)
-                this.ExecuteDialog(new SimpleReportingViewModel("Rapport de modification groupée", m_WarningMessages),"SimpleReporting","PlainDialogWindow",
+                new SimpleReportingViewModel("Rapport de modification groupée", m_WarningMessages).ExecuteDialog("SimpleReporting","PlainDialogWindow",
                     "Rapport de modification groupée", 800,300);
 
             return true;

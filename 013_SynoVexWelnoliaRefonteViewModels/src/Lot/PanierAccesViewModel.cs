@@ -3,7 +3,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.WCF;
-using WelnoliaUtility.ViewModels;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Lot;
 using SynoVex.Utility;
@@ -120,7 +119,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                 System.ComponentModel.SortDescriptionCollection sortDescriptionList = m_ListWithVentilateur.List.List.SortDescriptions;
                 sortDescriptionList.Clear();
                 sortDescriptionList.Add(new System.ComponentModel.SortDescription("IdPanier", System.ComponentModel.ListSortDirection.Ascending));
-                m_ListWithVentilateur.List.Sort = new SortParam<PanierOrderBy>[] { new SortParam<PanierOrderBy> { Sort = PanierOrderBy.Id, Descending = false } };
+                m_ListWithVentilateur.List.Sort = new SortParam<PanierOrderBy>[] { new SortParam<PanierOrderBy> { Sort = PanierOrderBy.IdPanier, Descending = false } };
             }
 
             m_ListWithVentilateur.Search(Query.Model);

@@ -1,18 +1,15 @@
 using System;
-using SynoVex.Welnolia.Refonte.DataContracts.ViewModels.Lot;
 using SynoVex.Utility.ViewModels;
 using System.Windows.Input;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Utility.WCF;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Lot;
-using SynoVex.Welnolia.Refonte.MVVM.Shared.TableData;
 using SynoVex.Utility.ViewModels.ServiceInterfaces;
 using SynoVex.Welnolia.Refonte.Shared.Security;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Welnolia.Refonte.Search.Lot;
-using SynoVex.Welnolia.Refonte.DataContracts.ViewModels;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
@@ -103,7 +100,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
 
             if (Data == null && withCreate)
             {
-                if (UIVisualizerService.Show(MessageBoxKind.LargeCentral | MessageBoxKind.Warning, MessageBoxReply.YesNo,
+                if (UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.YesNo,
                     "Il n'y a pas de panier ouvert, voulez-vous en ouvrir un ?", "Ouverture d'un panier") == MessageBoxReply.Yes)
                 {
                     // After creation, the current basket is read again with a null id to get the
@@ -174,7 +171,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             var query = new IsuQuery { IdPanier = Data.IdPanier };
             // The content list is editable only while the basket has no CCRE validation.
-            MainContent = new IsuListWithVentilator(query, true, Data.ValidationCCRE == null);
+            MainContent = new IsuListWithVentilator(query, true, Data.ValidationCCRE == null, false);
             SetSelectedIndexTo(m_ActivateContenuCommand);
         }
 
