@@ -1,0 +1,1113 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security;
+using SynoVex.Welnolia.Refonte.Constants;
+using SynoVex.Welnolia.Refonte.Constants.Blob;
+using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
+using SynoVex.Welnolia.Refonte.Constants.Global;
+using SynoVex.Welnolia.Refonte.Constants.Utilisateur;
+using SynoVex.Welnolia.Refonte.DataContracts;
+using SynoVex.Welnolia.Refonte.DataContracts.Data;
+using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction;
+using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
+using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
+using SynoVex.Welnolia.Refonte.DataContracts.Enregistrement;
+using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
+using SynoVex.Welnolia.Refonte.DataLayer.Linq;
+using SynoVex.Welnolia.Refonte.DataLayer.Services;
+using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
+using SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers;
+using SynoVex.Welnolia.Refonte.ServiceContracts;
+using SynoVex.Welnolia.Refonte.Shared;
+using SynoVex.Welnolia.Refonte.Shared.Security;
+using BlockGestion = SynoVex.Welnolia.Refonte.DataLayer.Linq.Enregistrement_BlockGestion.Const;
+using ElementContenu = SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.ElementsContenus.ElementContenu;
+using Etat = SynoVex.Welnolia.Refonte.Constants.Global.Etat;
+
+namespace SynoVex.Welnolia.Refonte.AppLayer.Services
+{
+    /// <summary>
+    /// The record card's blocks, read through the Enregistrement data service and saved on the LINQ model. Titles are
+    /// edited in the redaction titles (Enregistrement_RedactionTitre) between StartEditTitres and Validate/CancelEditTitres.
+    /// </summary>
+    public class EnregistrementDomainService : ServiceBase, IEnregistrementDomainService
+    {
+        private static EnregistrementDataService Enregistrements => DataServices.EnregistrementDataService;
+
+        private static Enregistrement_Fiche Fiche(int idEnregistrement, RefonteDataContext rdc)
+        {
+            return rdc.Enregistrement_Fiche.Single(f => f.IdEnregistrement == idEnregistrement);
+        }
+
+        private static Enregistrement_Enregistrement Isu(int idIsu, RefonteDataContext rdc)
+        {
+            return rdc.Enregistrement_Enregistrement.Single(ee => ee.Id == idIsu);
+        }
+
+        /// <summary>The record's open dialogue sheets of one card block.</summary>
+        private static IList<EnregistrementFD> FichesOuvertes(int idEnregistrement, BlockGestion block, RefonteDataContext rdc)
+        {
+            short idBlock = (short)block;
+            return rdc.Enregistrement_FicheDialogue.Where(fd => fd.IdEnregistrement == idEnregistrement && fd.IdBlockGestion == idBlock && fd.DateResolution == null)
+                .OrderBy(fd => fd.Id).AsEnumerable().Select(ControleActionDataService.GetEnregistrementFD).ToList();
+        }
+
+        #region Fiche, gestion
+
+        public EnregistrementFiche GetEnregistrementFiche(int idEnregistrement)
+        {
+            return Run(rdc => new EnregistrementFiche(idEnregistrement, Fiche(idEnregistrement, rdc).IdCategorie));
+        }
+
+        public EnregistrementGestion GetEnregistrementGestion(int idEnregistrement)
+        {
+            return Run(rdc =>
+            {
+                var gestion = EnregistrementGestion.ServerCreate(idEnregistrement);
+                gestion.Etat = (Etat)Fiche(idEnregistrement, rdc).IdEtat;
+                return gestion;
+            });
+        }
+
+        public void UpdateEnregistrementGestion(EnregistrementGestion enregistrementGestion)
+        {
+            CustomPrincipal.DemandRole(Habilitation.Enregistrement.Gestion.Ecriture);
+            Run(rdc =>
+            {
+                Fiche(enregistrementGestion.IdEnregistrement, rdc).IdEtat = (byte)enregistrementGestion.Etat;
+                rdc.SubmitChanges("Enregistrement.UpdateEnregistrementGestion");
+            });
+        }
+
+        #endregion
+
+        #region Titles
+
+        private static Enregistrement_RedactionTitre RedactionTitre(int idEnregistrement, long idBlocTitre, RefonteDataContext rdc)
+        {
+            int id;
+            if (EnregistrementUtils.DecodeIdBlocTitre(idBlocTitre, out id) != TypeBlocTitre.Redaction)
+                throw new InvalidStateException("Les titres de l'enregistrement ne sont pas en cours de modification.");
+            return rdc.Enregistrement_RedactionTitre.Single(t => t.Id == id && t.IdEnregistrement == idEnregistrement);
+        }
+
+        public BlocTitre GetBlocTitre(int idEnregistrement, long idBlocTitre)
+        {
+            return Run(rdc =>
+            {
+                var bloc = BlocTitre.ServerCreate(idEnregistrement, idBlocTitre);
+                int id;
+                switch (EnregistrementUtils.DecodeIdBlocTitre(idBlocTitre, out id))
+                {
+                    case TypeBlocTitre.Redaction:
+                        var t = RedactionTitre(idEnregistrement, idBlocTitre, rdc);
+                        bloc.Rang = (byte)t.Rang;
+                        bloc.IdTypeTitre = t.IdTypeTitre;
+                        bloc.IdNiveauCompletudeTitre = t.IdNiveauCompletudeTitre;
+                        bloc.IsTitreEnsemble = t.IsOpp;
+                        bloc.IsTitreContenu = t.IsContenu;
+                        bloc.IsMentionGlobaleOPP = t.MentionGlobaleOPP;
+                        bloc.IdOeuvre = t.IdOeuvre;
+                        bloc.IdSerieRevue = t.IdSerieRevue;
+                        bloc.TitreDetails = t.Titre.TitreDetailsFromXml(true);
+                        bloc.Mentions = EnregistrementUtils.MentionsFromXml(t.Mentions);
+                        bloc._IsLast = !rdc.Enregistrement_RedactionTitre.Any(o => o.IdEnregistrement == idEnregistrement && o.IsContenu == t.IsContenu && o.Rang > t.Rang);
+                        break;
+                    case TypeBlocTitre.Oeuvre:
+                        var tmn = rdc.Enregistrement_TitreMentionNumerotation.First(o => o.IdEnregistrement == idEnregistrement && o.IdOeuvre == id);
+                        bloc.IdOeuvre = id;
+                        bloc.Rang = tmn.RangOPP;
+                        bloc.IdTypeTitre = tmn.IdTypeTitre;
+                        bloc.IsSignificatif = tmn.Significatif;
+                        bloc.TitreDetails = tmn.Titre.TitreDetailsFromXml(true);
+                        bloc.Mentions = EnregistrementUtils.MentionsFromXml(tmn.Mentions);
+                        break;
+                    default:
+                        bloc.IdSerieRevue = id;
+                        break;
+                }
+                bloc._FichesDialogueList = EnregistrementDataService.GetFichesDialogue(idEnregistrement, FicheDialogueTypes(rdc, BlockGestion.IdTitre), rdc, bloc.GetRangTitreForFicheDialogue());
+                return bloc;
+            });
+        }
+
+        /// <summary>The dialogue-sheet types of one card block.</summary>
+        private static short[] FicheDialogueTypes(RefonteDataContext rdc, BlockGestion block)
+        {
+            short idBlock = (short)block;
+            return rdc.Enregistrement_FicheDialogue.Where(fd => fd.IdBlockGestion == idBlock).Select(fd => fd.IdType).Distinct().ToArray()
+                .Where(t => FicheDialogue.IsRangTitreValid(new[] { t }, null)).ToArray();
+        }
+
+        public void UpdateBlocTitre(BlocTitre blocTitre)
+        {
+            Run(rdc =>
+            {
+                var t = RedactionTitre(blocTitre.IdEnregistrement, blocTitre.IdBlocTitre, rdc);
+                t.Rang = blocTitre.Rang;
+                t.IdTypeTitre = blocTitre.IdTypeTitre;
+                t.IdNiveauCompletudeTitre = blocTitre.IdNiveauCompletudeTitre;
+                t.MentionGlobaleOPP = blocTitre.IsMentionGlobaleOPP;
+                t.IdOeuvre = blocTitre.IdOeuvre;
+                t.IdSerieRevue = blocTitre.IdSerieRevue;
+                t.Titre = TitreCalipseUtils.TitreDetailsToXml(blocTitre.TitreDetails);
+                t.Mentions = EnregistrementUtils.MentionsToXml(blocTitre.Mentions);
+                rdc.SubmitChanges("Enregistrement.UpdateBlocTitre");
+            });
+        }
+
+        public void AddBlocTitre(int idEnregistrement, bool titreEnsemble, bool titreContenu)
+        {
+            Run(rdc =>
+            {
+                var titres = rdc.Enregistrement_RedactionTitre.Where(t => t.IdEnregistrement == idEnregistrement).ToList();
+                if (titres.Count == 0)
+                    throw new InvalidStateException("Les titres de l'enregistrement ne sont pas en cours de modification.");
+                rdc.Enregistrement_RedactionTitre.InsertOnSubmit(new Enregistrement_RedactionTitre
+                {
+                    IdEnregistrement = idEnregistrement,
+                    IdRedactionTitreNature = titres[0].IdRedactionTitreNature,
+                    Rang = (short)(titres.Where(t => t.IsContenu == titreContenu).Select(t => (int)t.Rang).DefaultIfEmpty(0).Max() + 1),
+                    IsOpp = titreEnsemble,
+                    IsContenu = titreContenu,
+                    NouveauGroupe = titreContenu,
+                    Titre = TitreCalipseUtils.TitreDetailsToXml(new DataContracts.Domain.TitreDetails()),
+                });
+                rdc.SubmitChanges("Enregistrement.AddBlocTitre");
+            });
+        }
+
+        public void DeleteBlocTitre(BlocTitre blocTitre)
+        {
+            Run(rdc =>
+            {
+                var t = RedactionTitre(blocTitre.IdEnregistrement, blocTitre.IdBlocTitre, rdc);
+                rdc.Enregistrement_RedactionTitreLiaisonAuteur.DeleteAllOnSubmit(t.Enregistrement_RedactionTitreLiaisonAuteur);
+                rdc.Enregistrement_RedactionTitre.DeleteOnSubmit(t);
+                rdc.SubmitChanges("Enregistrement.DeleteBlocTitre");
+            });
+        }
+
+        public BlocTitreProduit GetBlocTitreProduit(int idEnregistrement, long idBlocTitre)
+        {
+            return Run(rdc =>
+            {
+                var t = RedactionTitre(idEnregistrement, idBlocTitre, rdc);
+                return BlocTitreProduit.ServerCreate(idEnregistrement, idBlocTitre, t.Titre.TitreDetailsFromXml());
+            });
+        }
+
+        public void UpdateBlocTitreProduit(BlocTitreProduit blocTitreProduit)
+        {
+            Run(rdc =>
+            {
+                var t = RedactionTitre(blocTitreProduit.IdEnregistrement, blocTitreProduit.IdBlocTitre, rdc);
+                t.Titre = TitreCalipseUtils.TitreDetailsToXml(blocTitreProduit.TitreDetails);
+                t.IsProduit = true;
+                rdc.SubmitChanges("Enregistrement.UpdateBlocTitreProduit");
+            });
+        }
+
+        public BlocTitreRevue GetBlocTitreRevue(int idEnregistrement, long idBlocTitre)
+        {
+            return Run(rdc =>
+            {
+                var t = RedactionTitre(idEnregistrement, idBlocTitre, rdc);
+                var bloc = BlocTitreRevue.ServerCreate(idEnregistrement, idBlocTitre, TitreCalipseUtils.TitreRevueDetailsFromXml(t.Titre));
+                bloc._FichesDialogueList = FichesOuvertes(idEnregistrement, BlockGestion.IdTitre, rdc);
+                return bloc;
+            });
+        }
+
+        public void UpdateBlocTitreRevue(BlocTitreRevue blocTitreRevue)
+        {
+            Run(rdc =>
+            {
+                var t = RedactionTitre(blocTitreRevue.IdEnregistrement, blocTitreRevue.IdBlocTitre, rdc);
+                t.Titre = TitreCalipseUtils.TitreRevueDetailsToXml(blocTitreRevue.TitreRevueDetails);
+                t.IdSerieRevue = blocTitreRevue.LiaisonSerieRevueList.Select(l => l.IdSerieRevue).FirstOrDefault(id => id.HasValue);
+                rdc.SubmitChanges("Enregistrement.UpdateBlocTitreRevue");
+            });
+        }
+
+        /// <summary>Copies the record's titles into redaction titles, where they are edited.</summary>
+        public void StartEditTitres(int idEnregistrement, int enregistrementVersion)
+        {
+            Run(rdc =>
+            {
+                if (rdc.Enregistrement_RedactionTitre.Any(t => t.IdEnregistrement == idEnregistrement))
+                    throw new InvalidStateException("Les titres de l'enregistrement sont déjà en cours de modification.");
+                foreach (var tmn in rdc.Enregistrement_TitreMentionNumerotation.Where(t => t.IdEnregistrement == idEnregistrement).OrderBy(t => t.RangOPP).ToList())
+                {
+                    bool isOpp = tmn.Oeuvre_Oeuvre.IdCategorie == Constants.Oeuvre.Categorie.IdOPP;
+                    rdc.Enregistrement_RedactionTitre.InsertOnSubmit(new Enregistrement_RedactionTitre
+                    {
+                        IdEnregistrement = idEnregistrement, IdRedactionTitreNature = 1, Rang = tmn.RangOPP, IdTypeTitre = tmn.IdTypeTitre,
+                        Titre = tmn.Titre, Mentions = tmn.Mentions, Numerotation = tmn.Numerotation, IsOpp = isOpp, IsContenu = !isOpp,
+                        NouveauGroupe = tmn.NouveauGroupe, TitreContenuPrioritaire = tmn.TitreContenuPrioritaire, IdOeuvre = tmn.IdOeuvre,
+                    });
+                }
+                rdc.SubmitChanges("Enregistrement.StartEditTitres");
+            });
+        }
+
+        /// <summary>The redaction titles linked to a work replace the record's titles; the redaction titles go.</summary>
+        public void ValidateTitres(int idEnregistrement, int enregistrementVersion)
+        {
+            Run(rdc =>
+            {
+                var titres = rdc.Enregistrement_RedactionTitre.Where(t => t.IdEnregistrement == idEnregistrement).OrderBy(t => t.IsContenu).ThenBy(t => t.Rang).ToList();
+                if (titres.Count == 0)
+                    throw new InvalidStateException("Les titres de l'enregistrement ne sont pas en cours de modification.");
+                if (titres.Any(t => t.IdOeuvre == null && !t.IsProduit && t.IdSerieRevue == null))
+                    throw new InvalidStateException("Chaque titre doit être lié à une œuvre avant la validation.");
+                rdc.Enregistrement_TitreMentionNumerotation.DeleteAllOnSubmit(rdc.Enregistrement_TitreMentionNumerotation.Where(t => t.IdEnregistrement == idEnregistrement));
+                byte rang = 0;
+                foreach (var t in titres.Where(t => t.IdOeuvre != null))
+                {
+                    rdc.Enregistrement_TitreMentionNumerotation.InsertOnSubmit(new Enregistrement_TitreMentionNumerotation
+                    {
+                        IdEnregistrement = idEnregistrement, IdOeuvre = t.IdOeuvre.Value, Titre = t.Titre, Mentions = t.Mentions, Numerotation = t.Numerotation,
+                        IdTypeTitre = t.IdTypeTitre, NouveauGroupe = t.NouveauGroupe, RangOPP = ++rang, Significatif = true, TitreContenuPrioritaire = t.TitreContenuPrioritaire,
+                    });
+                }
+                DeleteRedactionTitres(titres, rdc);
+                rdc.SubmitChanges("Enregistrement.ValidateTitres");
+            });
+        }
+
+        public void CancelEditTitres(int idEnregistrement, int enregistrementVersion)
+        {
+            Run(rdc =>
+            {
+                DeleteRedactionTitres(rdc.Enregistrement_RedactionTitre.Where(t => t.IdEnregistrement == idEnregistrement).ToList(), rdc);
+                rdc.SubmitChanges("Enregistrement.CancelEditTitres");
+            });
+        }
+
+        private static void DeleteRedactionTitres(IList<Enregistrement_RedactionTitre> titres, RefonteDataContext rdc)
+        {
+            foreach (var t in titres)
+                rdc.Enregistrement_RedactionTitreLiaisonAuteur.DeleteAllOnSubmit(t.Enregistrement_RedactionTitreLiaisonAuteur);
+            rdc.Enregistrement_RedactionTitre.DeleteAllOnSubmit(titres);
+        }
+
+        public void ConvertToOeuvre(int idEnregistrement, int enregistrementVersion)
+        {
+            Convert(idEnregistrement, true, false, false, "Enregistrement.ConvertToOeuvre");
+        }
+
+        public void ConvertToRevue(int idEnregistrement, int enregistrementVersion)
+        {
+            Convert(idEnregistrement, false, true, false, "Enregistrement.ConvertToRevue");
+        }
+
+        public void ConvertToProduit(int idEnregistrement, int enregistrementVersion)
+        {
+            Convert(idEnregistrement, false, false, true, "Enregistrement.ConvertToProduit");
+        }
+
+        /// <summary>The ISU's kind (work, periodical or product) while it is written.</summary>
+        private static void Convert(int idEnregistrement, bool oeuvre, bool revue, bool produit, string typeTransaction)
+        {
+            Run(rdc =>
+            {
+                var redaction = rdc.Enregistrement_Redaction.Single(r => r.IdEnregistrement == idEnregistrement);
+                redaction.IsOeuvre = oeuvre;
+                redaction.IsRevue = revue;
+                redaction.IsProduit = produit;
+                rdc.SubmitChanges(typeTransaction);
+            });
+        }
+
+        public void UnlinkEnregistrementLie(int idIsu, int version)
+        {
+            Run(rdc =>
+            {
+                Isu(idIsu, rdc).IdEnregistrementLie = null;
+                rdc.SubmitChanges("Enregistrement.UnlinkEnregistrementLie");
+            });
+        }
+
+        public GroupesDeTitresContenus GetGroupesDeTitresContenus(int idIsu)
+        {
+            return Run(rdc =>
+            {
+                var result = GroupesDeTitresContenus.ServerCreate(idIsu);
+                GroupesDeTitresContenus.GroupeDeTitre groupe = null;
+                foreach (var t in rdc.Enregistrement_RedactionTitre.Where(t => t.IdEnregistrement == idIsu && t.IsContenu).OrderBy(t => t.Rang).ToList())
+                {
+                    if (groupe == null || t.NouveauGroupe)
+                    {
+                        groupe = GroupesDeTitresContenus.GroupeDeTitre.ServerCreate();
+                        groupe.Mentions = EnregistrementUtils.MentionsFromXml(t.Mentions);
+                        result.GroupesDeTitres.Add(groupe);
+                    }
+                    var titre = t.Titre.TitreDetailsFromXml(true);
+                    groupe.Titres.Add(IdLibelle.New(t.Id, titre == null ? "" : titre.ToString()));
+                }
+                result._FichesDialogueList = FichesOuvertes(idIsu, BlockGestion.IdTitre, rdc);
+                return result;
+            });
+        }
+
+        /// <summary>Each group starts a new group on its first title, which carries the group's mentions; titles follow the groups' order.</summary>
+        public void UpdateGroupesDeTitresContenus(GroupesDeTitresContenus groupesDeTitresContenus)
+        {
+            Run(rdc =>
+            {
+                int idEnregistrement = groupesDeTitresContenus.IdEnregistrement;
+                var titres = rdc.Enregistrement_RedactionTitre.Where(t => t.IdEnregistrement == idEnregistrement && t.IsContenu).ToDictionary(t => t.Id);
+                short rang = 0;
+                foreach (var groupe in groupesDeTitresContenus.GroupesDeTitres)
+                {
+                    bool first = true;
+                    foreach (var titre in groupe.Titres)
+                    {
+                        var t = titres[titre.Id];
+                        t.Rang = ++rang;
+                        t.NouveauGroupe = first;
+                        if (first)
+                            t.Mentions = EnregistrementUtils.MentionsToXml(groupe.Mentions);
+                        first = false;
+                    }
+                }
+                rdc.SubmitChanges("Enregistrement.UpdateGroupesDeTitresContenus");
+            });
+        }
+
+        #endregion
+
+        #region Physical description, events, commercial information
+
+        public BlocDescriptionPhysique GetBlocDescriptionPhysique(int idEnregistrement, int idIsu)
+        {
+            return Run(rdc =>
+            {
+                var fiche = Fiche(idEnregistrement, rdc);
+                var bloc = BlocDescriptionPhysique.ServerCreate(idEnregistrement);
+                bloc.DescriptionPhysiqueData = Enregistrements.GetDescriptionPhysiqueData(idEnregistrement, rdc);
+                bloc.ElementsContenus = ElementsContenus(idEnregistrement, rdc);
+                bloc.LivreEnMain = fiche.LivreEnMain;
+                bloc.POD = fiche.POD;
+                bloc.CNL = fiche.CNL;
+                bloc.ContenuCoffret = fiche.ContenuCoffret;
+                bloc.FichesDialogueOuvertes = FichesOuvertes(idEnregistrement, BlockGestion.IdDescriptionPhysique, rdc);
+                bloc.EnregistrementsRDUE = new List<EnregistrementRDUE>();
+                return bloc;
+            });
+        }
+
+        /// <summary>Saves the category and the record's flags; true when the new category's default VAT differs from its prices' VAT.</summary>
+        public bool UpdateBlocDescriptionPhysique(BlocDescriptionPhysique blocDescriptionPhysique)
+        {
+            Enregistrements.CheckValid(blocDescriptionPhysique.DescriptionPhysiqueData);
+            return Run(rdc =>
+            {
+                var fiche = Fiche(blocDescriptionPhysique.IdEnregistrement, rdc);
+                bool tvaChanged = Enregistrements.GetDefaultTva(fiche.IdCategorie) != Enregistrements.GetDefaultTva(blocDescriptionPhysique.DescriptionPhysiqueData.IdCategorie);
+                fiche.IdCategorie = blocDescriptionPhysique.DescriptionPhysiqueData.IdCategorie;
+                fiche.LivreEnMain = blocDescriptionPhysique.LivreEnMain;
+                fiche.POD = blocDescriptionPhysique.POD;
+                fiche.CNL = blocDescriptionPhysique.CNL;
+                fiche.ContenuCoffret = blocDescriptionPhysique.ContenuCoffret;
+                rdc.SubmitChanges("Enregistrement.UpdateBlocDescriptionPhysique");
+                return tvaChanged && fiche.Enregistrement_EAN.Any(e => e.Enregistrement_Marche.Any(m => m.Enregistrement_Distribution.Any(d => d.Enregistrement_Prix.Any())));
+            });
+        }
+
+        public BlocEvenements GetBlocEvenement(int idEnregistrement)
+        {
+            return Run(rdc => BlocEvenements.ServerCreate(idEnregistrement,
+                EnregistrementDataService.GetEvenementDataLookup(new[] { idEnregistrement }, rdc)[idEnregistrement].OrderByDescending(e => e.Quand).Select(e =>
+                {
+                    var evenement = new Evenement { TypeEvenement = e.TypeEvenement, Quand = e.Quand };
+                    foreach (var lien in e.IdEnregistrementLiéQuandList ?? new List<Tuple<int, DateTime>>())
+                        evenement.LienEnregistrementList.Add(new Evenement.LienEnregistrement { IdEnregistrement = lien.Item1, Quand = lien.Item2 });
+                    return evenement;
+                }).ToList()));
+        }
+
+        public InformationsCommerciales GetInformationsCommerciales(int idEnregistrement)
+        {
+            return Run(rdc =>
+            {
+                var fiche = Fiche(idEnregistrement, rdc);
+                var info = InformationsCommerciales.ServerCreate(idEnregistrement);
+                info._CategorieEnregistrement = EnregistrementDataService.GetCategorieEnregistrementWithFiche(idEnregistrement, rdc);
+                info.Marques = EnregistrementDataService.GetMarques(fiche, rdc);
+                info.Series = EnregistrementDataService.GetSeries(fiche, rdc);
+                info.EanData = Enregistrements.GetEanData(fiche, rdc);
+                info.DefaultTva = Enregistrements.GetDefaultTva(fiche.IdCategorie);
+                info.IdCategorie = fiche.IdCategorie;
+                info.EmpecherAccessibilite = fiche.EmpecherAccessibilite;
+                info.EditeurHorsPerimetre = fiche.EditeurHorsPerimetre;
+                info.DateEmbargo = fiche.DateEmbargo;
+                info.DateLeveeEmbargoDiffusion = fiche.DateLeveeEmbargoDiffusion;
+                info.NumeroLH_AP = fiche.NumeroLH_AP;
+                info.NumeroLH_LDS = fiche.NumeroLH_LDS;
+                info.Precedents = Enregistrements.GetPredecentDictionary(idEnregistrement, rdc).TryGetValue(idEnregistrement, out var precedents)
+                    ? precedents.Select(id => new InformationsCommerciales.LienEnregistrement(id)).ToList() : new List<InformationsCommerciales.LienEnregistrement>();
+                info.Suivants = Enregistrements.GetSuivantDictionary(idEnregistrement, rdc).TryGetValue(idEnregistrement, out var suivants)
+                    ? suivants.Select(id => new InformationsCommerciales.LienEnregistrement(id)).ToList() : new List<InformationsCommerciales.LienEnregistrement>();
+                info.VersParent = fiche.IdEnregistrementPapier.HasValue
+                    ? new List<InformationsCommerciales.LienEnregistrement> { new InformationsCommerciales.LienEnregistrement(fiche.IdEnregistrementPapier.Value) } : new List<InformationsCommerciales.LienEnregistrement>();
+                info.VersEnfants = rdc.Enregistrement_Fiche.Where(f => f.IdEnregistrementPapier == idEnregistrement).Select(f => f.IdEnregistrement).ToList()
+                    .Select(id => new InformationsCommerciales.LienEnregistrement(id)).ToList();
+                info.FichesDialogueOuvertes = FichesOuvertes(idEnregistrement, BlockGestion.IdInformationsCommerciales, rdc);
+                return info;
+            });
+        }
+
+        /// <summary>Saves the record's commercial flags, embargo dates, LH numbers, brands, series, paper record and EAN codes.</summary>
+        public void UpdateInformationsCommerciales(InformationsCommerciales informationsCommerciales)
+        {
+            var info = informationsCommerciales;
+            if (info.DateLeveeEmbargoDiffusion.HasValue)
+                CustomPrincipal.DemandRole(Habilitation.Enregistrement.DateLeveeEmbargoDiffusion);
+            Run(rdc =>
+            {
+                var fiche = Fiche(info.IdEnregistrement, rdc);
+                fiche.EmpecherAccessibilite = info.EmpecherAccessibilite;
+                fiche.EditeurHorsPerimetre = info.EditeurHorsPerimetre;
+                fiche.DateEmbargo = info.DateEmbargo;
+                fiche.DateLeveeEmbargoDiffusion = info.DateLeveeEmbargoDiffusion;
+                fiche.NumeroLH_AP = info.NumeroLH_AP;
+                fiche.NumeroLH_LDS = info.NumeroLH_LDS;
+                if (info.VersParent != null)
+                    fiche.IdEnregistrementPapier = info.VersParent.Select(l => (int?)l.Enregistrement.Id).FirstOrDefault();
+                if (info.Marques != null)
+                {
+                    var idsMarque = info.Marques.Select(m => m.EntiteReference.Id).Distinct().ToList();
+                    var libelles = MarqueDataService.GetFormeLongueReferenceActive(idsMarque, rdc);
+                    rdc.UpdateDbSet(fiche.Enregistrement_LiaisonMarque, idsMarque, l => l.IdMarque,
+                        id => new Enregistrement_LiaisonMarque { IdEnregistrement = fiche.IdEnregistrement, IdMarque = id, FormeNominale = libelles[id] });
+                }
+                if (info.Series != null)
+                {
+                    rdc.UpdateDbSet(fiche.Enregistrement_LiaisonSerie, info.Series, l => l.IdSerie, s => s.Serie.IdSerie,
+                        id => new Enregistrement_LiaisonSerie { IdEnregistrement = fiche.IdEnregistrement, IdSerie = id },
+                        (l, s, rang) =>
+                        {
+                            string numero = s.NumerosParties == null ? null : s.NumerosParties.FirstOrDefault();
+                            bool changed = l.Rang != rang || l.NumeroPartie != numero;
+                            l.Rang = (short)rang;
+                            l.NumeroPartie = numero;
+                            return changed;
+                        });
+                }
+                if (info.EanData != null)
+                {
+                    byte rangEan = 0;
+                    rdc.UpdateDbRecords(fiche.Enregistrement_EAN, info.EanData, e => e.Id, e => e.Id,
+                        () => new Enregistrement_EAN { IdEnregistrement = fiche.IdEnregistrement },
+                        (e, data) =>
+                        {
+                            e.EAN = data.Value;
+                            e.Type = data.Type;
+                            e.Rang = ++rangEan;
+                            return true;
+                        });
+                }
+                rdc.SubmitChanges("Enregistrement.UpdateInformationsCommerciales");
+            });
+        }
+
+        #endregion
+
+        #region Indexation, summary and notes
+
+        public IndexationData GetIndexationData(int idEnregistrement)
+        {
+            return Run(rdc =>
+            {
+                var data = new IndexationData();
+                Enregistrements.FillIndexationData(data, idEnregistrement, rdc);
+                return data;
+            });
+        }
+
+        /// <summary>Replaces the record's theme, genres (ranked), audiences, keywords, Dewey links (ranked) and FEL CLIL.</summary>
+        public void UpdateIndexationData(int idEnregistrement, IndexationData indexationData)
+        {
+            Run(rdc =>
+            {
+                var fiche = Fiche(idEnregistrement, rdc);
+                rdc.UpdateDbSet(rdc.Enregistrement_LiaisonTheme.Where(l => l.IdEnregistrement == idEnregistrement).ToList(),
+                    indexationData.Theme.HasValue ? new[] { indexationData.Theme.Value } : new int[0], l => l.IdTheme,
+                    id => new Enregistrement_LiaisonTheme { IdEnregistrement = idEnregistrement, IdTheme = id });
+                rdc.UpdateDbSet(fiche.Enregistrement_LiaisonGenre, indexationData.Genre ?? new List<int>(), l => l.IdGenre, g => g,
+                    id => new Enregistrement_LiaisonGenre { IdEnregistrement = idEnregistrement, IdGenre = id },
+                    (l, g, rang) => { bool changed = l.Rang != rang; l.Rang = (byte)rang; return changed; });
+                rdc.UpdateDbSet(fiche.Enregistrement_LiaisonPublic, (indexationData.Public ?? new List<int>()).Distinct(), l => l.IdPublic,
+                    id => new Enregistrement_LiaisonPublic { IdEnregistrement = idEnregistrement, IdPublic = id });
+                rdc.UpdateDbSet(fiche.Enregistrement_LiaisonLexique, (indexationData.Lexiques ?? new List<int>()).Distinct(), l => l.IdLexiqueMotCle,
+                    id => new Enregistrement_LiaisonLexique { IdEnregistrement = idEnregistrement, IdLexiqueMotCle = id });
+                rdc.Enregistrement_LiaisonDewey.DeleteAllOnSubmit(fiche.Enregistrement_LiaisonDewey);
+                byte rangDewey = 0;
+                foreach (var dewey in indexationData.Dewey ?? new List<LienDewey>())
+                {
+                    rdc.Enregistrement_LiaisonDewey.InsertOnSubmit(new Enregistrement_LiaisonDewey
+                    {
+                        IdEnregistrement = idEnregistrement, IdDewey = dewey.IdDewey, IdNotationGeographique = dewey.IdNotationGeographique,
+                        CodePaysLitterature = dewey.CodePaysLitterature, OeuvreOuCritique = DataLayer.Services.LienDeweyHelpers.LienDeweyUtils.OCToDb(dewey.OeuvreOuCritique), Rang = ++rangDewey,
+                    });
+                }
+                rdc.UpdateDbSet(rdc.Enregistrement_LiaisonCLIL.Where(l => l.IdEnregistrement == idEnregistrement).ToList(),
+                    indexationData.IdCLIL_FEL.HasValue ? new[] { indexationData.IdCLIL_FEL.Value } : new int[0], l => l.IdCLIL,
+                    id => new Enregistrement_LiaisonCLIL { IdEnregistrement = idEnregistrement, IdCLIL = id });
+                rdc.SubmitChanges("Enregistrement.UpdateIndexationData");
+            });
+        }
+
+        public IList<EnregistrementFD> GetIndexationFichesDialogue(int idEnregistrement)
+        {
+            return Run(rdc => EnregistrementDataService.GetIndexationFichesDialogue(idEnregistrement, rdc));
+        }
+
+        public ResumeNotesData GetResumeNotesData(int idEnregistrement)
+        {
+            return Run(rdc =>
+            {
+                var data = ResumeNotesData.ServerCreate();
+                Enregistrements.FillResumeNotesData(data, idEnregistrement, rdc);
+                return data;
+            });
+        }
+
+        /// <summary>Saves the summary, its embargo (a right of its own, and only while the publication date allows it), writing languages and notes (one a type).</summary>
+        public void UpdateResumeNotesData(int idEnregistrement, ResumeNotesData resumeNotesData)
+        {
+            Run(rdc =>
+            {
+                var fiche = Fiche(idEnregistrement, rdc);
+                if (resumeNotesData.EmbargoResume != fiche.EmbargoResume)
+                    CustomPrincipal.DemandRole(Habilitation.Enregistrement.EmbargoResume);
+                fiche.Resume = resumeNotesData.Resume;
+                fiche.EmbargoResume = resumeNotesData.EmbargoResume;
+                if (resumeNotesData.IdLangueEcriture != null)
+                    fiche.IdLanguesEcriture = GlobalDataService.IdLanguesListToXml(resumeNotesData.IdLangueEcriture, true);
+                var notes = (resumeNotesData.Notes ?? new List<ResumeNotesData.NoteData>()).Where(n => !string.IsNullOrWhiteSpace(n.Note))
+                    .GroupBy(n => (byte)n.TypeNote).Select(g => g.Last()).ToList();
+                rdc.UpdateDbSet(fiche.Enregistrement_Note, notes, n => n.IdTypeNote, n => (byte)n.TypeNote,
+                    id => new Enregistrement_Note { IdEnregistrement = idEnregistrement, IdTypeNote = id },
+                    (n, data, rang) => { bool changed = n.Note != data.Note; n.Note = data.Note; return changed; });
+                rdc.SubmitChanges("Enregistrement.UpdateResumeNotesData");
+            });
+        }
+
+        #endregion
+
+        #region Contents
+
+        public ElementsContenus GetElementsContenus(int idEnregistrement)
+        {
+            return Run(rdc => ElementsContenus(idEnregistrement, rdc));
+        }
+
+        private static ElementsContenus ElementsContenus(int idEnregistrement, RefonteDataContext rdc)
+        {
+            var result = DataContracts.Domain.Enregistrement.ElementsContenus.ServerCreate();
+            foreach (var ec in rdc.Enregistrement_ElementContenu.Where(ec => ec.IdEnregistrement == idEnregistrement).OrderBy(ec => ec.Rang).ToList())
+            {
+                var element = ElementContenu.ServerCreate(ec.Id, ec.IdEnregistrementContenu);
+                element.TypeElement = (TypeElement)ec.IdTypeElement;
+                element.Description = ec.Description;
+                if (ec.IdEnregistrementContenu.HasValue)
+                {
+                    var contenu = rdc.Enregistrement_Fiche.Where(f => f.IdEnregistrement == ec.IdEnregistrementContenu.Value).Select(f => new { f.ContenuCoffret, Ean = f.Enregistrement_EAN.OrderBy(e => e.Rang).Select(e => e.EAN).FirstOrDefault() }).SingleOrDefault();
+                    element._OnlyIsu = contenu == null;
+                    element._ContenuCoffret = contenu != null && contenu.ContenuCoffret;
+                    element._EAN = contenu == null ? null : contenu.Ean;
+                    element._NoCalipse = Enregistrement.NoCalipse(ec.IdEnregistrementContenu.Value, element._ContenuCoffret);
+                }
+                result.ElementList.Add(element);
+            }
+            return result;
+        }
+
+        /// <summary>A new ISU, in the record's batch and written by the same editor, as the record's last contained element.</summary>
+        public ElementContenu NewIsuContenu(int idEnregistrement)
+        {
+            int idUtilisateur = CustomPrincipal.Current.Id;
+            return Run(rdc =>
+            {
+                var parent = rdc.Enregistrement_Enregistrement.Where(ee => ee.Id == idEnregistrement).Select(ee => new { ee.IdLot, ee.IdPanier, ee.Enregistrement_Redaction.IdUtilisateurRedacteur }).SingleOrDefault();
+                var isu = new Enregistrement_Enregistrement { IdLot = parent == null ? null : parent.IdLot, IdPanier = parent == null ? null : parent.IdPanier };
+                isu.Enregistrement_Redaction = new Enregistrement_Redaction
+                {
+                    QuandCreation = rdc.Now, IdUtilisateurCreation = idUtilisateur, QuandLivraisonPrevu = rdc.Now,
+                    IdUtilisateurRedacteur = parent == null ? idUtilisateur : parent.IdUtilisateurRedacteur, IsNouveautePure = true,
+                };
+                rdc.Enregistrement_Enregistrement.InsertOnSubmit(isu);
+                var ec = new Enregistrement_ElementContenu
+                {
+                    IdEnregistrement = idEnregistrement, IdTypeElement = (byte)TypeElement.Enregistrement, Enregistrement_Enregistrement = isu,
+                    Rang = (byte)(rdc.Enregistrement_ElementContenu.Where(e => e.IdEnregistrement == idEnregistrement).Select(e => (int)e.Rang).DefaultIfEmpty(0).Max() + 1),
+                };
+                rdc.Enregistrement_ElementContenu.InsertOnSubmit(ec);
+                rdc.SubmitChanges("Enregistrement.NewIsuContenu");
+                var element = ElementContenu.ServerCreate(ec.Id, isu.Id);
+                element.TypeElement = TypeElement.Enregistrement;
+                element._OnlyIsu = true;
+                element._NoCalipse = Enregistrement.NoCalipse(isu.Id, false);
+                return element;
+            });
+        }
+
+        public void DeleteElementContenuTypeEnregistrement(int idEnregistrement, int idElementContenu)
+        {
+            Run(rdc =>
+            {
+                rdc.Enregistrement_ElementContenu.DeleteOnSubmit(rdc.Enregistrement_ElementContenu.Single(ec => ec.Id == idElementContenu && ec.IdEnregistrement == idEnregistrement && ec.IdTypeElement == (byte)TypeElement.Enregistrement));
+                rdc.SubmitChanges("Enregistrement.DeleteElementContenuTypeEnregistrement");
+            });
+        }
+
+        #endregion
+
+        #region ISU: initialisation, editor, validation
+
+        public Initialisation GetInitialisation(int idIsu)
+        {
+            return Run(rdc =>
+            {
+                var isu = Isu(idIsu, rdc);
+                var redaction = isu.Enregistrement_Redaction;
+                var init = Initialisation.ServerCreate(idIsu);
+                init._CanBeInitialised = redaction != null && !redaction.Enregistrement_RedactionTitre.Any() && !rdc.Enregistrement_Fiche.Any(f => f.IdEnregistrement == idIsu);
+                init.IdEnregistrementLie = isu.IdEnregistrementLie;
+                if (redaction != null)
+                {
+                    init.IsNewOeuvre = redaction.IsOeuvre;
+                    init.IsNewRevue = redaction.IsRevue;
+                    init.IsNewProduit = redaction.IsProduit;
+                    init.CréerUnVolume = redaction.IdEnregistrementCreerUnVolume.HasValue;
+                }
+                return init;
+            });
+        }
+
+        /// <summary>Records how the ISU starts: its kind, the record it comes from (another edition, a volume of a set).</summary>
+        public void UpdateInitialisation(Initialisation initialisation)
+        {
+            Run(rdc =>
+            {
+                var isu = Isu(initialisation.IdIsu, rdc);
+                var redaction = isu.Enregistrement_Redaction;
+                isu.IdEnregistrementLie = initialisation.IdEnregistrementLie ?? initialisation.IdEnregistrementClone;
+                redaction.IsOeuvre = initialisation.IsNewOeuvre || initialisation.IdOeuvre.HasValue || initialisation.IdOeuvreOpp.HasValue;
+                redaction.IsRevue = initialisation.IsNewRevue || initialisation.IdSerieRevue.HasValue;
+                redaction.IsProduit = initialisation.IsNewProduit;
+                redaction.IdEnregistrementCreerUnVolume = initialisation.CréerUnVolume ? initialisation.IdEnregistrementLie : null;
+                rdc.SubmitChanges("Enregistrement.UpdateInitialisation");
+            });
+        }
+
+        public void AssignRedacteur(int idIsu, int versionRedaction, int? idUtilisateurRedacteur)
+        {
+            BulkAssignRedacteur(new List<int> { idIsu }, idUtilisateurRedacteur);
+        }
+
+        public void BulkAssignRedacteur(List<int> idsIsu, int? idUtilisateurRedacteur)
+        {
+            CustomPrincipal.DemandRole(Habilitation.Isu.AssignerRedacteur);
+            Run(rdc =>
+            {
+                foreach (var redaction in rdc.Enregistrement_Redaction.Where(r => idsIsu.Contains(r.IdEnregistrement)))
+                {
+                    redaction.IdUtilisateurRedacteur = idUtilisateurRedacteur;
+                    redaction.QuandUtilisateurRedacteur = idUtilisateurRedacteur.HasValue ? rdc.Now : (DateTime?)null;
+                }
+                rdc.SubmitChanges("Enregistrement.AssignRedacteur");
+            });
+        }
+
+        public IsuValidation GetIsuValidation(int idIsu)
+        {
+            return Run(rdc =>
+            {
+                var isu = Isu(idIsu, rdc);
+                var validation = IsuValidation.ServerCreate(idIsu);
+                validation.Valide = isu.QuandValidationRED.HasValue;
+                validation._DateEmbargoLot = isu.Lot_Lot == null ? null : isu.Lot_Lot.DateEmbargo;
+                validation.DateEmbargo = rdc.Enregistrement_Fiche.Where(f => f.IdEnregistrement == idIsu).Select(f => f.DateEmbargo).SingleOrDefault();
+                validation._ConditionManquanteCollection = ConditionsManquantes(idIsu, rdc);
+                return validation;
+            });
+        }
+
+        private static ICollection<IsuValidation.ConditionManquante> ConditionsManquantes(int idIsu, RefonteDataContext rdc)
+        {
+            var fiche = rdc.Enregistrement_Fiche.SingleOrDefault(f => f.IdEnregistrement == idIsu);
+            if (fiche == null)
+                return new List<IsuValidation.ConditionManquante> { IsuValidation.ConditionManquante.LienVersOeuvreOuProduit };
+            return ConditionsManquantes(
+                fiche.Enregistrement_TitreMentionNumerotation.Any() || rdc.Enregistrement_Redaction.Any(r => r.IdEnregistrement == idIsu && r.IsProduit),
+                fiche.Enregistrement_LiaisonMarque.Any(),
+                fiche.Enregistrement_EAN.Any(),
+                fiche.Enregistrement_EAN.Any(e => e.Enregistrement_Marche.Any(m => m.DateParution != null)),
+                rdc.Enregistrement_LiaisonTheme.Any(l => l.IdEnregistrement == idIsu),
+                fiche.Enregistrement_LiaisonGenre.Any(),
+                fiche.Enregistrement_LiaisonPublic.Any(),
+                rdc.Enregistrement_RedactionTitre.Any(t => t.IdEnregistrement == idIsu),
+                fiche.IdDescriptionPhysique.HasValue);
+        }
+
+        /// <summary>What a record still lacks to be validated, from what it has.</summary>
+        public static ICollection<IsuValidation.ConditionManquante> ConditionsManquantes(bool hasOeuvreOuProduit, bool hasMarque, bool hasEan, bool hasDateParution,
+            bool hasTheme, bool hasGenre, bool hasPublic, bool titresEnModification, bool hasDescriptionPhysique)
+        {
+            var conditions = new List<IsuValidation.ConditionManquante>();
+            if (!hasOeuvreOuProduit) conditions.Add(IsuValidation.ConditionManquante.LienVersOeuvreOuProduit);
+            if (!hasMarque) conditions.Add(IsuValidation.ConditionManquante.LienVersMarque);
+            if (!hasEan) conditions.Add(IsuValidation.ConditionManquante.PresenceEAN);
+            if (!hasDateParution) conditions.Add(IsuValidation.ConditionManquante.DateParutionRenseignee);
+            if (!hasTheme) conditions.Add(IsuValidation.ConditionManquante.IndexationTheme);
+            if (!hasGenre) conditions.Add(IsuValidation.ConditionManquante.IndexationGenre);
+            if (!hasPublic) conditions.Add(IsuValidation.ConditionManquante.IndexationPublic);
+            if (titresEnModification) conditions.Add(IsuValidation.ConditionManquante.ValidationOuAnnulationTitres);
+            if (!hasDescriptionPhysique) conditions.Add(IsuValidation.ConditionManquante.DescriptionPhysique);
+            return conditions;
+        }
+
+        /// <summary>True while the ISU's batch is not closed.</summary>
+        public bool CheckLotIsOpen(IsuValidation isuValidation)
+        {
+            return Run(rdc => rdc.Enregistrement_Enregistrement.Where(ee => ee.Id == isuValidation.IdIsu).Select(ee => ee.Lot_Lot != null && !ee.Lot_Lot.Ferme).SingleOrDefault());
+        }
+
+        /// <summary>Validates (or un-validates) the ISU and its record; a validation with conditions missing needs force.</summary>
+        public void UpdateIsuValidation(IsuValidation isuValidation, bool force, bool isLateDateUpdate)
+        {
+            int idUtilisateur = CustomPrincipal.Current.Id;
+            Run(rdc =>
+            {
+                var isu = Isu(isuValidation.IdIsu, rdc);
+                var fiche = rdc.Enregistrement_Fiche.SingleOrDefault(f => f.IdEnregistrement == isuValidation.IdIsu);
+                if (isuValidation.Valide && !isu.QuandValidationRED.HasValue)
+                {
+                    var manquantes = ConditionsManquantes(isuValidation.IdIsu, rdc);
+                    if (manquantes.Count > 0 && !force)
+                        throw new InvalidStateException("Validation impossible : " + string.Join(", ", manquantes));
+                    isu.QuandValidationRED = rdc.Now;
+                    isu.IdUtilisateurValidationRED = idUtilisateur;
+                    if (fiche != null)
+                    {
+                        fiche.QuandValidationRED = rdc.Now;
+                        fiche.IdUtilisateurValidationRED = idUtilisateur;
+                    }
+                }
+                else if (!isuValidation.Valide)
+                {
+                    isu.QuandValidationRED = null;
+                    isu.IdUtilisateurValidationRED = null;
+                }
+                if (fiche != null)
+                    fiche.DateEmbargo = isuValidation.DateEmbargo;
+                rdc.SubmitChanges("Enregistrement.UpdateIsuValidation");
+            });
+        }
+
+        /// <summary>
+        /// Once validated, the ISU's work units (UO) from the calculation table: creation or change, of a book in hand
+        /// or a forthcoming one (a late date update counts as forthcoming), by record type and category; logged in the UO history.
+        /// </summary>
+        public void CheckAndSaveUO(IsuValidation isuValidation, bool isLateDateUpdate)
+        {
+            Run(rdc =>
+            {
+                var isu = Isu(isuValidation.IdIsu, rdc);
+                var fiche = rdc.Enregistrement_Fiche.SingleOrDefault(f => f.IdEnregistrement == isu.Id);
+                if (!isu.QuandValidationRED.HasValue || fiche == null || !isu.IdTypeEnregistrement.HasValue)
+                    return;
+                byte idCategorie = (byte)EnregistrementDataService.GetCategorieEnregistrementWithFiche(fiche.IdEnregistrement, rdc);
+                var calcul = rdc.Enregistrement_CalculUO.SingleOrDefault(c => c.IdTypeEnregistrement == isu.IdTypeEnregistrement.Value && c.IdCategorieEnregistrement == idCategorie);
+                if (calcul == null)
+                    return;
+                bool creation = isu.Enregistrement_Redaction != null && isu.Enregistrement_Redaction.IsNouveautePure;
+                bool livre = fiche.LivreEnMain && !isLateDateUpdate;
+                double uo = (creation ? (livre ? calcul.UOCreaLivre : calcul.UOCreaAP) : (livre ? calcul.UOModifLivre : calcul.UOModifAP)) ?? 0;
+                isu.UO = uo;
+                rdc.Enregistrement_HistoriqueUO.InsertOnSubmit(new Enregistrement_HistoriqueUO
+                {
+                    IdISU = isu.Id, IdEnregistrement = fiche.IdEnregistrement, IdCategorie = idCategorie, IdTypeEnregistrement = isu.IdTypeEnregistrement.Value,
+                    UO = uo, DateChange = rdc.Now, OeuvreVsProduit = isu.Enregistrement_Redaction != null && isu.Enregistrement_Redaction.IsProduit ? "P" : "O",
+                });
+                rdc.SubmitChanges("Enregistrement.CheckAndSaveUO");
+            });
+        }
+
+        #endregion
+
+        #region Dialogue sheets
+
+        public EnregistrementFD NewFicheDialogue(int idEnregistrement, short idTypeControleAction, string libelleTypeControleAction, string question, short? rangTitre)
+        {
+            if (!FicheDialogue.IsRangTitreValid(new[] { idTypeControleAction }, rangTitre))
+                throw new InvalidClientDataException("Ce type de fiche dialogue n'accepte pas le rang de titre " + rangTitre);
+            int idUtilisateur = CustomPrincipal.Current.Id;
+            return Run(rdc =>
+            {
+                var fd = new Enregistrement_FicheDialogue
+                {
+                    IdEnregistrement = idEnregistrement, IdType = idTypeControleAction, RangTitre = rangTitre, Question = question, IdEmetteur = idUtilisateur,
+                    IdBlockGestion = (short)ControleActionDataService.GetBlockGestionForIdTypeControleActionFicheDialogue(idTypeControleAction),
+                };
+                rdc.Enregistrement_FicheDialogue.InsertOnSubmit(fd);
+                rdc.SubmitChanges("Enregistrement.NewFicheDialogue");
+                return ControleActionDataService.GetEnregistrementFD(fd);
+            });
+        }
+
+        /// <summary>Sets the question of a sheet already open and returns it.</summary>
+        public EnregistrementFD FicheDialogueQuestion(int idFicheDialogue, string question)
+        {
+            return Run(rdc =>
+            {
+                var fd = rdc.Enregistrement_FicheDialogue.Single(f => f.Id == idFicheDialogue);
+                fd.Question = question;
+                rdc.SubmitChanges("Enregistrement.FicheDialogueQuestion");
+                return ControleActionDataService.GetEnregistrementFD(fd);
+            });
+        }
+
+        /// <summary>Answers and closes the sheet; unless answerOnly, its control/action is resolved too.</summary>
+        public EnregistrementFD FicheDialogueAnswer(int idFicheDialogue, string reponse, bool answerOnly)
+        {
+            return Run(rdc =>
+            {
+                var fd = rdc.Enregistrement_FicheDialogue.Single(f => f.Id == idFicheDialogue);
+                fd.Reponse = reponse;
+                fd.DateResolution = rdc.Now;
+                if (!answerOnly && fd.Systeme_ControleAction != null)
+                    fd.Systeme_ControleAction.DateResolution = rdc.Now;
+                rdc.SubmitChanges("Enregistrement.FicheDialogueAnswer");
+                return ControleActionDataService.GetEnregistrementFD(fd);
+            });
+        }
+
+        #endregion
+
+        #region Deletion
+
+        /// <summary>What the deletion would touch, as shown before the password is asked.</summary>
+        public string GetEnregistrementDeletionImpact(int idEnregistrement)
+        {
+            return Run(rdc => DeletionImpact(
+                rdc.Enregistrement_EAN.Count(e => e.IdEnregistrement == idEnregistrement),
+                rdc.Enregistrement_Enregistrement.Count(ee => ee.IdEnregistrementLie == idEnregistrement || ee.Id == idEnregistrement),
+                rdc.Enregistrement_ElementContenu.Count(ec => ec.IdEnregistrementContenu == idEnregistrement),
+                rdc.Enregistrement_Fiche.Count(f => f.IdEnregistrementPapier == idEnregistrement)));
+        }
+
+        /// <summary>The deletion impact text; contained-in and digital links forbid the deletion.</summary>
+        public static string DeletionImpact(int eans, int isus, int contenants, int numeriques)
+        {
+            var lines = new List<string> { string.Format("{0} EAN et leurs marchés, distributions, prix et éléments de couverture liés seront supprimés.", eans) };
+            if (isus > 0)
+                lines.Add(string.Format("{0} unité(s) de saisie seront marquées « fiche supprimée ».", isus));
+            if (contenants > 0)
+                lines.Add(string.Format("Suppression impossible : l'enregistrement est contenu dans {0} autre(s) enregistrement(s).", contenants));
+            if (numeriques > 0)
+                lines.Add(string.Format("Suppression impossible : {0} enregistrement(s) numérique(s) pointent vers cet enregistrement papier.", numeriques));
+            return string.Join(Environment.NewLine, lines);
+        }
+
+        public string DeleteEnregistrement(int idEnregistrement, string password, bool confirmed)
+        {
+            CustomPrincipal.DemandRole(Habilitation.Enregistrement.Suppression);
+            int idUtilisateur = CustomPrincipal.Current.Id;
+            return Run(rdc =>
+            {
+                if (!IsCurrentUserPassword(password, rdc))
+                    return "Mot de passe incorrect : l'enregistrement n'a pas été supprimé.";
+                if (!confirmed)
+                    return "Suppression non confirmée : l'enregistrement n'a pas été supprimé.";
+                if (rdc.Enregistrement_ElementContenu.Any(ec => ec.IdEnregistrementContenu == idEnregistrement) || rdc.Enregistrement_Fiche.Any(f => f.IdEnregistrementPapier == idEnregistrement))
+                    return "Suppression impossible : l'enregistrement est lié à d'autres enregistrements.";
+                var fiche = Fiche(idEnregistrement, rdc);
+                foreach (var isu in rdc.Enregistrement_Enregistrement.Where(ee => ee.Id == idEnregistrement || ee.IdEnregistrementLie == idEnregistrement))
+                {
+                    isu.FicheSupprime = true;
+                    if (isu.Id == idEnregistrement && !rdc.Enregistrement_FicheSupprime.Any(s => s.IdEnregistrement == isu.Id))
+                        rdc.Enregistrement_FicheSupprime.InsertOnSubmit(new Enregistrement_FicheSupprime { IdEnregistrement = isu.Id, IdSource = fiche.IdSource, IdFournisseur = fiche.IdFournisseur, QuandCreation = rdc.Now, IdUtilisateurCreation = idUtilisateur });
+                }
+                foreach (var ean in fiche.Enregistrement_EAN)
+                {
+                    foreach (var marche in ean.Enregistrement_Marche)
+                    {
+                        foreach (var distribution in marche.Enregistrement_Distribution)
+                            rdc.Enregistrement_Prix.DeleteAllOnSubmit(distribution.Enregistrement_Prix);
+                        rdc.Enregistrement_Distribution.DeleteAllOnSubmit(marche.Enregistrement_Distribution);
+                    }
+                    rdc.Enregistrement_Marche.DeleteAllOnSubmit(ean.Enregistrement_Marche);
+                    rdc.Enregistrement_Image.DeleteAllOnSubmit(ean.Enregistrement_Image);
+                    rdc.Enregistrement_Argumentaire.DeleteAllOnSubmit(ean.Enregistrement_Argumentaire);
+                    rdc.Enregistrement_TableDesMatieres.DeleteAllOnSubmit(ean.Enregistrement_TableDesMatieres);
+                }
+                rdc.Enregistrement_EAN.DeleteAllOnSubmit(fiche.Enregistrement_EAN);
+                rdc.Enregistrement_LiaisonAuteur.DeleteAllOnSubmit(fiche.Enregistrement_LiaisonAuteur);
+                rdc.Enregistrement_LiaisonMarque.DeleteAllOnSubmit(fiche.Enregistrement_LiaisonMarque);
+                rdc.Enregistrement_LiaisonSerie.DeleteAllOnSubmit(fiche.Enregistrement_LiaisonSerie);
+                rdc.Enregistrement_LiaisonGenre.DeleteAllOnSubmit(fiche.Enregistrement_LiaisonGenre);
+                rdc.Enregistrement_LiaisonPublic.DeleteAllOnSubmit(fiche.Enregistrement_LiaisonPublic);
+                rdc.Enregistrement_LiaisonLexique.DeleteAllOnSubmit(fiche.Enregistrement_LiaisonLexique);
+                rdc.Enregistrement_LiaisonDewey.DeleteAllOnSubmit(fiche.Enregistrement_LiaisonDewey);
+                rdc.Enregistrement_LiaisonMatiere.DeleteAllOnSubmit(fiche.Enregistrement_LiaisonMatiere);
+                rdc.Enregistrement_LiaisonTitreForme.DeleteAllOnSubmit(fiche.Enregistrement_LiaisonTitreForme);
+                rdc.Enregistrement_LiaisonTheme.DeleteAllOnSubmit(rdc.Enregistrement_LiaisonTheme.Where(l => l.IdEnregistrement == idEnregistrement));
+                rdc.Enregistrement_LiaisonCLIL.DeleteAllOnSubmit(rdc.Enregistrement_LiaisonCLIL.Where(l => l.IdEnregistrement == idEnregistrement));
+                rdc.Enregistrement_Note.DeleteAllOnSubmit(fiche.Enregistrement_Note);
+                rdc.Enregistrement_ElementContenu.DeleteAllOnSubmit(fiche.Enregistrement_ElementContenu);
+                rdc.Enregistrement_TitreMentionNumerotation.DeleteAllOnSubmit(fiche.Enregistrement_TitreMentionNumerotation);
+                rdc.Enregistrement_Fiche.DeleteOnSubmit(fiche);
+                rdc.SubmitChanges("Enregistrement.DeleteEnregistrement");
+                return string.Format("L'enregistrement {0} a été supprimé.", Enregistrement.NoCalipse(idEnregistrement, fiche.ContenuCoffret));
+            });
+        }
+
+        #endregion
+
+        #region Grouped change
+
+        /// <summary>Applies the grouped change to each record on its French market; records where it can't apply are returned with the cause.</summary>
+        public IList<ModificationGroupeeRejet> ModificationGroupee(ModificationGroupee modificationGroupee)
+        {
+            var m = modificationGroupee;
+            if (m.DateLeveeEmbargoDiffusion.HasValue)
+                CustomPrincipal.DemandRole(Habilitation.Enregistrement.DateLeveeEmbargoDiffusion);
+            if (m.EmbargoResumeChange != Operation.None)
+                CustomPrincipal.DemandRole(Habilitation.Enregistrement.EmbargoResume);
+            return Run(rdc =>
+            {
+                var rejets = new List<ModificationGroupeeRejet>();
+                foreach (int idEnregistrement in m.IdsEnregistrement)
+                {
+                    var fiche = Fiche(idEnregistrement, rdc);
+                    var marches = fiche.Enregistrement_EAN.SelectMany(e => e.Enregistrement_Marche).Where(mc => mc.IdPays == EnregistrementDataService.IdPaysMarche).ToList();
+                    var distributions = marches.SelectMany(mc => mc.Enregistrement_Distribution).ToList();
+                    var cause = Rejet(m, marches.Count, fiche.Enregistrement_EAN.Count, distributions.Count, distributions.SelectMany(d => d.Enregistrement_Prix).Count(),
+                        Enregistrement_Fiche.EmbargoResumePossible(marches.Select(mc => mc.DateParution).Where(d => d.HasValue).Min()));
+                    if (cause.HasValue)
+                    {
+                        rejets.Add(new ModificationGroupeeRejet(idEnregistrement, cause.Value));
+                        continue;
+                    }
+                    if (m.DispoChange != Operation.None)
+                        distributions.ForEach(d => d.IdDisponibilite = m.IdDisponibilite);
+                    if (m.DateParutChange != Operation.None)
+                        marches.ForEach(mc => mc.DateParution = m.DateParutChange == Operation.Delete ? null : m.DateParution);
+                    if (m.PrixTTCChange != Operation.None && m.PrixTTC.HasValue)
+                        distributions.Single().Enregistrement_Prix.Single().PrixTTC = m.PrixTTC.Value;
+                    if (m.DistributeurChange != Operation.None)
+                        distributions.Single().IdDistributeur = m.DistributeurChange == Operation.Delete ? null : (int?)m.Distributeur.Id;
+                    if (m.AccessChange != Operation.None)
+                    {
+                        fiche.DateEmbargo = m.DateEmbargo;
+                        fiche.DateLeveeEmbargoDiffusion = m.DateLeveeEmbargoDiffusion;
+                        fiche.EmpecherAccessibilite = m.IdTypeAccessibiliteChange.HasValue && m.IdTypeAccessibiliteChange.Value != 0;
+                    }
+                    if (m.EmbargoResumeChange != Operation.None)
+                        fiche.EmbargoResume = m.EmbargoResume ?? false;
+                }
+                rdc.SubmitChanges("Enregistrement.ModificationGroupee");
+                return (IList<ModificationGroupeeRejet>)rejets;
+            });
+        }
+
+        /// <summary>Why the grouped change can't apply to a record (from the counts of its French markets, EANs, distributions and prices), or null.</summary>
+        public static ModificationGroupeeRejet.CauseRejet? Rejet(ModificationGroupee m, int marchesFrancais, int eans, int distributions, int prix, bool embargoResumePossible)
+        {
+            bool marche = m.DispoChange != Operation.None || m.DateParutChange != Operation.None || m.PrixTTCChange != Operation.None || m.DistributeurChange != Operation.None;
+            if (marche && marchesFrancais > 1)
+                return ModificationGroupeeRejet.CauseRejet.MultiMarchéFrançais;
+            if (marche && marchesFrancais == 0 && eans > 1)
+                return ModificationGroupeeRejet.CauseRejet.MultiEANSansMarché;
+            if ((m.PrixTTCChange != Operation.None || m.DistributeurChange != Operation.None) && distributions > 1)
+                return ModificationGroupeeRejet.CauseRejet.MultiDistributeur;
+            if (m.PrixTTCChange != Operation.None && m.PrixTTC.HasValue && prix == 0)
+                return ModificationGroupeeRejet.CauseRejet.PasDePrix;
+            if (m.PrixTTCChange != Operation.None && m.PrixTTC.HasValue && prix > 1)
+                return ModificationGroupeeRejet.CauseRejet.MultiPrix;
+            if (m.DistributeurChange != Operation.None && distributions == 0)
+                return ModificationGroupeeRejet.CauseRejet.MultiEANSansMarché;
+            if (m.EmbargoResumeChange != Operation.None && (m.EmbargoResume ?? false) && !embargoResumePossible)
+                return ModificationGroupeeRejet.CauseRejet.EmbargoResumeImpossible;
+            return null;
+        }
+
+        #endregion
+
+        #region Cover elements
+
+        /// <summary>Links the cover elements (images, arguments, tables of contents) to the EAN.</summary>
+        public void AddBlob(int idEan, IList<EntiteReference> blobs)
+        {
+            CustomPrincipal.DemandRole(Habilitation.ElementsDeCouverture.Ecriture);
+            Run(rdc =>
+            {
+                foreach (var blob in blobs)
+                {
+                    if (blob.IdTypeEntite == TypeEntite.IdImage)
+                        rdc.Enregistrement_Image.InsertOnSubmit(new Enregistrement_Image { IdEAN = idEan, IdImage = blob.Id, DateDebut = rdc.Now });
+                    else if (blob.IdTypeEntite == TypeEntite.IdArgumentaire)
+                        rdc.Enregistrement_Argumentaire.InsertOnSubmit(new Enregistrement_Argumentaire { IdEAN = idEan, IdArgumentaire = blob.Id, DateDebut = rdc.Now });
+                    else if (blob.IdTypeEntite == TypeEntite.IdTableDesMatieres)
+                        rdc.Enregistrement_TableDesMatieres.InsertOnSubmit(new Enregistrement_TableDesMatieres { IdEAN = idEan, IdTableDesMatieres = blob.Id, DateDebut = rdc.Now });
+                    else
+                        throw new InvalidClientDataException("Type d'entité non géré : " + blob.IdTypeEntite);
+                }
+                rdc.SubmitChanges("Enregistrement.AddBlob");
+            });
+        }
+
+        public bool UpdateCategorieBlob(IList<EntiteReference> blobs, CategorieBlob categorieBlob, bool force)
+        {
+            return ChangeBlobs(blobs, force, "Enregistrement.UpdateCategorieBlob", (rdc, images, argumentaires, tables) =>
+            {
+                images.ForEach(b => b.IdCategorie = (byte)categorieBlob);
+                argumentaires.ForEach(b => b.IdCategorie = (byte)categorieBlob);
+                tables.ForEach(b => b.IdCategorie = (byte)categorieBlob);
+            });
+        }
+
+        public bool DeleteBlob(IList<EntiteReference> blobs, bool force)
+        {
+            return ChangeBlobs(blobs, force, "Enregistrement.DeleteBlob", (rdc, images, argumentaires, tables) =>
+            {
+                rdc.Blob_Image.DeleteAllOnSubmit(images);
+                rdc.Blob_Argumentaire.DeleteAllOnSubmit(argumentaires);
+                rdc.Blob_TableDesMatieres.DeleteAllOnSubmit(tables);
+            });
+        }
+
+        /// <summary>False, nothing done, when an element is still linked to an EAN and force is false; with force the links go first.</summary>
+        private static bool ChangeBlobs(IList<EntiteReference> blobs, bool force, string typeTransaction,
+            Action<RefonteDataContext, List<Blob_Image>, List<Blob_Argumentaire>, List<Blob_TableDesMatieres>> change)
+        {
+            CustomPrincipal.DemandRole(Habilitation.ElementsDeCouverture.Ecriture);
+            var idsImage = blobs.Where(b => b.IdTypeEntite == TypeEntite.IdImage).Select(b => b.Id).ToList();
+            var idsArgumentaire = blobs.Where(b => b.IdTypeEntite == TypeEntite.IdArgumentaire).Select(b => b.Id).ToList();
+            var idsTable = blobs.Where(b => b.IdTypeEntite == TypeEntite.IdTableDesMatieres).Select(b => b.Id).ToList();
+            return Run(rdc =>
+            {
+                var liensImage = rdc.Enregistrement_Image.Where(l => idsImage.Contains(l.IdImage)).ToList();
+                var liensArgumentaire = rdc.Enregistrement_Argumentaire.Where(l => idsArgumentaire.Contains(l.IdArgumentaire)).ToList();
+                var liensTable = rdc.Enregistrement_TableDesMatieres.Where(l => idsTable.Contains(l.IdTableDesMatieres)).ToList();
+                if (!force && (liensImage.Count > 0 || liensArgumentaire.Count > 0 || liensTable.Count > 0))
+                    return false;
+                rdc.Enregistrement_Image.DeleteAllOnSubmit(liensImage);
+                rdc.Enregistrement_Argumentaire.DeleteAllOnSubmit(liensArgumentaire);
+                rdc.Enregistrement_TableDesMatieres.DeleteAllOnSubmit(liensTable);
+                change(rdc, rdc.Blob_Image.Where(b => idsImage.Contains(b.Id)).ToList(), rdc.Blob_Argumentaire.Where(b => idsArgumentaire.Contains(b.Id)).ToList(),
+                    rdc.Blob_TableDesMatieres.Where(b => idsTable.Contains(b.Id)).ToList());
+                rdc.SubmitChanges(typeTransaction);
+                return true;
+            });
+        }
+
+        #endregion
+    }
+}
