@@ -127,17 +127,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                         bloc.IdSerieRevue = id;
                         break;
                 }
-                bloc._FichesDialogueList = EnregistrementDataService.GetFichesDialogue(idEnregistrement, FicheDialogueTypes(rdc, BlockGestion.IdTitre), rdc, bloc.GetRangTitreForFicheDialogue());
+                short rangTitre = bloc.GetRangTitreForFicheDialogue();
+                bloc._FichesDialogueList = FichesOuvertes(idEnregistrement, BlockGestion.IdTitre, rdc).Where(fd => (fd.RangTitre ?? 0) == rangTitre).ToList();
                 return bloc;
             });
-        }
-
-        /// <summary>The dialogue-sheet types of one card block.</summary>
-        private static short[] FicheDialogueTypes(RefonteDataContext rdc, BlockGestion block)
-        {
-            short idBlock = (short)block;
-            return rdc.Enregistrement_FicheDialogue.Where(fd => fd.IdBlockGestion == idBlock).Select(fd => fd.IdType).Distinct().ToArray()
-                .Where(t => FicheDialogue.IsRangTitreValid(new[] { t }, null)).ToArray();
         }
 
         public void UpdateBlocTitre(BlocTitre blocTitre)
