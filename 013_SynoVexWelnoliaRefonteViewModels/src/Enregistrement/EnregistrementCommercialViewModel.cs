@@ -2934,7 +2934,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     IsMandatory = true,
                     IsExpanded = true
                 };
-                viewModel.List.OpenLink += OpenLinkCommand.PopupSynthese;
+                viewModel.List.OpenLink += ViewModels.OpenLinkCommand.PopupSynthese;
                 if (EditDialogViewModel.ExecuteDialog("EnregistrementLinkSearch", viewModel, "Choisir un enregistrement", -1, -1, false).GetValueOrDefault())
                 {
                     m_Model.Add(new InformationsCommerciales.LienEnregistrement((int)viewModel.IdEnregistrement));
