@@ -69,7 +69,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>Facet counts of the rows (null values left out), by count or by id.</summary>
-        public static ICollection<CountedId<T>> Ventilate<T>(IEnumerable<Row> rows, Func<Row, T?> key, VentilateOrderBy orderBy) where T : struct
+        public static ICollection<CountedId<T>> Ventilate<TRow, T>(IEnumerable<TRow> rows, Func<TRow, T?> key, VentilateOrderBy orderBy) where T : struct
         {
             var counted = rows.Select(key).Where(k => k.HasValue).GroupBy(k => k.Value).Select(g => CountedId.New(g.Key, g.Count()));
             return (orderBy == VentilateOrderBy.Count ? counted.OrderByDescending(c => c.Count).ThenBy(c => c.Id) : counted.OrderBy(c => c.Id)).ToList();
