@@ -91,31 +91,72 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         private static List<Row> FindRows(AuteurQuery query, RefonteDataContext rdc)
         {
             var filtered = Filter(rdc.Auteur_Auteur, query);
-            if (string.IsNullOrWhiteSpace(query.ElementForme))
+            HashSet<int> ids = null;
+            foreach (var restriction in SqlRestrictions(query, rdc))
+            {
+                if (ids == null) ids = new HashSet<int>(restriction);
+                else ids.IntersectWith(restriction);
+            }
+            if (ids == null)
             {
                 return Project(filtered).ToList();
             }
             var rows = new List<Row>();
-            foreach (var chunk in IdsAuteurByForme(query.ElementForme, rdc).Select((id, i) => new { id, i }).GroupBy(x => x.i / 2000, x => x.id))
+            foreach (var chunk in ids.Select((id, i) => new { id, i }).GroupBy(x => x.i / 2000, x => x.id))
             {
-                var ids = chunk.ToList();
-                rows.AddRange(Project(filtered.Where(a => ids.Contains(a.Id))));
+                var chunkIds = chunk.ToList();
+                rows.AddRange(Project(filtered.Where(a => chunkIds.Contains(a.Id))));
             }
             return rows;
         }
 
-        /// <summary>Authors one of whose local or ObvoLio forms holds the text (words in the form's text content).</summary>
-        private static IEnumerable<int> IdsAuteurByForme(string elementForme, RefonteDataContext rdc)
+        /// <summary>The authors each criterion held in XML columns lets through (forms, languages): one id set a criterion given.</summary>
+        private static IEnumerable<IEnumerable<int>> SqlRestrictions(AuteurQuery query, RefonteDataContext rdc)
         {
-            var pattern = "%" + elementForme.Trim().Replace("[", "[[]").Replace("%", "[%]").Replace("_", "[_]") + "%";
-            return rdc.ExecuteQuery<int>(
-                "SELECT ap.IdAuteur FROM Auteur.AuteurPersonne ap JOIN Personne.Forme f ON f.IdPersonne = ap.IdPersonne WHERE f.Forme.value('string(.)', 'nvarchar(max)') LIKE {0} " +
-                "UNION SELECT ap.IdAuteur FROM Auteur.AuteurPersonne ap JOIN Personne.NoticeObvoLio n ON n.IdPersonne = ap.IdPersonne JOIN ObvoLio.PersonneForme f ON f.IdNotice = n.IdNotice WHERE f.Forme.value('string(.)', 'nvarchar(max)') LIKE {0} " +
-                "UNION SELECT ac.IdAuteur FROM Auteur.AuteurCollectivite ac JOIN Collectivite.Forme f ON f.IdCollectivite = ac.IdCollectivite WHERE f.Forme.value('string(.)', 'nvarchar(max)') LIKE {0} " +
-                "UNION SELECT ac.IdAuteur FROM Auteur.AuteurCollectivite ac JOIN Collectivite.NoticeObvoLio n ON n.IdCollectivite = ac.IdCollectivite JOIN ObvoLio.CollectiviteForme f ON f.IdNotice = n.IdNotice WHERE f.Forme.value('string(.)', 'nvarchar(max)') LIKE {0} " +
-                "UNION SELECT ac.IdAuteur FROM Auteur.AuteurCongres ac JOIN Congres.Forme f ON f.IdCongres = ac.IdCongres WHERE f.Forme.value('string(.)', 'nvarchar(max)') LIKE {0} " +
-                "UNION SELECT ac.IdAuteur FROM Auteur.AuteurCongres ac JOIN Congres.NoticeObvoLio n ON n.IdCongres = ac.IdCongres JOIN ObvoLio.CongresForme f ON f.IdNotice = n.IdNotice WHERE f.Forme.value('string(.)', 'nvarchar(max)') LIKE {0} " +
-                "UNION SELECT IdAuteur FROM Auteur.AuteurInconnu WHERE Libelle LIKE {0}", pattern).ToList();
+            if (!string.IsNullOrWhiteSpace(query.ElementForme))
+                yield return IdsAuteurByForme(query, rdc);
+            if (query.IdLangueEcriture.Count > 0)
+                yield return IdsAuteurByLangue("IdLanguesEcriture", query.IdLangueEcriture, rdc);
+            if (query.IdLangueTraduction.Count > 0)
+                yield return IdsAuteurByLangue("IdLanguesTraduction", query.IdLangueTraduction, rdc);
+        }
+
+        /// <summary>
+        /// Authors one of whose local or ObvoLio forms (of the asked types) holds the text in its text content, or in
+        /// its surname or direct name when the search is limited to them (persons only then).
+        /// </summary>
+        private static IEnumerable<int> IdsAuteurByForme(AuteurQuery query, RefonteDataContext rdc)
+        {
+            var args = new List<object> { SocieteService.LikePattern(query.ElementForme) };
+            var types = query.IdTypeForme.ToList();
+            var typeFilter = types.Count == 0 ? "" : " AND f.IdTypeForme IN (" + string.Join(", ", types.Select(t => { args.Add(t); return "{" + (args.Count - 1) + "}"; })) + ")";
+            bool limite = query.LimiterPatronyme || query.LimiterNomDirect;
+            var texte = !limite ? "f.Forme.value('string(.)', 'nvarchar(max)') LIKE {0}"
+                : "(" + string.Join(" OR ", new[] { query.LimiterPatronyme ? "f.Forme.value('(/*/p)[1]', 'nvarchar(max)') LIKE {0}" : null, query.LimiterNomDirect ? "f.Forme.value('(/*/nd)[1]', 'nvarchar(max)') LIKE {0}" : null }.Where(x => x != null)) + ")";
+            var where = " WHERE " + texte + typeFilter;
+            var sql = "SELECT ap.IdAuteur FROM Auteur.AuteurPersonne ap JOIN Personne.Forme f ON f.IdPersonne = ap.IdPersonne" + where +
+                " UNION SELECT ap.IdAuteur FROM Auteur.AuteurPersonne ap JOIN Personne.NoticeObvoLio n ON n.IdPersonne = ap.IdPersonne JOIN ObvoLio.PersonneForme f ON f.IdNotice = n.IdNotice" + where;
+            if (!limite)
+                sql += " UNION SELECT ac.IdAuteur FROM Auteur.AuteurCollectivite ac JOIN Collectivite.Forme f ON f.IdCollectivite = ac.IdCollectivite" + where +
+                    " UNION SELECT ac.IdAuteur FROM Auteur.AuteurCollectivite ac JOIN Collectivite.NoticeObvoLio n ON n.IdCollectivite = ac.IdCollectivite JOIN ObvoLio.CollectiviteForme f ON f.IdNotice = n.IdNotice" + where +
+                    " UNION SELECT ac.IdAuteur FROM Auteur.AuteurCongres ac JOIN Congres.Forme f ON f.IdCongres = ac.IdCongres" + where +
+                    " UNION SELECT ac.IdAuteur FROM Auteur.AuteurCongres ac JOIN Congres.NoticeObvoLio n ON n.IdCongres = ac.IdCongres JOIN ObvoLio.CongresForme f ON f.IdNotice = n.IdNotice" + where +
+                    " UNION SELECT IdAuteur FROM Auteur.AuteurInconnu WHERE Libelle LIKE {0}";
+            return rdc.ExecuteQuery<int>(sql, args.ToArray()).ToList();
+        }
+
+        /// <summary>Authors whose local record, or ObvoLio one, lists one of the languages in the column (XML list l/i).</summary>
+        private static IEnumerable<int> IdsAuteurByLangue(string colonne, ICollection<short> idsLangue, RefonteDataContext rdc)
+        {
+            var args = idsLangue.Select(id => (object)("%<i>" + id + "</i>%")).ToList();
+            var cond = "(" + string.Join(" OR ", args.Select((a, i) => "CAST(x." + colonne + " AS nvarchar(max)) LIKE {" + i + "}")) + ")";
+            var sql = "SELECT ap.IdAuteur FROM Auteur.AuteurPersonne ap JOIN Personne.Fiche x ON x.IdPersonne = ap.IdPersonne WHERE " + cond +
+                " UNION SELECT ap.IdAuteur FROM Auteur.AuteurPersonne ap JOIN Personne.NoticeObvoLio n ON n.IdPersonne = ap.IdPersonne JOIN ObvoLio.Personne x ON x.IdNotice = n.IdNotice WHERE " + cond +
+                " UNION SELECT ac.IdAuteur FROM Auteur.AuteurCollectivite ac JOIN Collectivite.Fiche x ON x.IdCollectivite = ac.IdCollectivite WHERE " + cond +
+                " UNION SELECT ac.IdAuteur FROM Auteur.AuteurCollectivite ac JOIN Collectivite.NoticeObvoLio n ON n.IdCollectivite = ac.IdCollectivite JOIN ObvoLio.Collectivite x ON x.IdNotice = n.IdNotice WHERE " + cond +
+                " UNION SELECT ac.IdAuteur FROM Auteur.AuteurCongres ac JOIN Congres.Fiche x ON x.IdCongres = ac.IdCongres WHERE " + cond +
+                " UNION SELECT ac.IdAuteur FROM Auteur.AuteurCongres ac JOIN Congres.NoticeObvoLio n ON n.IdCongres = ac.IdCongres JOIN ObvoLio.Congres x ON x.IdNotice = n.IdNotice WHERE " + cond;
+            return rdc.ExecuteQuery<int>(sql, args.ToArray()).ToList();
         }
 
         private static IQueryable<Row> Project(IQueryable<Auteur_Auteur> auteurs)
