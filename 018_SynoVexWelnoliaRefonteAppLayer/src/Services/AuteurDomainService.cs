@@ -352,7 +352,18 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         /// <summary>Moves the links, awards, indexation (3 at most) and ObvoLio record of one author to another.</summary>
         private static void MoveAll(Auteur_Auteur gone, Auteur_Auteur keep, RefonteDataContext rdc)
         {
-            foreach (var l in gone.Oeuvre_LiaisonAuteur.ToList()) l.Auteur_Auteur = keep;
+            foreach (var l in gone.Oeuvre_LiaisonAuteur.ToList())
+            {
+                var same = keep.Oeuvre_LiaisonAuteur.FirstOrDefault(x => x.IdOeuvre == l.IdOeuvre && x.IdCodeContribution == l.IdCodeContribution);
+                if (same == null) { l.Auteur_Auteur = keep; continue; }
+                foreach (var el in l.Enregistrement_LiaisonAuteur.ToList())
+                {
+                    if (!same.Enregistrement_LiaisonAuteur.Any(x => x.IdEnregistrement == el.IdEnregistrement))
+                        rdc.Enregistrement_LiaisonAuteur.InsertOnSubmit(new Enregistrement_LiaisonAuteur { IdEnregistrement = el.IdEnregistrement, Oeuvre_LiaisonAuteur = same, FormeNominale = el.FormeNominale, Privilege = el.Privilege });
+                    rdc.Enregistrement_LiaisonAuteur.DeleteOnSubmit(el);
+                }
+                rdc.Oeuvre_LiaisonAuteur.DeleteOnSubmit(l);
+            }
             foreach (var l in gone.Serie_LiaisonAuteur.ToList()) l.Auteur_Auteur = keep;
             foreach (var l in gone.Enregistrement_RedactionTitreLiaisonAuteur.ToList()) l.Auteur_Auteur = keep;
             foreach (var l in gone.Enregistrement_RacineEditorialeRevueLiaisonAuteur.ToList()) l.Auteur_Auteur = keep;

@@ -295,6 +295,18 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             dbLien.Contactable = null;
         }
 
+        /// <summary>The Contact.Contactable row of a brand (new ones included), made and attached when it has none.</summary>
+        internal static Contact_Contactable Contactable(Societe_Marque m, RefonteDataContext rdc)
+        {
+            if (m.Contact_Contactable == null)
+            {
+                var c = new Contact_Contactable { IdTypeEntite = TypeEntite.IdMarque };
+                rdc.Contact_Contactable.InsertOnSubmit(c);
+                m.Contact_Contactable = c;
+            }
+            return m.Contact_Contactable;
+        }
+
         /// <summary>The Contact.Contactable row of a company entity or series, made and attached when it has none.</summary>
         internal static Contact_Contactable Contactable(EntiteReference er, RefonteDataContext rdc)
         {

@@ -181,7 +181,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             Run(rdc =>
             {
                 var m = rdc.Societe_Marque.Single(x => x.Id == marqueSegments.IdMarque);
-                var kept = new HashSet<int>();
+                var kept = new HashSet<Societe_LienMarqueSegmentISBN>();
                 foreach (var s in marqueSegments.SegmentsISBN ?? new List<SegmentISBNData>())
                 {
                     var code = Shared.IsbnEanUtils.StripGroupSeparators(s.SegmentCode ?? "");
@@ -209,14 +209,14 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                         lien = new Societe_LienMarqueSegmentISBN { Societe_Marque = m, Velralor_SegmentISBN = seg };
                         rdc.Societe_LienMarqueSegmentISBN.InsertOnSubmit(lien);
                     }
-                    else kept.Add(seg.Id);
+                    kept.Add(lien);
                     lien.DateDebut = s.Date;
                     lien.EnvoyerAgenceInternationale = s.EnvoyerAgenceInternationale;
                     rdc.UpdateDbRecords(seg.Velralor_PlageISBN.ToList(), s.PlagesISBN, p => p.Id, p => p.Id,
                         () => new Velralor_PlageISBN { Velralor_SegmentISBN = seg },
                         (dbP, p) => { dbP.CodeDebut = p.NumeroDebut ?? ""; dbP.CodeFin = p.NumeroFin ?? ""; dbP.Date = p.Date; dbP.IdExtension = p.IdExtension; return true; });
                 }
-                foreach (var lien in m.Societe_LienMarqueSegmentISBN.Where(l => l.IdSegmentISBN != 0 && !kept.Contains(l.IdSegmentISBN)).ToList())
+                foreach (var lien in m.Societe_LienMarqueSegmentISBN.Where(l => !kept.Contains(l)).ToList())
                 {
                     rdc.Societe_LienMarqueSegmentISBN.DeleteOnSubmit(lien);
                     var seg = lien.Velralor_SegmentISBN;

@@ -193,14 +193,13 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             CustomPrincipal.DemandRole(ContactDomainService.ContactEcriture);
             Run(rdc =>
             {
-                SaveLiensContact(lienPropreList.Contactable, lienPropreList.LienWithContactList, rdc);
+                SaveLiensContact(ContactDomainService.Contactable(lienPropreList.Contactable, rdc), lienPropreList.LienWithContactList, rdc);
                 rdc.SubmitChanges("Societe.UpdateLienContactPropreList");
             });
         }
 
-        internal static void SaveLiensContact(EntiteReference contactable, IList<LienWithContact> liens, RefonteDataContext rdc)
+        internal static void SaveLiensContact(Contact_Contactable dbContactable, IList<LienWithContact> liens, RefonteDataContext rdc)
         {
-            var dbContactable = ContactDomainService.Contactable(contactable, rdc);
             var list = (liens ?? new List<LienWithContact>()).ToList();
             ContactDomainService.DeleteLiens(dbContactable.Contact_Lien.Where(l => !list.Any(x => x.Lien.IdLien == l.Id)).ToList(), rdc);
             short rang = 0;
@@ -510,8 +509,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                         rdc.Commercialisation_LienHierarchieHeritage.InsertOnSubmit(new Commercialisation_LienHierarchieHeritage { Commercialisation_LienHierarchie = h, Commercialisation_Commercialisable = commercialisable, Inclure = false });
                 }
                 SaveLiensC15n(commercialisable, creation.LienWithC15nList, rdc);
-                rdc.SubmitChanges("Societe.CreateVelralorMarque");
-                SaveLiensContact(EntiteReference.NewForMarque(m.Id), creation.ContactLienContactList, rdc);
+                SaveLiensContact(ContactDomainService.Contactable(m, rdc), creation.ContactLienContactList, rdc);
                 rdc.SubmitChanges("Societe.CreateVelralorMarque");
                 return (ICollection<EntiteReference>)new List<EntiteReference> { EntiteReference.NewForMarque(m.Id) };
             });
@@ -527,8 +525,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 SaveAdresses(AdressableOf(aj, rdc), creation.AdresseList, rdc);
                 var m = NewMarque(aj, creation.Marque, creation.CoordonnéesPersonnelles, rdc);
                 SaveLiensC15n(CommercialisableOf(m, rdc), creation.LienWithC15nList, rdc);
-                rdc.SubmitChanges("Societe.CreateVelralorSociete");
-                SaveLiensContact(EntiteReference.NewForMarque(m.Id), creation.ContactLienContactList, rdc);
+                SaveLiensContact(ContactDomainService.Contactable(m, rdc), creation.ContactLienContactList, rdc);
                 rdc.SubmitChanges("Societe.CreateVelralorSociete");
                 return (ICollection<EntiteReference>)new List<EntiteReference> { EntiteReference.NewForActeurJuridique(aj.Id), EntiteReference.NewForMarque(m.Id) };
             });
@@ -554,8 +551,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 if (creation.Adresse != null)
                     SaveAdresses(AdressableOf(aj, rdc), new List<Adresse> { creation.Adresse }, rdc);
                 var m = NewMarque(aj, new VelralorMarqueData { Appellation = string.IsNullOrWhiteSpace(p.LibelleMarque) ? nom : p.LibelleMarque, LieuDePublication = p.LieuDePublication, IdProduitSet = p.IdProduitSet }, creation.CoordonnéesPersonnelles, rdc);
-                rdc.SubmitChanges("Societe.CreateVelralorParticulier");
-                SaveLiensContact(EntiteReference.NewForMarque(m.Id), creation.ContactLienContactList, rdc);
+                SaveLiensContact(ContactDomainService.Contactable(m, rdc), creation.ContactLienContactList, rdc);
                 rdc.SubmitChanges("Societe.CreateVelralorParticulier");
                 return (ICollection<EntiteReference>)new List<EntiteReference> { EntiteReference.NewForActeurJuridique(aj.Id), EntiteReference.NewForMarque(m.Id) };
             });
