@@ -33,10 +33,16 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             new[] { "Matiere.AutoriteCollectivite", "IdCollectivite", "Collectivite.", "ObvoLio.CollectiviteForme" },
         };
 
-        private static readonly string s_FormeSql = string.Join(" union ", s_FormeTables.Select(t => string.Format(
-            "select a.IdAutorite from {0} a where exists (select 1 from {2}Forme f where f.{1} = a.{1} and f.Forme.value('.', 'nvarchar(max)') like {{0}})"
-            + " or exists (select 1 from {2}NoticeObvoLio n join {3} f on f.IdNotice = n.IdNotice where n.{1} = a.{1} and f.Forme.value('.', 'nvarchar(max)') like {{0}})",
-            t[0], t[1], t[2], t[3])));
+        internal static readonly string AutoriteFormeSql = FormeSql("IdAutorite", s_FormeTables);
+
+        /// <summary>SQL giving the ids (idColumn of each link table) of whose own or ObvoLio forms hold the LIKE pattern {0}.</summary>
+        internal static string FormeSql(string idColumn, IEnumerable<string[]> tables)
+        {
+            return string.Join(" union ", tables.Select(t => string.Format(
+                "select a.{4} from {0} a where exists (select 1 from {2}Forme f where f.{1} = a.{1} and f.Forme.value('.', 'nvarchar(max)') like {{0}})"
+                + " or exists (select 1 from {2}NoticeObvoLio n join {3} f on f.IdNotice = n.IdNotice where n.{1} = a.{1} and f.Forme.value('.', 'nvarchar(max)') like {{0}})",
+                t[0], t[1], t[2], t[3], idColumn)));
+        }
 
         public ResultList<MatiereListData> Search(MatiereQuery query, SortParam<MatiereOrderBy>[] sort, int from, int count)
         {
@@ -114,7 +120,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             }
             IEnumerable<int> ids = autorites.Select(a => a.Id).ToList();
             if (!string.IsNullOrWhiteSpace(query.Forme))
-                ids = ids.Intersect(rdc.ExecuteQuery<int>(s_FormeSql, LikePattern(query.Forme)).ToList());
+                ids = ids.Intersect(rdc.ExecuteQuery<int>(AutoriteFormeSql, LikePattern(query.Forme)).ToList());
 
             var sources = (query.SourceCollection ?? new Source[0]).Select(s => (byte)s).ToList();
             var fournisseurs = query.IdFournisseur.Concat((query.FournisseurCollection ?? new HashSet<Constants.Systeme.Fournisseur>()).Select(f => (byte)f)).ToList();
