@@ -478,7 +478,11 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             { Categorie.IdOeuvre, new[] { "Oeuvre", "Matiere_Oeuvre", "Matiere_Oeuvre", "IdOeuvre" } },
             { Categorie.IdSerie, new[] { "Serie", "Matiere_Serie", "Matiere_Serie", "IdSerie" } },
             { Categorie.IdGenreForme, new[] { "GenreForme", "Matiere_GenreForme", "Matiere_GenreForme", "IdGenreForme" } },
+            { CongresAuteur, new[] { "Congres", "Congres_Congres", "Congres_", "IdCongres" } },
         };
+
+        /// <summary>Not a subject category: congresses are authors only, but their records are built alike.</summary>
+        public const byte CongresAuteur = 100;
 
         private string[] m_Names;
 
@@ -505,7 +509,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         public static MatiereFiche Of(byte idCategorie, IEntityReservoirWithEtatStatutSourceNiveauLiaisonObvoLio entite)
         {
             var names = s_Categories[idCategorie];
-            var lien = Get(entite, "Matiere_Autorite" + names[0]);
+            var lien = entite.GetType().GetProperty("Matiere_Autorite" + names[0])?.GetValue(entite, null);
             return new MatiereFiche { Entite = entite, IdCategorie = idCategorie, m_Names = names, Autorite = lien == null ? null : (Matiere_Autorite)Get(lien, "Matiere_Autorite") };
         }
 
@@ -579,10 +583,19 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 .Select(f => MatiereFormeXml.FromXml(IdCategorie, null, Source.ObvoLio.GetId(), (XElement)Get(f, "Forme"), (XElement)Get(f, "Subdivision"))).ToList();
         }
 
+        /// <summary>Ties a child row to the record: through its association when it has one, so a record not yet saved works too.</summary>
+        public void Link(object row)
+        {
+            if (row.GetType().GetProperty(m_Names[1]) != null)
+                Set(row, m_Names[1], Entite);
+            else
+                Set(row, m_Names[3], IdEntite);
+        }
+
         public object NewForme(RefonteDataContext rdc)
         {
             var row = Activator.CreateInstance(LinqType(m_Names[2] + "Forme"));
-            Set(row, m_Names[1], Entite);
+            Link(row);
             rdc.GetTable(row.GetType()).InsertOnSubmit(row);
             return row;
         }
@@ -624,7 +637,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         public void AddHistorique(RefonteDataContext rdc, byte? idEtat, byte? idStatut, bool? rapprochement)
         {
             var historique = (IEntityReservoirHistoriqueWithEtatStatutRapprochement)Activator.CreateInstance(LinqType(m_Names[2] + "Historique"));
-            Set(historique, m_Names[3], IdEntite);
+            Link(historique);
             historique.Quand = rdc.Now;
             historique.IdUtilisateur = CustomPrincipal.Current.Id;
             historique.IdEtat = idEtat;
@@ -639,7 +652,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             string idNotice = source.IdNotice;
             rdc.GetTable(source.Notice.GetType()).DeleteOnSubmit(source.Notice);
             var notice = Activator.CreateInstance(source.Notice.GetType());
-            Set(notice, m_Names[1], Entite);
+            Link(notice);
             Set(notice, "IdNotice", idNotice);
             rdc.GetTable(notice.GetType()).InsertOnSubmit(notice);
             Set(Entite, "QuandRapprochement", (DateTime?)rdc.Now);
