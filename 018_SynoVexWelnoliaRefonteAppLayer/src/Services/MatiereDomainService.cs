@@ -313,7 +313,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                         MatiereFiche.Set(row, "IdTypeForme", idType == TypeForme.IdAutorite && cibleHasAutorite ? TypeForme.IdRejetee : idType);
                     }
                     if (source.Notice != null && cible.Notice == null)
-                        cible.MoveNoticeFrom(source, rdc);
+                        cible.MoveNoticeFrom(source, rdc, "Matiere.UpdateMatiereMerge");
                     Delete(source, rdc);
                 }
                 cible.Touch(rdc);
@@ -485,6 +485,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         public const byte CongresAuteur = 100;
 
         private string[] m_Names;
+        private bool m_NoticeMoved;
 
         public Matiere_Autorite Autorite { get; private set; }
         public IEntityReservoirWithEtatStatutSourceNiveauLiaisonObvoLio Entite { get; private set; }
@@ -535,8 +536,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         public int IdEntite => (int)Get(Entite, "Id");
         public IList<object> Formes => ((IEnumerable)Get(Entite, m_Names[2] + "Forme")).Cast<object>().ToList();
         public object Notice => Get(Entite, m_Names[2] + "NoticeObvoLio");
-        public string IdNotice => Notice == null ? null : (string)Get(Notice, "IdNotice");
-        public object ObvoLio => Notice?.GetType().GetProperties().First(p => p.Name.StartsWith("ObvoLio_")).GetValue(Notice, null);
+        public string IdNotice => m_NoticeMoved || Notice == null ? null : (string)Get(Notice, "IdNotice");
+        public object ObvoLio => m_NoticeMoved ? null : Notice?.GetType().GetProperties().First(p => p.Name.StartsWith("ObvoLio_")).GetValue(Notice, null);
         private IEnumerable<object> RowsObvoLio => ObvoLio == null ? new object[0] : ((IEnumerable)Get(ObvoLio, ObvoLio.GetType().Name + "Forme")).Cast<object>();
 
         public MatiereConflit Conflit => new MatiereConflit
@@ -647,11 +648,15 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>Takes over the ObvoLio notice link of another heading of the category.</summary>
-        public void MoveNoticeFrom(MatiereFiche source, RefonteDataContext rdc)
+        public void MoveNoticeFrom(MatiereFiche source, RefonteDataContext rdc, string typeTransaction)
         {
             string idNotice = source.IdNotice;
-            rdc.GetTable(source.Notice.GetType()).DeleteOnSubmit(source.Notice);
-            var notice = Activator.CreateInstance(source.Notice.GetType());
+            var type = source.Notice.GetType();
+            // The notice leaves first: one notice stands for one record.
+            rdc.GetTable(type).DeleteOnSubmit(source.Notice);
+            rdc.SubmitChanges(typeTransaction);
+            source.m_NoticeMoved = true;
+            var notice = Activator.CreateInstance(type);
             Link(notice);
             Set(notice, "IdNotice", idNotice);
             rdc.GetTable(notice.GetType()).InsertOnSubmit(notice);
@@ -669,7 +674,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 if (rows.Count > 0)
                     rdc.GetTable(rows[0].GetType()).DeleteAllOnSubmit(rows);
             }
-            if (Notice != null && !rdc.GetChangeSet().Deletes.Contains(Notice))
+            if (Notice != null && !m_NoticeMoved)
                 rdc.GetTable(Notice.GetType()).DeleteOnSubmit(Notice);
             rdc.GetTable(Entite.GetType()).DeleteOnSubmit(Entite);
         }

@@ -50,7 +50,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 {
                     throw new InvalidOperationException("Auteur sans personne, collectivité ni congrès : rien à subdiviser");
                 }
-                Subdiviser(fiche, nouvelle, subdiviserVersWelnolia, rdc);
+                Subdiviser(fiche, nouvelle, subdiviserVersWelnolia, rdc, "ObvoLio.SubdivisionAuteur");
                 rdc.SubmitChanges("ObvoLio.SubdivisionAuteur");
             });
         }
@@ -65,7 +65,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 nouvelle.Autorite.IdTypeEmploi = fiche.Autorite.IdTypeEmploi;
                 nouvelle.Autorite.IdTypeSubGeo = fiche.Autorite.IdTypeSubGeo;
                 nouvelle.Autorite.HasGenreForme = fiche.Autorite.HasGenreForme;
-                Subdiviser(fiche, nouvelle, subdiviserVersWelnolia, rdc);
+                Subdiviser(fiche, nouvelle, subdiviserVersWelnolia, rdc, "ObvoLio.SubdivisionMatiere");
                 rdc.SubmitChanges("ObvoLio.SubdivisionMatiere");
             });
         }
@@ -87,8 +87,11 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 Serie_Serie welnolia = serie, obvolio = nouvelle;
                 if (subdiviserVersWelnolia)
                 {
-                    rdc.Serie_LiaisonObvoLio.InsertOnSubmit(new Serie_LiaisonObvoLio { Serie_Serie = nouvelle, IdObvoLio = serie.Serie_LiaisonObvoLio.IdObvoLio });
+                    // The notice leaves first: one notice stands for one series.
+                    string idObvoLio = serie.Serie_LiaisonObvoLio.IdObvoLio;
                     rdc.Serie_LiaisonObvoLio.DeleteOnSubmit(serie.Serie_LiaisonObvoLio);
+                    rdc.SubmitChanges("ObvoLio.SubdivisionSerie");
+                    rdc.Serie_LiaisonObvoLio.InsertOnSubmit(new Serie_LiaisonObvoLio { Serie_Serie = nouvelle, IdObvoLio = idObvoLio });
                 }
                 else
                 {
@@ -132,7 +135,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>Moves the notice or the Welnolia forms to the new record and marks each side's source and ObvoLio level.</summary>
-        private static void Subdiviser(MatiereFiche fiche, MatiereFiche nouvelle, bool versWelnolia, RefonteDataContext rdc)
+        private static void Subdiviser(MatiereFiche fiche, MatiereFiche nouvelle, bool versWelnolia, RefonteDataContext rdc, string typeTransaction)
         {
             if (fiche.Notice == null || fiche.Formes.Count == 0)
                 throw new InvalidOperationException("Seule une fiche liée à ObvoLio et portant des formes Welnolia se subdivise");
@@ -141,7 +144,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             MatiereFiche welnolia = fiche, obvolio = nouvelle;
             if (versWelnolia)
             {
-                nouvelle.MoveNoticeFrom(fiche, rdc);
+                nouvelle.MoveNoticeFrom(fiche, rdc, typeTransaction);
                 MatiereFiche.Set(fiche.Entite, "QuandRapprochement", null);
                 MatiereFiche.Set(fiche.Entite, "IdUtilisateurRapprochement", null);
                 fiche.AddHistorique(rdc, null, null, false);

@@ -117,7 +117,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 oeuvres = oeuvres.Where(o => sources.Contains(o.IdSource));
             if (fournisseurs.Count > 0)
                 oeuvres = oeuvres.Where(o => fournisseurs.Contains(o.IdFournisseur));
-            var auteurs = query.Auteur.UseIds ? query.Auteur.Ids.ToList() : new List<int>();
+            var auteur = query.Auteur ?? new PickerParameter<int>();
+            var auteurs = auteur.UseIds ? auteur.Ids.ToList() : new List<int>();
             short? contribution = query.IdCodeContribution;
             if (auteurs.Count > 0 || contribution.HasValue)
                 oeuvres = oeuvres.Where(o => o.Oeuvre_LiaisonAuteur.Any(l => (auteurs.Count == 0 || auteurs.Contains(l.IdAuteur))
@@ -174,7 +175,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             var listData = MatiereService.Chunks(found.Select(r => r.Id))
                 .SelectMany(c => DataServices.OeuvreDataService.GetOeuvreListData(c, rdc, false)).ToDictionary(kv => kv.Key, kv => kv.Value);
             found.ForEach(r => r.ListData = listData[r.Id]);
-            return found.Where(r => query.Auteur.UseIds || MatiereService.TextMatches(r.ListData.Auteurs, query.Auteur.Text)).ToList();
+            return found.Where(r => auteur.UseIds || MatiereService.TextMatches(r.ListData.Auteurs, auteur.Text)).ToList();
         }
 
         /// <summary>The id a Calipse number (OEU123 or 123) stands for; null for none.</summary>

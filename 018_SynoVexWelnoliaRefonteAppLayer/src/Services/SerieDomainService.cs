@@ -28,10 +28,13 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         /// <summary>The role the client opens the series panels with.</summary>
         internal const string Role = "Serie";
 
+        /// <summary>Series are also proposed from a record's edit.</summary>
+        private const string RoleEnregistrement = "Enregistrement";
+
         /// <summary>A series made from a record's edit is a proposal until checked.</summary>
         public SerieListData CreateOrUpdateNewSerie(int? idSerie, SerieSignaletique signaletique, SerieTitres titres, SerieMarqueLiaisonsData marques, SerieLiens liens)
         {
-            CustomPrincipal.DemandRole(Role);
+            CustomPrincipal.DemandAnyRole(Role, RoleEnregistrement);
             return Run(rdc =>
             {
                 Serie_Serie serie;
@@ -121,7 +124,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         /// </summary>
         public void CheckPropositionsSeries(ICollection<int> idsSerie)
         {
-            CustomPrincipal.DemandRole(Role);
+            CustomPrincipal.DemandAnyRole(Role, RoleEnregistrement);
             var ids = idsSerie.ToList();
             byte propose = Etat.Propose.GetId();
             Run(rdc =>

@@ -100,7 +100,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             }
             if (!string.IsNullOrWhiteSpace(query.IdNoticeObvoLio))
             {
-                string idNotice = query.IdNoticeObvoLio.Trim();
+                string idNotice = new string(query.IdNoticeObvoLio.Where(char.IsDigit).Take(8).ToArray());
                 series = series.Where(s => s.Serie_LiaisonObvoLio.IdObvoLio == idNotice);
             }
             if (!string.IsNullOrWhiteSpace(query.ISSN))
