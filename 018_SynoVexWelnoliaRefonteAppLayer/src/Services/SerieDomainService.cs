@@ -407,13 +407,12 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         /// <summary>The series' Welnolia fiche, made when it has none yet.</summary>
         private static Serie_Fiche Fiche(Serie_Serie serie, RefonteDataContext rdc)
         {
-            if (serie.Serie_Fiche == null)
-            {
-                var fiche = new Serie_Fiche { MentionResponsabilite = "" };
-                fiche.Serie_Serie = serie;
-                rdc.Serie_Fiche.InsertOnSubmit(fiche);
-            }
-            return serie.Serie_Fiche;
+            if (serie.Serie_Fiche != null)
+                return serie.Serie_Fiche;
+            var fiche = new Serie_Fiche { MentionResponsabilite = "" };
+            fiche.Serie_Serie = serie;
+            rdc.Serie_Fiche.InsertOnSubmit(fiche);
+            return fiche;
         }
 
         private static void ApplySignaletique(Serie_Serie serie, SerieSignaletique s, RefonteDataContext rdc)
