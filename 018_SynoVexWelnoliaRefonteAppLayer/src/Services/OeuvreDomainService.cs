@@ -297,7 +297,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     merge.ThisIdsEnregistrement.Concat(merge.OtherIdsEnregistrement).Concat(merge.ThisIdsEnregistrementOct).Concat(merge.OtherIdsEnregistrementOct).Distinct().ToList(), rdc, false);
                 var errors = new List<MergeConflict>();
                 var warnings = new List<MergeConflict>();
-                MergeConflicts(ComparaisonDe(oeuvre1, rdc), ComparaisonDe(oeuvre2, rdc), errors, warnings);
+                var comparaison = ComparaisonDe(oeuvre1, rdc);
+                comparaison.TitreEgal = TitreCalipseUtils.TitresConsideredEqual(oeuvre1.Titre, oeuvre2.Titre);
+                MergeConflicts(comparaison, ComparaisonDe(oeuvre2, rdc), errors, warnings);
                 merge._MergeErrors = errors;
                 merge._MergeWarnings = warnings;
                 merge._CanMerge = errors.Count == 0;
@@ -400,6 +402,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             public IList<int> Contenues = new List<int>();
             public ISet<int> Opps = new HashSet<int>();
             public int? IdIdentique;
+            /// <summary>Whether its titles are those of the other work compared.</summary>
             public bool TitreEgal = true;
         }
 
@@ -438,8 +441,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 Contributions = oeuvre.Oeuvre_LiaisonAuteur.OrderBy(l => l.Rang).Select(l => Tuple.Create(l.IdAuteur, l.IdCodeContribution)).ToList(),
                 Contenues = oeuvre.Oeuvre_LiaisonComprend.OrderBy(l => l.RangOeuvreLie).Select(l => l.IdOeuvreLie).ToList(),
                 Opps = new HashSet<int>(oeuvre.LiaisonRegroupe_OeuvreLie.Select(l => l.IdOeuvre)),
-                IdIdentique = OeuvreDataService.GetIdOeuvreIdentique(oeuvre.Id, rdc),
-                TitreEgal = true
+                IdIdentique = OeuvreDataService.GetIdOeuvreIdentique(oeuvre.Id, rdc)
             };
         }
 
