@@ -15,7 +15,6 @@ using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
-using SynoVex.Welnolia.Refonte.DataContracts.Search;
 using SynoVex.Welnolia.Refonte.DataContracts.Utilisateur;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ClientLayer;
@@ -533,7 +532,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface {
 
 		private void LoadListDataCompleted(object sender, RunWorkerCompletedEventArgs e) {
 			if (e.Error != null) {
-				UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.Ok, e.Error.Message, "Erreur d'initialisation");
+				UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, e.Error.Message, "Erreur d'initialisation");
 			}
 			else {
 				// Only an uncancelled, error-free run counts as complete. After an error the flag
@@ -550,7 +549,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface {
 		private void LoadListData(object sender, DoWorkEventArgs e) {
 			// Only touching the singleton matters here. That forces its data to load on the worker
 			// thread instead of the UI thread.
-			var reference = InstanceData.Instance; // Ensures instance data is loaded
+			var reference = ClientLayer.InstanceData.Instance; // Ensures instance data is loaded
 		}
 
 		/// <summary>
@@ -570,17 +569,9 @@ namespace SynoVex.Welnolia.Refonte.UserInterface {
 			// HACK: In case the blob loaders were stopped by Close, restart them
 			// that allows the DesktopView's DataContext (a DesktopViewModel object) to be reinitialized
 			if (ImageBlobLoader.DefaultImageBlobLoader == null) {
-				ImageBlobLoader.DefaultImageBlobLoader = new ImageBlobLoader(
-					1,
-					StopAfterTotalSize,
-					Dispatcher.CurrentDispatcher,
-					false);
+				ImageBlobLoader.DefaultImageBlobLoader = new ImageBlobLoader(false, StopAfterTotalSize);
 				ImageBlobLoader.DefaultImageBlobLoader.Start();
-				ImageBlobLoader.DefaultImagetteBlobLoader = new ImageBlobLoader(
-					8,
-					StopAfterTotalSize,
-					Dispatcher.CurrentDispatcher,
-					true);
+				ImageBlobLoader.DefaultImagetteBlobLoader = new ImageBlobLoader(true, StopAfterTotalSize);
 				ImageBlobLoader.DefaultImagetteBlobLoader.Start();
 			}
 		}
@@ -645,7 +636,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface {
 			// These static services are torn down last, after the worker threads that use
 			// ServiceFactory have been asked to stop.
 			SavedQueriesViewModel.Terminate();
-			InstanceData.Terminate();
+			ClientLayer.InstanceData.Terminate();
 			ServiceFactory.Terminate();
 			return true;
 		}
@@ -1437,7 +1428,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface {
 					if (e is System.Reflection.TargetInvocationException) {
 						e = e.InnerException;
 					}
-					UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.Ok, e.Message, "Erreur");
+					UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, e.Message, "Erreur");
 					return null;
 				}
 			}

@@ -173,8 +173,8 @@ namespace SynoVex.Welnolia.Refonte.UserInterface
 			AddNameValuesIf(span, "Création par: ", gestionQuery.IdUtilisateurCreationCollection, InstanceData.Instance.Systeme.UtilisateurData.GetLibelle);
 			AddNameValuesIf(span, "Mise à jour par: ", gestionQuery.IdUtilisateurMiseAJourCollection, InstanceData.Instance.Systeme.UtilisateurData.GetLibelle);
 
-			AddNameValuesIf(span, "Etat: ", gestionQuery.EtatCollection, (Global.Etat etat) => InstanceData.Instance.Global.GetEtat(etat));
-			AddNameValuesIf(span, "Statut: ", gestionQuery.StatutCollection, (Global.Statut statut) => InstanceData.Instance.Global.GetStatut(statut));
+			AddNameValuesIf(span, "Etat: ", gestionQuery.EtatCollection, (Constants.Global.Etat etat) => InstanceData.Instance.Global.GetEtat(etat));
+			AddNameValuesIf(span, "Statut: ", gestionQuery.StatutCollection, (Constants.Global.Statut statut) => InstanceData.Instance.Global.GetStatut(statut));
 		}
 
 		#endregion

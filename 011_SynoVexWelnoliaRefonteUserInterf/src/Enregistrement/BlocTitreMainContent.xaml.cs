@@ -11,8 +11,8 @@ using SynoVex.Welnolia.Refonte.Constants.Auteur;
 using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Constants.TitreForme;
+using Categorie = SynoVex.Welnolia.Refonte.Constants.TitreForme.Categorie;
 using SynoVex.Welnolia.Refonte.DataContracts.Auteur;
-using SynoVex.Welnolia.Refonte.DataContracts.BaseCommunes;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Oeuvre;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.RechercheControle;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
@@ -22,7 +22,6 @@ using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.RechercheControle;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
 using SynoVex.Welnolia.Refonte.ViewModels.RechercheControle;
-using SynoVex.Welnolia.Refonte.ViewModels.UIScopes;
 using ContributionAuteur = SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.ContributionAuteur;
 using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.RechercheControle;
@@ -38,12 +37,9 @@ using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Welnolia.Refonte.UIControls;
 using SynoVex.Welnolia.Refonte.UIControls.FlowDocuments;
 using SynoVex.Welnolia.Refonte.UserInterface.Isu.Util;
-using SynoVex.Welnolia.Refonte.UserInterface.Isu.Util.TreeNodes;
-using SynoVex.Welnolia.Refonte.UserInterface.Isu.Util.TreeNodes.Recolement;
 using SynoVex.Welnolia.Refonte.ViewModels;
 using SynoVex.Welnolia.Refonte.ViewModels.Isu;
 using SynoVex.Welnolia.Refonte.ViewModels.TitreForme;
-using SynoVex.Welnolia.Refonte.ViewModels.UIScopes.ISU;
 using SynoVex.Utility;
 using SynoVex.Utility.Extensions;
 using SynoVex.Utility.ViewModels;
@@ -237,7 +233,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 				UIVisualizerService.ShowWarning(MessageBoxReply.OK, "Cette fiche n'est plus à jour et doit être rechargée", exc.Message);
 				this.m_EnregistrementEditViewModel.Refresh(new ExtraInfo
 				{
-					Change = ExtraInfo.ChangeType.Enregistrement
+					Change = ExtraInfo.ChangeType.UpdateFailed
 				});
 				return;
 			}
@@ -265,7 +261,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 				UIVisualizerService.ShowWarning(MessageBoxReply.OK, "Cette fiche n'est plus à jour et doit être rechargée", exc.Message);
 				this.m_EnregistrementEditViewModel.Refresh(new ExtraInfo
 				{
-					Change = ExtraInfo.ChangeType.Enregistrement
+					Change = ExtraInfo.ChangeType.UpdateFailed
 				});
 				return;
 			}
@@ -284,7 +280,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 			// Only the native title is checked; parallel titles are not.
 			if(this.m_Titres[0].SingleTitre.Libelle == "")
 			{
-				UIVisualizerService.Show(MessageBoxKind.Info, MessageBoxReply.OK,
+				UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK,
 					"Convertir en titre d'ensemble nécessite un titre non vide", "");
 				return;
 			}
@@ -302,7 +298,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 		{
 			if(this.m_Titres[0].SingleTitre.Libelle == "")
 			{
-				UIVisualizerService.Show(MessageBoxKind.Info, MessageBoxReply.OK,
+				UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK,
 					"Convertir en titre contenu nécessite un titre non vide", "");
 				return;
 			}
@@ -331,7 +327,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 				UIVisualizerService.ShowWarning(MessageBoxReply.OK, "Cette fiche n'est plus à jour et doit être rechargée", exc.Message);
 				this.m_EnregistrementEditViewModel.Refresh(new ExtraInfo
 				{
-					Change = ExtraInfo.ChangeType.Enregistrement
+					Change = ExtraInfo.ChangeType.UpdateFailed
 				});
 				return;
 			}
@@ -359,7 +355,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 				UIVisualizerService.ShowWarning(MessageBoxReply.OK, "Cette fiche n'est plus à jour et doit être rechargée", exc.Message);
 				this.m_EnregistrementEditViewModel.Refresh(new ExtraInfo
 				{
-					Change = ExtraInfo.ChangeType.Enregistrement,
+					Change = ExtraInfo.ChangeType.UpdateFailed,
 				});
 				return;
 			}
@@ -625,7 +621,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 
 			// Clear current result tree
 			this.XamlLiaisonOeuvreTreeView.Items.Clear();
-			UIControls.Utils.ScrollToTop(this.XamlLiaisonOeuvreTreeView);
+			UIControls.Utils.ScrollToTop(this.XamlLiaisonOeuvreTreeView, 2);
 
 			// Clear facets
 			this.RechercheControleVentilateurViewModel.Clear();
@@ -676,7 +672,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 
 			// Clear current result tree
 			this.XamlLiaisonOeuvreTreeView.Items.Clear();
-			UIControls.Utils.ScrollToTop(this.XamlLiaisonOeuvreTreeView);
+			UIControls.Utils.ScrollToTop(this.XamlLiaisonOeuvreTreeView, 2);
 
 			this.IsEnabled = false;
 			this.m_ProgressWindow = new SimpleProgressWindow(this, false)
@@ -727,7 +723,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 
 				if(resultTree.Oeuvres.Count == 0 && resultTree.Enregistrements.Count == 0 && resultTree.SerieRevues.Count == 0)
 				{
-					UIVisualizerService.Show(MessageBoxKind.Info, MessageBoxReply.OK, "Pas de résultats pour cette recherche", "");
+					UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Pas de résultats pour cette recherche", "");
 					return;
 				} // No results
 
@@ -835,7 +831,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 			// Because of operator precedence this reads as (Exhibition && HasValue) ? Value :
 			// false, so it keeps only exhibition links whose CatalogueExposition is true.
 			List<LiaisonTitreFormeModel2> exhibitionLiaisonList = this.m_LiaisonTitreFormeListModel.LiaisonTitreFormeModelList.Where(
-				ltfm => ltfm.Categorie == Categorie.Exhibition && ltfm.CatalogueExposition.HasValue ? ltfm.CatalogueExposition.Value : false)
+				ltfm => ltfm.Categorie == Categorie.Exposition && ltfm.CatalogueExposition.HasValue ? ltfm.CatalogueExposition.Value : false)
 				.ToList();
 			if(exhibitionLiaisonList.Count == 0)
 			{
@@ -877,7 +873,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 			StringBuilder sb = new StringBuilder();
 			switch(ltfm.Categorie)
 			{
-				case Categorie.Exhibition:
+				case Categorie.Exposition:
 					DateUtils.Cleanup(ltfm.DateDebut);
 					DateUtils.Cleanup(ltfm.DateFin);
 					sb.Append("exposition, ").Append(ltfm.Ville).AppendWithSeparatorIf(", ", ltfm.FormeNominaleCollectiviteAccueil);
@@ -892,8 +888,8 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 						sb.Append(", du ").Append(DateUtils.ToDisplayDateString(ltfm.DateDebut));
 					} // no end date
 					break;
-				case Categorie.Publication:
-				case Categorie.BibliographieCritique:
+				case Categorie.Traite:
+				case Categorie.Melanges:
 				default:
 					throw new NotImplementedException();
 			} // switch Categorie
@@ -1095,7 +1091,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 		{
 			if(this.m_Titres[0].SingleTitre.Libelle == "")
 			{
-				UIVisualizerService.Show(MessageBoxKind.Info, MessageBoxReply.OK,
+				UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK,
 					"Ajouter un titre parallèle nécessite un titre non vide", "");
 				return;
 			} // natif vide
@@ -1173,7 +1169,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 				// Only contributions whose code maps to the Auteur role are compared. A code
 				// missing from CodeContributionRoleDictionary throws KeyNotFoundException here.
 				var contributions = from lca in this.m_BlocTitreEditViewModel.ContributionsAuteursListVM.List
-									where auteurInstanceData.CodeContributionRoleDictionary[lca.Content.IdCodeContribution] == RoleContribution.Auteur
+									where auteurInstanceData.CodeContributionRoleDictionary[lca.Content.IdCodeContribution] == RoleContribution.Principal
 									select lca.Content;
 				// A contribution with no author cannot match the work, so it counts as a
 				// difference straight away.
@@ -1186,7 +1182,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 					// Needs _OeuvreTreeInfo to be set whenever IdOeuvre is set, or this throws
 					// NullReferenceException.
 					var contributinosHorsOeuvre = from ca in this.m_BlocTitre._OeuvreTreeInfo.ContributionsAuteur
-												  where auteurInstanceData.CodeContributionRoleDictionary[ca.IdContribution] == RoleContribution.Auteur
+												  where auteurInstanceData.CodeContributionRoleDictionary[ca.IdContribution] == RoleContribution.Principal
 												  orderby ca.IdContribution, ca.Auteur.Id
 												  select ca;
 
@@ -1301,12 +1297,12 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 
 		public bool ArePrivilegeFlagsAtDefault()
 		{
-			return this.m_BlocTitreEditViewModel.ContributionsAuteursListVM.List.Select(ca => ca.Content).ArePrivilegeFlagsAtDefault();
+			return Privilege.ArePrivilegeFlagsAtDefault(this.m_BlocTitreEditViewModel.ContributionsAuteursListVM.List.Select(ca => ca.Content));
 		} // ArePrivilegeFlagsAtDefault()
 
 		public void SetPrivilegeFlagsAtDefault()
 		{
-			this.m_BlocTitreEditViewModel.ContributionsAuteursListVM.List.Select(ca => ca.Content).SetPrivilegeFlagsAtDefault();
+			Privilege.SetPrivilegeFlagsAtDefault(this.m_BlocTitreEditViewModel.ContributionsAuteursListVM.List.Select(ca => ca.Content));
 		} // SetPrivilegeFlagsAtDefault()
 
 		/// <summary>
@@ -1576,7 +1572,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 			} // try
 			catch(OptimisticLockViolationException exc)
 			{
-				UIVisualizerService.ShowExceptionError(exc);
+				UIVisualizerService.ShowExceptionError(exc, true);
 				return;
 			}
 			catch(InvalidStateException exc)
@@ -1585,7 +1581,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 					"Cette fiche n'est plus à jour et doit être rechargée", exc.Message);
 				this.m_EnregistrementEditViewModel.Refresh(new ExtraInfo
 				{
-					Change = ExtraInfo.ChangeType.Enregistrement
+					Change = ExtraInfo.ChangeType.UpdateFailed
 				});
 				return;
 			}
@@ -1625,16 +1621,16 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 
 				// Restricts work searches for this screen to the paper source and to this one
 				// fournisseur.
-				this.m_BlocTitre.SourceCollection = new Collection<Source>(new List<Source> { Source.Papier });
+				this.m_BlocTitre.SourceCollection = new Collection<Source>(new List<Source> { Source.Welnolia });
 				this.m_BlocTitre.FournisseurCollection = new Collection<SynoVex.Welnolia.Refonte.Constants.Systeme.Fournisseur>(
-					new List<SynoVex.Welnolia.Refonte.Constants.Systeme.Fournisseur> { SynoVex.Welnolia.Refonte.Constants.Systeme.Fournisseur.CollectivitéPatrimoniale });
+					new List<SynoVex.Welnolia.Refonte.Constants.Systeme.Fournisseur> { SynoVex.Welnolia.Refonte.Constants.Systeme.Fournisseur.Welnolia });
 			} // try
 			catch(InvalidStateException exc)
 			{
 				UIVisualizerService.ShowWarning(MessageBoxReply.OK, "Cette fiche n'est plus à jour et doit être rechargée", exc.Message);
 				this.m_EnregistrementEditViewModel.Refresh(new ExtraInfo
 				{
-					Change = ExtraInfo.ChangeType.Enregistrement
+					Change = ExtraInfo.ChangeType.UpdateFailed
 				});
 				this.IsEnabled = false;
 				return;
@@ -1887,7 +1883,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 						this.CreateLiaisonOeuvre(oeuvreNode);
 						break;
 					default:
-						UIVisualizerService.Show(MessageBoxKind.Info, MessageBoxReply.OK, "cette fonctionnalité n'existe pas", "");
+						UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "cette fonctionnalité n'existe pas", "");
 						break;
 				}
 				return;
@@ -1953,7 +1949,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 			string error = new SingleTitreModel(this.m_Titres[0].SingleTitre, this.m_Titres.Count == 1).Error;
 			if(!string.IsNullOrEmpty(error))
 			{
-				UIVisualizerService.Show(MessageBoxKind.Info, MessageBoxReply.OK, "Titre invalide", "");
+				UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Titre invalide", "");
 				return;
 			} // invalid validation
 

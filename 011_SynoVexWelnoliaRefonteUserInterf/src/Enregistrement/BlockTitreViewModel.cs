@@ -10,7 +10,6 @@ using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
-using SynoVex.Welnolia.Refonte.UserInterface.Magasin.Engines;
 using SynoVex.Welnolia.Refonte.ViewModels;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
 using SynoVex.Welnolia.Refonte.ViewModels.Isu;
@@ -255,7 +254,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 			else
 			{
 				// Set the values used in the visuals
-				OeuvreTreeView = new OeuvreTreeViewModel(m_BlocTitre._OeuvreTreeInfo) { Type = OeuvreTreeViewModel.TreeType.IncludeInParents };
+				OeuvreTreeView = new OeuvreTreeViewModel(m_BlocTitre._OeuvreTreeInfo) { Type = OeuvreTreeViewModel.TreeType.LiaisonOeuvre };
 				ValiderLienOeuvre = "Valider lien œuvre";
 
 				// Search for the node in which the match was found
@@ -285,7 +284,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 			catch (InvalidStateException ex)
 			{
 				UIVisualizerService.ShowWarning(MessageBoxReply.OK, "Cette fiche n'est plus à jour et doit être rechargée", ex.Message);
-				m_ParentViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.AllEntity });
+				m_ParentViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.UpdateFailed });
 			}
 			catch (Exception ex)
 			{

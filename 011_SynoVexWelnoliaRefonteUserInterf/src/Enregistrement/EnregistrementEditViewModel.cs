@@ -563,12 +563,12 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
                         // Activate method reads the block list of the data loaded now; after a
                         // reload that changes the list, the commands are rebuilt here before any
                         // of them can run.
-                        var activateCommand = new DelegateCommand(((Action<Int32>)ActivateBlocTitreEnsemble).BindArgument(iBlocTitreEnsemble));
-                        m_ActivateBlocTitreEnsembleList.Add(activateCommand);
+                        var blocActivateCommand = new DelegateCommand(((Action<Int32>)ActivateBlocTitreEnsemble).BindArgument(iBlocTitreEnsemble));
+                        m_ActivateBlocTitreEnsembleList.Add(blocActivateCommand);
                         // Dictionary.Add throws on a repeated key, so block ids must be unique
                         // across the ensemble, courant and contenu lists together.
-                        m_BlocIdToActivateCommandDictionary.Add(id, activateCommand);
-                        FicheParts.Add(new FichePartViewModel(activateCommand)
+                        m_BlocIdToActivateCommandDictionary.Add(id, blocActivateCommand);
+                        FicheParts.Add(new FichePartViewModel(blocActivateCommand)
                         {
                             Apercu = new HeaderedApercuViewModel()
                             {
@@ -596,10 +596,10 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
                         }
 
                         var id = blocTitreData.Id;
-                        var activateCommand = new DelegateCommand(((Action<Int32>)ActivateBlocTitreCourant).BindArgument(iBlocTitreCourant));
-                        m_ActivateBlocTitreCourantList.Add(activateCommand);
-                        m_BlocIdToActivateCommandDictionary.Add(id, activateCommand);
-                        FicheParts.Add(new FichePartViewModel(activateCommand)
+                        var blocActivateCommand = new DelegateCommand(((Action<Int32>)ActivateBlocTitreCourant).BindArgument(iBlocTitreCourant));
+                        m_ActivateBlocTitreCourantList.Add(blocActivateCommand);
+                        m_BlocIdToActivateCommandDictionary.Add(id, blocActivateCommand);
+                        FicheParts.Add(new FichePartViewModel(blocActivateCommand)
                         {
                             Apercu = new HeaderedApercuViewModel()
                             {
@@ -623,10 +623,10 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
                             if (blocTitreData.IdNiveauCompletudeTitre != 255)
                                 allBtTypeReferenceExist = false;
                             var id = blocTitreData.Id;
-                            var activateCommand = new DelegateCommand(((Action<Int32>)ActivateBlocTitreContenu).BindArgument(iBlocTitrecontenu));
-                            m_ActivateBlocTitreContenuList.Add(activateCommand);
-                            m_BlocIdToActivateCommandDictionary.Add(id, activateCommand);
-                            FicheParts.Add(new FichePartViewModel(activateCommand)
+                            var blocActivateCommand = new DelegateCommand(((Action<Int32>)ActivateBlocTitreContenu).BindArgument(iBlocTitrecontenu));
+                            m_ActivateBlocTitreContenuList.Add(blocActivateCommand);
+                            m_BlocIdToActivateCommandDictionary.Add(id, blocActivateCommand);
+                            FicheParts.Add(new FichePartViewModel(blocActivateCommand)
                             {
                                 Apercu = new HeaderedApercuViewModel()
                                 {
@@ -702,7 +702,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
             });
 
             // The validation part is only listed while the record is not valid.
-            if (data.Etat != Ref.Etat.Valid)
+            if (data.Etat != Ref.Etat.Valide)
             {
                 FicheParts.Add(new FichePartViewModel(m_ActivateIsuValidationCommand)
                 {
@@ -862,12 +862,12 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 
             if (m_Model.Data.IsRedaction)
             {
-                UIVisualizerService.Show(MessageBoxKind.OK, MessageBoxReply.OK, "Fermeture impossibe. Merci de Valider ou Annuler les titres de l'oeuvre-produit", "Les titres sont en cours de rédaction");
+                UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, "Fermeture impossibe. Merci de Valider ou Annuler les titres de l'oeuvre-produit", "Les titres sont en cours de rédaction");
                 ActivateOeuvreProduit();
                 return false;
             }
 
-            if (m_Model.Data.Etat == Ref.Etat.Valid)
+            if (m_Model.Data.Etat == Ref.Etat.Valide)
                 return base.CanClose(askConfirm);
 
             switch (ShowDoublePopup())
@@ -894,14 +894,14 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
         /// </summary>
         internal static DoublePopupResult ShowDoublePopup()
         {
-            if (UIVisualizerService.Show(MessageBoxKind.OKCancel,
-                MessageBoxReply.Cancel, "Vous quittez l’enregistrement sans le valider : confirmez-vous votre choix ?", "L'enregistrement n'est pas encore validé") != MessageBoxReply.OK)
+            if (UIVisualizerService.Show(MessageBoxKind.Question,
+                MessageBoxReply.OKCancel, "Vous quittez l’enregistrement sans le valider : confirmez-vous votre choix ?", "L'enregistrement n'est pas encore validé") != MessageBoxReply.OK)
             {
                 return DoublePopupResult.ActivateBlocValidation;
             }
 
-            if (UIVisualizerService.Show(MessageBoxKind.OKCancel,
-                MessageBoxReply.Cancel, "Des données ont été changées. Si vos modifications doivent être conservées, cliquez sur « OK », sinon cliquez sur « Annuler » et réinitialisez les données avant validation", "L'enregistrement à changé") != MessageBoxReply.OK)
+            if (UIVisualizerService.Show(MessageBoxKind.Question,
+                MessageBoxReply.OKCancel, "Des données ont été changées. Si vos modifications doivent être conservées, cliquez sur « OK », sinon cliquez sur « Annuler » et réinitialisez les données avant validation", "L'enregistrement à changé") != MessageBoxReply.OK)
             {
                 return DoublePopupResult.ActivateBlocSynthese;
             }

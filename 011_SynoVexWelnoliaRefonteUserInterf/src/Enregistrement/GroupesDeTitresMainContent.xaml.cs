@@ -8,12 +8,11 @@ using SynoVex.Welnolia.Refonte.ClientLayer;
 using SynoVex.Welnolia.Refonte.ClientLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
-using SynoVex.Welnolia.Refonte.DataContracts.Dto.ClassesWelnolia;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.ViewModels;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
 using SynoVex.Welnolia.Refonte.ViewModels.Isu;
-using SynoVex.Welnolia.Refonte.ViewModels.ServiceInterfaces;
+using SynoVex.Utility.ViewModels.ServiceInterfaces;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels.Commands;
 using SynoVex.Utility.WCF;
@@ -79,15 +78,15 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 			}
 			catch (OptimisticLockViolationException v)
 			{
-				UIVisualizerService.ShowExceptionError(v);
+				UIVisualizerService.ShowExceptionError(v, false);
 				// After a concurrent-edit conflict the whole record is reloaded so the user sees
 				// the other edit before saving again.
-				m_EnregistrementEditViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.Update });
+				m_EnregistrementEditViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.UpdateFailed });
 			}
 			catch (InvalidStateException ex)
 			{
 				UIVisualizerService.ShowWarning(MessageBoxReply.OK, "Cette fiche n'est plus à jour et doit être rechargée", ex.Message);
-				m_EnregistrementEditViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.Update });
+				m_EnregistrementEditViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.UpdateFailed });
 			}
 			catch (Exception exc)
 			{
@@ -122,7 +121,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 				catch (InvalidStateException ex)
 				{
 					UIVisualizerService.ShowWarning(MessageBoxReply.OK, "Cette fiche n'est plus à jour et doit être rechargée", ex.Message);
-					m_EnregistrementEditViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.Update });
+					m_EnregistrementEditViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.UpdateFailed });
 				}
 				catch (Exception ex)
 				{

@@ -82,7 +82,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
                                 OeuvreTreeViewModel =
                                     new OeuvreTreeViewModel(btdd.OeuvreTreeInfo)
                                     {
-                                        Type = OeuvreTreeViewModel.TreeType.BlockTitreDetail
+                                        Type = OeuvreTreeViewModel.TreeType.ReadOnly
                                     },
                                 btdd,
                             })
@@ -201,17 +201,17 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
         private static Dictionary<OeuvreProduitData.Probleme, string> ProblemeToStringDictionary =
             new Dictionary<OeuvreProduitData.Probleme, string>
             {
-                { OeuvreProduitData.Probleme.TitreCourantSuperflu, "Il y a plus qu'un titre courant" },
+                { OeuvreProduitData.Probleme.PlusQueUnTitreCourant, "Il y a plus qu'un titre courant" },
                 { OeuvreProduitData.Probleme.TitreIncomplet, "Il y a au moins un titre incomplet" },
-                { OeuvreProduitData.Probleme.AucunTitreContenuAlorsOeuvreComplement, "Vous avez sélectionné une OCT en titre courant sans mentionner de titre(s) contenu(s)" },
-                { OeuvreProduitData.Probleme.OctTitreContenuAlorsOeuvre, "Merci de remplacer l'œuvre simple du titre courant par une OCT" },
-                { OeuvreProduitData.Probleme.RemplirFormeNationaliteTitreCourant, "Merci de renseigner un titre courant défini ou d'ajouter un autre titre contenu" },
-                { OeuvreProduitData.Probleme.RemplirLienWebGoogleTitreCourant, "Merci de renseigner un titre courant défini ou d'ajouter un autre titre contenu" },
-                { OeuvreProduitData.Probleme.TitreContenuValidation, "Veuillez valider les groupes de titres contenus" },
-                { OeuvreProduitData.Probleme.RenseignerTitreRevue, "Merci de renseigner un titre de revue" },
-                { OeuvreProduitData.Probleme.TitreEnsembleNonRenseigne, "Un des titres d'ensemble est vide" },
-                { OeuvreProduitData.Probleme.TitreContenuNonRenseigne, "Un des titres contenus est vide" },
-                { OeuvreProduitData.Probleme.TitraillesVides, "La titraille est vide" },
+                { OeuvreProduitData.Probleme.OeuvreOCTSansTitresContenus, "Vous avez sélectionné une OCT en titre courant sans mentionner de titre(s) contenu(s)" },
+                { OeuvreProduitData.Probleme.OeuvreOSAvecTitresContenus, "Merci de remplacer l'œuvre simple du titre courant par une OCT" },
+                { OeuvreProduitData.Probleme.IsuSansTitreAvecUnSeulTitreContenu, "Merci de renseigner un titre courant défini ou d'ajouter un autre titre contenu" },
+                { OeuvreProduitData.Probleme.OeuvreOCTSansTitreAvecUnSeulTitreContenu, "Merci de renseigner un titre courant défini ou d'ajouter un autre titre contenu" },
+                { OeuvreProduitData.Probleme.GroupeDeTitreNonValide, "Veuillez valider les groupes de titres contenus" },
+                { OeuvreProduitData.Probleme.TitreDeRevueManque, "Merci de renseigner un titre de revue" },
+                { OeuvreProduitData.Probleme.TitreDEnsembleVide, "Un des titres d'ensemble est vide" },
+                { OeuvreProduitData.Probleme.TitreContenuVide, "Un des titres contenus est vide" },
+                { OeuvreProduitData.Probleme.TitrailleVide, "La titraille est vide" },
             };
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
         /// Conversion is offered only while titles are being edited and the record has a known
         /// category. Each Convertir* predicate also excludes the category the record already has.
         /// </summary>
-        public bool CanConvertir => m_OeuvreProduitData != null && m_OeuvreProduitData.IsRedaction && m_OeuvreProduitData.Categorie != CategorieEnregistrement.NonRenseigne;
+        public bool CanConvertir => m_OeuvreProduitData != null && m_OeuvreProduitData.IsRedaction && m_OeuvreProduitData.Categorie != CategorieEnregistrement.Inconnu;
 
 
         #region commencer command
@@ -286,7 +286,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 
             // Runs after success and after every caught exception alike, so the parent always
             // reloads once the call returns.
-            m_ParentViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.CommencerRedactionTitre });
+            m_ParentViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.StartEdit });
             er_log.EndTrace();
         }
 
@@ -334,7 +334,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 
             // Runs whether or not validation succeeded; a lock conflict therefore refreshes the
             // parent twice.
-            m_ParentViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.ValiderRedactionTitre });
+            m_ParentViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.TitresValidated });
         }
 
         #endregion
@@ -386,7 +386,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
             }
 
             // Runs after success and after every caught exception, so the parent always reloads.
-            m_ParentViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.AnnulerRedactionTitre });
+            m_ParentViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.CancelledEditTitres });
         }
 
         #endregion
@@ -443,7 +443,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
             }
 
             // This refresh sits outside the Yes branch, so it runs even when the user answers No.
-            m_ParentViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.UnlinkIsu });
+            m_ParentViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.Unlinked });
         }
 
         #endregion
@@ -498,7 +498,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 
                 // Inside the Yes branch, so it runs after success and after any caught exception,
                 // but not after a No.
-                m_ParentViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.ConvertirOeuvre });
+                m_ParentViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.ConvertedToOeuvre });
             }
         }
 
@@ -546,7 +546,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
                     ExceptionDiagnostics.ShowExceptionMessageBox("Convertir cet enregistrement en revue", ex);
                 }
 
-                m_ParentViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.ConvertirRevue });
+                m_ParentViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.ConvertedToRevue });
             }
         }
 
@@ -594,7 +594,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
                     ExceptionDiagnostics.ShowExceptionMessageBox("Convertir cet enregistrement en produit", ex);
                 }
 
-                m_ParentViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.ConvertirRevue });
+                m_ParentViewModel.Refresh(new ExtraInfo { Change = ExtraInfo.ChangeType.ConvertedToProduit });
             }
         }
         

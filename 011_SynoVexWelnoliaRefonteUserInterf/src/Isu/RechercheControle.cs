@@ -217,9 +217,9 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
             if (CustomPrincipal.ClientIsInRole("Enregistrement.SourceMultiple"))
                 ((GlobalTableData)InstanceData.Instance.Global).SourceList.ToList().ForEach(Elem => sourceList.Add(new SourceIdLibelle((Source)Elem.Id, Elem.Libelle)));
             else
-                sourceList.Add(new SourceIdLibelle(Source.Abes, ((Source)((int)Source.Abes)).ToString()));
+                sourceList.Add(new SourceIdLibelle(Source.Welnolia, ((Source)((int)Source.Welnolia)).ToString()));
 
-            SourceCollectionSelectedList.Add(Source.Abes);
+            SourceCollectionSelectedList.Add(Source.Welnolia);
             // The checked view model is built only if the fresh query already has a source
             // collection. Otherwise m_SourceCollection stays null.
             if (m_RechercheControleQuery.SourceCollection != null)
@@ -239,8 +239,8 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
             if (CustomPrincipal.ClientIsInRole("Enregistrement.FournisseurMulti"))
                 ((GlobalTableData)InstanceData.Instance.Global).FournisseurList.ToList().ForEach(Elem => fournisseurList.Add(new FournisseurIdLibelle((Constants_Systeme.Fournisseur)Elem.Id, Elem.Libelle)));
             else
-                fournisseurList.Add(new FournisseurIdLibelle(Constants_Systeme.Fournisseur.LibraryOfCongress, ((Constants_Systeme.Fournisseur)((int)Constants_Systeme.Fournisseur.LibraryOfCongress)).ToString()));
-            FournisseurCollectionSelectedList.Add(Constants_Systeme.Fournisseur.LibraryOfCongress);
+                fournisseurList.Add(new FournisseurIdLibelle(Constants_Systeme.Fournisseur.Welnolia, ((Constants_Systeme.Fournisseur)((int)Constants_Systeme.Fournisseur.Welnolia)).ToString()));
+            FournisseurCollectionSelectedList.Add(Constants_Systeme.Fournisseur.Welnolia);
             if (m_RechercheControleQuery.FournisseurCollection != null)
             {
                 m_FournisseurCollection = new CheckedIdCollectionViewModel<Constants_Systeme.Fournisseur>(m_RechercheControleQuery.FournisseurCollection, fournisseurList, false);
@@ -257,7 +257,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
             if (m_SearchBackgroundWorker.IsBusy) return;
 
             XamlTreeView.Items.Clear();
-            Utils.ScrollToTop(XamlTreeView);
+            Utils.ScrollToTop(XamlTreeView, 2);
 
             // don't allow the user to do anything else
             IsEnabled = false;
@@ -320,9 +320,9 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
             m_Query = new Query();
             
             m_Query.SourceCollection = new Collection<Source>();
-            m_Query.SourceCollection.Add(Source.Abes);
+            m_Query.SourceCollection.Add(Source.Welnolia);
             m_Query.FournisseurCollection = new Collection<Constants_Systeme.Fournisseur>();
-            m_Query.FournisseurCollection.Add(Constants_Systeme.Fournisseur.LibraryOfCongress);
+            m_Query.FournisseurCollection.Add(Constants_Systeme.Fournisseur.Welnolia);
 
 
             XamlQuery.DataContext = m_Query;
@@ -353,7 +353,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
             if (m_SearchBackgroundWorker.IsBusy) return;
 
             XamlTreeView.Items.Clear();
-            Utils.ScrollToTop(XamlTreeView);
+            Utils.ScrollToTop(XamlTreeView, 2);
 
             RechercheControleVentilateurViewModel.Clear();
 
@@ -418,7 +418,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
                 if (queryParserException != null)
                     UIVisualizerService.ShowError(queryParserException);
                 else
-                    UIVisualizerService.ShowError(MessageBoxReply.Ok, e.Error.Message, "Erreur de recherche");
+                    UIVisualizerService.ShowError(MessageBoxReply.OK, e.Error.Message, "Erreur de recherche");
             }
             else
             {
@@ -430,7 +430,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
                     // not reloaded, so its counts still come from the cleared state.
                     if (result.Oeuvres.Count == 0 && result.Enregistrements.Count == 0 && result.SerieRevues.Count == 0)
                     {
-                        UIVisualizerService.Show(MessageBoxKind.Info, MessageBoxReply.Ok, "Pas de résultats pour cette recherche", "");
+                        UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Pas de résultats pour cette recherche", "");
                         return;
                     }
                     // The tree is filled before the ventilator is reloaded from the same result,
@@ -456,11 +456,11 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
                 int? idOeuvreParente = null;
                 // A ListeGroupeOeuvre node has no parent group recorded for it. For any other
                 // node, the nearest ancestor of that category, if any, becomes IdOeuvreOpp.
-                if (oeuvreNode.Data.IdCategorie != (int)GlobalEditorialType.ListeGroupeOeuvre)
+                if (oeuvreNode.Data.IdCategorie != Constants.Oeuvre.Categorie.IdOPP)
                 {
                     for (OeuvreNode node = oeuvreNode.ParentNode; node != null; node = node.ParentNode)
                     {
-                        if (node.Data.IdCategorie == (int)GlobalEditorialType.ListeGroupeOeuvre)
+                        if (node.Data.IdCategorie == Constants.Oeuvre.Categorie.IdOPP)
                         {
                             idOeuvreParente = node.Data.IdsOeuvre[0];
                             break;
@@ -474,7 +474,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
 
                 // The change stays New unless a lock conflict is caught. For any other failure the
                 // error is shown and the fiche events are still raised with New.
-                var changeType = ChangeType.New;
+                var changeType = ChangeType.LinkedToOeuvre;
                 try
                 {
                     using (var client = ServiceFactory.CreateService<IEnregistrementDomainService>())
@@ -482,8 +482,8 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
                 }
                 catch (OptimisticLockViolationException ex)
                 {
-                    UIVisualizerService.ShowExceptionError(ex);
-                    changeType = ChangeType.OptimisticLockViolation;
+                    UIVisualizerService.ShowExceptionError(ex, false);
+                    changeType = ChangeType.UpdateFailed;
                 }
                 catch (Exception ex)
                 {
@@ -497,7 +497,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
             }
             else
             {
-                UIVisualizerService.Show(MessageBoxKind.Info, MessageBoxReply.Ok, "cette fonctionnalité n'existe pas", "");
+                UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "cette fonctionnalité n'existe pas", "");
             }
         }
 
@@ -514,7 +514,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
 
                 // Linking a series is reported as CreateWorksheet rather than New, unlike the
                 // oeuvre case.
-                var changeType = ChangeType.CreateWorksheet;
+                var changeType = ChangeType.LinkedToRevue;
                 try
                 {
                     using (var client = ServiceFactory.CreateService<IEnregistrementDomainService>())
@@ -522,8 +522,8 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
                 }
                 catch (OptimisticLockViolationException ex)
                 {
-                    UIVisualizerService.ShowExceptionError(ex);
-                    changeType = ChangeType.OptimisticLockViolation;
+                    UIVisualizerService.ShowExceptionError(ex, false);
+                    changeType = ChangeType.UpdateFailed;
                 }
                 catch (Exception ex)
                 {
@@ -536,7 +536,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
             }
             else
             {
-                UIVisualizerService.Show(MessageBoxKind.Info, MessageBoxReply.Ok, "cette fonctionnalité n'existe pas", "");
+                UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "cette fonctionnalité n'existe pas", "");
             }
         }
 
@@ -559,25 +559,25 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
                 // here.
                 case "rééditionEnregistrement":
                     m_Initialisation.IdEnregistrementClone = enregistrementNode.Data.IdEnregistrement;
-                    changeType = ChangeType.Edition;
+                    changeType = ChangeType.RééditionEnregistrement;
                     description = "Réédition";
                     break;
                 case "créerUnVolumeEnregistrement":
                     m_Initialisation.IdEnregistrementClone = enregistrementNode.Data.IdEnregistrement;
                     m_Initialisation.CréerUnVolume = true;
-                    changeType = ChangeType.CreateVolume;
+                    changeType = ChangeType.CréerUnVolumeEnregistrement;
                     description = "Créer un volume";
                     break;
                 case "copierAutreÉditionEnregistrement":
                     m_Initialisation.IdEnregistrementClone = enregistrementNode.Data.IdEnregistrement;
                     m_Initialisation.CopierAutreÉdition = true;
-                    changeType = ChangeType.CopyAutreEdition;
+                    changeType = ChangeType.CopierAutreÉditionEnregistrement;
                     description = "Copier autre édition";
                     break;
                 // An unknown action leaves the initialisation untouched and shows a notice
                 // instead.
                 default:
-                    UIVisualizerService.Show(MessageBoxKind.Info, MessageBoxReply.Ok, "cette fonctionnalité n'existe pas", "");
+                    UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "cette fonctionnalité n'existe pas", "");
                     return;
             }
 
@@ -588,14 +588,14 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
             }
             catch (OptimisticLockViolationException ex)
             {
-                UIVisualizerService.ShowExceptionError(ex);
-                changeType = ChangeType.OptimisticLockViolation;
+                UIVisualizerService.ShowExceptionError(ex, false);
+                changeType = ChangeType.UpdateFailed;
             }
             catch (EnregistrementContenuLoopException)
             {
                 // A loop among contained records aborts the action. No fiche event is raised, so
                 // the user can pick another record.
-                UIVisualizerService.Show(MessageBoxKind.Info, MessageBoxReply.Ok, "La présence d'une boucle d'enregistrements contenus a été détectée - veuillez sélectionner un enregistrement différent", "La présence d'une boucle d'enregistrements contenus a été détectée");
+                UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "La présence d'une boucle d'enregistrements contenus a été détectée - veuillez sélectionner un enregistrement différent", "La présence d'une boucle d'enregistrements contenus a été détectée");
 
                 return;
             }
@@ -628,9 +628,9 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
             }
             catch (OptimisticLockViolationException ex)
             {
-                UIVisualizerService.ShowExceptionError(ex);
+                UIVisualizerService.ShowExceptionError(ex, false);
 
-                extraInfo = new ExtraInfo { Change = ChangeType.OptimisticLockViolation };
+                extraInfo = new ExtraInfo { Change = ChangeType.UpdateFailed };
             }
             catch (Exception ex)
             {
@@ -653,9 +653,9 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
             }
             catch (OptimisticLockViolationException ex)
             {
-                UIVisualizerService.ShowExceptionError(ex);
+                UIVisualizerService.ShowExceptionError(ex, false);
 
-                extraInfo = new ExtraInfo { Change = ChangeType.OptimisticLockViolation };
+                extraInfo = new ExtraInfo { Change = ChangeType.UpdateFailed };
             }
             catch (Exception ex)
             {
@@ -678,9 +678,9 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
             }
             catch (OptimisticLockViolationException ex)
             {
-                UIVisualizerService.ShowExceptionError(ex);
+                UIVisualizerService.ShowExceptionError(ex, false);
 
-                extraInfo = new ExtraInfo { Change = ChangeType.OptimisticLockViolation };
+                extraInfo = new ExtraInfo { Change = ChangeType.UpdateFailed };
             }
             catch (Exception ex)
             {
@@ -711,12 +711,12 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
 
             var utilisateurPicker = new UtilisateurPickerViewModel(utilisateurs);
             // A null dialog result counts as not confirmed, and nothing is sent.
-            if (EditDialogViewModel.ExecuteDialog("UtilisateurPicker", utilisateurPicker, "Assigner à un rédacteur", hideCancel: true) ?? false)
+            if (EditDialogViewModel.ExecuteDialog("UtilisateurPicker", utilisateurPicker, "Assigner à un rédacteur") ?? false)
             {
                 int? idUtilisateurRedacteur = utilisateurPicker.IdUtilisateur;
 
                 // need to notify ISU client since the change is done in the background (i.e. not by the editor form)
-                var changeType = ChangeType.AssignerRedacteur;
+                var changeType = ChangeType.AssignedRedacteur;
                 try
                 {
                     using (var client = ServiceFactory.CreateService<IEnregistrementDomainService>())
@@ -724,8 +724,8 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
                 }
                 catch (OptimisticLockViolationException ex)
                 {
-                    UIVisualizerService.ShowExceptionError(ex);
-                    changeType = ChangeType.OptimisticLockViolation;
+                    UIVisualizerService.ShowExceptionError(ex, false);
+                    changeType = ChangeType.UpdateFailed;
                 }
                 catch (Exception ex)
                 {

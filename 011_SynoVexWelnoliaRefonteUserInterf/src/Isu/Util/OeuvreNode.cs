@@ -31,7 +31,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu.Util
 
 		public bool isSourceFluxAuto
 		{
-            get { return Data.IdSource == Source.LibrairieEAN.GetId(); }
+            get { return Data.IdSource == Source.FluxAuto.GetId(); }
 		}
 		#endregion Public properties
 
