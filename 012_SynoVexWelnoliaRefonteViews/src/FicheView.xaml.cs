@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using SynoVex.Welnolia.Refonte.UIControls;
-using SynoVex.Welnolia.Refonte.ViewModels.UIServices;
 
 namespace SynoVex.Welnolia.Refonte.Views
 {

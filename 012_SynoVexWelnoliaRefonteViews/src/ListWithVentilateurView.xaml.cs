@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using SynoVex.Welnolia.Refonte.ViewModels.UIServices;
 
 namespace SynoVex.Welnolia.Refonte.Views
 {

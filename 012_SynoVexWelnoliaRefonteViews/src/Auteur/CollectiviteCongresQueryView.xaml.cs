@@ -1,9 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using SynoVex.Welnolia.Refonte.ViewModels;
-using SynoVex.Welnolia.Refonte.ViewModels.Equipe;
-using SynoVex.Welnolia.Refonte.ViewModels.Import;
-using SynoVex.Welnolia.Refonte.ViewModels.Forms;
 
 namespace SynoVex.Welnolia.Refonte.Views.Auteur
 {

@@ -1,8 +1,6 @@
 using System.Windows.Controls;
 
 using SynoVex.Welnolia.Refonte.ViewModels.Auteur;
-using SynoVex.Welnolia.Refonte.ViewModels.Presentation;
-using SynoVex.Welnolia.Refonte.ViewModels.Shared;
 
 namespace SynoVex.Welnolia.Refonte.Views.Auteur
 {

@@ -1,6 +1,4 @@
 using SynoVex.Welnolia.Refonte.ViewModels.Auteur;
-using SynoVex.Welnolia.Refonte.ViewModels.Presentation;
-using SynoVex.Welnolia.Refonte.ViewModels.Shared;
 
 using System.Windows.Controls;
 

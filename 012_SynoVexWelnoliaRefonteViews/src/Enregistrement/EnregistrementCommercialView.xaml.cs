@@ -1,15 +1,11 @@
 using System.Printing;
 using System.Windows.Controls;
 using SynoVex.Welnolia.Refonte.Constants;
-using SynoVex.Welnolia.Refonte.Entities;
 using SynoVex.Welnolia.Refonte.MVVM.Shared;
 using SynoVex.Welnolia.Refonte.UIControls;
 using SynoVex.Welnolia.Refonte.ViewModels;
-using SynoVex.Utility.ViewModels.Messenger;
 using System.Windows;
 using System.Windows.Markup;
-using Xceed.Wpf.Toolkit;
-using static SynoVex.Welnolia.Refonte.Extensions.DebugExtension;
 
 namespace SynoVex.Welnolia.Refonte.Views.Enregistrement
 {

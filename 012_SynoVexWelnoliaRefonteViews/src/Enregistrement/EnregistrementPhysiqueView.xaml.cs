@@ -8,7 +8,6 @@ using System.Windows.Markup;
 using System.Windows.Media;
 using SynoVex.Welnolia.Refonte.ViewModels;
 using SynoVex.Welnolia.Refonte.ViewModels.Enregistrement;
-using static SynoVex.Welnolia.Refonte.Extensions.HelperComboxExtension;
 
 namespace SynoVex.Welnolia.Refonte.Views.Enregistrement
 {

@@ -1,4 +1,3 @@
-using SynoVex.Welnolia.Refonte.Entities;
 using SynoVex.Welnolia.Refonte.UIControls;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,7 +1,6 @@
 using SynoVex.Welnolia.Refonte.UIControls;
 using System.Windows;
 using System.Windows.Controls;
-using Xceed.Wpf.Toolkit;
 
 namespace SynoVex.Welnolia.Refonte.Views.Enregistrement
 {

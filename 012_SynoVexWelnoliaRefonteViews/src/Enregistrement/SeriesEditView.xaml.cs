@@ -1,4 +1,3 @@
-using SynoVex.Welnolia.Refonte.Entities;
 using System.Windows;
 using System.Windows.Controls;
 

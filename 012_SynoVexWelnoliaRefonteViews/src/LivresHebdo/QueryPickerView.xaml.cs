@@ -1,10 +1,7 @@
-using SynoVex.Welnolia.Refonte.MVVM.Interfaces;
 using SynoVex.Welnolia.Refonte.UIControls;
 using SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction;
-using SynoVex.Welnolia.Refonte.UIControls.ViewModels;
 using System.Windows;
 using System.Windows.Controls;
-using SynoVex.Welnolia.Refonte.Models.LivresHebdo;
 
 namespace SynoVex.Welnolia.Refonte.Views.LivresHebdo
 {

@@ -1,9 +1,6 @@
-using SynoVex.Welnolia.Refonte.MVVM.Interfaces;
 using System.Windows;
 using System.Windows.Controls;
 using SynoVex.Welnolia.Refonte.ViewModels.Systeme;
-using SynoVex.Utility.ViewModels.Windows;
-using SynoVex.Welnolia.Refonte.UIControls.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.Views.Systeme
 {

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using SynoVex.Welnolia.Refonte.Extensions;
 using System.Windows.Controls.Primitives;
 using SynoVex.Welnolia.Refonte.UIControls;
 
