@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.AppLayer.Services;
-using SynoVex.Welnolia.Refonte.Search.Enregistrement;
 using Xunit;
 using LotEtat = SynoVex.Welnolia.Refonte.Constants.Lot.Etat;
 
@@ -20,17 +19,6 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
         public void ALotValidatesOneStepAtATimeAndTheScanOperatorOnlyAfterCRE(byte etat, bool forScanneriste, byte? next)
         {
             Assert.Equal(next, LotDomainService.NextEtat(etat, forScanneriste));
-        }
-
-        [Fact]
-        public void APlanningsRecordsTakeTheQuerysInclusionsAndLoseItsExclusions()
-        {
-            var query = new EnregistrementQuery();
-            query.IdsEnregistrementToInclude.Add(9);
-            query.IdsEnregistrementToExclude.Add(2);
-
-            Assert.Equal(new[] { 1, 3, 9 }, LivresHebdoService.ApplyQuery(new[] { 3, 2, 1, 3 }, query));
-            Assert.Equal(new[] { 1, 2 }, LivresHebdoService.ApplyQuery(new[] { 2, 1 }, null));
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.RechercheControle;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.TitreForme;
+using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
@@ -196,206 +197,127 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
         #region Enregistrement
 
+        /// <summary>Subject heading tables (category table, its id column, its forms' prefix): a heading matches when one of its forms holds the text.</summary>
+        private static readonly string[][] s_MatiereFormeTables =
+        {
+            new[] { "Matiere.AutoriteNomCommun", "IdNomCommun", "Matiere.NomCommun" },
+            new[] { "Matiere.AutoriteGeographique", "IdGeographique", "Matiere.Geographique" },
+            new[] { "Matiere.AutoriteChronologique", "IdChronologique", "Matiere.Chronologique" },
+            new[] { "Matiere.AutoriteGenreForme", "IdGenreForme", "Matiere.GenreForme" },
+            new[] { "Matiere.AutoriteOeuvre", "IdOeuvre", "Matiere.Oeuvre" },
+            new[] { "Matiere.AutoriteSerie", "IdSerie", "Matiere.Serie" },
+            new[] { "Matiere.AutoritePersonne", "IdPersonne", "Personne." },
+            new[] { "Matiere.AutoriteCollectivite", "IdCollectivite", "Collectivite." },
+        };
+
+        /// <summary>The record search's text SQL: the ids of the records whose title, series title or subject heading is LIKE {0}.</summary>
+        private static readonly Dictionary<string, string> s_TextSql = new Dictionary<string, string>
+        {
+            { "Titre", "select IdEnregistrement from Enregistrement.TitreMentionNumerotation where Titre.value('.', 'nvarchar(max)') like {0}" },
+            { "Serie", "select ls.IdEnregistrement from Enregistrement.LiaisonSerie ls join Serie.Appellation a on a.IdSerie = ls.IdSerie where a.Titre.value('.', 'nvarchar(max)') like {0}" },
+            { "Matiere", "select lm.IdEnregistrement from Enregistrement.LiaisonMatiere lm join (" + string.Join(" union ", s_MatiereFormeTables.Select(t => string.Format(
+                  "select a.IdAutorite from {0} a where exists (select 1 from {2}Forme f where f.{1} = a.{1} and f.Forme.value('.', 'nvarchar(max)') like {{0}})", t[0], t[1], t[2])))
+              + ") m(Id) on m.Id in (lm.IdMatiere1, lm.IdMatiere2, lm.IdMatiere3, lm.IdMatiere4, lm.IdMatiere5, lm.IdMatiere6)" },
+        };
+
+        /// <summary>The LIKE pattern of a searched text: its words anywhere, '*' any text, the LIKE wildcards taken literally.</summary>
+        public static string LikePattern(string text)
+        {
+            return "%" + text.Trim().Replace("[", "[[]").Replace("%", "[%]").Replace("_", "[_]").Replace('*', '%').Replace(' ', '%') + "%";
+        }
+
+        /// <summary>The record search on this context.</summary>
+        public EnregistrementSearch CreateSearch(RefonteDataContext rdc)
+        {
+            return new EnregistrementSearch(new EnregistrementSearchSource
+            {
+                Fiches = rdc.Enregistrement_Fiche,
+                Indexation = indexationDataService,
+                TextIds = (kind, text) => new HashSet<int>(rdc.ExecuteQuery<int>(s_TextSql[kind], LikePattern(text))),
+                ProduitResultat = id => ResultatProduit(id, rdc),
+                DossierQuery = id => DossierQuery(id, rdc),
+                Labels = (typeEntite, ids) => Labels(typeEntite, ids, rdc),
+            });
+        }
+
+        /// <summary>The records of a product's result (Produit.Resultat, serialized ids).</summary>
+        public static int[] ResultatProduit(int idResultat, RefonteDataContext rdc)
+        {
+            var resultat = rdc.Produit_Resultat.Single(r => r.Id == idResultat).Resultat;
+            return resultat == null ? new int[0] : SerializationHelper.ConvertFromBinary<int[]>(resultat);
+        }
+
+        /// <summary>The query a Livres Hebdo dossier is made by: each query of its rubric on the dossier's dates, as the client builds it (InitializeDossierLH).</summary>
+        public static EnregistrementQuery DossierQuery(int idPlanningDossier, RefonteDataContext rdc)
+        {
+            var dossier = rdc.LivresHebdo_PlanningDossier.Single(d => d.Id == idPlanningDossier);
+            var query = new EnregistrementQuery { Parameters = new List<EnregistrementQuery.QueryParameters>() };
+            foreach (var requete in rdc.LivresHebdo_RequeteSujetRubrique.Where(r => r.IdSujetRubrique == dossier.IdSujetRubrique).OrderBy(r => r.Rang).Select(r => r.Requete).ToList())
+            {
+                var parameters = new EnregistrementQuery.QueryParameters(SerializationHelper.ConvertFromBinary<EnregistrementQuery.QueryParameters>(requete));
+                parameters.InitializeDossierLH(dossier.Du, dossier.Au, IdPaysMarche);
+                query.Parameters.Add(parameters);
+            }
+            return query;
+        }
+
+        /// <summary>Sort labels of works (full title), series (title) and distributors (classing form).</summary>
+        private IDictionary<int, string> Labels(byte typeEntite, ICollection<int> ids, RefonteDataContext rdc)
+        {
+            var labels = new Dictionary<int, string>();
+            foreach (var chunk in ids.AsChunks(EnregistrementSearch.ChunkSize).Select(c => c.ToList()))
+            {
+                if (typeEntite == Constants.Global.TypeEntite.IdOeuvre)
+                    foreach (var kv in oeuvreDataService.GetFullTitre(chunk, rdc))
+                        labels[kv.Key] = kv.Value;
+                else if (typeEntite == Constants.Global.TypeEntite.IdSerie)
+                    foreach (var kv in SerieDataService.GetIssnTitresAutorites(chunk, rdc))
+                        labels[kv.Key] = kv.Value[1];
+                else
+                    foreach (var kv in ActeurJuridiqueDataService.GetAJLibelleReferenceActive(chunk, rdc))
+                        labels[kv.Key] = kv.Value[1];
+            }
+            return labels;
+        }
+
         /// <summary>
-        /// The record search: each parameter block's criteria are ANDed, blocks are ORed (ANDed with AndAllParameters),
-        /// then the ventilation choices narrow the result. Counts cover every match; rows are one page, by record id
-        /// unless sorted by state or publication date.
+        /// The record search with its facets: the counts cover every record found, the rows are one page in the asked order
+        /// (EnregistrementSearch tells how the query is read).
         /// </summary>
         public VentilatedResultList<EnregistrementListData, EnregistrementVentilator> SearchAndVentilate(EnregistrementQuery query, SortParam<EnregistrementOrderBy>[] sort,
             int from, int count, VentilateOrderBy orderBy, RefonteDataContext rdc)
         {
-            IQueryable<Enregistrement_Fiche> fiches = null;
-            foreach (var parameters in query.Parameters ?? new List<EnregistrementQuery.QueryParameters>())
-            {
-                var block = Filter(rdc.Enregistrement_Fiche, parameters, rdc);
-                fiches = fiches == null ? block : query.AndAllParameters ? fiches.Intersect(block) : fiches.Union(block);
-            }
-            fiches = fiches ?? rdc.Enregistrement_Fiche.Where(f => false);
-            if (query.IdsEnregistrementToInclude.Count > 0)
-            {
-                var include = query.IdsEnregistrementToInclude.ToList();
-                fiches = fiches.Union(rdc.Enregistrement_Fiche.Where(f => include.Contains(f.IdEnregistrement)));
-            }
-            if (query.IdsEnregistrementToExclude.Count > 0)
-            {
-                var exclude = query.IdsEnregistrementToExclude.ToList();
-                fiches = fiches.Where(f => !exclude.Contains(f.IdEnregistrement));
-            }
-            fiches = Ventilation(fiches, query);
-
-            var ids = fiches.Select(f => f.IdEnregistrement);
-            var ventilator = new EnregistrementVentilator(fiches.Count())
-            {
-                IdEtat = fiches.GroupBy(f => f.IdEtat).Select(g => CountedId.New(g.Key, g.Count())).ToList(),
-                IdNiveauCompletude = fiches.GroupBy(f => f.IdNiveauCompletude).Select(g => CountedId.New(g.Key, g.Count())).ToList(),
-                IdMarque = rdc.Enregistrement_LiaisonMarque.Where(l => ids.Contains(l.IdEnregistrement)).GroupBy(l => l.IdMarque).Select(g => CountedId.New(g.Key, g.Count())).ToList(),
-                IdSerie = rdc.Enregistrement_LiaisonSerie.Where(l => ids.Contains(l.IdEnregistrement)).GroupBy(l => l.IdSerie).Select(g => CountedId.New(g.Key, g.Count())).ToList(),
-                IdGenre = rdc.Enregistrement_LiaisonGenre.Where(l => ids.Contains(l.IdEnregistrement)).GroupBy(l => l.IdGenre).Select(g => CountedId.New(g.Key, g.Count())).ToList(),
-                IdPublic = rdc.Enregistrement_LiaisonPublic.Where(l => ids.Contains(l.IdEnregistrement)).GroupBy(l => l.IdPublic).Select(g => CountedId.New(g.Key, g.Count())).ToList(),
-                IdTheme = rdc.Enregistrement_LiaisonTheme.Where(l => ids.Contains(l.IdEnregistrement)).GroupBy(l => l.IdTheme).Select(g => CountedId.New(g.Key, g.Count())).ToList(),
-            };
-            ventilator.IdEtatTotal = ventilator.IdEtat.Count;
-            ventilator.IdNiveauCompletudeTotal = ventilator.IdNiveauCompletude.Count;
-            ventilator.IdMarqueTotal = ventilator.IdMarque.Count;
-            ventilator.IdSerieTotal = ventilator.IdSerie.Count;
-            ventilator.IdGenreTotal = ventilator.IdGenre.Count;
-            ventilator.IdPublicTotal = ventilator.IdPublic.Count;
-            ventilator.IdThemeTotal = ventilator.IdTheme.Count;
-
-            var first = sort != null && sort.Length > 0 ? sort[0] : SortParam.New(EnregistrementOrderBy.IdEnregistrement, true);
-            IOrderedQueryable<Enregistrement_Fiche> sorted;
-            switch (first.Sort)
-            {
-                case EnregistrementOrderBy.Etat:
-                    sorted = first.Descending ? fiches.OrderByDescending(f => f.IdEtat) : fiches.OrderBy(f => f.IdEtat);
-                    break;
-                case EnregistrementOrderBy.DateParution:
-                    sorted = first.Descending
-                        ? fiches.OrderByDescending(f => f.Enregistrement_EAN.SelectMany(e => e.Enregistrement_Marche).Where(m => m.IdPays == IdPaysMarche).Min(m => m.DateParution))
-                        : fiches.OrderBy(f => f.Enregistrement_EAN.SelectMany(e => e.Enregistrement_Marche).Where(m => m.IdPays == IdPaysMarche).Min(m => m.DateParution));
-                    break;
-                default:
-                    sorted = first.Descending ? fiches.OrderByDescending(f => f.IdEnregistrement) : fiches.OrderBy(f => f.IdEnregistrement);
-                    break;
-            }
-            var pageIds = sorted.Select(f => f.IdEnregistrement).Skip(from).Take(count).ToList();
-            var rows = GetEnregistrementListData(pageIds, rdc, false);
+            var search = CreateSearch(rdc);
+            var selection = search.Select(query);
+            var ventilator = search.Ventilate(selection, orderBy);
             return new VentilatedResultList<EnregistrementListData, EnregistrementVentilator>
             {
-                ResultList = new ResultList<EnregistrementListData>(pageIds.Where(rows.ContainsKey).Select(id => rows[id]).ToList()) { TotalCount = ventilator.TotalCount, From = from },
+                ResultList = Page(search, selection, sort, from, count, ventilator.TotalCount, rdc),
                 Ventilator = ventilator
             };
         }
 
-        private IQueryable<Enregistrement_Fiche> Filter(IQueryable<Enregistrement_Fiche> fiches, EnregistrementQuery.QueryParameters p, RefonteDataContext rdc)
+        /// <summary>The record search without facets: one page in the asked order.</summary>
+        public ResultList<EnregistrementListData> Search(EnregistrementQuery query, SortParam<EnregistrementOrderBy>[] sort, int from, int count, RefonteDataContext rdc)
         {
-            var eans = new List<string>();
-            if (p.IsbnsEans != null)
-                eans.AddRange(p.IsbnsEans.Where(e => !string.IsNullOrWhiteSpace(e)).Select(e => e.Trim()));
-            if (!string.IsNullOrWhiteSpace(p.IsbnEan))
-                eans.Add(p.IsbnEan.Trim());
-            if (eans.Count > 0)
-                fiches = fiches.Where(f => f.Enregistrement_EAN.Any(e => eans.Contains(e.EAN)));
-            int? id = Constants.Enregistrement.Enregistrement.ParseNoCalipse(p.NoCalipse, true);
-            if (!string.IsNullOrWhiteSpace(p.NoCalipse))
-                fiches = fiches.Where(f => f.IdEnregistrement == (id ?? -1));
-            if (p.IdLot.HasValue)
-                fiches = fiches.Where(f => f.Enregistrement_Enregistrement.Any(ee => ee.IdLot == p.IdLot.Value));
-            if (!string.IsNullOrWhiteSpace(p.Titre))
-            {
-                var idsTitre = IdsWhereXmlContains(rdc, "Enregistrement.TitreMentionNumerotation", "IdEnregistrement", "Titre", p.Titre).ToList();
-                fiches = fiches.Where(f => idsTitre.Contains(f.IdEnregistrement));
-            }
-            if (p.Auteur != null && p.Auteur.Ids.Count > 0)
-            {
-                var idsAuteur = p.Auteur.Ids.ToList();
-                fiches = fiches.Where(f => f.Enregistrement_LiaisonAuteur.Any(la => idsAuteur.Contains(la.Oeuvre_LiaisonAuteur.IdAuteur)));
-            }
-            if (p.Serie.Ids.Count > 0)
-            {
-                var idsSerie = p.Serie.Ids.ToList();
-                fiches = fiches.Where(f => rdc.Enregistrement_LiaisonSerie.Any(l => l.IdEnregistrement == f.IdEnregistrement && idsSerie.Contains(l.IdSerie)));
-            }
-            if (p.Marque.Ids.Count > 0)
-            {
-                var idsMarque = p.Marque.Ids.ToList();
-                fiches = fiches.Where(f => rdc.Enregistrement_LiaisonMarque.Any(l => l.IdEnregistrement == f.IdEnregistrement && idsMarque.Contains(l.IdMarque)));
-            }
-            if (p.Genre.Ids.Count > 0)
-            {
-                var idsGenre = p.Genre.Ids.ToList();
-                fiches = fiches.Where(f => rdc.Enregistrement_LiaisonGenre.Any(l => l.IdEnregistrement == f.IdEnregistrement && idsGenre.Contains(l.IdGenre)));
-            }
-            if (p.Public.Ids.Count > 0)
-            {
-                var idsPublic = p.Public.Ids.ToList();
-                fiches = fiches.Where(f => rdc.Enregistrement_LiaisonPublic.Any(l => l.IdEnregistrement == f.IdEnregistrement && idsPublic.Contains(l.IdPublic)));
-            }
-            if (p.Theme.Ids.Count > 0)
-            {
-                var idsTheme = p.Theme.Ids.ToList();
-                fiches = fiches.Where(f => rdc.Enregistrement_LiaisonTheme.Any(l => l.IdEnregistrement == f.IdEnregistrement && idsTheme.Contains(l.IdTheme)));
-            }
-            if (p.IdCategorie.Count > 0)
-            {
-                var idsCategorie = p.IdCategorie.ToList();
-                fiches = fiches.Where(f => idsCategorie.Contains(f.IdCategorie));
-            }
-            if (p.IdNiveauCompletude.Count > 0)
-            {
-                var idsNiveau = p.IdNiveauCompletude.ToList();
-                fiches = fiches.Where(f => idsNiveau.Contains(f.IdNiveauCompletude));
-            }
-            if (p.SourceCollection != null && p.SourceCollection.Count > 0)
-            {
-                var idsSource = p.SourceCollection.Select(s => (byte)s).ToList();
-                fiches = fiches.Where(f => idsSource.Contains(f.IdSource));
-            }
-            if (p.FournisseurCollection != null && p.FournisseurCollection.Count > 0)
-            {
-                var idsFournisseur = p.FournisseurCollection.Select(s => (byte)s).ToList();
-                fiches = fiches.Where(f => idsFournisseur.Contains(f.IdFournisseur));
-            }
-            if (p.ExcludeIdEnregistrementList != null && p.ExcludeIdEnregistrementList.Count > 0)
-            {
-                var exclude = p.ExcludeIdEnregistrementList.ToList();
-                fiches = fiches.Where(f => !exclude.Contains(f.IdEnregistrement));
-            }
-            if (p.PNB.HasValue)
-                fiches = fiches.Where(f => f.PNB == p.PNB.Value);
-            if (p.POD.HasValue)
-                fiches = fiches.Where(f => f.POD == p.POD.Value);
-            if (p.LivreEnMain.HasValue)
-                fiches = fiches.Where(f => f.LivreEnMain == p.LivreEnMain.Value);
-            if (p.Accessibilite.HasValue)
-                fiches = fiches.Where(f => f.Accessibilite == p.Accessibilite.Value);
-            if (p.ContenuCoffret.HasValue)
-                fiches = fiches.Where(f => f.ContenuCoffret == p.ContenuCoffret.Value);
-            if (p.EmbargoResume.HasValue)
-                fiches = fiches.Where(f => f.EmbargoResume == p.EmbargoResume.Value);
-            if (p.HasResume.HasValue)
-                fiches = p.HasResume.Value ? fiches.Where(f => f.Resume != null && f.Resume != "") : fiches.Where(f => f.Resume == null || f.Resume == "");
-            return fiches;
+            var search = CreateSearch(rdc);
+            var selection = search.Select(query);
+            return Page(search, selection, sort, from, count, selection.Count, rdc);
         }
 
-        private IQueryable<Enregistrement_Fiche> Ventilation(IQueryable<Enregistrement_Fiche> fiches, EnregistrementQuery query)
+        /// <summary>The ids of every record the query finds, in the asked order.</summary>
+        public List<int> SearchIds(EnregistrementQuery query, SortParam<EnregistrementOrderBy>[] sort, RefonteDataContext rdc)
         {
-            if (query.VentilationIdEtat.Count > 0)
-            {
-                var etats = query.VentilationIdEtat.Select(e => (byte)e).ToList();
-                fiches = fiches.Where(f => etats.Contains(f.IdEtat));
-            }
-            if (query.VentilationIdNiveauCompletude.Count > 0)
-            {
-                var niveaux = query.VentilationIdNiveauCompletude.ToList();
-                fiches = fiches.Where(f => niveaux.Contains(f.IdNiveauCompletude));
-            }
-            if (query.VentilationIdMarque.Count > 0)
-            {
-                var ids = query.VentilationIdMarque.ToList();
-                fiches = fiches.Where(f => f.Enregistrement_LiaisonMarque.Any(l => ids.Contains(l.IdMarque)));
-            }
-            if (query.VentilationIdGenre.Count > 0)
-            {
-                var ids = query.VentilationIdGenre.ToList();
-                fiches = fiches.Where(f => f.Enregistrement_LiaisonGenre.Any(l => ids.Contains(l.IdGenre)));
-            }
-            if (query.VentilationIdPublic.Count > 0)
-            {
-                var ids = query.VentilationIdPublic.ToList();
-                fiches = fiches.Where(f => f.Enregistrement_LiaisonPublic.Any(l => ids.Contains(l.IdPublic)));
-            }
-            if (query.VentilationPNB.Count > 0)
-            {
-                var values = query.VentilationPNB.ToList();
-                fiches = fiches.Where(f => values.Contains(f.PNB));
-            }
-            if (query.VentilationPOD.Count > 0)
-            {
-                var values = query.VentilationPOD.ToList();
-                fiches = fiches.Where(f => values.Contains(f.POD));
-            }
-            return fiches;
+            var search = CreateSearch(rdc);
+            return search.SortedIds(search.Select(query), sort, 0, int.MaxValue);
+        }
+
+        private ResultList<EnregistrementListData> Page(EnregistrementSearch search, EnregistrementSearch.Selection selection, SortParam<EnregistrementOrderBy>[] sort,
+            int from, int count, int totalCount, RefonteDataContext rdc)
+        {
+            var pageIds = search.SortedIds(selection, sort, from, count);
+            var rows = GetEnregistrementListData(pageIds, rdc, false);
+            return new ResultList<EnregistrementListData>(pageIds.Where(rows.ContainsKey).Select(id => rows[id]).ToList()) { TotalCount = totalCount, From = from };
         }
 
         #endregion

@@ -43,7 +43,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         public ResultList<EnregistrementListData> Search(EnregistrementQuery query, SortParam<EnregistrementOrderBy>[] sort, int from, int count)
         {
-            return SearchAndVentilate(query, sort, from, count, VentilateOrderBy.Count).ResultList;
+            return Run(rdc => DataServices.EnregistrementDataService.Search(query, sort, from, count, rdc));
         }
 
         public VentilatedResultList<EnregistrementListData, EnregistrementVentilator> SearchAndVentilate(EnregistrementQuery query, SortParam<EnregistrementOrderBy>[] sort, int from, int count, VentilateOrderBy orderBy)

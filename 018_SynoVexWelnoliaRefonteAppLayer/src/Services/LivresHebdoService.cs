@@ -10,6 +10,9 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.LivresHebdo;
 using SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
+using SynoVex.Welnolia.Refonte.DataLayer.Services;
+using SynoVex.Welnolia.Refonte.DataContracts.DescriptionPhysique;
+using SynoVex.Utility;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 
@@ -17,9 +20,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 {
     /// <summary>
     /// Livres Hebdo plannings. A record is fixed in an AP or LDS planning by its fiche's NumeroLH_AP / NumeroLH_LDS, in a
-    /// dossier by Enregistrement.DossierLH. Before being fixed, a planning's records are those published (a market's
-    /// DateParution) in its dates, plus the query's included ids, less its excluded ids: the data layer has no search
-    /// on the other criteria of an EnregistrementQuery.
+    /// dossier by Enregistrement.DossierLH. A planning's records are those the record search finds with the query the
+    /// client sends, or, without one, with the planning's own query as the client builds it (its number once fixed, else
+    /// the Livres Hebdo presets on its dates, a dossier's rubric queries).
     /// </summary>
     public class LivresHebdoService : ServiceBase, ILivresHebdoService
     {
@@ -281,23 +284,6 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         // ---- record sets and counts ----
 
-        /// <summary>A planning's records: the fixed ones when fixed, else those published in its dates; then the query's inclusions and exclusions.</summary>
-        public static ICollection<int> ApplyQuery(IEnumerable<int> ids, EnregistrementQuery query)
-        {
-            var set = new HashSet<int>(ids);
-            if (query != null)
-            {
-                set.UnionWith(query.IdsEnregistrementToInclude);
-                set.ExceptWith(query.IdsEnregistrementToExclude);
-            }
-            return set.OrderBy(id => id).ToList();
-        }
-
-        private static List<int> PublishedBetween(DateTime du, DateTime au, RefonteDataContext rdc)
-        {
-            return rdc.Enregistrement_Marche.Where(m => m.DateParution >= du && m.DateParution <= au).Select(m => m.Enregistrement_EAN.IdEnregistrement).Distinct().ToList();
-        }
-
         private static List<int> FixedAP(int numeroLH, RefonteDataContext rdc) => rdc.Enregistrement_Fiche.Where(f => f.NumeroLH_AP == numeroLH).Select(f => f.IdEnregistrement).ToList();
 
         private static List<int> FixedLDS(IEnumerable<int> numerosLH, RefonteDataContext rdc)
@@ -308,29 +294,61 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         private static List<int> FixedDossier(int idPlanningDossier, RefonteDataContext rdc) => rdc.Enregistrement_DossierLH.Where(d => d.IdPlanningDossier == idPlanningDossier).Select(d => d.IdEnregistrement).ToList();
 
-        private static ICollection<int> SetAP(int numeroLH, EnregistrementQuery query, RefonteDataContext rdc)
+        /// <summary>The records the search finds, by id.</summary>
+        private static ICollection<int> Found(EnregistrementQuery query, RefonteDataContext rdc) => DataServices.EnregistrementDataService.SearchIds(query, null, rdc);
+
+        private static IList<Categorie> Categories => DataServices.DescriptionPhysiqueDataService.AllCategorie.List;
+
+        private static IList<byte> Fournisseurs(RefonteDataContext rdc) => rdc.Systeme_Fournisseur.OrderBy(f => f.Rang).Select(f => f.Id).ToList();
+
+        /// <summary>The AP planning's query (EnregistrementListAPViewModel.InitQuery).</summary>
+        private static EnregistrementQuery QueryAP(int numeroLH, RefonteDataContext rdc)
         {
-            var ids = FixedAP(numeroLH, rdc);
-            if (ids.Count == 0)
+            var parameters = new EnregistrementQuery.QueryParameters();
+            if (FixedAP(numeroLH, rdc).Count > 0)
+                parameters.InitializeLHAP(numeroLH);
+            else
             {
                 var p = rdc.LivresHebdo_PlanningAP.Single(x => x.LivresHebdo_LivresHebdo.NumeroLH == numeroLH);
-                ids = PublishedBetween(p.AParaitreDu, p.AParaitreAu, rdc);
+                parameters.InitializeLHAP(p.AParaitreDu, p.AParaitreAu, Categories, EnregistrementDataService.IdPaysMarche, Fournisseurs(rdc));
             }
-            return ApplyQuery(ids, query);
+            return EnregistrementQuery.CreateSingle(parameters);
         }
 
-        private static ICollection<int> SetLDS(int numeroLH, EnregistrementQuery query, RefonteDataContext rdc)
+        /// <summary>The LDS planning's query (EnregistrementListLDSViewModel.InitQuery).</summary>
+        private static EnregistrementQuery QueryLDS(int numeroLH, RefonteDataContext rdc)
         {
+            var parameters = new EnregistrementQuery.QueryParameters();
             var p = rdc.LivresHebdo_PlanningLDS.Single(x => x.LivresHebdo_LivresHebdo.NumeroLH == numeroLH);
-            return ApplyQuery(p.DateExport != null ? FixedLDS(new[] { numeroLH }, rdc) : PublishedBetween(p.ParuDu, p.ParuAu, rdc).Union(FixedLDS(new[] { numeroLH }, rdc)), query);
+            if (p.DateExport != null || FixedLDS(new[] { numeroLH }, rdc).Count > 0)
+            {
+                parameters.InitializeLHLDS(numeroLH);
+                return EnregistrementQuery.CreateSingle(parameters);
+            }
+            parameters.InitializeLHLDS(p.ParuDu, p.ParuAu, Categories, EnregistrementDataService.IdPaysMarche, Fournisseurs(rdc));
+            parameters.ExcludeIdEnregistrementList = ExcludeIds(parameters, rdc);
+            var more = new EnregistrementQuery.QueryParameters();
+            more.InitializeLHLDS_More(p.ParuDu, p.ParuAu, Categories, EnregistrementDataService.IdPaysMarche, Fournisseurs(rdc), new List<int>(s_ThemesLDSMore));
+            return new EnregistrementQuery { Parameters = new List<EnregistrementQuery.QueryParameters> { parameters, more } };
         }
 
-        private static ICollection<int> SetDossier(int idPlanningDossier, EnregistrementQuery query, RefonteDataContext rdc)
+        /// <summary>The dossier's query (EnregistrementListDossierViewModel.InitQuery).</summary>
+        private static EnregistrementQuery QueryDossier(int idPlanningDossier, RefonteDataContext rdc)
         {
-            var p = rdc.LivresHebdo_PlanningDossier.Single(x => x.Id == idPlanningDossier);
-            var ids = FixedDossier(idPlanningDossier, rdc);
-            return ApplyQuery(p.DateCloture != null || ids.Count > 0 ? ids : PublishedBetween(p.Du, p.Au, rdc), query);
+            if (FixedDossier(idPlanningDossier, rdc).Count > 0 || rdc.LivresHebdo_PlanningDossier.Any(x => x.Id == idPlanningDossier && x.DateCloture != null))
+                return EnregistrementQuery.CreateSingle(new EnregistrementQuery.QueryParameters { IdPlanningDossier = idPlanningDossier });
+            return EnregistrementDataService.DossierQuery(idPlanningDossier, rdc);
         }
+
+        private static ICollection<int> SetAP(int numeroLH, EnregistrementQuery query, RefonteDataContext rdc) => Found(query ?? QueryAP(numeroLH, rdc), rdc);
+
+        private static ICollection<int> SetLDS(int numeroLH, EnregistrementQuery query, RefonteDataContext rdc) => Found(query ?? QueryLDS(numeroLH, rdc), rdc);
+
+        private static ICollection<int> SetDossier(int idPlanningDossier, EnregistrementQuery query, RefonteDataContext rdc) => Found(query ?? QueryDossier(idPlanningDossier, rdc), rdc);
+
+        /// <summary>The month's LDS records: those of each of its LDS.</summary>
+        private static ICollection<int> SetLDM(int year, short mois, RefonteDataContext rdc) =>
+            new HashSet<int>(LDSOfMonth(year, mois, rdc).SelectMany(l => SetLDS(l.LivresHebdo_LivresHebdo.NumeroLH, null, rdc)));
 
         private static Tuple<int, bool> CountAP(int numeroLH, RefonteDataContext rdc)
         {
@@ -341,13 +359,13 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         private static Tuple<int, bool> CountLDS(int numeroLH, RefonteDataContext rdc)
         {
             bool exported = rdc.LivresHebdo_PlanningLDS.Any(x => x.LivresHebdo_LivresHebdo.NumeroLH == numeroLH && x.DateExport != null);
-            return Tuple.Create(SetLDS(numeroLH, null, rdc).Count, exported);
+            return Tuple.Create(SetLDS(numeroLH, null, rdc).Count, exported || FixedLDS(new[] { numeroLH }, rdc).Count > 0);
         }
 
         private static Tuple<int, bool> CountDossier(int idPlanningDossier, RefonteDataContext rdc)
         {
             bool closed = rdc.LivresHebdo_PlanningDossier.Any(x => x.Id == idPlanningDossier && x.DateCloture != null);
-            return Tuple.Create(SetDossier(idPlanningDossier, null, rdc).Count, closed);
+            return Tuple.Create(SetDossier(idPlanningDossier, null, rdc).Count, closed || FixedDossier(idPlanningDossier, rdc).Count > 0);
         }
 
         public Tuple<int, bool>[] GetEnregistrementAPCount(int[] numerosLH) => Run(rdc => numerosLH.Select(n => CountAP(n, rdc)).ToArray());
@@ -359,7 +377,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc => idIssueMois.Select(x =>
             {
                 var lds = LDSOfMonth(year, x.Item2, rdc);
-                return Tuple.Create(FixedLDS(lds.Select(l => l.LivresHebdo_LivresHebdo.NumeroLH), rdc).Count, lds.Count > 0 && lds.All(l => l.DateExport != null));
+                return Tuple.Create(SetLDM(year, x.Item2, rdc).Count, lds.Count > 0 && lds.All(l => l.DateExport != null));
             }).ToArray());
         }
 
@@ -376,7 +394,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         /// <summary>The records of the month's LDS.</summary>
         public ICollection<int> GetIdEnregistrementSetLDM(int idIssue, int year, short mois)
         {
-            return Run(rdc => (ICollection<int>)FixedLDS(LDSOfMonth(year, mois, rdc).Select(l => l.LivresHebdo_LivresHebdo.NumeroLH), rdc));
+            return Run(rdc => SetLDM(year, mois, rdc));
         }
 
         public ICollection<int> GetIdEnregistrementSetDossier(int idPlanningDossier, EnregistrementQuery query) => Run(rdc => SetDossier(idPlanningDossier, query, rdc));
@@ -466,20 +484,15 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>The records already in an LDS among those published in the query's dates: the LDM "more" leaves them out.</summary>
-        public IList<int> GetExcludeIdEnregistrementList(EnregistrementQuery.QueryParameters query)
+        /// <summary>Among the records the LDS query finds, its product number aside, those already in an LDS (or kept out of every one).</summary>
+        public IList<int> GetExcludeIdEnregistrementList(EnregistrementQuery.QueryParameters query) => Run(rdc => ExcludeIds(query, rdc));
+
+        private static IList<int> ExcludeIds(EnregistrementQuery.QueryParameters query, RefonteDataContext rdc)
         {
-            var range = query.Disponible.Select(d => d.DateParution).FirstOrDefault(d => d != null && d.Min != null && d.Max != null);
-            return Run(rdc =>
-            {
-                var fiches = rdc.Enregistrement_Fiche.Where(f => f.NumeroLH_LDS != null);
-                if (range != null)
-                {
-                    var ids = PublishedBetween(range.Min.Value, range.Max.Value, rdc);
-                    fiches = fiches.Where(f => ids.Contains(f.IdEnregistrement));
-                }
-                return (IList<int>)fiches.Select(f => f.IdEnregistrement).ToList();
-            });
+            var parameters = new EnregistrementQuery.QueryParameters(query) { NoProduit = null, ExcludeIdEnregistrementList = null };
+            var found = Found(EnregistrementQuery.CreateSingle(parameters), rdc).ToList();
+            return found.AsChunks(EnregistrementSearch.ChunkSize).Select(c => c.ToList())
+                .SelectMany(c => rdc.Enregistrement_Fiche.Where(f => c.Contains(f.IdEnregistrement) && f.NumeroLH_LDS != null).Select(f => f.IdEnregistrement).ToList()).ToList();
         }
 
         /// <summary>The suppliers whose records may appear in the AP planning: every supplier.</summary>
@@ -488,7 +501,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         public IList<byte> GetFournisseurs_LDSLH() => GetFournisseurs_APLH();
 
         /// <summary>The themes the LDS leaves out (InitializeLHLDS), searched apart for the LDS "more".</summary>
-        public IList<int> GetTheme_LDS_More() => new List<int> { 61, 62, 63, 71 };
+        public IList<int> GetTheme_LDS_More() => new List<int>(s_ThemesLDSMore);
+
+        private static readonly int[] s_ThemesLDSMore = { 61, 62, 63, 71 };
 
         public IList<string> GetNewMarquesLDS(int numeroLH)
         {

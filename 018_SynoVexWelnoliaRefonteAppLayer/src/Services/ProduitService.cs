@@ -7,6 +7,8 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
+using SynoVex.Welnolia.Refonte.DataLayer.Services;
+using SynoVex.Utility;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Enregistrement;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
@@ -50,10 +52,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>
-        /// Adds a product. A run (executeImmediately) needs the record search on an EnregistrementQuery, which the
-        /// data layer doesn't have: the product is saved and left to its schedule.
-        /// </summary>
+        /// <summary>Adds a product, run at once when asked (executeImmediately).</summary>
         public void Add(ProduitSettings settings, bool executeImmediately)
         {
             int idUtilisateur = CustomPrincipal.Current.Id;
@@ -63,18 +62,57 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 Apply(p, settings);
                 rdc.Produit_Produit.InsertOnSubmit(p);
                 rdc.SubmitChanges("Produit.Add");
+                if (executeImmediately)
+                    Execute(p, rdc);
             });
         }
 
-        /// <summary>Updates a product; no run is made here (see Add), so null.</summary>
+        /// <summary>Updates a product; run at once when asked, it returns the run's date (the product's last execution), else null.</summary>
         public DateTime? Update(int idProduit, ProduitSettings settings, bool executeImmediately)
         {
-            Run(rdc =>
+            return Run(rdc =>
             {
-                Apply(rdc.Produit_Produit.Single(p => p.Id == idProduit), settings);
+                var p = rdc.Produit_Produit.Single(x => x.Id == idProduit);
+                Apply(p, settings);
                 rdc.SubmitChanges("Produit.Update");
+                return executeImmediately ? Execute(p, rdc) : null;
             });
-            return null;
+        }
+
+        /// <summary>
+        /// Runs a product: its query's records in its sort order; those created or updated since its NextMinDateRange are
+        /// in range; all of them are kept (static result) or MaxItems drawn at random (random result). The result is stored
+        /// and the next run starts where this one ends. Null when the product has no query.
+        /// </summary>
+        private static DateTime? Execute(Produit_Produit p, RefonteDataContext rdc)
+        {
+            var query = p.Requete == null ? null : SerializationHelper.ConvertFromBinary<EnregistrementQuery>(p.Requete);
+            if (query == null)
+                return null;
+            var now = DateTime.Now;
+            var ids = DataServices.EnregistrementDataService.SearchIds(query, new[] { SortParam.New((EnregistrementOrderBy)p.SortField, p.SortDescending) }, rdc);
+            var from = p.NextMinDateRange;
+            var inRange = new HashSet<int>(ids.AsChunks(EnregistrementSearch.ChunkSize).Select(c => c.ToList()).SelectMany(c => rdc.Enregistrement_Fiche
+                .Where(f => c.Contains(f.IdEnregistrement) && (f.QuandMiseAJour ?? f.QuandCreation) >= from && (f.QuandMiseAJour ?? f.QuandCreation) <= now)
+                .Select(f => f.IdEnregistrement).ToList()));
+            var selected = Selected(ids.Where(inRange.Contains).ToList(), p.IdTypeResultat, p.MaxItems, new Random());
+            rdc.Produit_Resultat.InsertOnSubmit(new Produit_Resultat
+            {
+                IdProduit = p.Id, DateCreation = now, IdTypeResultat = p.IdTypeResultat, TotalCount = ids.Count, TotalCountInRange = inRange.Count,
+                SelectedCount = selected.Length, MinDateRange = from.Date, MaxDateRange = now.Date, Resultat = SerializationHelper.ConvertToBinary(selected)
+            });
+            p.NextMinDateRange = now;
+            rdc.SubmitChanges("Produit.Execute");
+            return now;
+        }
+
+        /// <summary>The records a run keeps, in their order: all of them, or for a random result MaxItems of them drawn at random.</summary>
+        public static int[] Selected(IList<int> inRange, byte idTypeResultat, int maxItems, Random random)
+        {
+            if (idTypeResultat != Constants.Produit.TypeResultat.IdAleatoire || inRange.Count <= maxItems)
+                return inRange.ToArray();
+            var drawn = new HashSet<int>(inRange.OrderBy(id => random.Next()).Take(Math.Max(maxItems, 0)));
+            return inRange.Where(drawn.Contains).ToArray();
         }
 
         public void Delete(int idProduit)
