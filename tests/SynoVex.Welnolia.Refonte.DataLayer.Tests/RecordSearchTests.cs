@@ -106,6 +106,16 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Tests
             Assert.Equal(new[] { 2 }, Found(search, query));
         }
 
+        [Fact]
+        public void AProductResultListsItsStoredRecordsThatStillExist()
+        {
+            var search = new EnregistrementSearch(new EnregistrementSearchSource
+            {
+                Fiches = new[] { Fiche(1), Fiche(3) }.AsQueryable(), ProduitResultat = id => id == 5 ? new[] { 3, 99 } : new int[0]
+            });
+            Assert.Equal(new[] { 3 }, Found(search, EnregistrementQuery.CreateSingle(new P { IdResultatProduit = 5 })));
+        }
+
         [Theory]
         [InlineData("LDS12", new[] { 2 })]
         [InlineData("LDS<20", new[] { 2 })]

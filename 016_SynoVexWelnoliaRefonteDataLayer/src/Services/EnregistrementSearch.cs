@@ -76,7 +76,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         private IEnumerable<IQueryable<Fiche>> Parts(IEnumerable<int> ids) =>
             ids.AsChunks(ChunkSize).Select(c => { var chunk = c.ToList(); return m_Source.Fiches.Where(f => chunk.Contains(f.IdEnregistrement)); });
 
-        public static HashSet<int> AllIds(Selection s) => s.Ids ?? new HashSet<int>(s.Query.Select(f => f.IdEnregistrement));
+        private static HashSet<int> AllIds(Selection s) => s.Ids ?? new HashSet<int>(s.Query.Select(f => f.IdEnregistrement));
 
         private HashSet<int> IdsWhere(IEnumerable<IQueryable<Fiche>> parts, Expression<Func<Fiche, bool>> predicate) =>
             new HashSet<int>(parts.SelectMany(part => part.Where(predicate.Expand()).Select(f => f.IdEnregistrement).ToList()));
@@ -88,7 +88,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             var blocks = (query.Parameters ?? new List<P>()).Select(Block).ToList();
             var ventilation = Ventilation(query);
             var computed = ComputedVentilation(query);
-            if (computed == null && query.IdsEnregistrementToInclude.Count == 0 && query.IdsEnregistrementToExclude.Count == 0 && blocks.All(b => b.Steps.Count == 0))
+            if (computed == null && query.IdsEnregistrementToInclude.Count == 0 && query.IdsEnregistrementToExclude.Count == 0 && blocks.All(b => b.Steps.Count == 0 && b.Only.Count == 0))
             {
                 Expression<Func<Fiche, bool>> predicate = null;
                 foreach (var b in blocks)
@@ -120,10 +120,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             return new Selection { Ids = ids };
         }
 
-        /// <summary>One parameter block: its criteria on the records, then the steps done on the ids they give.</summary>
+        /// <summary>One parameter block: its criteria on the records, the id sets it is limited to, then the steps done on the ids.</summary>
         private class Criteria
         {
             public Expression<Func<Fiche, bool>> Predicate = f => true;
+            public readonly List<ICollection<int>> Only = new List<ICollection<int>>();
             public readonly List<Func<HashSet<int>, HashSet<int>>> Steps = new List<Func<HashSet<int>, HashSet<int>>>();
             public bool Any;
 
@@ -139,14 +140,27 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 Any = true;
             }
 
-            public void Only(ICollection<int> ids) => Step(set => { set.IntersectWith(ids); return set; });
+            public void Within(ICollection<int> ids)
+            {
+                Only.Add(ids);
+                Any = true;
+            }
         }
 
         private HashSet<int> Find(Criteria b)
         {
             if (!b.Any)
                 return new HashSet<int>();
-            var ids = new HashSet<int>(m_Source.Fiches.Where(b.Predicate.Expand()).Select(f => f.IdEnregistrement));
+            HashSet<int> ids;
+            if (b.Only.Count > 0)
+            {
+                ids = new HashSet<int>(b.Only[0]);
+                foreach (var only in b.Only.Skip(1))
+                    ids.IntersectWith(only);
+                ids = IdsWhere(Parts(ids), b.Predicate);
+            }
+            else
+                ids = new HashSet<int>(m_Source.Fiches.Where(b.Predicate.Expand()).Select(f => f.IdEnregistrement));
             foreach (var step in b.Steps)
                 ids = step(ids);
             return ids;
@@ -175,10 +189,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             else if (eans.Count > 0)
             {
                 bool propre = p.IsbnEanPropre;
-                b.Only(new HashSet<int>(eans.AsChunks(ChunkSize).SelectMany(c => m_Source.Fiches.Where(HasEan(c.ToList(), propre).Expand()).Select(f => f.IdEnregistrement).ToList())));
+                b.Within(new HashSet<int>(eans.AsChunks(ChunkSize).SelectMany(c => m_Source.Fiches.Where(HasEan(c.ToList(), propre).Expand()).Select(f => f.IdEnregistrement).ToList())));
             }
             if (!string.IsNullOrWhiteSpace(p.Titre))
-                b.Only(m_Source.TextIds("Titre", p.Titre));
+                b.Within(m_Source.TextIds("Titre", p.Titre));
 
             // Authors, brands, series
             var auteurs = Ids(p.Auteur);
@@ -202,7 +216,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             if (series != null)
                 b.Add(AnyOf(Series, series));
             if (Text(p.Serie) != null)
-                b.Only(m_Source.TextIds("Serie", Text(p.Serie)));
+                b.Within(m_Source.TextIds("Serie", Text(p.Serie)));
             if (!string.IsNullOrWhiteSpace(p.ISSN))
             {
                 var issn = p.ISSN.Trim().Replace("-", "");
@@ -262,7 +276,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 b.Add(f => f.Enregistrement_LiaisonMatiere.Any(m => matieres.Contains(m.IdMatiere1) || matieres.Contains(m.IdMatiere2 ?? 0) || matieres.Contains(m.IdMatiere3 ?? 0)
                                                                  || matieres.Contains(m.IdMatiere4 ?? 0) || matieres.Contains(m.IdMatiere5 ?? 0) || matieres.Contains(m.IdMatiere6 ?? 0)));
             if (Text(p.Matiere) != null)
-                b.Only(m_Source.TextIds("Matiere", Text(p.Matiere)));
+                b.Within(m_Source.TextIds("Matiere", Text(p.Matiere)));
             ComputedCriteria(b, p);
 
             // Commercial information: markets, distributions, prices
@@ -348,7 +362,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                            || f.Enregistrement_Enregistrement.Any(e => e.Lot_Lot.IdCategorie == categorieLot));
             }
             if (p.IdResultatProduit.HasValue)
-                b.Only(m_Source.ProduitResultat(p.IdResultatProduit.Value));
+                b.Within(m_Source.ProduitResultat(p.IdResultatProduit.Value));
             if (!string.IsNullOrWhiteSpace(p.NoProduit))
                 b.Add(Produit(p.NoProduit));
             if (p.IdPlanningDossier.HasValue)
@@ -510,16 +524,16 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 b.Add(inDossier);
                 return;
             }
-            var found = new Lazy<HashSet<int>>(() => AllIds(Select(m_Source.DossierQuery(idDossier))));
+            var found = AllIds(Select(m_Source.DossierQuery(idDossier)));
             if (p.IdPlanningDossierDeltaMissing)
             {
                 b.Add(f => !inDossier.Invoke(f));
-                b.Only(found.Value);
+                b.Within(found);
             }
             else
             {
                 b.Add(inDossier);
-                b.Step(set => { set.ExceptWith(found.Value); return set; });
+                b.Step(set => { set.ExceptWith(found); return set; });
             }
         }
 
