@@ -312,7 +312,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             }
             public string DateExport { get { return Content.DatesParution; } }
             public string ArgumentaireExport { get { return Content.HasArgumentaire ? "oui" : "non"; } }
-            public string TDMExport { get { return Content.HasArgumentaire ? "oui" : "non"; } }
+            public string TDMExport { get { return Content.HasTableDesMatieres ? "oui" : "non"; } }
             public string TitreExport { get { return Titre; } }
             public string AuteurExport { get { return Content.Auteurs; } }
             public string PrixExport { get { return Content.Prix; } }
@@ -328,7 +328,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
                 get { return InstanceData.Instance.Lot.GetFluxColor(Content.IdFlux); }
             }
             public string DistributeursExport { get { return Content.Distributeurs; } }
-            public string SeriesExport { get { return Content.Distributeurs; } }
+            public string SeriesExport { get { return Content.Series; } }
             public string ISSNExport { get { return Content.ISSN; } }
             public string NoCalipse
             {

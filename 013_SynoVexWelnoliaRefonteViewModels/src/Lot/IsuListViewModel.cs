@@ -359,7 +359,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
 
             public string TDMExport
             {
-                get { return Content.HasArgumentaire ? "oui" : "non"; }
+                get { return Content.HasTDM ? "oui" : "non"; }
             }
 
             public string TitreExport
@@ -423,7 +423,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
 
             public string SeriesExport
             {
-                get { return Content.Distributeurs; }
+                get { return Content.Series; }
             }
 
             public string ISSNExport
