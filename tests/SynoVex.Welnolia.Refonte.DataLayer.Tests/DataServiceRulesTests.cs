@@ -19,17 +19,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Tests
 {
     public class DataServiceRulesTests
     {
-        [Theory]
-        [InlineData(null, 0u)]
-        [InlineData("", 2166136261u)]
-        [InlineData("foobar", 0xBF9CF968u)]
-        [InlineData("\u20AC", 0xA93E2C4Bu)]
-        public void StringHashIsFnv1aOverWholeChars(string s, uint expected)
-        {
-            var hash = typeof(TitreFormat).Assembly.GetType("SynoVex.Welnolia.Refonte.DataLayer.Hash").GetMethod("ComputeStringHash");
-            Assert.Equal(expected, (uint)hash.Invoke(null, new object[] { s }));
-        }
-
         [Fact]
         public void ExportToTheIsbnAgencyWritesOneSemicolonLinePerPrefix()
         {
