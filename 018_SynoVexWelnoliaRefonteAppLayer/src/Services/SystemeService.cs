@@ -1,18 +1,22 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.Constants.Utilisateur;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Systeme;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared.Security;
+using WeCantSpell.Hunspell;
 
 namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 {
-    /// <summary>Users by profile, the caller's settings and saved queries, the spelling dictionary.</summary>
+    /// <summary>Users by profile, the caller's settings and saved queries, the spell check and its dictionary.</summary>
     public class SystemeService : ServiceBase, ISystemeService
     {
         /// <summary>The Systeme.Settings code under which each word of the spelling dictionary is kept, one row a word.</summary>
@@ -147,10 +151,35 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Deserialize(Run(rdc => rdc.Systeme_RequeteSauvee.Where(r => r.Id == idQuery && r.IdUtilisateur == id).Select(r => r.Requete).Single()).ToArray());
         }
 
-        /// <summary>No spelling engine ships with the program or its data layer: the client then leaves the text unmarked.</summary>
+        /// <summary>The French Hunspell dictionary (.dic, its .aff beside it) that the setting DictionnaireOrthographique names, loaded once.</summary>
+        private static readonly Lazy<WordList> s_Dictionnaire = new Lazy<WordList>(() => WordList.CreateFromFiles(ConfigurationManager.AppSettings["DictionnaireOrthographique"]));
+
+        private static readonly Regex s_Mot = new Regex(@"\p{L}+(?:['’-]\p{L}+)*");
+
         public string Spellcheck(string text)
         {
-            throw new NotSupportedException("Aucun correcteur orthographique n'est installé sur ce serveur.");
+            return Spellcheck(text, s_Dictionnaire.Value, DictionaryWordList());
+        }
+
+        /// <summary>
+        /// The text's unknown words, neither in the dictionary nor among the users' words, as SpellcheckerEditor reads them:
+        /// each error's start and end are offsets into the text (end excluded); its alternatives begin with the word itself,
+        /// which the editor skips, then the suggestions, and are left out when there is none.
+        /// </summary>
+        public static string Spellcheck(string text, WordList dictionnaire, ICollection<string> motsUtilisateurs)
+        {
+            var mots = new HashSet<string>(motsUtilisateurs, StringComparer.CurrentCultureIgnoreCase);
+            var errors = new XElement("errors");
+            foreach (Match mot in s_Mot.Matches(text ?? ""))
+            {
+                if (mots.Contains(mot.Value) || dictionnaire.Check(mot.Value))
+                    continue;
+                var suggestions = dictionnaire.Suggest(mot.Value).Take(5).ToList();
+                errors.Add(new XElement("error", new XAttribute("start", mot.Index), new XAttribute("end", mot.Index + mot.Length), new XAttribute("type", "spell"),
+                    new XElement("message", "Mot inconnu du dictionnaire : " + mot.Value),
+                    suggestions.Count == 0 ? null : new XElement("alternatives", new[] { mot.Value }.Concat(suggestions).Select(a => new XElement("alternative", a)))));
+            }
+            return new XElement("result", new XElement("sentences", new XElement("sentence", errors))).ToString(SaveOptions.DisableFormatting);
         }
 
         public IList<string> DictionaryWordList()
