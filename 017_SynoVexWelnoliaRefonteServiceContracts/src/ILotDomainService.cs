@@ -10,9 +10,9 @@ namespace SynoVex.Welnolia.Refonte.ServiceContracts
     [ServiceContract]
     public interface ILotDomainService
     {
-        /// <summary>Creates a lot and returns its id.</summary>
+        /// <summary>Creates a lot and returns its id: the state second and the type fifth, as the basket screens pass them.</summary>
         [OperationContract]
-        int CreateLot(byte idCategorie, byte? idType, byte? idFlux, DateTime? dateLivraisonPrevue, byte? idEtat, int? idPanier, string circuit);
+        int CreateLot(byte idCategorie, byte? idEtat, byte? idFlux, DateTime? dateLivraisonPrevue, byte? idType, int? idPanier, string circuit);
 
         [OperationContract]
         bool CanCreatePanier();

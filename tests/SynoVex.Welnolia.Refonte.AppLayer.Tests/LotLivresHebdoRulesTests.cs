@@ -12,6 +12,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
         [Theory]
         [InlineData(LotEtat.IdCree, false, null)]
         [InlineData(LotEtat.IdNomme, false, LotEtat.IdValideCRE)]
+        [InlineData(LotEtat.IdValideCRE, false, null)]
         [InlineData(LotEtat.IdValideCRED, false, LotEtat.IdValideRedacteur)]
         [InlineData(LotEtat.IdValideRedacteur, false, null)]
         [InlineData(LotEtat.IdValideCRE, true, LotEtat.IdValideSCAN)]

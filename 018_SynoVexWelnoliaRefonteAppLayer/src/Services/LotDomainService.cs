@@ -9,14 +9,15 @@ using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared.Security;
 using LotEtat = SynoVex.Welnolia.Refonte.Constants.Lot.Etat;
+using LotFlux = SynoVex.Welnolia.Refonte.Constants.Lot.Flux;
 
 namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 {
     /// <summary>Editing lots and baskets: creation, validation steps, naming, their records (ISU), sendings, scan.</summary>
     public class LotDomainService : ServiceBase, ILotDomainService
     {
-        /// <summary>The lot's type is given, or the first of its category on the circuit.</summary>
-        public int CreateLot(byte idCategorie, byte? idType, byte? idFlux, DateTime? dateLivraisonPrevue, byte? idEtat, int? idPanier, string circuit)
+        /// <summary>The lot's type is given, or (null or 0) the first of its category on the circuit; no emitter nor comment yet.</summary>
+        public int CreateLot(byte idCategorie, byte? idEtat, byte? idFlux, DateTime? dateLivraisonPrevue, byte? idType, int? idPanier, string circuit)
         {
             int idUtilisateur = CustomPrincipal.Current.Id;
             return Run(rdc =>
@@ -24,9 +25,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var lot = new Lot_Lot
                 {
                     IdCategorie = idCategorie,
-                    IdType = idType ?? rdc.Lot_Type.Where(t => t.IdCategorie == idCategorie && (circuit == null || t.Circuit == circuit)).OrderBy(t => t.Rang).First().Id,
+                    IdType = idType > 0 ? idType.Value : rdc.Lot_Type.Where(t => t.IdCategorie == idCategorie && (circuit == null || t.Circuit == circuit)).OrderBy(t => t.Rang).First().Id,
                     IdFlux = idFlux, DateLivraisonPrevue = dateLivraisonPrevue, IdEtat = idEtat ?? LotEtat.IdCree, IdPanier = idPanier,
-                    QuandCreation = DateTime.Now, IdUtilisateurCreation = idUtilisateur
+                    QuandCreation = DateTime.Now, IdUtilisateurCreation = idUtilisateur, Commentaire = "", Emetteur = ""
                 };
                 rdc.Lot_Lot.InsertOnSubmit(lot);
                 rdc.SubmitChanges("Lot.CreateLot");
@@ -34,11 +35,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>A user may have one open basket (not validated CCRE) at a time.</summary>
+        /// <summary>One basket is open (not validated CCRE) at a time: the current basket that GetPanierData(null) shows.</summary>
         public bool CanCreatePanier()
         {
-            int idUtilisateur = CustomPrincipal.Current.Id;
-            return Run(rdc => !rdc.Lot_Panier.Any(p => p.IdUtilisateurCreation == idUtilisateur && p.IdUtilisateurValidationCCRE == null));
+            return Run(rdc => !rdc.Lot_Panier.Any(p => p.QuandValidationCCRE == null));
         }
 
         public int CreatePanier()
@@ -54,12 +54,15 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>The state a validation moves a lot to: named → CRE → SCAN → COE → CRED → editor; null when none.</summary>
+        /// <summary>
+        /// The state a validation moves a lot to: named → CRE → SCAN → COE → CRED → editor, the SCAN step the scan
+        /// operator's only; null when the caller has none.
+        /// </summary>
         public static byte? NextEtat(byte idEtat, bool forScanneriste)
         {
             if (forScanneriste)
                 return idEtat == LotEtat.IdValideCRE ? LotEtat.IdValideSCAN : (byte?)null;
-            return idEtat >= LotEtat.IdNomme && idEtat < LotEtat.IdValideRedacteur ? (byte)(idEtat + 1) : (byte?)null;
+            return idEtat >= LotEtat.IdNomme && idEtat < LotEtat.IdValideRedacteur && idEtat != LotEtat.IdValideCRE ? (byte)(idEtat + 1) : (byte?)null;
         }
 
         public LotGestion GetLotGestion(int idLot, bool forScanneriste)
@@ -83,14 +86,19 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>Validates the lot's next step under the caller's name.</summary>
+        /// <summary>
+        /// Validates the caller's next step of the lot under its name; nothing when the lot awaits another's step
+        /// (the basket screens call it after each record they put in a lot they just created: the lot is validated once).
+        /// </summary>
         public void UpdateLotGestion(LotGestion lotGestion, bool forScanneriste)
         {
             int idUtilisateur = CustomPrincipal.Current.Id;
             Run(rdc =>
             {
                 var l = rdc.Lot_Lot.Single(x => x.Id == lotGestion.IdLot);
-                var next = NextEtat(l.IdEtat, forScanneriste) ?? throw new InvalidOperationException("Le lot " + l.Id + " ne peut pas être validé");
+                var next = NextEtat(l.IdEtat, forScanneriste);
+                if (next == null)
+                    return;
                 var now = DateTime.Now;
                 switch (next)
                 {
@@ -100,7 +108,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     case LotEtat.IdValideCRED: l.QuandValidationCRED = now; l.IdUtilisateurValidationCRED = idUtilisateur; break;
                     default: l.QuandValidationRED = now; l.IdUtilisateurValidationRED = idUtilisateur; break;
                 }
-                l.IdEtat = next;
+                l.IdEtat = next.Value;
                 rdc.SubmitChanges("Lot.UpdateLotGestion");
             });
         }
@@ -245,7 +253,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>Inserts or updates a record of a lot or basket with its redaction line (its id known once saved).</summary>
+        /// <summary>Inserts or updates a record of a lot or basket with its redaction line (its id known once saved), and puts it in that lot or basket.</summary>
         private static Enregistrement_Redaction SaveIsu(DescriptionListData isu, Action<Enregistrement_Enregistrement> attach, RefonteDataContext rdc)
         {
             Enregistrement_Redaction r;
@@ -256,11 +264,11 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             else
             {
                 var e = new Enregistrement_Enregistrement();
-                attach(e);
                 r = new Enregistrement_Redaction { QuandCreation = DateTime.Now, IdUtilisateurCreation = isu.IdUtilisateurCreation != 0 ? isu.IdUtilisateurCreation : CustomPrincipal.Current.Id, QuandLivraisonPrevu = isu.DateLivraisonPrevueRedaction };
                 e.Enregistrement_Redaction = r;
                 rdc.Enregistrement_Enregistrement.InsertOnSubmit(e);
             }
+            attach(r.Enregistrement_Enregistrement);
             r.EanNatif = isu.EanNatif;
             r.IdMarque = isu.IdMarque;
             r.HasMarques = isu.HasMarques;
@@ -287,36 +295,34 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             rdc.Enregistrement_Enregistrement.DeleteOnSubmit(e);
         }
 
-        /// <summary>The basket's sending: its lots, and its records not yet in a lot counted by flux (red 4, yellow 3, colourless 2, backlist 1).</summary>
-        public PanierEnvois GetPaniersEnvois(int idPanier)
+        public PanierEnvois GetPaniersEnvois(int idPanier) => Run(rdc => PaniersEnvois(rdc.Lot_Panier.Single(x => x.Id == idPanier)));
+
+        /// <summary>The basket's sending: its lots, and its records not yet in a lot counted by flux (Constants.Lot.Flux).</summary>
+        public static PanierEnvois PaniersEnvois(Lot_Panier p)
         {
-            return Run(rdc =>
+            var result = new PanierEnvois(p.Id)
             {
-                var p = rdc.Lot_Panier.Single(x => x.Id == idPanier);
-                var result = new PanierEnvois(idPanier)
+                ValidationEnvois = QuandQui.ServerCreate(p.QuandValidationEnvois, p.IdUtilisateurValidationEnvois),
+                Lots = p.Lot_Lot.Select(l => new PanierEnvois.Lot
                 {
-                    ValidationEnvois = QuandQui.ServerCreate(p.QuandValidationEnvois, p.IdUtilisateurValidationEnvois),
-                    Lots = p.Lot_Lot.Select(l => new PanierEnvois.Lot
-                    {
-                        IdLot = l.Id, IdPoleRedacteur = l.IdPoleRedacteur, ContientTDM = l.ContientTDM ?? false,
-                        ContientLivreEnCommunication = l.ContientLivreEnCommunication ?? false, IdType = l.IdType, IdFlux = l.IdFlux ?? 0,
-                        DateLivraisonPrevue = l.DateLivraisonPrevue
-                    }).ToList()
-                };
-                var isus = p.Enregistrement_Enregistrement.Where(e => e.IdLot == null && e.Enregistrement_Redaction != null).Select(e => e.Enregistrement_Redaction).ToList();
-                result.SYNOVEXRouge = isus.Count(r => r.IdFlux == 4 && r.HasTDM != true && r.HasCommunication != true);
-                result.SYNOVEXJaune = isus.Count(r => r.IdFlux == 3 && r.HasTDM != true && r.HasCommunication != true);
-                result.SYNOVEXIncolore = isus.Count(r => r.IdFlux == 2 && r.HasTDM != true && r.HasCommunication != true);
-                result.SYNOVEXFonds = isus.Count(r => r.IdFlux == 1 && r.HasTDM != true && r.HasCommunication != true);
-                result.TDMRouge = isus.Count(r => r.IdFlux == 4 && r.HasTDM == true && r.HasCommunication != true);
-                result.TDMFonds = isus.Count(r => r.IdFlux == 1 && r.HasTDM == true && r.HasCommunication != true);
-                result.COMRouge = isus.Count(r => r.IdFlux == 4 && r.HasCommunication == true && r.HasTDM != true);
-                result.COMFonds = isus.Count(r => r.IdFlux == 1 && r.HasCommunication == true && r.HasTDM != true);
-                result.TDM_COMRouge = isus.Count(r => r.IdFlux == 4 && r.HasCommunication == true && r.HasTDM == true);
-                result.TDM_COMFonds = isus.Count(r => r.IdFlux == 1 && r.HasCommunication == true && r.HasTDM == true);
-                result.ScanRouge = isus.Count(r => r.IdFlux == 4 && r.QuandScan != null);
-                return result;
-            });
+                    IdLot = l.Id, IdPoleRedacteur = l.IdPoleRedacteur, ContientTDM = l.ContientTDM ?? false,
+                    ContientLivreEnCommunication = l.ContientLivreEnCommunication ?? false, IdType = l.IdType, IdFlux = l.IdFlux ?? 0,
+                    DateLivraisonPrevue = l.DateLivraisonPrevue
+                }).ToList()
+            };
+            var isus = p.Enregistrement_Enregistrement.Where(e => e.IdLot == null && e.Enregistrement_Redaction != null).Select(e => e.Enregistrement_Redaction).ToList();
+            result.SYNOVEXRouge = isus.Count(r => r.IdFlux == LotFlux.IdRouge && r.HasTDM != true && r.HasCommunication != true);
+            result.SYNOVEXJaune = isus.Count(r => r.IdFlux == LotFlux.IdJaune && r.HasTDM != true && r.HasCommunication != true);
+            result.SYNOVEXIncolore = isus.Count(r => r.IdFlux == LotFlux.IdIncolore && r.HasTDM != true && r.HasCommunication != true);
+            result.SYNOVEXFonds = isus.Count(r => r.IdFlux == LotFlux.IdFonds && r.HasTDM != true && r.HasCommunication != true);
+            result.TDMRouge = isus.Count(r => r.IdFlux == LotFlux.IdRouge && r.HasTDM == true && r.HasCommunication != true);
+            result.TDMFonds = isus.Count(r => r.IdFlux == LotFlux.IdFonds && r.HasTDM == true && r.HasCommunication != true);
+            result.COMRouge = isus.Count(r => r.IdFlux == LotFlux.IdRouge && r.HasCommunication == true && r.HasTDM != true);
+            result.COMFonds = isus.Count(r => r.IdFlux == LotFlux.IdFonds && r.HasCommunication == true && r.HasTDM != true);
+            result.TDM_COMRouge = isus.Count(r => r.IdFlux == LotFlux.IdRouge && r.HasCommunication == true && r.HasTDM == true);
+            result.TDM_COMFonds = isus.Count(r => r.IdFlux == LotFlux.IdFonds && r.HasCommunication == true && r.HasTDM == true);
+            result.ScanRouge = isus.Count(r => r.IdFlux == LotFlux.IdRouge && r.QuandScan != null);
+            return result;
         }
 
         /// <summary>Saves the lots of the sending: existing ones updated, new ones created in the basket with its unassigned records of their flux.</summary>
@@ -332,7 +338,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     var l = lot.IdLot.HasValue ? rdc.Lot_Lot.Single(x => x.Id == lot.IdLot.Value) : null;
                     if (l == null)
                     {
-                        l = new Lot_Lot { IdCategorie = rdc.Lot_Type.Single(t => t.Id == lot.IdType).IdCategorie, IdEtat = LotEtat.IdCree, QuandCreation = DateTime.Now, IdUtilisateurCreation = idUtilisateur, Lot_Panier = p };
+                        l = new Lot_Lot { IdCategorie = rdc.Lot_Type.Single(t => t.Id == lot.IdType).IdCategorie, IdEtat = LotEtat.IdCree, QuandCreation = DateTime.Now, IdUtilisateurCreation = idUtilisateur, Lot_Panier = p, Commentaire = "", Emetteur = "" };
                         foreach (var e in p.Enregistrement_Enregistrement.Where(e => e.IdLot == null && e.Enregistrement_Redaction?.IdFlux == lot.IdFlux))
                             e.Lot_Lot = l;
                         rdc.Lot_Lot.InsertOnSubmit(l);

@@ -10,6 +10,7 @@ using SynoVex.Welnolia.Refonte.DataLayer.Services;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Lot;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
+using SynoVex.Welnolia.Refonte.Shared.Security;
 
 namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 {
@@ -89,8 +90,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return result;
         }
 
+        /// <summary>The lots the caller may see: the query's user (own lots, poles and profiles) is the caller.</summary>
         public VentilatedResultList<LotListData, LotVentilator> SearchAndVentilateLot(LotQuery query, SortParam<LotOrderBy>[] sort, int from, int count, VentilateOrderBy orderBy = default)
         {
+            query.IdUtilisateur = CustomPrincipal.Current.Id;
             return Run(rdc => DataServices.LotDataService.SearchAndVentilateLot(query, sort, from, count, orderBy, rdc));
         }
 
