@@ -52,7 +52,7 @@ namespace SynoVex.Welnolia.Refonte.ServiceContracts
         [OperationContract]
         ICollection<SuiviProductionFichierData> GetAllSuiviProductionFichiers();
 
-        /// <summary>The Excel file saved for a day.</summary>
+        /// <summary>The day's Excel file, built from the current template and the values saved for the day; empty when none was saved.</summary>
         [OperationContract]
         byte[] GetFileBytes(DateTime dateExecution);
 

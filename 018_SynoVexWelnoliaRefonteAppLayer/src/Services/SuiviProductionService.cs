@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
+using Tuple = System.Tuple;
 using SynoVex.Welnolia.Refonte.Constants.SuiviProduction;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.SuiviProduction;
@@ -137,12 +142,63 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         public ICollection<SuiviProductionFichierData> GetAllSuiviProductionFichiers() => Run(rdc => DataServices.SuiviProductionDataService.GetAllSuiviProductionFichiers(rdc));
 
-        /// <summary>The last file saved for the day, or an empty array when there is none.</summary>
+        /// <summary>
+        /// The day's workbook, built from the current template and the sheets SaveTodayDatas saved for the day;
+        /// an empty array when none was saved.
+        /// </summary>
         public byte[] GetFileBytes(DateTime dateExecution)
         {
             var date = dateExecution.Date;
-            return Run(rdc => rdc.SuiviProduction_Fichiers.Where(f => f.DateCreation.Date == date).OrderByDescending(f => f.Id)
-                .Select(f => f.Data).FirstOrDefault()?.ToArray() ?? new byte[0]);
+            return Run(rdc =>
+            {
+                var template = rdc.SuiviProduction_Template.First(t => t.Current);
+                var feuilles = rdc.SuiviProduction_TemplateExecutionSheet
+                    .Where(es => es.SuiviProduction_TemplateExecution.DateExecution == date && es.SuiviProduction_TemplateSheet.IdTemplate == template.Id)
+                    .OrderBy(es => es.IdTemplateSheet).ThenBy(es => es.Id).ToList();
+                return feuilles.Count == 0 ? new byte[0] : Classeur(template.Libellefichier, feuilles);
+            });
+        }
+
+        /// <summary>
+        /// An xlsx titled after the template's file name, a worksheet an execution sheet (named after it): its template
+        /// sheet's field names on row 1 and their saved values on row 2, each in the field's column; numbers as numbers.
+        /// </summary>
+        public static byte[] Classeur(string libelleFichier, IEnumerable<SuiviProduction_TemplateExecutionSheet> feuilles)
+        {
+            using (var stream = new MemoryStream())
+            {
+                using (var document = SpreadsheetDocument.Create(stream, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
+                {
+                    document.PackageProperties.Title = libelleFichier;
+                    var workbookPart = document.AddWorkbookPart();
+                    var sheets = new Sheets();
+                    workbookPart.Workbook = new Workbook(sheets);
+                    uint sheetId = 1;
+                    foreach (var feuille in feuilles)
+                    {
+                        var valeurs = feuille.SuiviProduction_TemplateExecutionField.ToDictionary(v => v.IdTemplateField, v => v.Valeur);
+                        var noms = new Row { RowIndex = 1 };
+                        var ligne = new Row { RowIndex = 2 };
+                        foreach (var champ in feuille.SuiviProduction_TemplateSheet.SuiviProduction_TemplateField.OrderBy(f => f.Colonne.Length).ThenBy(f => f.Colonne))
+                        {
+                            noms.Append(Cellule(champ.Colonne + 1, champ.Libelle));
+                            if (valeurs.TryGetValue(champ.Id, out var valeur))
+                                ligne.Append(Cellule(champ.Colonne + 2, valeur));
+                        }
+                        var worksheetPart = workbookPart.AddNewPart<WorksheetPart>();
+                        worksheetPart.Worksheet = new Worksheet(new SheetData(noms, ligne));
+                        sheets.Append(new Sheet { Id = workbookPart.GetIdOfPart(worksheetPart), SheetId = sheetId++, Name = feuille.Libelle });
+                    }
+                }
+                return stream.ToArray();
+            }
+        }
+
+        private static Cell Cellule(string reference, string valeur)
+        {
+            if (decimal.TryParse(valeur, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out _))
+                return new Cell { CellReference = reference, CellValue = new CellValue(valeur) };
+            return new Cell { CellReference = reference, DataType = CellValues.InlineString, InlineString = new InlineString(new Text(valeur)) };
         }
 
         public bool EnregistrerFichier(DateTime dateExecution, string nomFichier, byte[] contenu, bool temporaire)
