@@ -556,12 +556,22 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         {
             var rows = rdc.Enregistrement_DossierLH.Where(d => d.IdPlanningDossier == idPlanningDossier)
                 .Select(d => new { d.IdEnregistrement, d.IsExported, Inaccessible = !d.Enregistrement_Fiche.Accessibilite || d.Enregistrement_Fiche.EmpecherAccessibilite }).ToList();
+            return ExportData(rdc.LivresHebdo_PlanningDossier.Single(p => p.Id == idPlanningDossier).DateCloture, rows.Select(r => r.IdEnregistrement).ToList(),
+                rows.Where(r => r.IsExported).Select(r => r.IdEnregistrement).ToList(), rows.Where(r => r.Inaccessible).Select(r => r.IdEnregistrement).ToList());
+        }
+
+        /// <summary>
+        /// As the dossier export reads it: a null delta set for a dossier never exported (no final export date, no record
+        /// exported), else the records not exported yet; a null inaccessible set when no record is inaccessible.
+        /// </summary>
+        public static PlanningDossierExportData ExportData(DateTime? dateExport, ICollection<int> ids, ICollection<int> idsExported, ICollection<int> idsInaccessible)
+        {
             return new PlanningDossierExportData
             {
-                DateExport = rdc.LivresHebdo_PlanningDossier.Single(p => p.Id == idPlanningDossier).DateCloture,
-                IdEnregistrementSet = rows.Select(r => r.IdEnregistrement).ToList(),
-                IdEnregistrementDeltaSet = rows.Where(r => !r.IsExported).Select(r => r.IdEnregistrement).ToList(),
-                IdEnregistrementInaccessibleSet = rows.Where(r => r.Inaccessible).Select(r => r.IdEnregistrement).ToList()
+                DateExport = dateExport,
+                IdEnregistrementSet = ids,
+                IdEnregistrementDeltaSet = dateExport == null && idsExported.Count == 0 ? null : ids.Except(idsExported).ToList(),
+                IdEnregistrementInaccessibleSet = idsInaccessible.Count == 0 ? null : idsInaccessible
             };
         }
 
