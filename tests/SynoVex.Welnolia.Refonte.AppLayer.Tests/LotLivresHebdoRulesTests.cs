@@ -32,12 +32,5 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             Assert.Equal(Tuple.Create(2024, 2), Tuple.Create(bins[6].Year, bins[6].Month));
             Assert.Equal(Tuple.Create(2024, 7), Tuple.Create(bins[11].Year, bins[11].Month));
         }
-
-        [Fact]
-        public void AProductionTemplateCellGetsTheDayInEveryDatePlaceholder()
-        {
-            Assert.Equal("where d between '2024-03-05' and '2024-03-05' -- 2024-03-05",
-                SuiviProductionService.ReplaceDates("where d between '{datedebutjour}' and '{datefinjour}' -- {dateexecution}", new DateTime(2024, 3, 5, 17, 0, 0)));
-        }
     }
 }

@@ -441,7 +441,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         /// <param name="pDateFin"></param>
         /// <param name="ls_BddValues"></param>
         /// <returns></returns>
-        private ICollection<TemplateFieldBdd> GetTemplateFieldsValues(Linq.RefonteDataContext rdc, Dictionary<string, string> pFusionFields, DateTime pDateExecution, DateTime pDateDebut, DateTime pDateFin, List<TemplateFieldValueBddRequest> ls_BddValues)
+        public ICollection<TemplateFieldBdd> GetTemplateFieldsValues(Linq.RefonteDataContext rdc, Dictionary<string, string> pFusionFields, DateTime pDateExecution, DateTime pDateDebut, DateTime pDateFin, List<TemplateFieldValueBddRequest> ls_BddValues)
         {
             ICollection<TemplateFieldBdd> ls_template_field_bdd = new System.Collections.ObjectModel.Collection<TemplateFieldBdd>();
             foreach (var bddvalue in ls_BddValues)

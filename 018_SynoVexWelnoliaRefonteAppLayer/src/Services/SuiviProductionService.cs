@@ -83,9 +83,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>
-        /// Evaluates every field of the current template for the day (type 2: its SQL with the date placeholders
-        /// replaced; else its text) and saves each sheet: one for the totals and the day, one an active user for
-        /// the editors' sheet. Empty on success, else the first error text.
+        /// Evaluates every field of the current template for the day through the data layer (type 2: its SQL with the
+        /// date and fusion placeholders replaced, "error??SQL" when it fails; else its text) and saves each sheet: one
+        /// for the totals and the day, one an active user for the editors' sheet. Empty on success, else the first error text.
         /// </summary>
         public string SaveTodayDatas(DateTime dateExecution)
         {
@@ -97,10 +97,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var actifs = rdc.SuiviProduction_Parametre_Utilisateur.Where(p => p.Actif).Select(p => new { p.IdUtilisateur, p.Systeme_Utilisateur.UserName }).ToList();
                 foreach (var sheet in sheets)
                 {
-                    var fields = sheet.SuiviProduction_TemplateField.Select(f => new TemplateFieldBdd
+                    var requests = sheet.SuiviProduction_TemplateField.Select(f => new TemplateFieldValueBddRequest
                     {
-                        SheetName = sheet.Libelle, FieldName = f.Libelle, Colonne = f.Colonne, Id = f.Id, IdTypeValeur = (byte)f.IdTypeValeur,
-                        colBddVal = FieldValues(rdc, f.IdTypeValeur, f.CelluleValeur, date)
+                        TsLibelle = sheet.Libelle, TfLibelle = f.Libelle, TfColonne = f.Colonne, TfId = f.Id, TfIdTypeValeur = (byte)f.IdTypeValeur, TfCelluleValeur = f.CelluleValeur
                     }).ToList();
                     var kind = (TemplateSheet)sheet.Id;
                     var targets = kind == TemplateSheet.RedacteurTemplate
@@ -109,6 +108,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     foreach (var target in targets)
                     {
                         var fusion = new Dictionary<string, string> { { "utilisateur", target.Item2 } };
+                        var fields = DataServices.SuiviProductionDataService.GetTemplateFieldsValues(rdc, fusion, date, date, date, requests);
                         string error = DataServices.SuiviProductionDataService.SaveExecutionSheetValues(rdc, fusion, date, fields, target.Item1, kind, target.Item2);
                         if (error.Length > 0)
                             return error;
@@ -116,21 +116,6 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 }
                 return string.Empty;
             });
-        }
-
-        private static List<TemplateFieldBddValue> FieldValues(RefonteDataContext rdc, int idTypeValeur, string celluleValeur, DateTime date)
-        {
-            string valeur = ReplaceDates(celluleValeur, date);
-            if (idTypeValeur != 2)
-                return new List<TemplateFieldBddValue> { new TemplateFieldBddValue { valeur = valeur } };
-            return rdc.ExecuteQuery<TemplateFieldBddValue>(valeur).ToList();
-        }
-
-        /// <summary>Replaces the date placeholders of a template cell by the day (yyyy-MM-dd), a one-day range.</summary>
-        public static string ReplaceDates(string celluleValeur, DateTime date)
-        {
-            string day = date.ToString("yyyy-MM-dd");
-            return celluleValeur.Replace("{dateexecution}", day).Replace("{datedebutjour}", day).Replace("{datefinjour}", day);
         }
 
         public string SaveExecutionSheetValues(Dictionary<string, string> fusionFields, DateTime date, ICollection<TemplateFieldBdd> templateExecutionValues, int? idUtilisateurFilter, TemplateSheet templateSheet, string templateExecutionSheetLibelle)
