@@ -183,7 +183,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             var etats = query.Gestion.EtatCollection.Select(e => (byte)e).ToList();
             var statuts = query.Gestion.StatutCollection.Select(s => (byte)s).ToList();
             var suiviPar = query.IdUtilisateurSuiviPar.ToList();
-            var activitesDc = (query.IdActiviteDepartementCommercial ?? new HashSet<short>()).ToList();
+            var activitesDc = (query.IdActiviteCommerciale ?? new HashSet<short>()).ToList();
             var identifiant = LikePattern(query.IdentifiantNational);
             var segment = LikePattern(query.SegmentIsbn);
             bool ajCriteria = categories.Count > 0 || formes.Count > 0 || nationalites.Count > 0;
