@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.DataContracts;
+using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Portefeuille;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
@@ -24,21 +25,32 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         public PortefeuilleResultList Search(PortefeuilleQuery query, SortParam<SocieteOrderBy>[] sort, int from, int count)
         {
-            return Run(rdc => Search(query, sort, from, count, rdc));
+            return Run(rdc => Search(query, sort, from, count, rdc).Item1);
         }
 
         public Tuple<PortefeuilleResultList, SocieteVentilator> SearchAndVentilate(PortefeuilleQuery query, SortParam<SocieteOrderBy>[] sort, int from, int count, VentilateOrderBy orderBy)
         {
             return Run(rdc =>
             {
-                var result = Search(query, sort, from, count, rdc);
-                var ventilator = new SocieteVentilator(result.List.TotalCount);
-                ventilator.IdTypeEntite = new List<CountedId<byte>> { CountedId.New(TypeEntite.IdMarque, result.List.TotalCount) };
+                var search = Search(query, sort, from, count, rdc);
+                var result = search.Item1;
+                SocieteService.SetCommercialisation(search.Item2, rdc);
+                var ventilator = new SocieteVentilator(result.List.TotalCount)
+                {
+                    IdTypeEntite = new List<CountedId<byte>> { CountedId.New(TypeEntite.IdMarque, result.List.TotalCount) },
+                    IdCategorieJuridique = new List<CountedId<byte>>(),
+                    IdEtat = new List<CountedId<byte>>(),
+                    IdStatut = new List<CountedId<byte>>(),
+                    IdSuiviPar = new List<CountedId<EntiteReference>>(),
+                    IdDiffuseur = SocieteService.Ventilate(search.Item2, r => r.Diffuseurs, orderBy),
+                    IdDistributeur = SocieteService.Ventilate(search.Item2, r => r.Distributeurs, orderBy),
+                };
                 return Tuple.Create(result, ventilator);
             });
         }
 
-        private static PortefeuilleResultList Search(PortefeuilleQuery query, SortParam<SocieteOrderBy>[] sort, int from, int count, RefonteDataContext rdc)
+        /// <summary>The page of the brands found, and all the brands found (narrowed to the diffusers and distributors chosen in the facets).</summary>
+        private static Tuple<PortefeuilleResultList, List<SocieteService.Row>> Search(PortefeuilleQuery query, SortParam<SocieteOrderBy>[] sort, int from, int count, RefonteDataContext rdc)
         {
             var suiviPar = query.IdUtilisateurSuiviPar.ToList();
             var marques = rdc.Societe_Marque.Where(m => suiviPar.Contains(m.IdUtilisateurSuiviPar));
@@ -47,11 +59,18 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             bool descending = sort != null && sort.Length > 0 && sort[0].Descending;
             marques = descending ? marques.OrderByDescending(m => m.FormeLongueVelralor) : marques.OrderBy(m => m.FormeLongueVelralor);
 
+            var rows = marques.Select(m => new SocieteService.Row { IdTypeEntite = TypeEntite.IdMarque, Id = m.Id, IdCommercialisable = m.IdCommercialisable, IdCommercialisableHerite = m.Societe_ActeurJuridique.IdCommercialisable }).ToList();
+            if (query.VentilationIdDiffuseur.Count > 0 || query.VentilationIdDistributeur.Count > 0)
+            {
+                SocieteService.SetCommercialisation(rows, rdc);
+                rows = SocieteService.Ventiles(rows, query.VentilationIdDiffuseur, query.VentilationIdDistributeur);
+            }
+
             var result = new PortefeuilleResultList { BinDates = BinDates(DateTime.Now) };
-            result.List.TotalCount = marques.Count();
+            result.List.TotalCount = rows.Count;
             result.List.From = from;
-            var page = marques.Skip(from).Take(count).Select(m => new { m.Id, m.FormeLongueVelralor, m.IdUtilisateurSuiviPar, m.IdEtat, m.IdStatut }).ToList();
-            var ids = page.Select(m => m.Id).ToList();
+            var ids = rows.Skip(from).Take(count).Select(r => r.Id).ToList();
+            var page = rdc.Societe_Marque.Where(m => ids.Contains(m.Id)).Select(m => new { m.Id, m.FormeLongueVelralor, m.IdUtilisateurSuiviPar, m.IdEtat, m.IdStatut }).AsEnumerable().OrderBy(m => ids.IndexOf(m.Id)).ToList();
             var min = new DateTime(result.BinDates[0].Year, result.BinDates[0].Month, 1);
             var max = min.AddMonths(result.BinDates.Length);
             var parutions = (from lm in rdc.Enregistrement_LiaisonMarque
@@ -75,7 +94,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 };
                 result.List.Rows.Add(data);
             }
-            return result;
+            return Tuple.Create(result, rows);
         }
     }
 }

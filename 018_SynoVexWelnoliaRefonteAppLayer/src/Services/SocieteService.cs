@@ -32,6 +32,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var rows = FindRows(query, rdc);
+                SetCommercialisation(rows, rdc);
                 var ventilator = new SocieteVentilator(rows.Count)
                 {
                     IdTypeEntite = AuteurService.Ventilate(rows, r => (byte?)r.IdTypeEntite, orderBy),
@@ -41,8 +42,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     IdSuiviPar = rows.Where(r => r.IdSuiviPar.HasValue).GroupBy(r => r.IdSuiviPar.Value)
                         .Select(g => CountedId.New(new EntiteReference(TypeEntite.IdUtilisateur, g.Key), g.Count()))
                         .OrderBy(c => orderBy == VentilateOrderBy.Count ? -c.Count : c.Id.Id).ToList(),
-                    IdDiffuseur = new List<CountedId<EntiteReference>>(),
-                    IdDistributeur = new List<CountedId<EntiteReference>>(),
+                    IdDiffuseur = Ventilate(rows, r => r.Diffuseurs, orderBy),
+                    IdDistributeur = Ventilate(rows, r => r.Distributeurs, orderBy),
                 };
                 return new VentilatedResultList<SocieteListData, SocieteVentilator> { ResultList = Page(Sort(rows, sort, rdc), from, count, rdc), Ventilator = ventilator };
             });
@@ -152,6 +153,66 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             public int Id;
             public byte? IdCategorieJuridique, IdEtat, IdStatut;
             public int? IdSuiviPar;
+            /// <summary>The marketing holder of the entity, and that of its legal entity whose links it inherits.</summary>
+            public int? IdCommercialisable, IdCommercialisableHerite;
+            /// <summary>The commercial departments that diffuse and distribute it (SetCommercialisation).</summary>
+            public List<EntiteReference> Diffuseurs, Distributeurs;
+        }
+
+        /// <summary>One marketing link of a holder: its hierarchy row, its type (diffusion, distribution or both) and its commercial department.</summary>
+        public class LienC15n
+        {
+            public int IdLienHierarchie, IdCommercialisable, IdDepartementCommercial;
+            public byte IdType;
+        }
+
+        /// <summary>Reads the marketing links of the rows' holders and the inherited links they leave, then sets the rows' diffusers and distributors.</summary>
+        internal static void SetCommercialisation(List<Row> rows, RefonteDataContext rdc)
+        {
+            rows = rows.Where(r => r.Diffuseurs == null).ToList();
+            var ids = rows.SelectMany(r => new[] { r.IdCommercialisable, r.IdCommercialisableHerite }).Where(id => id.HasValue).Select(id => id.Value).Distinct().ToList();
+            var liens = new List<LienC15n>();
+            var exclus = new HashSet<Tuple<int, int>>();
+            foreach (var chunk in ids.Select((id, i) => new { id, i }).GroupBy(x => x.i / 2000, x => x.id).Select(g => g.ToList()))
+            {
+                liens.AddRange(rdc.Commercialisation_LienHierarchie.Where(h => chunk.Contains(h.IdCommercialisable)).Select(h => new LienC15n
+                    { IdLienHierarchie = h.Id, IdCommercialisable = h.IdCommercialisable, IdType = h.Commercialisation_Lien.IdType, IdDepartementCommercial = h.Commercialisation_Lien.IdActeurJuridique }));
+                exclus.UnionWith(rdc.Commercialisation_LienHierarchieHeritage.Where(x => !x.Inclure && chunk.Contains(x.IdCommercialisable))
+                    .Select(x => new { x.IdLienHierarchie, x.IdCommercialisable }).AsEnumerable().Select(x => Tuple.Create(x.IdLienHierarchie, x.IdCommercialisable)));
+            }
+            SetCommercialisation(rows, liens, exclus);
+        }
+
+        /// <summary>
+        /// Each row's diffusers and distributors: the commercial departments of its own holder's links and of the links of its
+        /// legal entity's holder that it does not leave (exclus: hierarchy link, holder that leaves it), by link type.
+        /// </summary>
+        public static void SetCommercialisation(IEnumerable<Row> rows, IEnumerable<LienC15n> liens, ICollection<Tuple<int, int>> exclus)
+        {
+            var parCommercialisable = liens.ToLookup(l => l.IdCommercialisable);
+            foreach (var r in rows)
+            {
+                var own = r.IdCommercialisable.HasValue ? parCommercialisable[r.IdCommercialisable.Value] : new LienC15n[0];
+                var herites = r.IdCommercialisableHerite.HasValue ? parCommercialisable[r.IdCommercialisableHerite.Value] : new LienC15n[0];
+                var all = own.Concat(herites.Where(l => !exclus.Contains(Tuple.Create(l.IdLienHierarchie, r.IdCommercialisable ?? 0)))).ToList();
+                r.Diffuseurs = all.Where(l => l.IdType == Constants.Commercialisation.Type.IdDiffusion || l.IdType == Constants.Commercialisation.Type.IdDiffusionDistribution)
+                    .Select(l => EntiteReference.NewForDepartementCommercial(l.IdDepartementCommercial)).Distinct().ToList();
+                r.Distributeurs = all.Where(l => l.IdType == Constants.Commercialisation.Type.IdDistribution || l.IdType == Constants.Commercialisation.Type.IdDiffusionDistribution)
+                    .Select(l => EntiteReference.NewForDepartementCommercial(l.IdDepartementCommercial)).Distinct().ToList();
+            }
+        }
+
+        /// <summary>The rows diffused and distributed by the ones chosen in the facets (an empty choice keeps all).</summary>
+        public static List<Row> Ventiles(List<Row> rows, ICollection<EntiteReference> diffuseurs, ICollection<EntiteReference> distributeurs)
+        {
+            return rows.Where(r => (diffuseurs.Count == 0 || r.Diffuseurs.Any(diffuseurs.Contains)) && (distributeurs.Count == 0 || r.Distributeurs.Any(distributeurs.Contains))).ToList();
+        }
+
+        /// <summary>Counts the rows by each value they hold, as the facets of one value do.</summary>
+        public static ICollection<CountedId<EntiteReference>> Ventilate(IEnumerable<Row> rows, Func<Row, IEnumerable<EntiteReference>> key, VentilateOrderBy orderBy)
+        {
+            return rows.SelectMany(key).GroupBy(er => er).Select(g => CountedId.New(g.Key, g.Count()))
+                .OrderBy(c => orderBy == VentilateOrderBy.Count ? -c.Count : c.Id.Id).ToList();
         }
 
         private static readonly byte[] s_TypesSociete =
@@ -198,7 +259,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 if (statuts.Count > 0) q = q.Where(aj => statuts.Contains(aj.IdStatut));
                 if (query.RecenseWelnolia.HasValue) q = q.Where(aj => aj.RecenseWelnoliaCalculated == query.RecenseWelnolia.Value);
                 if (query.PerimetreWelnolia.HasValue) q = q.Where(aj => aj.PerimetreWelnolia == query.PerimetreWelnolia.Value);
-                rows.AddRange(q.Select(aj => new Row { IdTypeEntite = TypeEntite.IdActeurJuridique, Id = aj.Id, IdCategorieJuridique = aj.IdCategorieJuridique, IdEtat = aj.IdEtat, IdStatut = aj.IdStatut }));
+                rows.AddRange(q.Select(aj => new Row { IdTypeEntite = TypeEntite.IdActeurJuridique, Id = aj.Id, IdCategorieJuridique = aj.IdCategorieJuridique, IdEtat = aj.IdEtat, IdStatut = aj.IdStatut, IdCommercialisable = aj.IdCommercialisable }));
             }
             if (types.Contains(TypeEntite.IdDepartementCommercial) && suiviPar.Count == 0 && segment == null && query.AnnonceurLH == null && string.IsNullOrWhiteSpace(query.CnufEditeur) && query.PerimetreWelnolia == null && query.RecenseWelnolia == null)
             {
@@ -229,7 +290,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 if (!string.IsNullOrWhiteSpace(query.CnufEditeur)) q = q.Where(de => de.CnufEditeur == query.CnufEditeur.Trim());
                 if (etats.Count > 0) q = q.Where(de => etats.Contains(de.Societe_ActeurJuridique.IdEtat));
                 if (statuts.Count > 0) q = q.Where(de => statuts.Contains(de.Societe_ActeurJuridique.IdStatut));
-                rows.AddRange(q.Select(de => new Row { IdTypeEntite = TypeEntite.IdDepartementEditorial, Id = de.Id, IdCategorieJuridique = de.Societe_ActeurJuridique.IdCategorieJuridique, IdEtat = de.Societe_ActeurJuridique.IdEtat, IdStatut = de.Societe_ActeurJuridique.IdStatut }));
+                rows.AddRange(q.Select(de => new Row { IdTypeEntite = TypeEntite.IdDepartementEditorial, Id = de.Id, IdCategorieJuridique = de.Societe_ActeurJuridique.IdCategorieJuridique, IdEtat = de.Societe_ActeurJuridique.IdEtat, IdStatut = de.Societe_ActeurJuridique.IdStatut, IdCommercialisableHerite = de.Societe_ActeurJuridique.IdCommercialisable }));
             }
             if (types.Contains(TypeEntite.IdMarque) && activitesDc.Count == 0 && string.IsNullOrWhiteSpace(query.CNUF))
             {
@@ -249,7 +310,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 if (query.PerimetreWelnolia.HasValue) q = q.Where(m => m.PerimetreWelnolia == query.PerimetreWelnolia.Value);
                 if (etats.Count > 0) q = q.Where(m => etats.Contains(m.IdEtat));
                 if (statuts.Count > 0) q = q.Where(m => statuts.Contains(m.IdStatut));
-                rows.AddRange(q.Select(m => new Row { IdTypeEntite = TypeEntite.IdMarque, Id = m.Id, IdCategorieJuridique = m.Societe_ActeurJuridique.IdCategorieJuridique, IdEtat = m.IdEtat, IdStatut = m.IdStatut, IdSuiviPar = m.IdUtilisateurSuiviPar }));
+                rows.AddRange(q.Select(m => new Row { IdTypeEntite = TypeEntite.IdMarque, Id = m.Id, IdCategorieJuridique = m.Societe_ActeurJuridique.IdCategorieJuridique, IdEtat = m.IdEtat, IdStatut = m.IdStatut, IdSuiviPar = m.IdUtilisateurSuiviPar, IdCommercialisable = m.IdCommercialisable, IdCommercialisableHerite = m.Societe_ActeurJuridique.IdCommercialisable }));
             }
             if (types.Contains(TypeEntite.IdContact) && !ajCriteria && identifiant == null && suiviPar.Count == 0 && activitesDc.Count == 0 && segment == null && query.AnnonceurLH == null
                 && string.IsNullOrWhiteSpace(query.CNUF) && string.IsNullOrWhiteSpace(query.CnufEditeur) && query.PerimetreWelnolia == null && query.RecenseWelnolia == null && etats.Count == 0 && statuts.Count == 0)
@@ -258,6 +319,11 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 if (idNoCalipse.HasValue) q = q.Where(c => c.Id == idNoCalipse.Value);
                 if (libelle != null) q = q.Where(c => System.Data.Linq.SqlClient.SqlMethods.Like(c.Nom, libelle) || System.Data.Linq.SqlClient.SqlMethods.Like(c.Prenom + " " + c.Nom, libelle));
                 rows.AddRange(q.Select(c => new Row { IdTypeEntite = TypeEntite.IdContact, Id = c.Id }));
+            }
+            if (query.VentilationIdDiffuseur.Count > 0 || query.VentilationIdDistributeur.Count > 0)
+            {
+                SetCommercialisation(rows, rdc);
+                rows = Ventiles(rows, query.VentilationIdDiffuseur, query.VentilationIdDistributeur);
             }
             return rows;
         }
