@@ -42,5 +42,31 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             Assert.Equal(new[] { aj, marque }, SocieteService.Ventiles(rows, new[] { Dc(50) }, new EntiteReference[0]));
             Assert.Equal(new[] { marque }, SocieteService.Ventiles(rows, new[] { Dc(50) }, new[] { Dc(70) }));
         }
+
+        [Fact]
+        public void LinkAddressIsTheRowMadeForItInTheSameSaveOrItsOwnNewOne()
+        {
+            var nouvelle = new Adresse { Ville = "Lyon" };
+            var row = new MoyenDeLiaison_Adresse();
+            Assert.Same(row, ContactDomainService.DbAdresse(nouvelle, new Dictionary<Adresse, MoyenDeLiaison_Adresse> { { nouvelle, row } }, null));
+            Assert.Null(ContactDomainService.DbAdresse(null, null, null));
+
+            var previous = Thread.CurrentPrincipal;
+            try
+            {
+                Thread.CurrentPrincipal = new CustomPrincipal(7, new GenericIdentity("jdupont"), new string[0], null);
+                using (var rdc = new RefonteDataContext(new SqlConnection("Data Source=(none)")))
+                {
+                    var propre = ContactDomainService.DbAdresse(new Adresse { Ville = "Paris", CodePostal = "75006" }, null, rdc);
+                    Assert.Equal("Paris 75006", propre.Ville + " " + propre.CodePostal);
+                    Assert.Null(propre.MoyenDeLiaison_Adressable);
+                    Assert.Contains(propre, rdc.GetChangeSet().Inserts);
+                }
+            }
+            finally
+            {
+                Thread.CurrentPrincipal = previous;
+            }
+        }
     }
 }

@@ -338,8 +338,11 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             }
         }
 
-        /// <summary>Copies a link's fields, roles, address and contact details (its own ones made, changed or dropped) to its row.</summary>
-        internal static void UpdateLien(Contact_Lien dbLien, Lien lien, RefonteDataContext rdc)
+        /// <summary>
+        /// Copies a link's fields, roles, address and contact details (its own ones made, changed or dropped) to its row;
+        /// nouvelles: the address rows made in the same save for the addresses the client sent, which the link may point at.
+        /// </summary>
+        internal static void UpdateLien(Contact_Lien dbLien, Lien lien, RefonteDataContext rdc, IDictionary<Adresse, MoyenDeLiaison_Adresse> nouvelles = null)
         {
             dbLien.IdFonction = lien.IdFonction;
             dbLien.IdStatut = (byte)lien.Statut;
@@ -348,8 +351,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             dbLien.AbsentDebut = lien.AbsentDebut;
             dbLien.AbsentFin = lien.AbsentFin;
             dbLien.Commentaire = lien.Commentaire ?? "";
-            dbLien.MoyenDeLiaison_Adresse = lien.Adresse == null || !lien.Adresse.IdAdresse.HasValue ? null
-                : rdc.MoyenDeLiaison_Adresse.Single(a => a.Id == lien.Adresse.IdAdresse.Value);
+            dbLien.MoyenDeLiaison_Adresse = DbAdresse(lien.Adresse, nouvelles, rdc);
             rdc.UpdateDbSet(dbLien.Contact_LienRole.ToList(), (lien.IdRoleCollection ?? new List<short>()).Distinct(), r => r.IdRole,
                 idRole => new Contact_LienRole { Contact_Lien = dbLien, IdRole = idRole });
 
@@ -378,6 +380,21 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             foreach (var lt in old.Where(lt => !kept.Contains(lt.IdTelecoordonnee) && !lt.MoyenDeLiaison_Telecoordonnee.IdAdresse.HasValue
                 && lt.MoyenDeLiaison_Telecoordonnee.Contact_LienTelecoordonnee.All(o => o.IdLien == dbLien.Id)))
                 rdc.MoyenDeLiaison_Telecoordonnee.DeleteOnSubmit(lt.MoyenDeLiaison_Telecoordonnee);
+        }
+
+        /// <summary>
+        /// The row of a link's address: one an entity holds, one made in the same save (its id comes on insert), or the link's
+        /// own one (held by no entity, made when new) saved as typed; null for none.
+        /// </summary>
+        public static MoyenDeLiaison_Adresse DbAdresse(Adresse a, IDictionary<Adresse, MoyenDeLiaison_Adresse> nouvelles, RefonteDataContext rdc)
+        {
+            if (a == null) return null;
+            MoyenDeLiaison_Adresse dbA;
+            if (!a.IdAdresse.HasValue && nouvelles != null && nouvelles.TryGetValue(a, out dbA)) return dbA;
+            dbA = a.IdAdresse.HasValue ? rdc.MoyenDeLiaison_Adresse.Single(x => x.Id == a.IdAdresse.Value) : SocieteDomainService.NewAdresse(null, rdc);
+            if (dbA.MoyenDeLiaison_Adressable == null)
+                SocieteDomainService.SetAdresse(dbA, a, rdc);
+            return dbA;
         }
 
         internal static void SetTelecoordonnee(MoyenDeLiaison_Telecoordonnee dbT, Telecoordonnee t, RefonteDataContext rdc)

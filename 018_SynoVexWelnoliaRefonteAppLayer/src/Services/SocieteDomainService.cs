@@ -46,9 +46,11 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        internal static void SaveAdresses(MoyenDeLiaison_Adressable adressable, IList<Adresse> adresses, RefonteDataContext rdc)
+        /// <summary>Saves the holder's addresses; returns the row of each address given (new ones get their id on insert).</summary>
+        internal static Dictionary<Adresse, MoyenDeLiaison_Adresse> SaveAdresses(MoyenDeLiaison_Adressable adressable, IList<Adresse> adresses, RefonteDataContext rdc)
         {
             var list = (adresses ?? new List<Adresse>()).ToList();
+            var rows = new Dictionary<Adresse, MoyenDeLiaison_Adresse>();
             foreach (var dbA in adressable.MoyenDeLiaison_Adresse.Where(a => !list.Any(x => x.IdAdresse == a.Id)).ToList())
                 DeleteAdresse(dbA, rdc);
             byte rang = 0;
@@ -57,17 +59,19 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var dbA = a.IdAdresse.HasValue ? adressable.MoyenDeLiaison_Adresse.Single(x => x.Id == a.IdAdresse.Value) : NewAdresse(adressable, rdc);
                 dbA.Rang = ++rang;
                 SetAdresse(dbA, a, rdc);
+                rows[a] = dbA;
             }
+            return rows;
         }
 
-        private static MoyenDeLiaison_Adresse NewAdresse(MoyenDeLiaison_Adressable adressable, RefonteDataContext rdc)
+        internal static MoyenDeLiaison_Adresse NewAdresse(MoyenDeLiaison_Adressable adressable, RefonteDataContext rdc)
         {
             var dbA = new MoyenDeLiaison_Adresse { MoyenDeLiaison_Adressable = adressable, QuandCreation = rdc.Now, IdUtilisateurCreation = CustomPrincipal.Current.Id };
             rdc.MoyenDeLiaison_Adresse.InsertOnSubmit(dbA);
             return dbA;
         }
 
-        private static void SetAdresse(MoyenDeLiaison_Adresse dbA, Adresse a, RefonteDataContext rdc)
+        internal static void SetAdresse(MoyenDeLiaison_Adresse dbA, Adresse a, RefonteDataContext rdc)
         {
             dbA.ComplementsLocalisation = a.ComplementsLocalisation ?? "";
             dbA.NumeroVoie = a.NumeroVoie ?? "";
@@ -198,7 +202,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        internal static void SaveLiensContact(Contact_Contactable dbContactable, IList<LienWithContact> liens, RefonteDataContext rdc)
+        internal static void SaveLiensContact(Contact_Contactable dbContactable, IList<LienWithContact> liens, RefonteDataContext rdc, IDictionary<Adresse, MoyenDeLiaison_Adresse> nouvelles = null)
         {
             var list = (liens ?? new List<LienWithContact>()).ToList();
             ContactDomainService.DeleteLiens(dbContactable.Contact_Lien.Where(l => !list.Any(x => x.Lien.IdLien == l.Id)).ToList(), rdc);
@@ -215,7 +219,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     rdc.Contact_Lien.InsertOnSubmit(dbLien);
                 }
                 dbLien.RangContact = ++rang;
-                ContactDomainService.UpdateLien(dbLien, lw.Lien, rdc);
+                ContactDomainService.UpdateLien(dbLien, lw.Lien, rdc, nouvelles);
             }
         }
 
@@ -497,7 +501,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var aj = rdc.Societe_ActeurJuridique.Single(x => x.Id == creation.IdActeurJuridique);
                 var m = NewMarque(aj, creation.Marque, creation.CoordonnéesPersonnelles, rdc);
                 var adressable = AdressableOf(m, rdc);
-                SaveAdresses(adressable, creation.AdresseList, rdc);
+                var adresses = SaveAdresses(adressable, creation.AdresseList, rdc);
                 foreach (var idAdresse in creation.IdAdresseExclureCollection ?? new List<int>())
                     rdc.MoyenDeLiaison_HeritageAdresse.InsertOnSubmit(new MoyenDeLiaison_HeritageAdresse { IdAdresse = idAdresse, MoyenDeLiaison_Adressable = adressable, Inclure = false });
                 var commercialisable = CommercialisableOf(m, rdc);
@@ -509,7 +513,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                         rdc.Commercialisation_LienHierarchieHeritage.InsertOnSubmit(new Commercialisation_LienHierarchieHeritage { Commercialisation_LienHierarchie = h, Commercialisation_Commercialisable = commercialisable, Inclure = false });
                 }
                 SaveLiensC15n(commercialisable, creation.LienWithC15nList, rdc);
-                SaveLiensContact(ContactDomainService.Contactable(m, rdc), creation.ContactLienContactList, rdc);
+                SaveLiensContact(ContactDomainService.Contactable(m, rdc), creation.ContactLienContactList, rdc, adresses);
                 rdc.SubmitChanges("Societe.CreateVelralorMarque");
                 return (ICollection<EntiteReference>)new List<EntiteReference> { EntiteReference.NewForMarque(m.Id) };
             });
@@ -522,10 +526,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var aj = ActeurJuridiqueDomainService.NewActeurJuridique(creation.ActeurJuridique, rdc);
-                SaveAdresses(AdressableOf(aj, rdc), creation.AdresseList, rdc);
+                var adresses = SaveAdresses(AdressableOf(aj, rdc), creation.AdresseList, rdc);
                 var m = NewMarque(aj, creation.Marque, creation.CoordonnéesPersonnelles, rdc);
                 SaveLiensC15n(CommercialisableOf(m, rdc), creation.LienWithC15nList, rdc);
-                SaveLiensContact(ContactDomainService.Contactable(m, rdc), creation.ContactLienContactList, rdc);
+                SaveLiensContact(ContactDomainService.Contactable(m, rdc), creation.ContactLienContactList, rdc, adresses);
                 rdc.SubmitChanges("Societe.CreateVelralorSociete");
                 return (ICollection<EntiteReference>)new List<EntiteReference> { EntiteReference.NewForActeurJuridique(aj.Id), EntiteReference.NewForMarque(m.Id) };
             });
@@ -548,10 +552,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     Source = Source.Velralor,
                     IdLocaliteNationalite = creation.Adresse == null ? 0 : creation.Adresse.IdLocalitePays,
                 }, rdc);
-                if (creation.Adresse != null)
-                    SaveAdresses(AdressableOf(aj, rdc), new List<Adresse> { creation.Adresse }, rdc);
+                var adresses = creation.Adresse == null ? null : SaveAdresses(AdressableOf(aj, rdc), new List<Adresse> { creation.Adresse }, rdc);
                 var m = NewMarque(aj, new VelralorMarqueData { Appellation = string.IsNullOrWhiteSpace(p.LibelleMarque) ? nom : p.LibelleMarque, LieuDePublication = p.LieuDePublication, IdProduitSet = p.IdProduitSet }, creation.CoordonnéesPersonnelles, rdc);
-                SaveLiensContact(ContactDomainService.Contactable(m, rdc), creation.ContactLienContactList, rdc);
+                SaveLiensContact(ContactDomainService.Contactable(m, rdc), creation.ContactLienContactList, rdc, adresses);
                 rdc.SubmitChanges("Societe.CreateVelralorParticulier");
                 return (ICollection<EntiteReference>)new List<EntiteReference> { EntiteReference.NewForActeurJuridique(aj.Id), EntiteReference.NewForMarque(m.Id) };
             });
