@@ -64,12 +64,12 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc => (IList<string>)Libelles(entiteReferences.Select(er => new EntiteReferenceLibelle(er)).ToList(), rdc).Select(erl => erl.Libelle).ToList());
         }
 
+        /// <summary>The label of each distributor (commercial department, as Enregistrement.Distribution.IdDistributeur names it), by its id.</summary>
         public Dictionary<int, EntiteReferenceLibelleFormeClassement> GetEntiteCommercialeEntiteReferenceLibelleDict(List<int> idsEntiteCommerciale)
         {
             return Run(rdc =>
             {
-                var references = CommercialisationDataService.GetEntiteReferenceDict(idsEntiteCommerciale, rdc);
-                var libelles = references.ToDictionary(kv => kv.Key, kv => new EntiteReferenceLibelle(kv.Value));
+                var libelles = idsEntiteCommerciale.Distinct().ToDictionary(id => id, id => new EntiteReferenceLibelle(EntiteReference.NewForDepartementCommercial(id)));
                 var formesClassement = DataServices.EntiteDataService.SetLibelles(libelles.Values, rdc);
                 return libelles.ToDictionary(kv => kv.Key, kv => new EntiteReferenceLibelleFormeClassement(kv.Value.EntiteReference, kv.Value.Libelle, formesClassement[kv.Value]));
             });
