@@ -57,8 +57,8 @@ namespace SynoVex.Welnolia.Refonte.ServiceContracts
         [OperationContract]
         List<RachatMarqueData> GetRachatMarqueDataListForActeurJuridique(int idActeurJuridique);
 
-        /// <summary>Contacts named like the given person, with their links, leaving out the given contacts.</summary>
+        /// <summary>Contacts named like the given person, with their links; those already linked (idsContactLies) among them too, as the client lists them first.</summary>
         [OperationContract]
-        IList<KeyValuePair<EntiteReferenceLibelle, IList<LienWithContactable>>> GetSimilarContacts(string prenom, string nom, ICollection<int> idsContactExclus);
+        IList<KeyValuePair<EntiteReferenceLibelle, IList<LienWithContactable>>> GetSimilarContacts(string prenom, string nom, ICollection<int> idsContactLies);
     }
 }

@@ -108,15 +108,13 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 .OrderBy(rm => rm.Date).AsEnumerable().Select(rm => rm.NewRachatMarqueData()).ToList());
         }
 
-        public IList<KeyValuePair<EntiteReferenceLibelle, IList<LienWithContactable>>> GetSimilarContacts(string prenom, string nom, ICollection<int> idsContactExclus)
+        public IList<KeyValuePair<EntiteReferenceLibelle, IList<LienWithContactable>>> GetSimilarContacts(string prenom, string nom, ICollection<int> idsContactLies)
         {
-            var exclus = (idsContactExclus ?? new int[0]).ToList();
             prenom = (prenom ?? "").Trim();
             nom = (nom ?? "").Trim();
             return Run(rdc =>
             {
-                var contacts = rdc.Contact_Contact.Where(c => c.Nom == nom && (prenom == "" || c.Prenom == prenom)).ToList()
-                    .Where(c => !exclus.Contains(c.Id));
+                var contacts = rdc.Contact_Contact.Where(c => c.Nom == nom && (prenom == "" || c.Prenom == prenom)).ToList();
                 return (IList<KeyValuePair<EntiteReferenceLibelle, IList<LienWithContactable>>>)contacts
                     .Select(c => new KeyValuePair<EntiteReferenceLibelle, IList<LienWithContactable>>(
                         DataServices.ContactDataService.NewEntiteReferenceLibelle(c),
