@@ -440,6 +440,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         {
             dbL.IdType = l.IdType;
             dbL.Ingres_cg_ccible = l.IngresCible;
+            dbL.AttributsUniqueCode = Commercialisation_Lien.CreateAttributsUniqueCode(l.IdLocaliteInclure ?? new int[0], l.IdLocaliteExclure ?? new int[0],
+                l.IdProduitInclure ?? new short[0], l.IdProduitExclure ?? new short[0], l.IdReseauDeVenteInclure ?? new short[0], l.IdReseauDeVenteExclure ?? new short[0],
+                l.IdSpecialiteInclure ?? new short[0], l.IdSpecialiteExclure ?? new short[0]);
             if (dbL.Id != 0)
             {
                 dbL.QuandMiseAJour = rdc.Now;
