@@ -31,7 +31,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var p = new Personne_Personne { IdEmploiMatiere = EmploiMatiere.IdIndéterminé, QuandCreation = rdc.Now, IdUtilisateurCreation = CustomPrincipal.Current.Id };
-                p.IdEtat = (byte)Etat.Propose; p.IdStatut = (byte)Statut.Actif; p.IdSource = (byte)Source.Welnolia; p.NiveauLiaisonObvoLio = (byte)NiveauLiaisonObvoLio.WelnoliaUniquement;
+                p.IdEtat = (byte)Etat.Propose; p.IdStatut = (byte)Statut.Actif; p.IdSource = (byte)Source.Welnolia; p.NiveauLiaisonObvoLio = (byte)NiveauLiaisonObvoLio.WelnoliaUniquement; p.IdFournisseur = (byte)Constants.Systeme.Fournisseur.Welnolia;
                 rdc.Personne_Personne.InsertOnSubmit(p);
                 rdc.Personne_Forme.InsertOnSubmit(new Personne_Forme
                 {
@@ -52,7 +52,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var c = new Collectivite_Collectivite { IdEmploiMatiere = EmploiMatiere.IdIndéterminé, QuandCreation = rdc.Now, IdUtilisateurCreation = CustomPrincipal.Current.Id };
-                c.IdEtat = (byte)Etat.Propose; c.IdStatut = (byte)Statut.Actif; c.IdSource = (byte)Source.Welnolia; c.NiveauLiaisonObvoLio = (byte)NiveauLiaisonObvoLio.WelnoliaUniquement;
+                c.IdEtat = (byte)Etat.Propose; c.IdStatut = (byte)Statut.Actif; c.IdSource = (byte)Source.Welnolia; c.NiveauLiaisonObvoLio = (byte)NiveauLiaisonObvoLio.WelnoliaUniquement; c.IdFournisseur = (byte)Constants.Systeme.Fournisseur.Welnolia;
                 rdc.Collectivite_Collectivite.InsertOnSubmit(c);
                 rdc.Collectivite_Forme.InsertOnSubmit(new Collectivite_Forme
                 {
@@ -72,7 +72,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var c = new Congres_Congres { QuandCreation = rdc.Now, IdUtilisateurCreation = CustomPrincipal.Current.Id };
-                c.IdEtat = (byte)Etat.Propose; c.IdStatut = (byte)Statut.Actif; c.IdSource = (byte)Source.Welnolia; c.NiveauLiaisonObvoLio = (byte)NiveauLiaisonObvoLio.WelnoliaUniquement;
+                c.IdEtat = (byte)Etat.Propose; c.IdStatut = (byte)Statut.Actif; c.IdSource = (byte)Source.Welnolia; c.NiveauLiaisonObvoLio = (byte)NiveauLiaisonObvoLio.WelnoliaUniquement; c.IdFournisseur = (byte)Constants.Systeme.Fournisseur.Welnolia;
                 rdc.Congres_Congres.InsertOnSubmit(c);
                 rdc.Congres_Forme.InsertOnSubmit(new Congres_Forme
                 {
@@ -173,7 +173,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     formes.TryGetValue(l.IdAuteurLie, out forme);
                     liens.Liens.Add(new AuteurLien(l.Id, l.IdAuteurLie, l.IdTypeLiaison, l.IdSource)
                     {
-                        FormeAutorite = new FormeBaseData(null, forme == null ? (byte)0 : forme.IdCategorie, l.IdSource) { FormeAuLong = forme == null ? "" : forme.Libelle }
+                        FormeAutorite = new FormeBaseData(null, forme == null ? (byte)0 : forme.IdCategorie, l.IdSource) { LibelleTete = forme == null ? "" : forme.Libelle, FormeAuLong = forme == null ? "" : forme.Libelle }
                     });
                 }
                 return liens;
