@@ -43,20 +43,51 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var rows = FindRows(query, rdc);
-                var ventilator = new AuteurVentilator
+                var byId = rows.ToDictionary(r => r.Id);
+                foreach (var chunk in MatiereService.Chunks(byId.Keys))
                 {
-                    TotalCount = rows.Count,
-                    Source = Ventilate(rows, r => r.IdSource, orderBy),
-                    IdNationalite = Ventilate(rows, r => r.IdNationalite, orderBy),
-                    IdSexe = Ventilate(rows, r => r.IdSexe, orderBy),
-                    IdCategorie = Ventilate(rows, r => (byte?)r.IdCategorie, orderBy),
-                    IdGenreCollectivite = Ventilate(rows, r => r.IdGenreCollectivite, orderBy),
-                    IdGenreCongres = Ventilate(rows, r => r.IdGenreCongres, orderBy),
-                    IdRapprochement = Ventilate(rows, r => r.NiveauLiaisonObvoLio, orderBy),
-                };
+                    foreach (var l in rdc.Auteur_Auteur.Where(a => chunk.Contains(a.Id)).Select(a => new
+                    {
+                        a.Id,
+                        Ecriture = a.Auteur_AuteurPersonne.Personne_Personne.Personne_Fiche.IdLanguesEcriture ?? a.Auteur_AuteurCollectivite.Collectivite_Collectivite.Collectivite_Fiche.IdLanguesEcriture ?? a.Auteur_AuteurCongres.Congres_Congres.Congres_Fiche.IdLanguesEcriture,
+                        EcritureObvoLio = a.Auteur_AuteurPersonne.Personne_Personne.Personne_NoticeObvoLio.ObvoLio_Personne.IdLanguesEcriture ?? a.Auteur_AuteurCollectivite.Collectivite_Collectivite.Collectivite_NoticeObvoLio.ObvoLio_Collectivite.IdLanguesEcriture ?? a.Auteur_AuteurCongres.Congres_Congres.Congres_NoticeObvoLio.ObvoLio_Congres.IdLanguesEcriture,
+                        Traduction = a.Auteur_AuteurPersonne.Personne_Personne.Personne_Fiche.IdLanguesTraduction ?? a.Auteur_AuteurCollectivite.Collectivite_Collectivite.Collectivite_Fiche.IdLanguesTraduction ?? a.Auteur_AuteurCongres.Congres_Congres.Congres_Fiche.IdLanguesTraduction,
+                        TraductionObvoLio = a.Auteur_AuteurPersonne.Personne_Personne.Personne_NoticeObvoLio.ObvoLio_Personne.IdLanguesTraduction ?? a.Auteur_AuteurCollectivite.Collectivite_Collectivite.Collectivite_NoticeObvoLio.ObvoLio_Collectivite.IdLanguesTraduction ?? a.Auteur_AuteurCongres.Congres_Congres.Congres_NoticeObvoLio.ObvoLio_Congres.IdLanguesTraduction,
+                    }).ToList())
+                    {
+                        byId[l.Id].LanguesEcriture = GlobalDataService.IdLanguesXmlToList(l.Ecriture, true).Union(GlobalDataService.IdLanguesXmlToList(l.EcritureObvoLio, true)).ToList();
+                        byId[l.Id].LanguesTraduction = GlobalDataService.IdLanguesXmlToList(l.Traduction, true).Union(GlobalDataService.IdLanguesXmlToList(l.TraductionObvoLio, true)).ToList();
+                    }
+                    var contributions = rdc.Oeuvre_LiaisonAuteur.Where(l => chunk.Contains(l.IdAuteur)).Select(l => new { l.IdAuteur, l.IdCodeContribution }).ToList()
+                        .Concat(rdc.Serie_LiaisonAuteur.Where(l => chunk.Contains(l.IdAuteur)).Select(l => new { l.IdAuteur, l.IdCodeContribution }).ToList());
+                    foreach (var g in contributions.GroupBy(l => l.IdAuteur))
+                        byId[g.Key].Contributions = g.Select(l => l.IdCodeContribution).ToList();
+                }
                 var result = Page(Sort(rows, sort, rdc), from, count, query, rdc);
-                return new VentilatedResultList<AuteurListData, AuteurVentilator> { ResultList = result, Ventilator = ventilator };
+                return new VentilatedResultList<AuteurListData, AuteurVentilator> { ResultList = result, Ventilator = Ventilator(rows, orderBy) };
             });
+        }
+
+        /// <summary>
+        /// The facets of the rows, on the rules the criteria they set filter on: rapprochement as the list shows it
+        /// (2 rapproché, 1 non rapproché); languages, the local record's and the ObvoLio one's; contribution codes on works and series.
+        /// </summary>
+        public static AuteurVentilator Ventilator(List<Row> rows, VentilateOrderBy orderBy)
+        {
+            return new AuteurVentilator
+            {
+                TotalCount = rows.Count,
+                Source = Ventilate(rows, r => r.IdSource, orderBy),
+                IdNationalite = Ventilate(rows, r => r.IdNationalite, orderBy),
+                IdSexe = Ventilate(rows, r => r.IdSexe, orderBy),
+                IdLangueEcriture = Ventilate(rows, r => r.LanguesEcriture, orderBy),
+                IdLangueTraduite = Ventilate(rows, r => r.LanguesTraduction, orderBy),
+                IdCategorie = Ventilate(rows, r => (byte?)r.IdCategorie, orderBy),
+                IdCodeContribution = Ventilate(rows, r => r.Contributions, orderBy),
+                IdGenreCollectivite = Ventilate(rows, r => r.IdGenreCollectivite, orderBy),
+                IdGenreCongres = Ventilate(rows, r => r.IdGenreCongres, orderBy),
+                IdRapprochement = Ventilate(rows, r => (byte?)(r.Rapproche ? Constants.Global.Rapprochement.IdRapproche : Constants.Global.Rapprochement.IdNonRapproche), orderBy),
+            };
         }
 
         /// <summary>One matching author with the values the facets and sorts read.</summary>
@@ -66,6 +97,11 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             public byte IdCategorie;
             public byte? IdSource, IdEtat, IdStatut, IdSexe, IdGenreCollectivite, IdGenreCongres, NiveauLiaisonObvoLio;
             public int? IdNationalite;
+            public bool Rapproche;
+            /// <summary>Birth or start and death or end dates, the local record's and the ObvoLio one's.</summary>
+            public string DateDebut, DateDebutObvoLio, DateFin, DateFinObvoLio;
+            /// <summary>Filled for the facets only.</summary>
+            public IList<short> LanguesEcriture = new short[0], LanguesTraduction = new short[0], Contributions = new short[0];
         }
 
         /// <summary>Facet counts of the rows (null values left out), by count or by id.</summary>
@@ -73,6 +109,12 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         {
             var counted = rows.Select(key).Where(k => k.HasValue).GroupBy(k => k.Value).Select(g => CountedId.New(g.Key, g.Count()));
             return (orderBy == VentilateOrderBy.Count ? counted.OrderByDescending(c => c.Count).ThenBy(c => c.Id) : counted.OrderBy(c => c.Id)).ToList();
+        }
+
+        /// <summary>Facet counts of values a row holds several of, the row counted once for each.</summary>
+        public static ICollection<CountedId<T>> Ventilate<TRow, T>(IEnumerable<TRow> rows, Func<TRow, IEnumerable<T>> keys, VentilateOrderBy orderBy) where T : struct
+        {
+            return Ventilate(rows.SelectMany(r => keys(r).Distinct()), k => (T?)k, orderBy);
         }
 
         private static Dictionary<int, AuteurDataService.FormeAutorite> FormesAutorites(IEnumerable<int> idsAuteur, RefonteDataContext rdc)
@@ -99,7 +141,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             }
             if (ids == null)
             {
-                return Project(filtered).ToList();
+                return Project(filtered).ToList().Where(r => Matches(query, r)).ToList();
             }
             var rows = new List<Row>();
             foreach (var chunk in ids.Select((id, i) => new { id, i }).GroupBy(x => x.i / 2000, x => x.id))
@@ -107,7 +149,25 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var chunkIds = chunk.ToList();
                 rows.AddRange(Project(filtered.Where(a => chunkIds.Contains(a.Id))));
             }
-            return rows;
+            return rows.Where(r => Matches(query, r)).ToList();
+        }
+
+        /// <summary>
+        /// The criteria read on the rows: the activity (active: the status Actif, inactive: Inactif), and the birth or start
+        /// and death or end dates to the precision given, the local record's or the ObvoLio one's.
+        /// </summary>
+        public static bool Matches(AuteurQuery query, Row r)
+        {
+            var activite = query.Activite & ActiviteFiche.Tous;
+            if (activite == ActiviteFiche.Active && r.IdStatut != (byte)Constants.Global.Statut.Actif) return false;
+            if (activite == ActiviteFiche.Inactive && r.IdStatut != (byte)Constants.Global.Statut.Inactif) return false;
+            return DateMatches(query.DateDebutNaissance, r.DateDebut, r.DateDebutObvoLio) && DateMatches(query.DateFinMort, r.DateFin, r.DateFinObvoLio);
+        }
+
+        private static bool DateMatches(string date, params string[] dates)
+        {
+            var prefix = MatiereService.DatePrefix(date);
+            return prefix == null || dates.Any(d => !string.IsNullOrEmpty(d) && Shared.DateUtils.Cleanup(d).StartsWith(prefix));
         }
 
         /// <summary>The authors each criterion held in XML columns lets through (forms, languages): one id set a criterion given.</summary>
@@ -173,6 +233,11 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 IdNationalite = a.Auteur_AuteurPersonne.Personne_Personne.Personne_Fiche.IdNationalite ?? a.Auteur_AuteurCollectivite.Collectivite_Collectivite.Collectivite_Fiche.IdNationalite ?? a.Auteur_AuteurCongres.Congres_Congres.Congres_Fiche.IdNationalite,
                 IdGenreCollectivite = a.Auteur_AuteurCollectivite.Collectivite_Collectivite.Collectivite_Fiche.IdGenre,
                 IdGenreCongres = a.Auteur_AuteurCongres.Congres_Congres.Congres_Fiche.IdGenre,
+                Rapproche = (a.Auteur_AuteurPersonne.Personne_Personne.QuandRapprochement ?? a.Auteur_AuteurCollectivite.Collectivite_Collectivite.QuandRapprochement ?? a.Auteur_AuteurCongres.Congres_Congres.QuandRapprochement) != null,
+                DateDebut = a.Auteur_AuteurPersonne.Personne_Personne.Personne_Fiche.DateNaissance ?? a.Auteur_AuteurCollectivite.Collectivite_Collectivite.Collectivite_Fiche.DateDebut ?? a.Auteur_AuteurCongres.Congres_Congres.Congres_Fiche.DateDebut,
+                DateDebutObvoLio = a.Auteur_AuteurPersonne.Personne_Personne.Personne_NoticeObvoLio.ObvoLio_Personne.DateNaissance ?? a.Auteur_AuteurCollectivite.Collectivite_Collectivite.Collectivite_NoticeObvoLio.ObvoLio_Collectivite.DateDebut ?? a.Auteur_AuteurCongres.Congres_Congres.Congres_NoticeObvoLio.ObvoLio_Congres.DateDebut,
+                DateFin = a.Auteur_AuteurPersonne.Personne_Personne.Personne_Fiche.DateMort ?? a.Auteur_AuteurCollectivite.Collectivite_Collectivite.Collectivite_Fiche.DateFin ?? a.Auteur_AuteurCongres.Congres_Congres.Congres_Fiche.DateFin,
+                DateFinObvoLio = a.Auteur_AuteurPersonne.Personne_Personne.Personne_NoticeObvoLio.ObvoLio_Personne.DateMort ?? a.Auteur_AuteurCollectivite.Collectivite_Collectivite.Collectivite_NoticeObvoLio.ObvoLio_Collectivite.DateFin ?? a.Auteur_AuteurCongres.Congres_Congres.Congres_NoticeObvoLio.ObvoLio_Congres.DateFin,
             });
         }
 
@@ -212,7 +277,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             if (query.Rapproche != query.NonRapproche)
             {
                 bool rapproche = query.Rapproche;
-                q = q.Where(a => (a.Auteur_AuteurPersonne.Personne_Personne.Personne_NoticeObvoLio != null || a.Auteur_AuteurCollectivite.Collectivite_Collectivite.Collectivite_NoticeObvoLio != null || a.Auteur_AuteurCongres.Congres_Congres.Congres_NoticeObvoLio != null) == rapproche);
+                q = q.Where(a => ((a.Auteur_AuteurPersonne.Personne_Personne.QuandRapprochement ?? a.Auteur_AuteurCollectivite.Collectivite_Collectivite.QuandRapprochement ?? a.Auteur_AuteurCongres.Congres_Congres.QuandRapprochement) != null) == rapproche);
             }
             if (!string.IsNullOrWhiteSpace(query.IdNoticeObvoLio))
             {
@@ -253,6 +318,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return FilterGestion(q, query.Gestion);
         }
 
+        /// <summary>The management criteria, dates by whole days as the other searches take them.</summary>
         private static IQueryable<Auteur_Auteur> FilterGestion(IQueryable<Auteur_Auteur> q, GestionQuery g)
         {
             if (g == null) return q;
@@ -270,23 +336,23 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 q = q.Where(a => modificateurs.Contains(a.Auteur_AuteurPersonne.Personne_Personne.IdUtilisateurMiseAJour) || modificateurs.Contains(a.Auteur_AuteurCollectivite.Collectivite_Collectivite.IdUtilisateurMiseAJour) || modificateurs.Contains(a.Auteur_AuteurCongres.Congres_Congres.IdUtilisateurMiseAJour));
             if (g.CreationDe.HasValue)
             {
-                var de = g.CreationDe.Value;
+                var de = g.CreationDe.Value.Date;
                 q = q.Where(a => a.Auteur_AuteurPersonne.Personne_Personne.QuandCreation >= de || a.Auteur_AuteurCollectivite.Collectivite_Collectivite.QuandCreation >= de || a.Auteur_AuteurCongres.Congres_Congres.QuandCreation >= de);
             }
             if (g.CreationA.HasValue)
             {
-                var aa = g.CreationA.Value;
-                q = q.Where(a => a.Auteur_AuteurPersonne.Personne_Personne.QuandCreation <= aa || a.Auteur_AuteurCollectivite.Collectivite_Collectivite.QuandCreation <= aa || a.Auteur_AuteurCongres.Congres_Congres.QuandCreation <= aa);
+                var aa = g.CreationA.Value.Date.AddDays(1);
+                q = q.Where(a => a.Auteur_AuteurPersonne.Personne_Personne.QuandCreation < aa || a.Auteur_AuteurCollectivite.Collectivite_Collectivite.QuandCreation < aa || a.Auteur_AuteurCongres.Congres_Congres.QuandCreation < aa);
             }
             if (g.MiseAJourDe.HasValue)
             {
-                var de = g.MiseAJourDe.Value;
+                var de = g.MiseAJourDe.Value.Date;
                 q = q.Where(a => a.Auteur_AuteurPersonne.Personne_Personne.QuandMiseAJour >= de || a.Auteur_AuteurCollectivite.Collectivite_Collectivite.QuandMiseAJour >= de || a.Auteur_AuteurCongres.Congres_Congres.QuandMiseAJour >= de);
             }
             if (g.MiseAJourA.HasValue)
             {
-                var aa = g.MiseAJourA.Value;
-                q = q.Where(a => a.Auteur_AuteurPersonne.Personne_Personne.QuandMiseAJour <= aa || a.Auteur_AuteurCollectivite.Collectivite_Collectivite.QuandMiseAJour <= aa || a.Auteur_AuteurCongres.Congres_Congres.QuandMiseAJour <= aa);
+                var aa = g.MiseAJourA.Value.Date.AddDays(1);
+                q = q.Where(a => a.Auteur_AuteurPersonne.Personne_Personne.QuandMiseAJour < aa || a.Auteur_AuteurCollectivite.Collectivite_Collectivite.QuandMiseAJour < aa || a.Auteur_AuteurCongres.Congres_Congres.QuandMiseAJour < aa);
             }
             return q;
         }
@@ -303,7 +369,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 case AuteurOrderBy.Source: key = r => r.IdSource; break;
                 case AuteurOrderBy.Etat: key = r => r.IdEtat; break;
                 case AuteurOrderBy.Statut: key = r => r.IdStatut; break;
-                case AuteurOrderBy.Rapprochement: key = r => r.NiveauLiaisonObvoLio; break;
+                case AuteurOrderBy.Rapprochement: key = r => r.Rapproche; break;
+                case AuteurOrderBy.DateDebutNaissance: key = r => Shared.DateUtils.ConvertToSortable(string.IsNullOrEmpty(r.DateDebut) ? r.DateDebutObvoLio : r.DateDebut); break;
+                case AuteurOrderBy.DateFinMort: key = r => Shared.DateUtils.ConvertToSortable(string.IsNullOrEmpty(r.DateFin) ? r.DateFinObvoLio : r.DateFin); break;
                 case AuteurOrderBy.Nationalite: key = r => r.IdNationalite; break;
                 case AuteurOrderBy.Sexe: key = r => r.IdSexe; break;
                 case AuteurOrderBy.GenreCongres: key = r => r.IdGenreCongres; break;

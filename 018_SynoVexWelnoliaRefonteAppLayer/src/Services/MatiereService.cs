@@ -230,6 +230,16 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return string.IsNullOrWhiteSpace(text) || string.Equals((value ?? "").Trim(), text.Trim(), StringComparison.OrdinalIgnoreCase);
         }
 
+        /// <summary>
+        /// What a date criterion finds the dates starting with: its sign and the digits given, as the dates are stored
+        /// (" 1950" for 1950, typed or as the date box gives it); null when no date is given.
+        /// </summary>
+        public static string DatePrefix(string date)
+        {
+            var cleaned = string.IsNullOrWhiteSpace(date) ? "" : Shared.DateUtils.Cleanup(date.Trim());
+            return cleaned.Length == 0 ? null : cleaned.Substring(0, 9).TrimEnd();
+        }
+
         /// <summary>The management criteria every search shares: creation and update dates (whole days) and users, states, statuses.</summary>
         public static bool GestionMatches(GestionQuery gestion, DateTime quandCreation, int idUtilisateurCreation,
             DateTime? quandMiseAJour, int? idUtilisateurMiseAJour, byte idEtat, byte idStatut)
