@@ -117,7 +117,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Ventilate(rows.SelectMany(r => keys(r).Distinct()), k => (T?)k, orderBy);
         }
 
-        private static Dictionary<int, AuteurDataService.FormeAutorite> FormesAutorites(IEnumerable<int> idsAuteur, RefonteDataContext rdc)
+        internal static Dictionary<int, AuteurDataService.FormeAutorite> FormesAutorites(IEnumerable<int> idsAuteur, RefonteDataContext rdc)
         {
             var rv = new Dictionary<int, AuteurDataService.FormeAutorite>();
             foreach (var chunk in idsAuteur.Distinct().Select((id, i) => new { id, i }).GroupBy(x => x.i / 2000, x => x.id))

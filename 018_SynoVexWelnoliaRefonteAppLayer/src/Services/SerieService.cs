@@ -30,18 +30,24 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 return new VentilatedResultList<SerieListData, SerieVentilator>
                 {
                     ResultList = MatiereService.SortAndPage(found, sort, SerieKey, from, count),
-                    Ventilator = new SerieVentilator(found.Count)
-                    {
-                        Source = MatiereService.Count(found, s => new[] { s.IdSource }, orderBy),
-                        IdLangue = MatiereService.Count(found, s => GlobalDataService.IdLanguesXmlToList(s.IdLangue, true), orderBy),
-                        IdCategorie = MatiereService.Count(found.Where(s => s.IdCategorieSerie.HasValue), s => new[] { s.IdCategorieSerie.Value }, orderBy),
-                        IdPeriodicite = MatiereService.Count(found.Where(s => s.IdPeriodicite.HasValue), s => new[] { s.IdPeriodicite.Value }, orderBy),
-                        IdMarque = MatiereService.Count(found, s => marques[s.EntiteReference.Id], orderBy),
-                        IdRapprochement = MatiereService.Count(found, s => new[] { (byte)(s.Rapproche ? 1 : 0) }, orderBy),
-                        IdStatut = MatiereService.Count(found, s => new[] { (byte)s.IdStatut }, orderBy)
-                    }
+                    Ventilator = Ventilator(found, marques, orderBy)
                 };
             });
+        }
+
+        /// <summary>The facets of the series found; rapprochement with the client's ids (2 rapproché, 1 non rapproché).</summary>
+        public static SerieVentilator Ventilator(List<SerieListData> found, ILookup<int, int> marques, VentilateOrderBy orderBy)
+        {
+            return new SerieVentilator(found.Count)
+            {
+                Source = MatiereService.Count(found, s => new[] { s.IdSource }, orderBy),
+                IdLangue = MatiereService.Count(found, s => GlobalDataService.IdLanguesXmlToList(s.IdLangue, true), orderBy),
+                IdCategorie = MatiereService.Count(found.Where(s => s.IdCategorieSerie.HasValue), s => new[] { s.IdCategorieSerie.Value }, orderBy),
+                IdPeriodicite = MatiereService.Count(found.Where(s => s.IdPeriodicite.HasValue), s => new[] { s.IdPeriodicite.Value }, orderBy),
+                IdMarque = MatiereService.Count(found, s => marques[s.EntiteReference.Id], orderBy),
+                IdRapprochement = MatiereService.Count(found, s => new[] { s.Rapproche ? Constants.Global.Rapprochement.IdRapproche : Constants.Global.Rapprochement.IdNonRapproche }, orderBy),
+                IdStatut = MatiereService.Count(found, s => new[] { (byte)s.IdStatut }, orderBy)
+            };
         }
 
         public SerieListData GetListData(int idSerie)
@@ -64,7 +70,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc => SerieDataService.GetIssnTitresAutorites(idsSerie, rdc));
         }
 
-        /// <summary>The series matching the query: columns and links in SQL, title text in SQL on its XML, languages and names on the list rows.</summary>
+        /// <summary>The series matching the query: columns and links in SQL, title text in SQL on its XML; title sources, languages, brand and author names on the rows.</summary>
         private static List<SerieListData> Find(SerieQuery query, RefonteDataContext rdc)
         {
             var series = rdc.Serie_Serie.AsQueryable();
@@ -108,16 +114,18 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 string issn = query.ISSN.Trim();
                 series = series.Where(s => s.Serie_Fiche.ISSN.StartsWith(issn));
             }
-            if (!string.IsNullOrWhiteSpace(query.DateDebut))
-            {
-                string date = query.DateDebut.Trim();
-                series = series.Where(s => s.Serie_Fiche.DateDebut.StartsWith(date));
-            }
-            if (!string.IsNullOrWhiteSpace(query.DateFin))
-            {
-                string date = query.DateFin.Trim();
-                series = series.Where(s => s.Serie_Fiche.DateFin.StartsWith(date));
-            }
+            string dateDebut = MatiereService.DatePrefix(query.DateDebut);
+            if (dateDebut != null)
+                series = series.Where(s => s.Serie_Fiche.DateDebut.StartsWith(dateDebut));
+            string dateFin = MatiereService.DatePrefix(query.DateFin);
+            if (dateFin != null)
+                series = series.Where(s => s.Serie_Fiche.DateFin.StartsWith(dateFin));
+            var familles = query.IdFamillePhysique.ToList();
+            if (familles.Count > 0)
+                series = series.Where(s => s.Enregistrement_LiaisonSerie.Any(l => familles.Contains(l.Enregistrement_Fiche.DescriptionPhysique_Categorie.IdFamille)));
+            var categoriesPhysiques = query.IdCategoriePhysique.ToList();
+            if (categoriesPhysiques.Count > 0)
+                series = series.Where(s => s.Enregistrement_LiaisonSerie.Any(l => categoriesPhysiques.Contains(l.Enregistrement_Fiche.IdCategorie)));
             var marques = query.Marque.UseIds ? query.Marque.Ids.Concat(query.VentilationIdMarque).ToList() : query.VentilationIdMarque.ToList();
             foreach (int idMarque in marques)
                 series = series.Where(s => s.Serie_LiaisonMarque.Any(l => l.IdMarque == idMarque));
@@ -146,10 +154,47 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             if (!string.IsNullOrWhiteSpace(query.Titre))
                 ids = ids.Intersect(rdc.ExecuteQuery<int>(TitreSql(query), MatiereService.LikePattern(query.Titre)).ToList());
             var langues = query.IdLangue.ToList();
-            return MatiereService.Chunks(ids.ToList())
-                .SelectMany(c => rdc.Serie_Serie.Where(s => c.Contains(s.Id)).ToList().Select(s => SerieDataService.GetSerieListData(s, rdc)))
+            var sourcesTitre = query.SourceTitreAutoritéCollection ?? new Constants.Global.Source[0];
+            var sourcesTitreCle = query.SourceTitreCléCollection ?? new Constants.Global.Source[0];
+            var found = MatiereService.Chunks(ids.ToList())
+                .SelectMany(c => rdc.Serie_Serie.Where(s => c.Contains(s.Id)).ToList()
+                    .Where(s => SourceIn(sourcesTitre, SourceTitre(s)) && SourceIn(sourcesTitreCle, SourceTitreCle(s)))
+                    .Select(s => SerieDataService.GetSerieListData(s, rdc)))
                 .Where(s => langues.Count == 0 || GlobalDataService.IdLanguesXmlToList(s.IdLangue, true).Any(langues.Contains))
+                .Where(s => query.Marque.UseIds || string.IsNullOrWhiteSpace(query.Marque.Text) || (s.Marques != null
+                    && (s.Marques.Actives ?? new DataContracts.Domain.Serie.SerieMarqueLiaisonData[0]).Concat(s.Marques.Historiques ?? new DataContracts.Domain.Serie.SerieMarqueLiaisonData[0]).Any(m => MatiereService.TextMatches(m.Marque.Libelle, query.Marque.Text))))
                 .ToList();
+            if (!query.Auteur.UseIds && !string.IsNullOrWhiteSpace(query.Auteur.Text))
+            {
+                var liens = MatiereService.Chunks(found.Select(s => s.EntiteReference.Id))
+                    .SelectMany(c => rdc.Serie_LiaisonAuteur.Where(l => c.Contains(l.IdSerie)).Select(l => new { l.IdSerie, l.IdAuteur }).ToList()).ToList();
+                var formes = AuteurService.FormesAutorites(liens.Select(l => l.IdAuteur), rdc);
+                var avecAuteur = new HashSet<int>(liens.Where(l => formes.ContainsKey(l.IdAuteur) && MatiereService.TextMatches(formes[l.IdAuteur].Libelle, query.Auteur.Text)).Select(l => l.IdSerie));
+                found = found.Where(s => avecAuteur.Contains(s.EntiteReference.Id)).ToList();
+            }
+            return found;
+        }
+
+        private static bool SourceIn(ICollection<Constants.Global.Source> sources, Constants.Global.Source? source)
+        {
+            return sources.Count == 0 || (source.HasValue && sources.Contains(source.Value));
+        }
+
+        /// <summary>Where the list's title comes from, as the data layer takes it: the series' own active title, else its ObvoLio record.</summary>
+        private static Constants.Global.Source? SourceTitre(Serie_Serie s)
+        {
+            var appellation = s.Serie_Fiche == null ? null : s.Serie_Fiche.AppellationActive;
+            if (appellation != null && !string.IsNullOrEmpty(appellation.GetTitre(DataLayer.TitreFormat.Welnolia)))
+                return Constants.Global.Source.Welnolia;
+            return s.Serie_LiaisonObvoLio != null ? Constants.Global.Source.ObvoLio : (Constants.Global.Source?)null;
+        }
+
+        /// <summary>Where the list's key title comes from: the series' own, else its ObvoLio record.</summary>
+        private static Constants.Global.Source? SourceTitreCle(Serie_Serie s)
+        {
+            if (s.Serie_Fiche != null && !string.IsNullOrEmpty(s.Serie_Fiche.GetTitreCle()))
+                return Constants.Global.Source.Welnolia;
+            return s.Serie_LiaisonObvoLio != null ? Constants.Global.Source.ObvoLio : (Constants.Global.Source?)null;
         }
 
         /// <summary>The SQL finding the text in the places the query names (the title when it names none).</summary>
