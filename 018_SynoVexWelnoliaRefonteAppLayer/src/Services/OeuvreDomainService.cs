@@ -146,13 +146,18 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
+        /// <summary>The works the user's last change of a work's master left obsolete, by user and work, until the client's second call.</summary>
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<Tuple<int, int>, int[]> ObsoletesEnAttente = new System.Collections.Concurrent.ConcurrentDictionary<Tuple<int, int>, int[]>();
+
         /// <summary>
-        /// Saves type, master and genres; a former master left unused becomes obsolete: its works are returned (null for none)
-        /// and deleted when forceSuppressionObsolete (the client asks the user, then calls again).
+        /// Saves type, master and genres; the works a former master left unused take the obsolete state and are returned
+        /// (null for none). The client then asks the user and calls again: with forceSuppressionObsolete, those still
+        /// obsolete are deleted; without, they stay obsolete.
         /// </summary>
         public int[] UpdateOeuvreConstellationType(OeuvreConstellationType constellation, bool forceSuppressionObsolete = false)
         {
             CustomPrincipal.DemandRole(Role);
+            var cle = Tuple.Create(CustomPrincipal.Current.Id, constellation.IdOeuvre);
             return Run(rdc =>
             {
                 var oeuvre = Load(constellation.IdOeuvre, rdc);
@@ -163,18 +168,25 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     g => new Oeuvre_LiaisonGenreOeuvre { IdOeuvre = oeuvre.Id, IdGenre = g }, (db, g, rang) => { db.Rang = (byte)rang; return true; });
                 Touch(oeuvre, rdc);
                 rdc.SubmitChanges("Oeuvre.UpdateOeuvreConstellationType");
-                if (!ancienMaitre.HasValue || ancienMaitre == oeuvre.IdOeuvreMaitre)
-                    return null;
-                var obsoletes = OeuvreDataService.FindAllObsoleteOeuvres(new[] { ancienMaitre.Value }, rdc);
+                var candidates = ancienMaitre.HasValue && ancienMaitre != oeuvre.IdOeuvreMaitre ? new[] { ancienMaitre.Value } : new int[0];
+                int[] enAttente;
+                if (ObsoletesEnAttente.TryRemove(cle, out enAttente) && forceSuppressionObsolete)
+                    candidates = candidates.Concat(enAttente).ToArray();
+                var obsoletes = candidates.Length == 0 ? new HashSet<int>() : OeuvreDataService.FindAllObsoleteOeuvres(candidates, rdc);
                 if (obsoletes.Count == 0)
                     return null;
-                if (forceSuppressionObsolete)
+                foreach (var obsolete in rdc.Oeuvre_Oeuvre.Where(o => obsoletes.Contains(o.Id)).ToList())
                 {
-                    foreach (var obsolete in rdc.Oeuvre_Oeuvre.Where(o => obsoletes.Contains(o.Id)).ToList())
+                    if (forceSuppressionObsolete)
                         Delete(obsolete, rdc);
-                    rdc.SubmitChanges("Oeuvre.UpdateOeuvreConstellationType");
+                    else
+                        SetGestion(obsolete, Etat.@default.GetId(), obsolete.IdStatut, rdc);
                 }
-                return obsoletes.OrderBy(id => id).ToArray();
+                rdc.SubmitChanges("Oeuvre.UpdateOeuvreConstellationType");
+                var ids = obsoletes.OrderBy(id => id).ToArray();
+                if (!forceSuppressionObsolete)
+                    ObsoletesEnAttente[cle] = ids;
+                return ids;
             });
         }
 

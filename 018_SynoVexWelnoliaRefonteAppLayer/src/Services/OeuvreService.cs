@@ -131,20 +131,22 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 string istc = query.ISTC.Trim();
                 oeuvres = oeuvres.Where(o => o.ISTC == istc);
             }
-            if (!string.IsNullOrWhiteSpace(query.Date1erePublication))
-            {
-                string date = query.Date1erePublication.Trim();
-                oeuvres = oeuvres.Where(o => o.Date1erePublication.StartsWith(date));
-            }
-            if (!string.IsNullOrWhiteSpace(query.DateFinPublication))
-            {
-                string date = query.DateFinPublication.Trim();
-                oeuvres = oeuvres.Where(o => o.DateFinPublication.StartsWith(date));
-            }
+            string datePremiere = MatiereService.DatePrefix(query.Date1erePublication);
+            if (datePremiere != null)
+                oeuvres = oeuvres.Where(o => o.Date1erePublication.StartsWith(datePremiere));
+            string dateFin = MatiereService.DatePrefix(query.DateFinPublication);
+            if (dateFin != null)
+                oeuvres = oeuvres.Where(o => o.DateFinPublication.StartsWith(dateFin));
             if (!string.IsNullOrWhiteSpace(query.Resume))
             {
                 string resume = query.Resume.Trim();
                 oeuvres = oeuvres.Where(o => o.Resume.Contains(resume));
+            }
+            if (query.IsCalculee.HasValue)
+            {
+                // A computed work is one no record's editorial root uses.
+                bool calculee = query.IsCalculee.Value;
+                oeuvres = oeuvres.Where(o => o.Enregistrement_RacineEditoriale.Any(r => r.Enregistrement_Fiche.Any()) != calculee);
             }
             if (query.UniformeTextuelle.HasValue)
             {
