@@ -232,11 +232,14 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         /// <summary>
         /// What a date criterion finds the dates starting with: its sign and the digits given, as the dates are stored
-        /// (" 1950" for 1950, typed or as the date box gives it); null when no date is given.
+        /// (" 1950" for 1950 or 1950 as the date box gives it, " 195003" for 03/1950); null when no date is given.
         /// </summary>
         public static string DatePrefix(string date)
         {
-            var cleaned = string.IsNullOrWhiteSpace(date) ? "" : Shared.DateUtils.Cleanup(date.Trim());
+            if (string.IsNullOrWhiteSpace(date))
+                return null;
+            var saisie = Shared.DateUtils.FromDisplayDateString(date.Trim(), true);
+            var cleaned = Shared.DateUtils.Cleanup(saisie.Length > 0 ? saisie : date.Trim());
             return cleaned.Length == 0 ? null : cleaned.Substring(0, 9).TrimEnd();
         }
 
