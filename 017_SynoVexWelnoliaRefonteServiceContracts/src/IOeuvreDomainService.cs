@@ -31,7 +31,7 @@ namespace SynoVex.Welnolia.Refonte.ServiceContracts
         [OperationContract]
         OeuvreConstellationType GetOeuvreConstellationType(int idOeuvre);
 
-        /// <summary>Saves the constellation; returns the works it would make obsolete (null when none), deleting them when forceSuppressionObsolete.</summary>
+        /// <summary>Saves the constellation; returns the works it leaves obsolete (null when none), which take the obsolete state; the client's second call with forceSuppressionObsolete deletes them.</summary>
         [OperationContract]
         int[] UpdateOeuvreConstellationType(OeuvreConstellationType constellation, bool forceSuppressionObsolete = false);
 
