@@ -230,6 +230,19 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return string.IsNullOrWhiteSpace(text) || string.Equals((value ?? "").Trim(), text.Trim(), StringComparison.OrdinalIgnoreCase);
         }
 
+        /// <summary>
+        /// What a date criterion finds the dates starting with: its sign and the digits given, as the dates are stored
+        /// (" 1950" for 1950 or 1950 as the date box gives it, " 195003" for 03/1950); null when no date is given.
+        /// </summary>
+        public static string DatePrefix(string date)
+        {
+            if (string.IsNullOrWhiteSpace(date))
+                return null;
+            var saisie = Shared.DateUtils.FromDisplayDateString(date.Trim(), true);
+            var cleaned = Shared.DateUtils.Cleanup(saisie.Length > 0 ? saisie : date.Trim());
+            return cleaned.Length == 0 ? null : cleaned.Substring(0, 9).TrimEnd();
+        }
+
         /// <summary>The management criteria every search shares: creation and update dates (whole days) and users, states, statuses.</summary>
         public static bool GestionMatches(GestionQuery gestion, DateTime quandCreation, int idUtilisateurCreation,
             DateTime? quandMiseAJour, int? idUtilisateurMiseAJour, byte idEtat, byte idStatut)
