@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace SynoVex.Welnolia.Refonte.Views.Velralor
+{
+    public partial class VelralorCreationMarqueView : UserControl
+    {
+        public VelralorCreationMarqueView()
+        {
+            InitializeComponent();
+        }
+    }
+}
