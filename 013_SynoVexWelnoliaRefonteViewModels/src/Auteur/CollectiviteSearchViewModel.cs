@@ -35,6 +35,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 
 		#endregion
 
+		/// <summary>
+		/// The search shown by the dialog; the author checked in its list becomes the chosen one.
+		/// </summary>
+		public CollectiviteSearchViewModel()
+		{
+			AuteurLinkSearch = new AuteurLinkSearchViewModel();
+			AuteurLinkSearch.PropertyChanged += AuteurLink_PropertyChanged;
+		}
+
 		#region Commandes
 
 		private void AuteurLink_PropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -360,6 +360,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 
         private ICommand m_CloseDialogCommand;
 
+        /// <summary>
+        /// OK of the "SerieAppellation" dialog (its window holds only Cancel): closes it with true
+        /// while the line has no error.
+        /// </summary>
+        public ICommand CloseDialogCommand
+        {
+            get { return m_CloseDialogCommand ?? (m_CloseDialogCommand = new DelegateCommand(() => this.EndDialog(true), HasNoErrors)); }
+        }
+
         private byte m_BackupIdTypeAppellation;
         #endregion
         /// <summary>
