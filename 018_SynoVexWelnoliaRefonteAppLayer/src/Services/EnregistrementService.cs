@@ -71,12 +71,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var blobs = FilterBlobs(query, rdc);
-                var ventilator = new BlobVentilator(blobs.Count())
-                {
-                    TypeBlob = blobs.GroupBy(b => b.IdTypeBlob).Select(g => new { g.Key, Count = g.Count() }).ToList().Select(g => CountedId.New((TypeBlob)g.Key, g.Count)).ToList(),
-                    CategorieBlob = blobs.GroupBy(b => b.IdCategorie).Select(g => new { g.Key, Count = g.Count() }).ToList().Select(g => CountedId.New((CategorieBlob)g.Key, g.Count)).ToList(),
-                    Fournisseur = blobs.GroupBy(b => b.IdFournisseur).Select(g => new { g.Key, Count = g.Count() }).ToList().Select(g => CountedId.New((Fournisseur)g.Key, g.Count)).ToList(),
-                };
+                var ventilator = Ventilate(blobs, rdc.Enregistrement_EAN, ids => BlobDataService.GetValiseNames(ids, rdc), ids => MarqueDataService.GetFormeLongueReferenceActive(ids, rdc));
                 var first = sort != null && sort.Length > 0 ? sort[0] : SortParam.New(BlobOrderBy.QuandEnvoi, true);
                 IOrderedQueryable<BlobRow> sorted;
                 switch (first.Sort)
@@ -111,14 +106,53 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             public string ValiseFilename { get; set; }
             public string Filename { get; set; }
             public int? IdFichier { get; set; }
+            public int? IdValise { get; set; }
         }
 
-        /// <summary>Images, arguments and tables of contents matching the query (the valise is the delivery file; the batch and ISU go through their records' EANs).</summary>
+        /// <summary>
+        /// The counts by type, category, supplier, package (0: none), batch and brand (the last two through the records of the
+        /// blobs' EANs, as FilterBlobs applies them), with the package and brand names.
+        /// </summary>
+        public static BlobVentilator Ventilate(IQueryable<BlobRow> blobs, IQueryable<Enregistrement_EAN> eans,
+            Func<IEnumerable<int>, IDictionary<int, string>> nomsValise, Func<IEnumerable<int>, IDictionary<int, string>> nomsMarque)
+        {
+            var valises = blobs.GroupBy(b => b.IdValise ?? 0).Select(g => new { g.Key, Count = g.Count() }).ToList();
+            var noms = nomsValise(valises.Select(v => v.Key).Where(id => id != 0).ToList());
+            var marques = blobs.SelectMany(b => eans.Where(e => e.EAN == b.Ean && e.Enregistrement_Fiche.Enregistrement_RacineEditoriale != null)
+                    .SelectMany(e => e.Enregistrement_Fiche.Enregistrement_RacineEditoriale.Enregistrement_RacineEditorialeMarque).Select(m => new { b.IdTypeEntite, b.Id, m.IdMarque }))
+                .Distinct().GroupBy(m => m.IdMarque).Select(g => new { g.Key, Count = g.Count() }).ToList();
+            var libelles = nomsMarque(marques.Select(m => m.Key).ToList());
+            return new BlobVentilator(blobs.Count())
+            {
+                TypeBlob = blobs.GroupBy(b => b.IdTypeBlob).Select(g => new { g.Key, Count = g.Count() }).ToList().Select(g => CountedId.New((TypeBlob)g.Key, g.Count)).ToList(),
+                CategorieBlob = blobs.GroupBy(b => b.IdCategorie).Select(g => new { g.Key, Count = g.Count() }).ToList().Select(g => CountedId.New((CategorieBlob)g.Key, g.Count)).ToList(),
+                Fournisseur = blobs.GroupBy(b => b.IdFournisseur).Select(g => new { g.Key, Count = g.Count() }).ToList().Select(g => CountedId.New((Fournisseur)g.Key, g.Count)).ToList(),
+                Valise = valises.Select(v => CountedId.New(IdLibelle.New(v.Key, noms.TryGetValue(v.Key, out var nom) ? nom : null), v.Count)).ToList(),
+                IdLot = blobs.SelectMany(b => eans.Where(e => e.EAN == b.Ean).Select(e => e.Enregistrement_Fiche.IdEnregistrementEnregistrement_Enregistrement)
+                        .Concat(eans.Where(e => e.EAN == b.Ean).SelectMany(e => e.Enregistrement_Fiche.Enregistrement_Enregistrement))
+                        .Where(ee => ee.IdLot != null).Select(ee => new { b.IdTypeEntite, b.Id, IdLot = ee.IdLot.Value }))
+                    .Distinct().GroupBy(l => l.IdLot).Select(g => new { g.Key, Count = g.Count() }).ToList().Select(g => CountedId.New(g.Key, g.Count)).ToList(),
+                Marque = marques.Select(m => CountedId.New(IdLibelle.New(m.Key, libelles.TryGetValue(m.Key, out var libelle) ? libelle : null), m.Count)).ToList(),
+            };
+        }
+
+        /// <summary>Images, arguments and tables of contents matching the query.</summary>
         private static IQueryable<BlobRow> FilterBlobs(BlobQuery query, RefonteDataContext rdc)
         {
-            IQueryable<BlobRow> blobs = rdc.Blob_Image.Select(b => new BlobRow { IdTypeEntite = TypeEntite.IdImage, Id = b.Id, IdTypeBlob = b.IdTypeBlob, IdCategorie = b.IdCategorie, IdFournisseur = b.IdFournisseur, QuandEnvoi = b.QuandEnvoi, Ean = b.Ean, ValiseFilename = b.ValiseFilename, Filename = b.Filename, IdFichier = b.IdFichier })
-                .Concat(rdc.Blob_Argumentaire.Select(b => new BlobRow { IdTypeEntite = TypeEntite.IdArgumentaire, Id = b.Id, IdTypeBlob = (byte)TypeBlob.Argumentaire, IdCategorie = b.IdCategorie, IdFournisseur = b.IdFournisseur, QuandEnvoi = b.QuandEnvoi, Ean = b.Ean, ValiseFilename = b.ValiseFilename, Filename = b.Filename, IdFichier = b.IdFichier }))
-                .Concat(rdc.Blob_TableDesMatieres.Select(b => new BlobRow { IdTypeEntite = TypeEntite.IdTableDesMatieres, Id = b.Id, IdTypeBlob = (byte)TypeBlob.TableDesMatières, IdCategorie = b.IdCategorie, IdFournisseur = b.IdFournisseur, QuandEnvoi = b.QuandEnvoi, Ean = b.Ean, ValiseFilename = b.ValiseFilename, Filename = b.Filename, IdFichier = b.IdFichier }));
+            IQueryable<BlobRow> blobs = rdc.Blob_Image.Select(b => new BlobRow { IdTypeEntite = TypeEntite.IdImage, Id = b.Id, IdTypeBlob = b.IdTypeBlob, IdCategorie = b.IdCategorie, IdFournisseur = b.IdFournisseur, QuandEnvoi = b.QuandEnvoi, Ean = b.Ean, ValiseFilename = b.ValiseFilename, Filename = b.Filename, IdFichier = b.IdFichier, IdValise = b.ImportsFichiers_Fichier.IdValise })
+                .Concat(rdc.Blob_Argumentaire.Select(b => new BlobRow { IdTypeEntite = TypeEntite.IdArgumentaire, Id = b.Id, IdTypeBlob = (byte)TypeBlob.Argumentaire, IdCategorie = b.IdCategorie, IdFournisseur = b.IdFournisseur, QuandEnvoi = b.QuandEnvoi, Ean = b.Ean, ValiseFilename = b.ValiseFilename, Filename = b.Filename, IdFichier = b.IdFichier, IdValise = b.ImportsFichiers_Fichier.IdValise }))
+                .Concat(rdc.Blob_TableDesMatieres.Select(b => new BlobRow { IdTypeEntite = TypeEntite.IdTableDesMatieres, Id = b.Id, IdTypeBlob = (byte)TypeBlob.TableDesMatières, IdCategorie = b.IdCategorie, IdFournisseur = b.IdFournisseur, QuandEnvoi = b.QuandEnvoi, Ean = b.Ean, ValiseFilename = b.ValiseFilename, Filename = b.Filename, IdFichier = b.IdFichier, IdValise = b.ImportsFichiers_Fichier.IdValise }));
+            return FilterBlobs(blobs, query, rdc.Enregistrement_EAN);
+        }
+
+        /// <summary>
+        /// The blobs matching the query: an EAN ending in '*' is a prefix; the package is the delivery package of the blob's file
+        /// (0: none); the record, ISU, batch, brand and Canadian criteria go through the records of the blob's EAN (a batch's records
+        /// are those of its ISUs and those they link to; the brands are those the blob list shows; a Canadian record has a brand
+        /// whose legal entity is of Canadian nationality).
+        /// </summary>
+        public static IQueryable<BlobRow> FilterBlobs(IQueryable<BlobRow> blobs, BlobQuery query, IQueryable<Enregistrement_EAN> enregistrementEans)
+        {
             if (query.TypeBlobCollection.Count > 0)
             {
                 var types = query.TypeBlobCollection.Select(t => (byte)t).ToList();
@@ -139,19 +173,40 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             if (query.QuandEnvoi.Max.HasValue)
                 blobs = blobs.Where(b => b.QuandEnvoi <= query.QuandEnvoi.Max.Value);
             var eans = new List<string>();
-            if (!string.IsNullOrWhiteSpace(query.Ean))
-                eans.Add(query.Ean.Trim());
+            string ean = string.IsNullOrWhiteSpace(query.Ean) ? null : query.Ean.Trim();
+            if (ean != null && ean.EndsWith("*"))
+            {
+                string prefix = ean.TrimEnd('*');
+                blobs = blobs.Where(b => b.Ean.StartsWith(prefix));
+            }
+            else if (ean != null)
+                eans.Add(ean);
             if (query.Eans != null)
                 eans.AddRange(query.Eans);
             if (eans.Count > 0)
                 blobs = blobs.Where(b => eans.Contains(b.Ean));
             if (query.IdValise.HasValue)
-                blobs = blobs.Where(b => b.IdFichier == query.IdValise.Value);
+                blobs = blobs.Where(b => (b.IdValise ?? 0) == query.IdValise.Value);
             int? idEnregistrement = query.IdEnregistrement ?? query.IdIsu;
             if (idEnregistrement.HasValue)
-                blobs = blobs.Where(b => rdc.Enregistrement_EAN.Any(e => e.IdEnregistrement == idEnregistrement.Value && e.EAN == b.Ean));
+                blobs = blobs.Where(b => enregistrementEans.Any(e => e.IdEnregistrement == idEnregistrement.Value && e.EAN == b.Ean));
             if (query.IdLot.HasValue)
-                blobs = blobs.Where(b => rdc.Enregistrement_EAN.Any(e => e.EAN == b.Ean && e.Enregistrement_Fiche.Enregistrement_Enregistrement.Any(ee => ee.IdLot == query.IdLot.Value)));
+                blobs = blobs.Where(b => enregistrementEans.Any(e => e.EAN == b.Ean && (e.Enregistrement_Fiche.IdEnregistrementEnregistrement_Enregistrement.IdLot == query.IdLot.Value
+                    || e.Enregistrement_Fiche.Enregistrement_Enregistrement.Any(ee => ee.IdLot == query.IdLot.Value))));
+            var idsMarque = query.Marque.UseIds && query.Marque.Ids.Count > 0 ? query.Marque.Ids.ToList() : null;
+            if (idsMarque != null)
+                blobs = blobs.Where(b => enregistrementEans.Any(e => e.EAN == b.Ean && e.Enregistrement_Fiche.Enregistrement_RacineEditoriale.Enregistrement_RacineEditorialeMarque.Any(m => idsMarque.Contains(m.IdMarque))));
+            foreach (int idMarque in query.VentilationIdMarque)
+                blobs = blobs.Where(b => enregistrementEans.Any(e => e.EAN == b.Ean && e.Enregistrement_Fiche.Enregistrement_RacineEditoriale.Enregistrement_RacineEditorialeMarque.Any(m => m.IdMarque == idMarque)));
+            string marque = !query.Marque.UseIds && !string.IsNullOrWhiteSpace(query.Marque.Text) ? query.Marque.Text.Trim() : null;
+            if (marque != null)
+                blobs = blobs.Where(b => enregistrementEans.Any(e => e.EAN == b.Ean && e.Enregistrement_Fiche.Enregistrement_RacineEditoriale.Enregistrement_RacineEditorialeMarque.Any(m => m.Societe_Marque.FormeLongueVelralor.Contains(marque))));
+            if (query.Canadien.HasValue)
+            {
+                bool canadien = query.Canadien.Value;
+                blobs = blobs.Where(b => enregistrementEans.Any(e => e.EAN == b.Ean && e.Enregistrement_Fiche.Enregistrement_RacineEditoriale.Enregistrement_RacineEditorialeMarque
+                    .Any(m => m.Societe_Marque.Societe_ActeurJuridique.IdLocaliteNationalite == Localite.IdCanada)) == canadien);
+            }
             return blobs;
         }
 
@@ -293,14 +348,17 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         #region Blobs
 
+        /// <summary>The bytes of the image row's blob (the blob base is keyed by IdBlob); null when the row is gone.</summary>
         public byte[] GetImageBytes(int idImage, bool imagette)
         {
-            return DataServices.BlobDataService.GetImageByIdBlob(idImage, imagette);
+            int? idBlob = Run(rdc => rdc.Blob_Image.Where(b => b.Id == idImage).Select(b => (int?)b.IdBlob).SingleOrDefault());
+            return idBlob.HasValue ? DataServices.BlobDataService.GetImageByIdBlob(idBlob.Value, imagette) : null;
         }
 
         public IDictionary<int, byte[]> GetImageListBytes(IList<int> idsImage, bool imagette, int stopAfterTotalSize)
         {
-            return TakeUntilTotalSize(idsImage, id => DataServices.BlobDataService.GetImageByIdBlob(id, imagette), stopAfterTotalSize);
+            var idsBlob = Run(rdc => rdc.Blob_Image.Where(b => idsImage.Contains(b.Id)).ToDictionary(b => b.Id, b => b.IdBlob));
+            return TakeUntilTotalSize(idsImage, id => idsBlob.TryGetValue(id, out int idBlob) ? DataServices.BlobDataService.GetImageByIdBlob(idBlob, imagette) : null, stopAfterTotalSize);
         }
 
         /// <summary>Loads the blobs in order and stops once their total size reaches the limit (the first one always comes); the client asks again for the rest.</summary>
@@ -321,12 +379,14 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         public XmlData GetArgumentaireXml(int idArgumentaire)
         {
-            return new XmlData(DataServices.BlobDataService.GetArgumentaireXmlByIdBlob(idArgumentaire));
+            int idBlob = Run(rdc => rdc.Blob_Argumentaire.Where(b => b.Id == idArgumentaire).Select(b => b.IdBlob).Single());
+            return new XmlData(DataServices.BlobDataService.GetArgumentaireXmlByIdBlob(idBlob));
         }
 
         public XmlData GetTableDesMatièresXml(int idTableDesMatières)
         {
-            return new XmlData(DataServices.BlobDataService.GetTableDesMatièresXmlByIdBlob(idTableDesMatières));
+            int idBlob = Run(rdc => rdc.Blob_TableDesMatieres.Where(b => b.Id == idTableDesMatières).Select(b => b.IdBlob).Single());
+            return new XmlData(DataServices.BlobDataService.GetTableDesMatièresXmlByIdBlob(idBlob));
         }
 
         /// <summary>Per EAN of the record: the images of this type linked to it, then those delivered for its code and not linked yet.</summary>
