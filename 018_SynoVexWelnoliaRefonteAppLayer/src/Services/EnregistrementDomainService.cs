@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security;
+using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.Constants.Blob;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
@@ -14,9 +15,11 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Exceptions;
+using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
+using SynoVex.Welnolia.Refonte.DataLayer.Services.FormeHelpers;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared;
@@ -112,6 +115,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                         bloc.IdSerieRevue = t.IdSerieRevue;
                         bloc.TitreDetails = t.Titre.TitreDetailsFromXml(true);
                         bloc.Mentions = EnregistrementUtils.MentionsFromXml(t.Mentions);
+                        foreach (var contribution in Contributions(t.Enregistrement_RedactionTitreLiaisonAuteur.ToList(), rdc))
+                            bloc.ContributionsAuteurs.Add(contribution);
                         bloc._IsLast = !rdc.Enregistrement_RedactionTitre.Any(o => o.IdEnregistrement == idEnregistrement && o.IsContenu == t.IsContenu && o.Rang > t.Rang);
                         break;
                     case TypeBlocTitre.Oeuvre:
@@ -127,6 +132,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                         bloc.IdSerieRevue = id;
                         break;
                 }
+                if (bloc.IdOeuvre.HasValue)
+                    bloc._OeuvreTreeInfo = Enregistrements.GetOeuvreMaitreTree(bloc.IdOeuvre.Value, rdc);
                 short rangTitre = bloc.GetRangTitreForFicheDialogue();
                 bloc._FichesDialogueList = FichesOuvertes(idEnregistrement, BlockGestion.IdTitre, rdc).Where(fd => (fd.RangTitre ?? 0) == rangTitre).ToList();
                 return bloc;
@@ -146,6 +153,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 t.IdSerieRevue = blocTitre.IdSerieRevue;
                 t.Titre = TitreCalipseUtils.TitreDetailsToXml(blocTitre.TitreDetails);
                 t.Mentions = EnregistrementUtils.MentionsToXml(blocTitre.Mentions);
+                SaveContributions(t, blocTitre.ContributionsAuteurs, rdc);
                 rdc.SubmitChanges("Enregistrement.UpdateBlocTitre");
             });
         }
@@ -208,6 +216,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 var t = RedactionTitre(idEnregistrement, idBlocTitre, rdc);
                 var bloc = BlocTitreRevue.ServerCreate(idEnregistrement, idBlocTitre, TitreCalipseUtils.TitreRevueDetailsFromXml(t.Titre));
+                foreach (var contribution in Contributions(t.Enregistrement_RedactionTitreLiaisonAuteur.ToList(), rdc))
+                    bloc.ContributionsAuteurs.Add(contribution);
                 bloc._FichesDialogueList = FichesOuvertes(idEnregistrement, BlockGestion.IdTitre, rdc);
                 return bloc;
             });
@@ -220,26 +230,117 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var t = RedactionTitre(blocTitreRevue.IdEnregistrement, blocTitreRevue.IdBlocTitre, rdc);
                 t.Titre = TitreCalipseUtils.TitreRevueDetailsToXml(blocTitreRevue.TitreRevueDetails);
                 t.IdSerieRevue = blocTitreRevue.LiaisonSerieRevueList.Select(l => l.IdSerieRevue).FirstOrDefault(id => id.HasValue);
+                SaveContributions(t, blocTitreRevue.ContributionsAuteurs, rdc);
                 rdc.SubmitChanges("Enregistrement.UpdateBlocTitreRevue");
             });
         }
 
-        /// <summary>Copies the record's titles into redaction titles, where they are edited.</summary>
+        /// <summary>A title's author contributions in rank order, each with the normed form of the author, person, body or congress linked, or of the form proposed.</summary>
+        private static List<ContributionAuteur> Contributions(IList<Enregistrement_RedactionTitreLiaisonAuteur> liens, RefonteDataContext rdc)
+        {
+            var auteurs = AuteurDataService.GetFormesAutoritesForLocalAuteurData(liens.Where(l => l.IdAuteur.HasValue).Select(l => l.IdAuteur.Value).Distinct().ToList(), rdc, false);
+            var personnes = PersonneDataService.GetFormesXml(liens.Where(l => l.IdPersonne.HasValue).Select(l => l.IdPersonne.Value).Distinct().ToList(), rdc, false);
+            var collectivites = CollectiviteDataService.GetFormesXml(liens.Where(l => l.IdCollectivite.HasValue).Select(l => l.IdCollectivite.Value).Distinct().ToList(), rdc);
+            var congres = CongresDataService.GetFormesXml(liens.Where(l => l.IdCongres.HasValue).Select(l => l.IdCongres.Value).Distinct().ToList(), rdc);
+            return liens.OrderBy(l => l.Rang).Select(l => ToContribution(l,
+                l.IdAuteur.HasValue ? auteurs[l.IdAuteur.Value].Libelle
+                : l.IdPersonne.HasValue ? personnes[l.IdPersonne.Value].GetFormeNormee()
+                : l.IdCollectivite.HasValue ? collectivites[l.IdCollectivite.Value].GetFormeNormee()
+                : l.IdCongres.HasValue ? congres[l.IdCongres.Value].GetFormeNormee() : null,
+                l.IdAuteur.HasValue && auteurs[l.IdAuteur.Value].IdCategorie == Constants.Auteur.Categorie.IdInconnu)).ToList();
+        }
+
+        /// <summary>One contribution of a title; a proposed author (no id) is the form in PropositionAuteur (pp, cl or cg around it), and its normed form when none is given.</summary>
+        public static ContributionAuteur ToContribution(Enregistrement_RedactionTitreLiaisonAuteur lien, string formeNormee, bool auteurInconnu)
+        {
+            var contribution = ContributionAuteur.ServerCreate(lien.Id);
+            contribution.IdCodeContribution = lien.IdCodeContribution;
+            contribution.IdLanguesTraduction = lien.IdLanguesTraductionList;
+            contribution.IdAuteur = lien.IdAuteur;
+            contribution.IdPersonne = lien.IdPersonne;
+            contribution.IdCollectivite = lien.IdCollectivite;
+            contribution.IdCongres = lien.IdCongres;
+            contribution.IsAuteurInconnu = auteurInconnu;
+            contribution.FormeNominaleAuteur = lien.FormeNominaleAuteur;
+            contribution.Privilege = lien.Privilege;
+            var forme = lien.PropositionAuteur == null ? null : lien.PropositionAuteur.Elements().FirstOrDefault();
+            if (forme != null)
+            {
+                switch (lien.PropositionAuteur.Name.LocalName)
+                {
+                    case EnregistrementDataService.PropositionAuteurPP:
+                        contribution.PropositionPersonneForme = AuteurFormeXml.PersonneFromXml(new DataContracts.Domain.Personne.PersonneFormeData(), forme);
+                        formeNormee = formeNormee ?? FormeXml.FormeNormeePersonne(forme);
+                        break;
+                    case EnregistrementDataService.PropositionAuteurCL:
+                        contribution.PropositionCollectiviteForme = AuteurFormeXml.CollectiviteFromXml(new DataContracts.Domain.Collectivite.CollectiviteFormeData(), forme);
+                        formeNormee = formeNormee ?? FormeXml.FormeNormeeCollectivite(forme);
+                        break;
+                    case EnregistrementDataService.PropositionAuteurCG:
+                        contribution.PropositionCongresForme = AuteurFormeXml.CongresFromXml(new DataContracts.Domain.Congres.CongresFormeData(), forme);
+                        formeNormee = formeNormee ?? FormeXml.FormeNormeeCongres(forme, false);
+                        break;
+                }
+            }
+            contribution.FormeNormeeAuteur = formeNormee ?? "";
+            return contribution;
+        }
+
+        /// <summary>The title's contributions as the block lists them, ranked from 1.</summary>
+        private static void SaveContributions(Enregistrement_RedactionTitre titre, IList<ContributionAuteur> contributions, RefonteDataContext rdc)
+        {
+            short rang = 0;
+            rdc.UpdateDbRecords(titre.Enregistrement_RedactionTitreLiaisonAuteur, contributions, l => l.Id, c => c.Id,
+                () => new Enregistrement_RedactionTitreLiaisonAuteur { Enregistrement_RedactionTitre = titre },
+                (l, c) => { SetContribution(l, c, ++rang); return true; });
+        }
+
+        /// <summary>A contribution into its row: a proposed form goes as PropositionAuteur (pp, cl or cg around it), as ToContribution reads it.</summary>
+        public static void SetContribution(Enregistrement_RedactionTitreLiaisonAuteur lien, ContributionAuteur contribution, short rang)
+        {
+            lien.Rang = rang;
+            lien.IdCodeContribution = contribution.IdCodeContribution;
+            lien.IdLanguesTraduction = GlobalDataService.IdLanguesListToXml(contribution.IdLanguesTraduction, true);
+            lien.IdAuteur = contribution.IdAuteur;
+            lien.IdPersonne = contribution.IdPersonne;
+            lien.IdCollectivite = contribution.IdCollectivite;
+            lien.IdCongres = contribution.IdCongres;
+            lien.FormeNominaleAuteur = contribution.FormeNominaleAuteur ?? "";
+            lien.Privilege = contribution.Privilege;
+            lien.PropositionAuteur = contribution.PropositionPersonneForme != null ? new XElement(EnregistrementDataService.PropositionAuteurPP, AuteurFormeXml.PersonneToXml(contribution.PropositionPersonneForme))
+                : contribution.PropositionCollectiviteForme != null ? new XElement(EnregistrementDataService.PropositionAuteurCL, AuteurFormeXml.CollectiviteToXml(contribution.PropositionCollectiviteForme))
+                : contribution.PropositionCongresForme != null ? new XElement(EnregistrementDataService.PropositionAuteurCG, AuteurFormeXml.CollectiviteToXml(contribution.PropositionCongresForme, contribution.PropositionCongresForme.Congres))
+                : null;
+        }
+
+        /// <summary>Copies the record's titles into redaction titles, where they are edited, each with the record's authors of its work.</summary>
         public void StartEditTitres(int idEnregistrement, int enregistrementVersion)
         {
             Run(rdc =>
             {
                 if (rdc.Enregistrement_RedactionTitre.Any(t => t.IdEnregistrement == idEnregistrement))
                     throw new InvalidStateException("Les titres de l'enregistrement sont déjà en cours de modification.");
+                var auteurs = rdc.Enregistrement_LiaisonAuteur.Where(l => l.IdEnregistrement == idEnregistrement).OrderBy(l => l.Oeuvre_LiaisonAuteur.Rang)
+                    .Select(l => new { l.Oeuvre_LiaisonAuteur, l.FormeNominale, l.Privilege }).ToList().ToLookup(l => l.Oeuvre_LiaisonAuteur.IdOeuvre);
                 foreach (var tmn in rdc.Enregistrement_TitreMentionNumerotation.Where(t => t.IdEnregistrement == idEnregistrement).OrderBy(t => t.RangOPP).ToList())
                 {
                     bool isOpp = tmn.Oeuvre_Oeuvre.IdCategorie == Constants.Oeuvre.Categorie.IdOPP;
-                    rdc.Enregistrement_RedactionTitre.InsertOnSubmit(new Enregistrement_RedactionTitre
+                    var titre = new Enregistrement_RedactionTitre
                     {
                         IdEnregistrement = idEnregistrement, IdRedactionTitreNature = 1, Rang = tmn.RangOPP, IdTypeTitre = tmn.IdTypeTitre,
                         Titre = tmn.Titre, Mentions = tmn.Mentions, Numerotation = tmn.Numerotation, IsOpp = isOpp, IsContenu = !isOpp,
                         NouveauGroupe = tmn.NouveauGroupe, TitreContenuPrioritaire = tmn.TitreContenuPrioritaire, IdOeuvre = tmn.IdOeuvre,
-                    });
+                    };
+                    rdc.Enregistrement_RedactionTitre.InsertOnSubmit(titre);
+                    short rang = 0;
+                    foreach (var auteur in auteurs[tmn.IdOeuvre])
+                    {
+                        titre.Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur
+                        {
+                            Rang = ++rang, IdCodeContribution = auteur.Oeuvre_LiaisonAuteur.IdCodeContribution, IdLanguesTraduction = auteur.Oeuvre_LiaisonAuteur.IdLanguesTraduction,
+                            IdAuteur = auteur.Oeuvre_LiaisonAuteur.IdAuteur, FormeNominaleAuteur = auteur.FormeNominale ?? "", Privilege = auteur.Privilege,
+                        });
+                    }
                 }
                 rdc.SubmitChanges("Enregistrement.StartEditTitres");
             });
@@ -392,7 +493,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>Saves the category and the record's flags; true when the new category's default VAT differs from its prices' VAT.</summary>
+        /// <summary>Saves the category, the physical description, the contained elements (in the list's order) and the record's flags; true when the new category's default VAT differs from its prices' VAT.</summary>
         public bool UpdateBlocDescriptionPhysique(BlocDescriptionPhysique blocDescriptionPhysique)
         {
             Enregistrements.CheckValid(blocDescriptionPhysique.DescriptionPhysiqueData);
@@ -400,7 +501,14 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 var fiche = Fiche(blocDescriptionPhysique.IdEnregistrement, rdc);
                 bool tvaChanged = Enregistrements.GetDefaultTva(fiche.IdCategorie) != Enregistrements.GetDefaultTva(blocDescriptionPhysique.DescriptionPhysiqueData.IdCategorie);
-                fiche.IdCategorie = blocDescriptionPhysique.DescriptionPhysiqueData.IdCategorie;
+                SaveDescriptionPhysique(blocDescriptionPhysique.DescriptionPhysiqueData, fiche);
+                if (blocDescriptionPhysique.ElementsContenus != null)
+                {
+                    byte rang = 0;
+                    rdc.UpdateDbRecords(fiche.Enregistrement_ElementContenu, blocDescriptionPhysique.ElementsContenus.ElementList, ec => ec.Id, e => e.IdElementContenu,
+                        () => new Enregistrement_ElementContenu { IdEnregistrement = fiche.IdEnregistrement },
+                        (ec, e) => { ec.Rang = ++rang; ec.IdTypeElement = (byte)e.TypeElement; ec.Description = e.Description ?? ""; return true; });
+                }
                 fiche.LivreEnMain = blocDescriptionPhysique.LivreEnMain;
                 fiche.POD = blocDescriptionPhysique.POD;
                 fiche.CNL = blocDescriptionPhysique.CNL;
@@ -408,6 +516,37 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 rdc.SubmitChanges("Enregistrement.UpdateBlocDescriptionPhysique");
                 return tvaChanged && fiche.Enregistrement_EAN.Any(e => e.Enregistrement_Marche.Any(m => m.Enregistrement_Distribution.Any(d => d.Enregistrement_Prix.Any())));
             });
+        }
+
+        /// <summary>
+        /// The description as DescriptionPhysiqueUtils.FromLinq reads it back: the flags, the profile and units serialized, a book's
+        /// dimensions in their columns, and for the record the category and a digital one's distributor and PNB.
+        /// </summary>
+        public static void SaveDescriptionPhysique(DescriptionPhysiqueData data, Enregistrement_Fiche fiche)
+        {
+            var edp = fiche.Enregistrement_DescriptionPhysique ?? (fiche.Enregistrement_DescriptionPhysique = new Enregistrement_DescriptionPhysique());
+            edp.PackPromotionnel = data.PackPromotionnel;
+            edp.KitEducatif = data.KitEducatif;
+            edp.CoffretLivres = data.CoffretLivres;
+            edp.ProduitMixte = data.ProduitMixte;
+            edp.AccessibilitesJsonList = data.AccessibilitesJsonList;
+            edp.Profil = SerializationHelper.ConvertToBinary(data.Profil);
+            edp.Unites = SerializationHelper.ConvertToBinary(data.Unites);
+            var livres = data.Profil as DescriptionPhysiqueData.PDD_PhysiqueLivres;
+            if (livres != null)
+            {
+                edp.Epaisseur = livres.EpaisseurMm;
+                edp.Largeur = livres.LargeurMm;
+                edp.Hauteur = livres.HauteurMm;
+                edp.Poids = livres.Poids;
+            }
+            fiche.IdCategorie = data.IdCategorie;
+            if (Constants.DescriptionPhysique.Categorie.IsNumerique(data.IdCategorie))
+            {
+                fiche.Diffuseur = data.Diffuseur ?? "";
+                fiche.CNUFDiffuseur = data.CNUFDiffuseur ?? "";
+                fiche.PNB = data.PNB;
+            }
         }
 
         public BlocEvenements GetBlocEvenement(int idEnregistrement)
@@ -432,6 +571,12 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 info.Marques = EnregistrementDataService.GetMarques(fiche, rdc);
                 info.Series = EnregistrementDataService.GetSeries(fiche, rdc);
                 info.EanData = Enregistrements.GetEanData(fiche, rdc);
+                FillIsbnsMentions(info, fiche);
+                if (fiche.IdActeurJuridiqueOrigineContenu.HasValue)
+                {
+                    var origine = DataServices.ActeurJuridiqueDataService.GetActeurJuridiqueListData(fiche.IdActeurJuridiqueOrigineContenu.Value, rdc);
+                    info.ActeurJuridiqueOrigineContenu = new InformationsCommerciales.ActeurJuridique(fiche.IdActeurJuridiqueOrigineContenu.Value, origine.Libelle, origine.CNUFDistributeur);
+                }
                 info.DefaultTva = Enregistrements.GetDefaultTva(fiche.IdCategorie);
                 info.IdCategorie = fiche.IdCategorie;
                 info.EmpecherAccessibilite = fiche.EmpecherAccessibilite;
@@ -453,58 +598,140 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>Saves the record's commercial flags, embargo dates, LH numbers, brands, series, paper record and EAN codes.</summary>
+        /// <summary>The record's ISBN-10s and ISBN-13s in rank order, and its edition statements that are not empty.</summary>
+        public static void FillIsbnsMentions(InformationsCommerciales info, Enregistrement_Fiche fiche)
+        {
+            info.ISBNs = fiche.Enregistrement_ISBN.OrderBy(i => i.Rang).Select(i => new InformationsCommerciales.Isbn(i.ISBN, i.Type, i.InPrint) { Id = i.Id }).ToList();
+            info.ISBN13s = fiche.Enregistrement_ISBN13.OrderBy(i => i.Rang).Select(i => new InformationsCommerciales.Isbn(i.ISBN, i.Type, i.InPrint) { Id = i.Id }).ToList();
+            info.MentionEdition = new[] { fiche.MentionEdition1, fiche.MentionEdition2 }.Where(m => !string.IsNullOrEmpty(m)).ToList();
+        }
+
         public void UpdateInformationsCommerciales(InformationsCommerciales informationsCommerciales)
         {
-            var info = informationsCommerciales;
-            if (info.DateLeveeEmbargoDiffusion.HasValue)
-                CustomPrincipal.DemandRole(Habilitation.Enregistrement.DateLeveeEmbargoDiffusion);
             Run(rdc =>
             {
-                var fiche = Fiche(info.IdEnregistrement, rdc);
-                fiche.EmpecherAccessibilite = info.EmpecherAccessibilite;
-                fiche.EditeurHorsPerimetre = info.EditeurHorsPerimetre;
-                fiche.DateEmbargo = info.DateEmbargo;
-                fiche.DateLeveeEmbargoDiffusion = info.DateLeveeEmbargoDiffusion;
-                fiche.NumeroLH_AP = info.NumeroLH_AP;
-                fiche.NumeroLH_LDS = info.NumeroLH_LDS;
-                if (info.VersParent != null)
-                    fiche.IdEnregistrementPapier = info.VersParent.Select(l => (int?)l.Enregistrement.Id).FirstOrDefault();
-                if (info.Marques != null)
-                {
-                    var idsMarque = info.Marques.Select(m => m.EntiteReference.Id).Distinct().ToList();
-                    var libelles = MarqueDataService.GetFormeLongueReferenceActive(idsMarque, rdc);
-                    rdc.UpdateDbSet(fiche.Enregistrement_LiaisonMarque, idsMarque, l => l.IdMarque,
-                        id => new Enregistrement_LiaisonMarque { IdEnregistrement = fiche.IdEnregistrement, IdMarque = id, FormeNominale = libelles[id] });
-                }
-                if (info.Series != null)
-                {
-                    rdc.UpdateDbSet(fiche.Enregistrement_LiaisonSerie, info.Series, l => l.IdSerie, s => s.Serie.IdSerie,
-                        id => new Enregistrement_LiaisonSerie { IdEnregistrement = fiche.IdEnregistrement, IdSerie = id },
-                        (l, s, rang) =>
-                        {
-                            string numero = s.NumerosParties == null ? null : s.NumerosParties.FirstOrDefault();
-                            bool changed = l.Rang != rang || l.NumeroPartie != numero;
-                            l.Rang = (short)rang;
-                            l.NumeroPartie = numero;
-                            return changed;
-                        });
-                }
-                if (info.EanData != null)
-                {
-                    byte rangEan = 0;
-                    rdc.UpdateDbRecords(fiche.Enregistrement_EAN, info.EanData, e => e.Id, e => e.Id,
-                        () => new Enregistrement_EAN { IdEnregistrement = fiche.IdEnregistrement },
-                        (e, data) =>
-                        {
-                            e.EAN = data.Value;
-                            e.Type = data.Type;
-                            e.Rang = ++rangEan;
-                            return true;
-                        });
-                }
+                SaveInformationsCommerciales(informationsCommerciales, Fiche(informationsCommerciales.IdEnregistrement, rdc), rdc);
                 rdc.SubmitChanges("Enregistrement.UpdateInformationsCommerciales");
             });
+        }
+
+        /// <summary>
+        /// Saves the record's commercial flags, embargo dates (the diffusion embargo's end, a right of its own, only when it changes),
+        /// LH numbers, content origin, edition statements, brands, series, paper record, ISBNs and EANs with their markets.
+        /// </summary>
+        public static void SaveInformationsCommerciales(InformationsCommerciales info, Enregistrement_Fiche fiche, RefonteDataContext rdc)
+        {
+            if (info.DateLeveeEmbargoDiffusion != fiche.DateLeveeEmbargoDiffusion)
+                CustomPrincipal.DemandRole(Habilitation.Enregistrement.DateLeveeEmbargoDiffusion);
+            fiche.EmpecherAccessibilite = info.EmpecherAccessibilite;
+            fiche.EditeurHorsPerimetre = info.EditeurHorsPerimetre;
+            fiche.DateEmbargo = info.DateEmbargo;
+            fiche.DateLeveeEmbargoDiffusion = info.DateLeveeEmbargoDiffusion;
+            fiche.NumeroLH_AP = info.NumeroLH_AP;
+            fiche.NumeroLH_LDS = info.NumeroLH_LDS;
+            fiche.IdActeurJuridiqueOrigineContenu = info.ActeurJuridiqueOrigineContenu == null ? (int?)null : info.ActeurJuridiqueOrigineContenu.Id;
+            if (info.MentionEdition != null)
+            {
+                fiche.MentionEdition1 = info.MentionEdition.ElementAtOrDefault(0) ?? "";
+                fiche.MentionEdition2 = info.MentionEdition.ElementAtOrDefault(1) ?? "";
+            }
+            if (info.VersParent != null)
+                fiche.IdEnregistrementPapier = info.VersParent.Select(l => (int?)l.Enregistrement.Id).FirstOrDefault();
+            if (info.Marques != null)
+            {
+                var idsMarque = info.Marques.Select(m => m.EntiteReference.Id).Distinct().ToList();
+                var libelles = MarqueDataService.GetFormeLongueReferenceActive(idsMarque, rdc);
+                rdc.UpdateDbSet(fiche.Enregistrement_LiaisonMarque, idsMarque, l => l.IdMarque,
+                    id => new Enregistrement_LiaisonMarque { IdEnregistrement = fiche.IdEnregistrement, IdMarque = id, FormeNominale = libelles[id] });
+            }
+            if (info.Series != null)
+            {
+                rdc.UpdateDbSet(fiche.Enregistrement_LiaisonSerie, info.Series, l => l.IdSerie, s => s.Serie.IdSerie,
+                    id => new Enregistrement_LiaisonSerie { IdEnregistrement = fiche.IdEnregistrement, IdSerie = id },
+                    (l, s, rang) =>
+                    {
+                        string numero = s.NumerosParties == null ? null : s.NumerosParties.FirstOrDefault();
+                        bool changed = l.Rang != rang || l.NumeroPartie != numero;
+                        l.Rang = (short)rang;
+                        l.NumeroPartie = numero;
+                        return changed;
+                    });
+            }
+            if (info.ISBNs != null)
+            {
+                int rangIsbn = 0;
+                rdc.UpdateDbRecords(fiche.Enregistrement_ISBN, info.ISBNs, i => i.Id, i => i.Id, () => new Enregistrement_ISBN { IdEnregistrement = fiche.IdEnregistrement },
+                    (i, data) => { i.ISBN = data.Value; i.Type = data.Type; i.InPrint = data.InPrint; i.Rang = ++rangIsbn; return true; });
+            }
+            if (info.ISBN13s != null)
+            {
+                int rangIsbn13 = 0;
+                rdc.UpdateDbRecords(fiche.Enregistrement_ISBN13, info.ISBN13s, i => i.Id, i => i.Id, () => new Enregistrement_ISBN13 { IdEnregistrement = fiche.IdEnregistrement },
+                    (i, data) => { i.ISBN = data.Value; i.Type = data.Type; i.InPrint = data.InPrint; i.Rang = ++rangIsbn13; return true; });
+            }
+            if (info.EanData != null)
+            {
+                // An EAN that goes takes its markets and its cover-element links with it.
+                foreach (var ean in fiche.Enregistrement_EAN.Where(e => !info.EanData.Any(data => data.Id == e.Id)).ToList())
+                {
+                    SaveMarches(ean, new List<InformationsCommerciales.LocalMarcheData>(), rdc);
+                    rdc.Enregistrement_Image.DeleteAllOnSubmit(ean.Enregistrement_Image);
+                    rdc.Enregistrement_Argumentaire.DeleteAllOnSubmit(ean.Enregistrement_Argumentaire);
+                    rdc.Enregistrement_TableDesMatieres.DeleteAllOnSubmit(ean.Enregistrement_TableDesMatieres);
+                }
+                byte rangEan = 0;
+                rdc.UpdateDbRecords(fiche.Enregistrement_EAN, info.EanData, e => e.Id, e => e.Id,
+                    () => new Enregistrement_EAN { IdEnregistrement = fiche.IdEnregistrement, Designation = "" },
+                    (e, data) =>
+                    {
+                        e.EAN = data.Value;
+                        e.Type = data.Type;
+                        e.Rang = ++rangEan;
+                        if (data.MarcheData != null)
+                            SaveMarches(e, data.MarcheData, rdc);
+                        return true;
+                    });
+            }
+        }
+
+        /// <summary>The EAN's markets, each with its distributions and their prices (the HT/VAT pairs in order); a market that goes takes its distributions with it, and they their prices.</summary>
+        private static void SaveMarches(Enregistrement_EAN ean, IList<InformationsCommerciales.LocalMarcheData> marches, RefonteDataContext rdc)
+        {
+            foreach (var marche in ean.Enregistrement_Marche.Where(m => !marches.Any(data => data.Id == m.Id)))
+                rdc.Enregistrement_Distribution.DeleteAllOnSubmit(marche.Enregistrement_Distribution);
+            rdc.UpdateDbRecords(ean.Enregistrement_Marche, marches, m => m.Id, m => m.Id, () => new Enregistrement_Marche { Enregistrement_EAN = ean },
+                (m, data) =>
+                {
+                    m.IdPays = data.IdPays;
+                    m.IdDevise = data.IdDevise;
+                    m.DateParution = data.DateParution;
+                    m.AnneeEdition = data.AnneeEdition;
+                    rdc.UpdateDbRecords(m.Enregistrement_Distribution, data.DistributionData, d => d.Id, d => d.Id, () => new Enregistrement_Distribution { Enregistrement_Marche = m, Gencod = "" },
+                        (d, distribution) =>
+                        {
+                            d.IdDisponibilite = distribution.IdDisponibilite;
+                            d.CodeDistributeur = distribution.CodeDistributeur ?? "";
+                            d.IdDistributeur = distribution.Distributeur == null ? (int?)null : distribution.Distributeur.EntiteReference.Id;
+                            rdc.UpdateDbRecords(d.Enregistrement_Prix, distribution.PrixData, p => p.Id, p => p.Id, () => new Enregistrement_Prix { Enregistrement_Distribution = d },
+                                (p, prix) =>
+                                {
+                                    var htTva = prix.PrixHtTva ?? new List<InformationsCommerciales.LocalPrixHtTva>();
+                                    p.IdTypePrix = prix.IdTypePrix;
+                                    p.DateDebut = prix.DateDebut;
+                                    p.DateFin = prix.DateFin;
+                                    p.PrixTTC = prix.PrixTtc;
+                                    p.PrixHT1 = htTva.Count > 0 ? htTva[0].Ht : (decimal?)null;
+                                    p.TVA1 = htTva.Count > 0 ? htTva[0].Tva : (decimal?)null;
+                                    p.PrixHT2 = htTva.Count > 1 ? htTva[1].Ht : (decimal?)null;
+                                    p.TVA2 = htTva.Count > 1 ? htTva[1].Tva : (decimal?)null;
+                                    p.PrixHT3 = htTva.Count > 2 ? htTva[2].Ht : (decimal?)null;
+                                    p.TVA3 = htTva.Count > 2 ? htTva[2].Tva : (decimal?)null;
+                                    return true;
+                                });
+                            return true;
+                        });
+                    return true;
+                });
         }
 
         #endregion
