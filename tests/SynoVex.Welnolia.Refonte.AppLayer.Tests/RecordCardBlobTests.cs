@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Security;
+using System.Threading;
+using SynoVex.Welnolia.Refonte.AppLayer.Services;
+using SynoVex.Welnolia.Refonte.Constants.Global;
+using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
+using SynoVex.Welnolia.Refonte.DataContracts.Domain.Personne;
+using SynoVex.Welnolia.Refonte.DataLayer.Data;
+using SynoVex.Welnolia.Refonte.DataLayer.Linq;
+using SynoVex.Welnolia.Refonte.Search.Blob;
+using Xunit;
+using BlobRow = SynoVex.Welnolia.Refonte.AppLayer.Services.EnregistrementService.BlobRow;
+using IC = SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.InformationsCommerciales;
+
+namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
+{
+    /// <summary>The record card's commercial, physical-description and title blocks, and the cover-element search, with no database.</summary>
+    public class RecordCardBlobTests
+    {
+        /// <summary>An EAN of a record in batch 30 (by its own ISU) whose brand's legal entity is of the given nationality.</summary>
+        private static Enregistrement_EAN Ean(string ean, int idMarque, int nationalite)
+        {
+            var fiche = new Enregistrement_Fiche { IdEnregistrementEnregistrement_Enregistrement = new Enregistrement_Enregistrement { Id = idMarque, IdLot = 30 } };
+            fiche.Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale();
+            var marque = new Societe_Marque { Id = idMarque, Societe_ActeurJuridique = new Societe_ActeurJuridique { IdLocaliteNationalite = nationalite } };
+            fiche.Enregistrement_RacineEditoriale.Enregistrement_RacineEditorialeMarque.Add(new Enregistrement_RacineEditorialeMarque { Societe_Marque = marque });
+            return new Enregistrement_EAN { EAN = ean, Enregistrement_Fiche = fiche };
+        }
+
+        private static readonly BlobRow[] Blobs =
+        {
+            new BlobRow { Id = 1, Ean = "9782070360024", IdValise = 4 },
+            new BlobRow { Id = 2, Ean = "9782800000001" },
+            new BlobRow { Id = 3, Ean = "9791000000002", IdValise = 4 },
+        };
+
+        private static readonly IQueryable<Enregistrement_EAN> Eans = new[]
+        {
+            Ean("9782070360024", 5, 74), Ean("9782800000001", 6, Localite.IdCanada), Ean("9791000000002", 5, 74),
+        }.AsQueryable();
+
+        private static int[] Found(BlobQuery query) => EnregistrementService.FilterBlobs(Blobs.AsQueryable(), query, Eans).Select(b => b.Id).ToArray();
+
+        [Fact]
+        public void BlobSearchTakesAPartialEanAsAPrefixAndMatchesBrandsAndCanadianRecordsThroughTheBlobsEans()
+        {
+            Assert.Equal(new[] { 1, 2 }, Found(new BlobQuery { Ean = "978*" }));
+            Assert.Equal(new[] { 1 }, Found(new BlobQuery { Ean = "9782070360024" }));
+            var brand = new BlobQuery();
+            brand.Marque.UseIds = true;
+            brand.Marque.Ids.Add(5);
+            Assert.Equal(new[] { 1, 3 }, Found(brand));
+            Assert.Equal(new[] { 2 }, Found(new BlobQuery { Canadien = true }));
+            Assert.Equal(new[] { 1, 3 }, Found(new BlobQuery { Canadien = false }));
+            Assert.Equal(new[] { 2 }, Found(new BlobQuery { IdValise = 0 }));
+        }
+
+        [Fact]
+        public void BlobFacetsCountPackagesBatchesAndBrandsWithTheirNames()
+        {
+            var ventilator = EnregistrementService.Ventilate(Blobs.AsQueryable(), Eans,
+                ids => ids.ToDictionary(id => id, id => "valise " + id), ids => ids.ToDictionary(id => id, id => "marque " + id));
+            Assert.Equal(new[] { "valise 4:2", ":1" }, ventilator.Valise.Select(v => v.Id.Libelle + ":" + v.Count));
+            Assert.Equal(new[] { "30:3" }, ventilator.IdLot.Select(l => l.Id + ":" + l.Count));
+            Assert.Equal(new[] { "marque 5:2", "marque 6:1" }, ventilator.Marque.Select(m => m.Id.Libelle + ":" + m.Count));
+        }
+
+        private static Enregistrement_Fiche Fiche()
+        {
+            var fiche = new Enregistrement_Fiche { IdEnregistrement = 9, MentionEdition1 = "2e éd.", MentionEdition2 = "", DateLeveeEmbargoDiffusion = new DateTime(2024, 5, 1) };
+            fiche.Enregistrement_ISBN.Add(new Enregistrement_ISBN { Id = 1, Rang = 1, ISBN = "2-07-036002-4", Type = "n", InPrint = true });
+            fiche.Enregistrement_ISBN13.Add(new Enregistrement_ISBN13 { Id = 2, Rang = 1, ISBN = "978-2-07-036002-4", Type = "n", InPrint = true });
+            var ean = new Enregistrement_EAN { Id = 3, EAN = "9782070360024", Type = "n" };
+            ean.Enregistrement_Marche.Add(new Enregistrement_Marche { Id = 4, IdPays = 74, IdDevise = 1 });
+            fiche.Enregistrement_EAN.Add(ean);
+            return fiche;
+        }
+
+        private static T AsUser<T>(Func<T> work)
+        {
+            var previous = Thread.CurrentPrincipal;
+            try
+            {
+                Thread.CurrentPrincipal = Users.Validator().GetPrincipal("jdupont");
+                return work();
+            }
+            finally
+            {
+                Thread.CurrentPrincipal = previous;
+            }
+        }
+
+        /// <summary>The commercial card read from one record and saved onto another, by a user without the diffusion embargo's right.</summary>
+        private static RefonteDataContext Save(IC info, Enregistrement_Fiche fiche)
+        {
+            var rdc = new RefonteDataContext(new SqlConnection("Data Source=(none)")) { DeferredLoadingEnabled = false };
+            rdc.Enregistrement_Fiche.Attach(fiche);
+            AsUser(() => { EnregistrementDomainService.SaveInformationsCommerciales(info, fiche, rdc); return 0; });
+            return rdc;
+        }
+
+        [Fact]
+        public void CommercialCardSavesItsIsbnsEditionStatementsOriginAndMarketsAsItReadsThem()
+        {
+            var info = InformationsCommerciales.ServerCreate(9);
+            EnregistrementDomainService.FillIsbnsMentions(info, Fiche());
+            Assert.Equal(new[] { "2e éd." }, info.MentionEdition);
+            info.MentionEdition.Add("Nouv. éd.");
+            info.ISBNs.Add(new IC.Isbn("2-07-000000-0", "n", false));
+            info.ActeurJuridiqueOrigineContenu = new IC.ActeurJuridique(12, "Éditeur", "");
+            info.DateLeveeEmbargoDiffusion = new DateTime(2024, 5, 1);
+            var marche = new IC.LocalMarcheData { IdPays = 37, IdDevise = 2, DistributionData = new List<IC.LocalDistributionData>() };
+            marche.DistributionData.Add(new IC.LocalDistributionData { IdDisponibilite = 1, PrixData = new List<IC.LocalPrixData>() });
+            marche.DistributionData[0].PrixData.Add(new IC.LocalPrixData { PrixTtc = 21.1m, PrixHtTva = new List<IC.LocalPrixHtTva> { new IC.LocalPrixHtTva { Ht = 20m, Tva = 5.5m } } });
+            info.EanData = new List<IC.LocalEanData> { new IC.LocalEanData("9782070360024", "n") { Id = 3, MarcheData = new List<IC.LocalMarcheData> { marche } } };
+
+            var fiche = Fiche();
+            var changes = Save(info, fiche).GetChangeSet();
+
+            Assert.Equal(new[] { "2e éd.", "Nouv. éd." }, new[] { fiche.MentionEdition1, fiche.MentionEdition2 });
+            Assert.Equal(12, fiche.IdActeurJuridiqueOrigineContenu);
+            Assert.Equal(2, changes.Inserts.OfType<Enregistrement_ISBN>().Single(i => i.ISBN == "2-07-000000-0").Rang);
+            Assert.Empty(changes.Deletes.OfType<Enregistrement_ISBN13>());
+            Assert.Equal(4, changes.Deletes.OfType<Enregistrement_Marche>().Single().Id);
+            var prix = changes.Inserts.OfType<Enregistrement_Prix>().Single();
+            Assert.Equal(new decimal?[] { 21.1m, 20m, 5.5m, null }, new decimal?[] { prix.PrixTTC, prix.PrixHT1, prix.TVA1, prix.PrixHT2 });
+            Assert.Equal(37, prix.Enregistrement_Distribution.Enregistrement_Marche.IdPays);
+        }
+
+        [Fact]
+        public void TheDiffusionEmbargoRightIsDemandedOnlyWhenItsDateChanges()
+        {
+            var info = InformationsCommerciales.ServerCreate(9);
+            info.DateLeveeEmbargoDiffusion = new DateTime(2024, 5, 1);
+            Save(info, Fiche());
+            info.DateLeveeEmbargoDiffusion = new DateTime(2024, 6, 1);
+            Assert.Throws<SecurityException>(() => Save(info, Fiche()));
+        }
+
+        [Fact]
+        public void ThePhysicalDescriptionIsSavedAsTheDataLayerReadsIt()
+        {
+            var data = new DescriptionPhysiqueData { IdCategorie = 100, CoffretLivres = true, Profil = new DescriptionPhysiqueData.PDD_PhysiqueLivres { HauteurMm = 210, LargeurMm = 135 } };
+            var fiche = new Enregistrement_Fiche();
+            EnregistrementDomainService.SaveDescriptionPhysique(data, fiche);
+            var edp = fiche.Enregistrement_DescriptionPhysique;
+            Assert.True(edp.CoffretLivres);
+            Assert.Equal(new int?[] { 210, 135 }, new[] { edp.Hauteur, edp.Largeur });
+            Assert.Equal(210, SerializationHelper.ConvertFromBinary<DescriptionPhysiqueData.PDD_PhysiqueLivres>(edp.Profil).HauteurMm);
+            Assert.Equal((short)100, fiche.IdCategorie);
+        }
+
+        [Fact]
+        public void ATitleAuthorIsSavedAndReadBackWithItsProposedForm()
+        {
+            var contribution = new ContributionAuteur { IdCodeContribution = 70, IdLanguesTraduction = new List<short> { 3 }, FormeNominaleAuteur = "J. Dupont", Privilege = true,
+                PropositionPersonneForme = new PersonneFormeData { Patronyme = "Dupont", Prenom = "Jean" } };
+            var lien = new Enregistrement_RedactionTitreLiaisonAuteur { Id = 8 };
+            EnregistrementDomainService.SetContribution(lien, contribution, 2);
+
+            var relue = EnregistrementDomainService.ToContribution(lien, null, false);
+            Assert.Equal(8, relue.Id);
+            Assert.Equal((short)2, lien.Rang);
+            Assert.Equal(new short[] { 3 }, relue.IdLanguesTraduction);
+            Assert.Equal(new object[] { (short)70, "J. Dupont", true }, new object[] { relue.IdCodeContribution, relue.FormeNominaleAuteur, relue.Privilege });
+            Assert.Equal("Jean", relue.PropositionPersonneForme.Prenom);
+            Assert.Equal("Dupont, Jean", relue.FormeNormeeAuteur);
+        }
+    }
+}
