@@ -41,6 +41,18 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             Issue = ToIssue(p.LivresHebdo_LivresHebdo), Du = p.ParuDu, Au = p.ParuAu, FinDeSaisie = p.FinDeSaisie, DateEnvoi = p.DateEnvoi, DateExport = p.DateExport
         };
 
+        /// <summary>
+        /// An LDS of an LDM line: its record count set once it is fixed (exported, or its records fixed in it), null while it is
+        /// still a search, as the LDM record list reads it.
+        /// </summary>
+        public static Planning.LineLDS LDSOfLDM(LivresHebdo_PlanningLDS p, int fixedCount)
+        {
+            var line = ToLDS(p);
+            if (p.DateExport != null || fixedCount > 0)
+                line.EnregistrementCount = fixedCount;
+            return line;
+        }
+
         private static Planning.LineDossier ToDossier(LivresHebdo_PlanningDossier p) => new Planning.LineDossier
         {
             Id = p.Id, Issue = ToIssue(p.LivresHebdo_LivresHebdo), Du = p.Du, Au = p.Au, IdSujetRubrique = p.IdSujetRubrique, DateCreation = p.DateCreation, DateExport = p.DateCloture
@@ -66,7 +78,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         private static Planning.LineLDM ToLDM(LivresHebdo_PlanningLDM p, RefonteDataContext rdc) => new Planning.LineLDM
         {
             Issue = ToIssue(p.LivresHebdo_LivresHebdo), Mois = p.Mois, LibelleNumero = p.LibelleNumero, LibelleMois = p.LibelleMois, DateSortie = p.DateSortie,
-            LDS = LDSOfMonth(p.Annee, p.Mois, rdc).Select(ToLDS).ToList()
+            LDS = LDSOfMonth(p.Annee, p.Mois, rdc).Select(l => LDSOfLDM(l, FixedLDS(new[] { l.LivresHebdo_LivresHebdo.NumeroLH }, rdc).Count)).ToList()
         };
 
         public Planning GetPlanningLDM(int year)
@@ -110,7 +122,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         {
             Run(rdc =>
             {
-                var p = rdc.LivresHebdo_PlanningLDM.Single(x => x.IdLivresHebdo == line.Issue.Id && x.Mois == line.Mois);
+                var p = rdc.LivresHebdo_PlanningLDM.Single(x => x.IdLivresHebdo == line.Issue.Id);
+                p.Mois = (byte)line.Mois;
                 p.LibelleNumero = line.LibelleNumero;
                 p.LibelleMois = line.LibelleMois;
                 p.DateSortie = line.DateSortie;
