@@ -175,16 +175,20 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>The issues of the year no record is fixed in.</summary>
+        /// <summary>The issues of the year no record is fixed in (in its AP or its LDS) and no dossier is planned in.</summary>
         public IList<Issue> GetDeletablePlanning(int year)
         {
             return Run(rdc =>
             {
-                var fixedNumeros = rdc.Enregistrement_Fiche.Where(f => f.NumeroLH_AP != null || f.NumeroLH_LDS != null).Select(f => f.NumeroLH_AP ?? f.NumeroLH_LDS).Distinct().ToList();
+                var fixedNumeros = FixedNumeros(rdc.Enregistrement_Fiche);
                 return (IList<Issue>)rdc.LivresHebdo_LivresHebdo.Where(lh => lh.Sortie.Year == year && !lh.LivresHebdo_PlanningDossier.Any()).OrderBy(lh => lh.Sortie).AsEnumerable()
                     .Where(lh => !fixedNumeros.Contains(lh.NumeroLH)).Select(ToIssue).ToList();
             });
         }
+
+        /// <summary>The issue numbers records are fixed in: their AP's and their LDS's, a record may be in both.</summary>
+        public static List<int?> FixedNumeros(IQueryable<Enregistrement_Fiche> fiches) =>
+            fiches.Where(f => f.NumeroLH_AP != null).Select(f => f.NumeroLH_AP).Union(fiches.Where(f => f.NumeroLH_LDS != null).Select(f => f.NumeroLH_LDS)).ToList();
 
         /// <summary>Puts an issue back with its AP and LDS plannings (the saved LDS dates, AP from the week after its release).</summary>
         public void AddPlanning(Issue issue)
