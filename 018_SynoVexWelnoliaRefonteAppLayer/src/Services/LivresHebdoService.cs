@@ -614,10 +614,19 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>The records' ISBD descriptions as Livres Hebdo prints them; getResume is carried by the ISBD data itself.</summary>
+        /// <summary>The records' ISBD descriptions as Livres Hebdo prints them; without getResume (the AP print), without their summary.</summary>
         public IList<EnregistrementISBDData> GetEnregistrementISBDData(int[] idsEnregistrement, bool getResume)
         {
-            return Run(rdc => DataServices.EnregistrementDataService.GetISBDData(idsEnregistrement, rdc, false, true));
+            return Run(rdc => WithResume(DataServices.EnregistrementDataService.GetISBDData(idsEnregistrement, rdc, false, true), getResume));
+        }
+
+        /// <summary>The ISBD descriptions, their summaries left out when getResume is false (the print writes any summary it is given).</summary>
+        public static IList<EnregistrementISBDData> WithResume(IList<EnregistrementISBDData> data, bool getResume)
+        {
+            if (!getResume)
+                foreach (var d in data)
+                    d.Resume = null;
+            return data;
         }
 
         // ---- rubriques ----
