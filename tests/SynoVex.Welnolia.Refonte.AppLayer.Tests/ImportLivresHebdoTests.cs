@@ -1,5 +1,8 @@
 using System;
+using System.Linq;
 using SynoVex.Welnolia.Refonte.AppLayer.Services;
+using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
+using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using Xunit;
 
 namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
@@ -23,6 +26,33 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
 
             Assert.Equal(new[] { 2 }, data.IdEnregistrementDeltaSet);
             Assert.Equal(new[] { 3 }, data.IdEnregistrementInaccessibleSet);
+        }
+
+        [Fact]
+        public void AnIssueIsFixedByTheRecordsOfItsLDSEvenWhenTheyWereInAnAPBefore()
+        {
+            var fiches = new[] { new Enregistrement_Fiche { NumeroLH_AP = 5, NumeroLH_LDS = 7 }, new Enregistrement_Fiche { NumeroLH_AP = 6 } };
+
+            Assert.Equal(new int?[] { 5, 6, 7 }, LivresHebdoService.FixedNumeros(fiches.AsQueryable()).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void AnLDSOfAnLDMHasItsCountOnceFixedOrExportedAndNoneWhileStillASearch()
+        {
+            var lh = new LivresHebdo_LivresHebdo { NumeroLH = 12 };
+
+            Assert.Null(LivresHebdoService.LDSOfLDM(new LivresHebdo_PlanningLDS { LivresHebdo_LivresHebdo = lh }, 0).EnregistrementCount);
+            Assert.Equal(4, LivresHebdoService.LDSOfLDM(new LivresHebdo_PlanningLDS { LivresHebdo_LivresHebdo = lh }, 4).EnregistrementCount);
+            Assert.Equal(0, LivresHebdoService.LDSOfLDM(new LivresHebdo_PlanningLDS { LivresHebdo_LivresHebdo = lh, DateExport = DateTime.Today }, 0).EnregistrementCount);
+        }
+
+        [Fact]
+        public void TheAPPrintAsksForTheRecordsWithoutTheirSummary()
+        {
+            Func<bool, string> resume = getResume => LivresHebdoService.WithResume(new[] { new EnregistrementISBDData { Resume = "Un roman." } }, getResume)[0].Resume;
+
+            Assert.Null(resume(false));
+            Assert.Equal("Un roman.", resume(true));
         }
     }
 }
