@@ -96,6 +96,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var p = rdc.LivresHebdo_PlanningAP.Single(x => x.IdLivresHebdo == line.Issue.Id);
+                SetSortie(p.LivresHebdo_LivresHebdo, line.Issue.Sortie);
                 p.AParaitreDu = line.Du;
                 p.AParaitreAu = line.Au;
                 p.FinDeSaisie = line.FinDeSaisie;
@@ -109,6 +110,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var p = rdc.LivresHebdo_PlanningLDS.Single(x => x.IdLivresHebdo == line.Issue.Id);
+                SetSortie(p.LivresHebdo_LivresHebdo, line.Issue.Sortie);
                 p.ParuDu = line.Du;
                 p.ParuAu = line.Au;
                 p.FinDeSaisie = line.FinDeSaisie;
@@ -139,13 +141,14 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var p = line.Id.HasValue ? rdc.LivresHebdo_PlanningDossier.Single(x => x.Id == line.Id.Value) : null;
                 if (p == null)
                 {
-                    p = new LivresHebdo_PlanningDossier { DateCreation = DateTime.Now };
+                    p = new LivresHebdo_PlanningDossier();
                     rdc.LivresHebdo_PlanningDossier.InsertOnSubmit(p);
                 }
                 p.IdLivresHebdo = line.Issue.Id;
                 p.Du = line.Du;
                 p.Au = line.Au;
                 p.IdSujetRubrique = line.IdSujetRubrique;
+                p.DateCreation = line.DateCreation;
                 rdc.SubmitChanges("LivresHebdo.UpdatePlanningDossier");
                 line.Id = p.Id;
                 return CountDossier(p.Id, rdc);
@@ -195,7 +198,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         {
             Run(rdc =>
             {
-                var lh = new LivresHebdo_LivresHebdo { NumeroLH = issue.NumeroLH, Sortie = issue.Sortie, Semaine = (byte)System.Globalization.CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(issue.Sortie, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday) };
+                var lh = new LivresHebdo_LivresHebdo { NumeroLH = issue.NumeroLH };
+                SetSortie(lh, issue.Sortie);
                 rdc.LivresHebdo_LivresHebdo.InsertOnSubmit(lh);
                 var lds = rdc.LivresHebdo_PlanningLDS_sav.FirstOrDefault(s => s.IdLivresHebdo == issue.Id);
                 lh.LivresHebdo_PlanningLDS = lds != null
@@ -204,6 +208,13 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 lh.LivresHebdo_PlanningAP = new LivresHebdo_PlanningAP { FinDeSaisie = issue.Sortie.AddDays(-7), AParaitreDu = issue.Sortie.AddDays(7), AParaitreAu = issue.Sortie.AddDays(13) };
                 rdc.SubmitChanges("LivresHebdo.AddPlanning");
             });
+        }
+
+        /// <summary>An issue's release date, as the planning lines edit it, and its week.</summary>
+        private static void SetSortie(LivresHebdo_LivresHebdo lh, DateTime sortie)
+        {
+            lh.Sortie = sortie;
+            lh.Semaine = (byte)System.Globalization.CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(sortie, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
         }
 
         /// <summary>Takes an issue out: its plannings are deleted, the issue and its LDS kept in the _sav tables.</summary>
