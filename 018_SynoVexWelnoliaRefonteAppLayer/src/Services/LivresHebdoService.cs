@@ -41,6 +41,18 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             Issue = ToIssue(p.LivresHebdo_LivresHebdo), Du = p.ParuDu, Au = p.ParuAu, FinDeSaisie = p.FinDeSaisie, DateEnvoi = p.DateEnvoi, DateExport = p.DateExport
         };
 
+        /// <summary>
+        /// An LDS of an LDM line: its record count set once it is fixed (exported, or its records fixed in it), null while it is
+        /// still a search, as the LDM record list reads it.
+        /// </summary>
+        public static Planning.LineLDS LDSOfLDM(LivresHebdo_PlanningLDS p, int fixedCount)
+        {
+            var line = ToLDS(p);
+            if (p.DateExport != null || fixedCount > 0)
+                line.EnregistrementCount = fixedCount;
+            return line;
+        }
+
         private static Planning.LineDossier ToDossier(LivresHebdo_PlanningDossier p) => new Planning.LineDossier
         {
             Id = p.Id, Issue = ToIssue(p.LivresHebdo_LivresHebdo), Du = p.Du, Au = p.Au, IdSujetRubrique = p.IdSujetRubrique, DateCreation = p.DateCreation, DateExport = p.DateCloture
@@ -66,7 +78,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         private static Planning.LineLDM ToLDM(LivresHebdo_PlanningLDM p, RefonteDataContext rdc) => new Planning.LineLDM
         {
             Issue = ToIssue(p.LivresHebdo_LivresHebdo), Mois = p.Mois, LibelleNumero = p.LibelleNumero, LibelleMois = p.LibelleMois, DateSortie = p.DateSortie,
-            LDS = LDSOfMonth(p.Annee, p.Mois, rdc).Select(ToLDS).ToList()
+            LDS = LDSOfMonth(p.Annee, p.Mois, rdc).Select(l => LDSOfLDM(l, FixedLDS(new[] { l.LivresHebdo_LivresHebdo.NumeroLH }, rdc).Count)).ToList()
         };
 
         public Planning GetPlanningLDM(int year)
@@ -84,6 +96,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var p = rdc.LivresHebdo_PlanningAP.Single(x => x.IdLivresHebdo == line.Issue.Id);
+                SetSortie(p.LivresHebdo_LivresHebdo, line.Issue.Sortie);
                 p.AParaitreDu = line.Du;
                 p.AParaitreAu = line.Au;
                 p.FinDeSaisie = line.FinDeSaisie;
@@ -97,6 +110,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var p = rdc.LivresHebdo_PlanningLDS.Single(x => x.IdLivresHebdo == line.Issue.Id);
+                SetSortie(p.LivresHebdo_LivresHebdo, line.Issue.Sortie);
                 p.ParuDu = line.Du;
                 p.ParuAu = line.Au;
                 p.FinDeSaisie = line.FinDeSaisie;
@@ -110,7 +124,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         {
             Run(rdc =>
             {
-                var p = rdc.LivresHebdo_PlanningLDM.Single(x => x.IdLivresHebdo == line.Issue.Id && x.Mois == line.Mois);
+                var p = rdc.LivresHebdo_PlanningLDM.Single(x => x.IdLivresHebdo == line.Issue.Id);
+                p.Mois = (byte)line.Mois;
                 p.LibelleNumero = line.LibelleNumero;
                 p.LibelleMois = line.LibelleMois;
                 p.DateSortie = line.DateSortie;
@@ -126,13 +141,14 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var p = line.Id.HasValue ? rdc.LivresHebdo_PlanningDossier.Single(x => x.Id == line.Id.Value) : null;
                 if (p == null)
                 {
-                    p = new LivresHebdo_PlanningDossier { DateCreation = DateTime.Now };
+                    p = new LivresHebdo_PlanningDossier();
                     rdc.LivresHebdo_PlanningDossier.InsertOnSubmit(p);
                 }
                 p.IdLivresHebdo = line.Issue.Id;
                 p.Du = line.Du;
                 p.Au = line.Au;
                 p.IdSujetRubrique = line.IdSujetRubrique;
+                p.DateCreation = line.DateCreation;
                 rdc.SubmitChanges("LivresHebdo.UpdatePlanningDossier");
                 line.Id = p.Id;
                 return CountDossier(p.Id, rdc);
@@ -162,23 +178,28 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>The issues of the year no record is fixed in.</summary>
+        /// <summary>The issues of the year no record is fixed in (in its AP or its LDS) and no dossier is planned in.</summary>
         public IList<Issue> GetDeletablePlanning(int year)
         {
             return Run(rdc =>
             {
-                var fixedNumeros = rdc.Enregistrement_Fiche.Where(f => f.NumeroLH_AP != null || f.NumeroLH_LDS != null).Select(f => f.NumeroLH_AP ?? f.NumeroLH_LDS).Distinct().ToList();
+                var fixedNumeros = FixedNumeros(rdc.Enregistrement_Fiche);
                 return (IList<Issue>)rdc.LivresHebdo_LivresHebdo.Where(lh => lh.Sortie.Year == year && !lh.LivresHebdo_PlanningDossier.Any()).OrderBy(lh => lh.Sortie).AsEnumerable()
                     .Where(lh => !fixedNumeros.Contains(lh.NumeroLH)).Select(ToIssue).ToList();
             });
         }
+
+        /// <summary>The issue numbers records are fixed in: their AP's and their LDS's, a record may be in both.</summary>
+        public static List<int?> FixedNumeros(IQueryable<Enregistrement_Fiche> fiches) =>
+            fiches.Where(f => f.NumeroLH_AP != null).Select(f => f.NumeroLH_AP).Union(fiches.Where(f => f.NumeroLH_LDS != null).Select(f => f.NumeroLH_LDS)).ToList();
 
         /// <summary>Puts an issue back with its AP and LDS plannings (the saved LDS dates, AP from the week after its release).</summary>
         public void AddPlanning(Issue issue)
         {
             Run(rdc =>
             {
-                var lh = new LivresHebdo_LivresHebdo { NumeroLH = issue.NumeroLH, Sortie = issue.Sortie, Semaine = (byte)System.Globalization.CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(issue.Sortie, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday) };
+                var lh = new LivresHebdo_LivresHebdo { NumeroLH = issue.NumeroLH };
+                SetSortie(lh, issue.Sortie);
                 rdc.LivresHebdo_LivresHebdo.InsertOnSubmit(lh);
                 var lds = rdc.LivresHebdo_PlanningLDS_sav.FirstOrDefault(s => s.IdLivresHebdo == issue.Id);
                 lh.LivresHebdo_PlanningLDS = lds != null
@@ -187,6 +208,13 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 lh.LivresHebdo_PlanningAP = new LivresHebdo_PlanningAP { FinDeSaisie = issue.Sortie.AddDays(-7), AParaitreDu = issue.Sortie.AddDays(7), AParaitreAu = issue.Sortie.AddDays(13) };
                 rdc.SubmitChanges("LivresHebdo.AddPlanning");
             });
+        }
+
+        /// <summary>An issue's release date, as the planning lines edit it, and its week.</summary>
+        private static void SetSortie(LivresHebdo_LivresHebdo lh, DateTime sortie)
+        {
+            lh.Sortie = sortie;
+            lh.Semaine = (byte)System.Globalization.CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(sortie, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
         }
 
         /// <summary>Takes an issue out: its plannings are deleted, the issue and its LDS kept in the _sav tables.</summary>
@@ -597,10 +625,19 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>The records' ISBD descriptions as Livres Hebdo prints them; getResume is carried by the ISBD data itself.</summary>
+        /// <summary>The records' ISBD descriptions as Livres Hebdo prints them; without getResume (the AP print), without their summary.</summary>
         public IList<EnregistrementISBDData> GetEnregistrementISBDData(int[] idsEnregistrement, bool getResume)
         {
-            return Run(rdc => DataServices.EnregistrementDataService.GetISBDData(idsEnregistrement, rdc, false, true));
+            return Run(rdc => WithResume(DataServices.EnregistrementDataService.GetISBDData(idsEnregistrement, rdc, false, true), getResume));
+        }
+
+        /// <summary>The ISBD descriptions, their summaries left out when getResume is false (the print writes any summary it is given).</summary>
+        public static IList<EnregistrementISBDData> WithResume(IList<EnregistrementISBDData> data, bool getResume)
+        {
+            if (!getResume)
+                foreach (var d in data)
+                    d.Resume = null;
+            return data;
         }
 
         // ---- rubriques ----
