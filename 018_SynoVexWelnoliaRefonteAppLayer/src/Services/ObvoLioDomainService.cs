@@ -28,21 +28,21 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 if (auteur.Auteur_AuteurPersonne != null)
                 {
                     fiche = MatiereFiche.Of(Categorie.IdNomPersonne, auteur.Auteur_AuteurPersonne.Personne_Personne);
-                    var personne = new Personne_Personne { IdEmploiMatiere = EmploiMatiere.IdNePeutPas };
+                    var personne = new Personne_Personne { IdEmploiMatiere = EmploiMatiere.IdNePeutPas, IdFournisseur = auteur.Auteur_AuteurPersonne.Personne_Personne.IdFournisseur };
                     rdc.Auteur_AuteurPersonne.InsertOnSubmit(new Auteur_AuteurPersonne { Auteur_Auteur = nouvelAuteur, Personne_Personne = personne });
                     nouvelle = New(Categorie.IdNomPersonne, personne, rdc);
                 }
                 else if (auteur.Auteur_AuteurCollectivite != null)
                 {
                     fiche = MatiereFiche.Of(Categorie.IdCollectivite, auteur.Auteur_AuteurCollectivite.Collectivite_Collectivite);
-                    var collectivite = new Collectivite_Collectivite { IdEmploiMatiere = EmploiMatiere.IdNePeutPas };
+                    var collectivite = new Collectivite_Collectivite { IdEmploiMatiere = EmploiMatiere.IdNePeutPas, IdFournisseur = auteur.Auteur_AuteurCollectivite.Collectivite_Collectivite.IdFournisseur };
                     rdc.Auteur_AuteurCollectivite.InsertOnSubmit(new Auteur_AuteurCollectivite { Auteur_Auteur = nouvelAuteur, Collectivite_Collectivite = collectivite });
                     nouvelle = New(Categorie.IdCollectivite, collectivite, rdc);
                 }
                 else if (auteur.Auteur_AuteurCongres != null)
                 {
                     fiche = MatiereFiche.Of(MatiereFiche.CongresAuteur, auteur.Auteur_AuteurCongres.Congres_Congres);
-                    var congres = new Congres_Congres();
+                    var congres = new Congres_Congres { IdFournisseur = auteur.Auteur_AuteurCongres.Congres_Congres.IdFournisseur };
                     rdc.Auteur_AuteurCongres.InsertOnSubmit(new Auteur_AuteurCongres { Auteur_Auteur = nouvelAuteur, Congres_Congres = congres });
                     nouvelle = New(MatiereFiche.CongresAuteur, congres, rdc);
                 }
