@@ -62,7 +62,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
       public VersionDialogViewModel()
       {
-
+         // The client's version is read from its own assemblies; no service operation gives the
+         // service's, so ServiceApplicationVersionData stays empty.
+         ClientApplicationVersionData = Decode("Client", GetApplicationVersion());
+         SendSystemInformationCommand = new DelegateCommand(SendSystemInformation);
+         CloseDialogCommand = new DelegateCommand(() => this.EndDialog(true));
       }
 
       private void SendSystemInformation()
