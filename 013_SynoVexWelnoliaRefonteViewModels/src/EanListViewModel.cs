@@ -71,6 +71,18 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
             #endregion
 
+            /// <summary>
+            /// OK of the "EanItem" dialog: closes it once the number is valid.
+            /// </summary>
+            public ICommand CloseDialogCommand
+            {
+                get
+                {
+                    return m_CloseDialogCommand ??
+                           (m_CloseDialogCommand = new DelegateCommand(() => this.EndDialog(true), CanCloseDialog));
+                }
+            }
+
             public ICommand EditCommand
             {
                 get

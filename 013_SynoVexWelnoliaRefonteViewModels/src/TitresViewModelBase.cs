@@ -522,6 +522,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
             #region - Propriétés de définition de l'IHM -
 
+            /// <summary>
+            /// OK of the title dialog: closes it once the title is valid.
+            /// </summary>
+            public ICommand CloseDialogCommand
+            {
+                get { return m_CloseDialogCommand ?? (m_CloseDialogCommand = new DelegateCommand(() => this.EndDialog(true), IsValid)); }
+            }
+
             public ICommand EditCommand
             {
                 get { return m_ParentViewModel.EditTitreCommand; }

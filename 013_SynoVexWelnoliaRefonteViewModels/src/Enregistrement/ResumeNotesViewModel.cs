@@ -14,6 +14,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement {
     using SynoVex.Utility;
     using SynoVex.Utility.Extensions;
     using SynoVex.Utility.ViewModels;
+    using SynoVex.Utility.ViewModels.Commands;
     using SynoVex.Utility.WCF;
     using Constants.Enregistrement;
     using DataContracts.Data.Enregistrement;
@@ -106,6 +107,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement {
             public readonly ResumeNotesData.NoteData Model;
 
             private ICommand m_CloseDialogCommand;
+
+            /// <summary>
+            /// OK of the "Note" dialog: closes it once the note is valid.
+            /// </summary>
+            public ICommand CloseDialogCommand {
+                get { return m_CloseDialogCommand ?? (m_CloseDialogCommand = new DelegateCommand(() => this.EndDialog(true), CanCloseDialog)); }
+            }
 
             private TypeNote m_TypeNote;
             private string m_Note;

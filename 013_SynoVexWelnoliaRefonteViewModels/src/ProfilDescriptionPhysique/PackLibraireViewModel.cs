@@ -527,6 +527,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
 
 			#endregion
 
+			/// <summary>
+			/// OK of the "LotTitreCouverture" dialog: closes it once the lot is valid.
+			/// </summary>
+			public ICommand CloseDialogCommand
+				{
+				get { return m_CloseDialogCommand ?? ( m_CloseDialogCommand = new DelegateCommand( () => this.EndDialog( true ), IsValid ) ); }
+				}
+
 			#region ListView Commands
 
 			/// <summary>

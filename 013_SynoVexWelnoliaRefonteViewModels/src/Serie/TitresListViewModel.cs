@@ -12,6 +12,7 @@ using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
 using SynoVex.Utility;
 using SynoVex.Utility.ViewModels;
+using SynoVex.Utility.ViewModels.Commands;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 {
@@ -62,6 +63,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             public DataContracts.Domain.TitreDetails.SingleTitre Model;
 
             ICommand m_CloseDialogCommand;
+
+            /// <summary>
+            /// OK of the "SerieTitre" dialog: closes it once the title is valid.
+            /// </summary>
+            public ICommand CloseDialogCommand
+            {
+                get { return m_CloseDialogCommand ?? (m_CloseDialogCommand = new DelegateCommand(() => this.EndDialog(true), CheckRules)); }
+            }
 
             public string TermeRejete
             {
