@@ -761,6 +761,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 			}
 		}
 
+		/// <summary>
+		/// OK of the picker dialog: closes it once an item is checked, or at once when no
+		/// selection is allowed.
+		/// </summary>
+		public ICommand CloseDialogCommand
+		{
+			get
+			{
+				if(m_CloseDialogCommand == null)
+					m_CloseDialogCommand = new DelegateCommand(() => this.EndDialog(true), CanValidate);
+				return m_CloseDialogCommand;
+			}
+		}
 		public ICommand ClearCheckedCommand
 		{
 			get
