@@ -10,6 +10,7 @@ using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Personne;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
+using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
 using SynoVex.Welnolia.Refonte.Search.Blob;
 using Xunit;
 using BlobRow = SynoVex.Welnolia.Refonte.AppLayer.Services.EnregistrementService.BlobRow;
@@ -169,5 +170,35 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             Assert.Equal("Jean", relue.PropositionPersonneForme.Prenom);
             Assert.Equal("Dupont, Jean", relue.FormeNormeeAuteur);
         }
+
+        private static Enregistrement_RedactionTitre Titre(int id, bool opp, bool contenu) =>
+            new Enregistrement_RedactionTitre { Id = id, IdEnregistrement = 9, IsOpp = opp, IsContenu = contenu, Rang = (short)id, Numerotation = "" };
+
+        [Fact]
+        public void AMainTitleListsTheRecordsSetAndContentTitlesAndSavesTheirOrderPropertiesAndRemovals()
+        {
+            var titres = new List<Enregistrement_RedactionTitre> { Titre(1, false, false), Titre(2, true, false), Titre(3, false, true), Titre(4, false, true), Titre(6, false, true) };
+            titres[1].TitreDependant = true;
+            titres[4].Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur { Id = 5 });
+            var bloc = BlocTitre.ServerCreate(9, EnregistrementUtils.EncodeIdBlocTitre(TypeBlocTitre.Redaction, 1));
+            EnregistrementDomainService.FillTitresProperties(bloc, titres[0], titres);
+            Assert.True(bloc.TitreEnsemblePropertyList.Single().IsTitreDependant);
+            Assert.Equal(3, bloc.TitreContenuPropertyList.Count);
+
+            bloc.TitreEnsemblePropertyList[0].Numerotation = "4";
+            var contenus = bloc.TitreContenuPropertyList;
+            bloc.TitreContenuPropertyList = new List<BlocTitre.TitreContenuProperties> { contenus[1], contenus[0] };
+            contenus[0].Prioritaire = true;
+            var rdc = new RefonteDataContext(new SqlConnection("Data Source=(none)")) { DeferredLoadingEnabled = false };
+            titres.ForEach(rdc.Enregistrement_RedactionTitre.Attach);
+            EnregistrementDomainService.SaveTitresProperties(bloc, titres.Skip(1).ToList(), rdc);
+
+            Assert.Equal("4", titres[1].Numerotation);
+            Assert.Equal(new short[] { 2, 1 }, new[] { titres[2].Rang, titres[3].Rang });
+            Assert.True(titres[2].TitreContenuPrioritaire);
+            var deletes = rdc.GetChangeSet().Deletes;
+            Assert.Equal(new object[] { titres[4], titres[4].Enregistrement_RedactionTitreLiaisonAuteur[0] }, deletes.OrderByDescending(d => d is Enregistrement_RedactionTitre));
+        }
+
     }
 }

@@ -100,6 +100,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var bloc = BlocTitre.ServerCreate(idEnregistrement, idBlocTitre);
+                // The client reads both lists on every title; a main title being edited fills them (FillTitresProperties).
+                bloc.TitreEnsemblePropertyList = new List<BlocTitre.TitreEnsembleProperties>();
+                bloc.TitreContenuPropertyList = new List<BlocTitre.TitreContenuProperties>();
                 int id;
                 switch (EnregistrementUtils.DecodeIdBlocTitre(idBlocTitre, out id))
                 {
@@ -117,6 +120,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                         bloc.Mentions = EnregistrementUtils.MentionsFromXml(t.Mentions);
                         foreach (var contribution in Contributions(t.Enregistrement_RedactionTitreLiaisonAuteur.ToList(), rdc))
                             bloc.ContributionsAuteurs.Add(contribution);
+                        foreach (var contribution in Contributions(rdc.Enregistrement_RedactionTitreLiaisonAuteur.Where(l => l.Enregistrement_RedactionTitre.IdEnregistrement == idEnregistrement).ToList(), rdc))
+                            bloc._AllContributionsAuteurs.Add(contribution);
+                        FillTitresProperties(bloc, t, rdc.Enregistrement_RedactionTitre.Where(o => o.IdEnregistrement == idEnregistrement).ToList());
                         bloc._IsLast = !rdc.Enregistrement_RedactionTitre.Any(o => o.IdEnregistrement == idEnregistrement && o.IsContenu == t.IsContenu && o.Rang > t.Rang);
                         break;
                     case TypeBlocTitre.Oeuvre:
@@ -154,8 +160,73 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 t.Titre = TitreCalipseUtils.TitreDetailsToXml(blocTitre.TitreDetails);
                 t.Mentions = EnregistrementUtils.MentionsToXml(blocTitre.Mentions);
                 SaveContributions(t, blocTitre.ContributionsAuteurs, rdc);
+                if (!t.IsOpp && !t.IsContenu)
+                    SaveTitresProperties(blocTitre, rdc.Enregistrement_RedactionTitre.Where(o => o.IdEnregistrement == t.IdEnregistrement && (o.IsOpp || o.IsContenu)).ToList(), rdc);
                 rdc.SubmitChanges("Enregistrement.UpdateBlocTitre");
             });
+        }
+
+        /// <summary>
+        /// A main title (neither a set nor a content title) lists the record's set titles, with their numbering and dependence,
+        /// and its content titles, with their type and priority, each in rank order; other titles list none.
+        /// </summary>
+        public static void FillTitresProperties(BlocTitre bloc, Enregistrement_RedactionTitre titre, IList<Enregistrement_RedactionTitre> titres)
+        {
+            bloc.TitreEnsemblePropertyList = new List<BlocTitre.TitreEnsembleProperties>();
+            bloc.TitreContenuPropertyList = new List<BlocTitre.TitreContenuProperties>();
+            if (titre.IsOpp || titre.IsContenu)
+                return;
+            foreach (var t in titres.Where(o => o.IsOpp).OrderBy(o => o.Rang))
+            {
+                var p = BlocTitre.TitreEnsembleProperties.ServerCreate(EnregistrementUtils.EncodeIdBlocTitre(TypeBlocTitre.Redaction, t.Id));
+                p._Titre = TitreText(t);
+                p.Numerotation = t.Numerotation;
+                p.IsTitreDependant = t.TitreDependant;
+                bloc.TitreEnsemblePropertyList.Add(p);
+            }
+            foreach (var t in titres.Where(o => o.IsContenu).OrderBy(o => o.Rang))
+            {
+                var p = BlocTitre.TitreContenuProperties.ServerCreate(EnregistrementUtils.EncodeIdBlocTitre(TypeBlocTitre.Redaction, t.Id));
+                p._Titre = TitreText(t);
+                p.IdTypeTitre = t.IdTypeTitre;
+                p.Prioritaire = t.TitreContenuPrioritaire;
+                bloc.TitreContenuPropertyList.Add(p);
+            }
+        }
+
+        private static string TitreText(Enregistrement_RedactionTitre t)
+        {
+            var titre = t.Titre.TitreDetailsFromXml(true);
+            return titre == null ? "" : titre.ToString();
+        }
+
+        /// <summary>
+        /// The main title's lists into the record's set and content titles (given): each ranked from 1 in its list's order, with
+        /// its numbering and dependence, or type and priority; a title the user took out of its list goes, with its authors.
+        /// </summary>
+        public static void SaveTitresProperties(BlocTitre bloc, IList<Enregistrement_RedactionTitre> titres, RefonteDataContext rdc)
+        {
+            if (bloc.TitreEnsemblePropertyList == null || bloc.TitreContenuPropertyList == null)
+                return;
+            var byId = titres.ToDictionary(t => EnregistrementUtils.EncodeIdBlocTitre(TypeBlocTitre.Redaction, t.Id));
+            short rang = 0;
+            foreach (var p in bloc.TitreEnsemblePropertyList)
+            {
+                var t = byId[p.IdBlocTitre];
+                t.Rang = ++rang;
+                t.Numerotation = p.Numerotation ?? "";
+                t.TitreDependant = p.IsTitreDependant;
+            }
+            rang = 0;
+            foreach (var p in bloc.TitreContenuPropertyList)
+            {
+                var t = byId[p.IdBlocTitre];
+                t.Rang = ++rang;
+                t.IdTypeTitre = p.IdTypeTitre;
+                t.TitreContenuPrioritaire = p.Prioritaire;
+            }
+            var gardes = new HashSet<long>(bloc.TitreEnsemblePropertyList.Select(p => p.IdBlocTitre).Concat(bloc.TitreContenuPropertyList.Select(p => p.IdBlocTitre)));
+            DeleteRedactionTitres(byId.Where(kv => !gardes.Contains(kv.Key)).Select(kv => kv.Value).ToList(), rdc);
         }
 
         public void AddBlocTitre(int idEnregistrement, bool titreEnsemble, bool titreContenu)
@@ -173,6 +244,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     IsOpp = titreEnsemble,
                     IsContenu = titreContenu,
                     NouveauGroupe = titreContenu,
+                    Numerotation = "",
                     Titre = TitreCalipseUtils.TitreDetailsToXml(new DataContracts.Domain.TitreDetails()),
                 });
                 rdc.SubmitChanges("Enregistrement.AddBlocTitre");
