@@ -200,5 +200,21 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             Assert.Equal(new object[] { titres[4], titres[4].Enregistrement_RedactionTitreLiaisonAuteur[0] }, deletes.OrderByDescending(d => d is Enregistrement_RedactionTitre));
         }
 
+        [Fact]
+        public void DeletingARecordDeletesTheRowsTheDatabaseKeepsItBy()
+        {
+            var fiche = Fiche();
+            var evenement = new Enregistrement_Evenement { Id = 1, IdEnregistrement = 9 };
+            evenement.Enregistrement_EvenementLien.Add(new Enregistrement_EvenementLien { IdEvenementLie = 2 });
+            fiche.Enregistrement_Evenement.Add(evenement);
+            fiche.Enregistrement_Precedent.Add(new Enregistrement_Precedent { Id = 3, IdEnregistrementLie = 8 });
+            fiche.Enregistrement_Resume.Add(new Enregistrement_Resume { IdFournisseur = 1 });
+            var rdc = new RefonteDataContext(new SqlConnection("Data Source=(none)")) { DeferredLoadingEnabled = false };
+            rdc.Enregistrement_Fiche.Attach(fiche);
+            EnregistrementDomainService.DeleteLignesFiche(fiche, rdc);
+
+            Assert.Equal(new[] { "Enregistrement_Evenement", "Enregistrement_EvenementLien", "Enregistrement_ISBN", "Enregistrement_ISBN13", "Enregistrement_Precedent", "Enregistrement_Resume" },
+                rdc.GetChangeSet().Deletes.Select(d => d.GetType().Name).OrderBy(n => n, StringComparer.Ordinal));
+        }
     }
 }

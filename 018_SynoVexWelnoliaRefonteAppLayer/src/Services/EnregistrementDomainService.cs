@@ -1194,6 +1194,30 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 rdc.Enregistrement_Fiche.Count(f => f.IdEnregistrementPapier == idEnregistrement)));
         }
 
+        /// <summary>
+        /// The record's rows that the database keeps it by and the card's blocks don't delete: its ISBNs and ISBN-13s, its events
+        /// with their links either way, its preceding-record links either way, its RDUE, summaries, movement and online book.
+        /// </summary>
+        public static void DeleteLignesFiche(Enregistrement_Fiche fiche, RefonteDataContext rdc)
+        {
+            rdc.Enregistrement_ISBN.DeleteAllOnSubmit(fiche.Enregistrement_ISBN);
+            rdc.Enregistrement_ISBN13.DeleteAllOnSubmit(fiche.Enregistrement_ISBN13);
+            foreach (var evenement in fiche.Enregistrement_Evenement)
+            {
+                rdc.Enregistrement_EvenementLien.DeleteAllOnSubmit(evenement.Enregistrement_EvenementLien);
+                rdc.Enregistrement_EvenementLien.DeleteAllOnSubmit(evenement.EvenementLien_EvenementLie);
+            }
+            rdc.Enregistrement_Evenement.DeleteAllOnSubmit(fiche.Enregistrement_Evenement);
+            rdc.Enregistrement_Precedent.DeleteAllOnSubmit(fiche.Enregistrement_Precedent);
+            rdc.Enregistrement_Precedent.DeleteAllOnSubmit(fiche.IdEnregistrementEnregistrement_Precedent);
+            rdc.Enregistrement_RDUE.DeleteAllOnSubmit(fiche.Enregistrement_RDUE);
+            rdc.Enregistrement_Resume.DeleteAllOnSubmit(fiche.Enregistrement_Resume);
+            if (fiche.Enregistrement_Mouvement != null)
+                rdc.Enregistrement_Mouvement.DeleteOnSubmit(fiche.Enregistrement_Mouvement);
+            if (fiche.Enregistrement_LivreEnLigne != null)
+                rdc.Enregistrement_LivreEnLigne.DeleteOnSubmit(fiche.Enregistrement_LivreEnLigne);
+        }
+
         /// <summary>The deletion impact text; contained-in and digital links forbid the deletion.</summary>
         public static string DeletionImpact(int eans, int isus, int contenants, int numeriques)
         {
@@ -1220,12 +1244,20 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 if (rdc.Enregistrement_ElementContenu.Any(ec => ec.IdEnregistrementContenu == idEnregistrement) || rdc.Enregistrement_Fiche.Any(f => f.IdEnregistrementPapier == idEnregistrement))
                     return "Suppression impossible : l'enregistrement est lié à d'autres enregistrements.";
                 var fiche = Fiche(idEnregistrement, rdc);
-                foreach (var isu in rdc.Enregistrement_Enregistrement.Where(ee => ee.Id == idEnregistrement || ee.IdEnregistrementLie == idEnregistrement))
+                // The record's own ISU is marked « fiche supprimée »; the ISUs linked to it lose the link (its key) and are marked « lien supprimé ».
+                foreach (var isu in rdc.Enregistrement_Enregistrement.Where(ee => ee.Id == idEnregistrement || ee.IdEnregistrementLie == idEnregistrement).ToList())
                 {
-                    isu.FicheSupprime = true;
+                    if (isu.IdEnregistrementLie == idEnregistrement)
+                    {
+                        isu.IdEnregistrementLie = null;
+                        isu.EnregistrementLieSupprime = true;
+                    }
+                    if (isu.Id == idEnregistrement)
+                        isu.FicheSupprime = true;
                     if (isu.Id == idEnregistrement && !rdc.Enregistrement_FicheSupprime.Any(s => s.IdEnregistrement == isu.Id))
                         rdc.Enregistrement_FicheSupprime.InsertOnSubmit(new Enregistrement_FicheSupprime { IdEnregistrement = isu.Id, IdSource = fiche.IdSource, IdFournisseur = fiche.IdFournisseur, QuandCreation = rdc.Now, IdUtilisateurCreation = idUtilisateur });
                 }
+                DeleteLignesFiche(fiche, rdc);
                 foreach (var ean in fiche.Enregistrement_EAN)
                 {
                     foreach (var marche in ean.Enregistrement_Marche)
