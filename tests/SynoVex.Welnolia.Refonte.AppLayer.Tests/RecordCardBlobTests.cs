@@ -11,6 +11,7 @@ using SynoVex.Welnolia.Refonte.DataContracts.Domain.Personne;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
+using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Blob;
 using Xunit;
 using BlobRow = SynoVex.Welnolia.Refonte.AppLayer.Services.EnregistrementService.BlobRow;
@@ -169,6 +170,28 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             Assert.Equal(new object[] { (short)70, "J. Dupont", true }, new object[] { relue.IdCodeContribution, relue.FormeNominaleAuteur, relue.Privilege });
             Assert.Equal("Jean", relue.PropositionPersonneForme.Prenom);
             Assert.Equal("Dupont, Jean", relue.FormeNormeeAuteur);
+        }
+
+        [Fact]
+        public void BlobsSortByTheBatchAndIsuOfTheirFileAndByTheBrandsOfTheirEansRecords()
+        {
+            ImportsFichiers_Fichier Fichier(int id, int lot, int isu)
+            {
+                var fichier = new ImportsFichiers_Fichier { Id = id, ImportsFichiers_Valise = new ImportsFichiers_Valise { ImportsFichiers_ValiseCouvertures = new ImportsFichiers_ValiseCouvertures { IdLotLie = lot } } };
+                fichier.ImportsFichiers_FichierCouvertures = new ImportsFichiers_FichierCouvertures { IdIsuLie = isu };
+                return fichier;
+            }
+            var fichiers = new[] { Fichier(10, 7, 30), Fichier(11, 5, 40) }.AsQueryable();
+            var eans = new[] { Ean("9782070360024", 5, 74), Ean("9782800000001", 6, 74) };
+            eans[0].Enregistrement_Fiche.Enregistrement_RacineEditoriale.Enregistrement_RacineEditorialeMarque[0].Societe_Marque.FormeLongueVelralor = "Actes Sud";
+            eans[1].Enregistrement_Fiche.Enregistrement_RacineEditoriale.Enregistrement_RacineEditorialeMarque[0].Societe_Marque.FormeLongueVelralor = "Zoé";
+            var blobs = new[] { new BlobRow { Id = 1, Ean = "9782070360024", IdFichier = 10 }, new BlobRow { Id = 2, Ean = "9782800000001", IdFichier = 11 }, new BlobRow { Id = 3, Ean = "9791000000002" } };
+            int[] Sorted(BlobOrderBy by, bool descending) =>
+                EnregistrementService.SortBlobs(blobs.AsQueryable(), new[] { SortParam.New(by, descending) }, fichiers, eans.AsQueryable()).Select(b => b.Id).ToArray();
+
+            Assert.Equal(new[] { 1, 2, 3 }, Sorted(BlobOrderBy.Lot, true));
+            Assert.Equal(new[] { 3, 1, 2 }, Sorted(BlobOrderBy.Isu, false));
+            Assert.Equal(new[] { 2, 1, 3 }, Sorted(BlobOrderBy.Marques, true));
         }
 
         private static Enregistrement_RedactionTitre Titre(int id, bool opp, bool contenu) =>

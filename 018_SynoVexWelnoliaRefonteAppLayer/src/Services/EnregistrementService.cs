@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Linq.Expressions;
 using SynoVex.Welnolia.Refonte.Constants.Blob;
 using SynoVex.Welnolia.Refonte.Constants.DILICOM;
 using SynoVex.Welnolia.Refonte.Constants.Global;
@@ -72,18 +73,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 var blobs = FilterBlobs(query, rdc);
                 var ventilator = Ventilate(blobs, rdc.Enregistrement_EAN, ids => BlobDataService.GetValiseNames(ids, rdc), ids => MarqueDataService.GetFormeLongueReferenceActive(ids, rdc));
-                var first = sort != null && sort.Length > 0 ? sort[0] : SortParam.New(BlobOrderBy.QuandEnvoi, true);
-                IOrderedQueryable<BlobRow> sorted;
-                switch (first.Sort)
-                {
-                    case BlobOrderBy.TypeBlob: sorted = first.Descending ? blobs.OrderByDescending(b => b.IdTypeBlob) : blobs.OrderBy(b => b.IdTypeBlob); break;
-                    case BlobOrderBy.CategorieBlob: sorted = first.Descending ? blobs.OrderByDescending(b => b.IdCategorie) : blobs.OrderBy(b => b.IdCategorie); break;
-                    case BlobOrderBy.Fournisseur: sorted = first.Descending ? blobs.OrderByDescending(b => b.IdFournisseur) : blobs.OrderBy(b => b.IdFournisseur); break;
-                    case BlobOrderBy.Ean: sorted = first.Descending ? blobs.OrderByDescending(b => b.Ean) : blobs.OrderBy(b => b.Ean); break;
-                    case BlobOrderBy.NomValise: sorted = first.Descending ? blobs.OrderByDescending(b => b.ValiseFilename) : blobs.OrderBy(b => b.ValiseFilename); break;
-                    case BlobOrderBy.NomFichier: sorted = first.Descending ? blobs.OrderByDescending(b => b.Filename) : blobs.OrderBy(b => b.Filename); break;
-                    default: sorted = first.Descending ? blobs.OrderByDescending(b => b.QuandEnvoi) : blobs.OrderBy(b => b.QuandEnvoi); break;
-                }
+                var sorted = SortBlobs(blobs, sort, rdc.ImportsFichiers_Fichier, rdc.Enregistrement_EAN);
                 var page = sorted.ThenBy(b => b.Id).Skip(from).Take(count).Select(b => new { b.IdTypeEntite, b.Id }).ToList();
                 var result = new Result<EntiteItem>(ventilator.TotalCount, from) { Results = page.Select(b => new EntiteItem { IdTypeEntite = b.IdTypeEntite, Id = b.Id }).ToArray() };
                 var rows = DataServices.BlobDataService.GetBlobList(result, rdc);
@@ -91,6 +81,35 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 rows.From = from;
                 return new VentilatedResultList<BlobListData, BlobVentilator> { ResultList = rows, Ventilator = ventilator };
             });
+        }
+
+        /// <summary>
+        /// The blobs in the order asked (by default the sending date, newest first): the batch and the ISU as the blob list shows
+        /// them (those the delivery package and the file of the blob are linked to), the brands by the first long form of the brands
+        /// of the records of the blob's EAN, as FilterBlobs matches them.
+        /// </summary>
+        public static IOrderedQueryable<BlobRow> SortBlobs(IQueryable<BlobRow> blobs, SortParam<BlobOrderBy>[] sort, IQueryable<ImportsFichiers_Fichier> fichiers, IQueryable<Enregistrement_EAN> eans)
+        {
+            var first = sort != null && sort.Length > 0 ? sort[0] : SortParam.New(BlobOrderBy.QuandEnvoi, true);
+            Expression<Func<BlobRow, int?>> lot = b => fichiers.Where(f => f.Id == b.IdFichier).Select(f => f.ImportsFichiers_Valise.ImportsFichiers_ValiseCouvertures.IdLotLie
+                ?? f.ImportsFichiers_Valise.ImportsFichiers_ValiseCopiesNumeriques.IdLotLie ?? f.ImportsFichiers_Valise.ImportsFichiers_ValiseTextes.IdLotLie).FirstOrDefault();
+            Expression<Func<BlobRow, int?>> isu = b => fichiers.Where(f => f.Id == b.IdFichier).Select(f => f.ImportsFichiers_FichierCouvertures.IdIsuLie
+                ?? f.ImportsFichiers_FichierCopiesNumeriques.IdIsuLie ?? f.ImportsFichiers_FichierTextes.IdIsuLie).FirstOrDefault();
+            Expression<Func<BlobRow, string>> marque = b => eans.Where(e => e.EAN == b.Ean)
+                .SelectMany(e => e.Enregistrement_Fiche.Enregistrement_RacineEditoriale.Enregistrement_RacineEditorialeMarque).Min(m => m.Societe_Marque.FormeLongueVelralor);
+            switch (first.Sort)
+            {
+                case BlobOrderBy.TypeBlob: return first.Descending ? blobs.OrderByDescending(b => b.IdTypeBlob) : blobs.OrderBy(b => b.IdTypeBlob);
+                case BlobOrderBy.CategorieBlob: return first.Descending ? blobs.OrderByDescending(b => b.IdCategorie) : blobs.OrderBy(b => b.IdCategorie);
+                case BlobOrderBy.Fournisseur: return first.Descending ? blobs.OrderByDescending(b => b.IdFournisseur) : blobs.OrderBy(b => b.IdFournisseur);
+                case BlobOrderBy.Ean: return first.Descending ? blobs.OrderByDescending(b => b.Ean) : blobs.OrderBy(b => b.Ean);
+                case BlobOrderBy.NomValise: return first.Descending ? blobs.OrderByDescending(b => b.ValiseFilename) : blobs.OrderBy(b => b.ValiseFilename);
+                case BlobOrderBy.NomFichier: return first.Descending ? blobs.OrderByDescending(b => b.Filename) : blobs.OrderBy(b => b.Filename);
+                case BlobOrderBy.Lot: return first.Descending ? blobs.OrderByDescending(lot) : blobs.OrderBy(lot);
+                case BlobOrderBy.Isu: return first.Descending ? blobs.OrderByDescending(isu) : blobs.OrderBy(isu);
+                case BlobOrderBy.Marques: return first.Descending ? blobs.OrderByDescending(marque) : blobs.OrderBy(marque);
+                default: return first.Descending ? blobs.OrderByDescending(b => b.QuandEnvoi) : blobs.OrderBy(b => b.QuandEnvoi);
+            }
         }
 
         /// <summary>One row of the three blob tables, searched together.</summary>
