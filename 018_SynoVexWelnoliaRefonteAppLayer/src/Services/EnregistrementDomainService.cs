@@ -714,7 +714,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var idsMarque = info.Marques.Select(m => m.EntiteReference.Id).Distinct().ToList();
                 var libelles = MarqueDataService.GetFormeLongueReferenceActive(idsMarque, rdc);
                 rdc.UpdateDbSet(fiche.Enregistrement_LiaisonMarque, idsMarque, l => l.IdMarque,
-                    id => new Enregistrement_LiaisonMarque { IdEnregistrement = fiche.IdEnregistrement, IdMarque = id, FormeNominale = libelles[id] });
+                    id => new Enregistrement_LiaisonMarque { IdEnregistrement = fiche.IdEnregistrement, IdMarque = id, FormeNominale = libelles[id] ?? "«" + Constants.Societe.Marque.NoCalipse(id) + "»" });
             }
             if (info.Series != null)
             {

@@ -331,7 +331,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc => EnregistrementDataService.GetIsbn13Type(rdc, idEnregistrement, isbn13));
         }
 
-        /// <summary>The brands whose ISBN publisher segments cover the EAN (the segment code padded to 13 digits), with their long names.</summary>
+        /// <summary>The brands whose ISBN publisher segments cover the EAN (the segment code padded to 13 digits), with their long names (the brand's number between guillemets for one with none).</summary>
         public IList<EntiteReferenceLibelle> GetEanClassification(string ean)
         {
             return Run(rdc =>
@@ -340,7 +340,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     .Where(ls => string.Compare(ean, ls.Velralor_SegmentISBN.Code.PadRight(13, '0')) >= 0 && string.Compare(ean, ls.Velralor_SegmentISBN.Code.PadRight(13, '9')) <= 0)
                     .Select(ls => ls.IdMarque).Distinct().ToList();
                 var libelles = MarqueDataService.GetFormeLongueReferenceActive(idsMarque, rdc);
-                return (IList<EntiteReferenceLibelle>)idsMarque.Select(id => new EntiteReferenceLibelle(TypeEntite.IdMarque, id, libelles[id])).ToList();
+                return (IList<EntiteReferenceLibelle>)idsMarque.Select(id => new EntiteReferenceLibelle(TypeEntite.IdMarque, id, libelles[id] ?? "«" + Constants.Societe.Marque.NoCalipse(id) + "»")).ToList();
             });
         }
 
