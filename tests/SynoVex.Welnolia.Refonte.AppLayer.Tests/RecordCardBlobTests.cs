@@ -10,6 +10,8 @@ using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Personne;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
+using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
+using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Blob;
 using Xunit;
 using BlobRow = SynoVex.Welnolia.Refonte.AppLayer.Services.EnregistrementService.BlobRow;
@@ -168,6 +170,74 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             Assert.Equal(new object[] { (short)70, "J. Dupont", true }, new object[] { relue.IdCodeContribution, relue.FormeNominaleAuteur, relue.Privilege });
             Assert.Equal("Jean", relue.PropositionPersonneForme.Prenom);
             Assert.Equal("Dupont, Jean", relue.FormeNormeeAuteur);
+        }
+
+        [Fact]
+        public void BlobsSortByTheBatchAndIsuOfTheirFileAndByTheBrandsOfTheirEansRecords()
+        {
+            ImportsFichiers_Fichier Fichier(int id, int lot, int isu)
+            {
+                var fichier = new ImportsFichiers_Fichier { Id = id, ImportsFichiers_Valise = new ImportsFichiers_Valise { ImportsFichiers_ValiseCouvertures = new ImportsFichiers_ValiseCouvertures { IdLotLie = lot } } };
+                fichier.ImportsFichiers_FichierCouvertures = new ImportsFichiers_FichierCouvertures { IdIsuLie = isu };
+                return fichier;
+            }
+            var fichiers = new[] { Fichier(10, 7, 30), Fichier(11, 5, 40) }.AsQueryable();
+            var eans = new[] { Ean("9782070360024", 5, 74), Ean("9782800000001", 6, 74) };
+            eans[0].Enregistrement_Fiche.Enregistrement_RacineEditoriale.Enregistrement_RacineEditorialeMarque[0].Societe_Marque.FormeLongueVelralor = "Actes Sud";
+            eans[1].Enregistrement_Fiche.Enregistrement_RacineEditoriale.Enregistrement_RacineEditorialeMarque[0].Societe_Marque.FormeLongueVelralor = "Zoé";
+            var blobs = new[] { new BlobRow { Id = 1, Ean = "9782070360024", IdFichier = 10 }, new BlobRow { Id = 2, Ean = "9782800000001", IdFichier = 11 }, new BlobRow { Id = 3, Ean = "9791000000002" } };
+            int[] Sorted(BlobOrderBy by, bool descending) =>
+                EnregistrementService.SortBlobs(blobs.AsQueryable(), new[] { SortParam.New(by, descending) }, fichiers, eans.AsQueryable()).Select(b => b.Id).ToArray();
+
+            Assert.Equal(new[] { 1, 2, 3 }, Sorted(BlobOrderBy.Lot, true));
+            Assert.Equal(new[] { 3, 1, 2 }, Sorted(BlobOrderBy.Isu, false));
+            Assert.Equal(new[] { 2, 1, 3 }, Sorted(BlobOrderBy.Marques, true));
+        }
+
+        private static Enregistrement_RedactionTitre Titre(int id, bool opp, bool contenu) =>
+            new Enregistrement_RedactionTitre { Id = id, IdEnregistrement = 9, IsOpp = opp, IsContenu = contenu, Rang = (short)id, Numerotation = "" };
+
+        [Fact]
+        public void AMainTitleListsTheRecordsSetAndContentTitlesAndSavesTheirOrderPropertiesAndRemovals()
+        {
+            var titres = new List<Enregistrement_RedactionTitre> { Titre(1, false, false), Titre(2, true, false), Titre(3, false, true), Titre(4, false, true), Titre(6, false, true) };
+            titres[1].TitreDependant = true;
+            titres[4].Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur { Id = 5 });
+            var bloc = BlocTitre.ServerCreate(9, EnregistrementUtils.EncodeIdBlocTitre(TypeBlocTitre.Redaction, 1));
+            EnregistrementDomainService.FillTitresProperties(bloc, titres[0], titres);
+            Assert.True(bloc.TitreEnsemblePropertyList.Single().IsTitreDependant);
+            Assert.Equal(3, bloc.TitreContenuPropertyList.Count);
+
+            bloc.TitreEnsemblePropertyList[0].Numerotation = "4";
+            var contenus = bloc.TitreContenuPropertyList;
+            bloc.TitreContenuPropertyList = new List<BlocTitre.TitreContenuProperties> { contenus[1], contenus[0] };
+            contenus[0].Prioritaire = true;
+            var rdc = new RefonteDataContext(new SqlConnection("Data Source=(none)")) { DeferredLoadingEnabled = false };
+            titres.ForEach(rdc.Enregistrement_RedactionTitre.Attach);
+            EnregistrementDomainService.SaveTitresProperties(bloc, titres.Skip(1).ToList(), rdc);
+
+            Assert.Equal("4", titres[1].Numerotation);
+            Assert.Equal(new short[] { 2, 1 }, new[] { titres[2].Rang, titres[3].Rang });
+            Assert.True(titres[2].TitreContenuPrioritaire);
+            var deletes = rdc.GetChangeSet().Deletes;
+            Assert.Equal(new object[] { titres[4], titres[4].Enregistrement_RedactionTitreLiaisonAuteur[0] }, deletes.OrderByDescending(d => d is Enregistrement_RedactionTitre));
+        }
+
+        [Fact]
+        public void DeletingARecordDeletesTheRowsTheDatabaseKeepsItBy()
+        {
+            var fiche = Fiche();
+            var evenement = new Enregistrement_Evenement { Id = 1, IdEnregistrement = 9 };
+            evenement.Enregistrement_EvenementLien.Add(new Enregistrement_EvenementLien { IdEvenementLie = 2 });
+            fiche.Enregistrement_Evenement.Add(evenement);
+            fiche.Enregistrement_Precedent.Add(new Enregistrement_Precedent { Id = 3, IdEnregistrementLie = 8 });
+            fiche.Enregistrement_Resume.Add(new Enregistrement_Resume { IdFournisseur = 1 });
+            var rdc = new RefonteDataContext(new SqlConnection("Data Source=(none)")) { DeferredLoadingEnabled = false };
+            rdc.Enregistrement_Fiche.Attach(fiche);
+            EnregistrementDomainService.DeleteLignesFiche(fiche, rdc);
+
+            Assert.Equal(new[] { "Enregistrement_Evenement", "Enregistrement_EvenementLien", "Enregistrement_ISBN", "Enregistrement_ISBN13", "Enregistrement_Precedent", "Enregistrement_Resume" },
+                rdc.GetChangeSet().Deletes.Select(d => d.GetType().Name).OrderBy(n => n, StringComparer.Ordinal));
         }
     }
 }

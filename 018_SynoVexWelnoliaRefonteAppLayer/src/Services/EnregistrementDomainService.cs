@@ -100,6 +100,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var bloc = BlocTitre.ServerCreate(idEnregistrement, idBlocTitre);
+                // The client reads both lists on every title; a main title being edited fills them (FillTitresProperties).
+                bloc.TitreEnsemblePropertyList = new List<BlocTitre.TitreEnsembleProperties>();
+                bloc.TitreContenuPropertyList = new List<BlocTitre.TitreContenuProperties>();
                 int id;
                 switch (EnregistrementUtils.DecodeIdBlocTitre(idBlocTitre, out id))
                 {
@@ -117,6 +120,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                         bloc.Mentions = EnregistrementUtils.MentionsFromXml(t.Mentions);
                         foreach (var contribution in Contributions(t.Enregistrement_RedactionTitreLiaisonAuteur.ToList(), rdc))
                             bloc.ContributionsAuteurs.Add(contribution);
+                        foreach (var contribution in Contributions(rdc.Enregistrement_RedactionTitreLiaisonAuteur.Where(l => l.Enregistrement_RedactionTitre.IdEnregistrement == idEnregistrement).ToList(), rdc))
+                            bloc._AllContributionsAuteurs.Add(contribution);
+                        FillTitresProperties(bloc, t, rdc.Enregistrement_RedactionTitre.Where(o => o.IdEnregistrement == idEnregistrement).ToList());
                         bloc._IsLast = !rdc.Enregistrement_RedactionTitre.Any(o => o.IdEnregistrement == idEnregistrement && o.IsContenu == t.IsContenu && o.Rang > t.Rang);
                         break;
                     case TypeBlocTitre.Oeuvre:
@@ -154,8 +160,73 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 t.Titre = TitreCalipseUtils.TitreDetailsToXml(blocTitre.TitreDetails);
                 t.Mentions = EnregistrementUtils.MentionsToXml(blocTitre.Mentions);
                 SaveContributions(t, blocTitre.ContributionsAuteurs, rdc);
+                if (!t.IsOpp && !t.IsContenu)
+                    SaveTitresProperties(blocTitre, rdc.Enregistrement_RedactionTitre.Where(o => o.IdEnregistrement == t.IdEnregistrement && (o.IsOpp || o.IsContenu)).ToList(), rdc);
                 rdc.SubmitChanges("Enregistrement.UpdateBlocTitre");
             });
+        }
+
+        /// <summary>
+        /// A main title (neither a set nor a content title) lists the record's set titles, with their numbering and dependence,
+        /// and its content titles, with their type and priority, each in rank order; other titles list none.
+        /// </summary>
+        public static void FillTitresProperties(BlocTitre bloc, Enregistrement_RedactionTitre titre, IList<Enregistrement_RedactionTitre> titres)
+        {
+            bloc.TitreEnsemblePropertyList = new List<BlocTitre.TitreEnsembleProperties>();
+            bloc.TitreContenuPropertyList = new List<BlocTitre.TitreContenuProperties>();
+            if (titre.IsOpp || titre.IsContenu)
+                return;
+            foreach (var t in titres.Where(o => o.IsOpp).OrderBy(o => o.Rang))
+            {
+                var p = BlocTitre.TitreEnsembleProperties.ServerCreate(EnregistrementUtils.EncodeIdBlocTitre(TypeBlocTitre.Redaction, t.Id));
+                p._Titre = TitreText(t);
+                p.Numerotation = t.Numerotation;
+                p.IsTitreDependant = t.TitreDependant;
+                bloc.TitreEnsemblePropertyList.Add(p);
+            }
+            foreach (var t in titres.Where(o => o.IsContenu).OrderBy(o => o.Rang))
+            {
+                var p = BlocTitre.TitreContenuProperties.ServerCreate(EnregistrementUtils.EncodeIdBlocTitre(TypeBlocTitre.Redaction, t.Id));
+                p._Titre = TitreText(t);
+                p.IdTypeTitre = t.IdTypeTitre;
+                p.Prioritaire = t.TitreContenuPrioritaire;
+                bloc.TitreContenuPropertyList.Add(p);
+            }
+        }
+
+        private static string TitreText(Enregistrement_RedactionTitre t)
+        {
+            var titre = t.Titre.TitreDetailsFromXml(true);
+            return titre == null ? "" : titre.ToString();
+        }
+
+        /// <summary>
+        /// The main title's lists into the record's set and content titles (given): each ranked from 1 in its list's order, with
+        /// its numbering and dependence, or type and priority; a title the user took out of its list goes, with its authors.
+        /// </summary>
+        public static void SaveTitresProperties(BlocTitre bloc, IList<Enregistrement_RedactionTitre> titres, RefonteDataContext rdc)
+        {
+            if (bloc.TitreEnsemblePropertyList == null || bloc.TitreContenuPropertyList == null)
+                return;
+            var byId = titres.ToDictionary(t => EnregistrementUtils.EncodeIdBlocTitre(TypeBlocTitre.Redaction, t.Id));
+            short rang = 0;
+            foreach (var p in bloc.TitreEnsemblePropertyList)
+            {
+                var t = byId[p.IdBlocTitre];
+                t.Rang = ++rang;
+                t.Numerotation = p.Numerotation ?? "";
+                t.TitreDependant = p.IsTitreDependant;
+            }
+            rang = 0;
+            foreach (var p in bloc.TitreContenuPropertyList)
+            {
+                var t = byId[p.IdBlocTitre];
+                t.Rang = ++rang;
+                t.IdTypeTitre = p.IdTypeTitre;
+                t.TitreContenuPrioritaire = p.Prioritaire;
+            }
+            var gardes = new HashSet<long>(bloc.TitreEnsemblePropertyList.Select(p => p.IdBlocTitre).Concat(bloc.TitreContenuPropertyList.Select(p => p.IdBlocTitre)));
+            DeleteRedactionTitres(byId.Where(kv => !gardes.Contains(kv.Key)).Select(kv => kv.Value).ToList(), rdc);
         }
 
         public void AddBlocTitre(int idEnregistrement, bool titreEnsemble, bool titreContenu)
@@ -173,6 +244,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     IsOpp = titreEnsemble,
                     IsContenu = titreContenu,
                     NouveauGroupe = titreContenu,
+                    Numerotation = "",
                     Titre = TitreCalipseUtils.TitreDetailsToXml(new DataContracts.Domain.TitreDetails()),
                 });
                 rdc.SubmitChanges("Enregistrement.AddBlocTitre");
@@ -642,7 +714,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var idsMarque = info.Marques.Select(m => m.EntiteReference.Id).Distinct().ToList();
                 var libelles = MarqueDataService.GetFormeLongueReferenceActive(idsMarque, rdc);
                 rdc.UpdateDbSet(fiche.Enregistrement_LiaisonMarque, idsMarque, l => l.IdMarque,
-                    id => new Enregistrement_LiaisonMarque { IdEnregistrement = fiche.IdEnregistrement, IdMarque = id, FormeNominale = libelles[id] });
+                    id => new Enregistrement_LiaisonMarque { IdEnregistrement = fiche.IdEnregistrement, IdMarque = id, FormeNominale = libelles[id] ?? "«" + Constants.Societe.Marque.NoCalipse(id) + "»" });
             }
             if (info.Series != null)
             {
@@ -1122,6 +1194,30 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 rdc.Enregistrement_Fiche.Count(f => f.IdEnregistrementPapier == idEnregistrement)));
         }
 
+        /// <summary>
+        /// The record's rows that the database keeps it by and the card's blocks don't delete: its ISBNs and ISBN-13s, its events
+        /// with their links either way, its preceding-record links either way, its RDUE, summaries, movement and online book.
+        /// </summary>
+        public static void DeleteLignesFiche(Enregistrement_Fiche fiche, RefonteDataContext rdc)
+        {
+            rdc.Enregistrement_ISBN.DeleteAllOnSubmit(fiche.Enregistrement_ISBN);
+            rdc.Enregistrement_ISBN13.DeleteAllOnSubmit(fiche.Enregistrement_ISBN13);
+            foreach (var evenement in fiche.Enregistrement_Evenement)
+            {
+                rdc.Enregistrement_EvenementLien.DeleteAllOnSubmit(evenement.Enregistrement_EvenementLien);
+                rdc.Enregistrement_EvenementLien.DeleteAllOnSubmit(evenement.EvenementLien_EvenementLie);
+            }
+            rdc.Enregistrement_Evenement.DeleteAllOnSubmit(fiche.Enregistrement_Evenement);
+            rdc.Enregistrement_Precedent.DeleteAllOnSubmit(fiche.Enregistrement_Precedent);
+            rdc.Enregistrement_Precedent.DeleteAllOnSubmit(fiche.IdEnregistrementEnregistrement_Precedent);
+            rdc.Enregistrement_RDUE.DeleteAllOnSubmit(fiche.Enregistrement_RDUE);
+            rdc.Enregistrement_Resume.DeleteAllOnSubmit(fiche.Enregistrement_Resume);
+            if (fiche.Enregistrement_Mouvement != null)
+                rdc.Enregistrement_Mouvement.DeleteOnSubmit(fiche.Enregistrement_Mouvement);
+            if (fiche.Enregistrement_LivreEnLigne != null)
+                rdc.Enregistrement_LivreEnLigne.DeleteOnSubmit(fiche.Enregistrement_LivreEnLigne);
+        }
+
         /// <summary>The deletion impact text; contained-in and digital links forbid the deletion.</summary>
         public static string DeletionImpact(int eans, int isus, int contenants, int numeriques)
         {
@@ -1148,12 +1244,20 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 if (rdc.Enregistrement_ElementContenu.Any(ec => ec.IdEnregistrementContenu == idEnregistrement) || rdc.Enregistrement_Fiche.Any(f => f.IdEnregistrementPapier == idEnregistrement))
                     return "Suppression impossible : l'enregistrement est lié à d'autres enregistrements.";
                 var fiche = Fiche(idEnregistrement, rdc);
-                foreach (var isu in rdc.Enregistrement_Enregistrement.Where(ee => ee.Id == idEnregistrement || ee.IdEnregistrementLie == idEnregistrement))
+                // The record's own ISU is marked « fiche supprimée »; the ISUs linked to it lose the link (its key) and are marked « lien supprimé ».
+                foreach (var isu in rdc.Enregistrement_Enregistrement.Where(ee => ee.Id == idEnregistrement || ee.IdEnregistrementLie == idEnregistrement).ToList())
                 {
-                    isu.FicheSupprime = true;
+                    if (isu.IdEnregistrementLie == idEnregistrement)
+                    {
+                        isu.IdEnregistrementLie = null;
+                        isu.EnregistrementLieSupprime = true;
+                    }
+                    if (isu.Id == idEnregistrement)
+                        isu.FicheSupprime = true;
                     if (isu.Id == idEnregistrement && !rdc.Enregistrement_FicheSupprime.Any(s => s.IdEnregistrement == isu.Id))
                         rdc.Enregistrement_FicheSupprime.InsertOnSubmit(new Enregistrement_FicheSupprime { IdEnregistrement = isu.Id, IdSource = fiche.IdSource, IdFournisseur = fiche.IdFournisseur, QuandCreation = rdc.Now, IdUtilisateurCreation = idUtilisateur });
                 }
+                DeleteLignesFiche(fiche, rdc);
                 foreach (var ean in fiche.Enregistrement_EAN)
                 {
                     foreach (var marche in ean.Enregistrement_Marche)
