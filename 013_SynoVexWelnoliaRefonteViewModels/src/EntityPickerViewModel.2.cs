@@ -308,6 +308,18 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             }
         }
 
+        public ICommand CloseDialogCommand
+        {
+            get
+            {
+                if (m_CloseDialogCommand == null)
+                {
+                    m_CloseDialogCommand = new DelegateCommand(() => this.EndDialog(true));
+                }
+                return m_CloseDialogCommand;
+            }
+        }
+
         /// <summary>
         /// Snapshots the caller's collection so CancelEdit can restore it; the snapshot type
         /// matches the collection that SynchronizeModel writes to.
