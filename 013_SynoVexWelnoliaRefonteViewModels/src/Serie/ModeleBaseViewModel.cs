@@ -45,7 +45,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie{
 		public bool? ExecuteDialog(string title, double? width = null, double? height = null){
           // The width and height arguments are ignored: the dialog is 870 wide for book profiles
           // and 600 otherwise, with -1 passed as the height.
-          return Profil.ExecuteDialog("ProfilDescriptionPhysique", "DialogWindow", title, m_Profil is PhysiqueLivresViewModel ? 870:600, -1);
+          return EditDialogViewModel.ExecuteDialog("ProfilDescriptionPhysique", Profil, title, m_Profil is PhysiqueLivresViewModel ? 870:600, -1);
 		}
 		public ModeleBaseData Model{
 			get{return m_Model;}

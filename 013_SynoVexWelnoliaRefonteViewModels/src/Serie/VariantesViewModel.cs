@@ -37,13 +37,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 		protected override void Add()
 		{
 			SingleTitreViewModel content = new SingleTitreViewModel(new SingleTitre());
-			if (content.ExecuteDialog("SingleTitre", "DialogWindow", "Ajout d'une variante").GetValueOrDefault())
+			if (EditDialogViewModel.ExecuteDialog("SingleTitre", content, "Ajout d'une variante").GetValueOrDefault())
 				Add(new VarianteViewModel( this, content ));
 		}
 
 		protected override void Edit(VarianteViewModel item)
 		{
-			if (item.Content.ExecuteDialog("SingleTitre", "DialogWindow", "Edition d'une variante").GetValueOrDefault())
+			if (EditDialogViewModel.ExecuteDialog("SingleTitre", item.Content, "Edition d'une variante").GetValueOrDefault())
 				SignalChanged();
 		}
 
