@@ -151,6 +151,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             Run(rdc =>
             {
                 var t = RedactionTitre(blocTitre.IdEnregistrement, blocTitre.IdBlocTitre, rdc);
+                // A converted title (set, main or content) sends the lists of its former kind: only one that was the main title saves them.
+                bool principal = !t.IsOpp && !t.IsContenu;
+                t.IsOpp = blocTitre.IsTitreEnsemble;
+                t.IsContenu = blocTitre.IsTitreContenu;
                 t.Rang = blocTitre.Rang;
                 t.IdTypeTitre = blocTitre.IdTypeTitre;
                 t.IdNiveauCompletudeTitre = blocTitre.IdNiveauCompletudeTitre;
@@ -160,7 +164,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 t.Titre = TitreCalipseUtils.TitreDetailsToXml(blocTitre.TitreDetails);
                 t.Mentions = EnregistrementUtils.MentionsToXml(blocTitre.Mentions);
                 SaveContributions(t, blocTitre.ContributionsAuteurs, rdc);
-                if (!t.IsOpp && !t.IsContenu)
+                if (principal)
                     SaveTitresProperties(blocTitre, rdc.Enregistrement_RedactionTitre.Where(o => o.IdEnregistrement == t.IdEnregistrement && (o.IsOpp || o.IsContenu)).ToList(), rdc);
                 rdc.SubmitChanges("Enregistrement.UpdateBlocTitre");
             });
