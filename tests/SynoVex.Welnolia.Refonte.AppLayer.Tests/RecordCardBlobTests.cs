@@ -6,13 +6,16 @@ using System.Security;
 using System.Threading;
 using SynoVex.Welnolia.Refonte.AppLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants.Global;
+using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Personne;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
+using SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Blob;
+using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
 using Xunit;
 using BlobRow = SynoVex.Welnolia.Refonte.AppLayer.Services.EnregistrementService.BlobRow;
 using IC = SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.InformationsCommerciales;
@@ -221,6 +224,33 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             Assert.True(titres[2].TitreContenuPrioritaire);
             var deletes = rdc.GetChangeSet().Deletes;
             Assert.Equal(new object[] { titres[4], titres[4].Enregistrement_RedactionTitreLiaisonAuteur[0] }, deletes.OrderByDescending(d => d is Enregistrement_RedactionTitre));
+        }
+
+        [Fact]
+        public void APeriodicalsSeriesLinksAreItsSetTitles()
+        {
+            var liee = Titre(2, true, false);
+            liee.IdSerieRevue = 5;
+            var proposee = Titre(3, true, false);
+            proposee.Titre = TitreCalipseUtils.TitreDetailsToXml(new TitreDetails("Cahiers"));
+            var liaisons = new List<BlocTitreRevue.LiaisonSerieRevue> { EnregistrementDomainService.LiaisonSerieRevue(liee, "Revue liée"), EnregistrementDomainService.LiaisonSerieRevue(proposee, null) };
+            Assert.Equal(new[] { "Revue liée", new TitreDetails("Cahiers").TitreNorme() }, liaisons.Select(l => l._Titre));
+            Assert.Null(liaisons[0].PropositionSerieRevue);
+
+            liaisons[0].Numerotation = "4";
+            liaisons.Reverse();
+            liaisons[0] = new BlocTitreRevue.LiaisonSerieRevue { PropositionSerieRevue = new TitreDetails("Nouvelle série") };
+            var rdc = new RefonteDataContext(new SqlConnection("Data Source=(none)")) { DeferredLoadingEnabled = false };
+            rdc.Enregistrement_RedactionTitre.Attach(liee);
+            rdc.Enregistrement_RedactionTitre.Attach(proposee);
+            EnregistrementDomainService.SaveLiaisonsSerieRevue(Titre(1, false, false), liaisons, new[] { liee, proposee }, rdc);
+
+            var changes = rdc.GetChangeSet();
+            var nouvelle = changes.Inserts.OfType<Enregistrement_RedactionTitre>().Single();
+            Assert.Equal(new object[] { 9, true, (short)1, (byte)255, "Nouvelle série" },
+                new object[] { nouvelle.IdEnregistrement, nouvelle.IsOpp, nouvelle.Rang, nouvelle.IdNiveauCompletudeTitre, nouvelle.Titre.TitreDetailsFromXml().Titre.Libelle });
+            Assert.Equal(new object[] { (short)2, 5, "4" }, new object[] { liee.Rang, liee.IdSerieRevue, liee.Numerotation });
+            Assert.Same(proposee, changes.Deletes.Single());
         }
 
         [Fact]

@@ -23,6 +23,7 @@ using SynoVex.Welnolia.Refonte.DataLayer.Services.FormeHelpers;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared;
+using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
 using SynoVex.Welnolia.Refonte.Shared.Security;
 using BlockGestion = SynoVex.Welnolia.Refonte.DataLayer.Linq.Enregistrement_BlockGestion.Const;
 using ElementContenu = SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.ElementsContenus.ElementContenu;
@@ -294,6 +295,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var bloc = BlocTitreRevue.ServerCreate(idEnregistrement, idBlocTitre, TitreCalipseUtils.TitreRevueDetailsFromXml(t.Titre));
                 foreach (var contribution in Contributions(t.Enregistrement_RedactionTitreLiaisonAuteur.ToList(), rdc))
                     bloc.ContributionsAuteurs.Add(contribution);
+                var series = SeriesRevue(idEnregistrement, rdc);
+                var titresSeries = SerieDataService.GetIssnTitresAutorites(series.Where(o => o.IdSerieRevue.HasValue).Select(o => o.IdSerieRevue.Value).ToList(), rdc);
+                foreach (var serie in series.OrderBy(o => o.Rang))
+                    bloc.LiaisonSerieRevueList.Add(LiaisonSerieRevue(serie, serie.IdSerieRevue.HasValue ? titresSeries[serie.IdSerieRevue.Value][1] : null));
                 bloc._FichesDialogueList = FichesOuvertes(idEnregistrement, BlockGestion.IdTitre, rdc);
                 return bloc;
             });
@@ -307,8 +312,45 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 t.Titre = TitreCalipseUtils.TitreRevueDetailsToXml(blocTitreRevue.TitreRevueDetails);
                 t.IdSerieRevue = blocTitreRevue.LiaisonSerieRevueList.Select(l => l.IdSerieRevue).FirstOrDefault(id => id.HasValue);
                 SaveContributions(t, blocTitreRevue.ContributionsAuteurs, rdc);
+                SaveLiaisonsSerieRevue(t, blocTitreRevue.LiaisonSerieRevueList, SeriesRevue(t.IdEnregistrement, rdc), rdc);
                 rdc.SubmitChanges("Enregistrement.UpdateBlocTitreRevue");
             });
+        }
+
+        /// <summary>A periodical's series links: its set titles, which the data layer shows as its series (IsSerieRevue).</summary>
+        private static List<Enregistrement_RedactionTitre> SeriesRevue(int idEnregistrement, RefonteDataContext rdc)
+        {
+            return rdc.Enregistrement_RedactionTitre.Where(o => o.IdEnregistrement == idEnregistrement && o.IsOpp).ToList();
+        }
+
+        /// <summary>A series link from its set title: the series linked (its title given) or the series proposed, with its numbering.</summary>
+        public static BlocTitreRevue.LiaisonSerieRevue LiaisonSerieRevue(Enregistrement_RedactionTitre serie, string titreSerie)
+        {
+            var liaison = BlocTitreRevue.LiaisonSerieRevue.ServerCreate(EnregistrementUtils.EncodeIdBlocTitre(TypeBlocTitre.Redaction, serie.Id));
+            liaison.IdSerieRevue = serie.IdSerieRevue;
+            liaison.PropositionSerieRevue = serie.IdSerieRevue.HasValue ? null : serie.Titre.TitreDetailsFromXml();
+            liaison._Titre = titreSerie ?? liaison.PropositionSerieRevue.TitreNorme();
+            liaison.Numerotation = serie.Numerotation ?? "";
+            return liaison;
+        }
+
+        /// <summary>
+        /// The series links into the periodical's set titles (given), as LiaisonSerieRevue reads them: a link keeps its title, a new one gets
+        /// a complete one, a link taken out of the list goes; each ranked from 1.
+        /// </summary>
+        public static void SaveLiaisonsSerieRevue(Enregistrement_RedactionTitre titre, IList<BlocTitreRevue.LiaisonSerieRevue> liaisons, IList<Enregistrement_RedactionTitre> series, RefonteDataContext rdc)
+        {
+            short rang = 0;
+            rdc.UpdateDbRecords(series, liaisons, o => EnregistrementUtils.EncodeIdBlocTitre(TypeBlocTitre.Redaction, o.Id), l => l.IdBlocTitre,
+                () => new Enregistrement_RedactionTitre { IdEnregistrement = titre.IdEnregistrement, IdRedactionTitreNature = 1, IsOpp = true, IdNiveauCompletudeTitre = 255 },
+                (o, l) =>
+                {
+                    o.Rang = ++rang;
+                    o.IdSerieRevue = l.IdSerieRevue;
+                    o.Titre = l.IdSerieRevue.HasValue ? null : TitreCalipseUtils.TitreDetailsToXml(l.PropositionSerieRevue);
+                    o.Numerotation = l.Numerotation ?? "";
+                    return true;
+                });
         }
 
         /// <summary>A title's author contributions in rank order, each with the normed form of the author, person, body or congress linked, or of the form proposed.</summary>
