@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Security;
 using System.Threading;
+using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.AppLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
@@ -224,6 +225,36 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             Assert.True(titres[2].TitreContenuPrioritaire);
             var deletes = rdc.GetChangeSet().Deletes;
             Assert.Equal(new object[] { titres[4], titres[4].Enregistrement_RedactionTitreLiaisonAuteur[0] }, deletes.OrderByDescending(d => d is Enregistrement_RedactionTitre));
+        }
+
+        private static Oeuvre_Oeuvre Oeuvre(int id, byte categorie = 1) => new Oeuvre_Oeuvre { Id = id, IdCategorie = categorie, Titre = new XElement("titre", id) };
+
+        [Fact]
+        public void EditingTitlesCopiesTheRecordsSetTitlesItsWorkAsMainTitleAndTheWorksItContainsWithTheirAuthors()
+        {
+            var oc = Oeuvre(10, Constants.Oeuvre.Categorie.IdOCT);
+            oc.Oeuvre_LiaisonAuteur.Add(new Oeuvre_LiaisonAuteur { Id = 100, IdAuteur = 1, IdCodeContribution = 1, Rang = 1 });
+            oc.Oeuvre_LiaisonAuteur.Add(new Oeuvre_LiaisonAuteur { Id = 101, IdAuteur = 2, IdCodeContribution = 1, Rang = 2 });
+            new Oeuvre_LiaisonRegroupe { Oeuvre_Oeuvre = Oeuvre(20, Constants.Oeuvre.Categorie.IdOPP), IdOeuvreLieOeuvre_Oeuvre = oc, TitreDependant = true };
+            new Oeuvre_LiaisonRegroupe { Oeuvre_Oeuvre = Oeuvre(21, Constants.Oeuvre.Categorie.IdOPP), IdOeuvreLieOeuvre_Oeuvre = oc };
+            new Oeuvre_LiaisonComprend { Oeuvre_Oeuvre = oc, IdOeuvreLieOeuvre_Oeuvre = Oeuvre(30), RangOeuvreLie = 2 };
+            new Oeuvre_LiaisonComprend { Oeuvre_Oeuvre = oc, IdOeuvreLieOeuvre_Oeuvre = Oeuvre(31), RangOeuvreLie = 1 };
+            var fiche = new Enregistrement_Fiche { IdEnregistrement = 9, Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale { Oeuvre_Oeuvre = oc } };
+            fiche.Enregistrement_TitreMentionNumerotation.Add(new Enregistrement_TitreMentionNumerotation { IdOeuvre = 20, Numerotation = "3" });
+            var titre31 = new XElement("titre", "31 ici");
+            fiche.Enregistrement_TitreMentionNumerotation.Add(new Enregistrement_TitreMentionNumerotation { IdOeuvre = 31, Titre = titre31, Numerotation = "", TitreContenuPrioritaire = true });
+            fiche.Enregistrement_LiaisonAuteur.Add(new Enregistrement_LiaisonAuteur { IdLiaisonAuteur = 100, FormeNominale = "J. D." });
+
+            var titres = EnregistrementDomainService.TitresOeuvres(fiche);
+
+            Assert.Equal(new[] { "20 opp 1", "10 1", "31 contenu 1", "30 contenu 2" },
+                titres.Select(t => t.IdOeuvre + (t.IsOpp ? " opp " : t.IsContenu ? " contenu " : " ") + t.Rang));
+            Assert.True(titres.All(t => t.IdNiveauCompletudeTitre == 255));
+            Assert.Equal(new object[] { true, "3" }, new object[] { titres[0].TitreDependant, titres[0].Numerotation });
+            Assert.Equal(new[] { oc.Titre, titre31 }, new[] { titres[1].Titre, titres[2].Titre });
+            Assert.True(titres[2].TitreContenuPrioritaire);
+            var auteurs = titres[1].Enregistrement_RedactionTitreLiaisonAuteur;
+            Assert.Equal(new object[] { 1, "J. D.", false, 2, null, true }, auteurs.SelectMany(a => new object[] { a.IdAuteur, a.FormeNominaleAuteur, a.Privilege }));
         }
 
         [Fact]

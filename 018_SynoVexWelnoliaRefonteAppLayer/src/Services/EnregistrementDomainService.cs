@@ -117,7 +117,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                         bloc.IsMentionGlobaleOPP = t.MentionGlobaleOPP;
                         bloc.IdOeuvre = t.IdOeuvre;
                         bloc.IdSerieRevue = t.IdSerieRevue;
-                        bloc.TitreDetails = t.Titre.TitreDetailsFromXml(true);
+                        // Empty, not null, for a work with no title of its own (StartEditTitres): the client reads it.
+                        bloc.TitreDetails = t.Titre.TitreDetailsFromXml();
                         bloc.Mentions = EnregistrementUtils.MentionsFromXml(t.Mentions);
                         foreach (var contribution in Contributions(t.Enregistrement_RedactionTitreLiaisonAuteur.ToList(), rdc))
                             bloc.ContributionsAuteurs.Add(contribution);
@@ -127,13 +128,17 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                         bloc._IsLast = !rdc.Enregistrement_RedactionTitre.Any(o => o.IdEnregistrement == idEnregistrement && o.IsContenu == t.IsContenu && o.Rang > t.Rang);
                         break;
                     case TypeBlocTitre.Oeuvre:
-                        var tmn = rdc.Enregistrement_TitreMentionNumerotation.First(o => o.IdEnregistrement == idEnregistrement && o.IdOeuvre == id);
+                        // A validated work title as StartEditTitres copies it: a set, main or content title, the work's own title when the record has none.
+                        var to = TitresOeuvres(Fiche(idEnregistrement, rdc)).First(o => o.IdOeuvre == id);
+                        var tmn = rdc.Enregistrement_TitreMentionNumerotation.FirstOrDefault(o => o.IdEnregistrement == idEnregistrement && o.IdOeuvre == id);
                         bloc.IdOeuvre = id;
-                        bloc.Rang = tmn.RangOPP;
-                        bloc.IdTypeTitre = tmn.IdTypeTitre;
-                        bloc.IsSignificatif = tmn.Significatif;
-                        bloc.TitreDetails = tmn.Titre.TitreDetailsFromXml(true);
-                        bloc.Mentions = EnregistrementUtils.MentionsFromXml(tmn.Mentions);
+                        bloc.Rang = (byte)to.Rang;
+                        bloc.IdTypeTitre = to.IdTypeTitre;
+                        bloc.IsTitreEnsemble = to.IsOpp;
+                        bloc.IsTitreContenu = to.IsContenu;
+                        bloc.IsSignificatif = tmn == null || tmn.Significatif;
+                        bloc.TitreDetails = to.Titre.TitreDetailsFromXml();
+                        bloc.Mentions = EnregistrementUtils.MentionsFromXml(to.Mentions);
                         break;
                     default:
                         bloc.IdSerieRevue = id;
@@ -431,37 +436,70 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 : null;
         }
 
-        /// <summary>Copies the record's titles into redaction titles, where they are edited, each with the record's authors of its work.</summary>
+        /// <summary>Copies the record's work titles into redaction titles (TitresOeuvres), where they are edited, each author with the nominal form the record gives it or the author's own.</summary>
         public void StartEditTitres(int idEnregistrement, int enregistrementVersion)
         {
             Run(rdc =>
             {
                 if (rdc.Enregistrement_RedactionTitre.Any(t => t.IdEnregistrement == idEnregistrement))
                     throw new InvalidStateException("Les titres de l'enregistrement sont déjà en cours de modification.");
-                var auteurs = rdc.Enregistrement_LiaisonAuteur.Where(l => l.IdEnregistrement == idEnregistrement).OrderBy(l => l.Oeuvre_LiaisonAuteur.Rang)
-                    .Select(l => new { l.Oeuvre_LiaisonAuteur, l.FormeNominale, l.Privilege }).ToList().ToLookup(l => l.Oeuvre_LiaisonAuteur.IdOeuvre);
-                foreach (var tmn in rdc.Enregistrement_TitreMentionNumerotation.Where(t => t.IdEnregistrement == idEnregistrement).OrderBy(t => t.RangOPP).ToList())
-                {
-                    bool isOpp = tmn.Oeuvre_Oeuvre.IdCategorie == Constants.Oeuvre.Categorie.IdOPP;
-                    var titre = new Enregistrement_RedactionTitre
-                    {
-                        IdEnregistrement = idEnregistrement, IdRedactionTitreNature = 1, Rang = tmn.RangOPP, IdTypeTitre = tmn.IdTypeTitre,
-                        Titre = tmn.Titre, Mentions = tmn.Mentions, Numerotation = tmn.Numerotation, IsOpp = isOpp, IsContenu = !isOpp,
-                        NouveauGroupe = tmn.NouveauGroupe, TitreContenuPrioritaire = tmn.TitreContenuPrioritaire, IdOeuvre = tmn.IdOeuvre,
-                    };
-                    rdc.Enregistrement_RedactionTitre.InsertOnSubmit(titre);
-                    short rang = 0;
-                    foreach (var auteur in auteurs[tmn.IdOeuvre])
-                    {
-                        titre.Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur
-                        {
-                            Rang = ++rang, IdCodeContribution = auteur.Oeuvre_LiaisonAuteur.IdCodeContribution, IdLanguesTraduction = auteur.Oeuvre_LiaisonAuteur.IdLanguesTraduction,
-                            IdAuteur = auteur.Oeuvre_LiaisonAuteur.IdAuteur, FormeNominaleAuteur = auteur.FormeNominale ?? "", Privilege = auteur.Privilege,
-                        });
-                    }
-                }
+                var titres = TitresOeuvres(Fiche(idEnregistrement, rdc));
+                var liens = titres.SelectMany(t => t.Enregistrement_RedactionTitreLiaisonAuteur).ToList();
+                var formes = AuteurDataService.GetFormesAutorites(liens.Select(l => l.IdAuteur.Value).Distinct().ToList(), false, rdc, false);
+                foreach (var lien in liens.Where(l => l.FormeNominaleAuteur == null))
+                    lien.FormeNominaleAuteur = formes[lien.IdAuteur.Value].Libelle;
+                rdc.Enregistrement_RedactionTitre.InsertAllOnSubmit(titres);
                 rdc.SubmitChanges("Enregistrement.StartEditTitres");
             });
+        }
+
+        /// <summary>
+        /// The record's work titles as the data layer shows them (EnregistrementTitrailleFactory.GenerateForOeuvres), as complete redaction
+        /// titles: the parents of the record's work that have a title row of the record, as set titles in its order; the record's work, as
+        /// the main title; for a collective work, the works it contains, as content titles in their order. A work with no title row of the
+        /// record has the work's own title. Each has its work's authors, with the record's nominal form (null when it has none) and privilege.
+        /// </summary>
+        public static List<Enregistrement_RedactionTitre> TitresOeuvres(Enregistrement_Fiche fiche)
+        {
+            var titres = new List<Enregistrement_RedactionTitre>();
+            var oc = fiche.Enregistrement_RacineEditoriale == null ? null : fiche.Enregistrement_RacineEditoriale.Oeuvre_Oeuvre;
+            if (oc == null)
+                return titres;
+            var tmns = fiche.Enregistrement_TitreMentionNumerotation.ToDictionary(t => t.IdOeuvre);
+            var auteurs = fiche.Enregistrement_LiaisonAuteur.ToDictionary(l => l.IdLiaisonAuteur);
+            Enregistrement_RedactionTitre Titre(Oeuvre_Oeuvre oeuvre, int rang, bool opp, bool contenu)
+            {
+                Enregistrement_TitreMentionNumerotation tmn;
+                tmns.TryGetValue(oeuvre.Id, out tmn);
+                var titre = new Enregistrement_RedactionTitre
+                {
+                    IdEnregistrement = fiche.IdEnregistrement, IdRedactionTitreNature = 1, Rang = (short)rang, IdNiveauCompletudeTitre = 255, IsOpp = opp, IsContenu = contenu,
+                    IdOeuvre = oeuvre.Id, MentionGlobaleOPP = oeuvre.MentionGlobaleOPP, Titre = tmn?.Titre ?? oeuvre.Titre, Mentions = tmn?.Mentions, Numerotation = tmn?.Numerotation ?? "",
+                    IdTypeTitre = tmn?.IdTypeTitre ?? 0, NouveauGroupe = tmn?.NouveauGroupe ?? false, TitreContenuPrioritaire = tmn?.TitreContenuPrioritaire ?? false,
+                };
+                short rangAuteur = 0;
+                foreach (var ola in oeuvre.Oeuvre_LiaisonAuteur.OrderBy(l => l.Rang))
+                {
+                    Enregistrement_LiaisonAuteur ela;
+                    auteurs.TryGetValue(ola.Id, out ela);
+                    titre.Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur
+                    {
+                        Rang = ++rangAuteur, IdCodeContribution = ola.IdCodeContribution, IdLanguesTraduction = ola.IdLanguesTraduction, IdAuteur = ola.IdAuteur,
+                        FormeNominaleAuteur = ela?.FormeNominale, Privilege = ela?.Privilege ?? Privilege.IsCodeContributionPrivileged(ola.IdCodeContribution),
+                    });
+                }
+                titres.Add(titre);
+                return titre;
+            }
+            int rangOpp = 0;
+            foreach (var l in oc.LiaisonRegroupe_OeuvreLie.Where(l => tmns.ContainsKey(l.IdOeuvre)).OrderBy(l => tmns[l.IdOeuvre].RangOPP))
+                Titre(l.Oeuvre_Oeuvre, ++rangOpp, true, false).TitreDependant = l.TitreDependant;
+            Titre(oc, 1, false, false);
+            int rangContenu = 0;
+            if (oc.IdCategorie == Constants.Oeuvre.Categorie.IdOCT)
+                foreach (var l in oc.Oeuvre_LiaisonComprend.OrderBy(l => l.RangOeuvreLie))
+                    Titre(l.IdOeuvreLieOeuvre_Oeuvre, ++rangContenu, false, true);
+            return titres;
         }
 
         /// <summary>The redaction titles linked to a work replace the record's titles; the redaction titles go.</summary>
