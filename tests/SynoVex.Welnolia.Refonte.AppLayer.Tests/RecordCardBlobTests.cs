@@ -258,6 +258,33 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
         }
 
         [Fact]
+        public void ValidatingATitleMakesItsAuthorsItsWorksAuthorLinksWithTheRecordsFormsOfThem()
+        {
+            var oeuvre = Oeuvre(10);
+            var garde = new Oeuvre_LiaisonAuteur { Id = 100, IdAuteur = 1, IdCodeContribution = 1, Rang = 2 };
+            var retire = new Oeuvre_LiaisonAuteur { Id = 101, IdAuteur = 2, IdCodeContribution = 1, Rang = 1 };
+            retire.Enregistrement_LiaisonAuteur.Add(new Enregistrement_LiaisonAuteur { IdEnregistrement = 8 });
+            oeuvre.Oeuvre_LiaisonAuteur.Add(garde);
+            oeuvre.Oeuvre_LiaisonAuteur.Add(retire);
+            var titre = Titre(1, false, false);
+            titre.Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur { Rang = 1, IdAuteur = 1, IdCodeContribution = 1, FormeNominaleAuteur = "J. D.", Privilege = true });
+            titre.Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur { Rang = 2, IdAuteur = 3, IdCodeContribution = 70, FormeNominaleAuteur = "" });
+            titre.Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur { Rang = 3, IdPersonne = 4, IdCodeContribution = 1 });
+            var rdc = new RefonteDataContext(new SqlConnection("Data Source=(none)")) { DeferredLoadingEnabled = false };
+            rdc.Oeuvre_Oeuvre.Attach(oeuvre);
+
+            EnregistrementDomainService.SaveAuteursOeuvre(9, titre, oeuvre, rdc);
+
+            var changes = rdc.GetChangeSet();
+            var ajout = changes.Inserts.OfType<Oeuvre_LiaisonAuteur>().Single();
+            Assert.Equal(new[] { 1, 2 }, new[] { garde.Rang, ajout.Rang });
+            Assert.Equal(new object[] { 3, (short)70 }, new object[] { ajout.IdAuteur, ajout.IdCodeContribution });
+            Assert.Equal(new object[] { "J. D.", true, null, false },
+                changes.Inserts.OfType<Enregistrement_LiaisonAuteur>().OrderBy(l => l.Oeuvre_LiaisonAuteur.Rang).SelectMany(l => new object[] { l.FormeNominale, l.Privilege }));
+            Assert.Equal(new object[] { retire, retire.Enregistrement_LiaisonAuteur[0] }, changes.Deletes.OrderByDescending(d => d is Oeuvre_LiaisonAuteur));
+        }
+
+        [Fact]
         public void APeriodicalsSeriesLinksAreItsSetTitles()
         {
             var liee = Titre(2, true, false);

@@ -502,7 +502,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return titres;
         }
 
-        /// <summary>The redaction titles linked to a work replace the record's titles; the redaction titles go.</summary>
+        /// <summary>
+        /// The redaction titles linked to a work become the record's titles (a title row it had keeps what redaction titles have no column
+        /// for) and their authors their works' authors (SaveAuteursOeuvre); the redaction titles go.
+        /// </summary>
         public void ValidateTitres(int idEnregistrement, int enregistrementVersion)
         {
             Run(rdc =>
@@ -512,19 +515,57 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     throw new InvalidStateException("Les titres de l'enregistrement ne sont pas en cours de modification.");
                 if (titres.Any(t => t.IdOeuvre == null && !t.IsProduit && t.IdSerieRevue == null))
                     throw new InvalidStateException("Chaque titre doit être lié à une œuvre avant la validation.");
-                rdc.Enregistrement_TitreMentionNumerotation.DeleteAllOnSubmit(rdc.Enregistrement_TitreMentionNumerotation.Where(t => t.IdEnregistrement == idEnregistrement));
-                byte rang = 0;
-                foreach (var t in titres.Where(t => t.IdOeuvre != null))
-                {
-                    rdc.Enregistrement_TitreMentionNumerotation.InsertOnSubmit(new Enregistrement_TitreMentionNumerotation
+                rdc.UpdateDbSet(rdc.Enregistrement_TitreMentionNumerotation.Where(t => t.IdEnregistrement == idEnregistrement).ToList(), titres.Where(t => t.IdOeuvre != null),
+                    tmn => tmn.IdOeuvre, t => t.IdOeuvre.Value, idOeuvre =>
                     {
-                        IdEnregistrement = idEnregistrement, IdOeuvre = t.IdOeuvre.Value, Titre = t.Titre, Mentions = t.Mentions, Numerotation = t.Numerotation,
-                        IdTypeTitre = t.IdTypeTitre, NouveauGroupe = t.NouveauGroupe, RangOPP = ++rang, Significatif = true, TitreContenuPrioritaire = t.TitreContenuPrioritaire,
+                        var tmn = Enregistrement_TitreMentionNumerotation.NewWithDefaults();
+                        tmn.IdEnregistrement = idEnregistrement;
+                        tmn.IdOeuvre = idOeuvre;
+                        return tmn;
+                    },
+                    (tmn, t, rang) =>
+                    {
+                        tmn.Titre = t.Titre;
+                        tmn.Mentions = t.Mentions;
+                        tmn.Numerotation = t.Numerotation;
+                        tmn.IdTypeTitre = t.IdTypeTitre;
+                        tmn.NouveauGroupe = t.NouveauGroupe;
+                        tmn.RangOPP = (byte)rang;
+                        tmn.TitreContenuPrioritaire = t.TitreContenuPrioritaire;
+                        SaveAuteursOeuvre(idEnregistrement, t, t.Oeuvre_Oeuvre, rdc);
+                        return true;
                     });
-                }
                 DeleteRedactionTitres(titres, rdc);
                 rdc.SubmitChanges("Enregistrement.ValidateTitres");
             });
+        }
+
+        /// <summary>
+        /// A validated title's authors (its contributions that name an author) become its work's author links, in its order, the inverse of
+        /// StartEditTitres: a link of the same author and role stays, others are added, with the record's nominal form and privilege of
+        /// each; a link the title no longer has goes, with what records gave it.
+        /// </summary>
+        public static void SaveAuteursOeuvre(int idEnregistrement, Enregistrement_RedactionTitre titre, Oeuvre_Oeuvre oeuvre, RefonteDataContext rdc)
+        {
+            var anciens = oeuvre.Oeuvre_LiaisonAuteur.ToList();
+            int rang = 0;
+            foreach (var c in titre.Enregistrement_RedactionTitreLiaisonAuteur.Where(c => c.IdAuteur.HasValue).OrderBy(c => c.Rang))
+            {
+                var lien = anciens.FirstOrDefault(l => l.IdAuteur == c.IdAuteur && l.IdCodeContribution == c.IdCodeContribution);
+                if (lien == null)
+                    rdc.Oeuvre_LiaisonAuteur.InsertOnSubmit(lien = new Oeuvre_LiaisonAuteur { Oeuvre_Oeuvre = oeuvre, IdAuteur = c.IdAuteur.Value, IdCodeContribution = c.IdCodeContribution });
+                anciens.Remove(lien);
+                lien.Rang = ++rang;
+                lien.IdLanguesTraduction = c.IdLanguesTraduction;
+                var ela = lien.Enregistrement_LiaisonAuteur.FirstOrDefault(l => l.IdEnregistrement == idEnregistrement);
+                if (ela == null)
+                    rdc.Enregistrement_LiaisonAuteur.InsertOnSubmit(ela = new Enregistrement_LiaisonAuteur { IdEnregistrement = idEnregistrement, Oeuvre_LiaisonAuteur = lien });
+                ela.FormeNominale = c.FormeNominaleAuteur == "" ? null : c.FormeNominaleAuteur;
+                ela.Privilege = c.Privilege;
+            }
+            foreach (var lien in anciens)
+                rdc.Enregistrement_LiaisonAuteur.DeleteAllOnSubmit(lien.Enregistrement_LiaisonAuteur);
+            rdc.Oeuvre_LiaisonAuteur.DeleteAllOnSubmit(anciens);
         }
 
         public void CancelEditTitres(int idEnregistrement, int enregistrementVersion)
