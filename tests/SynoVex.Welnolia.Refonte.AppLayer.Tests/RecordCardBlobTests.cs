@@ -4,15 +4,19 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Security;
 using System.Threading;
+using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.AppLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants.Global;
+using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Personne;
 using SynoVex.Welnolia.Refonte.DataLayer.Data;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
+using SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.Blob;
+using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
 using Xunit;
 using BlobRow = SynoVex.Welnolia.Refonte.AppLayer.Services.EnregistrementService.BlobRow;
 using IC = SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.InformationsCommerciales;
@@ -221,6 +225,90 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             Assert.True(titres[2].TitreContenuPrioritaire);
             var deletes = rdc.GetChangeSet().Deletes;
             Assert.Equal(new object[] { titres[4], titres[4].Enregistrement_RedactionTitreLiaisonAuteur[0] }, deletes.OrderByDescending(d => d is Enregistrement_RedactionTitre));
+        }
+
+        private static Oeuvre_Oeuvre Oeuvre(int id, byte categorie = 1) => new Oeuvre_Oeuvre { Id = id, IdCategorie = categorie, Titre = new XElement("titre", id) };
+
+        [Fact]
+        public void EditingTitlesCopiesTheRecordsSetTitlesItsWorkAsMainTitleAndTheWorksItContainsWithTheirAuthors()
+        {
+            var oc = Oeuvre(10, Constants.Oeuvre.Categorie.IdOCT);
+            oc.Oeuvre_LiaisonAuteur.Add(new Oeuvre_LiaisonAuteur { Id = 100, IdAuteur = 1, IdCodeContribution = 1, Rang = 1 });
+            oc.Oeuvre_LiaisonAuteur.Add(new Oeuvre_LiaisonAuteur { Id = 101, IdAuteur = 2, IdCodeContribution = 1, Rang = 2 });
+            new Oeuvre_LiaisonRegroupe { Oeuvre_Oeuvre = Oeuvre(20, Constants.Oeuvre.Categorie.IdOPP), IdOeuvreLieOeuvre_Oeuvre = oc, TitreDependant = true };
+            new Oeuvre_LiaisonRegroupe { Oeuvre_Oeuvre = Oeuvre(21, Constants.Oeuvre.Categorie.IdOPP), IdOeuvreLieOeuvre_Oeuvre = oc };
+            new Oeuvre_LiaisonComprend { Oeuvre_Oeuvre = oc, IdOeuvreLieOeuvre_Oeuvre = Oeuvre(30), RangOeuvreLie = 2 };
+            new Oeuvre_LiaisonComprend { Oeuvre_Oeuvre = oc, IdOeuvreLieOeuvre_Oeuvre = Oeuvre(31), RangOeuvreLie = 1 };
+            var fiche = new Enregistrement_Fiche { IdEnregistrement = 9, Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale { Oeuvre_Oeuvre = oc } };
+            fiche.Enregistrement_TitreMentionNumerotation.Add(new Enregistrement_TitreMentionNumerotation { IdOeuvre = 20, Numerotation = "3" });
+            var titre31 = new XElement("titre", "31 ici");
+            fiche.Enregistrement_TitreMentionNumerotation.Add(new Enregistrement_TitreMentionNumerotation { IdOeuvre = 31, Titre = titre31, Numerotation = "", TitreContenuPrioritaire = true });
+            fiche.Enregistrement_LiaisonAuteur.Add(new Enregistrement_LiaisonAuteur { IdLiaisonAuteur = 100, FormeNominale = "J. D." });
+
+            var titres = EnregistrementDomainService.TitresOeuvres(fiche);
+
+            Assert.Equal(new[] { "20 opp 1", "10 1", "31 contenu 1", "30 contenu 2" },
+                titres.Select(t => t.IdOeuvre + (t.IsOpp ? " opp " : t.IsContenu ? " contenu " : " ") + t.Rang));
+            Assert.True(titres.All(t => t.IdNiveauCompletudeTitre == 255));
+            Assert.Equal(new object[] { true, "3" }, new object[] { titres[0].TitreDependant, titres[0].Numerotation });
+            Assert.Equal(new[] { oc.Titre, titre31 }, new[] { titres[1].Titre, titres[2].Titre });
+            Assert.True(titres[2].TitreContenuPrioritaire);
+            var auteurs = titres[1].Enregistrement_RedactionTitreLiaisonAuteur;
+            Assert.Equal(new object[] { 1, "J. D.", false, 2, null, true }, auteurs.SelectMany(a => new object[] { a.IdAuteur, a.FormeNominaleAuteur, a.Privilege }));
+        }
+
+        [Fact]
+        public void ValidatingATitleMakesItsAuthorsItsWorksAuthorLinksWithTheRecordsFormsOfThem()
+        {
+            var oeuvre = Oeuvre(10);
+            var garde = new Oeuvre_LiaisonAuteur { Id = 100, IdAuteur = 1, IdCodeContribution = 1, Rang = 2 };
+            var retire = new Oeuvre_LiaisonAuteur { Id = 101, IdAuteur = 2, IdCodeContribution = 1, Rang = 1 };
+            retire.Enregistrement_LiaisonAuteur.Add(new Enregistrement_LiaisonAuteur { IdEnregistrement = 8 });
+            oeuvre.Oeuvre_LiaisonAuteur.Add(garde);
+            oeuvre.Oeuvre_LiaisonAuteur.Add(retire);
+            var titre = Titre(1, false, false);
+            titre.Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur { Rang = 1, IdAuteur = 1, IdCodeContribution = 1, FormeNominaleAuteur = "J. D.", Privilege = true });
+            titre.Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur { Rang = 2, IdAuteur = 3, IdCodeContribution = 70, FormeNominaleAuteur = "" });
+            titre.Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur { Rang = 3, IdPersonne = 4, IdCodeContribution = 1 });
+            var rdc = new RefonteDataContext(new SqlConnection("Data Source=(none)")) { DeferredLoadingEnabled = false };
+            rdc.Oeuvre_Oeuvre.Attach(oeuvre);
+
+            EnregistrementDomainService.SaveAuteursOeuvre(9, titre, oeuvre, rdc);
+
+            var changes = rdc.GetChangeSet();
+            var ajout = changes.Inserts.OfType<Oeuvre_LiaisonAuteur>().Single();
+            Assert.Equal(new[] { 1, 2 }, new[] { garde.Rang, ajout.Rang });
+            Assert.Equal(new object[] { 3, (short)70 }, new object[] { ajout.IdAuteur, ajout.IdCodeContribution });
+            Assert.Equal(new object[] { "J. D.", true, null, false },
+                changes.Inserts.OfType<Enregistrement_LiaisonAuteur>().OrderBy(l => l.Oeuvre_LiaisonAuteur.Rang).SelectMany(l => new object[] { l.FormeNominale, l.Privilege }));
+            Assert.Equal(new object[] { retire, retire.Enregistrement_LiaisonAuteur[0] }, changes.Deletes.OrderByDescending(d => d is Oeuvre_LiaisonAuteur));
+        }
+
+        [Fact]
+        public void APeriodicalsSeriesLinksAreItsSetTitles()
+        {
+            var liee = Titre(2, true, false);
+            liee.IdSerieRevue = 5;
+            var proposee = Titre(3, true, false);
+            proposee.Titre = TitreCalipseUtils.TitreDetailsToXml(new TitreDetails("Cahiers"));
+            var liaisons = new List<BlocTitreRevue.LiaisonSerieRevue> { EnregistrementDomainService.LiaisonSerieRevue(liee, "Revue liée"), EnregistrementDomainService.LiaisonSerieRevue(proposee, null) };
+            Assert.Equal(new[] { "Revue liée", new TitreDetails("Cahiers").TitreNorme() }, liaisons.Select(l => l._Titre));
+            Assert.Null(liaisons[0].PropositionSerieRevue);
+
+            liaisons[0].Numerotation = "4";
+            liaisons.Reverse();
+            liaisons[0] = new BlocTitreRevue.LiaisonSerieRevue { PropositionSerieRevue = new TitreDetails("Nouvelle série") };
+            var rdc = new RefonteDataContext(new SqlConnection("Data Source=(none)")) { DeferredLoadingEnabled = false };
+            rdc.Enregistrement_RedactionTitre.Attach(liee);
+            rdc.Enregistrement_RedactionTitre.Attach(proposee);
+            EnregistrementDomainService.SaveLiaisonsSerieRevue(Titre(1, false, false), liaisons, new[] { liee, proposee }, rdc);
+
+            var changes = rdc.GetChangeSet();
+            var nouvelle = changes.Inserts.OfType<Enregistrement_RedactionTitre>().Single();
+            Assert.Equal(new object[] { 9, true, (short)1, (byte)255, "Nouvelle série" },
+                new object[] { nouvelle.IdEnregistrement, nouvelle.IsOpp, nouvelle.Rang, nouvelle.IdNiveauCompletudeTitre, nouvelle.Titre.TitreDetailsFromXml().Titre.Libelle });
+            Assert.Equal(new object[] { (short)2, 5, "4" }, new object[] { liee.Rang, liee.IdSerieRevue, liee.Numerotation });
+            Assert.Same(proposee, changes.Deletes.Single());
         }
 
         [Fact]

@@ -23,6 +23,7 @@ using SynoVex.Welnolia.Refonte.DataLayer.Services.FormeHelpers;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared;
+using SynoVex.Welnolia.Refonte.Shared.Extensions.Titre;
 using SynoVex.Welnolia.Refonte.Shared.Security;
 using BlockGestion = SynoVex.Welnolia.Refonte.DataLayer.Linq.Enregistrement_BlockGestion.Const;
 using ElementContenu = SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.ElementsContenus.ElementContenu;
@@ -116,7 +117,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                         bloc.IsMentionGlobaleOPP = t.MentionGlobaleOPP;
                         bloc.IdOeuvre = t.IdOeuvre;
                         bloc.IdSerieRevue = t.IdSerieRevue;
-                        bloc.TitreDetails = t.Titre.TitreDetailsFromXml(true);
+                        // Empty, not null, for a work with no title of its own (StartEditTitres): the client reads it.
+                        bloc.TitreDetails = t.Titre.TitreDetailsFromXml();
                         bloc.Mentions = EnregistrementUtils.MentionsFromXml(t.Mentions);
                         foreach (var contribution in Contributions(t.Enregistrement_RedactionTitreLiaisonAuteur.ToList(), rdc))
                             bloc.ContributionsAuteurs.Add(contribution);
@@ -126,13 +128,17 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                         bloc._IsLast = !rdc.Enregistrement_RedactionTitre.Any(o => o.IdEnregistrement == idEnregistrement && o.IsContenu == t.IsContenu && o.Rang > t.Rang);
                         break;
                     case TypeBlocTitre.Oeuvre:
-                        var tmn = rdc.Enregistrement_TitreMentionNumerotation.First(o => o.IdEnregistrement == idEnregistrement && o.IdOeuvre == id);
+                        // A validated work title as StartEditTitres copies it: a set, main or content title, the work's own title when the record has none.
+                        var to = TitresOeuvres(Fiche(idEnregistrement, rdc)).First(o => o.IdOeuvre == id);
+                        var tmn = rdc.Enregistrement_TitreMentionNumerotation.FirstOrDefault(o => o.IdEnregistrement == idEnregistrement && o.IdOeuvre == id);
                         bloc.IdOeuvre = id;
-                        bloc.Rang = tmn.RangOPP;
-                        bloc.IdTypeTitre = tmn.IdTypeTitre;
-                        bloc.IsSignificatif = tmn.Significatif;
-                        bloc.TitreDetails = tmn.Titre.TitreDetailsFromXml(true);
-                        bloc.Mentions = EnregistrementUtils.MentionsFromXml(tmn.Mentions);
+                        bloc.Rang = (byte)to.Rang;
+                        bloc.IdTypeTitre = to.IdTypeTitre;
+                        bloc.IsTitreEnsemble = to.IsOpp;
+                        bloc.IsTitreContenu = to.IsContenu;
+                        bloc.IsSignificatif = tmn == null || tmn.Significatif;
+                        bloc.TitreDetails = to.Titre.TitreDetailsFromXml();
+                        bloc.Mentions = EnregistrementUtils.MentionsFromXml(to.Mentions);
                         break;
                     default:
                         bloc.IdSerieRevue = id;
@@ -151,6 +157,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             Run(rdc =>
             {
                 var t = RedactionTitre(blocTitre.IdEnregistrement, blocTitre.IdBlocTitre, rdc);
+                // A converted title (set, main or content) sends the lists of its former kind: only one that was the main title saves them.
+                bool principal = !t.IsOpp && !t.IsContenu;
+                t.IsOpp = blocTitre.IsTitreEnsemble;
+                t.IsContenu = blocTitre.IsTitreContenu;
                 t.Rang = blocTitre.Rang;
                 t.IdTypeTitre = blocTitre.IdTypeTitre;
                 t.IdNiveauCompletudeTitre = blocTitre.IdNiveauCompletudeTitre;
@@ -160,7 +170,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 t.Titre = TitreCalipseUtils.TitreDetailsToXml(blocTitre.TitreDetails);
                 t.Mentions = EnregistrementUtils.MentionsToXml(blocTitre.Mentions);
                 SaveContributions(t, blocTitre.ContributionsAuteurs, rdc);
-                if (!t.IsOpp && !t.IsContenu)
+                if (principal)
                     SaveTitresProperties(blocTitre, rdc.Enregistrement_RedactionTitre.Where(o => o.IdEnregistrement == t.IdEnregistrement && (o.IsOpp || o.IsContenu)).ToList(), rdc);
                 rdc.SubmitChanges("Enregistrement.UpdateBlocTitre");
             });
@@ -290,6 +300,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var bloc = BlocTitreRevue.ServerCreate(idEnregistrement, idBlocTitre, TitreCalipseUtils.TitreRevueDetailsFromXml(t.Titre));
                 foreach (var contribution in Contributions(t.Enregistrement_RedactionTitreLiaisonAuteur.ToList(), rdc))
                     bloc.ContributionsAuteurs.Add(contribution);
+                var series = SeriesRevue(idEnregistrement, rdc);
+                var titresSeries = SerieDataService.GetIssnTitresAutorites(series.Where(o => o.IdSerieRevue.HasValue).Select(o => o.IdSerieRevue.Value).ToList(), rdc);
+                foreach (var serie in series.OrderBy(o => o.Rang))
+                    bloc.LiaisonSerieRevueList.Add(LiaisonSerieRevue(serie, serie.IdSerieRevue.HasValue ? titresSeries[serie.IdSerieRevue.Value][1] : null));
                 bloc._FichesDialogueList = FichesOuvertes(idEnregistrement, BlockGestion.IdTitre, rdc);
                 return bloc;
             });
@@ -303,8 +317,45 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 t.Titre = TitreCalipseUtils.TitreRevueDetailsToXml(blocTitreRevue.TitreRevueDetails);
                 t.IdSerieRevue = blocTitreRevue.LiaisonSerieRevueList.Select(l => l.IdSerieRevue).FirstOrDefault(id => id.HasValue);
                 SaveContributions(t, blocTitreRevue.ContributionsAuteurs, rdc);
+                SaveLiaisonsSerieRevue(t, blocTitreRevue.LiaisonSerieRevueList, SeriesRevue(t.IdEnregistrement, rdc), rdc);
                 rdc.SubmitChanges("Enregistrement.UpdateBlocTitreRevue");
             });
+        }
+
+        /// <summary>A periodical's series links: its set titles, which the data layer shows as its series (IsSerieRevue).</summary>
+        private static List<Enregistrement_RedactionTitre> SeriesRevue(int idEnregistrement, RefonteDataContext rdc)
+        {
+            return rdc.Enregistrement_RedactionTitre.Where(o => o.IdEnregistrement == idEnregistrement && o.IsOpp).ToList();
+        }
+
+        /// <summary>A series link from its set title: the series linked (its title given) or the series proposed, with its numbering.</summary>
+        public static BlocTitreRevue.LiaisonSerieRevue LiaisonSerieRevue(Enregistrement_RedactionTitre serie, string titreSerie)
+        {
+            var liaison = BlocTitreRevue.LiaisonSerieRevue.ServerCreate(EnregistrementUtils.EncodeIdBlocTitre(TypeBlocTitre.Redaction, serie.Id));
+            liaison.IdSerieRevue = serie.IdSerieRevue;
+            liaison.PropositionSerieRevue = serie.IdSerieRevue.HasValue ? null : serie.Titre.TitreDetailsFromXml();
+            liaison._Titre = titreSerie ?? liaison.PropositionSerieRevue.TitreNorme();
+            liaison.Numerotation = serie.Numerotation ?? "";
+            return liaison;
+        }
+
+        /// <summary>
+        /// The series links into the periodical's set titles (given), as LiaisonSerieRevue reads them: a link keeps its title, a new one gets
+        /// a complete one, a link taken out of the list goes; each ranked from 1.
+        /// </summary>
+        public static void SaveLiaisonsSerieRevue(Enregistrement_RedactionTitre titre, IList<BlocTitreRevue.LiaisonSerieRevue> liaisons, IList<Enregistrement_RedactionTitre> series, RefonteDataContext rdc)
+        {
+            short rang = 0;
+            rdc.UpdateDbRecords(series, liaisons, o => EnregistrementUtils.EncodeIdBlocTitre(TypeBlocTitre.Redaction, o.Id), l => l.IdBlocTitre,
+                () => new Enregistrement_RedactionTitre { IdEnregistrement = titre.IdEnregistrement, IdRedactionTitreNature = 1, IsOpp = true, IdNiveauCompletudeTitre = 255 },
+                (o, l) =>
+                {
+                    o.Rang = ++rang;
+                    o.IdSerieRevue = l.IdSerieRevue;
+                    o.Titre = l.IdSerieRevue.HasValue ? null : TitreCalipseUtils.TitreDetailsToXml(l.PropositionSerieRevue);
+                    o.Numerotation = l.Numerotation ?? "";
+                    return true;
+                });
         }
 
         /// <summary>A title's author contributions in rank order, each with the normed form of the author, person, body or congress linked, or of the form proposed.</summary>
@@ -385,40 +436,76 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 : null;
         }
 
-        /// <summary>Copies the record's titles into redaction titles, where they are edited, each with the record's authors of its work.</summary>
+        /// <summary>Copies the record's work titles into redaction titles (TitresOeuvres), where they are edited, each author with the nominal form the record gives it or the author's own.</summary>
         public void StartEditTitres(int idEnregistrement, int enregistrementVersion)
         {
             Run(rdc =>
             {
                 if (rdc.Enregistrement_RedactionTitre.Any(t => t.IdEnregistrement == idEnregistrement))
                     throw new InvalidStateException("Les titres de l'enregistrement sont déjà en cours de modification.");
-                var auteurs = rdc.Enregistrement_LiaisonAuteur.Where(l => l.IdEnregistrement == idEnregistrement).OrderBy(l => l.Oeuvre_LiaisonAuteur.Rang)
-                    .Select(l => new { l.Oeuvre_LiaisonAuteur, l.FormeNominale, l.Privilege }).ToList().ToLookup(l => l.Oeuvre_LiaisonAuteur.IdOeuvre);
-                foreach (var tmn in rdc.Enregistrement_TitreMentionNumerotation.Where(t => t.IdEnregistrement == idEnregistrement).OrderBy(t => t.RangOPP).ToList())
-                {
-                    bool isOpp = tmn.Oeuvre_Oeuvre.IdCategorie == Constants.Oeuvre.Categorie.IdOPP;
-                    var titre = new Enregistrement_RedactionTitre
-                    {
-                        IdEnregistrement = idEnregistrement, IdRedactionTitreNature = 1, Rang = tmn.RangOPP, IdTypeTitre = tmn.IdTypeTitre,
-                        Titre = tmn.Titre, Mentions = tmn.Mentions, Numerotation = tmn.Numerotation, IsOpp = isOpp, IsContenu = !isOpp,
-                        NouveauGroupe = tmn.NouveauGroupe, TitreContenuPrioritaire = tmn.TitreContenuPrioritaire, IdOeuvre = tmn.IdOeuvre,
-                    };
-                    rdc.Enregistrement_RedactionTitre.InsertOnSubmit(titre);
-                    short rang = 0;
-                    foreach (var auteur in auteurs[tmn.IdOeuvre])
-                    {
-                        titre.Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur
-                        {
-                            Rang = ++rang, IdCodeContribution = auteur.Oeuvre_LiaisonAuteur.IdCodeContribution, IdLanguesTraduction = auteur.Oeuvre_LiaisonAuteur.IdLanguesTraduction,
-                            IdAuteur = auteur.Oeuvre_LiaisonAuteur.IdAuteur, FormeNominaleAuteur = auteur.FormeNominale ?? "", Privilege = auteur.Privilege,
-                        });
-                    }
-                }
+                var titres = TitresOeuvres(Fiche(idEnregistrement, rdc));
+                var liens = titres.SelectMany(t => t.Enregistrement_RedactionTitreLiaisonAuteur).ToList();
+                var formes = AuteurDataService.GetFormesAutorites(liens.Select(l => l.IdAuteur.Value).Distinct().ToList(), false, rdc, false);
+                foreach (var lien in liens.Where(l => l.FormeNominaleAuteur == null))
+                    lien.FormeNominaleAuteur = formes[lien.IdAuteur.Value].Libelle;
+                rdc.Enregistrement_RedactionTitre.InsertAllOnSubmit(titres);
                 rdc.SubmitChanges("Enregistrement.StartEditTitres");
             });
         }
 
-        /// <summary>The redaction titles linked to a work replace the record's titles; the redaction titles go.</summary>
+        /// <summary>
+        /// The record's work titles as the data layer shows them (EnregistrementTitrailleFactory.GenerateForOeuvres), as complete redaction
+        /// titles: the parents of the record's work that have a title row of the record, as set titles in its order; the record's work, as
+        /// the main title; for a collective work, the works it contains, as content titles in their order. A work with no title row of the
+        /// record has the work's own title. Each has its work's authors, with the record's nominal form (null when it has none) and privilege.
+        /// </summary>
+        public static List<Enregistrement_RedactionTitre> TitresOeuvres(Enregistrement_Fiche fiche)
+        {
+            var titres = new List<Enregistrement_RedactionTitre>();
+            var oc = fiche.Enregistrement_RacineEditoriale == null ? null : fiche.Enregistrement_RacineEditoriale.Oeuvre_Oeuvre;
+            if (oc == null)
+                return titres;
+            var tmns = fiche.Enregistrement_TitreMentionNumerotation.ToDictionary(t => t.IdOeuvre);
+            var auteurs = fiche.Enregistrement_LiaisonAuteur.ToDictionary(l => l.IdLiaisonAuteur);
+            Enregistrement_RedactionTitre Titre(Oeuvre_Oeuvre oeuvre, int rang, bool opp, bool contenu)
+            {
+                Enregistrement_TitreMentionNumerotation tmn;
+                tmns.TryGetValue(oeuvre.Id, out tmn);
+                var titre = new Enregistrement_RedactionTitre
+                {
+                    IdEnregistrement = fiche.IdEnregistrement, IdRedactionTitreNature = 1, Rang = (short)rang, IdNiveauCompletudeTitre = 255, IsOpp = opp, IsContenu = contenu,
+                    IdOeuvre = oeuvre.Id, MentionGlobaleOPP = oeuvre.MentionGlobaleOPP, Titre = tmn?.Titre ?? oeuvre.Titre, Mentions = tmn?.Mentions, Numerotation = tmn?.Numerotation ?? "",
+                    IdTypeTitre = tmn?.IdTypeTitre ?? 0, NouveauGroupe = tmn?.NouveauGroupe ?? false, TitreContenuPrioritaire = tmn?.TitreContenuPrioritaire ?? false,
+                };
+                short rangAuteur = 0;
+                foreach (var ola in oeuvre.Oeuvre_LiaisonAuteur.OrderBy(l => l.Rang))
+                {
+                    Enregistrement_LiaisonAuteur ela;
+                    auteurs.TryGetValue(ola.Id, out ela);
+                    titre.Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur
+                    {
+                        Rang = ++rangAuteur, IdCodeContribution = ola.IdCodeContribution, IdLanguesTraduction = ola.IdLanguesTraduction, IdAuteur = ola.IdAuteur,
+                        FormeNominaleAuteur = ela?.FormeNominale, Privilege = ela?.Privilege ?? Privilege.IsCodeContributionPrivileged(ola.IdCodeContribution),
+                    });
+                }
+                titres.Add(titre);
+                return titre;
+            }
+            int rangOpp = 0;
+            foreach (var l in oc.LiaisonRegroupe_OeuvreLie.Where(l => tmns.ContainsKey(l.IdOeuvre)).OrderBy(l => tmns[l.IdOeuvre].RangOPP))
+                Titre(l.Oeuvre_Oeuvre, ++rangOpp, true, false).TitreDependant = l.TitreDependant;
+            Titre(oc, 1, false, false);
+            int rangContenu = 0;
+            if (oc.IdCategorie == Constants.Oeuvre.Categorie.IdOCT)
+                foreach (var l in oc.Oeuvre_LiaisonComprend.OrderBy(l => l.RangOeuvreLie))
+                    Titre(l.IdOeuvreLieOeuvre_Oeuvre, ++rangContenu, false, true);
+            return titres;
+        }
+
+        /// <summary>
+        /// The redaction titles linked to a work become the record's titles (a title row it had keeps what redaction titles have no column
+        /// for) and their authors their works' authors (SaveAuteursOeuvre); the redaction titles go.
+        /// </summary>
         public void ValidateTitres(int idEnregistrement, int enregistrementVersion)
         {
             Run(rdc =>
@@ -428,19 +515,57 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     throw new InvalidStateException("Les titres de l'enregistrement ne sont pas en cours de modification.");
                 if (titres.Any(t => t.IdOeuvre == null && !t.IsProduit && t.IdSerieRevue == null))
                     throw new InvalidStateException("Chaque titre doit être lié à une œuvre avant la validation.");
-                rdc.Enregistrement_TitreMentionNumerotation.DeleteAllOnSubmit(rdc.Enregistrement_TitreMentionNumerotation.Where(t => t.IdEnregistrement == idEnregistrement));
-                byte rang = 0;
-                foreach (var t in titres.Where(t => t.IdOeuvre != null))
-                {
-                    rdc.Enregistrement_TitreMentionNumerotation.InsertOnSubmit(new Enregistrement_TitreMentionNumerotation
+                rdc.UpdateDbSet(rdc.Enregistrement_TitreMentionNumerotation.Where(t => t.IdEnregistrement == idEnregistrement).ToList(), titres.Where(t => t.IdOeuvre != null),
+                    tmn => tmn.IdOeuvre, t => t.IdOeuvre.Value, idOeuvre =>
                     {
-                        IdEnregistrement = idEnregistrement, IdOeuvre = t.IdOeuvre.Value, Titre = t.Titre, Mentions = t.Mentions, Numerotation = t.Numerotation,
-                        IdTypeTitre = t.IdTypeTitre, NouveauGroupe = t.NouveauGroupe, RangOPP = ++rang, Significatif = true, TitreContenuPrioritaire = t.TitreContenuPrioritaire,
+                        var tmn = Enregistrement_TitreMentionNumerotation.NewWithDefaults();
+                        tmn.IdEnregistrement = idEnregistrement;
+                        tmn.IdOeuvre = idOeuvre;
+                        return tmn;
+                    },
+                    (tmn, t, rang) =>
+                    {
+                        tmn.Titre = t.Titre;
+                        tmn.Mentions = t.Mentions;
+                        tmn.Numerotation = t.Numerotation;
+                        tmn.IdTypeTitre = t.IdTypeTitre;
+                        tmn.NouveauGroupe = t.NouveauGroupe;
+                        tmn.RangOPP = (byte)rang;
+                        tmn.TitreContenuPrioritaire = t.TitreContenuPrioritaire;
+                        SaveAuteursOeuvre(idEnregistrement, t, t.Oeuvre_Oeuvre, rdc);
+                        return true;
                     });
-                }
                 DeleteRedactionTitres(titres, rdc);
                 rdc.SubmitChanges("Enregistrement.ValidateTitres");
             });
+        }
+
+        /// <summary>
+        /// A validated title's authors (its contributions that name an author) become its work's author links, in its order, the inverse of
+        /// StartEditTitres: a link of the same author and role stays, others are added, with the record's nominal form and privilege of
+        /// each; a link the title no longer has goes, with what records gave it.
+        /// </summary>
+        public static void SaveAuteursOeuvre(int idEnregistrement, Enregistrement_RedactionTitre titre, Oeuvre_Oeuvre oeuvre, RefonteDataContext rdc)
+        {
+            var anciens = oeuvre.Oeuvre_LiaisonAuteur.ToList();
+            int rang = 0;
+            foreach (var c in titre.Enregistrement_RedactionTitreLiaisonAuteur.Where(c => c.IdAuteur.HasValue).OrderBy(c => c.Rang))
+            {
+                var lien = anciens.FirstOrDefault(l => l.IdAuteur == c.IdAuteur && l.IdCodeContribution == c.IdCodeContribution);
+                if (lien == null)
+                    rdc.Oeuvre_LiaisonAuteur.InsertOnSubmit(lien = new Oeuvre_LiaisonAuteur { Oeuvre_Oeuvre = oeuvre, IdAuteur = c.IdAuteur.Value, IdCodeContribution = c.IdCodeContribution });
+                anciens.Remove(lien);
+                lien.Rang = ++rang;
+                lien.IdLanguesTraduction = c.IdLanguesTraduction;
+                var ela = lien.Enregistrement_LiaisonAuteur.FirstOrDefault(l => l.IdEnregistrement == idEnregistrement);
+                if (ela == null)
+                    rdc.Enregistrement_LiaisonAuteur.InsertOnSubmit(ela = new Enregistrement_LiaisonAuteur { IdEnregistrement = idEnregistrement, Oeuvre_LiaisonAuteur = lien });
+                ela.FormeNominale = c.FormeNominaleAuteur == "" ? null : c.FormeNominaleAuteur;
+                ela.Privilege = c.Privilege;
+            }
+            foreach (var lien in anciens)
+                rdc.Enregistrement_LiaisonAuteur.DeleteAllOnSubmit(lien.Enregistrement_LiaisonAuteur);
+            rdc.Oeuvre_LiaisonAuteur.DeleteAllOnSubmit(anciens);
         }
 
         public void CancelEditTitres(int idEnregistrement, int enregistrementVersion)
