@@ -74,7 +74,7 @@ namespace SynoVex.Utility.ViewModels.Tests
             var done = new ManualResetEventSlim();
             model.PropertyChanged += (s, e) => { if (e.PropertyName == "Content") done.Set(); };
 
-            Assert.Null(model.Content);
+            var first = model.Content; // starts the load; null unless the loader already ended
             Assert.True(done.Wait(TimeSpan.FromSeconds(10)));
             Assert.Equal("loaded", model.Content);
             Assert.NotEqual(Thread.CurrentThread.ManagedThreadId, loaderThread);
