@@ -120,9 +120,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         internal static Dictionary<int, AuteurDataService.FormeAutorite> FormesAutorites(IEnumerable<int> idsAuteur, RefonteDataContext rdc)
         {
             var rv = new Dictionary<int, AuteurDataService.FormeAutorite>();
-            foreach (var chunk in idsAuteur.Distinct().Select((id, i) => new { id, i }).GroupBy(x => x.i / 2000, x => x.id))
+            foreach (var chunk in MatiereService.Chunks(idsAuteur.Distinct()))
             {
-                foreach (var kv in AuteurDataService.GetFormesAutorites(chunk.ToList(), true, rdc, false))
+                foreach (var kv in AuteurDataService.GetFormesAutorites(chunk, true, rdc, false))
                 {
                     rv[kv.Key] = kv.Value;
                 }
@@ -144,9 +144,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 return Project(filtered).ToList().Where(r => Matches(query, r)).ToList();
             }
             var rows = new List<Row>();
-            foreach (var chunk in ids.Select((id, i) => new { id, i }).GroupBy(x => x.i / 2000, x => x.id))
+            foreach (var chunkIds in MatiereService.Chunks(ids))
             {
-                var chunkIds = chunk.ToList();
                 rows.AddRange(Project(filtered.Where(a => chunkIds.Contains(a.Id))));
             }
             return rows.Where(r => Matches(query, r)).ToList();

@@ -482,9 +482,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             Run(rdc =>
             {
                 var ids = (idsMarque ?? new List<int>()).Distinct().ToList();
-                foreach (var chunk in ids.Select((id, i) => new { id, i }).GroupBy(x => x.i / 2000, x => x.id))
+                foreach (var chunkIds in MatiereService.Chunks(ids))
                 {
-                    var chunkIds = chunk.ToList();
                     foreach (var m in rdc.Societe_Marque.Where(m => chunkIds.Contains(m.Id) && m.IdUtilisateurSuiviPar != idUtilisateurSuiviPar))
                     {
                         m.IdUtilisateurSuiviPar = idUtilisateurSuiviPar;

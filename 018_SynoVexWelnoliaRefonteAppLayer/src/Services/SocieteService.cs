@@ -171,7 +171,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             var ids = rows.SelectMany(r => new[] { r.IdCommercialisable, r.IdCommercialisableHerite }).Where(id => id.HasValue).Select(id => id.Value).Distinct().ToList();
             var liens = new List<LienC15n>();
             var exclus = new HashSet<Tuple<int, int>>();
-            foreach (var chunk in ids.Select((id, i) => new { id, i }).GroupBy(x => x.i / 2000, x => x.id).Select(g => g.ToList()))
+            foreach (var chunk in MatiereService.Chunks(ids))
             {
                 liens.AddRange(rdc.Commercialisation_LienHierarchie.Where(h => chunk.Contains(h.IdCommercialisable)).Select(h => new LienC15n
                     { IdLienHierarchie = h.Id, IdCommercialisable = h.IdCommercialisable, IdType = h.Commercialisation_Lien.IdType, IdDepartementCommercial = h.Commercialisation_Lien.IdActeurJuridique }));
