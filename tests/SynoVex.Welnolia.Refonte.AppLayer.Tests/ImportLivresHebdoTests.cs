@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.AppLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
@@ -26,6 +27,26 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
 
             Assert.Equal(new[] { 2 }, data.IdEnregistrementDeltaSet);
             Assert.Equal(new[] { 3 }, data.IdEnregistrementInaccessibleSet);
+        }
+
+        [Fact]
+        public void AnIssueTakenOutIsSavedWithItsLDSKeyedByTheSavedIssueAndItsLDMSavedInPlace()
+        {
+            using (var rdc = new RefonteDataContext(new SqlConnection("Data Source=(none)")))
+            {
+                var issue = new LivresHebdo_LivresHebdo_sav { NumeroLH = 1234 };
+                rdc.LivresHebdo_LivresHebdo_sav.InsertOnSubmit(issue);
+                rdc.LivresHebdo_PlanningLDS_sav.InsertOnSubmit(new LivresHebdo_PlanningLDS_sav { LivresHebdo_LivresHebdo_sav = issue });
+                var ldm = new LivresHebdo_PlanningLDM_sav { IdLivresHebdo = 7, Mois = 2, LibelleMois = "février 2024" };
+                rdc.LivresHebdo_PlanningLDM_sav.Attach(ldm);
+                ldm.Mois = 3;
+
+                var changes = rdc.GetChangeSet();
+                var link = rdc.Mapping.GetMetaType(typeof(LivresHebdo_PlanningLDS_sav)).Associations.Single();
+                Assert.Equal(2, changes.Inserts.Count);
+                Assert.Equal(new object[] { ldm }, changes.Updates);
+                Assert.True(link.IsForeignKey && link.OtherKeyIsPrimaryKey && link.OtherKey.Single().IsDbGenerated);
+            }
         }
 
         [Fact]

@@ -27,10 +27,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 		}
 		
 		/// <summary>
-		/// Database identity; AutoSync.Always reads the generated value back after every insert and
-		/// update.
+		/// Database identity and the table's key; AutoSync.OnInsert reads the generated value back
+		/// after an insert (a key takes no AutoSync.Always).
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int Id
 		{
 			get

@@ -46,7 +46,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 			this.OnCreated();
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdLivresHebdo", DbType="Int NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdLivresHebdo", DbType="Int NOT NULL", IsPrimaryKey=true)]
 		public int IdLivresHebdo
 		{
 			get

@@ -28,11 +28,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 		
 		private System.Nullable<System.DateTime> _DateExport;
 
+		private EntityRef<LivresHebdo_LivresHebdo_sav> _LivresHebdo_LivresHebdo_sav;
+
 	    public LivresHebdo_PlanningLDS_sav()
 		{
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdLivresHebdo", DbType="Int NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdLivresHebdo", DbType="Int NOT NULL", IsPrimaryKey=true)]
 		public int IdLivresHebdo
 		{
 			get
@@ -128,6 +130,22 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 				{
 					this._DateExport = value;
 				}
+			}
+		}
+		
+		/// <summary>
+		/// The saved issue these dates belong to: IdLivresHebdo is its Id (an identity), set from it when both are saved together.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="PlanningLDS_sav_LivresHebdo_sav", Storage="_LivresHebdo_LivresHebdo_sav", ThisKey="IdLivresHebdo", OtherKey="Id", IsForeignKey=true)]
+		public LivresHebdo_LivresHebdo_sav LivresHebdo_LivresHebdo_sav
+		{
+			get
+			{
+				return this._LivresHebdo_LivresHebdo_sav.Entity;
+			}
+			set
+			{
+				this._LivresHebdo_LivresHebdo_sav.Entity = value;
 			}
 		}
 	}

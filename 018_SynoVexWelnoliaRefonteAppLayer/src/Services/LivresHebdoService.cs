@@ -217,19 +217,23 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             lh.Semaine = (byte)System.Globalization.CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(sortie, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
         }
 
-        /// <summary>Takes an issue out: its plannings are deleted, the issue and its LDS kept in the _sav tables.</summary>
+        /// <summary>
+        /// Takes an issue out: its plannings are deleted, the issue (by its number) and its LDS kept in the _sav tables. The saved
+        /// issue's Id is its own identity, not the issue's: its saved LDS is keyed by it, as AddPlanning looks it up.
+        /// </summary>
         public void DeletePlanning(int numeroLH)
         {
             Run(rdc =>
             {
                 var lh = rdc.LivresHebdo_LivresHebdo.Single(x => x.NumeroLH == numeroLH);
-                if (!rdc.LivresHebdo_LivresHebdo_sav.Any(s => s.Id == lh.Id))
-                    rdc.LivresHebdo_LivresHebdo_sav.InsertOnSubmit(new LivresHebdo_LivresHebdo_sav { Id = lh.Id, NumeroLH = lh.NumeroLH, Semaine = lh.Semaine, Sortie = lh.Sortie });
+                var sav = rdc.LivresHebdo_LivresHebdo_sav.FirstOrDefault(s => s.NumeroLH == lh.NumeroLH);
+                if (sav == null)
+                    rdc.LivresHebdo_LivresHebdo_sav.InsertOnSubmit(sav = new LivresHebdo_LivresHebdo_sav { NumeroLH = lh.NumeroLH, Semaine = lh.Semaine, Sortie = lh.Sortie });
                 var lds = lh.LivresHebdo_PlanningLDS;
                 if (lds != null)
                 {
-                    if (!rdc.LivresHebdo_PlanningLDS_sav.Any(s => s.IdLivresHebdo == lh.Id))
-                        rdc.LivresHebdo_PlanningLDS_sav.InsertOnSubmit(new LivresHebdo_PlanningLDS_sav { IdLivresHebdo = lh.Id, DateEnvoi = lds.DateEnvoi, FinDeSaisie = lds.FinDeSaisie, ParuDu = lds.ParuDu, ParuAu = lds.ParuAu, DateExport = lds.DateExport });
+                    if (sav.Id == 0 || !rdc.LivresHebdo_PlanningLDS_sav.Any(s => s.IdLivresHebdo == sav.Id))
+                        rdc.LivresHebdo_PlanningLDS_sav.InsertOnSubmit(new LivresHebdo_PlanningLDS_sav { LivresHebdo_LivresHebdo_sav = sav, DateEnvoi = lds.DateEnvoi, FinDeSaisie = lds.FinDeSaisie, ParuDu = lds.ParuDu, ParuAu = lds.ParuAu, DateExport = lds.DateExport });
                     rdc.LivresHebdo_PlanningLDS.DeleteOnSubmit(lds);
                 }
                 if (lh.LivresHebdo_PlanningAP != null)
@@ -296,12 +300,15 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         private static void DeleteLDM(LivresHebdo_PlanningLDM p, RefonteDataContext rdc)
         {
-            var sav = rdc.LivresHebdo_PlanningLDM_sav.Where(s => s.IdLivresHebdo == p.IdLivresHebdo);
-            rdc.LivresHebdo_PlanningLDM_sav.DeleteAllOnSubmit(sav);
-            rdc.LivresHebdo_PlanningLDM_sav.InsertOnSubmit(new LivresHebdo_PlanningLDM_sav
-            {
-                IdLivresHebdo = p.IdLivresHebdo, Annee = p.Annee, Mois = p.Mois, LibelleMois = p.LibelleMois, LibelleNumero = p.LibelleNumero, DateSortie = p.DateSortie
-            });
+            // The saved LDM of the issue is changed in place: a delete and an insert of the same key in one save would insert first.
+            var sav = rdc.LivresHebdo_PlanningLDM_sav.FirstOrDefault(s => s.IdLivresHebdo == p.IdLivresHebdo);
+            if (sav == null)
+                rdc.LivresHebdo_PlanningLDM_sav.InsertOnSubmit(sav = new LivresHebdo_PlanningLDM_sav { IdLivresHebdo = p.IdLivresHebdo });
+            sav.Annee = p.Annee;
+            sav.Mois = p.Mois;
+            sav.LibelleMois = p.LibelleMois;
+            sav.LibelleNumero = p.LibelleNumero;
+            sav.DateSortie = p.DateSortie;
             rdc.LivresHebdo_PlanningLDM.DeleteOnSubmit(p);
         }
 
