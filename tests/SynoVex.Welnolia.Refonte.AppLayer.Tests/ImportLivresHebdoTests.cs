@@ -30,6 +30,22 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
         }
 
         [Fact]
+        public void AfterADossiersFinalExportItIsClosedAndALaterExportFindsNoRecordNew()
+        {
+            var dossier = new LivresHebdo_PlanningDossier();
+            dossier.Enregistrement_DossierLH.Add(new Enregistrement_DossierLH { IdEnregistrement = 1, IsExported = true });
+            dossier.Enregistrement_DossierLH.Add(new Enregistrement_DossierLH { IdEnregistrement = 2 });
+
+            LivresHebdoService.CloseDossier(dossier);
+            var rows = dossier.Enregistrement_DossierLH;
+            var data = LivresHebdoService.ExportData(dossier.DateCloture, rows.Select(d => d.IdEnregistrement).ToList(),
+                rows.Where(d => d.IsExported).Select(d => d.IdEnregistrement).ToList(), new int[0]);
+
+            Assert.NotNull(data.DateExport);
+            Assert.Empty(data.IdEnregistrementDeltaSet);
+        }
+
+        [Fact]
         public void AnIssueTakenOutIsSavedWithItsLDSKeyedByTheSavedIssueAndItsLDMSavedInPlace()
         {
             using (var rdc = new RefonteDataContext(new SqlConnection("Data Source=(none)")))

@@ -578,10 +578,21 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var p = rdc.LivresHebdo_PlanningDossier.Single(x => x.Id == idPlanningDossier);
-                p.DateCloture = p.DateCloture ?? DateTime.Now;
+                CloseDossier(p);
                 rdc.SubmitChanges("LivresHebdo.SetExportDatePlanningDossier");
                 return p.DateCloture;
             });
+        }
+
+        /// <summary>
+        /// A dossier's final export: its closing date, set once, and every record of it flagged exported (the export held them
+        /// all, or those not exported yet), so that a later export finds no record new.
+        /// </summary>
+        public static void CloseDossier(LivresHebdo_PlanningDossier p)
+        {
+            p.DateCloture = p.DateCloture ?? DateTime.Now;
+            foreach (var d in p.Enregistrement_DossierLH)
+                d.IsExported = true;
         }
 
         /// <summary>The dossier's records, those not exported yet (delta), and those now inaccessible.</summary>
