@@ -442,8 +442,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 if (!IsCurrentUserPassword(password, rdc))
                     return null;
                 var ids = SetAP(numeroLH, null, rdc).ToList();
-                foreach (var fiche in rdc.Enregistrement_Fiche.Where(f => ids.Contains(f.IdEnregistrement)))
-                    fiche.NumeroLH_AP = numeroLH;
+                foreach (var chunk in MatiereService.Chunks(ids))
+                    foreach (var fiche in rdc.Enregistrement_Fiche.Where(f => chunk.Contains(f.IdEnregistrement)))
+                        fiche.NumeroLH_AP = numeroLH;
                 rdc.SubmitChanges("LivresHebdo.FixPlanningAP");
                 return (ICollection<int>)ids;
             });
@@ -466,7 +467,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 var ids = SetDossier(idPlanningDossier, query, rdc).ToList();
                 var existing = FixedDossier(idPlanningDossier, rdc);
-                rdc.Enregistrement_DossierLH.DeleteAllOnSubmit(rdc.Enregistrement_DossierLH.Where(d => d.IdPlanningDossier == idPlanningDossier && !ids.Contains(d.IdEnregistrement)));
+                var kept = new HashSet<int>(ids);
+                rdc.Enregistrement_DossierLH.DeleteAllOnSubmit(rdc.Enregistrement_DossierLH.Where(d => d.IdPlanningDossier == idPlanningDossier).AsEnumerable().Where(d => !kept.Contains(d.IdEnregistrement)));
                 rdc.Enregistrement_DossierLH.InsertAllOnSubmit(ids.Except(existing).Select(id => new Enregistrement_DossierLH { IdEnregistrement = id, IdPlanningDossier = idPlanningDossier }));
                 rdc.SubmitChanges("LivresHebdo.ValidateSearchPlanningDossier");
                 return (ICollection<int>)ids;
@@ -475,9 +477,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         private static void SetLDSNumero(ICollection<int> ids, int? numeroLH, RefonteDataContext rdc)
         {
-            var list = ids.ToList();
-            foreach (var fiche in rdc.Enregistrement_Fiche.Where(f => list.Contains(f.IdEnregistrement)))
-                fiche.NumeroLH_LDS = numeroLH;
+            foreach (var chunk in MatiereService.Chunks(ids))
+                foreach (var fiche in rdc.Enregistrement_Fiche.Where(f => chunk.Contains(f.IdEnregistrement)))
+                    fiche.NumeroLH_LDS = numeroLH;
         }
 
         public void AddEnregistrementsToPlanningLDS(int numeroLH, ICollection<int> idsEnregistrement)
@@ -514,7 +516,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             var ids = idsEnregistrement.ToList();
             Run(rdc =>
             {
-                rdc.Enregistrement_DossierLH.DeleteAllOnSubmit(rdc.Enregistrement_DossierLH.Where(d => d.IdPlanningDossier == idPlanningDossier && ids.Contains(d.IdEnregistrement)));
+                foreach (var chunk in MatiereService.Chunks(ids))
+                    rdc.Enregistrement_DossierLH.DeleteAllOnSubmit(rdc.Enregistrement_DossierLH.Where(d => d.IdPlanningDossier == idPlanningDossier && chunk.Contains(d.IdEnregistrement)));
                 rdc.SubmitChanges("LivresHebdo.DeleteEnregistrementsFromPlanningDossier");
             });
         }
@@ -557,9 +560,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         /// <summary>The brands of the records that had no record in an earlier LDS.</summary>
         private static IList<string> NewMarques(List<int> ids, int numeroLH, RefonteDataContext rdc)
         {
-            var marques = rdc.Enregistrement_LiaisonMarque.Where(lm => ids.Contains(lm.IdEnregistrement)).Select(lm => lm.Societe_Marque).Distinct();
-            return marques.Where(m => !rdc.Enregistrement_LiaisonMarque.Any(lm => lm.IdMarque == m.Id && lm.Enregistrement_Fiche.NumeroLH_LDS > 0 && lm.Enregistrement_Fiche.NumeroLH_LDS < numeroLH))
-                .Select(m => m.FormeLongueVelralor).OrderBy(s => s).ToList();
+            var idsMarque = MatiereService.Chunks(ids).SelectMany(c => rdc.Enregistrement_LiaisonMarque.Where(lm => c.Contains(lm.IdEnregistrement)).Select(lm => lm.IdMarque).Distinct().ToList()).Distinct().ToList();
+            return MatiereService.Chunks(idsMarque).SelectMany(c => rdc.Societe_Marque.Where(m => c.Contains(m.Id)
+                    && !rdc.Enregistrement_LiaisonMarque.Any(lm => lm.IdMarque == m.Id && lm.Enregistrement_Fiche.NumeroLH_LDS > 0 && lm.Enregistrement_Fiche.NumeroLH_LDS < numeroLH))
+                .Select(m => m.FormeLongueVelralor).ToList()).OrderBy(s => s).ToList();
         }
 
         public DateTime? SetExportDatePlanningLDS(int numeroLH)
@@ -637,8 +641,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             var ids = idsEnregistrementExported.ToList();
             Run(rdc =>
             {
-                foreach (var d in rdc.Enregistrement_DossierLH.Where(x => x.IdPlanningDossier == idPlanningDossier && ids.Contains(x.IdEnregistrement)))
-                    d.IsExported = true;
+                foreach (var chunk in MatiereService.Chunks(ids))
+                    foreach (var d in rdc.Enregistrement_DossierLH.Where(x => x.IdPlanningDossier == idPlanningDossier && chunk.Contains(x.IdEnregistrement)))
+                        d.IsExported = true;
                 rdc.SubmitChanges("LivresHebdo.UpdatePlanningDossierExported");
             });
         }
@@ -718,13 +723,13 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 var dossier = rdc.LivresHebdo_PlanningDossier.Single(p => p.Id == idPlanningDossier);
                 var ids = FixedDossier(idPlanningDossier, rdc);
-                var liens = rdc.Enregistrement_LiaisonMarque.Where(lm => ids.Contains(lm.IdEnregistrement)).Select(lm => new { lm.IdMarque, lm.IdEnregistrement }).ToList();
+                var liens = MatiereService.Chunks(ids).SelectMany(c => rdc.Enregistrement_LiaisonMarque.Where(lm => c.Contains(lm.IdEnregistrement)).Select(lm => new { lm.IdMarque, lm.IdEnregistrement }).ToList()).ToList();
                 var idsMarque = liens.Select(l => l.IdMarque).Distinct().ToList();
-                var marques = rdc.Societe_Marque.Where(m => idsMarque.Contains(m.Id)).ToList();
-                var segments = DataLayer.Services.MarqueDataService.GetSegmentsISBN(idsMarque, true, rdc);
+                var marques = MatiereService.Chunks(idsMarque).SelectMany(c => rdc.Societe_Marque.Where(m => c.Contains(m.Id)).ToList()).ToList();
+                var segments = MatiereService.Chunks(idsMarque).SelectMany(c => DataLayer.Services.MarqueDataService.GetSegmentsISBN(c, true, rdc)).ToDictionary(kv => kv.Key, kv => kv.Value);
                 var campagnes = rdc.LivresHebdo_CampagneDossier.Where(c => c.IdPlanningDossier == idPlanningDossier).ToDictionary(c => c.IdMarque);
-                var lots = rdc.Enregistrement_Enregistrement.Where(e => e.IdLot != null && e.IdEnregistrementLie != null && ids.Contains(e.IdEnregistrementLie.Value))
-                    .Select(e => new { e.IdLot, IdEnregistrement = e.IdEnregistrementLie.Value, e.Enregistrement_Redaction.DateParution }).ToList();
+                var lots = MatiereService.Chunks(ids).SelectMany(c => rdc.Enregistrement_Enregistrement.Where(e => e.IdLot != null && e.IdEnregistrementLie != null && c.Contains(e.IdEnregistrementLie.Value))
+                    .Select(e => new { e.IdLot, IdEnregistrement = e.IdEnregistrementLie.Value, e.Enregistrement_Redaction.DateParution }).ToList()).ToList();
                 return (IList<CampagneEntry>)marques.OrderBy(m => m.FormeLongueVelralor).Select(m =>
                 {
                     var own = liens.Where(l => l.IdMarque == m.Id).Select(l => l.IdEnregistrement).ToList();
