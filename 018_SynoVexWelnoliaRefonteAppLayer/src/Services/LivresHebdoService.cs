@@ -217,19 +217,23 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             lh.Semaine = (byte)System.Globalization.CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(sortie, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
         }
 
-        /// <summary>Takes an issue out: its plannings are deleted, the issue and its LDS kept in the _sav tables.</summary>
+        /// <summary>
+        /// Takes an issue out: its plannings are deleted, the issue (by its number) and its LDS kept in the _sav tables. The saved
+        /// issue's Id is its own identity, not the issue's: its saved LDS is keyed by it, as AddPlanning looks it up.
+        /// </summary>
         public void DeletePlanning(int numeroLH)
         {
             Run(rdc =>
             {
                 var lh = rdc.LivresHebdo_LivresHebdo.Single(x => x.NumeroLH == numeroLH);
-                if (!rdc.LivresHebdo_LivresHebdo_sav.Any(s => s.Id == lh.Id))
-                    rdc.LivresHebdo_LivresHebdo_sav.InsertOnSubmit(new LivresHebdo_LivresHebdo_sav { Id = lh.Id, NumeroLH = lh.NumeroLH, Semaine = lh.Semaine, Sortie = lh.Sortie });
+                var sav = rdc.LivresHebdo_LivresHebdo_sav.FirstOrDefault(s => s.NumeroLH == lh.NumeroLH);
+                if (sav == null)
+                    rdc.LivresHebdo_LivresHebdo_sav.InsertOnSubmit(sav = new LivresHebdo_LivresHebdo_sav { NumeroLH = lh.NumeroLH, Semaine = lh.Semaine, Sortie = lh.Sortie });
                 var lds = lh.LivresHebdo_PlanningLDS;
                 if (lds != null)
                 {
-                    if (!rdc.LivresHebdo_PlanningLDS_sav.Any(s => s.IdLivresHebdo == lh.Id))
-                        rdc.LivresHebdo_PlanningLDS_sav.InsertOnSubmit(new LivresHebdo_PlanningLDS_sav { IdLivresHebdo = lh.Id, DateEnvoi = lds.DateEnvoi, FinDeSaisie = lds.FinDeSaisie, ParuDu = lds.ParuDu, ParuAu = lds.ParuAu, DateExport = lds.DateExport });
+                    if (sav.Id == 0 || !rdc.LivresHebdo_PlanningLDS_sav.Any(s => s.IdLivresHebdo == sav.Id))
+                        rdc.LivresHebdo_PlanningLDS_sav.InsertOnSubmit(new LivresHebdo_PlanningLDS_sav { LivresHebdo_LivresHebdo_sav = sav, DateEnvoi = lds.DateEnvoi, FinDeSaisie = lds.FinDeSaisie, ParuDu = lds.ParuDu, ParuAu = lds.ParuAu, DateExport = lds.DateExport });
                     rdc.LivresHebdo_PlanningLDS.DeleteOnSubmit(lds);
                 }
                 if (lh.LivresHebdo_PlanningAP != null)
@@ -296,12 +300,15 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         private static void DeleteLDM(LivresHebdo_PlanningLDM p, RefonteDataContext rdc)
         {
-            var sav = rdc.LivresHebdo_PlanningLDM_sav.Where(s => s.IdLivresHebdo == p.IdLivresHebdo);
-            rdc.LivresHebdo_PlanningLDM_sav.DeleteAllOnSubmit(sav);
-            rdc.LivresHebdo_PlanningLDM_sav.InsertOnSubmit(new LivresHebdo_PlanningLDM_sav
-            {
-                IdLivresHebdo = p.IdLivresHebdo, Annee = p.Annee, Mois = p.Mois, LibelleMois = p.LibelleMois, LibelleNumero = p.LibelleNumero, DateSortie = p.DateSortie
-            });
+            // The saved LDM of the issue is changed in place: a delete and an insert of the same key in one save would insert first.
+            var sav = rdc.LivresHebdo_PlanningLDM_sav.FirstOrDefault(s => s.IdLivresHebdo == p.IdLivresHebdo);
+            if (sav == null)
+                rdc.LivresHebdo_PlanningLDM_sav.InsertOnSubmit(sav = new LivresHebdo_PlanningLDM_sav { IdLivresHebdo = p.IdLivresHebdo });
+            sav.Annee = p.Annee;
+            sav.Mois = p.Mois;
+            sav.LibelleMois = p.LibelleMois;
+            sav.LibelleNumero = p.LibelleNumero;
+            sav.DateSortie = p.DateSortie;
             rdc.LivresHebdo_PlanningLDM.DeleteOnSubmit(p);
         }
 
@@ -435,8 +442,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 if (!IsCurrentUserPassword(password, rdc))
                     return null;
                 var ids = SetAP(numeroLH, null, rdc).ToList();
-                foreach (var fiche in rdc.Enregistrement_Fiche.Where(f => ids.Contains(f.IdEnregistrement)))
-                    fiche.NumeroLH_AP = numeroLH;
+                foreach (var chunk in MatiereService.Chunks(ids))
+                    foreach (var fiche in rdc.Enregistrement_Fiche.Where(f => chunk.Contains(f.IdEnregistrement)))
+                        fiche.NumeroLH_AP = numeroLH;
                 rdc.SubmitChanges("LivresHebdo.FixPlanningAP");
                 return (ICollection<int>)ids;
             });
@@ -459,7 +467,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 var ids = SetDossier(idPlanningDossier, query, rdc).ToList();
                 var existing = FixedDossier(idPlanningDossier, rdc);
-                rdc.Enregistrement_DossierLH.DeleteAllOnSubmit(rdc.Enregistrement_DossierLH.Where(d => d.IdPlanningDossier == idPlanningDossier && !ids.Contains(d.IdEnregistrement)));
+                var kept = new HashSet<int>(ids);
+                rdc.Enregistrement_DossierLH.DeleteAllOnSubmit(rdc.Enregistrement_DossierLH.Where(d => d.IdPlanningDossier == idPlanningDossier).AsEnumerable().Where(d => !kept.Contains(d.IdEnregistrement)));
                 rdc.Enregistrement_DossierLH.InsertAllOnSubmit(ids.Except(existing).Select(id => new Enregistrement_DossierLH { IdEnregistrement = id, IdPlanningDossier = idPlanningDossier }));
                 rdc.SubmitChanges("LivresHebdo.ValidateSearchPlanningDossier");
                 return (ICollection<int>)ids;
@@ -468,9 +477,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         private static void SetLDSNumero(ICollection<int> ids, int? numeroLH, RefonteDataContext rdc)
         {
-            var list = ids.ToList();
-            foreach (var fiche in rdc.Enregistrement_Fiche.Where(f => list.Contains(f.IdEnregistrement)))
-                fiche.NumeroLH_LDS = numeroLH;
+            foreach (var chunk in MatiereService.Chunks(ids))
+                foreach (var fiche in rdc.Enregistrement_Fiche.Where(f => chunk.Contains(f.IdEnregistrement)))
+                    fiche.NumeroLH_LDS = numeroLH;
         }
 
         public void AddEnregistrementsToPlanningLDS(int numeroLH, ICollection<int> idsEnregistrement)
@@ -507,7 +516,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             var ids = idsEnregistrement.ToList();
             Run(rdc =>
             {
-                rdc.Enregistrement_DossierLH.DeleteAllOnSubmit(rdc.Enregistrement_DossierLH.Where(d => d.IdPlanningDossier == idPlanningDossier && ids.Contains(d.IdEnregistrement)));
+                foreach (var chunk in MatiereService.Chunks(ids))
+                    rdc.Enregistrement_DossierLH.DeleteAllOnSubmit(rdc.Enregistrement_DossierLH.Where(d => d.IdPlanningDossier == idPlanningDossier && chunk.Contains(d.IdEnregistrement)));
                 rdc.SubmitChanges("LivresHebdo.DeleteEnregistrementsFromPlanningDossier");
             });
         }
@@ -550,9 +560,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         /// <summary>The brands of the records that had no record in an earlier LDS.</summary>
         private static IList<string> NewMarques(List<int> ids, int numeroLH, RefonteDataContext rdc)
         {
-            var marques = rdc.Enregistrement_LiaisonMarque.Where(lm => ids.Contains(lm.IdEnregistrement)).Select(lm => lm.Societe_Marque).Distinct();
-            return marques.Where(m => !rdc.Enregistrement_LiaisonMarque.Any(lm => lm.IdMarque == m.Id && lm.Enregistrement_Fiche.NumeroLH_LDS > 0 && lm.Enregistrement_Fiche.NumeroLH_LDS < numeroLH))
-                .Select(m => m.FormeLongueVelralor).OrderBy(s => s).ToList();
+            var idsMarque = MatiereService.Chunks(ids).SelectMany(c => rdc.Enregistrement_LiaisonMarque.Where(lm => c.Contains(lm.IdEnregistrement)).Select(lm => lm.IdMarque).Distinct().ToList()).Distinct().ToList();
+            return MatiereService.Chunks(idsMarque).SelectMany(c => rdc.Societe_Marque.Where(m => c.Contains(m.Id)
+                    && !rdc.Enregistrement_LiaisonMarque.Any(lm => lm.IdMarque == m.Id && lm.Enregistrement_Fiche.NumeroLH_LDS > 0 && lm.Enregistrement_Fiche.NumeroLH_LDS < numeroLH))
+                .Select(m => m.FormeLongueVelralor).ToList()).OrderBy(s => s).ToList();
         }
 
         public DateTime? SetExportDatePlanningLDS(int numeroLH)
@@ -571,10 +582,21 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var p = rdc.LivresHebdo_PlanningDossier.Single(x => x.Id == idPlanningDossier);
-                p.DateCloture = p.DateCloture ?? DateTime.Now;
+                CloseDossier(p);
                 rdc.SubmitChanges("LivresHebdo.SetExportDatePlanningDossier");
                 return p.DateCloture;
             });
+        }
+
+        /// <summary>
+        /// A dossier's final export: its closing date, set once, and every record of it flagged exported (the export held them
+        /// all, or those not exported yet), so that a later export finds no record new.
+        /// </summary>
+        public static void CloseDossier(LivresHebdo_PlanningDossier p)
+        {
+            p.DateCloture = p.DateCloture ?? DateTime.Now;
+            foreach (var d in p.Enregistrement_DossierLH)
+                d.IsExported = true;
         }
 
         /// <summary>The dossier's records, those not exported yet (delta), and those now inaccessible.</summary>
@@ -619,8 +641,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             var ids = idsEnregistrementExported.ToList();
             Run(rdc =>
             {
-                foreach (var d in rdc.Enregistrement_DossierLH.Where(x => x.IdPlanningDossier == idPlanningDossier && ids.Contains(x.IdEnregistrement)))
-                    d.IsExported = true;
+                foreach (var chunk in MatiereService.Chunks(ids))
+                    foreach (var d in rdc.Enregistrement_DossierLH.Where(x => x.IdPlanningDossier == idPlanningDossier && chunk.Contains(x.IdEnregistrement)))
+                        d.IsExported = true;
                 rdc.SubmitChanges("LivresHebdo.UpdatePlanningDossierExported");
             });
         }
@@ -700,13 +723,13 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 var dossier = rdc.LivresHebdo_PlanningDossier.Single(p => p.Id == idPlanningDossier);
                 var ids = FixedDossier(idPlanningDossier, rdc);
-                var liens = rdc.Enregistrement_LiaisonMarque.Where(lm => ids.Contains(lm.IdEnregistrement)).Select(lm => new { lm.IdMarque, lm.IdEnregistrement }).ToList();
+                var liens = MatiereService.Chunks(ids).SelectMany(c => rdc.Enregistrement_LiaisonMarque.Where(lm => c.Contains(lm.IdEnregistrement)).Select(lm => new { lm.IdMarque, lm.IdEnregistrement }).ToList()).ToList();
                 var idsMarque = liens.Select(l => l.IdMarque).Distinct().ToList();
-                var marques = rdc.Societe_Marque.Where(m => idsMarque.Contains(m.Id)).ToList();
-                var segments = DataLayer.Services.MarqueDataService.GetSegmentsISBN(idsMarque, true, rdc);
+                var marques = MatiereService.Chunks(idsMarque).SelectMany(c => rdc.Societe_Marque.Where(m => c.Contains(m.Id)).ToList()).ToList();
+                var segments = MatiereService.Chunks(idsMarque).SelectMany(c => DataLayer.Services.MarqueDataService.GetSegmentsISBN(c, true, rdc)).ToDictionary(kv => kv.Key, kv => kv.Value);
                 var campagnes = rdc.LivresHebdo_CampagneDossier.Where(c => c.IdPlanningDossier == idPlanningDossier).ToDictionary(c => c.IdMarque);
-                var lots = rdc.Enregistrement_Enregistrement.Where(e => e.IdLot != null && e.IdEnregistrementLie != null && ids.Contains(e.IdEnregistrementLie.Value))
-                    .Select(e => new { e.IdLot, IdEnregistrement = e.IdEnregistrementLie.Value, e.Enregistrement_Redaction.DateParution }).ToList();
+                var lots = MatiereService.Chunks(ids).SelectMany(c => rdc.Enregistrement_Enregistrement.Where(e => e.IdLot != null && e.IdEnregistrementLie != null && c.Contains(e.IdEnregistrementLie.Value))
+                    .Select(e => new { e.IdLot, IdEnregistrement = e.IdEnregistrementLie.Value, e.Enregistrement_Redaction.DateParution }).ToList()).ToList();
                 return (IList<CampagneEntry>)marques.OrderBy(m => m.FormeLongueVelralor).Select(m =>
                 {
                     var own = liens.Where(l => l.IdMarque == m.Id).Select(l => l.IdEnregistrement).ToList();
