@@ -82,7 +82,10 @@ namespace SynoVex.ServiceUtilities.Scheduler
             {
                 lock (this)
                 {
-                    m_MostRecentRunTime = DateTime.Now;
+                    // The start time is stored as the most recent run as soon as the run is started,
+                    // so the run counts for its slot before its thread begins and interval checks
+                    // count from when the run began.
+                    Recurrence.MostRecentRunTime = m_MostRecentRunTime = DateTime.Now;
 
                     m_Thread = new Thread(RunTask);
                     m_Thread.Name = TaskName;
@@ -118,9 +121,6 @@ namespace SynoVex.ServiceUtilities.Scheduler
                 {
                     lock (this)
                     {
-                        // The start time, not the end time, is stored as the most recent run, so
-                        // interval checks count from when the run began.
-                        Recurrence.MostRecentRunTime = m_MostRecentRunTime;
                         m_LastDuration = DateTime.Now.Subtract(m_MostRecentRunTime);
                         IsRunning = false;
                     }
