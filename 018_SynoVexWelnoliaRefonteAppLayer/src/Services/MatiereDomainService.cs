@@ -524,7 +524,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             if (entite.GetType().GetProperty("IdEmploiMatiere") != null)
                 Set(entite, "IdEmploiMatiere", EmploiMatiere.IdPeutUniquement);
             rdc.GetTable(entite.GetType()).InsertOnSubmit(entite);
-            var autorite = new Matiere_Autorite { IdCategorie = idCategorie };
+            var autorite = new Matiere_Autorite { IdCategorie = idCategorie, Commentaire = "" };
             rdc.Matiere_Autorite.InsertOnSubmit(autorite);
             var lien = Activator.CreateInstance(LinqType("Matiere_Autorite" + names[0]));
             Set(lien, "Matiere_Autorite", autorite);
