@@ -334,19 +334,28 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     rdc.SubmitChanges("Auteur.UpdateAuteurMerge");
                     return;
                 }
-                var toThis = new HashSet<int>(auteurMerge.ThisIdsOeuvre ?? new List<int>());
-                var toOther = new HashSet<int>(auteurMerge.OtherIdsOeuvre ?? new List<int>());
-                foreach (var l in a.Oeuvre_LiaisonAuteur.Concat(o.Oeuvre_LiaisonAuteur).ToList())
-                {
-                    if (toThis.Contains(l.IdOeuvre) && l.IdAuteur != a.Id && !a.Oeuvre_LiaisonAuteur.Any(x => x.IdOeuvre == l.IdOeuvre && x.IdCodeContribution == l.IdCodeContribution))
-                        l.Auteur_Auteur = a;
-                    else if (toOther.Contains(l.IdOeuvre) && l.IdAuteur != o.Id && !o.Oeuvre_LiaisonAuteur.Any(x => x.IdOeuvre == l.IdOeuvre && x.IdCodeContribution == l.IdCodeContribution))
-                        l.Auteur_Auteur = o;
-                }
+                MoveOeuvres(auteurMerge, a, o);
                 TouchReservoir(a, rdc);
                 TouchReservoir(o, rdc);
                 rdc.SubmitChanges("Auteur.UpdateAuteurMerge");
             });
+        }
+
+        /// <summary>
+        /// Gives each work to the author whose list alone holds it (a work both lists hold stays as it is). The client
+        /// (AuteurCompareMergeViewModel.MySave) sends the two work lists in the record id sets.
+        /// </summary>
+        public static void MoveOeuvres(AuteurMerge auteurMerge, Auteur_Auteur a, Auteur_Auteur o)
+        {
+            var toThis = new HashSet<int>(auteurMerge.ThisIdsEnregistrement ?? new List<int>());
+            var toOther = new HashSet<int>(auteurMerge.OtherIdsEnregistrement ?? new List<int>());
+            foreach (var l in a.Oeuvre_LiaisonAuteur.Concat(o.Oeuvre_LiaisonAuteur).ToList())
+            {
+                if (toThis.Contains(l.IdOeuvre) && !toOther.Contains(l.IdOeuvre) && l.IdAuteur != a.Id && !a.Oeuvre_LiaisonAuteur.Any(x => x.IdOeuvre == l.IdOeuvre && x.IdCodeContribution == l.IdCodeContribution))
+                    l.Auteur_Auteur = a;
+                else if (toOther.Contains(l.IdOeuvre) && !toThis.Contains(l.IdOeuvre) && l.IdAuteur != o.Id && !o.Oeuvre_LiaisonAuteur.Any(x => x.IdOeuvre == l.IdOeuvre && x.IdCodeContribution == l.IdCodeContribution))
+                    l.Auteur_Auteur = o;
+            }
         }
 
         /// <summary>Moves the links, awards, indexation (3 at most) and ObvoLio record of one author to another.</summary>
