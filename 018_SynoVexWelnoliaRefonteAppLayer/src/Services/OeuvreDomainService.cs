@@ -338,9 +338,11 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 {
                     var cible = merge.MergeCompletelyToThis ? oeuvreThis : oeuvreOther;
                     var source = merge.MergeCompletelyToThis ? oeuvreOther : oeuvreThis;
-                    MoveEnregistrements(Enregistrements(source.Id, rdc), cible, rdc);
+                    var enregistrements = new HashSet<int>(Enregistrements(source.Id, rdc));
+                    MoveEnregistrements(enregistrements, cible, rdc);
+                    // The records holding the work in a compilation or grouping keep rows on it too.
+                    MoveLignesEnregistrement(source, cible, id => !enregistrements.Contains(id), rdc);
                     Repoint(source, cible, rdc);
-                    rdc.SubmitChanges("Oeuvre.UpdateOeuvreMerge");
                     Delete(source, rdc);
                     Touch(cible, rdc);
                 }
@@ -468,7 +470,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 .SelectMany(l => rdc.Enregistrement_Fiche.Where(f => f.Enregistrement_RacineEditoriale.IdOeuvre == l.IdOeuvre).Select(f => f.IdEnregistrement)).Distinct().ToList();
         }
 
-        /// <summary>Points the records' editorial roots to a work.</summary>
+        /// <summary>Points the records' editorial roots to a work, with the rows the records keep on their former work.</summary>
         private static void MoveEnregistrements(IEnumerable<int> idsEnregistrement, Oeuvre_Oeuvre oeuvre, RefonteDataContext rdc)
         {
             foreach (var chunk in MatiereService.Chunks(idsEnregistrement))
@@ -478,15 +480,50 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     if (racine.IdOeuvre != oeuvre.Id)
                     {
                         MarkDirty(racine.IdOeuvre, rdc);
+                        if (racine.Oeuvre_Oeuvre != null)
+                            MoveLignesEnregistrement(racine.Oeuvre_Oeuvre, oeuvre, new HashSet<int>(racine.Enregistrement_Fiche.Select(f => f.IdEnregistrement)).Contains, rdc);
                         racine.Oeuvre_Oeuvre = oeuvre;
                     }
                 }
             MarkDirty(oeuvre.Id, rdc);
         }
 
-        /// <summary>Gives a merged work's other uses (derived works, titles, compilations, groupings, subjects) to the work it merges into.</summary>
+        /// <summary>
+        /// Carries the rows the records deEnregistrement picks keep on a work to the work they move to: each author row (nominal
+        /// form, privilege) to the target's link of the same author and role, where the readers look for it; each title row to the target.
+        /// </summary>
+        public static void MoveLignesEnregistrement(Oeuvre_Oeuvre source, Oeuvre_Oeuvre cible, Func<int, bool> deEnregistrement, RefonteDataContext rdc)
+        {
+            foreach (var l in source.Oeuvre_LiaisonAuteur)
+            {
+                var same = cible.Oeuvre_LiaisonAuteur.FirstOrDefault(x => x.IdAuteur == l.IdAuteur && x.IdCodeContribution == l.IdCodeContribution);
+                if (same == null)
+                    continue;
+                foreach (var el in l.Enregistrement_LiaisonAuteur.Where(el => deEnregistrement(el.IdEnregistrement)).ToList())
+                {
+                    if (!same.Enregistrement_LiaisonAuteur.Any(x => x.IdEnregistrement == el.IdEnregistrement))
+                        rdc.Enregistrement_LiaisonAuteur.InsertOnSubmit(new Enregistrement_LiaisonAuteur { IdEnregistrement = el.IdEnregistrement, Oeuvre_LiaisonAuteur = same, FormeNominale = el.FormeNominale, Privilege = el.Privilege });
+                    rdc.Enregistrement_LiaisonAuteur.DeleteOnSubmit(el);
+                }
+            }
+            foreach (var titre in source.Enregistrement_TitreMentionNumerotation.Where(t => deEnregistrement(t.IdEnregistrement)).ToList())
+            {
+                if (!cible.Enregistrement_TitreMentionNumerotation.Any(t => t.IdEnregistrement == titre.IdEnregistrement))
+                {
+                    var copie = new Enregistrement_TitreMentionNumerotation { IdEnregistrement = titre.IdEnregistrement };
+                    ObvoLioDomainService.CopyColumns(titre, copie);
+                    copie.Oeuvre_Oeuvre = cible;
+                    rdc.Enregistrement_TitreMentionNumerotation.InsertOnSubmit(copie);
+                }
+                rdc.Enregistrement_TitreMentionNumerotation.DeleteOnSubmit(titre);
+            }
+        }
+
+        /// <summary>Gives a merged work's other uses (authors the target lacks, derived works, titles, compilations, groupings, subjects) to the work it merges into.</summary>
         private static void Repoint(Oeuvre_Oeuvre source, Oeuvre_Oeuvre cible, RefonteDataContext rdc)
         {
+            foreach (var l in source.Oeuvre_LiaisonAuteur.Where(l => !cible.Oeuvre_LiaisonAuteur.Any(x => x.IdAuteur == l.IdAuteur && x.IdCodeContribution == l.IdCodeContribution)).ToList())
+                l.Oeuvre_Oeuvre = cible;
             foreach (var derivee in rdc.Oeuvre_Oeuvre.Where(o => o.IdOeuvreMaitre == source.Id).ToList())
                 derivee.IdOeuvreMaitreOeuvre_Oeuvre = cible;
             foreach (var titre in rdc.Enregistrement_RedactionTitre.Where(t => t.IdOeuvre == source.Id).ToList())
