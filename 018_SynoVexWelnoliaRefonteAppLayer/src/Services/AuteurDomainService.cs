@@ -399,10 +399,13 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             if (gone.Auteur_AuteurPersonne != null && keep.Auteur_AuteurPersonne != null)
             {
                 var from = gone.Auteur_AuteurPersonne.Personne_Personne; var to = keep.Auteur_AuteurPersonne.Personne_Personne;
+                MoveUsages(from, to, rdc);
                 if (from.Personne_NoticeObvoLio != null && to.Personne_NoticeObvoLio == null)
                 {
                     var idNotice = from.Personne_NoticeObvoLio.IdNotice;
                     rdc.Personne_NoticeObvoLio.DeleteOnSubmit(from.Personne_NoticeObvoLio);
+                    // The notice leaves first: one notice stands for one record (as MatiereFiche.MoveNoticeFrom).
+                    rdc.SubmitChanges("Auteur.UpdateAuteurMerge");
                     rdc.Personne_NoticeObvoLio.InsertOnSubmit(new Personne_NoticeObvoLio { IdPersonne = to.Id, IdNotice = idNotice });
                     to.NiveauLiaisonObvoLio = from.NiveauLiaisonObvoLio;
                 }
@@ -411,10 +414,13 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 var from = gone.Auteur_AuteurCollectivite.Collectivite_Collectivite; var to = keep.Auteur_AuteurCollectivite.Collectivite_Collectivite;
                 foreach (var f in from.Congres_Fiche.ToList()) f.Collectivite_Collectivite = to;
+                MoveUsages(from, to, rdc);
                 if (from.Collectivite_NoticeObvoLio != null && to.Collectivite_NoticeObvoLio == null)
                 {
                     var idNotice = from.Collectivite_NoticeObvoLio.IdNotice;
                     rdc.Collectivite_NoticeObvoLio.DeleteOnSubmit(from.Collectivite_NoticeObvoLio);
+                    // The notice leaves first: one notice stands for one record (as MatiereFiche.MoveNoticeFrom).
+                    rdc.SubmitChanges("Auteur.UpdateAuteurMerge");
                     rdc.Collectivite_NoticeObvoLio.InsertOnSubmit(new Collectivite_NoticeObvoLio { IdCollectivite = to.Id, IdNotice = idNotice });
                     to.NiveauLiaisonObvoLio = from.NiveauLiaisonObvoLio;
                 }
@@ -426,9 +432,54 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 {
                     var idNotice = from.Congres_NoticeObvoLio.IdNotice;
                     rdc.Congres_NoticeObvoLio.DeleteOnSubmit(from.Congres_NoticeObvoLio);
+                    // The notice leaves first: one notice stands for one record (as MatiereFiche.MoveNoticeFrom).
+                    rdc.SubmitChanges("Auteur.UpdateAuteurMerge");
                     rdc.Congres_NoticeObvoLio.InsertOnSubmit(new Congres_NoticeObvoLio { IdCongres = to.Id, IdNotice = idNotice });
                     to.NiveauLiaisonObvoLio = from.NiveauLiaisonObvoLio;
                 }
+            }
+        }
+
+        /// <summary>
+        /// A merged person's subject heading (merged into the kept person's own when it has one) and uniform titles go to the
+        /// kept person: the merged one is deleted.
+        /// </summary>
+        public static void MoveUsages(Personne_Personne from, Personne_Personne to, RefonteDataContext rdc)
+        {
+            if (from.Matiere_AutoritePersonne != null && to.Matiere_AutoritePersonne == null)
+            {
+                to.IdEmploiMatiere = from.IdEmploiMatiere;
+                from.Matiere_AutoritePersonne.Personne_Personne = to;
+            }
+            else if (from.Matiere_AutoritePersonne != null)
+            {
+                MatiereDomainService.MoveLiens(from.Matiere_AutoritePersonne.IdAutorite, to.Matiere_AutoritePersonne.IdAutorite, rdc);
+                MatiereDomainService.Delete(MatiereFiche.Of(Constants.Matiere.Categorie.IdNomPersonne, from), rdc);
+            }
+            foreach (var t in from.TitreForme_TitreForme.ToList())
+                t.Personne_Personne = to;
+        }
+
+        /// <summary>A merged body's subject heading, uniform titles (as host) and exhibitions (as organiser) go to the kept body.</summary>
+        public static void MoveUsages(Collectivite_Collectivite from, Collectivite_Collectivite to, RefonteDataContext rdc)
+        {
+            if (from.Matiere_AutoriteCollectivite != null && to.Matiere_AutoriteCollectivite == null)
+            {
+                to.IdEmploiMatiere = from.IdEmploiMatiere;
+                from.Matiere_AutoriteCollectivite.Collectivite_Collectivite = to;
+            }
+            else if (from.Matiere_AutoriteCollectivite != null)
+            {
+                MatiereDomainService.MoveLiens(from.Matiere_AutoriteCollectivite.IdAutorite, to.Matiere_AutoriteCollectivite.IdAutorite, rdc);
+                MatiereDomainService.Delete(MatiereFiche.Of(Constants.Matiere.Categorie.IdCollectivite, from), rdc);
+            }
+            foreach (var t in from.TitreForme_TitreForme.ToList())
+                t.Collectivite_Collectivite = to;
+            foreach (var o in from.TitreForme_LiaisonCollectiviteOrganisatrice.ToList())
+            {
+                if (!to.TitreForme_LiaisonCollectiviteOrganisatrice.Any(x => x.IdExposition == o.IdExposition))
+                    rdc.TitreForme_LiaisonCollectiviteOrganisatrice.InsertOnSubmit(new TitreForme_LiaisonCollectiviteOrganisatrice { IdExposition = o.IdExposition, IdCollectivite = to.Id, RangCollectivite = o.RangCollectivite });
+                rdc.TitreForme_LiaisonCollectiviteOrganisatrice.DeleteOnSubmit(o);
             }
         }
 
@@ -487,7 +538,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 if (!IsCurrentUserPassword(password, rdc))
                     return false;
                 var impact = AuteurDataService.GetAuteurDeletionImpact(idAuteur, true, rdc);
-                if (!string.IsNullOrEmpty(impact.Message) || impact.UtilisationMatiere)
+                if (!string.IsNullOrEmpty(impact.Message))
                     throw new InvalidOperationException("Auteur non supprimable : " + impact.Message);
                 Delete(rdc.Auteur_Auteur.Single(x => x.Id == idAuteur), rdc);
                 rdc.SubmitChanges("Auteur.DeleteAuteur");
@@ -495,8 +546,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>Queues the deletion of an author, its own rows and its person, corporate body or congress.</summary>
-        private static void Delete(Auteur_Auteur a, RefonteDataContext rdc)
+        /// <summary>Queues the deletion of an author, its own rows and its person, corporate body or congress; a subject keeps its person or body.</summary>
+        public static void Delete(Auteur_Auteur a, RefonteDataContext rdc)
         {
             rdc.Auteur_Liaison.DeleteAllOnSubmit(a.Auteur_Liaison.ToList());
             rdc.Auteur_Liaison.DeleteAllOnSubmit(a.Liaison_AuteurLie.ToList());
@@ -508,7 +559,13 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             rdc.Auteur_GestionLock.DeleteAllOnSubmit(a.Auteur_GestionLock.ToList());
             rdc.Auteur_ControleAction.DeleteAllOnSubmit(a.Auteur_ControleAction.ToList());
             if (a.Auteur_AuteurInconnu != null) rdc.Auteur_AuteurInconnu.DeleteOnSubmit(a.Auteur_AuteurInconnu);
-            if (a.Auteur_AuteurPersonne != null)
+            if (a.Auteur_AuteurPersonne != null && a.Auteur_AuteurPersonne.Personne_Personne.Matiere_AutoritePersonne != null)
+            {
+                // Only the author goes, as MatiereDomainService.Delete keeps an author's person the other way round.
+                a.Auteur_AuteurPersonne.Personne_Personne.IdEmploiMatiere = EmploiMatiere.IdPeutUniquement;
+                rdc.Auteur_AuteurPersonne.DeleteOnSubmit(a.Auteur_AuteurPersonne);
+            }
+            else if (a.Auteur_AuteurPersonne != null)
             {
                 var p = a.Auteur_AuteurPersonne.Personne_Personne;
                 rdc.Auteur_AuteurPersonne.DeleteOnSubmit(a.Auteur_AuteurPersonne);
@@ -521,7 +578,12 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 if (p.Personne_NoticeObvoLio != null) rdc.Personne_NoticeObvoLio.DeleteOnSubmit(p.Personne_NoticeObvoLio);
                 rdc.Personne_Personne.DeleteOnSubmit(p);
             }
-            if (a.Auteur_AuteurCollectivite != null)
+            if (a.Auteur_AuteurCollectivite != null && a.Auteur_AuteurCollectivite.Collectivite_Collectivite.Matiere_AutoriteCollectivite != null)
+            {
+                a.Auteur_AuteurCollectivite.Collectivite_Collectivite.IdEmploiMatiere = EmploiMatiere.IdPeutUniquement;
+                rdc.Auteur_AuteurCollectivite.DeleteOnSubmit(a.Auteur_AuteurCollectivite);
+            }
+            else if (a.Auteur_AuteurCollectivite != null)
             {
                 var c = a.Auteur_AuteurCollectivite.Collectivite_Collectivite;
                 rdc.Auteur_AuteurCollectivite.DeleteOnSubmit(a.Auteur_AuteurCollectivite);
