@@ -67,12 +67,18 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 int? identique = OeuvreDataService.GetIdOeuvreIdentique(oeuvre.Id, rdc);
                 int? voulu = signaletique.OeuvreIdentique?.IdOeuvre;
                 if (identique != voulu)
-                {
-                    rdc.Oeuvre_LiaisonIdentique.DeleteAllOnSubmit(rdc.Oeuvre_LiaisonIdentique.Where(l => l.IdOeuvre == oeuvre.Id || l.IdOeuvreLie == oeuvre.Id));
-                    if (voulu.HasValue)
-                        rdc.Oeuvre_LiaisonIdentique.InsertOnSubmit(new Oeuvre_LiaisonIdentique { IdOeuvre = oeuvre.Id, IdOeuvreLie = voulu.Value });
-                }
+                    UpdateOeuvreIdentique(oeuvre.Id, voulu, rdc.Oeuvre_LiaisonIdentique.Where(l => l.IdOeuvre == oeuvre.Id || l.IdOeuvreLie == oeuvre.Id).ToList(), rdc);
             });
+        }
+
+        /// <summary>
+        /// Makes the work's identical-work link (liens: the rows naming it on either side) the one to voulu, none for null: the row
+        /// the work keys is changed in place (a delete and an insert of its key in one save would break the primary key).
+        /// </summary>
+        public static void UpdateOeuvreIdentique(int idOeuvre, int? voulu, IList<Oeuvre_LiaisonIdentique> liens, RefonteDataContext rdc)
+        {
+            rdc.UpdateDbSet(liens, voulu.HasValue ? new[] { voulu.Value } : new int[0], l => l.IdOeuvre, v => idOeuvre,
+                id => new Oeuvre_LiaisonIdentique { IdOeuvre = id }, (db, v, rang) => { db.IdOeuvreLie = v; return true; });
         }
 
         public EntiteGestion GetOeuvreGestion(int idOeuvre)
