@@ -496,8 +496,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             }
         }
 
-        /// <summary>Deletes a series with its fiche, titles, links, indexation, models and management rows.</summary>
-        private static void Delete(Serie_Serie serie, RefonteDataContext rdc)
+        /// <summary>Deletes a series with its fiche, titles, links, indexation, models and management rows; a series subject stops pointing to it.</summary>
+        public static void Delete(Serie_Serie serie, RefonteDataContext rdc)
         {
             if (serie.Serie_Fiche != null)
             {
@@ -520,6 +520,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             rdc.Serie_ControleAction.DeleteAllOnSubmit(serie.Serie_ControleAction);
             if (serie.Serie_LiaisonObvoLio != null)
                 rdc.Serie_LiaisonObvoLio.DeleteOnSubmit(serie.Serie_LiaisonObvoLio);
+            foreach (var matiere in serie.Matiere_Serie.ToList())
+                matiere.Serie_Serie = null;
             rdc.Serie_Serie.DeleteOnSubmit(serie);
         }
     }
