@@ -37,6 +37,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 if (idMatiere.HasValue)
                 {
                     fiche = MatiereFiche.Load(idMatiere.Value, rdc);
+                    fiche.DeleteCacheFormeAutorite(rdc);
                 }
                 else
                 {
@@ -116,6 +117,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 }
                 foreach (var row in existantes.Values)
                     rdc.GetTable(row.GetType()).DeleteOnSubmit(row);
+                fiche.DeleteCacheFormeAutorite(rdc);
                 fiche.Touch(rdc);
                 rdc.SubmitChanges("Matiere.UpdateMatiereFormes");
             });
@@ -314,6 +316,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     }
                     if (source.Notice != null && cible.Notice == null)
                         cible.MoveNoticeFrom(source, rdc, "Matiere.UpdateMatiereMerge");
+                    cible.DeleteCacheFormeAutorite(rdc);
                     Delete(source, rdc);
                 }
                 cible.Touch(rdc);
@@ -617,6 +620,18 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             }
         }
 
+        /// <summary>
+        /// Drops a person's or body's cached authority form, which the author side reads before its forms
+        /// (PersonneDataService/CollectiviteDataService.GetFormesXml), as PersonneDomainService/CollectiviteDomainService do.
+        /// </summary>
+        public void DeleteCacheFormeAutorite(RefonteDataContext rdc)
+        {
+            if (Entite is Personne_Personne personne)
+                rdc.Cache_PersonneFormeAutorite.DeleteAllOnSubmit(rdc.Cache_PersonneFormeAutorite.Where(c => c.IdPersonne == personne.Id));
+            else if (Entite is Collectivite_Collectivite collectivite)
+                rdc.Cache_CollectiviteFormeAutorite.DeleteAllOnSubmit(rdc.Cache_CollectiviteFormeAutorite.Where(c => c.IdCollectivite == collectivite.Id));
+        }
+
         /// <summary>Stamps the caller's update on the category record.</summary>
         public void Touch(RefonteDataContext rdc)
         {
@@ -764,9 +779,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     d.Qualificatifs.AddRange(Q(forme));
                     break;
                 case MatiereFormeCollectiviteData d:
-                    d.Territoire = S("t");
+                    var territoire = forme.Elements("n").FirstOrDefault(n => (string)n.Attribute("t") == "1");
+                    d.Territoire = (string)territoire?.Element("l") ?? "";
                     d.Noms.Clear();
-                    foreach (var n in forme.Elements("n"))
+                    foreach (var n in forme.Elements("n").Where(n => n != territoire))
                     {
                         var nom = new MatiereFormeCollectiviteData.Nom
                         {
@@ -852,7 +868,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     forme.Add(Q(d.Qualificatifs));
                     break;
                 case MatiereFormeCollectiviteData d:
-                    Add("t", d.Territoire);
+                    // The territory is the level n t="1", where the author card (AuteurFormeXml) and FormeXml read it.
+                    if (!string.IsNullOrWhiteSpace(d.Territoire))
+                        forme.Add(new XElement("n", new XAttribute("t", 1), new XElement("l", d.Territoire.Trim())));
                     foreach (var nom in d.Noms.Where(n => !n.IsEmpty()))
                         forme.Add(new XElement("n", nom.Visible ? null : new XAttribute("v", "0"),
                             string.IsNullOrWhiteSpace(nom.Article) ? null : new XElement("a", nom.MaintienArticle ? null : new XAttribute("m", "0"), nom.Article.Trim()),
