@@ -1,10 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Linq;
+using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.AppLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants.Matiere;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
+using SynoVex.Welnolia.Refonte.DataContracts.Domain.Auteur;
+using SynoVex.Welnolia.Refonte.DataContracts.Domain.Collectivite;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Matiere;
+using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.FormeHelpers;
 using SynoVex.Welnolia.Refonte.Search;
 using Xunit;
@@ -162,6 +167,169 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
         public void MatchingCandidatesAreScoredOnTheirForm(string forme, string candidat, int score)
         {
             Assert.Equal(score, ObvoLioService.Score(forme, candidat));
+        }
+
+        private static RefonteDataContext Rdc() => new RefonteDataContext(new SqlConnection("Data Source=(none)")) { DeferredLoadingEnabled = false };
+
+        private static Oeuvre_LiaisonAuteur Lien(Auteur_Auteur auteur, int idOeuvre, short idCodeContribution)
+        {
+            var l = new Oeuvre_LiaisonAuteur { IdOeuvre = idOeuvre, IdCodeContribution = idCodeContribution };
+            auteur.Oeuvre_LiaisonAuteur.Add(l);
+            return l;
+        }
+
+        /// <summary>The compare screen sends the two work lists in the record id sets (AuteurCompareMergeViewModel.MySave).</summary>
+        [Fact]
+        public void WorksMovedBetweenTwoAuthorsFollowTheListsTheClientSends()
+        {
+            var a = new Auteur_Auteur { Id = 1 };
+            var o = new Auteur_Auteur { Id = 2 };
+            Lien(a, 10, 70);
+            Lien(o, 10, 1);
+            Lien(a, 11, 70);
+            Lien(o, 12, 70);
+            Lien(o, 13, 70);
+            var merge = AuteurMerge.ServerCreate(1, 2);
+            merge.ThisIdsOeuvre = new List<int> { 10, 11 };
+            merge.OtherIdsOeuvre = new List<int> { 10, 12, 13 };
+            merge.ThisIdsEnregistrement = new List<int> { 10, 12 };
+            merge.OtherIdsEnregistrement = new List<int> { 10, 13, 11 };
+
+            AuteurDomainService.MoveOeuvres(merge, a, o);
+
+            Assert.Equal(new[] { "10:70", "12:70" }, a.Oeuvre_LiaisonAuteur.Select(l => l.IdOeuvre + ":" + l.IdCodeContribution).OrderBy(x => x));
+            Assert.Equal(new[] { "10:1", "11:70", "13:70" }, o.Oeuvre_LiaisonAuteur.Select(l => l.IdOeuvre + ":" + l.IdCodeContribution).OrderBy(x => x));
+            Assert.All(o.Oeuvre_LiaisonAuteur, l => Assert.Equal(2, l.IdAuteur));
+        }
+
+        [Fact]
+        public void MergedRecordsKeepTheirAuthorFormsAndTitlesOnTheTargetWork()
+        {
+            var source = new Oeuvre_Oeuvre { Id = 1, IdCategorie = 1 };
+            var cible = new Oeuvre_Oeuvre { Id = 2, IdCategorie = 1 };
+            var lienSource = new Oeuvre_LiaisonAuteur { Id = 10, IdAuteur = 5, IdCodeContribution = 70, Rang = 1 };
+            var autre = new Oeuvre_LiaisonAuteur { Id = 11, IdAuteur = 6, IdCodeContribution = 1, Rang = 2 };
+            var lienCible = new Oeuvre_LiaisonAuteur { Id = 20, IdAuteur = 5, IdCodeContribution = 70, Rang = 1 };
+            source.Oeuvre_LiaisonAuteur.Add(lienSource);
+            source.Oeuvre_LiaisonAuteur.Add(autre);
+            cible.Oeuvre_LiaisonAuteur.Add(lienCible);
+            lienSource.Enregistrement_LiaisonAuteur.Add(new Enregistrement_LiaisonAuteur { IdEnregistrement = 100, FormeNominale = "V. H.", Privilege = true });
+            lienSource.Enregistrement_LiaisonAuteur.Add(new Enregistrement_LiaisonAuteur { IdEnregistrement = 101, FormeNominale = "Hugo" });
+            autre.Enregistrement_LiaisonAuteur.Add(new Enregistrement_LiaisonAuteur { IdEnregistrement = 100 });
+            var titre = new XElement("titre", "Les Misérables, tome 3");
+            source.Enregistrement_TitreMentionNumerotation.Add(new Enregistrement_TitreMentionNumerotation { IdEnregistrement = 100, Titre = titre, Numerotation = "3", Significatif = true });
+            source.Enregistrement_TitreMentionNumerotation.Add(new Enregistrement_TitreMentionNumerotation { IdEnregistrement = 101, Numerotation = "" });
+            var rdc = Rdc();
+            rdc.Oeuvre_Oeuvre.Attach(source);
+            rdc.Oeuvre_Oeuvre.Attach(cible);
+
+            OeuvreDomainService.MoveLignesEnregistrement(source, cible, id => id == 100, rdc);
+
+            var changes = rdc.GetChangeSet();
+            var auteur = changes.Inserts.OfType<Enregistrement_LiaisonAuteur>().Single();
+            Assert.Equal(new object[] { 100, 20, "V. H.", true }, new object[] { auteur.IdEnregistrement, auteur.IdLiaisonAuteur, auteur.FormeNominale, auteur.Privilege });
+            var ligne = changes.Inserts.OfType<Enregistrement_TitreMentionNumerotation>().Single();
+            Assert.Equal(new object[] { 100, 2, titre, "3", true }, new object[] { ligne.IdEnregistrement, ligne.IdOeuvre, ligne.Titre, ligne.Numerotation, ligne.Significatif });
+            Assert.Equal(new[] { "Enregistrement_LiaisonAuteur 100:10", "Enregistrement_TitreMentionNumerotation 100:1" },
+                changes.Deletes.Select(d => d.GetType().Name + " " + (d is Enregistrement_LiaisonAuteur el ? el.IdEnregistrement + ":" + el.IdLiaisonAuteur : ((Enregistrement_TitreMentionNumerotation)d).IdEnregistrement + ":" + ((Enregistrement_TitreMentionNumerotation)d).IdOeuvre)).OrderBy(x => x));
+        }
+
+        [Fact]
+        public void ReplacingTheIdenticalWorkChangesTheWorksLinkRowInPlace()
+        {
+            var rdc = Rdc();
+            var lien = new Oeuvre_LiaisonIdentique { IdOeuvre = 1, IdOeuvreLie = 2 };
+            rdc.Oeuvre_LiaisonIdentique.Attach(lien);
+            OeuvreDomainService.UpdateOeuvreIdentique(1, 3, new[] { lien }, rdc);
+            var changes = rdc.GetChangeSet();
+            Assert.Equal(3, lien.IdOeuvreLie);
+            Assert.Equal(new object[] { lien }, changes.Updates);
+            Assert.Empty(changes.Inserts);
+            Assert.Empty(changes.Deletes);
+
+            rdc = Rdc();
+            var inverse = new Oeuvre_LiaisonIdentique { IdOeuvre = 4, IdOeuvreLie = 1 };
+            rdc.Oeuvre_LiaisonIdentique.Attach(inverse);
+            OeuvreDomainService.UpdateOeuvreIdentique(1, 3, new[] { inverse }, rdc);
+            changes = rdc.GetChangeSet();
+            Assert.Equal("1:3", changes.Inserts.Cast<Oeuvre_LiaisonIdentique>().Select(l => l.IdOeuvre + ":" + l.IdOeuvreLie).Single());
+            Assert.Same(inverse, changes.Deletes.Single());
+        }
+
+        [Fact]
+        public void DeletingASeriesClearsTheSeriesSubjectsPointingToIt()
+        {
+            var serie = new Serie_Serie { Id = 5 };
+            var matiere = new Matiere_Serie { Id = 8 };
+            serie.Matiere_Serie.Add(matiere);
+            var rdc = Rdc();
+            rdc.Serie_Serie.Attach(serie);
+
+            SerieDomainService.Delete(serie, rdc);
+
+            var changes = rdc.GetChangeSet();
+            Assert.Null(matiere.IdSerieLie);
+            Assert.Same(matiere, changes.Updates.Single());
+            Assert.Same(serie, changes.Deletes.Single());
+        }
+
+        [Fact]
+        public void AMergedPersonsOrBodysSubjectUniformTitlesAndExhibitionsGoToTheKeptOne()
+        {
+            var from = new Personne_Personne { Id = 1, IdEmploiMatiere = Constants.Global.EmploiMatiere.IdPeut };
+            var to = new Personne_Personne { Id = 2, IdEmploiMatiere = Constants.Global.EmploiMatiere.IdNePeutPas };
+            var matiere = new Matiere_AutoritePersonne { IdAutorite = 7, Personne_Personne = from };
+            var titre = new TitreForme_TitreForme { Id = 3, Personne_Personne = from };
+            AuteurDomainService.MoveUsages(from, to, Rdc());
+            Assert.Same(matiere, to.Matiere_AutoritePersonne);
+            Assert.Null(from.Matiere_AutoritePersonne);
+            Assert.Equal(new object[] { 2, 2, Constants.Global.EmploiMatiere.IdPeut }, new object[] { matiere.IdPersonne, titre.IdPersonne, to.IdEmploiMatiere });
+
+            var gone = new Collectivite_Collectivite { Id = 3 };
+            var kept = new Collectivite_Collectivite { Id = 4 };
+            var organisatrice = new TitreForme_LiaisonCollectiviteOrganisatrice { IdExposition = 9, RangCollectivite = 2 };
+            gone.TitreForme_LiaisonCollectiviteOrganisatrice.Add(organisatrice);
+            var accueil = new TitreForme_TitreForme { Id = 6, Collectivite_Collectivite = gone };
+            var rdc = Rdc();
+            rdc.Collectivite_Collectivite.Attach(gone);
+            rdc.Collectivite_Collectivite.Attach(kept);
+            AuteurDomainService.MoveUsages(gone, kept, rdc);
+            var changes = rdc.GetChangeSet();
+            Assert.Equal(4, accueil.IdCollectiviteAccueil);
+            Assert.Equal("9:4:2", changes.Inserts.OfType<TitreForme_LiaisonCollectiviteOrganisatrice>().Select(l => l.IdExposition + ":" + l.IdCollectivite + ":" + l.RangCollectivite).Single());
+            Assert.Same(organisatrice, changes.Deletes.Single());
+        }
+
+        [Fact]
+        public void DeletingAnAuthorThatIsAlsoASubjectKeepsItsPersonForTheSubject()
+        {
+            var personne = new Personne_Personne { Id = 1, IdEmploiMatiere = Constants.Global.EmploiMatiere.IdPeut };
+            new Matiere_AutoritePersonne { IdAutorite = 7, Personne_Personne = personne };
+            var auteur = new Auteur_Auteur { Id = 3 };
+            var lien = new Auteur_AuteurPersonne { Auteur_Auteur = auteur, Personne_Personne = personne };
+            var rdc = Rdc();
+            rdc.Auteur_Auteur.Attach(auteur);
+
+            AuteurDomainService.Delete(auteur, rdc);
+
+            var changes = rdc.GetChangeSet();
+            Assert.Equal(new object[] { auteur, lien }, changes.Deletes.OrderByDescending(d => d is Auteur_Auteur));
+            Assert.Equal(Constants.Global.EmploiMatiere.IdPeutUniquement, personne.IdEmploiMatiere);
+        }
+
+        /// <summary>The subject card edits a shared body's forms: its territory is the level the author card and the data layer read.</summary>
+        [Fact]
+        public void ABodysTerritoryIsTheSameLevelOnTheSubjectAndAuthorCards()
+        {
+            var forme = new MatiereFormeCollectiviteData(null, 1) { Territoire = "France" };
+            forme.Noms[0].Libelle = "Ministère de la culture";
+            var xml = MatiereFormeXml.ToXml(forme);
+            Assert.Equal("France. Ministère de la culture", FormeXml.FormeNormeeCollectivite(xml));
+            var auteur = AuteurFormeXml.CollectiviteFromXml(new CollectiviteFormeData(null, 1), xml);
+            Assert.Equal(new[] { "France", "Ministère de la culture" }, new[] { auteur.Territoire, auteur.Noms[0].Libelle });
+
+            var relue = (MatiereFormeCollectiviteData)MatiereFormeXml.FromXml(Categorie.IdCollectivite, 1, 1, AuteurFormeXml.CollectiviteToXml(auteur), null);
+            Assert.Equal(new[] { "France", "Ministère de la culture", "" }, new[] { relue.Territoire, relue.Noms[0].Libelle, relue.Noms[1].Libelle });
         }
     }
 }
