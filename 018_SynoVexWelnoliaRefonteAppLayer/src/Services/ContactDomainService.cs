@@ -75,30 +75,43 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             };
         }
 
-        /// <summary>Replaces the contact's links to other contacts; a link to a contact without id creates that contact.</summary>
+        /// <summary>
+        /// Saves the contact's links to other contacts: a kept link (same contacts, same direction) keeps its row and takes its
+        /// type, the others are made or dropped; a link to a contact without id creates that contact.
+        /// </summary>
         public void UpdateContactLienContactCollection(ContactLienContactCollection contactLienContactCollection)
         {
             CustomPrincipal.DemandRole(ContactEcriture);
             Run(rdc =>
             {
                 var c = rdc.Contact_Contact.Single(x => x.Id == contactLienContactCollection.IdContact);
-                rdc.Contact_LienContact.DeleteAllOnSubmit(c.LienContact_ContactDe.ToList());
-                rdc.Contact_LienContact.DeleteAllOnSubmit(c.Contact_LienContact.ToList());
-                foreach (var lien in contactLienContactCollection.LienContactCollection ?? new List<ContactLienContact>())
-                {
-                    var other = lien.IdContact.HasValue
-                        ? rdc.Contact_Contact.Single(x => x.Id == lien.IdContact.Value)
-                        : NewContact(lien.IdCivilite, lien.Prenom, lien.Nom, rdc);
-                    rdc.Contact_LienContact.InsertOnSubmit(new Contact_LienContact
-                    {
-                        IdContactDeContact_Contact = lien.IsReverse ? other : c,
-                        Contact_Contact = lien.IsReverse ? c : other,
-                        IdTypeLienContact = lien.IdTypeLienContact
-                    });
-                }
+                UpdateLiensContact(c, contactLienContactCollection.LienContactCollection, rdc);
                 DomainGestion.Touch(c, rdc);
                 rdc.SubmitChanges("Contact.UpdateContactLienContactCollection");
             });
+        }
+
+        /// <summary>The contact's links to other contacts in line with the list, keyed (IdContactDe, IdContactA) as their rows are.</summary>
+        public static void UpdateLiensContact(Contact_Contact c, IEnumerable<ContactLienContact> liens, RefonteDataContext rdc)
+        {
+            rdc.UpdateDbSet(c.LienContact_ContactDe.Concat(c.Contact_LienContact).ToList(), liens ?? new List<ContactLienContact>(),
+                l => new KeyValuePair<int, int>(l.IdContactDe, l.IdContactA),
+                lien => lien.IsReverse ? new KeyValuePair<int, int>(lien.IdContact ?? 0, c.Id) : new KeyValuePair<int, int>(c.Id, lien.IdContact ?? 0),
+                key => new Contact_LienContact(),
+                (l, lien, rang) =>
+                {
+                    // A new row (no contact yet) links the contact and the other one, made when it has no id.
+                    if (l.IdContactDe == 0)
+                    {
+                        var other = lien.IdContact.HasValue
+                            ? rdc.Contact_Contact.Single(x => x.Id == lien.IdContact.Value)
+                            : NewContact(lien.IdCivilite, lien.Prenom, lien.Nom, rdc);
+                        l.IdContactDeContact_Contact = lien.IsReverse ? other : c;
+                        l.Contact_Contact = lien.IsReverse ? c : other;
+                    }
+                    l.IdTypeLienContact = lien.IdTypeLienContact;
+                    return true;
+                });
         }
 
         internal static Contact_Contact NewContact(byte idCivilite, string prenom, string nom, RefonteDataContext rdc)
@@ -340,9 +353,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         /// <summary>
         /// Copies a link's fields, roles, address and contact details (its own ones made, changed or dropped) to its row;
-        /// nouvelles: the address rows made in the same save for the addresses the client sent, which the link may point at.
+        /// nouvelles: the address rows made in the same save for the addresses the client sent, which the link may point at and
+        /// whose new contact details it may take (linked to the rows made for them).
         /// </summary>
-        internal static void UpdateLien(Contact_Lien dbLien, Lien lien, RefonteDataContext rdc, IDictionary<Adresse, MoyenDeLiaison_Adresse> nouvelles = null)
+        public static void UpdateLien(Contact_Lien dbLien, Lien lien, RefonteDataContext rdc, IDictionary<Adresse, MoyenDeLiaison_Adresse> nouvelles = null)
         {
             dbLien.IdFonction = lien.IdFonction;
             dbLien.IdStatut = (byte)lien.Statut;
@@ -355,31 +369,48 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             rdc.UpdateDbSet(dbLien.Contact_LienRole.ToList(), (lien.IdRoleCollection ?? new List<short>()).Distinct(), r => r.IdRole,
                 idRole => new Contact_LienRole { Contact_Lien = dbLien, IdRole = idRole });
 
+            // Kept contact details keep their row (key IdLien, IdTelecoordonnee) and take their new rank; a new one (id 0) gets a row.
             var old = dbLien.Contact_LienTelecoordonnee.ToList();
-            rdc.Contact_LienTelecoordonnee.DeleteAllOnSubmit(old);
-            byte rang = 0;
-            var kept = new HashSet<int>();
-            foreach (var t in lien.TelecoordonneeList ?? new List<Telecoordonnee>())
-            {
-                MoyenDeLiaison_Telecoordonnee dbT;
-                if (t.IdTelecoordonnee.HasValue)
+            var telecoordonnees = lien.TelecoordonneeList ?? new List<Telecoordonnee>();
+            var kept = new HashSet<int>(telecoordonnees.Where(t => t.IdTelecoordonnee.HasValue).Select(t => t.IdTelecoordonnee.Value));
+            rdc.UpdateDbSet(old, telecoordonnees, lt => lt.IdTelecoordonnee, t => t.IdTelecoordonnee ?? 0,
+                id => new Contact_LienTelecoordonnee { Contact_Lien = dbLien },
+                (lt, t, rang) =>
                 {
-                    dbT = rdc.MoyenDeLiaison_Telecoordonnee.Single(x => x.Id == t.IdTelecoordonnee.Value);
-                    kept.Add(dbT.Id);
-                }
-                else
-                {
-                    dbT = new MoyenDeLiaison_Telecoordonnee { QuandCreation = rdc.Now, IdUtilisateurCreation = CustomPrincipal.Current.Id };
-                    rdc.MoyenDeLiaison_Telecoordonnee.InsertOnSubmit(dbT);
-                }
-                if (!dbT.IdAdresse.HasValue)
-                    SetTelecoordonnee(dbT, t, rdc);
-                rdc.Contact_LienTelecoordonnee.InsertOnSubmit(new Contact_LienTelecoordonnee { Contact_Lien = dbLien, MoyenDeLiaison_Telecoordonnee = dbT, Rang = ++rang });
-            }
+                    if (lt.MoyenDeLiaison_Telecoordonnee == null)
+                        lt.MoyenDeLiaison_Telecoordonnee = t.IdTelecoordonnee.HasValue ? rdc.MoyenDeLiaison_Telecoordonnee.Single(x => x.Id == t.IdTelecoordonnee.Value)
+                            : NouvelleTelecoordonnee(t, nouvelles) ?? NewTelecoordonnee(rdc);
+                    lt.Rang = (byte)rang;
+                    if (!lt.MoyenDeLiaison_Telecoordonnee.IdAdresse.HasValue)
+                        SetTelecoordonnee(lt.MoyenDeLiaison_Telecoordonnee, t, rdc);
+                    return true;
+                });
             // The link's own contact details it no longer lists go with it.
             foreach (var lt in old.Where(lt => !kept.Contains(lt.IdTelecoordonnee) && !lt.MoyenDeLiaison_Telecoordonnee.IdAdresse.HasValue
                 && lt.MoyenDeLiaison_Telecoordonnee.Contact_LienTelecoordonnee.All(o => o.IdLien == dbLien.Id)))
                 rdc.MoyenDeLiaison_Telecoordonnee.DeleteOnSubmit(lt.MoyenDeLiaison_Telecoordonnee);
+        }
+
+        private static MoyenDeLiaison_Telecoordonnee NewTelecoordonnee(RefonteDataContext rdc)
+        {
+            var dbT = new MoyenDeLiaison_Telecoordonnee { QuandCreation = rdc.Now, IdUtilisateurCreation = CustomPrincipal.Current.Id };
+            rdc.MoyenDeLiaison_Telecoordonnee.InsertOnSubmit(dbT);
+            return dbT;
+        }
+
+        /// <summary>
+        /// The row made in the same save (SaveAdresses, at its rank) for a new contact detail of an address the client sent
+        /// (nouvelles), which the link took from that address; null when the detail is none of theirs.
+        /// </summary>
+        public static MoyenDeLiaison_Telecoordonnee NouvelleTelecoordonnee(Telecoordonnee t, IDictionary<Adresse, MoyenDeLiaison_Adresse> nouvelles)
+        {
+            foreach (var kv in nouvelles ?? new Dictionary<Adresse, MoyenDeLiaison_Adresse>())
+            {
+                int i = kv.Key.TelecoordonneeList == null ? -1 : kv.Key.TelecoordonneeList.IndexOf(t);
+                if (i >= 0)
+                    return kv.Value.MoyenDeLiaison_Telecoordonnee.Single(x => x.Id == 0 && x.Rang == i + 1);
+            }
+            return null;
         }
 
         /// <summary>

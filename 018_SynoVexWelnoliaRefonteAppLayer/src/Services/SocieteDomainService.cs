@@ -47,7 +47,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>Saves the holder's addresses; returns the row of each address given (new ones get their id on insert).</summary>
-        internal static Dictionary<Adresse, MoyenDeLiaison_Adresse> SaveAdresses(MoyenDeLiaison_Adressable adressable, IList<Adresse> adresses, RefonteDataContext rdc)
+        public static Dictionary<Adresse, MoyenDeLiaison_Adresse> SaveAdresses(MoyenDeLiaison_Adressable adressable, IList<Adresse> adresses, RefonteDataContext rdc)
         {
             var list = (adresses ?? new List<Adresse>()).ToList();
             var rows = new Dictionary<Adresse, MoyenDeLiaison_Adresse>();
