@@ -110,6 +110,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 var s = acteurJuridiqueSignaletique;
                 var aj = rdc.Societe_ActeurJuridique.Single(x => x.Id == s.IdActeurJuridique);
+                // A dropped appellation goes with its labels (NO ACTION foreign keys), as on deletion.
+                foreach (var dbA in aj.Societe_AppellationActeurJuridique.Where(a => s.AppellationList == null || !s.AppellationList.Any(x => x.Id == a.Id)).ToList())
+                    rdc.Societe_LibelleActeurJuridique.DeleteAllOnSubmit(dbA.Societe_LibelleActeurJuridique.ToList());
                 rdc.UpdateDbRecords(aj.Societe_AppellationActeurJuridique.ToList(), s.AppellationList, a => a.Id, a => a.Id,
                     () => new Societe_AppellationActeurJuridique { Societe_ActeurJuridique = aj },
                     (dbA, a) =>
@@ -471,6 +474,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 var s = departementEditorialSignaletique;
                 var de = rdc.Societe_DepartementEditorial.Single(x => x.Id == s.IdDepartementEditorial);
+                // A dropped appellation goes with its labels (NO ACTION foreign keys), as on deletion.
+                foreach (var dbA in de.Societe_AppellationDepartementEditorial.Where(a => s.AppellationList == null || !s.AppellationList.Any(x => x.Id == a.Id)).ToList())
+                    rdc.Societe_LibelleDepartementEditorial.DeleteAllOnSubmit(dbA.Societe_LibelleDepartementEditorial.ToList());
                 rdc.UpdateDbRecords(de.Societe_AppellationDepartementEditorial.ToList(), s.AppellationList, a => a.Id, a => a.Id,
                     () => new Societe_AppellationDepartementEditorial { Societe_DepartementEditorial = de },
                     (dbA, a) =>

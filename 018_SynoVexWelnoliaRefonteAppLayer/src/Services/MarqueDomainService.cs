@@ -57,6 +57,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 var s = marqueSignaletique;
                 var m = rdc.Societe_Marque.Single(x => x.Id == s.IdMarque);
+                // A dropped appellation goes with its labels (NO ACTION foreign keys), as on deletion.
+                foreach (var dbA in m.Societe_AppellationMarque.Where(a => s.AppellationList == null || !s.AppellationList.Any(x => x.Id == a.Id)).ToList())
+                    rdc.Societe_LibelleMarque.DeleteAllOnSubmit(dbA.Societe_LibelleMarque.ToList());
                 rdc.UpdateDbRecords(m.Societe_AppellationMarque.ToList(), s.AppellationList, a => a.Id, a => a.Id,
                     () => new Societe_AppellationMarque { Societe_Marque = m },
                     (dbA, a) =>
