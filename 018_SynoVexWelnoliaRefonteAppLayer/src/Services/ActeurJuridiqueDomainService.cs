@@ -234,6 +234,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     { "département(s) éditorial(aux)", aj.Societe_DepartementEditorial.Count },
                     { "département commercial explicite", dc != null && dc.Visible != 0 ? 1 : 0 },
                     { "lien(s) de commercialisation", dc == null ? 0 : dc.Commercialisation_Lien.Count },
+                    { "lien(s) de commercialisation par un diffuseur ou distributeur", aj.Commercialisation_Commercialisable == null ? 0 : aj.Commercialisation_Commercialisable.Commercialisation_LienHierarchie.Count },
                     { "enregistrement(s) distribué(s)", dc == null ? 0 : dc.Enregistrement_Distribution.Count },
                     { "enregistrement(s) (origine du contenu)", aj.Enregistrement_Fiche.Count },
                     { "enregistrement(s) (propriétaire)", aj.Fiche_ActeurJuridique_Proprietaire.Count },
@@ -266,6 +267,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 rdc.Societe_GestionActeurJuridique.DeleteAllOnSubmit(aj.Societe_GestionActeurJuridique.ToList());
                 rdc.Societe_GestionLockActeurJuridique.DeleteAllOnSubmit(aj.Societe_GestionLockActeurJuridique.ToList());
                 rdc.Societe_HistoriqueActeurJuridique.DeleteAllOnSubmit(aj.Societe_HistoriqueActeurJuridique.ToList());
+                // The inherited marketing links it takes or leaves explicitly go with it (its own links keep it, see the impact).
+                if (aj.Commercialisation_Commercialisable != null)
+                    rdc.Commercialisation_LienHierarchieHeritage.DeleteAllOnSubmit(aj.Commercialisation_Commercialisable.Commercialisation_LienHierarchieHeritage.ToList());
                 foreach (var r in aj.Societe_RachatMarque.ToList()) r.IdActeurJuridiqueDst = null;
                 foreach (var r in aj.RachatMarque_ActeurJuridique_Src.ToList()) r.IdActeurJuridiqueSrc = null;
                 if (aj.Societe_DepartementCommercial != null) DeleteDepartementCommercial(aj.Societe_DepartementCommercial, rdc);

@@ -305,6 +305,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     { "dossier(s) Livres Hebdo", m.LivresHebdo_CampagneDossier.Count },
                     { "marque(s) de flux automatiques", m.FluxAuto_MarquesGestion.Count },
                     { "segment(s) ISBN attribué(s) par Velralor", m.Societe_LienMarqueSegmentISBN.Count(l => l.Velralor_SegmentISBN.Velralor_AttributionSegmentISBN != null) },
+                    { "lien(s) de commercialisation", m.Commercialisation_Commercialisable == null ? 0 : m.Commercialisation_Commercialisable.Commercialisation_LienHierarchie.Count },
                     { "lien(s) de contact", m.Contact_Contactable == null ? 0 : m.Contact_Contactable.Contact_Lien.Count },
                     { "adresse(s)", m.MoyenDeLiaison_Adressable == null ? 0 : m.MoyenDeLiaison_Adressable.MoyenDeLiaison_Adresse.Count },
                 });
@@ -339,6 +340,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 rdc.Societe_GestionMarque.DeleteAllOnSubmit(m.Societe_GestionMarque.ToList());
                 rdc.Societe_GestionLockMarque.DeleteAllOnSubmit(m.Societe_GestionLockMarque.ToList());
                 rdc.Societe_HistoriqueMarque.DeleteAllOnSubmit(m.Societe_HistoriqueMarque.ToList());
+                // The inherited marketing links it takes or leaves explicitly go with it (its own links keep it, see the impact).
+                if (m.Commercialisation_Commercialisable != null)
+                    rdc.Commercialisation_LienHierarchieHeritage.DeleteAllOnSubmit(m.Commercialisation_Commercialisable.Commercialisation_LienHierarchieHeritage.ToList());
                 foreach (var rachat in rdc.Societe_RachatMarque.Where(r => r.IdMarque == m.Id))
                     rachat.IdMarque = null;
                 rdc.Societe_Marque.DeleteOnSubmit(m);
