@@ -479,12 +479,14 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         public void BulkAssignSuiviPar(List<int> idsMarque, int? idUtilisateurSuiviPar)
         {
             CustomPrincipal.DemandRole(Habilitation.Marque.SuiviParEcriture);
+            // "Inconnu" (0) is no follow-up user, stored as null as the brand card stores it.
+            if (idUtilisateurSuiviPar == 0) idUtilisateurSuiviPar = null;
             Run(rdc =>
             {
                 var ids = (idsMarque ?? new List<int>()).Distinct().ToList();
                 foreach (var chunkIds in MatiereService.Chunks(ids))
                 {
-                    foreach (var m in rdc.Societe_Marque.Where(m => chunkIds.Contains(m.Id) && m.IdUtilisateurSuiviPar != idUtilisateurSuiviPar))
+                    foreach (var m in rdc.Societe_Marque.Where(m => chunkIds.Contains(m.Id)).AsEnumerable().Where(m => m.IdUtilisateurSuiviPar != idUtilisateurSuiviPar))
                     {
                         m.IdUtilisateurSuiviPar = idUtilisateurSuiviPar;
                         DomainGestion.Touch(m, rdc);
