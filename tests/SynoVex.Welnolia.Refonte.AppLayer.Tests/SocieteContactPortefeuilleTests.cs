@@ -150,5 +150,12 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
                 Assert.Contains(nouveau.IdContactDeContact_Contact, changes.Inserts);
             });
         }
+
+        [Fact]
+        public void VelralorResponsesNameTheCompanyEntitiesByTheirCalipseNumber()
+        {
+            var entites = SocieteService.EntitesNommees(new[] { "{\"IdCalipse\":\"AJ12\",\"Marque\":\"M7\"}", "DCAJ12 DE3 CT9 E45 XAJ5 AJ12 MACHR4", null });
+            Assert.Equal(new[] { EntiteReference.NewForActeurJuridique(12), EntiteReference.NewForMarque(7), Dc(12), EntiteReference.NewForDepartementEditorial(3), EntiteReference.NewForContact(9) }, entites);
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
@@ -246,12 +247,14 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             var identifiant = LikePattern(query.IdentifiantNational);
             var segment = LikePattern(query.SegmentIsbn);
             bool ajCriteria = categories.Count > 0 || formes.Count > 0 || nationalites.Count > 0;
+            var velralor = string.IsNullOrWhiteSpace(query.IdExterneVelralor) ? null : EntitesVelralor(query.IdExterneVelralor.Trim(), rdc).ToLookup(er => er.IdTypeEntite, er => er.Id);
             var rows = new List<Row>();
 
             if (types.Contains(TypeEntite.IdActeurJuridique) && suiviPar.Count == 0 && activitesDc.Count == 0 && segment == null && query.AnnonceurLH == null && string.IsNullOrWhiteSpace(query.CNUF) && string.IsNullOrWhiteSpace(query.CnufEditeur))
             {
                 var q = FilterActeurJuridique(rdc.Societe_ActeurJuridique, categories, formes, nationalites, identifiant, query);
                 if (idNoCalipse.HasValue) q = q.Where(aj => aj.Id == idNoCalipse.Value);
+                if (velralor != null) { var ids = velralor[TypeEntite.IdActeurJuridique].ToList(); q = q.Where(aj => ids.Contains(aj.Id)); }
                 if (libelle != null) q = q.Where(aj => aj.Societe_AppellationActeurJuridique.Any(ap => (!actives || ap.DateFin == "") && (!passees || ap.DateFin != "") && (System.Data.Linq.SqlClient.SqlMethods.Like(ap.FormeClassement, libelle) || ap.Societe_LibelleActeurJuridique.Any(l => System.Data.Linq.SqlClient.SqlMethods.Like(l.FormeLongue, libelle)))));
                 if (etats.Count > 0) q = q.Where(aj => etats.Contains(aj.IdEtat));
                 if (statuts.Count > 0) q = q.Where(aj => statuts.Contains(aj.IdStatut));
@@ -268,6 +271,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     q = q.Where(dc => ajs.Contains(dc.IdActeurJuridique));
                 }
                 if (idNoCalipse.HasValue) q = q.Where(dc => dc.IdActeurJuridique == idNoCalipse.Value);
+                if (velralor != null) { var ids = velralor[TypeEntite.IdDepartementCommercial].ToList(); q = q.Where(dc => ids.Contains(dc.IdActeurJuridique)); }
                 if (libelle != null) q = q.Where(dc => dc.Societe_ActeurJuridique.Societe_AppellationActeurJuridique.Any(ap => (!actives || ap.DateFin == "") && (!passees || ap.DateFin != "") && (System.Data.Linq.SqlClient.SqlMethods.Like(ap.FormeClassement, libelle) || ap.Societe_LibelleActeurJuridique.Any(l => System.Data.Linq.SqlClient.SqlMethods.Like(l.FormeLongue, libelle)))));
                 if (!string.IsNullOrWhiteSpace(query.CNUF)) q = q.Where(dc => dc.CnufDistributeur == query.CNUF.Trim());
                 if (activitesDc.Count > 0) q = q.Where(dc => activitesDc.Contains(dc.IdActiviteDepartementCommercial));
@@ -284,6 +288,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     q = q.Where(de => ajs.Contains(de.IdActeurJuridique));
                 }
                 if (idNoCalipse.HasValue) q = q.Where(de => de.Id == idNoCalipse.Value);
+                if (velralor != null) { var ids = velralor[TypeEntite.IdDepartementEditorial].ToList(); q = q.Where(de => ids.Contains(de.Id)); }
                 if (libelle != null) q = q.Where(de => de.Societe_AppellationDepartementEditorial.Any(ap => (!actives || ap.DateFin == "") && (!passees || ap.DateFin != "") && (System.Data.Linq.SqlClient.SqlMethods.Like(ap.FormeClassement, libelle) || ap.Societe_LibelleDepartementEditorial.Any(l => System.Data.Linq.SqlClient.SqlMethods.Like(l.FormeLongue, libelle)))));
                 if (!string.IsNullOrWhiteSpace(query.CnufEditeur)) q = q.Where(de => de.CnufEditeur == query.CnufEditeur.Trim());
                 if (etats.Count > 0) q = q.Where(de => etats.Contains(de.Societe_ActeurJuridique.IdEtat));
@@ -299,6 +304,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     q = q.Where(m => ajs.Contains(m.IdActeurJuridiqueProprietaire));
                 }
                 if (idNoCalipse.HasValue) q = q.Where(m => m.Id == idNoCalipse.Value);
+                if (velralor != null) { var ids = velralor[TypeEntite.IdMarque].ToList(); q = q.Where(m => ids.Contains(m.Id)); }
                 if (libelle != null) q = q.Where(m => m.Societe_AppellationMarque.Any(ap => (!actives || ap.DateFin == "") && (!passees || ap.DateFin != "") && (System.Data.Linq.SqlClient.SqlMethods.Like(ap.FormeClassement, libelle) || ap.Societe_LibelleMarque.Any(l => System.Data.Linq.SqlClient.SqlMethods.Like(l.FormeLongue, libelle) || System.Data.Linq.SqlClient.SqlMethods.Like(l.FormeNormee, libelle)))));
                 if (!string.IsNullOrWhiteSpace(query.CnufEditeur)) q = q.Where(m => m.CnufEditeur == query.CnufEditeur.Trim());
                 if (segment != null) q = q.Where(m => m.Societe_LienMarqueSegmentISBN.Any(s => System.Data.Linq.SqlClient.SqlMethods.Like(s.Velralor_SegmentISBN.Affichage, segment) || System.Data.Linq.SqlClient.SqlMethods.Like(s.Velralor_SegmentISBN.Code, segment)));
@@ -315,6 +321,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 var q = rdc.Contact_Contact.AsQueryable();
                 if (idNoCalipse.HasValue) q = q.Where(c => c.Id == idNoCalipse.Value);
+                if (velralor != null) { var ids = velralor[TypeEntite.IdContact].ToList(); q = q.Where(c => ids.Contains(c.Id)); }
                 if (libelle != null) q = q.Where(c => System.Data.Linq.SqlClient.SqlMethods.Like(c.Nom, libelle) || System.Data.Linq.SqlClient.SqlMethods.Like(c.Prenom + " " + c.Nom, libelle));
                 rows.AddRange(q.Select(c => new Row { IdTypeEntite = TypeEntite.IdContact, Id = c.Id }));
             }
@@ -324,6 +331,30 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 rows = Ventiles(rows, query.VentilationIdDiffuseur, query.VentilationIdDistributeur);
             }
             return rows;
+        }
+
+        /// <summary>
+        /// The company entities that the responses to the Velralor web-service requests of that external id name (by their Calipse
+        /// number, as the legal entity card's FluxVelralor part finds its requests).
+        /// </summary>
+        private static List<EntiteReference> EntitesVelralor(string idExterne, RefonteDataContext rdc)
+        {
+            return EntitesNommees(rdc.Ws_Response.Where(r => (r.Ws_Request.FormType == 1 || r.Ws_Request.FormType == 2) && r.Ws_Request.IdExterne == idExterne)
+                .Select(r => r.ResponseContent).ToList());
+        }
+
+        private static readonly Regex s_NoCalipseSociete = new Regex(@"(?<![A-Za-z0-9])(AJ|DCAJ|DE|M|CT)[0-9]+(?![0-9])");
+
+        /// <summary>The company entities (legal entities, departments, brands, contacts) that texts name by their Calipse number.</summary>
+        public static List<EntiteReference> EntitesNommees(IEnumerable<string> textes)
+        {
+            var rv = new List<EntiteReference>();
+            foreach (Match m in textes.Where(t => t != null).SelectMany(t => s_NoCalipseSociete.Matches(t).Cast<Match>()))
+            {
+                EntiteReference er;
+                if (EntiteReference.TryParse(m.Value, out er) && !rv.Contains(er)) rv.Add(er);
+            }
+            return rv;
         }
 
         private static IQueryable<Societe_ActeurJuridique> FilterActeurJuridique(IQueryable<Societe_ActeurJuridique> q, List<byte> categories, List<short?> formes, List<int> nationalites, string identifiant, SocieteQuery query)
