@@ -157,5 +157,13 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             var entites = SocieteService.EntitesNommees(new[] { "{\"IdCalipse\":\"AJ12\",\"Marque\":\"M7\"}", "DCAJ12 DE3 CT9 E45 XAJ5 AJ12 MACHR4", null });
             Assert.Equal(new[] { EntiteReference.NewForActeurJuridique(12), EntiteReference.NewForMarque(7), Dc(12), EntiteReference.NewForDepartementEditorial(3), EntiteReference.NewForContact(9) }, entites);
         }
+
+        [Fact]
+        public void HeritageExceptionsShowTheEntitiesTakingThenLeavingTheLink()
+        {
+            Assert.Equal("(Marque A, sauf Marque B, Marque C)", SocieteDomainService.HeritageExceptions(new[]
+                { new KeyValuePair<string, bool>("Marque C", false), new KeyValuePair<string, bool>("Marque A", true), new KeyValuePair<string, bool>("Marque B", false) }));
+            Assert.Equal("(sauf Marque B)", SocieteDomainService.HeritageExceptions(new[] { new KeyValuePair<string, bool>("Marque B", false) }));
+        }
     }
 }

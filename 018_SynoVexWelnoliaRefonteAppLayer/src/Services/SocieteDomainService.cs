@@ -347,12 +347,18 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var data = DomainGestion.With(new C15nDepartementCommercial(idActeurJuridique), dc);
                 data.CnufDistributeur = dc.CnufDistributeur;
                 var liens = dc.Commercialisation_Lien.OrderBy(l => l.Commercialisation_Type.Rang).ToList();
-                var references = CommercialisationDataService.GetEntiteReferenceDict(liens.SelectMany(l => l.Commercialisation_LienHierarchie.Select(h => h.IdCommercialisable)).Distinct().ToList(), rdc);
+                var hierarchies = liens.SelectMany(l => l.Commercialisation_LienHierarchie).ToList();
+                var heritages = hierarchies.SelectMany(h => h.Commercialisation_LienHierarchieHeritage).ToList();
+                var references = CommercialisationDataService.GetEntiteReferenceDict(hierarchies.Select(h => h.IdCommercialisable).Concat(heritages.Select(x => x.IdCommercialisable)).Distinct().ToList(), rdc);
+                var libellesHeritage = SocieteService.Libelles(heritages.Select(x => x.IdCommercialisable).Distinct().Select(id => new EntiteReferenceLibelle(references[id])).ToList(), rdc)
+                    .ToDictionary(erl => erl.EntiteReference, erl => erl.Libelle);
                 data.LienWithC14eCollection = liens.Select(l => new LienWithC14eCollection(ToC14nLien(l))
                 {
                     C14eCollection = SocieteService.Libelles(l.Commercialisation_LienHierarchie.Select(h => new EntiteReferenceLibelle(references[h.IdCommercialisable])).Where(erl => erl.EntiteReference.IdTypeEntite != TypeEntite.IdSerie && erl.EntiteReference.IdTypeEntite != TypeEntite.IdEnregistrement).ToList(), rdc)
                         .Concat(l.Commercialisation_LienHierarchie.Select(h => references[h.IdCommercialisable]).Where(er => er.IdTypeEntite == TypeEntite.IdSerie || er.IdTypeEntite == TypeEntite.IdEnregistrement)
                             .Select(er => DataServices.EntiteDataService.SetLibelles(new[] { new EntiteReferenceLibelle(er) }, rdc).Keys.Single())).ToList(),
+                    _HeritageExceptions = l.Commercialisation_LienHierarchie.Where(h => h.Commercialisation_LienHierarchieHeritage.Any()).ToDictionary(h => references[h.IdCommercialisable],
+                        h => HeritageExceptions(h.Commercialisation_LienHierarchieHeritage.Select(x => new KeyValuePair<string, bool>(libellesHeritage[references[x.IdCommercialisable]], x.Inclure)))),
                 }).ToList();
                 return data;
             });
@@ -385,6 +391,18 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 DomainGestion.Touch(dc, rdc);
                 rdc.SubmitChanges("Societe.UpdateC15nDepartementCommercial");
             });
+        }
+
+        /// <summary>
+        /// What a marketed entity's link leaves to the entities below it, shown after the entity: the ones that take it explicitly,
+        /// then "sauf" the ones that leave it (label, taken), as the data layer joins what a link includes and excludes.
+        /// </summary>
+        public static string HeritageExceptions(IEnumerable<KeyValuePair<string, bool>> heritages)
+        {
+            var list = heritages.OrderBy(kv => kv.Key).ToList();
+            var inclure = string.Join(", ", list.Where(kv => kv.Value).Select(kv => kv.Key));
+            var exclure = string.Join(", ", list.Where(kv => !kv.Value).Select(kv => kv.Key));
+            return "(" + (exclure.Length == 0 ? inclure : inclure.Length == 0 ? "sauf " + exclure : inclure + ", sauf " + exclure) + ")";
         }
 
         private static EntiteReferenceLibelle C15n(Commercialisation_Lien l)
