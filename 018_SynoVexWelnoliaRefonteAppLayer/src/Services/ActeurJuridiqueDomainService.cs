@@ -110,6 +110,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 var s = acteurJuridiqueSignaletique;
                 var aj = rdc.Societe_ActeurJuridique.Single(x => x.Id == s.IdActeurJuridique);
+                // A dropped appellation goes with its labels (NO ACTION foreign keys), as on deletion.
+                foreach (var dbA in aj.Societe_AppellationActeurJuridique.Where(a => s.AppellationList == null || !s.AppellationList.Any(x => x.Id == a.Id)).ToList())
+                    rdc.Societe_LibelleActeurJuridique.DeleteAllOnSubmit(dbA.Societe_LibelleActeurJuridique.ToList());
                 rdc.UpdateDbRecords(aj.Societe_AppellationActeurJuridique.ToList(), s.AppellationList, a => a.Id, a => a.Id,
                     () => new Societe_AppellationActeurJuridique { Societe_ActeurJuridique = aj },
                     (dbA, a) =>
@@ -231,6 +234,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     { "département(s) éditorial(aux)", aj.Societe_DepartementEditorial.Count },
                     { "département commercial explicite", dc != null && dc.Visible != 0 ? 1 : 0 },
                     { "lien(s) de commercialisation", dc == null ? 0 : dc.Commercialisation_Lien.Count },
+                    { "lien(s) de commercialisation par un diffuseur ou distributeur", aj.Commercialisation_Commercialisable == null ? 0 : aj.Commercialisation_Commercialisable.Commercialisation_LienHierarchie.Count },
                     { "enregistrement(s) distribué(s)", dc == null ? 0 : dc.Enregistrement_Distribution.Count },
                     { "enregistrement(s) (origine du contenu)", aj.Enregistrement_Fiche.Count },
                     { "enregistrement(s) (propriétaire)", aj.Fiche_ActeurJuridique_Proprietaire.Count },
@@ -263,6 +267,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 rdc.Societe_GestionActeurJuridique.DeleteAllOnSubmit(aj.Societe_GestionActeurJuridique.ToList());
                 rdc.Societe_GestionLockActeurJuridique.DeleteAllOnSubmit(aj.Societe_GestionLockActeurJuridique.ToList());
                 rdc.Societe_HistoriqueActeurJuridique.DeleteAllOnSubmit(aj.Societe_HistoriqueActeurJuridique.ToList());
+                // The inherited marketing links it takes or leaves explicitly go with it (its own links keep it, see the impact).
+                if (aj.Commercialisation_Commercialisable != null)
+                    rdc.Commercialisation_LienHierarchieHeritage.DeleteAllOnSubmit(aj.Commercialisation_Commercialisable.Commercialisation_LienHierarchieHeritage.ToList());
                 foreach (var r in aj.Societe_RachatMarque.ToList()) r.IdActeurJuridiqueDst = null;
                 foreach (var r in aj.RachatMarque_ActeurJuridique_Src.ToList()) r.IdActeurJuridiqueSrc = null;
                 if (aj.Societe_DepartementCommercial != null) DeleteDepartementCommercial(aj.Societe_DepartementCommercial, rdc);
@@ -471,6 +478,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 var s = departementEditorialSignaletique;
                 var de = rdc.Societe_DepartementEditorial.Single(x => x.Id == s.IdDepartementEditorial);
+                // A dropped appellation goes with its labels (NO ACTION foreign keys), as on deletion.
+                foreach (var dbA in de.Societe_AppellationDepartementEditorial.Where(a => s.AppellationList == null || !s.AppellationList.Any(x => x.Id == a.Id)).ToList())
+                    rdc.Societe_LibelleDepartementEditorial.DeleteAllOnSubmit(dbA.Societe_LibelleDepartementEditorial.ToList());
                 rdc.UpdateDbRecords(de.Societe_AppellationDepartementEditorial.ToList(), s.AppellationList, a => a.Id, a => a.Id,
                     () => new Societe_AppellationDepartementEditorial { Societe_DepartementEditorial = de },
                     (dbA, a) =>
