@@ -45,21 +45,16 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 u.DateModification = d_now;
                 u.IdUtilisateurModification = pIdUtilisateur;
 
-                // Suppression des anciens modes
-                var obsoleteMode = rdc.SuiviProduction_Parametre_Utilisateur_Mode.Where(m => m.IdUtilisateur == utilisateur.Id);
-                rdc.SuiviProduction_Parametre_Utilisateur_Mode.DeleteAllOnSubmit(obsoleteMode);
-
-                // Création de nouveaux modes
-                foreach (var mode in utilisateur.Mode.Distinct())
-                {
-                    var uMode = new Linq.SuiviProduction_Parametre_Utilisateur_Mode();
-                    uMode.IdUtilisateur = utilisateur.Id;
-                    uMode.IdMode = mode;
-                    uMode.DateModification = d_now;
-                    uMode.IdUtilisateurModification = pIdUtilisateur;
-
-                    rdc.SuiviProduction_Parametre_Utilisateur_Mode.InsertOnSubmit(uMode);
-                }
+                // Modes : les modes gardés restent, les nouveaux sont créés, les anciens supprimés
+                // (LINQ to SQL insère avant de supprimer : une même clé ne peut être supprimée et recréée)
+                rdc.UpdateDbSet(rdc.SuiviProduction_Parametre_Utilisateur_Mode.Where(m => m.IdUtilisateur == utilisateur.Id).ToList(), utilisateur.Mode.Distinct(), m => m.IdMode,
+                    mode => new Linq.SuiviProduction_Parametre_Utilisateur_Mode
+                    {
+                        IdUtilisateur = utilisateur.Id,
+                        IdMode = mode,
+                        DateModification = d_now,
+                        IdUtilisateurModification = pIdUtilisateur
+                    });
             }
 
             try
@@ -555,18 +550,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             DateCreation = pCurrentDate
                         };
                 }
-                else
-                {
-                    // si elle existe, on efface les cellules
-                    foreach (var spt in Template_Execution_Sheet.SuiviProduction_TemplateExecutionField.ToList())
-                    {
-                        rdc.SuiviProduction_TemplateExecutionField.DeleteOnSubmit(spt);
-                    }
 
-                    Template_Execution_Sheet.SuiviProduction_TemplateExecutionField.Clear();
-                }
-
-                // ajout et recréation des cellules
+                // valeurs des cellules, par champ
+                var valeurs = new List<KeyValuePair<int, string>>();
                 foreach (TemplateFieldBdd template_field_execution_value in pTemplateExecutionValues)
                 {
                     string valeur = "";
@@ -593,15 +579,25 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     // on ne sauvegarde pas les cellules vides
                     if (valeur.Trim() != string.Empty)
                     {
-                        var Template_Execution_Field = new Linq.SuiviProduction_TemplateExecutionField()
-                            {
-                                IdTemplateField = template_field_execution_value.Id,
-                                Valeur = valeur,
-                                DateCreation = pCurrentDate
-                            };
-                        Template_Execution_Sheet.SuiviProduction_TemplateExecutionField.Add(Template_Execution_Field);
+                        valeurs.Add(new KeyValuePair<int, string>(template_field_execution_value.Id, valeur));
                     }
                 }
+
+                // si la feuille existe, ses cellules gardent leur clé : mises à jour, les nouvelles créées, les vides supprimées
+                // (LINQ to SQL insère avant de supprimer : une même clé ne peut être supprimée et recréée)
+                rdc.UpdateDbSet(Template_Execution_Sheet.SuiviProduction_TemplateExecutionField.ToList(), valeurs, f => f.IdTemplateField, v => v.Key,
+                    idTemplateField => new Linq.SuiviProduction_TemplateExecutionField()
+                        {
+                            IdTemplateField = idTemplateField,
+                            DateCreation = pCurrentDate,
+                            SuiviProduction_TemplateExecutionSheet = Template_Execution_Sheet
+                        },
+                    (f, v, rang) =>
+                        {
+                            bool change = f.Valeur != v.Value;
+                            f.Valeur = v.Value;
+                            return change;
+                        });
 
                 if (!Template_Execution.SuiviProduction_TemplateExecutionSheet.Contains(Template_Execution_Sheet))
                 {
