@@ -1,9 +1,11 @@
 using System;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using SynoVex.Welnolia.Refonte.AppLayer.Services;
+using SynoVex.Welnolia.Refonte.DataContracts.Domain.Lot;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using Xunit;
 using LotFlux = SynoVex.Welnolia.Refonte.Constants.Lot.Flux;
@@ -23,6 +25,19 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             var envois = LotDomainService.PaniersEnvois(panier);
 
             Assert.Equal(new[] { 1, 1, 0, 0, 1 }, new[] { envois.SYNOVEXRouge, envois.SYNOVEXJaune, envois.SYNOVEXIncolore, envois.SYNOVEXFonds, envois.ScanRouge });
+        }
+
+        [Fact]
+        public void AnIsuSavedWithoutFluxStoresNoneRatherThanFlux0()
+        {
+            using (var rdc = new RefonteDataContext(new SqlConnection("Data Source=(none)")))
+            {
+                var sansFlux = LotDomainService.SaveIsu(new DescriptionListData { IdFlux = LotFlux.IdIndefini, IdUtilisateurCreation = 7 }, e => e.IdLot = 3, rdc);
+                var jaune = LotDomainService.SaveIsu(new DescriptionListData { IdFlux = LotFlux.IdJaune, IdUtilisateurCreation = 7 }, e => e.IdLot = 3, rdc);
+
+                Assert.Equal(new byte?[] { null, LotFlux.IdJaune }, new[] { sansFlux.IdFlux, jaune.IdFlux });
+                Assert.Equal(2, rdc.GetChangeSet().Inserts.OfType<Enregistrement_Enregistrement>().Count(e => e.IdLot == 3));
+            }
         }
 
         [Fact]

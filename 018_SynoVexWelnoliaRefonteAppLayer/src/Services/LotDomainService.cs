@@ -26,7 +26,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 {
                     IdCategorie = idCategorie,
                     IdType = idType > 0 ? idType.Value : rdc.Lot_Type.Where(t => t.IdCategorie == idCategorie && (circuit == null || t.Circuit == circuit)).OrderBy(t => t.Rang).First().Id,
-                    IdFlux = idFlux, DateLivraisonPrevue = dateLivraisonPrevue, IdEtat = idEtat ?? LotEtat.IdCree, IdPanier = idPanier,
+                    IdFlux = Flux(idFlux), DateLivraisonPrevue = dateLivraisonPrevue, IdEtat = idEtat ?? LotEtat.IdCree, IdPanier = idPanier,
                     QuandCreation = DateTime.Now, IdUtilisateurCreation = idUtilisateur, Commentaire = "", Emetteur = ""
                 };
                 rdc.Lot_Lot.InsertOnSubmit(lot);
@@ -63,6 +63,12 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             if (forScanneriste)
                 return idEtat == LotEtat.IdValideCRE ? LotEtat.IdValideSCAN : (byte?)null;
             return idEtat >= LotEtat.IdNomme && idEtat < LotEtat.IdValideRedacteur && idEtat != LotEtat.IdValideCRE ? (byte)(idEtat + 1) : (byte?)null;
+        }
+
+        /// <summary>The flux to store: none (null) for 0, which Constants.Lot.Flux doesn't hold (the readers give null back as 0).</summary>
+        private static byte? Flux(byte? idFlux)
+        {
+            return idFlux == LotFlux.IdIndefini ? null : idFlux;
         }
 
         public LotGestion GetLotGestion(int idLot, bool forScanneriste)
@@ -145,7 +151,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 l.IdType = lotNommage.IdType;
                 l.Emetteur = lotNommage.Emetteur;
                 l.Commentaire = lotNommage.Commentaire;
-                l.IdFlux = lotNommage.IdFlux;
+                l.IdFlux = Flux(lotNommage.IdFlux);
                 l.DateLivraisonPrevue = lotNommage.DateLivraisonPrevue;
                 l.IdPoleRedacteur = lotNommage.IdPoleRedacteur;
                 l.IdPoleScan = lotNommage.IdPoleScan;
@@ -254,7 +260,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>Inserts or updates a record of a lot or basket with its redaction line (its id known once saved), and puts it in that lot or basket.</summary>
-        private static Enregistrement_Redaction SaveIsu(DescriptionListData isu, Action<Enregistrement_Enregistrement> attach, RefonteDataContext rdc)
+        public static Enregistrement_Redaction SaveIsu(DescriptionListData isu, Action<Enregistrement_Enregistrement> attach, RefonteDataContext rdc)
         {
             Enregistrement_Redaction r;
             if (isu.IdIsu.HasValue)
@@ -277,7 +283,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             r.HasTDM = isu.HasTDM;
             r.HasCouverture = isu.HasCouverture;
             r.HasCommunication = isu.HasCommunication;
-            r.IdFlux = isu.IdFlux;
+            r.IdFlux = Flux(isu.IdFlux);
             r.DateParution = isu.DateParutionRedaction;
             r.IsScanDirect = isu.IsScanDirect;
             if (isu.DateLivraisonPrevueRedaction != default)
@@ -347,7 +353,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     l.ContientTDM = lot.ContientTDM;
                     l.ContientLivreEnCommunication = lot.ContientLivreEnCommunication;
                     l.IdType = lot.IdType;
-                    l.IdFlux = lot.IdFlux;
+                    l.IdFlux = Flux(lot.IdFlux);
                     l.DateLivraisonPrevue = lot.DateLivraisonPrevue;
                 }
                 rdc.SubmitChanges("Lot.UpdatePaniersEnvois");
@@ -419,22 +425,26 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>Changes the flux and/or planned delivery date of the given records; none is rejected.</summary>
+        /// <summary>
+        /// Changes the flux and/or planned delivery date of the given records (IdsIsu), then applies the price, distributor,
+        /// availability and publication date changes to their linked records (IdsEnregistrement) as the records' grouped
+        /// change does, and returns its rejections.
+        /// </summary>
         public IList<ModificationGroupeeRejet> ModificationGroupee(ModificationGroupeeIsu modificationGroupee)
         {
-            return Run(rdc =>
+            Run(rdc =>
             {
                 var ids = modificationGroupee.IdsIsu.ToList();
                 foreach (var r in rdc.Enregistrement_Redaction.Where(x => ids.Contains(x.IdEnregistrement)))
                 {
                     if (modificationGroupee.FluxChange != Constants.Operation.None)
-                        r.IdFlux = modificationGroupee.IdFlux;
+                        r.IdFlux = modificationGroupee.FluxChange == Constants.Operation.Delete ? null : Flux(modificationGroupee.IdFlux);
                     if (modificationGroupee.DateLivraisonChange != Constants.Operation.None && modificationGroupee.DateLivraison.HasValue)
                         r.QuandLivraisonPrevu = modificationGroupee.DateLivraison.Value;
                 }
                 rdc.SubmitChanges("Lot.ModificationGroupee");
-                return (IList<ModificationGroupeeRejet>)new List<ModificationGroupeeRejet>();
             });
+            return new EnregistrementDomainService().ModificationGroupee(modificationGroupee);
         }
     }
 }
