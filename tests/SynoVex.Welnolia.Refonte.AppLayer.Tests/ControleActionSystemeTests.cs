@@ -5,6 +5,10 @@ using System.Security.Principal;
 using System.Threading;
 using SynoVex.Welnolia.Refonte.AppLayer.Services;
 using SynoVex.Welnolia.Refonte.DataContracts;
+using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction.DILICOM;
+using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
+using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
+using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.ControleAction;
 using SynoVex.Welnolia.Refonte.Shared.Security;
@@ -90,6 +94,35 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             Assert.Equal(true, loaded.Bloquant);
             Assert.Equal(new short[] { 12 }, loaded.IdType);
             Assert.Equal(query.DateCreation, loaded.DateCreation);
+        }
+
+        [Fact]
+        public void SupplierImportDetailsAreTheClassTheirKindNamesFilledFromTheirMovementOrArticle()
+        {
+            var dilicom = new Systeme_ControleAction();
+            var mouvement = new ImportsDILICOM_MouvementArticle { EAN13 = "9782070360024", ImportsDILICOM_Article = new ImportsDILICOM_Article { DateParution = new DateTime(2024, 9, 5) } };
+            new ImportsDILICOM_Tarif { Disponibilite = "7", ImportsDILICOM_MouvementArticle = mouvement };
+            new ImportsDILICOM_ControleAction { Systeme_ControleAction = dilicom, ImportsDILICOM_MouvementArticle = mouvement };
+            var ligne = ControleActionService.Ligne(dilicom, null);
+
+            var transition = Assert.IsType<TransitionDeAParaitreRowDetailsData>(ControleActionService.ImportDetails(24, ligne));
+            Assert.Equal((byte)5, transition.Disponibilite);
+            Assert.Null(transition.Original);
+            Assert.Equal(new DateTime(2024, 9, 5), Assert.IsType<RejetDateParutionSurAPDetailsData>(ControleActionService.ImportDetails(61, ligne)).DateParution);
+            Assert.Null(ControleActionService.ImportDetails(60, ligne));
+
+            var majcom = new Systeme_ControleAction();
+            new ImportsMAJCOM_ControleAction { Systeme_ControleAction = majcom, ImportsMAJCOM_Article = new ImportsMAJCOM_Article { IdDisponibilite = 2 } };
+            Assert.Equal((byte)2, ControleActionService.Ligne(majcom, null).Disponibilite);
+            Assert.Null(ControleActionService.Ligne(new Systeme_ControleAction(), null));
+
+            var changement = Assert.IsType<ChangementDeDistributeurRowDetailsData>(ControleActionService.ImportDetails(21, new ControleActionService.ImportLigne
+            {
+                Original = () => new EnregistrementSummaryData(9),
+                DistributeurEnregistrement = () => new DepartementCommercialData(2),
+                Distributeur = () => new DepartementCommercialData(3)
+            }));
+            Assert.Equal(new[] { 9, 2, 3 }, new[] { changement.Original.EntiteReference.Id, changement.AncienDistributeur.IdDepartementCommercial, changement.NouveauDistributeur.IdDepartementCommercial });
         }
 
         [Fact]

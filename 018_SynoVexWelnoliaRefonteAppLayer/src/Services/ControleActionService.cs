@@ -3,17 +3,23 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Xml.Linq;
+using SynoVex.Welnolia.Refonte.Constants.DILICOM;
 using SynoVex.Welnolia.Refonte.Constants.Global;
+using SynoVex.Welnolia.Refonte.Constants.Systeme;
 using SynoVex.Welnolia.Refonte.Constants.Utilisateur;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction;
+using SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction.DILICOM;
+using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
+using SynoVex.Welnolia.Refonte.DataContracts.Data.Societe;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services;
 using SynoVex.Welnolia.Refonte.Search;
 using SynoVex.Welnolia.Refonte.Search.ControleAction;
 using SynoVex.Welnolia.Refonte.ServiceContracts;
 using SynoVex.Welnolia.Refonte.Shared.Security;
+using ImportDILICOM = SynoVex.Welnolia.Refonte.Constants.Systeme.TypeControleAction.ImportDILICOM;
 
 namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 {
@@ -69,7 +75,28 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>The details of the C/A's kind: dialogue sheet, entity, file, package; Generic for the import ones; null when it is gone.</summary>
+        /// <summary>
+        /// What a supplier-import C/A's DILICOM movement (or MAJCOM article) gives its details, the records and
+        /// distributors read only when the details' class has them.
+        /// </summary>
+        public class ImportLigne
+        {
+            /// <summary>The record of its EAN.</summary>
+            public Func<EnregistrementSummaryData> Original { get; set; }
+            /// <summary>Its availability (Constants.Enregistrement.Disponibilite).</summary>
+            public byte? Disponibilite { get; set; }
+            public DateTime? DateParution { get; set; }
+            /// <summary>The records carrying its EAN.</summary>
+            public Func<List<EnregistrementSummaryData>> Enregistrements { get; set; }
+            /// <summary>The distributors its distributor code names.</summary>
+            public Func<List<DepartementCommercialData>> Distributeurs { get; set; }
+            /// <summary>Its distributor.</summary>
+            public Func<DepartementCommercialData> Distributeur { get; set; }
+            /// <summary>The distributor of its record on the French market.</summary>
+            public Func<DepartementCommercialData> DistributeurEnregistrement { get; set; }
+        }
+
+        /// <summary>The details of the C/A's kind: dialogue sheet, entity, file, package, the supplier-import kinds' own; else Generic; null when it is gone.</summary>
         public ControleActionRowDetailsData GetControleActionDetails(int idControleAction)
         {
             return Run(rdc =>
@@ -107,7 +134,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 }
                 else
                 {
-                    details = new GenericControleActionRowDetailsData();
+                    var ligne = Ligne(ca, rdc);
+                    details = (ligne != null ? ImportDetails(ca.IdType, ligne) : null) ?? new GenericControleActionRowDetailsData();
                 }
                 ControleActionDataService.Init(details, ca);
                 details.MouvementsAffectes = ca.ImportsDILICOM_ControleAction.Count + ca.ImportsMAJCOM_ControleAction.Count;
@@ -358,6 +386,66 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 return descending ? ordered.ThenByDescending(key) : ordered.ThenBy(key);
             }
             return descending ? rows.OrderByDescending(key) : rows.OrderBy(key);
+        }
+
+        /// <summary>The details class the supplier-import kind names (Constants.Systeme.TypeControleAction), filled from its row; null for another kind.</summary>
+        public static ControleActionRowDetailsData ImportDetails(short idType, ImportLigne l)
+        {
+            switch (idType)
+            {
+                case ImportDILICOM.EanGencodAmbigus: return new EanGencodAmbigusRowDetailsData { Enregistrements = l.Enregistrements() };
+                case ImportDILICOM.SuspicionAbandonProjet: return new SuspicionAbandonProjetRowDetailsData { Original = l.Original(), Disponibilite = l.Disponibilite };
+                case ImportDILICOM.Suppression: return new SuppressionRowDetailsData { Original = l.Original(), Disponibilite = l.Disponibilite };
+                case ImportDILICOM.EAN13NouvelleEditionAbsent: return new EAN13NouvelleEditionAbsentRowDetailsData { Original = l.Original() };
+                case ImportDILICOM.ChangementDeTitre: return new ChangementDeTitreRowDetailsData { Original = l.Original() };
+                case ImportDILICOM.DistributeurAbsent: return new DistributeurAbsentRowDetailsData { Original = l.Original() };
+                case ImportDILICOM.DistributeurAmbigu: return new DistributeurAmbiguRowDetailsData { Original = l.Original(), Distributeurs = l.Distributeurs() };
+                case ImportDILICOM.NeSeraPlusDistribue: return new NeSeraPlusDistribueRowDetailsData { Original = l.Original() };
+                case ImportDILICOM.ChangementDeDistributeur:
+                    return new ChangementDeDistributeurRowDetailsData { Original = l.Original(), AncienDistributeur = l.DistributeurEnregistrement(), NouveauDistributeur = l.Distributeur() };
+                case ImportDILICOM.PrixDeCessionLibraires: return new PrixDeCessionLibrairesRowDetailsData { Original = l.Original() };
+                case ImportDILICOM.ChangementExclusivite: return new ChangementExclusiviteRowDetailsData();
+                case ImportDILICOM.TransitionDeAParaitre: return new TransitionDeAParaitreRowDetailsData { Original = l.Original(), Disponibilite = l.Disponibilite };
+                case ImportDILICOM.NeSeraPlusDistribueDeAP: return new NeSeraPlusDistribueDeAPRowDetailsData { Original = l.Original(), Disponibilite = l.Disponibilite };
+                case ImportDILICOM.PrixAbsentSurDisponible: return new PrixAbsentSurDisponibleRowDetailsData { Original = l.Original(), Disponibilite = l.Disponibilite };
+                case ImportDILICOM.ParuEnAbandonDeProjet: return new ParuEnAbandonDeProjetRowDetailsData { Original = l.Original(), Disponibilite = l.Disponibilite };
+                case ImportDILICOM.ImpressionDemande: return new ImpressionDemandeRowDetailsData { Original = l.Original(), Disponibilite = l.Disponibilite };
+                case ImportDILICOM.RejetDateParutionSurAP: return new RejetDateParutionSurAPDetailsData { Original = l.Original(), DateParution = l.DateParution };
+                case ImportDILICOM.MouvementApresAbandonProjet: return new MouvementApresAbandonProjetRowDetailsData { Original = l.Original(), Disponibilite = l.Disponibilite };
+                case TypeControleAction.TransitionVersAParaitre: return new TransitionVersAParaitreRowDetailsData { Original = l.Original(), Disponibilite = l.Disponibilite };
+                default: return null;
+            }
+        }
+
+        /// <summary>
+        /// The C/A's first DILICOM movement (its price row's availability code as the record's availability), else its
+        /// first MAJCOM article, as ImportDetails reads it; null when it has none.
+        /// </summary>
+        public static ImportLigne Ligne(Systeme_ControleAction ca, RefonteDataContext rdc)
+        {
+            var mouvement = ca.ImportsDILICOM_ControleAction.Select(x => x.ImportsDILICOM_MouvementArticle).FirstOrDefault();
+            var article = ca.ImportsMAJCOM_ControleAction.Select(x => x.ImportsMAJCOM_Article).FirstOrDefault();
+            if (mouvement == null && article == null)
+                return null;
+            var ean = mouvement != null ? mouvement.Enregistrement_EAN : article.Enregistrement_EAN;
+            string code = mouvement != null ? mouvement.EAN13 : article.EAN;
+            var tarif = mouvement?.ImportsDILICOM_Tarif.FirstOrDefault();
+            Func<int, EnregistrementSummaryData> enregistrement = id => DataServices.EnregistrementDataService.GetEnregistrementSummaryData(id, rdc);
+            Func<int?, DepartementCommercialData> departement = id => id.HasValue ? DataServices.ActeurJuridiqueDataService.GetDepartementCommercialData(id.Value, rdc) : null;
+            return new ImportLigne
+            {
+                Original = () => ean != null ? enregistrement(ean.IdEnregistrement) : null,
+                Disponibilite = mouvement != null ? (tarif != null ? (byte?)CodeDisponibilite.MapDisponibilite(tarif.Disponibilite) : null) : article.IdDisponibilite,
+                DateParution = mouvement != null ? mouvement.ImportsDILICOM_Article?.DateParution : article.DateParut,
+                Enregistrements = () => rdc.Enregistrement_EAN.Where(e => e.EAN == code).Select(e => e.IdEnregistrement).Distinct().ToList()
+                    .Select(enregistrement).Where(e => e != null).ToList(),
+                Distributeurs = () => mouvement == null ? new List<DepartementCommercialData>()
+                    : rdc.Societe_DepartementCommercial.Where(d => d.CnufDistributeur == mouvement.GencodDistributeur).Select(d => (int?)d.IdActeurJuridique).ToList()
+                        .Select(departement).Where(d => d != null).ToList(),
+                Distributeur = () => departement(mouvement?.IdDistributeur),
+                DistributeurEnregistrement = () => departement(ean?.Enregistrement_Marche.Where(m => m.IdPays == EnregistrementDataService.IdPaysMarche)
+                    .SelectMany(m => m.Enregistrement_Distribution).Select(d => d.IdDistributeur).FirstOrDefault(id => id != null))
+            };
         }
 
         private static EntiteControleActionRowDetailsData Entite(byte idTypeEntite, int id, XElement contexte)
