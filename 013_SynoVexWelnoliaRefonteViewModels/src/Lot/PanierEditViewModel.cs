@@ -138,8 +138,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             FicheParts.Add(m_SyntheseFP = new FichePartViewModel(m_ActivateSyntheseCommand) { Apercu = "Synthèse" });
             FicheParts.Add(m_DescriptionFP = new FichePartViewModel(m_ActivateDescriptionCommand) { Apercu = "Description" });
             FicheParts.Add(m_ContenuFP = new FichePartViewModel(m_ActivateContenuCommand) { Apercu = "Contenu" });
-            // No Envois section is added, so m_EnvoisFP stays null and its role check in
-            // RefreshVisibility is skipped.
+            FicheParts.Add(m_EnvoisFP = new FichePartViewModel(m_ActivateEnvoisCommand) { Apercu = "Envois" });
             FicheParts.Add(m_GestionFP = new FichePartViewModel(m_ActivateGestionCommand) { Apercu = "Gestion" });
 
             RefreshVisibility();
