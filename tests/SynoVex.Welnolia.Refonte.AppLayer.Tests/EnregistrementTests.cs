@@ -9,6 +9,7 @@ using SynoVex.Welnolia.Refonte.DataContracts.Domain.ImportONIX;
 using SynoVex.Welnolia.Refonte.DataContracts.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services;
+using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
 using Xunit;
 using BlobEntry = SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement.EanAttachment.BlobEntry;
 using Cause = SynoVex.Welnolia.Refonte.DataContracts.Enregistrement.ModificationGroupeeRejet.CauseRejet;
@@ -79,6 +80,18 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
         {
             Assert.DoesNotContain("impossible", EnregistrementDomainService.DeletionImpact(2, 1, 0, 0));
             Assert.Contains("impossible", EnregistrementDomainService.DeletionImpact(2, 1, 1, 0));
+        }
+
+        [Fact]
+        public void ARecordInRedactionShowsTheAuthorsOfItsMainTitle()
+        {
+            var titres = new[]
+            {
+                new Enregistrement_RedactionTitre { Id = 1, IsOpp = true, Rang = 1 }, new Enregistrement_RedactionTitre { Id = 2, Rang = 1 },
+                new Enregistrement_RedactionTitre { Id = 3, IsContenu = true, Rang = 1 },
+            };
+            Assert.Equal(2, EnregistrementTitrailleFactory.IdTitrePrincipal(titres));
+            Assert.Equal(0, EnregistrementTitrailleFactory.IdTitrePrincipal(titres.Where(t => t.IsOpp)));
         }
 
         [Theory]

@@ -734,9 +734,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     {
                         foreach (var idEnregistrement in idsEnregistrement)
                         {
-                            // SingleOrDefault throws when a record has more than one title row. A
-                            // record with no title row gives 0 and an empty author list.
-                            var idRedactionTitre = ertList.Where(r => r.IdEnregistrement == idEnregistrement).Select(r => r.Id).SingleOrDefault();
+                            // The main title's authors (neither a set nor a content title), as the
+                            // validated path takes the main work's. A record with no main title gives
+                            // 0 and an empty author list.
+                            var idRedactionTitre = IdTitrePrincipal(ertList.Where(r => r.IdEnregistrement == idEnregistrement));
                             if (idRedactionTitre == 0)
                             {
                                 AccesAuteurs[idEnregistrement] = new List<EnregistrementData.LocalAuteurData>();
@@ -751,5 +752,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
             }
         }
         #endregion
+
+        /// <summary>The record's main redaction title (neither a set nor a content title, the first by rank), or 0.</summary>
+        public static int IdTitrePrincipal(IEnumerable<Enregistrement_RedactionTitre> titres)
+        {
+            return titres.Where(r => !r.IsOpp && !r.IsContenu).OrderBy(r => r.Rang).Select(r => r.Id).FirstOrDefault();
+        }
     }
 }
