@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.AppLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants;
 using SynoVex.Welnolia.Refonte.Constants.ImportsFichiers;
@@ -92,6 +94,72 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             };
             Assert.Equal(2, EnregistrementTitrailleFactory.IdTitrePrincipal(titres));
             Assert.Equal(0, EnregistrementTitrailleFactory.IdTitrePrincipal(titres.Where(t => t.IsOpp)));
+        }
+
+        private static Oeuvre_Oeuvre Oeuvre(int id, byte categorie = 1)
+        {
+            var oeuvre = new Oeuvre_Oeuvre { Id = id, IdCategorie = categorie, Titre = new XElement("ts", new XElement("t", new XElement("l", "Œuvre " + id))) };
+            oeuvre.Oeuvre_LiaisonAuteur.Add(new Oeuvre_LiaisonAuteur { Id = id * 10, IdAuteur = id + 1, IdCodeContribution = 70, Rang = 1 });
+            return oeuvre;
+        }
+
+        private static string Kind(Enregistrement_Redaction r) => (r.IsOeuvre ? "O" : "") + (r.IsRevue ? "R" : "") + (r.IsProduit ? "P" : "");
+
+        private static string Row(Enregistrement_RedactionTitre t) =>
+            $"{t.IdEnregistrement} {(t.IsOpp ? "opp" : t.IsContenu ? "contenu" : "principal")}{(t.IsProduit ? " produit" : "")} nature {t.IdRedactionTitreNature} œuvre {t.IdOeuvre} série {t.IdSerieRevue} auteurs {t.Enregistrement_RedactionTitreLiaisonAuteur.Count}";
+
+        [Fact]
+        public void EachRechercheControleActionStartsTheIsusTitlesOfItsKind()
+        {
+            var oeuvres = new[] { Oeuvre(10), Oeuvre(20, Constants.Oeuvre.Categorie.IdOPP) }.ToDictionary(o => o.Id);
+            string[] Start(Action<Initialisation> action, out Enregistrement_Redaction redaction)
+            {
+                var init = Initialisation.ServerCreate(9);
+                action(init);
+                redaction = new Enregistrement_Redaction { IdEnregistrement = 9, IsRevue = true };
+                return EnregistrementDomainService.TitresInitialisation(init, redaction, id => oeuvres[id], id => null).Select(Row).ToArray();
+            }
+            Enregistrement_Redaction r;
+            Assert.Equal(new[] { "9 principal nature 1 œuvre  série  auteurs 0" }, Start(i => i.IsNewOeuvre = true, out r));
+            Assert.Equal("O", Kind(r));
+            Assert.Equal(new[] { "9 principal nature 3 œuvre  série  auteurs 0" }, Start(i => i.IsNewRevue = true, out r));
+            Assert.Equal("R", Kind(r));
+            Assert.Equal(new[] { "9 principal produit nature 1 œuvre  série  auteurs 0" }, Start(i => i.IsNewProduit = true, out r));
+            Assert.Equal("P", Kind(r));
+            Assert.Equal(new[] { "9 principal nature 3 œuvre  série 5 auteurs 0", "9 opp nature 1 œuvre  série 5 auteurs 0" }, Start(i => i.IdSerieRevue = 5, out r));
+            Assert.Equal("R", Kind(r));
+            Assert.Equal(new[] { "9 opp nature 1 œuvre 20 série  auteurs 1", "9 principal nature 1 œuvre 10 série  auteurs 1" }, Start(i => { i.IdOeuvre = 10; i.IdOeuvreOpp = 20; }, out r));
+            Assert.Equal("O", Kind(r));
+        }
+
+        [Fact]
+        public void AnotherEditionCopiesTheRecordsTitlesAndAVolumeHasTheRecordsWorkAsSetTitle()
+        {
+            var oc = Oeuvre(10, Constants.Oeuvre.Categorie.IdOCT);
+            new Oeuvre_LiaisonComprend { Oeuvre_Oeuvre = oc, IdOeuvreLieOeuvre_Oeuvre = Oeuvre(30), RangOeuvreLie = 1 };
+            var fiche = new Enregistrement_Fiche { IdEnregistrement = 4, Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale { Oeuvre_Oeuvre = oc } };
+            var redaction = new Enregistrement_Redaction { IdEnregistrement = 9 };
+            var init = Initialisation.ServerCreate(9);
+            init.IdEnregistrementClone = 4;
+            init.CopierAutreÉdition = true;
+            var titres = EnregistrementDomainService.TitresInitialisation(init, redaction, null, id => fiche);
+            Assert.Equal(new[] { "9 principal nature 1 œuvre 10 série  auteurs 1", "9 contenu nature 1 œuvre 30 série  auteurs 1" }, titres.Select(Row));
+            Assert.True(titres[1].NouveauGroupe);
+            Assert.Null(redaction.IdEnregistrementCreerUnVolume);
+
+            init.CréerUnVolume = true;
+            Assert.Equal(new[] { "9 opp nature 1 œuvre 10 série  auteurs 1", "9 principal nature 1 œuvre  série  auteurs 0" }, EnregistrementDomainService.TitresInitialisation(init, redaction, null, id => fiche).Select(Row));
+            Assert.Equal(4, redaction.IdEnregistrementCreerUnVolume);
+            Assert.Equal("O", Kind(redaction));
+        }
+
+        [Fact]
+        public void ARecordCannotContainItselfDirectlyOrThroughOthers()
+        {
+            var contenus = new Dictionary<int, List<int>> { { 1, new List<int> { 2 } }, { 2, new List<int> { 3 } }, { 3, new List<int>() }, { 4, new List<int> { 2 } } };
+            Assert.True(EnregistrementDomainService.BoucleContenu(1, 1, id => contenus[id]));
+            Assert.True(EnregistrementDomainService.BoucleContenu(3, 1, id => contenus[id]));
+            Assert.False(EnregistrementDomainService.BoucleContenu(1, 4, id => contenus[id]));
         }
 
         [Theory]

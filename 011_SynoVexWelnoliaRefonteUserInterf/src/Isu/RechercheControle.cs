@@ -594,7 +594,10 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
             catch (EnregistrementContenuLoopException)
             {
                 // A loop among contained records aborts the action. No fiche event is raised, so
-                // the user can pick another record.
+                // the user can pick another record: the refused action's fields are cleared, or the
+                // next action would send them again.
+                m_Initialisation.IdEnregistrementLie = m_Initialisation.IdEnregistrementClone = null;
+                m_Initialisation.CréerUnVolume = m_Initialisation.CopierAutreÉdition = false;
                 UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "La présence d'une boucle d'enregistrements contenus a été détectée - veuillez sélectionner un enregistrement différent", "La présence d'une boucle d'enregistrements contenus a été détectée");
 
                 return;

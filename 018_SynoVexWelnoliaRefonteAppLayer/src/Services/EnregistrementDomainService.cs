@@ -443,39 +443,51 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 if (rdc.Enregistrement_RedactionTitre.Any(t => t.IdEnregistrement == idEnregistrement))
                     throw new InvalidStateException("Les titres de l'enregistrement sont déjà en cours de modification.");
-                var titres = TitresOeuvres(Fiche(idEnregistrement, rdc));
-                var liens = titres.SelectMany(t => t.Enregistrement_RedactionTitreLiaisonAuteur).ToList();
-                var formes = AuteurDataService.GetFormesAutorites(liens.Select(l => l.IdAuteur.Value).Distinct().ToList(), false, rdc, false);
-                foreach (var lien in liens.Where(l => l.FormeNominaleAuteur == null))
-                    lien.FormeNominaleAuteur = formes[lien.IdAuteur.Value].Libelle;
-                rdc.Enregistrement_RedactionTitre.InsertAllOnSubmit(titres);
+                InsertTitres(TitresOeuvres(Fiche(idEnregistrement, rdc)), rdc);
                 rdc.SubmitChanges("Enregistrement.StartEditTitres");
             });
+        }
+
+        /// <summary>Inserts the redaction titles started, each author with the nominal form it has or the author's own.</summary>
+        private static void InsertTitres(List<Enregistrement_RedactionTitre> titres, RefonteDataContext rdc)
+        {
+            var liens = titres.SelectMany(t => t.Enregistrement_RedactionTitreLiaisonAuteur).ToList();
+            var formes = AuteurDataService.GetFormesAutorites(liens.Select(l => l.IdAuteur.Value).Distinct().ToList(), false, rdc, false);
+            foreach (var lien in liens.Where(l => l.FormeNominaleAuteur == null))
+                lien.FormeNominaleAuteur = formes[lien.IdAuteur.Value].Libelle;
+            rdc.Enregistrement_RedactionTitre.InsertAllOnSubmit(titres);
         }
 
         /// <summary>
         /// The record's work titles as the data layer shows them (EnregistrementTitrailleFactory.GenerateForOeuvres), as complete redaction
         /// titles: the parents of the record's work that have a title row of the record, as set titles in its order; the record's work, as
         /// the main title; for a collective work, the works it contains, as content titles in their order. A work with no title row of the
-        /// record has the work's own title. Each has its work's authors, with the record's nominal form (null when it has none) and privilege.
+        /// record has the work's own title (a content title then starts its own group). Each has its work's authors, with the record's nominal form (null when it has none) and privilege.
         /// </summary>
         public static List<Enregistrement_RedactionTitre> TitresOeuvres(Enregistrement_Fiche fiche)
         {
-            var titres = new List<Enregistrement_RedactionTitre>();
             var oc = fiche.Enregistrement_RacineEditoriale == null ? null : fiche.Enregistrement_RacineEditoriale.Oeuvre_Oeuvre;
             if (oc == null)
-                return titres;
+                return new List<Enregistrement_RedactionTitre>();
             var tmns = fiche.Enregistrement_TitreMentionNumerotation.ToDictionary(t => t.IdOeuvre);
-            var auteurs = fiche.Enregistrement_LiaisonAuteur.ToDictionary(l => l.IdLiaisonAuteur);
+            return TitresOeuvres(fiche.IdEnregistrement, oc, oc.LiaisonRegroupe_OeuvreLie.Where(l => tmns.ContainsKey(l.IdOeuvre)).OrderBy(l => tmns[l.IdOeuvre].RangOPP)
+                .Select(l => Tuple.Create(l.Oeuvre_Oeuvre, l.TitreDependant)), tmns, fiche.Enregistrement_LiaisonAuteur.ToDictionary(l => l.IdLiaisonAuteur));
+        }
+
+        /// <summary>The titles of work oc as TitresOeuvres makes them, with the set titles given (their work, dependence), the record's titles and author links of them (by work, by work-author link).</summary>
+        public static List<Enregistrement_RedactionTitre> TitresOeuvres(int idEnregistrement, Oeuvre_Oeuvre oc, IEnumerable<Tuple<Oeuvre_Oeuvre, bool>> ensembles,
+            IDictionary<int, Enregistrement_TitreMentionNumerotation> tmns, IDictionary<int, Enregistrement_LiaisonAuteur> auteurs)
+        {
+            var titres = new List<Enregistrement_RedactionTitre>();
             Enregistrement_RedactionTitre Titre(Oeuvre_Oeuvre oeuvre, int rang, bool opp, bool contenu)
             {
                 Enregistrement_TitreMentionNumerotation tmn;
                 tmns.TryGetValue(oeuvre.Id, out tmn);
                 var titre = new Enregistrement_RedactionTitre
                 {
-                    IdEnregistrement = fiche.IdEnregistrement, IdRedactionTitreNature = 1, Rang = (short)rang, IdNiveauCompletudeTitre = 255, IsOpp = opp, IsContenu = contenu,
+                    IdEnregistrement = idEnregistrement, IdRedactionTitreNature = 1, Rang = (short)rang, IdNiveauCompletudeTitre = 255, IsOpp = opp, IsContenu = contenu,
                     IdOeuvre = oeuvre.Id, MentionGlobaleOPP = oeuvre.MentionGlobaleOPP, Titre = tmn?.Titre ?? oeuvre.Titre, Mentions = tmn?.Mentions, Numerotation = tmn?.Numerotation ?? "",
-                    IdTypeTitre = tmn?.IdTypeTitre ?? 0, NouveauGroupe = tmn?.NouveauGroupe ?? false, TitreContenuPrioritaire = tmn?.TitreContenuPrioritaire ?? false,
+                    IdTypeTitre = tmn?.IdTypeTitre ?? 0, NouveauGroupe = tmn?.NouveauGroupe ?? contenu, TitreContenuPrioritaire = tmn?.TitreContenuPrioritaire ?? false,
                 };
                 short rangAuteur = 0;
                 foreach (var ola in oeuvre.Oeuvre_LiaisonAuteur.OrderBy(l => l.Rang))
@@ -492,8 +504,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 return titre;
             }
             int rangOpp = 0;
-            foreach (var l in oc.LiaisonRegroupe_OeuvreLie.Where(l => tmns.ContainsKey(l.IdOeuvre)).OrderBy(l => tmns[l.IdOeuvre].RangOPP))
-                Titre(l.Oeuvre_Oeuvre, ++rangOpp, true, false).TitreDependant = l.TitreDependant;
+            foreach (var e in ensembles)
+                Titre(e.Item1, ++rangOpp, true, false).TitreDependant = e.Item2;
             Titre(oc, 1, false, false);
             int rangContenu = 0;
             if (oc.IdCategorie == Constants.Oeuvre.Categorie.IdOCT)
@@ -701,6 +713,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 SaveDescriptionPhysique(blocDescriptionPhysique.DescriptionPhysiqueData, fiche);
                 if (blocDescriptionPhysique.ElementsContenus != null)
                 {
+                    foreach (var e in blocDescriptionPhysique.ElementsContenus.ElementList.Where(e => e.IdIsuContenu.HasValue))
+                        CheckBoucleContenu(fiche.IdEnregistrement, e.IdIsuContenu.Value, rdc);
                     byte rang = 0;
                     rdc.UpdateDbRecords(fiche.Enregistrement_ElementContenu, blocDescriptionPhysique.ElementsContenus.ElementList, ec => ec.Id, e => e.IdElementContenu,
                         () => new Enregistrement_ElementContenu { IdEnregistrement = fiche.IdEnregistrement },
@@ -1095,31 +1109,114 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var init = Initialisation.ServerCreate(idIsu);
                 init._CanBeInitialised = redaction != null && !redaction.Enregistrement_RedactionTitre.Any() && !rdc.Enregistrement_Fiche.Any(f => f.IdEnregistrement == idIsu);
                 init.IdEnregistrementLie = isu.IdEnregistrementLie;
-                if (redaction != null)
-                {
-                    init.IsNewOeuvre = redaction.IsOeuvre;
-                    init.IsNewRevue = redaction.IsRevue;
-                    init.IsNewProduit = redaction.IsProduit;
-                    init.CréerUnVolume = redaction.IdEnregistrementCreerUnVolume.HasValue;
-                }
+                // The action's fields are the client's, set by the action chosen (UpdateInitialisation): a kind left on the redaction would mix with it.
                 return init;
             });
         }
 
-        /// <summary>Records how the ISU starts: its kind, the record it comes from (another edition, a volume of a set).</summary>
+        /// <summary>
+        /// Starts the ISU by the Recherche/Contrôle action chosen: linked to a record, or with the redaction titles the action implies
+        /// (TitresInitialisation), which the title editor then edits and validates. An action that would make a record contain itself is refused.
+        /// </summary>
         public void UpdateInitialisation(Initialisation initialisation)
         {
             Run(rdc =>
             {
                 var isu = Isu(initialisation.IdIsu, rdc);
                 var redaction = isu.Enregistrement_Redaction;
-                isu.IdEnregistrementLie = initialisation.IdEnregistrementLie ?? initialisation.IdEnregistrementClone;
-                redaction.IsOeuvre = initialisation.IsNewOeuvre || initialisation.IdOeuvre.HasValue || initialisation.IdOeuvreOpp.HasValue;
-                redaction.IsRevue = initialisation.IsNewRevue || initialisation.IdSerieRevue.HasValue;
-                redaction.IsProduit = initialisation.IsNewProduit;
-                redaction.IdEnregistrementCreerUnVolume = initialisation.CréerUnVolume ? initialisation.IdEnregistrementLie : null;
+                if (initialisation.IdEnregistrementLie.HasValue)
+                {
+                    // The records that contain the ISU then contain the record it is linked to.
+                    foreach (int idContenant in rdc.Enregistrement_ElementContenu.Where(ec => ec.IdEnregistrementContenu == isu.Id).Select(ec => ec.IdEnregistrement).ToList())
+                        CheckBoucleContenu(idContenant, initialisation.IdEnregistrementLie.Value, rdc);
+                    isu.IdEnregistrementLie = initialisation.IdEnregistrementLie;
+                }
+                else
+                {
+                    if (redaction.Enregistrement_RedactionTitre.Any())
+                        throw new InvalidStateException("Les titres de l'enregistrement sont déjà en cours de modification.");
+                    if (initialisation.IdEnregistrementClone.HasValue && initialisation.CréerUnVolume)
+                        CheckBoucleContenu(initialisation.IdEnregistrementClone.Value, isu.Id, rdc);
+                    InsertTitres(TitresInitialisation(initialisation, redaction, id => rdc.Oeuvre_Oeuvre.Single(o => o.Id == id), id => Fiche(id, rdc)), rdc);
+                }
                 rdc.SubmitChanges("Enregistrement.UpdateInitialisation");
             });
+        }
+
+        /// <summary>
+        /// The redaction titles that start the ISU (not linked) for the action chosen, and its kind (its redaction's flags):
+        /// another edition of a record (IdEnregistrementClone): the record's titles; a volume of it (with CréerUnVolume): the record's work
+        /// as the set title of an empty main title, the record kept as the one the volume goes into; a work (IdOeuvre): its titles, with
+        /// its set (IdOeuvreOpp) as set title; a periodical (IdSerieRevue): a periodical main title with its series link; else an empty
+        /// work, periodical or product title.
+        /// </summary>
+        public static List<Enregistrement_RedactionTitre> TitresInitialisation(Initialisation init, Enregistrement_Redaction redaction, Func<int, Oeuvre_Oeuvre> oeuvre, Func<int, Enregistrement_Fiche> fiche)
+        {
+            int id = redaction.IdEnregistrement;
+            var titres = new List<Enregistrement_RedactionTitre>();
+            bool revue = false, produit = false;
+            redaction.IdEnregistrementCreerUnVolume = null;
+            if (init.IdEnregistrementClone.HasValue && init.CréerUnVolume)
+            {
+                titres.AddRange(TitresOeuvres(fiche(init.IdEnregistrementClone.Value)).Where(t => !t.IsOpp && !t.IsContenu));
+                titres.ForEach(t => t.IsOpp = true);
+                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = 1, Rang = 1, Numerotation = "" });
+                redaction.IdEnregistrementCreerUnVolume = init.IdEnregistrementClone;
+            }
+            else if (init.IdEnregistrementClone.HasValue)
+                titres.AddRange(TitresOeuvres(fiche(init.IdEnregistrementClone.Value)));
+            else if (init.IdOeuvre.HasValue)
+            {
+                var oc = oeuvre(init.IdOeuvre.Value);
+                var ensembles = init.IdOeuvreOpp.HasValue
+                    ? new[] { Tuple.Create(oeuvre(init.IdOeuvreOpp.Value), oc.LiaisonRegroupe_OeuvreLie.Any(l => l.IdOeuvre == init.IdOeuvreOpp.Value && l.TitreDependant)) }
+                    : new Tuple<Oeuvre_Oeuvre, bool>[0];
+                titres.AddRange(TitresOeuvres(id, oc, ensembles, new Dictionary<int, Enregistrement_TitreMentionNumerotation>(), new Dictionary<int, Enregistrement_LiaisonAuteur>()));
+            }
+            else if (init.IdSerieRevue.HasValue)
+            {
+                revue = true;
+                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = RedactionTitreNature.TitleRevue, Rang = 1, Numerotation = "", IdSerieRevue = init.IdSerieRevue });
+                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = 1, Rang = 1, IdNiveauCompletudeTitre = 255, IsOpp = true, Numerotation = "", IdSerieRevue = init.IdSerieRevue });
+            }
+            else if (init.IsNewOeuvre || init.IsNewRevue || init.IsNewProduit)
+            {
+                revue = init.IsNewRevue;
+                produit = !revue && init.IsNewProduit;
+                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = revue ? RedactionTitreNature.TitleRevue : (byte)1, Rang = 1, Numerotation = "", IsProduit = produit });
+            }
+            titres.ForEach(t => t.IdEnregistrement = id);
+            redaction.IsOeuvre = !revue && !produit;
+            redaction.IsRevue = revue;
+            redaction.IsProduit = produit;
+            return titres;
+        }
+
+        /// <summary>Refuses to have the record (or ISU) idContenu contained in idContenant when that makes a record contain itself (BoucleContenu).</summary>
+        private static void CheckBoucleContenu(int idContenant, int idContenu, RefonteDataContext rdc)
+        {
+            // A contained ISU stands for the record it is linked to.
+            Func<int, List<int>> contenus = id => rdc.Enregistrement_ElementContenu.Where(ec => ec.IdEnregistrement == id && ec.IdEnregistrementContenu != null)
+                .Select(ec => ec.Enregistrement_Enregistrement.IdEnregistrementLie ?? ec.IdEnregistrementContenu.Value).ToList();
+            int idRecord = rdc.Enregistrement_Enregistrement.Where(ee => ee.Id == idContenu).Select(ee => ee.IdEnregistrementLie ?? ee.Id).Single();
+            if (BoucleContenu(idContenant, idRecord, contenus))
+                throw new EnregistrementContenuLoopException("La présence d'une boucle d'enregistrements contenus a été détectée.");
+        }
+
+        /// <summary>True when containing idContenu in idContenant makes a record contain itself: idContenu is idContenant or contains it, directly or through others (contenus: the records a record contains).</summary>
+        public static bool BoucleContenu(int idContenant, int idContenu, Func<int, List<int>> contenus)
+        {
+            var vus = new HashSet<int>();
+            var aVoir = new Stack<int>(new[] { idContenu });
+            while (aVoir.Count > 0)
+            {
+                int id = aVoir.Pop();
+                if (id == idContenant)
+                    return true;
+                if (vus.Add(id))
+                    contenus(id).ForEach(aVoir.Push);
+            }
+            return false;
         }
 
         public void AssignRedacteur(int idIsu, int versionRedaction, int? idUtilisateurRedacteur)

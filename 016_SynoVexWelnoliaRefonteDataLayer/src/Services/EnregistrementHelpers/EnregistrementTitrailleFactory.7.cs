@@ -144,16 +144,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
 		}
 
 		/// <summary>
-		/// Each title id gets exactly one entry. Revue and produit results are written after the
-		/// oeuvre ones but cover disjoint ids, since those ids are excluded from the oeuvre query.
-		/// An id in both sets ends with the produit value.
+		/// Each title id gets exactly one entry, read by its record's kind (a periodical's or a product's
+		/// titles by theirs). Revue and produit results are written after the oeuvre ones but cover
+		/// disjoint ids, since those ids are excluded from the oeuvre query. A record in both sets ends
+		/// with the produit value.
 		/// </summary>
 		private static Dictionary<int/*idTitre*/, string> GetTitreNormeDictionary(IList<Enregistrement_RedactionTitre> ertList, bool neantForNull, HashSet<int> idsRevue, HashSet<int> idsProduit, RefonteDataContext rdc)
 		{
-			var titre_list = GetOeuvreTitreNormeDictionary(ertList.Where(ert => !idsProduit.Contains(ert.Id) && !idsRevue.Contains(ert.Id)), neantForNull, rdc);
-			foreach (var kv in GetRevueTitreNormeDictionary(ertList.Where(ert => idsRevue.Contains(ert.Id)), neantForNull, rdc))
+			var titre_list = GetOeuvreTitreNormeDictionary(ertList.Where(ert => !idsProduit.Contains(ert.IdEnregistrement) && !idsRevue.Contains(ert.IdEnregistrement)), neantForNull, rdc);
+			foreach (var kv in GetRevueTitreNormeDictionary(ertList.Where(ert => idsRevue.Contains(ert.IdEnregistrement)), neantForNull, rdc))
 				titre_list[kv.Key] = kv.Value;
-			foreach (var kv in GetProduitTitreNormeDictionary(ertList.Where(ert => idsProduit.Contains(ert.Id)), neantForNull, rdc))
+			foreach (var kv in GetProduitTitreNormeDictionary(ertList.Where(ert => idsProduit.Contains(ert.IdEnregistrement)), neantForNull, rdc))
 				titre_list[kv.Key] = kv.Value;
 			return titre_list;
 		}

@@ -59,9 +59,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
             var ertlaLookup = ertlaList.ToLookup(ertla => ertla.IdRedactionTitre);
 
             var isBdr = new HashSet<int>();
-            // isBdr holds the records that have at least one contents or OPP title; later in the
-            // code these count as having dependent titles.
-            foreach (var ert in ertList.Where(ert => ert.IsContenu || ert.IsOpp))
+            // isBdr holds the records that have at least one contents title; later in the code
+            // these count as having dependent titles (an OPP title alone has none to list).
+            foreach (var ert in ertList.Where(ert => ert.IsContenu))
             {
                 isBdr.Add(ert.IdEnregistrement);
             }
@@ -451,9 +451,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                     if (ISBDZone7_4 != null)
                                     {
                                         // redactionGroupe is not empty here: titreDependant
-                                        // implies that this record has at least one contents or
-                                        // OPP title. An OPP title with no contents titles, though,
-                                        // would leave the group empty and make [0] throw.
+                                        // implies that this record has at least one contents title.
                                         if (redactionGroupe[0].NouveauGroupe)
                                             only7_4content = BuildTitrailleContenuNative(redactionGroupe, 0, redactionGroupe.Count, false, useQuotes: true, titreNormeDictionary: titreNormeDictionary);
                                         else
