@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.AppLayer.Services;
@@ -13,6 +14,7 @@ using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
 using Xunit;
+using RedactionTitre = SynoVex.Welnolia.Refonte.DataLayer.Linq.Enregistrement_RedactionTitre;
 using BlobEntry = SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement.EanAttachment.BlobEntry;
 using Cause = SynoVex.Welnolia.Refonte.DataContracts.Enregistrement.ModificationGroupeeRejet.CauseRejet;
 using Condition = SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.IsuValidation.ConditionManquante;
@@ -160,6 +162,36 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             Assert.True(EnregistrementDomainService.BoucleContenu(1, 1, id => contenus[id]));
             Assert.True(EnregistrementDomainService.BoucleContenu(3, 1, id => contenus[id]));
             Assert.False(EnregistrementDomainService.BoucleContenu(1, 4, id => contenus[id]));
+        }
+
+        [Fact]
+        public void ATitleWithNoWorkMakesOneOfItsPlaceAndTheSetAndContentWorksAreLinkedToTheMainWork()
+        {
+            RedactionTitre Titre(int rang, bool opp, bool contenu, Oeuvre_Oeuvre oeuvre) =>
+                new RedactionTitre { Rang = (short)rang, IsOpp = opp, IsContenu = contenu, TitreDependant = opp, Oeuvre_Oeuvre = oeuvre };
+            var oc = Oeuvre(10, Constants.Oeuvre.Categorie.IdOCT);
+            var lie = Oeuvre(20, Constants.Oeuvre.Categorie.IdOPP);
+            new Oeuvre_LiaisonRegroupe { Oeuvre_Oeuvre = lie, IdOeuvreLieOeuvre_Oeuvre = oc, RangOeuvreLie = 4 };
+            new Oeuvre_LiaisonComprend { Oeuvre_Oeuvre = oc, IdOeuvreLieOeuvre_Oeuvre = Oeuvre(30), RangOeuvreLie = 1 };
+            var titres = new List<RedactionTitre>
+            {
+                Titre(1, true, false, lie), Titre(2, true, false, Oeuvre(21, Constants.Oeuvre.Categorie.IdOPP)), Titre(1, false, false, oc),
+                Titre(1, false, true, oc.Oeuvre_LiaisonComprend[0].IdOeuvreLieOeuvre_Oeuvre), Titre(2, false, true, Oeuvre(31)),
+            };
+            Assert.Equal(new[] { Constants.Oeuvre.Categorie.IdOPP, Constants.Oeuvre.Categorie.IdOCT, Constants.Oeuvre.Categorie.IdOS },
+                new[] { 1, 2, 4 }.Select(i => EnregistrementDomainService.CategorieOeuvre(titres[i], titres)));
+            Assert.Equal(Constants.Oeuvre.Categorie.IdOS, EnregistrementDomainService.CategorieOeuvre(titres[2], titres.Take(3)));
+
+            var rdc = new RefonteDataContext(new SqlConnection("Data Source=(none)")) { DeferredLoadingEnabled = false };
+            rdc.Oeuvre_Oeuvre.Attach(oc);
+            EnregistrementDomainService.LierTitres(oc, titres, rdc);
+
+            var changes = rdc.GetChangeSet();
+            var regroupe = changes.Inserts.OfType<Oeuvre_LiaisonRegroupe>().Single();
+            Assert.Equal(new object[] { 21, true, (short)1 }, new object[] { regroupe.Oeuvre_Oeuvre.Id, regroupe.TitreDependant, regroupe.RangOeuvreLie });
+            Assert.True(oc.LiaisonRegroupe_OeuvreLie[0].TitreDependant);
+            var comprend = changes.Inserts.OfType<Oeuvre_LiaisonComprend>().Single();
+            Assert.Equal(new object[] { 31, (short)2 }, new object[] { comprend.IdOeuvreLieOeuvre_Oeuvre.Id, comprend.RangOeuvreLie });
         }
 
         [Theory]

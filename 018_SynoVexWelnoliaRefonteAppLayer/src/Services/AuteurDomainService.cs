@@ -86,7 +86,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        private static Auteur_Auteur NewAuteur(byte idCategorie, RefonteDataContext rdc)
+        internal static Auteur_Auteur NewAuteur(byte idCategorie, RefonteDataContext rdc)
         {
             var a = new Auteur_Auteur { IdCategorie = idCategorie, NoteBiographique = "", PhotoMimeType = "" };
             rdc.Auteur_Auteur.InsertOnSubmit(a);

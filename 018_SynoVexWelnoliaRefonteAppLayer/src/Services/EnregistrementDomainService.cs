@@ -515,18 +515,34 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>
-        /// The redaction titles linked to a work become the record's titles (a title row it had keeps what redaction titles have no column
-        /// for) and their authors their works' authors (SaveAuteursOeuvre); the redaction titles go.
+        /// The redaction titles become the record's: their authors still to be made are made (SaveAuteursContributions); a new ISU gets its
+        /// record (NouvelleFiche); a title with no work makes its work (CategorieOeuvre), in a first save; the set and content titles'
+        /// works are linked to the main title's work (LierTitres), which the record's editorial root points at; each title's work becomes
+        /// a record's title (a title row it had keeps what redaction titles have no column for) and its authors the work's authors
+        /// (SaveAuteursOeuvre); the redaction titles go.
         /// </summary>
         public void ValidateTitres(int idEnregistrement, int enregistrementVersion)
         {
+            SaveAuteursContributions(idEnregistrement);
             Run(rdc =>
             {
                 var titres = rdc.Enregistrement_RedactionTitre.Where(t => t.IdEnregistrement == idEnregistrement).OrderBy(t => t.IsContenu).ThenBy(t => t.Rang).ToList();
                 if (titres.Count == 0)
                     throw new InvalidStateException("Les titres de l'enregistrement ne sont pas en cours de modification.");
-                if (titres.Any(t => t.IdOeuvre == null && !t.IsProduit && t.IdSerieRevue == null))
-                    throw new InvalidStateException("Chaque titre doit être lié à une œuvre avant la validation.");
+                var redaction = titres[0].Enregistrement_Redaction;
+                bool oeuvre = !redaction.IsRevue && !redaction.IsProduit;
+                var principal = titres.Single(t => t.Id == EnregistrementTitrailleFactory.IdTitrePrincipal(titres));
+                foreach (var t in titres.Where(t => oeuvre && t.IdOeuvre == null))
+                    t.Oeuvre_Oeuvre = NouvelleOeuvre(t, CategorieOeuvre(t, titres), rdc);
+                var fiche = rdc.Enregistrement_Fiche.SingleOrDefault(f => f.IdEnregistrement == idEnregistrement) ?? NouvelleFiche(idEnregistrement, rdc);
+                rdc.SubmitChanges("Enregistrement.ValidateTitres");
+                var racine = fiche.Enregistrement_RacineEditoriale ?? (fiche.Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale());
+                if (oeuvre)
+                {
+                    LierTitres(principal.Oeuvre_Oeuvre, titres, rdc);
+                    titres.ForEach(t => t.Oeuvre_Oeuvre.MentionGlobaleOPP = t.MentionGlobaleOPP);
+                    racine.Oeuvre_Oeuvre = principal.Oeuvre_Oeuvre;
+                }
                 rdc.UpdateDbSet(rdc.Enregistrement_TitreMentionNumerotation.Where(t => t.IdEnregistrement == idEnregistrement).ToList(), titres.Where(t => t.IdOeuvre != null),
                     tmn => tmn.IdOeuvre, t => t.IdOeuvre.Value, idOeuvre =>
                     {
@@ -550,6 +566,122 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 DeleteRedactionTitres(titres, rdc);
                 rdc.SubmitChanges("Enregistrement.ValidateTitres");
             });
+        }
+
+        /// <summary>
+        /// Each contribution of the record's redaction titles that names no author gets one, made by the code that makes it, each kept at
+        /// once by its contribution: a new author of the form proposed (AuteurDomainService.Create*Forme), or the author of the person,
+        /// body or congress given (AuteurDe).
+        /// </summary>
+        private static void SaveAuteursContributions(int idEnregistrement)
+        {
+            Run(rdc =>
+            {
+                foreach (var l in rdc.Enregistrement_RedactionTitreLiaisonAuteur.Where(x => x.Enregistrement_RedactionTitre.IdEnregistrement == idEnregistrement && x.IdAuteur == null).ToList())
+                {
+                    var c = ToContribution(l, null, false);
+                    l.IdAuteur = c.PropositionPersonneForme != null ? new AuteurDomainService().CreatePersonneForme(c.PropositionPersonneForme).Id
+                        : c.PropositionCollectiviteForme != null ? new AuteurDomainService().CreateCollectiviteForme(c.PropositionCollectiviteForme).Id
+                        : c.PropositionCongresForme != null ? new AuteurDomainService().CreateCongresForme(c.PropositionCongresForme).Id
+                        : AuteurDe(l, rdc);
+                    if (l.IdAuteur.HasValue)
+                        l.PropositionAuteur = null;
+                    rdc.SubmitChanges("Enregistrement.ValidateTitres");
+                }
+            });
+        }
+
+        /// <summary>
+        /// The author of the person, body or congress a contribution names (null when it names none): a person or body that is no author
+        /// yet is shared as one from its subject heading (MatiereDomainService.PartagerCommeAuteur); a congress gets one (as ObvoLio's).
+        /// </summary>
+        private static int? AuteurDe(Enregistrement_RedactionTitreLiaisonAuteur l, RefonteDataContext rdc)
+        {
+            Func<int?> auteur = () => l.IdPersonne.HasValue ? rdc.Auteur_AuteurPersonne.Where(a => a.IdPersonne == l.IdPersonne).Select(a => (int?)a.IdAuteur).FirstOrDefault()
+                : l.IdCollectivite.HasValue ? rdc.Auteur_AuteurCollectivite.Where(a => a.IdCollectivite == l.IdCollectivite).Select(a => (int?)a.IdAuteur).FirstOrDefault()
+                : l.IdCongres.HasValue ? rdc.Auteur_AuteurCongres.Where(a => a.IdCongres == l.IdCongres).Select(a => (int?)a.IdAuteur).FirstOrDefault() : null;
+            if (auteur() != null || (l.IdPersonne ?? l.IdCollectivite ?? l.IdCongres) == null)
+                return auteur();
+            if (l.IdCongres.HasValue)
+            {
+                var congres = new Auteur_AuteurCongres { Auteur_Auteur = AuteurDomainService.NewAuteur(Constants.Auteur.Categorie.IdCongres, rdc), IdCongres = l.IdCongres.Value };
+                rdc.Auteur_AuteurCongres.InsertOnSubmit(congres);
+                rdc.SubmitChanges("Enregistrement.ValidateTitres");
+                return congres.IdAuteur;
+            }
+            var idMatiere = l.IdPersonne.HasValue ? rdc.Matiere_AutoritePersonne.Where(m => m.IdPersonne == l.IdPersonne).Select(m => (int?)m.IdAutorite).FirstOrDefault()
+                : rdc.Matiere_AutoriteCollectivite.Where(m => m.IdCollectivite == l.IdCollectivite).Select(m => (int?)m.IdAutorite).FirstOrDefault();
+            if (idMatiere.HasValue)
+                new MatiereDomainService().PartagerCommeAuteur(idMatiere.Value);
+            return auteur() ?? throw new InvalidStateException("Un auteur de la contribution « " + l.FormeNominaleAuteur + " » ne peut être créé.");
+        }
+
+        /// <summary>The category of the work a title with none makes: a set title's is OPP, a main title's with content titles OCT, any other OS.</summary>
+        public static byte CategorieOeuvre(Enregistrement_RedactionTitre titre, IEnumerable<Enregistrement_RedactionTitre> titres)
+        {
+            return titre.IsOpp ? Constants.Oeuvre.Categorie.IdOPP : !titre.IsContenu && titres.Any(t => t.IsContenu) ? Constants.Oeuvre.Categorie.IdOCT : Constants.Oeuvre.Categorie.IdOS;
+        }
+
+        /// <summary>A new work of the title, proposed by the user as 018's other creations are.</summary>
+        private static Oeuvre_Oeuvre NouvelleOeuvre(Enregistrement_RedactionTitre titre, byte idCategorie, RefonteDataContext rdc)
+        {
+            var oeuvre = new Oeuvre_Oeuvre
+            {
+                IdType = Constants.Oeuvre.Type.IdInconnu, IdCategorie = idCategorie, IdMedia = Constants.Oeuvre.Media.IdInconnu, Titre = titre.Titre, ISTC = "",
+                IdEtat = (byte)Etat.Propose, IdStatut = (byte)Statut.Actif, IdSource = (byte)Source.Welnolia, IdFournisseur = (byte)Constants.Systeme.Fournisseur.Welnolia,
+                QuandCreation = rdc.Now, IdUtilisateurCreation = CustomPrincipal.Current.Id,
+            };
+            rdc.Oeuvre_Oeuvre.InsertOnSubmit(oeuvre);
+            return oeuvre;
+        }
+
+        /// <summary>
+        /// A new ISU's record, at its first validation: its fiche (what its NOT NULL columns need, in redaction, a book until its physical
+        /// description says otherwise) and editorial root; a volume made by "créer un volume" becomes the last contained element of its set's record.
+        /// </summary>
+        private static Enregistrement_Fiche NouvelleFiche(int idEnregistrement, RefonteDataContext rdc)
+        {
+            var fiche = new Enregistrement_Fiche
+            {
+                IdEnregistrement = idEnregistrement, IdCategorie = Constants.DescriptionPhysique.Categorie.IdLivre, IdNiveauCompletude = NiveauCompletude.IdRedaction,
+                IdEtat = (byte)Etat.Propose, IdSource = (byte)Source.Welnolia, IdFournisseur = (byte)Constants.Systeme.Fournisseur.Welnolia,
+                QuandCreation = rdc.Now, IdUtilisateurCreation = CustomPrincipal.Current.Id, MentionEdition1 = "", MentionEdition2 = "", Diffuseur = "", CNUFDiffuseur = "",
+                Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale(),
+            };
+            rdc.Enregistrement_Fiche.InsertOnSubmit(fiche);
+            var idVolumeDe = rdc.Enregistrement_Redaction.Where(r => r.IdEnregistrement == idEnregistrement).Select(r => r.IdEnregistrementCreerUnVolume).SingleOrDefault();
+            if (idVolumeDe.HasValue)
+                rdc.Enregistrement_ElementContenu.InsertOnSubmit(new Enregistrement_ElementContenu
+                {
+                    IdEnregistrement = idVolumeDe.Value, IdTypeElement = (byte)TypeElement.Enregistrement, IdEnregistrementContenu = idEnregistrement, Description = "",
+                    Rang = (byte)(rdc.Enregistrement_ElementContenu.Where(e => e.IdEnregistrement == idVolumeDe.Value).Select(e => (int)e.Rang).DefaultIfEmpty(0).Max() + 1),
+                });
+            return fiche;
+        }
+
+        /// <summary>
+        /// The set titles' works group the main work (Oeuvre_LiaisonRegroupe, with each title's dependence) and the main work contains the
+        /// content titles' works (Oeuvre_LiaisonComprend), as the data layer reads a record's titles back; a link that isn't yet is added last.
+        /// </summary>
+        public static void LierTitres(Oeuvre_Oeuvre oc, IList<Enregistrement_RedactionTitre> titres, RefonteDataContext rdc)
+        {
+            foreach (var t in titres.Where(t => t.IsOpp))
+            {
+                var lien = oc.LiaisonRegroupe_OeuvreLie.FirstOrDefault(l => l.Oeuvre_Oeuvre == t.Oeuvre_Oeuvre);
+                if (lien == null)
+                    rdc.Oeuvre_LiaisonRegroupe.InsertOnSubmit(lien = new Oeuvre_LiaisonRegroupe
+                    {
+                        RangOeuvreLie = (short)(t.Oeuvre_Oeuvre.Oeuvre_LiaisonRegroupe.Select(l => (int)l.RangOeuvreLie).DefaultIfEmpty(0).Max() + 1),
+                        Oeuvre_Oeuvre = t.Oeuvre_Oeuvre, IdOeuvreLieOeuvre_Oeuvre = oc,
+                    });
+                lien.TitreDependant = t.TitreDependant;
+            }
+            foreach (var t in titres.Where(t => t.IsContenu && !oc.Oeuvre_LiaisonComprend.Any(l => l.IdOeuvreLieOeuvre_Oeuvre == t.Oeuvre_Oeuvre)))
+                rdc.Oeuvre_LiaisonComprend.InsertOnSubmit(new Oeuvre_LiaisonComprend
+                {
+                    RangOeuvreLie = (short)(oc.Oeuvre_LiaisonComprend.Select(l => (int)l.RangOeuvreLie).DefaultIfEmpty(0).Max() + 1),
+                    Oeuvre_Oeuvre = oc, IdOeuvreLieOeuvre_Oeuvre = t.Oeuvre_Oeuvre,
+                });
         }
 
         /// <summary>
