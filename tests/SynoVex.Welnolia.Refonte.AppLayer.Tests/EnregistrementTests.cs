@@ -13,6 +13,7 @@ using SynoVex.Welnolia.Refonte.DataContracts.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.DataLayer.Services;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
+using SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers;
 using Xunit;
 using RedactionTitre = SynoVex.Welnolia.Refonte.DataLayer.Linq.Enregistrement_RedactionTitre;
 using BlobEntry = SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement.EanAttachment.BlobEntry;
@@ -192,6 +193,79 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             Assert.True(oc.LiaisonRegroupe_OeuvreLie[0].TitreDependant);
             var comprend = changes.Inserts.OfType<Oeuvre_LiaisonComprend>().Single();
             Assert.Equal(new object[] { 31, (short)2 }, new object[] { comprend.IdOeuvreLieOeuvre_Oeuvre.Id, comprend.RangOeuvreLie });
+        }
+
+        private static Enregistrement_LiaisonSerie LienSerie(int idSerie, byte categorie, short rang, string numero) =>
+            new Enregistrement_LiaisonSerie { IdEnregistrement = 9, IdSerie = idSerie, Rang = rang, NumeroPartie = numero, Serie_Serie = new Serie_Serie { Id = idSerie, Serie_Fiche = new Serie_Fiche { IdCategorie = categorie } } };
+
+        [Fact]
+        public void APeriodicalOrAProductIsEditedAgainAsTheDataLayerReadsItsRedactionTitles()
+        {
+            var titreRevue = new DataContracts.Domain.TitreRevueDetails();
+            titreRevue.GroupeDeTitresList.Add(new DataContracts.Domain.TitreRevueDetails.GroupeDeTitres { TitreDetails = { new DataContracts.Domain.TitreDetails("Revue") } });
+            var revue = new Enregistrement_RacineEditorialeRevue { Titre = TitreCalipseUtils.TitreRevueDetailsToXml(titreRevue) };
+            revue.Enregistrement_RacineEditorialeRevueLiaisonAuteur.Add(new Enregistrement_RacineEditorialeRevueLiaisonAuteur { IdAuteur = 5, IdCodeContribution = 70, Rang = 1, FormeNominale = "J. D.", Privilege = true });
+            var fiche = new Enregistrement_Fiche { IdEnregistrement = 9, Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale { Enregistrement_RacineEditorialeRevue = revue } };
+            fiche.Enregistrement_LiaisonSerie.Add(LienSerie(8, Constants.Serie.Categorie.IdRevue, 2, "12"));
+            fiche.Enregistrement_LiaisonSerie.Add(LienSerie(7, Constants.Serie.Categorie.IdCollection, 1, ""));
+            bool isRevue, isProduit;
+            var titres = EnregistrementDomainService.TitresEnregistrement(fiche, out isRevue, out isProduit);
+            Assert.True(isRevue && !isProduit);
+            Assert.Equal(new[] { "9 principal nature 3 œuvre  série 8 auteurs 1", "9 opp nature 1 œuvre  série 8 auteurs 0" }, titres.Select(Row));
+            Assert.Equal(new object[] { "12", "J. D.", true }, new object[] { titres[1].Numerotation, titres[0].Enregistrement_RedactionTitreLiaisonAuteur[0].FormeNominaleAuteur, titres[0].Enregistrement_RedactionTitreLiaisonAuteur[0].Privilege });
+
+            var produit = new Enregistrement_RacineEditorialeProduit { Titre = TitreCalipseUtils.TitreDetailsToXml(new DataContracts.Domain.TitreDetails("Coffret")), Significatif = true };
+            fiche = new Enregistrement_Fiche { IdEnregistrement = 9, Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale { Enregistrement_RacineEditorialeProduit = produit } };
+            titres = EnregistrementDomainService.TitresEnregistrement(fiche, out isRevue, out isProduit);
+            Assert.True(isProduit && !isRevue);
+            Assert.Equal(new[] { "9 principal produit nature 1 œuvre  série  auteurs 0" }, titres.Select(Row));
+            Assert.True(titres[0].TitreDependant);
+        }
+
+        [Fact]
+        public void AConvertedMainTitleTakesTheNatureFlagAndTitleFormOfItsKind()
+        {
+            var titre = new RedactionTitre { IdRedactionTitreNature = 1, Titre = TitreCalipseUtils.TitreDetailsToXml(new DataContracts.Domain.TitreDetails("Titre")) };
+            EnregistrementDomainService.ConvertTitre(titre, false, true, false);
+            Assert.Equal(RedactionTitreNature.TitleRevue, titre.IdRedactionTitreNature);
+            Assert.Equal("Titre", TitreCalipseUtils.TitreRevueDetailsFromXml(titre.Titre).GroupeDeTitresList.Single().TitreDetails.Single().Titre.Libelle);
+            EnregistrementDomainService.ConvertTitre(titre, true, false, true);
+            Assert.Equal(new object[] { (byte)1, true, "Titre" }, new object[] { titre.IdRedactionTitreNature, titre.IsProduit, titre.Titre.TitreDetailsFromXml().Titre.Libelle });
+        }
+
+        [Fact]
+        public void AValidatedPeriodicalOrProductIsTheOnlyKindOfItsEditorialRoot()
+        {
+            var principal = new RedactionTitre { Titre = new XElement("ts"), TitreDependant = true };
+            principal.Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur { Rang = 1, IdAuteur = 5, IdCodeContribution = 70, FormeNominaleAuteur = "" });
+            principal.Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur { Rang = 2, IdAuteur = 5, IdCodeContribution = 70 });
+            var titres = new List<RedactionTitre> { principal, new RedactionTitre { IsOpp = true, IdSerieRevue = 8 }, new RedactionTitre { IsOpp = true, IdSerieRevue = 6, Numerotation = "3" } };
+            var racine = new Enregistrement_RacineEditoriale { Oeuvre_Oeuvre = Oeuvre(10), Enregistrement_RacineEditorialeProduit = new Enregistrement_RacineEditorialeProduit() };
+            var fiche = new Enregistrement_Fiche { IdEnregistrement = 9, Enregistrement_RacineEditoriale = racine };
+            fiche.Enregistrement_LiaisonSerie.Add(LienSerie(7, Constants.Serie.Categorie.IdCollection, 1, ""));
+            fiche.Enregistrement_LiaisonSerie.Add(LienSerie(6, Constants.Serie.Categorie.IdRevue, 2, ""));
+            fiche.Enregistrement_LiaisonAuteur.Add(new Enregistrement_LiaisonAuteur { IdEnregistrement = 9, IdLiaisonAuteur = 100 });
+            var rdc = new RefonteDataContext(new SqlConnection("Data Source=(none)")) { DeferredLoadingEnabled = false };
+            rdc.Enregistrement_Fiche.Attach(fiche);
+            EnregistrementDomainService.SaveRacine(fiche, principal, titres, true, false, rdc);
+
+            var changes = rdc.GetChangeSet();
+            Assert.Null(racine.Oeuvre_Oeuvre);
+            Assert.Equal(new[] { "Enregistrement_LiaisonAuteur", "Enregistrement_RacineEditorialeProduit" }, changes.Deletes.Select(d => d.GetType().Name).OrderBy(n => n, StringComparer.Ordinal));
+            Assert.Same(principal.Titre, changes.Inserts.OfType<Enregistrement_RacineEditorialeRevue>().Single().Titre);
+            var auteur = changes.Inserts.OfType<Enregistrement_RacineEditorialeRevueLiaisonAuteur>().Single();
+            Assert.Equal(new object[] { 5, 1, null }, new object[] { auteur.IdAuteur, auteur.Rang, auteur.FormeNominale });
+            var serie = changes.Inserts.OfType<Enregistrement_LiaisonSerie>().Single();
+            Assert.Equal(new object[] { 8, (short)1, "" }, new object[] { serie.IdSerie, serie.Rang, serie.NumeroPartie });
+            Assert.Equal(new object[] { (short)2, "3" }, new object[] { fiche.Enregistrement_LiaisonSerie[1].Rang, fiche.Enregistrement_LiaisonSerie[1].NumeroPartie });
+
+            rdc = new RefonteDataContext(new SqlConnection("Data Source=(none)")) { DeferredLoadingEnabled = false };
+            fiche = new Enregistrement_Fiche { IdEnregistrement = 9, Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale() };
+            rdc.Enregistrement_Fiche.Attach(fiche);
+            EnregistrementDomainService.SaveRacine(fiche, principal, titres.Take(1).ToList(), false, true, rdc);
+            var ajout = rdc.GetChangeSet().Inserts.OfType<Enregistrement_RacineEditorialeProduit>().Single();
+            Assert.True(ajout.Significatif);
+            Assert.Same(principal.Titre, ajout.Titre);
         }
 
         [Theory]

@@ -277,7 +277,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var t = RedactionTitre(idEnregistrement, idBlocTitre, rdc);
-                return BlocTitreProduit.ServerCreate(idEnregistrement, idBlocTitre, t.Titre.TitreDetailsFromXml());
+                var bloc = BlocTitreProduit.ServerCreate(idEnregistrement, idBlocTitre, t.Titre.TitreDetailsFromXml());
+                // A product's title depends on no set title: its row keeps the product's significance in TitreDependant until validation.
+                bloc.Significatif = t.TitreDependant;
+                return bloc;
             });
         }
 
@@ -288,6 +291,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var t = RedactionTitre(blocTitreProduit.IdEnregistrement, blocTitreProduit.IdBlocTitre, rdc);
                 t.Titre = TitreCalipseUtils.TitreDetailsToXml(blocTitreProduit.TitreDetails);
                 t.IsProduit = true;
+                t.TitreDependant = blocTitreProduit.Significatif;
                 rdc.SubmitChanges("Enregistrement.UpdateBlocTitreProduit");
             });
         }
@@ -436,16 +440,67 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 : null;
         }
 
-        /// <summary>Copies the record's work titles into redaction titles (TitresOeuvres), where they are edited, each author with the nominal form the record gives it or the author's own.</summary>
+        /// <summary>Copies the record's titles into redaction titles (TitresEnregistrement), where they are edited, each author with the nominal form the record gives it or the author's own; the redaction takes the record's kind.</summary>
         public void StartEditTitres(int idEnregistrement, int enregistrementVersion)
         {
             Run(rdc =>
             {
                 if (rdc.Enregistrement_RedactionTitre.Any(t => t.IdEnregistrement == idEnregistrement))
                     throw new InvalidStateException("Les titres de l'enregistrement sont déjà en cours de modification.");
-                InsertTitres(TitresOeuvres(Fiche(idEnregistrement, rdc)), rdc);
+                bool revue, produit;
+                InsertTitres(TitresEnregistrement(Fiche(idEnregistrement, rdc), out revue, out produit), rdc);
+                SetKind(rdc.Enregistrement_Redaction.Single(r => r.IdEnregistrement == idEnregistrement), revue, produit);
                 rdc.SubmitChanges("Enregistrement.StartEditTitres");
             });
+        }
+
+        /// <summary>The ISU's kind while it is written (its redaction's flags): a periodical, a product, else a work.</summary>
+        private static void SetKind(Enregistrement_Redaction redaction, bool revue, bool produit)
+        {
+            redaction.IsOeuvre = !revue && !produit;
+            redaction.IsRevue = revue;
+            redaction.IsProduit = produit;
+        }
+
+        /// <summary>
+        /// The record's titles as the data layer shows them, as redaction titles, by its kind: a periodical's main title (of nature
+        /// TitleRevue) with its authors, and a set title a series it belongs to (category 3) with its numbering; a product's title,
+        /// its significance kept in TitreDependant; a work's (TitresOeuvres).
+        /// </summary>
+        public static List<Enregistrement_RedactionTitre> TitresEnregistrement(Enregistrement_Fiche fiche, out bool revue, out bool produit)
+        {
+            var racine = fiche.Enregistrement_RacineEditoriale;
+            var titreRevue = racine == null ? null : racine.Enregistrement_RacineEditorialeRevue;
+            var titreProduit = racine == null ? null : racine.Enregistrement_RacineEditorialeProduit;
+            revue = titreRevue != null;
+            produit = !revue && titreProduit != null;
+            if (produit)
+                return new List<Enregistrement_RedactionTitre> { new Enregistrement_RedactionTitre
+                {
+                    IdEnregistrement = fiche.IdEnregistrement, IdRedactionTitreNature = 1, Rang = 1, IdNiveauCompletudeTitre = 255, IsProduit = true, Numerotation = "",
+                    Titre = titreProduit.Titre, TitreDependant = titreProduit.Significatif,
+                } };
+            if (!revue)
+                return TitresOeuvres(fiche);
+            var titre = new Enregistrement_RedactionTitre { IdEnregistrement = fiche.IdEnregistrement, IdRedactionTitreNature = RedactionTitreNature.TitleRevue, Rang = 1, IdNiveauCompletudeTitre = 255, Numerotation = "", Titre = titreRevue.Titre };
+            short rang = 0;
+            foreach (var l in titreRevue.Enregistrement_RacineEditorialeRevueLiaisonAuteur.OrderBy(l => l.Rang))
+                titre.Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur
+                {
+                    Rang = ++rang, IdCodeContribution = l.IdCodeContribution, IdLanguesTraduction = l.IdLanguesTraduction, IdAuteur = l.IdAuteur, FormeNominaleAuteur = l.FormeNominale, Privilege = l.Privilege,
+                });
+            var titres = new List<Enregistrement_RedactionTitre> { titre };
+            rang = 0;
+            foreach (var l in fiche.Enregistrement_LiaisonSerie.Where(l => IsSerieRevue(l.Serie_Serie)).OrderBy(l => l.Rang))
+                titres.Add(new Enregistrement_RedactionTitre { IdEnregistrement = fiche.IdEnregistrement, IdRedactionTitreNature = 1, Rang = ++rang, IdNiveauCompletudeTitre = 255, IsOpp = true, IdSerieRevue = l.IdSerie, Numerotation = l.NumeroPartie });
+            titre.IdSerieRevue = titres.Skip(1).Select(t => t.IdSerieRevue).FirstOrDefault();
+            return titres;
+        }
+
+        /// <summary>A series a periodical belongs to: of category 3, its fiche's or, where the fiche has none, its ObvoLio notice's (as the data layer reads a periodical's).</summary>
+        private static bool IsSerieRevue(Serie_Serie serie)
+        {
+            return (serie.Serie_Fiche?.IdCategorie ?? serie.Serie_LiaisonObvoLio?.ObvoLio_Serie.IdCategorie) == Constants.Serie.Categorie.IdRevue;
         }
 
         /// <summary>Inserts the redaction titles started, each author with the nominal form it has or the author's own.</summary>
@@ -515,15 +570,16 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>
-        /// The redaction titles become the record's: their authors still to be made are made (SaveAuteursContributions); a new ISU gets its
-        /// record (NouvelleFiche); a title with no work makes its work (CategorieOeuvre), in a first save; the set and content titles'
-        /// works are linked to the main title's work (LierTitres), which the record's editorial root points at; each title's work becomes
-        /// a record's title (a title row it had keeps what redaction titles have no column for) and its authors the work's authors
-        /// (SaveAuteursOeuvre); the redaction titles go.
+        /// The redaction titles become the record's: their authors and a periodical's series still to be made are made
+        /// (SaveAuteursContributions, SaveSeriesProposees); a new ISU gets its record (NouvelleFiche); a work's title with no work makes its
+        /// work (CategorieOeuvre), in a first save; the set and content titles' works are linked to the main title's work (LierTitres); the
+        /// editorial root takes the record's kind (SaveRacine); each title's work becomes a record's title (a title row it had keeps what
+        /// redaction titles have no column for) and its authors the work's authors (SaveAuteursOeuvre); the redaction titles go.
         /// </summary>
         public void ValidateTitres(int idEnregistrement, int enregistrementVersion)
         {
             SaveAuteursContributions(idEnregistrement);
+            SaveSeriesProposees(idEnregistrement);
             Run(rdc =>
             {
                 var titres = rdc.Enregistrement_RedactionTitre.Where(t => t.IdEnregistrement == idEnregistrement).OrderBy(t => t.IsContenu).ThenBy(t => t.Rang).ToList();
@@ -534,16 +590,15 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var principal = titres.Single(t => t.Id == EnregistrementTitrailleFactory.IdTitrePrincipal(titres));
                 foreach (var t in titres.Where(t => oeuvre && t.IdOeuvre == null))
                     t.Oeuvre_Oeuvre = NouvelleOeuvre(t, CategorieOeuvre(t, titres), rdc);
-                var fiche = rdc.Enregistrement_Fiche.SingleOrDefault(f => f.IdEnregistrement == idEnregistrement) ?? NouvelleFiche(idEnregistrement, rdc);
+                var fiche = rdc.Enregistrement_Fiche.SingleOrDefault(f => f.IdEnregistrement == idEnregistrement) ?? NouvelleFiche(idEnregistrement, redaction.IsRevue, rdc);
                 rdc.SubmitChanges("Enregistrement.ValidateTitres");
-                var racine = fiche.Enregistrement_RacineEditoriale ?? (fiche.Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale());
                 if (oeuvre)
                 {
                     LierTitres(principal.Oeuvre_Oeuvre, titres, rdc);
                     titres.ForEach(t => t.Oeuvre_Oeuvre.MentionGlobaleOPP = t.MentionGlobaleOPP);
-                    racine.Oeuvre_Oeuvre = principal.Oeuvre_Oeuvre;
                 }
-                rdc.UpdateDbSet(rdc.Enregistrement_TitreMentionNumerotation.Where(t => t.IdEnregistrement == idEnregistrement).ToList(), titres.Where(t => t.IdOeuvre != null),
+                SaveRacine(fiche, principal, titres, redaction.IsRevue, redaction.IsProduit, rdc);
+                rdc.UpdateDbSet(rdc.Enregistrement_TitreMentionNumerotation.Where(t => t.IdEnregistrement == idEnregistrement).ToList(), titres.Where(t => oeuvre && t.IdOeuvre != null),
                     tmn => tmn.IdOeuvre, t => t.IdOeuvre.Value, idOeuvre =>
                     {
                         var tmn = Enregistrement_TitreMentionNumerotation.NewWithDefaults();
@@ -616,6 +671,71 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return auteur() ?? throw new InvalidStateException("Un auteur de la contribution « " + l.FormeNominaleAuteur + " » ne peut être créé.");
         }
 
+        /// <summary>A periodical's proposed series (a set title with a title and no series) becomes a series, made by the series creation (a proposal, of category periodical), kept at once by its title.</summary>
+        private static void SaveSeriesProposees(int idEnregistrement)
+        {
+            Run(rdc =>
+            {
+                foreach (var t in rdc.Enregistrement_RedactionTitre.Where(t => t.IdEnregistrement == idEnregistrement && t.Enregistrement_Redaction.IsRevue && t.IsOpp && t.IdSerieRevue == null && t.Titre != null).ToList())
+                {
+                    t.IdSerieRevue = new SerieDomainService().CreateOrUpdateNewSerie(null, new DataContracts.Domain.Serie.SerieSignaletique { IdCategorieSerieWelnolia = Constants.Serie.Categorie.IdRevue },
+                        new DataContracts.Domain.Serie.SerieTitres { TitreCle = t.Titre.TitreDetailsFromXml() }, null, null).EntiteReference.Id;
+                    t.Titre = null;
+                    rdc.SubmitChanges("Enregistrement.ValidateTitres");
+                }
+            });
+        }
+
+        /// <summary>
+        /// The record's editorial root holds the titles' kind alone, as the data layer reads exactly one: a work's main work; a
+        /// periodical's title and authors (one a key), and its series links (category 3, NumeroPartie never null) in its set titles'
+        /// order; a product's title and significance. The root's other kinds go, and with the work the record's author links (its
+        /// title rows go with its titles).
+        /// </summary>
+        public static void SaveRacine(Enregistrement_Fiche fiche, Enregistrement_RedactionTitre principal, IList<Enregistrement_RedactionTitre> titres, bool revue, bool produit, RefonteDataContext rdc)
+        {
+            var racine = fiche.Enregistrement_RacineEditoriale ?? (fiche.Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale());
+            racine.Oeuvre_Oeuvre = revue || produit ? null : principal.Oeuvre_Oeuvre;
+            if (revue || produit)
+                rdc.Enregistrement_LiaisonAuteur.DeleteAllOnSubmit(fiche.Enregistrement_LiaisonAuteur);
+            var titreRevue = racine.Enregistrement_RacineEditorialeRevue;
+            if (revue && titreRevue == null)
+                rdc.Enregistrement_RacineEditorialeRevue.InsertOnSubmit(titreRevue = new Enregistrement_RacineEditorialeRevue { Enregistrement_RacineEditoriale = racine });
+            else if (!revue && titreRevue != null)
+            {
+                rdc.Enregistrement_RacineEditorialeRevueLiaisonAuteur.DeleteAllOnSubmit(titreRevue.Enregistrement_RacineEditorialeRevueLiaisonAuteur);
+                rdc.Enregistrement_RacineEditorialeRevue.DeleteOnSubmit(titreRevue);
+            }
+            if (revue)
+            {
+                titreRevue.Titre = principal.Titre;
+                var auteurs = principal.Enregistrement_RedactionTitreLiaisonAuteur.Where(c => c.IdAuteur.HasValue).OrderBy(c => c.Rang).GroupBy(c => (c.IdAuteur.Value, c.IdCodeContribution)).Select(g => g.First());
+                rdc.UpdateDbSet(titreRevue.Enregistrement_RacineEditorialeRevueLiaisonAuteur, auteurs, l => (l.IdAuteur, l.IdCodeContribution), c => (c.IdAuteur.Value, c.IdCodeContribution),
+                    k => new Enregistrement_RacineEditorialeRevueLiaisonAuteur { Enregistrement_RacineEditorialeRevue = titreRevue, IdAuteur = k.Item1, IdCodeContribution = k.Item2 },
+                    (l, c, rang) =>
+                    {
+                        l.Rang = rang;
+                        l.IdLanguesTraduction = c.IdLanguesTraduction;
+                        l.FormeNominale = c.FormeNominaleAuteur == "" ? null : c.FormeNominaleAuteur;
+                        l.Privilege = c.Privilege;
+                        return true;
+                    });
+                rdc.UpdateDbSet(fiche.Enregistrement_LiaisonSerie.Where(l => IsSerieRevue(l.Serie_Serie)).ToList(), titres.Where(t => t.IsOpp && t.IdSerieRevue.HasValue), l => l.IdSerie, t => t.IdSerieRevue.Value,
+                    id => new Enregistrement_LiaisonSerie { IdEnregistrement = fiche.IdEnregistrement, IdSerie = id },
+                    (l, t, rang) => { l.Rang = (short)rang; l.NumeroPartie = t.Numerotation ?? ""; return true; });
+            }
+            var titreProduit = racine.Enregistrement_RacineEditorialeProduit;
+            if (produit && titreProduit == null)
+                rdc.Enregistrement_RacineEditorialeProduit.InsertOnSubmit(titreProduit = new Enregistrement_RacineEditorialeProduit { Enregistrement_RacineEditoriale = racine });
+            else if (!produit && titreProduit != null)
+                rdc.Enregistrement_RacineEditorialeProduit.DeleteOnSubmit(titreProduit);
+            if (produit)
+            {
+                titreProduit.Titre = principal.Titre ?? new XElement("ts");
+                titreProduit.Significatif = principal.TitreDependant;
+            }
+        }
+
         /// <summary>The category of the work a title with none makes: a set title's is OPP, a main title's with content titles OCT, any other OS.</summary>
         public static byte CategorieOeuvre(Enregistrement_RedactionTitre titre, IEnumerable<Enregistrement_RedactionTitre> titres)
         {
@@ -636,14 +756,15 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>
-        /// A new ISU's record, at its first validation: its fiche (what its NOT NULL columns need, in redaction, a book until its physical
-        /// description says otherwise) and editorial root; a volume made by "créer un volume" becomes the last contained element of its set's record.
+        /// A new ISU's record, at its first validation: its fiche (what its NOT NULL columns need, in redaction, a book or a periodical until its
+        /// physical description says otherwise) and editorial root; a volume made by "créer un volume" becomes the last contained element of its set's record.
         /// </summary>
-        private static Enregistrement_Fiche NouvelleFiche(int idEnregistrement, RefonteDataContext rdc)
+        private static Enregistrement_Fiche NouvelleFiche(int idEnregistrement, bool revue, RefonteDataContext rdc)
         {
             var fiche = new Enregistrement_Fiche
             {
-                IdEnregistrement = idEnregistrement, IdCategorie = Constants.DescriptionPhysique.Categorie.IdLivre, IdNiveauCompletude = NiveauCompletude.IdRedaction,
+                IdEnregistrement = idEnregistrement, IdCategorie = revue ? Constants.DescriptionPhysique.Categorie.IdRevue : Constants.DescriptionPhysique.Categorie.IdLivre,
+                IdNiveauCompletude = NiveauCompletude.IdRedaction,
                 IdEtat = (byte)Etat.Propose, IdSource = (byte)Source.Welnolia, IdFournisseur = (byte)Constants.Systeme.Fournisseur.Welnolia,
                 QuandCreation = rdc.Now, IdUtilisateurCreation = CustomPrincipal.Current.Id, MentionEdition1 = "", MentionEdition2 = "", Diffuseur = "", CNUFDiffuseur = "",
                 Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale(),
@@ -743,17 +864,33 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             Convert(idEnregistrement, false, false, true, "Enregistrement.ConvertToProduit");
         }
 
-        /// <summary>The ISU's kind (work, periodical or product) while it is written.</summary>
+        /// <summary>The ISU's kind (work, periodical or product) while it is written, and its main title with it (ConvertTitre).</summary>
         private static void Convert(int idEnregistrement, bool oeuvre, bool revue, bool produit, string typeTransaction)
         {
             Run(rdc =>
             {
                 var redaction = rdc.Enregistrement_Redaction.Single(r => r.IdEnregistrement == idEnregistrement);
-                redaction.IsOeuvre = oeuvre;
-                redaction.IsRevue = revue;
-                redaction.IsProduit = produit;
+                var titres = redaction.Enregistrement_RedactionTitre.ToList();
+                foreach (var t in titres.Where(t => t.Id == EnregistrementTitrailleFactory.IdTitrePrincipal(titres)))
+                    ConvertTitre(t, redaction.IsRevue, revue, produit);
+                SetKind(redaction, revue, produit);
                 rdc.SubmitChanges(typeTransaction);
             });
+        }
+
+        /// <summary>A main title of the kind given, as the data layer reads it: a periodical's of nature TitleRevue, its title in groups; a product's flagged; a work's neither.</summary>
+        public static void ConvertTitre(Enregistrement_RedactionTitre titre, bool deRevue, bool revue, bool produit)
+        {
+            if (deRevue && !revue)
+                titre.Titre = TitreCalipseUtils.TitreDetailsToXml(TitreCalipseUtils.TitreRevueDetailsFromXml(titre.Titre).GroupeDeTitresList.SelectMany(g => g.TitreDetails).FirstOrDefault());
+            else if (revue && !deRevue)
+            {
+                var titreRevue = new DataContracts.Domain.TitreRevueDetails();
+                titreRevue.GroupeDeTitresList.Add(new DataContracts.Domain.TitreRevueDetails.GroupeDeTitres { TitreDetails = { titre.Titre.TitreDetailsFromXml() } });
+                titre.Titre = TitreCalipseUtils.TitreRevueDetailsToXml(titreRevue);
+            }
+            titre.IdRedactionTitreNature = revue ? RedactionTitreNature.TitleRevue : (byte)1;
+            titre.IsProduit = produit;
         }
 
         public void UnlinkEnregistrementLie(int idIsu, int version)
@@ -1296,7 +1433,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 redaction.IdEnregistrementCreerUnVolume = init.IdEnregistrementClone;
             }
             else if (init.IdEnregistrementClone.HasValue)
-                titres.AddRange(TitresOeuvres(fiche(init.IdEnregistrementClone.Value)));
+                titres.AddRange(TitresEnregistrement(fiche(init.IdEnregistrementClone.Value), out revue, out produit));
             else if (init.IdOeuvre.HasValue)
             {
                 var oc = oeuvre(init.IdOeuvre.Value);
@@ -1318,9 +1455,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = revue ? RedactionTitreNature.TitleRevue : (byte)1, Rang = 1, Numerotation = "", IsProduit = produit });
             }
             titres.ForEach(t => t.IdEnregistrement = id);
-            redaction.IsOeuvre = !revue && !produit;
-            redaction.IsRevue = revue;
-            redaction.IsProduit = produit;
+            SetKind(redaction, revue, produit);
             return titres;
         }
 
