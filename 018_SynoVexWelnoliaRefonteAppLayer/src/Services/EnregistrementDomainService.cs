@@ -277,7 +277,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 var t = RedactionTitre(idEnregistrement, idBlocTitre, rdc);
-                return BlocTitreProduit.ServerCreate(idEnregistrement, idBlocTitre, t.Titre.TitreDetailsFromXml());
+                var bloc = BlocTitreProduit.ServerCreate(idEnregistrement, idBlocTitre, t.Titre.TitreDetailsFromXml());
+                // A product's title depends on no set title: its row keeps the product's significance in TitreDependant until validation.
+                bloc.Significatif = t.TitreDependant;
+                return bloc;
             });
         }
 
@@ -288,6 +291,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var t = RedactionTitre(blocTitreProduit.IdEnregistrement, blocTitreProduit.IdBlocTitre, rdc);
                 t.Titre = TitreCalipseUtils.TitreDetailsToXml(blocTitreProduit.TitreDetails);
                 t.IsProduit = true;
+                t.TitreDependant = blocTitreProduit.Significatif;
                 rdc.SubmitChanges("Enregistrement.UpdateBlocTitreProduit");
             });
         }
@@ -436,46 +440,109 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 : null;
         }
 
-        /// <summary>Copies the record's work titles into redaction titles (TitresOeuvres), where they are edited, each author with the nominal form the record gives it or the author's own.</summary>
+        /// <summary>Copies the record's titles into redaction titles (TitresEnregistrement), where they are edited, each author with the nominal form the record gives it or the author's own; the redaction takes the record's kind.</summary>
         public void StartEditTitres(int idEnregistrement, int enregistrementVersion)
         {
             Run(rdc =>
             {
                 if (rdc.Enregistrement_RedactionTitre.Any(t => t.IdEnregistrement == idEnregistrement))
                     throw new InvalidStateException("Les titres de l'enregistrement sont déjà en cours de modification.");
-                var titres = TitresOeuvres(Fiche(idEnregistrement, rdc));
-                var liens = titres.SelectMany(t => t.Enregistrement_RedactionTitreLiaisonAuteur).ToList();
-                var formes = AuteurDataService.GetFormesAutorites(liens.Select(l => l.IdAuteur.Value).Distinct().ToList(), false, rdc, false);
-                foreach (var lien in liens.Where(l => l.FormeNominaleAuteur == null))
-                    lien.FormeNominaleAuteur = formes[lien.IdAuteur.Value].Libelle;
-                rdc.Enregistrement_RedactionTitre.InsertAllOnSubmit(titres);
+                bool revue, produit;
+                InsertTitres(TitresEnregistrement(Fiche(idEnregistrement, rdc), out revue, out produit), rdc);
+                SetKind(rdc.Enregistrement_Redaction.Single(r => r.IdEnregistrement == idEnregistrement), revue, produit);
                 rdc.SubmitChanges("Enregistrement.StartEditTitres");
             });
+        }
+
+        /// <summary>The ISU's kind while it is written (its redaction's flags): a periodical, a product, else a work.</summary>
+        private static void SetKind(Enregistrement_Redaction redaction, bool revue, bool produit)
+        {
+            redaction.IsOeuvre = !revue && !produit;
+            redaction.IsRevue = revue;
+            redaction.IsProduit = produit;
+        }
+
+        /// <summary>
+        /// The record's titles as the data layer shows them, as redaction titles, by its kind: a periodical's main title (of nature
+        /// TitleRevue) with its authors, and a set title a series it belongs to (category 3) with its numbering; a product's title,
+        /// its significance kept in TitreDependant; a work's (TitresOeuvres).
+        /// </summary>
+        public static List<Enregistrement_RedactionTitre> TitresEnregistrement(Enregistrement_Fiche fiche, out bool revue, out bool produit)
+        {
+            var racine = fiche.Enregistrement_RacineEditoriale;
+            var titreRevue = racine == null ? null : racine.Enregistrement_RacineEditorialeRevue;
+            var titreProduit = racine == null ? null : racine.Enregistrement_RacineEditorialeProduit;
+            revue = titreRevue != null;
+            produit = !revue && titreProduit != null;
+            if (produit)
+                return new List<Enregistrement_RedactionTitre> { new Enregistrement_RedactionTitre
+                {
+                    IdEnregistrement = fiche.IdEnregistrement, IdRedactionTitreNature = 1, Rang = 1, IdNiveauCompletudeTitre = 255, IsProduit = true, Numerotation = "",
+                    Titre = titreProduit.Titre, TitreDependant = titreProduit.Significatif,
+                } };
+            if (!revue)
+                return TitresOeuvres(fiche);
+            var titre = new Enregistrement_RedactionTitre { IdEnregistrement = fiche.IdEnregistrement, IdRedactionTitreNature = RedactionTitreNature.TitleRevue, Rang = 1, IdNiveauCompletudeTitre = 255, Numerotation = "", Titre = titreRevue.Titre };
+            short rang = 0;
+            foreach (var l in titreRevue.Enregistrement_RacineEditorialeRevueLiaisonAuteur.OrderBy(l => l.Rang))
+                titre.Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur
+                {
+                    Rang = ++rang, IdCodeContribution = l.IdCodeContribution, IdLanguesTraduction = l.IdLanguesTraduction, IdAuteur = l.IdAuteur, FormeNominaleAuteur = l.FormeNominale, Privilege = l.Privilege,
+                });
+            var titres = new List<Enregistrement_RedactionTitre> { titre };
+            rang = 0;
+            foreach (var l in fiche.Enregistrement_LiaisonSerie.Where(l => IsSerieRevue(l.Serie_Serie)).OrderBy(l => l.Rang))
+                titres.Add(new Enregistrement_RedactionTitre { IdEnregistrement = fiche.IdEnregistrement, IdRedactionTitreNature = 1, Rang = ++rang, IdNiveauCompletudeTitre = 255, IsOpp = true, IdSerieRevue = l.IdSerie, Numerotation = l.NumeroPartie });
+            titre.IdSerieRevue = titres.Skip(1).Select(t => t.IdSerieRevue).FirstOrDefault();
+            return titres;
+        }
+
+        /// <summary>A series a periodical belongs to: of category 3, its fiche's or, where the fiche has none, its ObvoLio notice's (as the data layer reads a periodical's).</summary>
+        private static bool IsSerieRevue(Serie_Serie serie)
+        {
+            return (serie.Serie_Fiche?.IdCategorie ?? serie.Serie_LiaisonObvoLio?.ObvoLio_Serie.IdCategorie) == Constants.Serie.Categorie.IdRevue;
+        }
+
+        /// <summary>Inserts the redaction titles started, each author with the nominal form it has or the author's own.</summary>
+        private static void InsertTitres(List<Enregistrement_RedactionTitre> titres, RefonteDataContext rdc)
+        {
+            var liens = titres.SelectMany(t => t.Enregistrement_RedactionTitreLiaisonAuteur).ToList();
+            var formes = AuteurDataService.GetFormesAutorites(liens.Select(l => l.IdAuteur.Value).Distinct().ToList(), false, rdc, false);
+            foreach (var lien in liens.Where(l => l.FormeNominaleAuteur == null))
+                lien.FormeNominaleAuteur = formes[lien.IdAuteur.Value].Libelle;
+            rdc.Enregistrement_RedactionTitre.InsertAllOnSubmit(titres);
         }
 
         /// <summary>
         /// The record's work titles as the data layer shows them (EnregistrementTitrailleFactory.GenerateForOeuvres), as complete redaction
         /// titles: the parents of the record's work that have a title row of the record, as set titles in its order; the record's work, as
         /// the main title; for a collective work, the works it contains, as content titles in their order. A work with no title row of the
-        /// record has the work's own title. Each has its work's authors, with the record's nominal form (null when it has none) and privilege.
+        /// record has the work's own title (a content title then starts its own group). Each has its work's authors, with the record's nominal form (null when it has none) and privilege.
         /// </summary>
         public static List<Enregistrement_RedactionTitre> TitresOeuvres(Enregistrement_Fiche fiche)
         {
-            var titres = new List<Enregistrement_RedactionTitre>();
             var oc = fiche.Enregistrement_RacineEditoriale == null ? null : fiche.Enregistrement_RacineEditoriale.Oeuvre_Oeuvre;
             if (oc == null)
-                return titres;
+                return new List<Enregistrement_RedactionTitre>();
             var tmns = fiche.Enregistrement_TitreMentionNumerotation.ToDictionary(t => t.IdOeuvre);
-            var auteurs = fiche.Enregistrement_LiaisonAuteur.ToDictionary(l => l.IdLiaisonAuteur);
+            return TitresOeuvres(fiche.IdEnregistrement, oc, oc.LiaisonRegroupe_OeuvreLie.Where(l => tmns.ContainsKey(l.IdOeuvre)).OrderBy(l => tmns[l.IdOeuvre].RangOPP)
+                .Select(l => Tuple.Create(l.Oeuvre_Oeuvre, l.TitreDependant)), tmns, fiche.Enregistrement_LiaisonAuteur.ToDictionary(l => l.IdLiaisonAuteur));
+        }
+
+        /// <summary>The titles of work oc as TitresOeuvres makes them, with the set titles given (their work, dependence), the record's titles and author links of them (by work, by work-author link).</summary>
+        public static List<Enregistrement_RedactionTitre> TitresOeuvres(int idEnregistrement, Oeuvre_Oeuvre oc, IEnumerable<Tuple<Oeuvre_Oeuvre, bool>> ensembles,
+            IDictionary<int, Enregistrement_TitreMentionNumerotation> tmns, IDictionary<int, Enregistrement_LiaisonAuteur> auteurs)
+        {
+            var titres = new List<Enregistrement_RedactionTitre>();
             Enregistrement_RedactionTitre Titre(Oeuvre_Oeuvre oeuvre, int rang, bool opp, bool contenu)
             {
                 Enregistrement_TitreMentionNumerotation tmn;
                 tmns.TryGetValue(oeuvre.Id, out tmn);
                 var titre = new Enregistrement_RedactionTitre
                 {
-                    IdEnregistrement = fiche.IdEnregistrement, IdRedactionTitreNature = 1, Rang = (short)rang, IdNiveauCompletudeTitre = 255, IsOpp = opp, IsContenu = contenu,
+                    IdEnregistrement = idEnregistrement, IdRedactionTitreNature = 1, Rang = (short)rang, IdNiveauCompletudeTitre = 255, IsOpp = opp, IsContenu = contenu,
                     IdOeuvre = oeuvre.Id, MentionGlobaleOPP = oeuvre.MentionGlobaleOPP, Titre = tmn?.Titre ?? oeuvre.Titre, Mentions = tmn?.Mentions, Numerotation = tmn?.Numerotation ?? "",
-                    IdTypeTitre = tmn?.IdTypeTitre ?? 0, NouveauGroupe = tmn?.NouveauGroupe ?? false, TitreContenuPrioritaire = tmn?.TitreContenuPrioritaire ?? false,
+                    IdTypeTitre = tmn?.IdTypeTitre ?? 0, NouveauGroupe = tmn?.NouveauGroupe ?? contenu, TitreContenuPrioritaire = tmn?.TitreContenuPrioritaire ?? false,
                 };
                 short rangAuteur = 0;
                 foreach (var ola in oeuvre.Oeuvre_LiaisonAuteur.OrderBy(l => l.Rang))
@@ -492,8 +559,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 return titre;
             }
             int rangOpp = 0;
-            foreach (var l in oc.LiaisonRegroupe_OeuvreLie.Where(l => tmns.ContainsKey(l.IdOeuvre)).OrderBy(l => tmns[l.IdOeuvre].RangOPP))
-                Titre(l.Oeuvre_Oeuvre, ++rangOpp, true, false).TitreDependant = l.TitreDependant;
+            foreach (var e in ensembles)
+                Titre(e.Item1, ++rangOpp, true, false).TitreDependant = e.Item2;
             Titre(oc, 1, false, false);
             int rangContenu = 0;
             if (oc.IdCategorie == Constants.Oeuvre.Categorie.IdOCT)
@@ -503,19 +570,35 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>
-        /// The redaction titles linked to a work become the record's titles (a title row it had keeps what redaction titles have no column
-        /// for) and their authors their works' authors (SaveAuteursOeuvre); the redaction titles go.
+        /// The redaction titles become the record's: their authors and a periodical's series still to be made are made
+        /// (SaveAuteursContributions, SaveSeriesProposees); a new ISU gets its record (NouvelleFiche); a work's title with no work makes its
+        /// work (CategorieOeuvre), in a first save; the set and content titles' works are linked to the main title's work (LierTitres); the
+        /// editorial root takes the record's kind (SaveRacine); each title's work becomes a record's title (a title row it had keeps what
+        /// redaction titles have no column for) and its authors the work's authors (SaveAuteursOeuvre); the redaction titles go.
         /// </summary>
         public void ValidateTitres(int idEnregistrement, int enregistrementVersion)
         {
+            SaveAuteursContributions(idEnregistrement);
+            SaveSeriesProposees(idEnregistrement);
             Run(rdc =>
             {
                 var titres = rdc.Enregistrement_RedactionTitre.Where(t => t.IdEnregistrement == idEnregistrement).OrderBy(t => t.IsContenu).ThenBy(t => t.Rang).ToList();
                 if (titres.Count == 0)
                     throw new InvalidStateException("Les titres de l'enregistrement ne sont pas en cours de modification.");
-                if (titres.Any(t => t.IdOeuvre == null && !t.IsProduit && t.IdSerieRevue == null))
-                    throw new InvalidStateException("Chaque titre doit être lié à une œuvre avant la validation.");
-                rdc.UpdateDbSet(rdc.Enregistrement_TitreMentionNumerotation.Where(t => t.IdEnregistrement == idEnregistrement).ToList(), titres.Where(t => t.IdOeuvre != null),
+                var redaction = titres[0].Enregistrement_Redaction;
+                bool oeuvre = !redaction.IsRevue && !redaction.IsProduit;
+                var principal = titres.Single(t => t.Id == EnregistrementTitrailleFactory.IdTitrePrincipal(titres));
+                foreach (var t in titres.Where(t => oeuvre && t.IdOeuvre == null))
+                    t.Oeuvre_Oeuvre = NouvelleOeuvre(t, CategorieOeuvre(t, titres), rdc);
+                var fiche = rdc.Enregistrement_Fiche.SingleOrDefault(f => f.IdEnregistrement == idEnregistrement) ?? NouvelleFiche(idEnregistrement, redaction.IsRevue, rdc);
+                rdc.SubmitChanges("Enregistrement.ValidateTitres");
+                if (oeuvre)
+                {
+                    LierTitres(principal.Oeuvre_Oeuvre, titres, rdc);
+                    titres.ForEach(t => t.Oeuvre_Oeuvre.MentionGlobaleOPP = t.MentionGlobaleOPP);
+                }
+                SaveRacine(fiche, principal, titres, redaction.IsRevue, redaction.IsProduit, rdc);
+                rdc.UpdateDbSet(rdc.Enregistrement_TitreMentionNumerotation.Where(t => t.IdEnregistrement == idEnregistrement).ToList(), titres.Where(t => oeuvre && t.IdOeuvre != null),
                     tmn => tmn.IdOeuvre, t => t.IdOeuvre.Value, idOeuvre =>
                     {
                         var tmn = Enregistrement_TitreMentionNumerotation.NewWithDefaults();
@@ -538,6 +621,188 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 DeleteRedactionTitres(titres, rdc);
                 rdc.SubmitChanges("Enregistrement.ValidateTitres");
             });
+        }
+
+        /// <summary>
+        /// Each contribution of the record's redaction titles that names no author gets one, made by the code that makes it, each kept at
+        /// once by its contribution: a new author of the form proposed (AuteurDomainService.Create*Forme), or the author of the person,
+        /// body or congress given (AuteurDe).
+        /// </summary>
+        private static void SaveAuteursContributions(int idEnregistrement)
+        {
+            Run(rdc =>
+            {
+                foreach (var l in rdc.Enregistrement_RedactionTitreLiaisonAuteur.Where(x => x.Enregistrement_RedactionTitre.IdEnregistrement == idEnregistrement && x.IdAuteur == null).ToList())
+                {
+                    var c = ToContribution(l, null, false);
+                    l.IdAuteur = c.PropositionPersonneForme != null ? new AuteurDomainService().CreatePersonneForme(c.PropositionPersonneForme).Id
+                        : c.PropositionCollectiviteForme != null ? new AuteurDomainService().CreateCollectiviteForme(c.PropositionCollectiviteForme).Id
+                        : c.PropositionCongresForme != null ? new AuteurDomainService().CreateCongresForme(c.PropositionCongresForme).Id
+                        : AuteurDe(l, rdc);
+                    if (l.IdAuteur.HasValue)
+                        l.PropositionAuteur = null;
+                    rdc.SubmitChanges("Enregistrement.ValidateTitres");
+                }
+            });
+        }
+
+        /// <summary>
+        /// The author of the person, body or congress a contribution names (null when it names none): a person or body that is no author
+        /// yet is shared as one from its subject heading (MatiereDomainService.PartagerCommeAuteur); a congress gets one (as ObvoLio's).
+        /// </summary>
+        private static int? AuteurDe(Enregistrement_RedactionTitreLiaisonAuteur l, RefonteDataContext rdc)
+        {
+            Func<int?> auteur = () => l.IdPersonne.HasValue ? rdc.Auteur_AuteurPersonne.Where(a => a.IdPersonne == l.IdPersonne).Select(a => (int?)a.IdAuteur).FirstOrDefault()
+                : l.IdCollectivite.HasValue ? rdc.Auteur_AuteurCollectivite.Where(a => a.IdCollectivite == l.IdCollectivite).Select(a => (int?)a.IdAuteur).FirstOrDefault()
+                : l.IdCongres.HasValue ? rdc.Auteur_AuteurCongres.Where(a => a.IdCongres == l.IdCongres).Select(a => (int?)a.IdAuteur).FirstOrDefault() : null;
+            if (auteur() != null || (l.IdPersonne ?? l.IdCollectivite ?? l.IdCongres) == null)
+                return auteur();
+            if (l.IdCongres.HasValue)
+            {
+                var congres = new Auteur_AuteurCongres { Auteur_Auteur = AuteurDomainService.NewAuteur(Constants.Auteur.Categorie.IdCongres, rdc), IdCongres = l.IdCongres.Value };
+                rdc.Auteur_AuteurCongres.InsertOnSubmit(congres);
+                rdc.SubmitChanges("Enregistrement.ValidateTitres");
+                return congres.IdAuteur;
+            }
+            var idMatiere = l.IdPersonne.HasValue ? rdc.Matiere_AutoritePersonne.Where(m => m.IdPersonne == l.IdPersonne).Select(m => (int?)m.IdAutorite).FirstOrDefault()
+                : rdc.Matiere_AutoriteCollectivite.Where(m => m.IdCollectivite == l.IdCollectivite).Select(m => (int?)m.IdAutorite).FirstOrDefault();
+            if (idMatiere.HasValue)
+                new MatiereDomainService().PartagerCommeAuteur(idMatiere.Value);
+            return auteur() ?? throw new InvalidStateException("Un auteur de la contribution « " + l.FormeNominaleAuteur + " » ne peut être créé.");
+        }
+
+        /// <summary>A periodical's proposed series (a set title with a title and no series) becomes a series, made by the series creation (a proposal, of category periodical), kept at once by its title.</summary>
+        private static void SaveSeriesProposees(int idEnregistrement)
+        {
+            Run(rdc =>
+            {
+                foreach (var t in rdc.Enregistrement_RedactionTitre.Where(t => t.IdEnregistrement == idEnregistrement && t.Enregistrement_Redaction.IsRevue && t.IsOpp && t.IdSerieRevue == null && t.Titre != null).ToList())
+                {
+                    t.IdSerieRevue = new SerieDomainService().CreateOrUpdateNewSerie(null, new DataContracts.Domain.Serie.SerieSignaletique { IdCategorieSerieWelnolia = Constants.Serie.Categorie.IdRevue },
+                        new DataContracts.Domain.Serie.SerieTitres { TitreCle = t.Titre.TitreDetailsFromXml() }, null, null).EntiteReference.Id;
+                    t.Titre = null;
+                    rdc.SubmitChanges("Enregistrement.ValidateTitres");
+                }
+            });
+        }
+
+        /// <summary>
+        /// The record's editorial root holds the titles' kind alone, as the data layer reads exactly one: a work's main work; a
+        /// periodical's title and authors (one a key), and its series links (category 3, NumeroPartie never null) in its set titles'
+        /// order; a product's title and significance. The root's other kinds go, and with the work the record's author links (its
+        /// title rows go with its titles).
+        /// </summary>
+        public static void SaveRacine(Enregistrement_Fiche fiche, Enregistrement_RedactionTitre principal, IList<Enregistrement_RedactionTitre> titres, bool revue, bool produit, RefonteDataContext rdc)
+        {
+            var racine = fiche.Enregistrement_RacineEditoriale ?? (fiche.Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale());
+            racine.Oeuvre_Oeuvre = revue || produit ? null : principal.Oeuvre_Oeuvre;
+            if (revue || produit)
+                rdc.Enregistrement_LiaisonAuteur.DeleteAllOnSubmit(fiche.Enregistrement_LiaisonAuteur);
+            var titreRevue = racine.Enregistrement_RacineEditorialeRevue;
+            if (revue && titreRevue == null)
+                rdc.Enregistrement_RacineEditorialeRevue.InsertOnSubmit(titreRevue = new Enregistrement_RacineEditorialeRevue { Enregistrement_RacineEditoriale = racine });
+            else if (!revue && titreRevue != null)
+            {
+                rdc.Enregistrement_RacineEditorialeRevueLiaisonAuteur.DeleteAllOnSubmit(titreRevue.Enregistrement_RacineEditorialeRevueLiaisonAuteur);
+                rdc.Enregistrement_RacineEditorialeRevue.DeleteOnSubmit(titreRevue);
+            }
+            if (revue)
+            {
+                titreRevue.Titre = principal.Titre;
+                var auteurs = principal.Enregistrement_RedactionTitreLiaisonAuteur.Where(c => c.IdAuteur.HasValue).OrderBy(c => c.Rang).GroupBy(c => (c.IdAuteur.Value, c.IdCodeContribution)).Select(g => g.First());
+                rdc.UpdateDbSet(titreRevue.Enregistrement_RacineEditorialeRevueLiaisonAuteur, auteurs, l => (l.IdAuteur, l.IdCodeContribution), c => (c.IdAuteur.Value, c.IdCodeContribution),
+                    k => new Enregistrement_RacineEditorialeRevueLiaisonAuteur { Enregistrement_RacineEditorialeRevue = titreRevue, IdAuteur = k.Item1, IdCodeContribution = k.Item2 },
+                    (l, c, rang) =>
+                    {
+                        l.Rang = rang;
+                        l.IdLanguesTraduction = c.IdLanguesTraduction;
+                        l.FormeNominale = c.FormeNominaleAuteur == "" ? null : c.FormeNominaleAuteur;
+                        l.Privilege = c.Privilege;
+                        return true;
+                    });
+                rdc.UpdateDbSet(fiche.Enregistrement_LiaisonSerie.Where(l => IsSerieRevue(l.Serie_Serie)).ToList(), titres.Where(t => t.IsOpp && t.IdSerieRevue.HasValue), l => l.IdSerie, t => t.IdSerieRevue.Value,
+                    id => new Enregistrement_LiaisonSerie { IdEnregistrement = fiche.IdEnregistrement, IdSerie = id },
+                    (l, t, rang) => { l.Rang = (short)rang; l.NumeroPartie = t.Numerotation ?? ""; return true; });
+            }
+            var titreProduit = racine.Enregistrement_RacineEditorialeProduit;
+            if (produit && titreProduit == null)
+                rdc.Enregistrement_RacineEditorialeProduit.InsertOnSubmit(titreProduit = new Enregistrement_RacineEditorialeProduit { Enregistrement_RacineEditoriale = racine });
+            else if (!produit && titreProduit != null)
+                rdc.Enregistrement_RacineEditorialeProduit.DeleteOnSubmit(titreProduit);
+            if (produit)
+            {
+                titreProduit.Titre = principal.Titre ?? new XElement("ts");
+                titreProduit.Significatif = principal.TitreDependant;
+            }
+        }
+
+        /// <summary>The category of the work a title with none makes: a set title's is OPP, a main title's with content titles OCT, any other OS.</summary>
+        public static byte CategorieOeuvre(Enregistrement_RedactionTitre titre, IEnumerable<Enregistrement_RedactionTitre> titres)
+        {
+            return titre.IsOpp ? Constants.Oeuvre.Categorie.IdOPP : !titre.IsContenu && titres.Any(t => t.IsContenu) ? Constants.Oeuvre.Categorie.IdOCT : Constants.Oeuvre.Categorie.IdOS;
+        }
+
+        /// <summary>A new work of the title, proposed by the user as 018's other creations are.</summary>
+        private static Oeuvre_Oeuvre NouvelleOeuvre(Enregistrement_RedactionTitre titre, byte idCategorie, RefonteDataContext rdc)
+        {
+            var oeuvre = new Oeuvre_Oeuvre
+            {
+                IdType = Constants.Oeuvre.Type.IdInconnu, IdCategorie = idCategorie, IdMedia = Constants.Oeuvre.Media.IdInconnu, Titre = titre.Titre, ISTC = "",
+                IdEtat = (byte)Etat.Propose, IdStatut = (byte)Statut.Actif, IdSource = (byte)Source.Welnolia, IdFournisseur = (byte)Constants.Systeme.Fournisseur.Welnolia,
+                QuandCreation = rdc.Now, IdUtilisateurCreation = CustomPrincipal.Current.Id,
+            };
+            rdc.Oeuvre_Oeuvre.InsertOnSubmit(oeuvre);
+            return oeuvre;
+        }
+
+        /// <summary>
+        /// A new ISU's record, at its first validation: its fiche (what its NOT NULL columns need, in redaction, a book or a periodical until its
+        /// physical description says otherwise) and editorial root; a volume made by "créer un volume" becomes the last contained element of its set's record.
+        /// </summary>
+        private static Enregistrement_Fiche NouvelleFiche(int idEnregistrement, bool revue, RefonteDataContext rdc)
+        {
+            var fiche = new Enregistrement_Fiche
+            {
+                IdEnregistrement = idEnregistrement, IdCategorie = revue ? Constants.DescriptionPhysique.Categorie.IdRevue : Constants.DescriptionPhysique.Categorie.IdLivre,
+                IdNiveauCompletude = NiveauCompletude.IdRedaction,
+                IdEtat = (byte)Etat.Propose, IdSource = (byte)Source.Welnolia, IdFournisseur = (byte)Constants.Systeme.Fournisseur.Welnolia,
+                QuandCreation = rdc.Now, IdUtilisateurCreation = CustomPrincipal.Current.Id, MentionEdition1 = "", MentionEdition2 = "", Diffuseur = "", CNUFDiffuseur = "",
+                Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale(),
+            };
+            rdc.Enregistrement_Fiche.InsertOnSubmit(fiche);
+            var idVolumeDe = rdc.Enregistrement_Redaction.Where(r => r.IdEnregistrement == idEnregistrement).Select(r => r.IdEnregistrementCreerUnVolume).SingleOrDefault();
+            if (idVolumeDe.HasValue)
+                rdc.Enregistrement_ElementContenu.InsertOnSubmit(new Enregistrement_ElementContenu
+                {
+                    IdEnregistrement = idVolumeDe.Value, IdTypeElement = (byte)TypeElement.Enregistrement, IdEnregistrementContenu = idEnregistrement, Description = "",
+                    Rang = (byte)(rdc.Enregistrement_ElementContenu.Where(e => e.IdEnregistrement == idVolumeDe.Value).Select(e => (int)e.Rang).DefaultIfEmpty(0).Max() + 1),
+                });
+            return fiche;
+        }
+
+        /// <summary>
+        /// The set titles' works group the main work (Oeuvre_LiaisonRegroupe, with each title's dependence) and the main work contains the
+        /// content titles' works (Oeuvre_LiaisonComprend), as the data layer reads a record's titles back; a link that isn't yet is added last.
+        /// </summary>
+        public static void LierTitres(Oeuvre_Oeuvre oc, IList<Enregistrement_RedactionTitre> titres, RefonteDataContext rdc)
+        {
+            foreach (var t in titres.Where(t => t.IsOpp))
+            {
+                var lien = oc.LiaisonRegroupe_OeuvreLie.FirstOrDefault(l => l.Oeuvre_Oeuvre == t.Oeuvre_Oeuvre);
+                if (lien == null)
+                    rdc.Oeuvre_LiaisonRegroupe.InsertOnSubmit(lien = new Oeuvre_LiaisonRegroupe
+                    {
+                        RangOeuvreLie = (short)(t.Oeuvre_Oeuvre.Oeuvre_LiaisonRegroupe.Select(l => (int)l.RangOeuvreLie).DefaultIfEmpty(0).Max() + 1),
+                        Oeuvre_Oeuvre = t.Oeuvre_Oeuvre, IdOeuvreLieOeuvre_Oeuvre = oc,
+                    });
+                lien.TitreDependant = t.TitreDependant;
+            }
+            foreach (var t in titres.Where(t => t.IsContenu && !oc.Oeuvre_LiaisonComprend.Any(l => l.IdOeuvreLieOeuvre_Oeuvre == t.Oeuvre_Oeuvre)))
+                rdc.Oeuvre_LiaisonComprend.InsertOnSubmit(new Oeuvre_LiaisonComprend
+                {
+                    RangOeuvreLie = (short)(oc.Oeuvre_LiaisonComprend.Select(l => (int)l.RangOeuvreLie).DefaultIfEmpty(0).Max() + 1),
+                    Oeuvre_Oeuvre = oc, IdOeuvreLieOeuvre_Oeuvre = t.Oeuvre_Oeuvre,
+                });
         }
 
         /// <summary>
@@ -599,17 +864,33 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             Convert(idEnregistrement, false, false, true, "Enregistrement.ConvertToProduit");
         }
 
-        /// <summary>The ISU's kind (work, periodical or product) while it is written.</summary>
+        /// <summary>The ISU's kind (work, periodical or product) while it is written, and its main title with it (ConvertTitre).</summary>
         private static void Convert(int idEnregistrement, bool oeuvre, bool revue, bool produit, string typeTransaction)
         {
             Run(rdc =>
             {
                 var redaction = rdc.Enregistrement_Redaction.Single(r => r.IdEnregistrement == idEnregistrement);
-                redaction.IsOeuvre = oeuvre;
-                redaction.IsRevue = revue;
-                redaction.IsProduit = produit;
+                var titres = redaction.Enregistrement_RedactionTitre.ToList();
+                foreach (var t in titres.Where(t => t.Id == EnregistrementTitrailleFactory.IdTitrePrincipal(titres)))
+                    ConvertTitre(t, redaction.IsRevue, revue, produit);
+                SetKind(redaction, revue, produit);
                 rdc.SubmitChanges(typeTransaction);
             });
+        }
+
+        /// <summary>A main title of the kind given, as the data layer reads it: a periodical's of nature TitleRevue, its title in groups; a product's flagged; a work's neither.</summary>
+        public static void ConvertTitre(Enregistrement_RedactionTitre titre, bool deRevue, bool revue, bool produit)
+        {
+            if (deRevue && !revue)
+                titre.Titre = TitreCalipseUtils.TitreDetailsToXml(TitreCalipseUtils.TitreRevueDetailsFromXml(titre.Titre).GroupeDeTitresList.SelectMany(g => g.TitreDetails).FirstOrDefault());
+            else if (revue && !deRevue)
+            {
+                var titreRevue = new DataContracts.Domain.TitreRevueDetails();
+                titreRevue.GroupeDeTitresList.Add(new DataContracts.Domain.TitreRevueDetails.GroupeDeTitres { TitreDetails = { titre.Titre.TitreDetailsFromXml() } });
+                titre.Titre = TitreCalipseUtils.TitreRevueDetailsToXml(titreRevue);
+            }
+            titre.IdRedactionTitreNature = revue ? RedactionTitreNature.TitleRevue : (byte)1;
+            titre.IsProduit = produit;
         }
 
         public void UnlinkEnregistrementLie(int idIsu, int version)
@@ -701,6 +982,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 SaveDescriptionPhysique(blocDescriptionPhysique.DescriptionPhysiqueData, fiche);
                 if (blocDescriptionPhysique.ElementsContenus != null)
                 {
+                    foreach (var e in blocDescriptionPhysique.ElementsContenus.ElementList.Where(e => e.IdIsuContenu.HasValue))
+                        CheckBoucleContenu(fiche.IdEnregistrement, e.IdIsuContenu.Value, rdc);
                     byte rang = 0;
                     rdc.UpdateDbRecords(fiche.Enregistrement_ElementContenu, blocDescriptionPhysique.ElementsContenus.ElementList, ec => ec.Id, e => e.IdElementContenu,
                         () => new Enregistrement_ElementContenu { IdEnregistrement = fiche.IdEnregistrement },
@@ -1095,31 +1378,112 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var init = Initialisation.ServerCreate(idIsu);
                 init._CanBeInitialised = redaction != null && !redaction.Enregistrement_RedactionTitre.Any() && !rdc.Enregistrement_Fiche.Any(f => f.IdEnregistrement == idIsu);
                 init.IdEnregistrementLie = isu.IdEnregistrementLie;
-                if (redaction != null)
-                {
-                    init.IsNewOeuvre = redaction.IsOeuvre;
-                    init.IsNewRevue = redaction.IsRevue;
-                    init.IsNewProduit = redaction.IsProduit;
-                    init.CréerUnVolume = redaction.IdEnregistrementCreerUnVolume.HasValue;
-                }
+                // The action's fields are the client's, set by the action chosen (UpdateInitialisation): a kind left on the redaction would mix with it.
                 return init;
             });
         }
 
-        /// <summary>Records how the ISU starts: its kind, the record it comes from (another edition, a volume of a set).</summary>
+        /// <summary>
+        /// Starts the ISU by the Recherche/Contrôle action chosen: linked to a record, or with the redaction titles the action implies
+        /// (TitresInitialisation), which the title editor then edits and validates. An action that would make a record contain itself is refused.
+        /// </summary>
         public void UpdateInitialisation(Initialisation initialisation)
         {
             Run(rdc =>
             {
                 var isu = Isu(initialisation.IdIsu, rdc);
                 var redaction = isu.Enregistrement_Redaction;
-                isu.IdEnregistrementLie = initialisation.IdEnregistrementLie ?? initialisation.IdEnregistrementClone;
-                redaction.IsOeuvre = initialisation.IsNewOeuvre || initialisation.IdOeuvre.HasValue || initialisation.IdOeuvreOpp.HasValue;
-                redaction.IsRevue = initialisation.IsNewRevue || initialisation.IdSerieRevue.HasValue;
-                redaction.IsProduit = initialisation.IsNewProduit;
-                redaction.IdEnregistrementCreerUnVolume = initialisation.CréerUnVolume ? initialisation.IdEnregistrementLie : null;
+                if (initialisation.IdEnregistrementLie.HasValue)
+                {
+                    // The records that contain the ISU then contain the record it is linked to.
+                    foreach (int idContenant in rdc.Enregistrement_ElementContenu.Where(ec => ec.IdEnregistrementContenu == isu.Id).Select(ec => ec.IdEnregistrement).ToList())
+                        CheckBoucleContenu(idContenant, initialisation.IdEnregistrementLie.Value, rdc);
+                    isu.IdEnregistrementLie = initialisation.IdEnregistrementLie;
+                }
+                else
+                {
+                    if (redaction.Enregistrement_RedactionTitre.Any())
+                        throw new InvalidStateException("Les titres de l'enregistrement sont déjà en cours de modification.");
+                    if (initialisation.IdEnregistrementClone.HasValue && initialisation.CréerUnVolume)
+                        CheckBoucleContenu(initialisation.IdEnregistrementClone.Value, isu.Id, rdc);
+                    InsertTitres(TitresInitialisation(initialisation, redaction, id => rdc.Oeuvre_Oeuvre.Single(o => o.Id == id), id => Fiche(id, rdc)), rdc);
+                }
                 rdc.SubmitChanges("Enregistrement.UpdateInitialisation");
             });
+        }
+
+        /// <summary>
+        /// The redaction titles that start the ISU (not linked) for the action chosen, and its kind (its redaction's flags):
+        /// another edition of a record (IdEnregistrementClone): the record's titles; a volume of it (with CréerUnVolume): the record's work
+        /// as the set title of an empty main title, the record kept as the one the volume goes into; a work (IdOeuvre): its titles, with
+        /// its set (IdOeuvreOpp) as set title; a periodical (IdSerieRevue): a periodical main title with its series link; else an empty
+        /// work, periodical or product title.
+        /// </summary>
+        public static List<Enregistrement_RedactionTitre> TitresInitialisation(Initialisation init, Enregistrement_Redaction redaction, Func<int, Oeuvre_Oeuvre> oeuvre, Func<int, Enregistrement_Fiche> fiche)
+        {
+            int id = redaction.IdEnregistrement;
+            var titres = new List<Enregistrement_RedactionTitre>();
+            bool revue = false, produit = false;
+            redaction.IdEnregistrementCreerUnVolume = null;
+            if (init.IdEnregistrementClone.HasValue && init.CréerUnVolume)
+            {
+                titres.AddRange(TitresOeuvres(fiche(init.IdEnregistrementClone.Value)).Where(t => !t.IsOpp && !t.IsContenu));
+                titres.ForEach(t => t.IsOpp = true);
+                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = 1, Rang = 1, Numerotation = "" });
+                redaction.IdEnregistrementCreerUnVolume = init.IdEnregistrementClone;
+            }
+            else if (init.IdEnregistrementClone.HasValue)
+                titres.AddRange(TitresEnregistrement(fiche(init.IdEnregistrementClone.Value), out revue, out produit));
+            else if (init.IdOeuvre.HasValue)
+            {
+                var oc = oeuvre(init.IdOeuvre.Value);
+                var ensembles = init.IdOeuvreOpp.HasValue
+                    ? new[] { Tuple.Create(oeuvre(init.IdOeuvreOpp.Value), oc.LiaisonRegroupe_OeuvreLie.Any(l => l.IdOeuvre == init.IdOeuvreOpp.Value && l.TitreDependant)) }
+                    : new Tuple<Oeuvre_Oeuvre, bool>[0];
+                titres.AddRange(TitresOeuvres(id, oc, ensembles, new Dictionary<int, Enregistrement_TitreMentionNumerotation>(), new Dictionary<int, Enregistrement_LiaisonAuteur>()));
+            }
+            else if (init.IdSerieRevue.HasValue)
+            {
+                revue = true;
+                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = RedactionTitreNature.TitleRevue, Rang = 1, Numerotation = "", IdSerieRevue = init.IdSerieRevue });
+                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = 1, Rang = 1, IdNiveauCompletudeTitre = 255, IsOpp = true, Numerotation = "", IdSerieRevue = init.IdSerieRevue });
+            }
+            else if (init.IsNewOeuvre || init.IsNewRevue || init.IsNewProduit)
+            {
+                revue = init.IsNewRevue;
+                produit = !revue && init.IsNewProduit;
+                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = revue ? RedactionTitreNature.TitleRevue : (byte)1, Rang = 1, Numerotation = "", IsProduit = produit });
+            }
+            titres.ForEach(t => t.IdEnregistrement = id);
+            SetKind(redaction, revue, produit);
+            return titres;
+        }
+
+        /// <summary>Refuses to have the record (or ISU) idContenu contained in idContenant when that makes a record contain itself (BoucleContenu).</summary>
+        private static void CheckBoucleContenu(int idContenant, int idContenu, RefonteDataContext rdc)
+        {
+            // A contained ISU stands for the record it is linked to.
+            Func<int, List<int>> contenus = id => rdc.Enregistrement_ElementContenu.Where(ec => ec.IdEnregistrement == id && ec.IdEnregistrementContenu != null)
+                .Select(ec => ec.Enregistrement_Enregistrement.IdEnregistrementLie ?? ec.IdEnregistrementContenu.Value).ToList();
+            int idRecord = rdc.Enregistrement_Enregistrement.Where(ee => ee.Id == idContenu).Select(ee => ee.IdEnregistrementLie ?? ee.Id).Single();
+            if (BoucleContenu(idContenant, idRecord, contenus))
+                throw new EnregistrementContenuLoopException("La présence d'une boucle d'enregistrements contenus a été détectée.");
+        }
+
+        /// <summary>True when containing idContenu in idContenant makes a record contain itself: idContenu is idContenant or contains it, directly or through others (contenus: the records a record contains).</summary>
+        public static bool BoucleContenu(int idContenant, int idContenu, Func<int, List<int>> contenus)
+        {
+            var vus = new HashSet<int>();
+            var aVoir = new Stack<int>(new[] { idContenu });
+            while (aVoir.Count > 0)
+            {
+                int id = aVoir.Pop();
+                if (id == idContenant)
+                    return true;
+                if (vus.Add(id))
+                    contenus(id).ForEach(aVoir.Push);
+            }
+            return false;
         }
 
         public void AssignRedacteur(int idIsu, int versionRedaction, int? idUtilisateurRedacteur)

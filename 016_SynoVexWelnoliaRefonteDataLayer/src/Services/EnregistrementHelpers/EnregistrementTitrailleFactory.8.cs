@@ -59,9 +59,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
             var ertlaLookup = ertlaList.ToLookup(ertla => ertla.IdRedactionTitre);
 
             var isBdr = new HashSet<int>();
-            // isBdr holds the records that have at least one contents or OPP title; later in the
-            // code these count as having dependent titles.
-            foreach (var ert in ertList.Where(ert => ert.IsContenu || ert.IsOpp))
+            // isBdr holds the records that have at least one contents title; later in the code
+            // these count as having dependent titles (an OPP title alone has none to list).
+            foreach (var ert in ertList.Where(ert => ert.IsContenu))
             {
                 isBdr.Add(ert.IdEnregistrement);
             }
@@ -451,9 +451,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                     if (ISBDZone7_4 != null)
                                     {
                                         // redactionGroupe is not empty here: titreDependant
-                                        // implies that this record has at least one contents or
-                                        // OPP title. An OPP title with no contents titles, though,
-                                        // would leave the group empty and make [0] throw.
+                                        // implies that this record has at least one contents title.
                                         if (redactionGroupe[0].NouveauGroupe)
                                             only7_4content = BuildTitrailleContenuNative(redactionGroupe, 0, redactionGroupe.Count, false, useQuotes: true, titreNormeDictionary: titreNormeDictionary);
                                         else
@@ -734,9 +732,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     {
                         foreach (var idEnregistrement in idsEnregistrement)
                         {
-                            // SingleOrDefault throws when a record has more than one title row. A
-                            // record with no title row gives 0 and an empty author list.
-                            var idRedactionTitre = ertList.Where(r => r.IdEnregistrement == idEnregistrement).Select(r => r.Id).SingleOrDefault();
+                            // The main title's authors (neither a set nor a content title), as the
+                            // validated path takes the main work's. A record with no main title gives
+                            // 0 and an empty author list.
+                            var idRedactionTitre = IdTitrePrincipal(ertList.Where(r => r.IdEnregistrement == idEnregistrement));
                             if (idRedactionTitre == 0)
                             {
                                 AccesAuteurs[idEnregistrement] = new List<EnregistrementData.LocalAuteurData>();
@@ -751,5 +750,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
             }
         }
         #endregion
+
+        /// <summary>The record's main redaction title (neither a set nor a content title, the first by rank), or 0.</summary>
+        public static int IdTitrePrincipal(IEnumerable<Enregistrement_RedactionTitre> titres)
+        {
+            return titres.Where(r => !r.IsOpp && !r.IsContenu).OrderBy(r => r.Rang).Select(r => r.Id).FirstOrDefault();
+        }
     }
 }
