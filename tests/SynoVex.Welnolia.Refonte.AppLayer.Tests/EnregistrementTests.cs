@@ -5,8 +5,12 @@ using System.Linq;
 using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.AppLayer.Services;
 using SynoVex.Welnolia.Refonte.Constants;
+using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
+using SynoVex.Welnolia.Refonte.Constants.Global;
 using SynoVex.Welnolia.Refonte.Constants.ImportsFichiers;
+using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
+using SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.ImportONIX;
 using SynoVex.Welnolia.Refonte.DataContracts.Enregistrement;
@@ -266,6 +270,90 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             var ajout = rdc.GetChangeSet().Inserts.OfType<Enregistrement_RacineEditorialeProduit>().Single();
             Assert.True(ajout.Significatif);
             Assert.Same(principal.Titre, ajout.Titre);
+        }
+
+        private static RefonteDataContext Context() => new RefonteDataContext(new SqlConnection("Data Source=(none)")) { DeferredLoadingEnabled = false };
+
+        [Fact]
+        public void IndexationKeepsTheDeweyLinksItHasAndSavesTheSubjectHeadings()
+        {
+            var fiche = new Enregistrement_Fiche { IdEnregistrement = 9 };
+            fiche.Enregistrement_LiaisonDewey.Add(new Enregistrement_LiaisonDewey { IdEnregistrement = 9, IdDewey = 1, IdNotationGeographique = 0, OeuvreOuCritique = "O", CodePaysLitterature = "FR", Rang = 1 });
+            fiche.Enregistrement_LiaisonDewey.Add(new Enregistrement_LiaisonDewey { IdEnregistrement = 9, IdDewey = 2, IdNotationGeographique = 0, OeuvreOuCritique = "O", CodePaysLitterature = "", Rang = 2 });
+            fiche.Enregistrement_LiaisonMatiere.Add(new Enregistrement_LiaisonMatiere { Id = 4, IdEnregistrement = 9, Rang = 1, IdMatiere1 = 40 });
+            var rdc = Context();
+            rdc.Enregistrement_Fiche.Attach(fiche);
+            var data = new IndexationData
+            {
+                Dewey = new List<LienDewey> { new LienDewey { IdDewey = 3 }, new LienDewey { IdDewey = 1, CodePaysLitterature = "BE" } },
+                Vedettes = new List<VedetteData>
+                {
+                    new VedetteData { Matieres = new List<MatiereListData> { new MatiereListData(50), new MatiereListData(51) } },
+                    new VedetteData { Id = 4, Sujet = true, Matieres = new List<MatiereListData> { new MatiereListData(40) } },
+                },
+            };
+            EnregistrementDomainService.SaveDeweyVedettes(fiche, data, rdc);
+
+            var changes = rdc.GetChangeSet();
+            var ajout = changes.Inserts.OfType<Enregistrement_LiaisonDewey>().Single();
+            Assert.Equal(new object[] { 3, "", (byte)1 }, new object[] { ajout.IdDewey, ajout.CodePaysLitterature, ajout.Rang });
+            Assert.Equal(new object[] { "BE", (byte)2 }, new object[] { fiche.Enregistrement_LiaisonDewey[0].CodePaysLitterature, fiche.Enregistrement_LiaisonDewey[0].Rang });
+            Assert.Equal(2, changes.Deletes.OfType<Enregistrement_LiaisonDewey>().Single().IdDewey);
+            var vedette = changes.Inserts.OfType<Enregistrement_LiaisonMatiere>().Single();
+            Assert.Equal(new object[] { (byte)1, 50, 51, null, false }, new object[] { vedette.Rang, vedette.IdMatiere1, vedette.IdMatiere2, vedette.IdMatiere3, vedette.Sujet });
+            Assert.Equal(new object[] { (byte)2, true }, new object[] { fiche.Enregistrement_LiaisonMatiere[0].Rang, fiche.Enregistrement_LiaisonMatiere[0].Sujet });
+        }
+
+        [Fact]
+        public void TheCommercialCardSavesEachSeriesNumberAtItsLevelAndThePrecedingAndFollowingRecords()
+        {
+            var fiche = new Enregistrement_Fiche { IdEnregistrement = 9, MentionEdition1 = "", MentionEdition2 = "" };
+            fiche.Enregistrement_Precedent.Add(new Enregistrement_Precedent { Id = 1, IdEnregistrement = 9, IdEnregistrementLie = 7 });
+            fiche.Enregistrement_Precedent.Add(new Enregistrement_Precedent { Id = 2, IdEnregistrement = 9, Reference = new XElement("r") });
+            fiche.IdEnregistrementEnregistrement_Precedent.Add(new Enregistrement_Precedent { Id = 3, IdEnregistrement = 12, IdEnregistrementLie = 9 });
+            var rdc = Context();
+            rdc.Enregistrement_Fiche.Attach(fiche);
+            var info = InformationsCommerciales.ServerCreate(9);
+            info.Series = new List<EnregistrementSerieData>
+            {
+                new EnregistrementSerieData { Serie = new DataContracts.Data.Serie.LocalSerieData { IdSerie = 5, Parent = new DataContracts.Data.Serie.LocalSerieData() }, NumerosParties = new List<string> { "B", "3" } },
+                new EnregistrementSerieData { Serie = new DataContracts.Data.Serie.LocalSerieData { IdSerie = 6 }, NumerosParties = new List<string> { null } },
+            };
+            info.Precedents = new List<InformationsCommerciales.LienEnregistrement> { new InformationsCommerciales.LienEnregistrement(8) };
+            info.Suivants = new List<InformationsCommerciales.LienEnregistrement> { new InformationsCommerciales.LienEnregistrement(12), new InformationsCommerciales.LienEnregistrement(13) };
+            EnregistrementDomainService.SaveInformationsCommerciales(info, fiche, rdc);
+
+            var changes = rdc.GetChangeSet();
+            Assert.Equal(new[] { "5 3 B", "6  " }, changes.Inserts.OfType<Enregistrement_LiaisonSerie>().Select(l => l.IdSerie + " " + l.NumeroPartie + " " + l.NumeroSousPartie));
+            Assert.Equal(new[] { "9>8", "13>9" }, changes.Inserts.OfType<Enregistrement_Precedent>().Select(p => p.IdEnregistrement + ">" + p.IdEnregistrementLie));
+            Assert.Equal(1, changes.Deletes.OfType<Enregistrement_Precedent>().Single().Id);
+        }
+
+        [Fact]
+        public void ValidationMakesTheRecordValidAndUnvalidationPutsItsStateBack()
+        {
+            var fiche = new Enregistrement_Fiche { IdEtat = (byte)Etat.Classe };
+            var redaction = new Enregistrement_Redaction();
+            EnregistrementDomainService.ValiderFiche(fiche, redaction, true);
+            Assert.Equal((byte)Etat.Valide, fiche.IdEtat);
+            EnregistrementDomainService.ValiderFiche(fiche, redaction, false);
+            Assert.Equal((byte)Etat.Classe, fiche.IdEtat);
+            EnregistrementDomainService.ValiderFiche(fiche, null, false);
+            Assert.Equal((byte)Etat.Propose, fiche.IdEtat);
+        }
+
+        [Theory]
+        [InlineData(TypeAccessibiliteChange.EditeurHorsPerimetre, Operation.Modify, "hors périmètre, empêchée")]
+        [InlineData(TypeAccessibiliteChange.Accessible, Operation.Modify, "")]
+        [InlineData(TypeAccessibiliteChange.Embargo, Operation.Modify, "empêchée, embargo")]
+        [InlineData(TypeAccessibiliteChange.DateLeveeEmbargoDiffusion, Operation.Delete, "empêchée")]
+        public void AGroupedAccessibilityChangeSetsOnlyWhatItsTypeNames(TypeAccessibiliteChange type, Operation operation, string expected)
+        {
+            var fiche = new Enregistrement_Fiche { EmpecherAccessibilite = true, DateLeveeEmbargoDiffusion = new DateTime(2024, 5, 1) };
+            var m = new ModificationGroupee { AccessChange = operation, IdTypeAccessibiliteChange = (byte)type, DateEmbargo = new DateTime(2030, 1, 1) };
+            EnregistrementDomainService.SetAccessibilite(m, fiche);
+            Assert.Equal(expected, string.Join(", ", new[] { fiche.EditeurHorsPerimetre ? "hors périmètre" : null, fiche.EmpecherAccessibilite ? "empêchée" : null,
+                fiche.DateEmbargo.HasValue ? "embargo" : null, type == TypeAccessibiliteChange.DateLeveeEmbargoDiffusion && fiche.DateLeveeEmbargoDiffusion.HasValue ? "levée" : null }.Where(x => x != null)));
         }
 
         [Theory]

@@ -914,6 +914,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     {
                         groupe = GroupesDeTitresContenus.GroupeDeTitre.ServerCreate();
                         groupe.Mentions = EnregistrementUtils.MentionsFromXml(t.Mentions);
+                        groupe._MentionsCalculees = DataServices.MentionsCalculeesFactory.BuildMentionsCalculees(t.Enregistrement_RedactionTitreLiaisonAuteur.OrderBy(l => l.Rang), l => l.FormeNominaleAuteur, false);
                         result.GroupesDeTitres.Add(groupe);
                     }
                     var titre = t.Titre.TitreDetailsFromXml(true);
@@ -966,7 +967,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 bloc.CNL = fiche.CNL;
                 bloc.ContenuCoffret = fiche.ContenuCoffret;
                 bloc.FichesDialogueOuvertes = FichesOuvertes(idEnregistrement, BlockGestion.IdDescriptionPhysique, rdc);
-                bloc.EnregistrementsRDUE = new List<EnregistrementRDUE>();
+                bloc.EnregistrementsRDUE = fiche.Enregistrement_RDUE.OrderBy(r => r.Id)
+                    .Select(r => new EnregistrementRDUE { IdONIX = r.IdONIX, Libelle = r.LibelleFr, Description = r.Description, ONIXLibelle = r.Onix_List79_RDUE.Libelle }).ToList();
                 return bloc;
             });
         }
@@ -1097,7 +1099,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         /// <summary>
         /// Saves the record's commercial flags, embargo dates (the diffusion embargo's end, a right of its own, only when it changes),
-        /// LH numbers, content origin, edition statements, brands, series, paper record, ISBNs and EANs with their markets.
+        /// LH numbers, content origin, edition statements, brands, preceding and following records, series, paper record, ISBNs and EANs with their markets.
         /// </summary>
         public static void SaveInformationsCommerciales(InformationsCommerciales info, Enregistrement_Fiche fiche, RefonteDataContext rdc)
         {
@@ -1123,18 +1125,28 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var libelles = MarqueDataService.GetFormeLongueReferenceActive(idsMarque, rdc);
                 rdc.UpdateDbSet(fiche.Enregistrement_LiaisonMarque, idsMarque, l => l.IdMarque,
                     id => new Enregistrement_LiaisonMarque { IdEnregistrement = fiche.IdEnregistrement, IdMarque = id, FormeNominale = libelles[id] ?? "«" + Constants.Societe.Marque.NoCalipse(id) + "»" });
+                // The data layer lists a record's brands from its editorial root, in their order.
+                var racine = fiche.Enregistrement_RacineEditoriale ?? (fiche.Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale());
+                rdc.UpdateDbSet(racine.Enregistrement_RacineEditorialeMarque, idsMarque, m => m.IdMarque, id => id,
+                    id => new Enregistrement_RacineEditorialeMarque { Enregistrement_RacineEditoriale = racine, IdMarque = id },
+                    (m, id, rang) => { bool changed = m.Rang != rang; m.Rang = (short)rang; return changed; });
             }
+            if (info.Precedents != null)
+                rdc.UpdateDbSet(fiche.Enregistrement_Precedent.Where(p => p.IdEnregistrementLie.HasValue).ToList(), info.Precedents.Select(l => l.Enregistrement.Id).Distinct(), p => p.IdEnregistrementLie.Value,
+                    id => new Enregistrement_Precedent { IdEnregistrement = fiche.IdEnregistrement, IdEnregistrementLie = id });
+            if (info.Suivants != null)
+                rdc.UpdateDbSet(fiche.IdEnregistrementEnregistrement_Precedent.ToList(), info.Suivants.Select(l => l.Enregistrement.Id).Distinct(), p => p.IdEnregistrement,
+                    id => new Enregistrement_Precedent { IdEnregistrement = id, IdEnregistrementLie = fiche.IdEnregistrement });
             if (info.Series != null)
             {
                 rdc.UpdateDbSet(fiche.Enregistrement_LiaisonSerie, info.Series, l => l.IdSerie, s => s.Serie.IdSerie,
                     id => new Enregistrement_LiaisonSerie { IdEnregistrement = fiche.IdEnregistrement, IdSerie = id },
                     (l, s, rang) =>
                     {
-                        string numero = s.NumerosParties == null ? null : s.NumerosParties.FirstOrDefault();
-                        bool changed = l.Rang != rang || l.NumeroPartie != numero;
+                        // The inverse of the data layer's GetNumerosParties (NumeroPartie never null).
+                        bool changed = l.Rang != rang;
                         l.Rang = (short)rang;
-                        l.NumeroPartie = numero;
-                        return changed;
+                        return l.SetNumerosParties(Math.Min(s.Serie.Parties, 3), s.NumerosParties) || changed;
                     });
             }
             if (info.ISBNs != null)
@@ -1228,7 +1240,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>Replaces the record's theme, genres (ranked), audiences, keywords, Dewey links (ranked) and FEL CLIL.</summary>
+        /// <summary>Replaces the record's theme, genres (ranked), audiences, keywords, Dewey links (ranked), subject headings (ranked) and FEL CLIL.</summary>
         public void UpdateIndexationData(int idEnregistrement, IndexationData indexationData)
         {
             Run(rdc =>
@@ -1244,21 +1256,42 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     id => new Enregistrement_LiaisonPublic { IdEnregistrement = idEnregistrement, IdPublic = id });
                 rdc.UpdateDbSet(fiche.Enregistrement_LiaisonLexique, (indexationData.Lexiques ?? new List<int>()).Distinct(), l => l.IdLexiqueMotCle,
                     id => new Enregistrement_LiaisonLexique { IdEnregistrement = idEnregistrement, IdLexiqueMotCle = id });
-                rdc.Enregistrement_LiaisonDewey.DeleteAllOnSubmit(fiche.Enregistrement_LiaisonDewey);
-                byte rangDewey = 0;
-                foreach (var dewey in indexationData.Dewey ?? new List<LienDewey>())
-                {
-                    rdc.Enregistrement_LiaisonDewey.InsertOnSubmit(new Enregistrement_LiaisonDewey
-                    {
-                        IdEnregistrement = idEnregistrement, IdDewey = dewey.IdDewey, IdNotationGeographique = dewey.IdNotationGeographique,
-                        CodePaysLitterature = dewey.CodePaysLitterature, OeuvreOuCritique = DataLayer.Services.LienDeweyHelpers.LienDeweyUtils.OCToDb(dewey.OeuvreOuCritique), Rang = ++rangDewey,
-                    });
-                }
+                SaveDeweyVedettes(fiche, indexationData, rdc);
                 rdc.UpdateDbSet(rdc.Enregistrement_LiaisonCLIL.Where(l => l.IdEnregistrement == idEnregistrement).ToList(),
                     indexationData.IdCLIL_FEL.HasValue ? new[] { indexationData.IdCLIL_FEL.Value } : new int[0], l => l.IdCLIL,
                     id => new Enregistrement_LiaisonCLIL { IdEnregistrement = idEnregistrement, IdCLIL = id });
                 rdc.SubmitChanges("Enregistrement.UpdateIndexationData");
             });
+        }
+
+        /// <summary>The Dewey links kept by their key (Dewey, geographic notation) and the subject headings by their id, as OeuvreDomainService saves a work's, each ranked in the list's order.</summary>
+        public static void SaveDeweyVedettes(Enregistrement_Fiche fiche, IndexationData indexationData, RefonteDataContext rdc)
+        {
+            rdc.UpdateDbSet(fiche.Enregistrement_LiaisonDewey, indexationData.Dewey ?? new List<LienDewey>(), l => (l.IdDewey, l.IdNotationGeographique), d => (d.IdDewey, d.IdNotationGeographique),
+                key => new Enregistrement_LiaisonDewey { IdEnregistrement = fiche.IdEnregistrement, IdDewey = key.Item1, IdNotationGeographique = key.Item2 },
+                (l, d, rang) =>
+                {
+                    l.OeuvreOuCritique = DataLayer.Services.LienDeweyHelpers.LienDeweyUtils.OCToDb(d.OeuvreOuCritique);
+                    l.CodePaysLitterature = d.CodePaysLitterature ?? "";
+                    l.Rang = (byte)rang;
+                    return true;
+                });
+            byte rangVedette = 0;
+            rdc.UpdateDbRecords(fiche.Enregistrement_LiaisonMatiere, (indexationData.Vedettes ?? new List<DataContracts.Data.Matiere.VedetteData>()).Where(v => v.Matieres != null && v.Matieres.Count > 0),
+                l => l.Id, v => v.Id, () => new Enregistrement_LiaisonMatiere { IdEnregistrement = fiche.IdEnregistrement },
+                (l, v) =>
+                {
+                    var ids = v.Matieres.Select(m => (int?)m.EntiteReference.Id).Concat(Enumerable.Repeat((int?)null, 6)).ToList();
+                    l.Rang = ++rangVedette;
+                    l.IdMatiere1 = ids[0].Value;
+                    l.IdMatiere2 = ids[1];
+                    l.IdMatiere3 = ids[2];
+                    l.IdMatiere4 = ids[3];
+                    l.IdMatiere5 = ids[4];
+                    l.IdMatiere6 = ids[5];
+                    l.Sujet = v.Sujet;
+                    return true;
+                });
         }
 
         public IList<EnregistrementFD> GetIndexationFichesDialogue(int idEnregistrement)
@@ -1316,11 +1349,14 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 element.Description = ec.Description;
                 if (ec.IdEnregistrementContenu.HasValue)
                 {
-                    var contenu = rdc.Enregistrement_Fiche.Where(f => f.IdEnregistrement == ec.IdEnregistrementContenu.Value).Select(f => new { f.ContenuCoffret, Ean = f.Enregistrement_EAN.OrderBy(e => e.Rang).Select(e => e.EAN).FirstOrDefault() }).SingleOrDefault();
+                    // A contained ISU stands for the record it is linked to (as EnregistrementDataService.28 reads it), or for its own.
+                    int idContenu = ec.Enregistrement_Enregistrement.IdEnregistrementLie ?? ec.IdEnregistrementContenu.Value;
+                    var contenu = rdc.Enregistrement_Fiche.Where(f => f.IdEnregistrement == idContenu).Select(f => new { f.ContenuCoffret, Ean = f.Enregistrement_EAN.OrderBy(e => e.Rang).Select(e => e.EAN).FirstOrDefault() }).SingleOrDefault();
                     element._OnlyIsu = contenu == null;
                     element._ContenuCoffret = contenu != null && contenu.ContenuCoffret;
                     element._EAN = contenu == null ? null : contenu.Ean;
-                    element._NoCalipse = Enregistrement.NoCalipse(ec.IdEnregistrementContenu.Value, element._ContenuCoffret);
+                    element._NoCalipse = Enregistrement.NoCalipse(idContenu, element._ContenuCoffret);
+                    element._TitrailleIsu = Enregistrements.GetTitrailleNativeAndSortString(new[] { ec.IdEnregistrementContenu.Value }, rdc)[ec.IdEnregistrementContenu.Value][0];
                 }
                 result.ElementList.Add(element);
             }
@@ -1337,13 +1373,13 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var isu = new Enregistrement_Enregistrement { IdLot = parent == null ? null : parent.IdLot, IdPanier = parent == null ? null : parent.IdPanier };
                 isu.Enregistrement_Redaction = new Enregistrement_Redaction
                 {
-                    QuandCreation = rdc.Now, IdUtilisateurCreation = idUtilisateur, QuandLivraisonPrevu = rdc.Now,
+                    QuandCreation = rdc.Now, IdUtilisateurCreation = idUtilisateur, QuandLivraisonPrevu = rdc.Now, EanNatif = "",
                     IdUtilisateurRedacteur = parent == null ? idUtilisateur : parent.IdUtilisateurRedacteur, IsNouveautePure = true,
                 };
                 rdc.Enregistrement_Enregistrement.InsertOnSubmit(isu);
                 var ec = new Enregistrement_ElementContenu
                 {
-                    IdEnregistrement = idEnregistrement, IdTypeElement = (byte)TypeElement.Enregistrement, Enregistrement_Enregistrement = isu,
+                    IdEnregistrement = idEnregistrement, IdTypeElement = (byte)TypeElement.Enregistrement, Enregistrement_Enregistrement = isu, Description = "",
                     Rang = (byte)(rdc.Enregistrement_ElementContenu.Where(e => e.IdEnregistrement == idEnregistrement).Select(e => (int)e.Rang).DefaultIfEmpty(0).Max() + 1),
                 };
                 rdc.Enregistrement_ElementContenu.InsertOnSubmit(ec);
@@ -1513,27 +1549,36 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var validation = IsuValidation.ServerCreate(idIsu);
                 validation.Valide = isu.QuandValidationRED.HasValue;
                 validation._DateEmbargoLot = isu.Lot_Lot == null ? null : isu.Lot_Lot.DateEmbargo;
-                validation.DateEmbargo = rdc.Enregistrement_Fiche.Where(f => f.IdEnregistrement == idIsu).Select(f => f.DateEmbargo).SingleOrDefault();
+                validation.DateEmbargo = rdc.Enregistrement_Fiche.Where(f => f.IdEnregistrement == (isu.IdEnregistrementLie ?? idIsu)).Select(f => f.DateEmbargo).SingleOrDefault();
                 validation._ConditionManquanteCollection = ConditionsManquantes(idIsu, rdc);
                 return validation;
             });
         }
 
+        /// <summary>What the ISU's record (the one it is linked to, or its own) still lacks; its work, periodical or product is its editorial root's.</summary>
         private static ICollection<IsuValidation.ConditionManquante> ConditionsManquantes(int idIsu, RefonteDataContext rdc)
         {
-            var fiche = rdc.Enregistrement_Fiche.SingleOrDefault(f => f.IdEnregistrement == idIsu);
+            var fiche = FicheIsu(Isu(idIsu, rdc), rdc);
             if (fiche == null)
                 return new List<IsuValidation.ConditionManquante> { IsuValidation.ConditionManquante.LienVersOeuvreOuProduit };
+            var racine = fiche.Enregistrement_RacineEditoriale;
             return ConditionsManquantes(
-                fiche.Enregistrement_TitreMentionNumerotation.Any() || rdc.Enregistrement_Redaction.Any(r => r.IdEnregistrement == idIsu && r.IsProduit),
+                racine != null && (racine.IdOeuvre.HasValue || racine.Enregistrement_RacineEditorialeRevue != null || racine.Enregistrement_RacineEditorialeProduit != null),
                 fiche.Enregistrement_LiaisonMarque.Any(),
                 fiche.Enregistrement_EAN.Any(),
                 fiche.Enregistrement_EAN.Any(e => e.Enregistrement_Marche.Any(m => m.DateParution != null)),
-                rdc.Enregistrement_LiaisonTheme.Any(l => l.IdEnregistrement == idIsu),
+                rdc.Enregistrement_LiaisonTheme.Any(l => l.IdEnregistrement == fiche.IdEnregistrement),
                 fiche.Enregistrement_LiaisonGenre.Any(),
                 fiche.Enregistrement_LiaisonPublic.Any(),
-                rdc.Enregistrement_RedactionTitre.Any(t => t.IdEnregistrement == idIsu),
+                rdc.Enregistrement_RedactionTitre.Any(t => t.IdEnregistrement == fiche.IdEnregistrement),
                 fiche.IdDescriptionPhysique.HasValue);
+        }
+
+        /// <summary>The ISU's record: the one it is linked to, or its own; null while it has none.</summary>
+        private static Enregistrement_Fiche FicheIsu(Enregistrement_Enregistrement isu, RefonteDataContext rdc)
+        {
+            int idEnregistrement = isu.IdEnregistrementLie ?? isu.Id;
+            return rdc.Enregistrement_Fiche.SingleOrDefault(f => f.IdEnregistrement == idEnregistrement);
         }
 
         /// <summary>What a record still lacks to be validated, from what it has.</summary>
@@ -1559,14 +1604,16 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc => rdc.Enregistrement_Enregistrement.Where(ee => ee.Id == isuValidation.IdIsu).Select(ee => ee.Lot_Lot != null && !ee.Lot_Lot.Ferme).SingleOrDefault());
         }
 
-        /// <summary>Validates (or un-validates) the ISU and its record; a validation with conditions missing needs force.</summary>
+        /// <summary>
+        /// Validates (or un-validates) the ISU and its record (ValiderFiche); a validation with conditions missing needs force.
+        /// </summary>
         public void UpdateIsuValidation(IsuValidation isuValidation, bool force, bool isLateDateUpdate)
         {
             int idUtilisateur = CustomPrincipal.Current.Id;
             Run(rdc =>
             {
                 var isu = Isu(isuValidation.IdIsu, rdc);
-                var fiche = rdc.Enregistrement_Fiche.SingleOrDefault(f => f.IdEnregistrement == isuValidation.IdIsu);
+                var fiche = FicheIsu(isu, rdc);
                 if (isuValidation.Valide && !isu.QuandValidationRED.HasValue)
                 {
                     var manquantes = ConditionsManquantes(isuValidation.IdIsu, rdc);
@@ -1578,17 +1625,31 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     {
                         fiche.QuandValidationRED = rdc.Now;
                         fiche.IdUtilisateurValidationRED = idUtilisateur;
+                        ValiderFiche(fiche, isu.Enregistrement_Redaction, true);
                     }
                 }
-                else if (!isuValidation.Valide)
+                else if (!isuValidation.Valide && isu.QuandValidationRED.HasValue)
                 {
                     isu.QuandValidationRED = null;
                     isu.IdUtilisateurValidationRED = null;
+                    if (fiche != null)
+                        ValiderFiche(fiche, isu.Enregistrement_Redaction, false);
                 }
                 if (fiche != null)
                     fiche.DateEmbargo = isuValidation.DateEmbargo;
                 rdc.SubmitChanges("Enregistrement.UpdateIsuValidation");
             });
+        }
+
+        /// <summary>
+        /// The record's state on (un-)validation: valid, the state it had kept by the ISU's redaction (IdEtatBackup); put back on
+        /// un-validation (proposed when none was kept).
+        /// </summary>
+        public static void ValiderFiche(Enregistrement_Fiche fiche, Enregistrement_Redaction redaction, bool valide)
+        {
+            if (valide && redaction != null)
+                redaction.IdEtatBackup = fiche.IdEtat;
+            fiche.IdEtat = valide ? (byte)Etat.Valide : redaction?.IdEtatBackup ?? (byte)Etat.Propose;
         }
 
         /// <summary>
@@ -1600,7 +1661,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             Run(rdc =>
             {
                 var isu = Isu(isuValidation.IdIsu, rdc);
-                var fiche = rdc.Enregistrement_Fiche.SingleOrDefault(f => f.IdEnregistrement == isu.Id);
+                var fiche = FicheIsu(isu, rdc);
                 if (!isu.QuandValidationRED.HasValue || fiche == null || !isu.IdTypeEnregistrement.HasValue)
                     return;
                 byte idCategorie = (byte)EnregistrementDataService.GetCategorieEnregistrementWithFiche(fiche.IdEnregistrement, rdc);
@@ -1635,6 +1696,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 {
                     IdEnregistrement = idEnregistrement, IdType = idTypeControleAction, RangTitre = rangTitre, Question = question, IdEmetteur = idUtilisateur,
                     IdBlockGestion = (short)ControleActionDataService.GetBlockGestionForIdTypeControleActionFicheDialogue(idTypeControleAction),
+                    // The control/action list reads each C/A and, for a sheet's, the sheet linked to it (its signature has no source: empty).
+                    Systeme_ControleAction = new Systeme_ControleAction { IdType = idTypeControleAction, Libelle = libelleTypeControleAction ?? "", Signature = "", IdEmetteur = idUtilisateur, DateCreation = rdc.Now },
                 };
                 rdc.Enregistrement_FicheDialogue.InsertOnSubmit(fd);
                 rdc.SubmitChanges("Enregistrement.NewFicheDialogue");
@@ -1727,11 +1790,11 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return Run(rdc =>
             {
                 if (!IsCurrentUserPassword(password, rdc))
-                    return "Mot de passe incorrect : l'enregistrement n'a pas été supprimé.";
+                    throw new InvalidClientDataException("Mot de passe incorrect : l'enregistrement n'a pas été supprimé.");
                 if (!confirmed)
-                    return "Suppression non confirmée : l'enregistrement n'a pas été supprimé.";
+                    throw new InvalidClientDataException("Suppression non confirmée : l'enregistrement n'a pas été supprimé.");
                 if (rdc.Enregistrement_ElementContenu.Any(ec => ec.IdEnregistrementContenu == idEnregistrement) || rdc.Enregistrement_Fiche.Any(f => f.IdEnregistrementPapier == idEnregistrement))
-                    return "Suppression impossible : l'enregistrement est lié à d'autres enregistrements.";
+                    throw new InvalidStateException("Suppression impossible : l'enregistrement est lié à d'autres enregistrements.");
                 var fiche = Fiche(idEnregistrement, rdc);
                 // The record's own ISU is marked « fiche supprimée »; the ISUs linked to it lose the link (its key) and are marked « lien supprimé ».
                 foreach (var isu in rdc.Enregistrement_Enregistrement.Where(ee => ee.Id == idEnregistrement || ee.IdEnregistrementLie == idEnregistrement).ToList())
@@ -1817,17 +1880,40 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     if (m.DistributeurChange != Operation.None)
                         distributions.Single().IdDistributeur = m.DistributeurChange == Operation.Delete ? null : (int?)m.Distributeur.Id;
                     if (m.AccessChange != Operation.None)
-                    {
-                        fiche.DateEmbargo = m.DateEmbargo;
-                        fiche.DateLeveeEmbargoDiffusion = m.DateLeveeEmbargoDiffusion;
-                        fiche.EmpecherAccessibilite = m.IdTypeAccessibiliteChange.HasValue && m.IdTypeAccessibiliteChange.Value != 0;
-                    }
+                        SetAccessibilite(m, fiche);
                     if (m.EmbargoResumeChange != Operation.None)
                         fiche.EmbargoResume = m.EmbargoResume ?? false;
                 }
                 rdc.SubmitChanges("Enregistrement.ModificationGroupee");
                 return (IList<ModificationGroupeeRejet>)rejets;
             });
+        }
+
+        /// <summary>
+        /// The grouped accessibility change sets only what its type names: the editor out of scope, accessibility prevented, the
+        /// embargo date, accessibility restored (no longer prevented), the diffusion embargo's end; Delete clears what it names.
+        /// </summary>
+        public static void SetAccessibilite(ModificationGroupee m, Enregistrement_Fiche fiche)
+        {
+            bool set = m.AccessChange != Operation.Delete;
+            switch ((TypeAccessibiliteChange?)m.IdTypeAccessibiliteChange)
+            {
+                case TypeAccessibiliteChange.EditeurHorsPerimetre:
+                    fiche.EditeurHorsPerimetre = set;
+                    break;
+                case TypeAccessibiliteChange.Empecher:
+                    fiche.EmpecherAccessibilite = set;
+                    break;
+                case TypeAccessibiliteChange.Embargo:
+                    fiche.DateEmbargo = set ? m.DateEmbargo : null;
+                    break;
+                case TypeAccessibiliteChange.Accessible:
+                    fiche.EmpecherAccessibilite = !set;
+                    break;
+                case TypeAccessibiliteChange.DateLeveeEmbargoDiffusion:
+                    fiche.DateLeveeEmbargoDiffusion = set ? m.DateLeveeEmbargoDiffusion : null;
+                    break;
+            }
         }
 
         /// <summary>Why the grouped change can't apply to a record (from the counts of its French markets, EANs, distributions and prices), or null.</summary>
