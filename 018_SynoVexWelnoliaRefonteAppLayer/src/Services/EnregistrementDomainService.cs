@@ -775,7 +775,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 rdc.Enregistrement_ElementContenu.InsertOnSubmit(new Enregistrement_ElementContenu
                 {
                     IdEnregistrement = idVolumeDe.Value, IdTypeElement = (byte)TypeElement.Enregistrement, IdEnregistrementContenu = idEnregistrement, Description = "",
-                    Rang = (byte)(rdc.Enregistrement_ElementContenu.Where(e => e.IdEnregistrement == idVolumeDe.Value).Select(e => (int)e.Rang).DefaultIfEmpty(0).Max() + 1),
+                    Rang = (byte)((rdc.Enregistrement_ElementContenu.Where(e => e.IdEnregistrement == idVolumeDe.Value).Max(e => (int?)e.Rang) ?? 0) + 1),
                 });
             return fiche;
         }
@@ -1380,7 +1380,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var ec = new Enregistrement_ElementContenu
                 {
                     IdEnregistrement = idEnregistrement, IdTypeElement = (byte)TypeElement.Enregistrement, Enregistrement_Enregistrement = isu, Description = "",
-                    Rang = (byte)(rdc.Enregistrement_ElementContenu.Where(e => e.IdEnregistrement == idEnregistrement).Select(e => (int)e.Rang).DefaultIfEmpty(0).Max() + 1),
+                    Rang = (byte)((rdc.Enregistrement_ElementContenu.Where(e => e.IdEnregistrement == idEnregistrement).Max(e => (int?)e.Rang) ?? 0) + 1),
                 };
                 rdc.Enregistrement_ElementContenu.InsertOnSubmit(ec);
                 rdc.SubmitChanges("Enregistrement.NewIsuContenu");
