@@ -124,18 +124,18 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
                 var init = Initialisation.ServerCreate(9);
                 action(init);
                 redaction = new Enregistrement_Redaction { IdEnregistrement = 9, IsRevue = true };
-                return EnregistrementDomainService.TitresInitialisation(init, redaction, id => oeuvres[id], id => null).Select(Row).ToArray();
+                return EnregistrementDomainService.TitresInitialisation(init, redaction, id => oeuvres[id], id => null).Select(t => Row(t) + " niveau " + t.IdNiveauCompletudeTitre).ToArray();
             }
             Enregistrement_Redaction r;
-            Assert.Equal(new[] { "9 principal nature 1 œuvre  série  auteurs 0" }, Start(i => i.IsNewOeuvre = true, out r));
+            Assert.Equal(new[] { "9 principal nature 1 œuvre  série  auteurs 0 niveau 0" }, Start(i => i.IsNewOeuvre = true, out r));
             Assert.Equal("O", Kind(r));
-            Assert.Equal(new[] { "9 principal nature 3 œuvre  série  auteurs 0" }, Start(i => i.IsNewRevue = true, out r));
+            Assert.Equal(new[] { "9 principal nature 3 œuvre  série  auteurs 0 niveau 255" }, Start(i => i.IsNewRevue = true, out r));
             Assert.Equal("R", Kind(r));
-            Assert.Equal(new[] { "9 principal produit nature 1 œuvre  série  auteurs 0" }, Start(i => i.IsNewProduit = true, out r));
+            Assert.Equal(new[] { "9 principal produit nature 1 œuvre  série  auteurs 0 niveau 255" }, Start(i => i.IsNewProduit = true, out r));
             Assert.Equal("P", Kind(r));
-            Assert.Equal(new[] { "9 principal nature 3 œuvre  série 5 auteurs 0", "9 opp nature 1 œuvre  série 5 auteurs 0" }, Start(i => i.IdSerieRevue = 5, out r));
+            Assert.Equal(new[] { "9 principal nature 3 œuvre  série 5 auteurs 0 niveau 255", "9 opp nature 1 œuvre  série 5 auteurs 0 niveau 255" }, Start(i => i.IdSerieRevue = 5, out r));
             Assert.Equal("R", Kind(r));
-            Assert.Equal(new[] { "9 opp nature 1 œuvre 20 série  auteurs 1", "9 principal nature 1 œuvre 10 série  auteurs 1" }, Start(i => { i.IdOeuvre = 10; i.IdOeuvreOpp = 20; }, out r));
+            Assert.Equal(new[] { "9 opp nature 1 œuvre 20 série  auteurs 1 niveau 255", "9 principal nature 1 œuvre 10 série  auteurs 1 niveau 255" }, Start(i => { i.IdOeuvre = 10; i.IdOeuvreOpp = 20; }, out r));
             Assert.Equal("O", Kind(r));
         }
 
@@ -229,9 +229,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
         [Fact]
         public void AConvertedMainTitleTakesTheNatureFlagAndTitleFormOfItsKind()
         {
-            var titre = new RedactionTitre { IdRedactionTitreNature = 1, Titre = TitreCalipseUtils.TitreDetailsToXml(new DataContracts.Domain.TitreDetails("Titre")) };
+            var titre = new RedactionTitre { IdRedactionTitreNature = 1, IdNiveauCompletudeTitre = 2, Titre = TitreCalipseUtils.TitreDetailsToXml(new DataContracts.Domain.TitreDetails("Titre")) };
             EnregistrementDomainService.ConvertTitre(titre, false, true, false);
-            Assert.Equal(RedactionTitreNature.TitleRevue, titre.IdRedactionTitreNature);
+            Assert.Equal(new[] { RedactionTitreNature.TitleRevue, (byte)255 }, new[] { titre.IdRedactionTitreNature, titre.IdNiveauCompletudeTitre });
             Assert.Equal("Titre", TitreCalipseUtils.TitreRevueDetailsFromXml(titre.Titre).GroupeDeTitresList.Single().TitreDetails.Single().Titre.Libelle);
             EnregistrementDomainService.ConvertTitre(titre, true, false, true);
             Assert.Equal(new object[] { (byte)1, true, "Titre" }, new object[] { titre.IdRedactionTitreNature, titre.IsProduit, titre.Titre.TitreDetailsFromXml().Titre.Libelle });

@@ -878,7 +878,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>A main title of the kind given, as the data layer reads it: a periodical's of nature TitleRevue, its title in groups; a product's flagged; a work's neither.</summary>
+        /// <summary>A main title of the kind given, as the data layer reads it: a periodical's of nature TitleRevue, its title in groups; a product's flagged; a work's neither. A periodical's or product's is complete (its block sets no completeness level).</summary>
         public static void ConvertTitre(Enregistrement_RedactionTitre titre, bool deRevue, bool revue, bool produit)
         {
             if (deRevue && !revue)
@@ -891,6 +891,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             }
             titre.IdRedactionTitreNature = revue ? RedactionTitreNature.TitleRevue : (byte)1;
             titre.IsProduit = produit;
+            if (revue || produit)
+                titre.IdNiveauCompletudeTitre = 255;
         }
 
         public void UnlinkEnregistrementLie(int idIsu, int version)
@@ -1481,14 +1483,15 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             else if (init.IdSerieRevue.HasValue)
             {
                 revue = true;
-                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = RedactionTitreNature.TitleRevue, Rang = 1, Numerotation = "", IdSerieRevue = init.IdSerieRevue });
+                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = RedactionTitreNature.TitleRevue, Rang = 1, IdNiveauCompletudeTitre = 255, Numerotation = "", IdSerieRevue = init.IdSerieRevue });
                 titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = 1, Rang = 1, IdNiveauCompletudeTitre = 255, IsOpp = true, Numerotation = "", IdSerieRevue = init.IdSerieRevue });
             }
             else if (init.IsNewOeuvre || init.IsNewRevue || init.IsNewProduit)
             {
                 revue = init.IsNewRevue;
                 produit = !revue && init.IsNewProduit;
-                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = revue ? RedactionTitreNature.TitleRevue : (byte)1, Rang = 1, Numerotation = "", IsProduit = produit });
+                // A periodical's or product's block sets no completeness level: its title starts complete, or GetProblemeCollection's TitreIncomplet never lets it be validated.
+                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = revue ? RedactionTitreNature.TitleRevue : (byte)1, Rang = 1, IdNiveauCompletudeTitre = revue || produit ? (byte)255 : (byte)0, Numerotation = "", IsProduit = produit });
             }
             titres.ForEach(t => t.IdEnregistrement = id);
             SetKind(redaction, revue, produit);
