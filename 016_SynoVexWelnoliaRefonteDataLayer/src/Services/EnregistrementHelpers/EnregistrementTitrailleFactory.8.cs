@@ -129,9 +129,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                         }
                     }
 
-                    // Only the rank-1 title that is neither a collective title nor a contents
-                    // title gives the record's work. Add throws if two such rows share a record.
-                    if (isTitreEnsemble == false && isTitreContenu == false && ert.Rang == 1)
+                    // Only the rank-1 title that is neither a collective title (a set title, or a
+                    // periodical's series, which a converted work's set titles become) nor a
+                    // contents title gives the record's work. Add throws if two such rows share a record.
+                    if (ert.IsOpp == false && isTitreContenu == false && ert.Rang == 1)
                     {
                         if (ert.IdOeuvre.HasValue)
                         {
