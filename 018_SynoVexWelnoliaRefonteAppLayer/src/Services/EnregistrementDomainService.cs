@@ -775,7 +775,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 rdc.Enregistrement_ElementContenu.InsertOnSubmit(new Enregistrement_ElementContenu
                 {
                     IdEnregistrement = idVolumeDe.Value, IdTypeElement = (byte)TypeElement.Enregistrement, IdEnregistrementContenu = idEnregistrement, Description = "",
-                    Rang = (byte)((rdc.Enregistrement_ElementContenu.Where(e => e.IdEnregistrement == idVolumeDe.Value).Max(e => (int?)e.Rang) ?? 0) + 1),
+                    Rang = RangElementSuivant(idVolumeDe.Value, rdc),
                 });
             return fiche;
         }
@@ -1365,6 +1365,12 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return result;
         }
 
+        /// <summary>The rank of a record's next contained element, after its last (1 for its first).</summary>
+        private static byte RangElementSuivant(int idEnregistrement, RefonteDataContext rdc)
+        {
+            return (byte)((rdc.Enregistrement_ElementContenu.Where(e => e.IdEnregistrement == idEnregistrement).Max(e => (int?)e.Rang) ?? 0) + 1);
+        }
+
         /// <summary>A new ISU, in the record's batch and written by the same editor, as the record's last contained element.</summary>
         public ElementContenu NewIsuContenu(int idEnregistrement)
         {
@@ -1382,7 +1388,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var ec = new Enregistrement_ElementContenu
                 {
                     IdEnregistrement = idEnregistrement, IdTypeElement = (byte)TypeElement.Enregistrement, Enregistrement_Enregistrement = isu, Description = "",
-                    Rang = (byte)((rdc.Enregistrement_ElementContenu.Where(e => e.IdEnregistrement == idEnregistrement).Max(e => (int?)e.Rang) ?? 0) + 1),
+                    Rang = RangElementSuivant(idEnregistrement, rdc),
                 };
                 rdc.Enregistrement_ElementContenu.InsertOnSubmit(ec);
                 rdc.SubmitChanges("Enregistrement.NewIsuContenu");
