@@ -1344,7 +1344,11 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         private static ElementsContenus ElementsContenus(int idEnregistrement, RefonteDataContext rdc)
         {
             var result = DataContracts.Domain.Enregistrement.ElementsContenus.ServerCreate();
-            foreach (var ec in rdc.Enregistrement_ElementContenu.Where(ec => ec.IdEnregistrement == idEnregistrement).OrderBy(ec => ec.Rang).ToList())
+            var elements = rdc.Enregistrement_ElementContenu.Where(ec => ec.IdEnregistrement == idEnregistrement).OrderBy(ec => ec.Rang).ToList();
+            var idsContenus = elements.Where(ec => ec.IdEnregistrementContenu.HasValue).Select(ec => ec.IdEnregistrementContenu.Value).Distinct().ToList();
+            // The contained ISUs' titles in one pass of the title factory (none to read without them).
+            var titrailles = idsContenus.Count == 0 ? null : Enregistrements.GetTitrailleNativeAndSortString(idsContenus, rdc);
+            foreach (var ec in elements)
             {
                 var element = ElementContenu.ServerCreate(ec.Id, ec.IdEnregistrementContenu);
                 element.TypeElement = (TypeElement)ec.IdTypeElement;
@@ -1358,7 +1362,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     element._ContenuCoffret = contenu != null && contenu.ContenuCoffret;
                     element._EAN = contenu == null ? null : contenu.Ean;
                     element._NoCalipse = Enregistrement.NoCalipse(idContenu, element._ContenuCoffret);
-                    element._TitrailleIsu = Enregistrements.GetTitrailleNativeAndSortString(new[] { ec.IdEnregistrementContenu.Value }, rdc)[ec.IdEnregistrementContenu.Value][0];
+                    element._TitrailleIsu = titrailles[ec.IdEnregistrementContenu.Value][0];
                 }
                 result.ElementList.Add(element);
             }
