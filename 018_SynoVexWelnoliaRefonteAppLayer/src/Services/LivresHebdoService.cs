@@ -716,13 +716,16 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         // ---- campaign ----
 
-        /// <summary>The brands of the dossier's records, with their follow-up, segments, DLH contact, lots and campaign data.</summary>
+        /// <summary>
+        /// The brands of the dossier's records (as its record list reads them: its saved rows once validated or closed, else its
+        /// rubric's queries), with their follow-up, segments, DLH contact, lots and campaign data.
+        /// </summary>
         public IList<CampagneEntry> GetCampagne(int idPlanningDossier)
         {
             return Run(rdc =>
             {
                 var dossier = rdc.LivresHebdo_PlanningDossier.Single(p => p.Id == idPlanningDossier);
-                var ids = FixedDossier(idPlanningDossier, rdc);
+                var ids = SetDossier(idPlanningDossier, null, rdc);
                 var liens = MatiereService.Chunks(ids).SelectMany(c => rdc.Enregistrement_LiaisonMarque.Where(lm => c.Contains(lm.IdEnregistrement)).Select(lm => new { lm.IdMarque, lm.IdEnregistrement }).ToList()).ToList();
                 var idsMarque = liens.Select(l => l.IdMarque).Distinct().ToList();
                 var marques = MatiereService.Chunks(idsMarque).SelectMany(c => rdc.Societe_Marque.Where(m => c.Contains(m.Id)).ToList()).ToList();
