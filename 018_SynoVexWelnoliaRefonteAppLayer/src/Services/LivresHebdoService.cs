@@ -217,25 +217,16 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             lh.Semaine = (byte)System.Globalization.CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(sortie, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
         }
 
-        /// <summary>
-        /// Takes an issue out: its plannings are deleted, the issue (by its number) and its LDS kept in the _sav tables. The saved
-        /// issue's Id is its own identity, not the issue's: its saved LDS is keyed by it, as AddPlanning looks it up.
-        /// </summary>
+        /// <summary>Takes an issue out: its plannings are deleted, the issue and its LDS kept in the _sav tables (SaveIssue).</summary>
         public void DeletePlanning(int numeroLH)
         {
             Run(rdc =>
             {
                 var lh = rdc.LivresHebdo_LivresHebdo.Single(x => x.NumeroLH == numeroLH);
                 var sav = rdc.LivresHebdo_LivresHebdo_sav.FirstOrDefault(s => s.NumeroLH == lh.NumeroLH);
-                if (sav == null)
-                    rdc.LivresHebdo_LivresHebdo_sav.InsertOnSubmit(sav = new LivresHebdo_LivresHebdo_sav { NumeroLH = lh.NumeroLH, Semaine = lh.Semaine, Sortie = lh.Sortie });
-                var lds = lh.LivresHebdo_PlanningLDS;
-                if (lds != null)
-                {
-                    if (sav.Id == 0 || !rdc.LivresHebdo_PlanningLDS_sav.Any(s => s.IdLivresHebdo == sav.Id))
-                        rdc.LivresHebdo_PlanningLDS_sav.InsertOnSubmit(new LivresHebdo_PlanningLDS_sav { LivresHebdo_LivresHebdo_sav = sav, DateEnvoi = lds.DateEnvoi, FinDeSaisie = lds.FinDeSaisie, ParuDu = lds.ParuDu, ParuAu = lds.ParuAu, DateExport = lds.DateExport });
-                    rdc.LivresHebdo_PlanningLDS.DeleteOnSubmit(lds);
-                }
+                SaveIssue(lh, sav, sav == null ? null : rdc.LivresHebdo_PlanningLDS_sav.FirstOrDefault(s => s.IdLivresHebdo == sav.Id), rdc);
+                if (lh.LivresHebdo_PlanningLDS != null)
+                    rdc.LivresHebdo_PlanningLDS.DeleteOnSubmit(lh.LivresHebdo_PlanningLDS);
                 if (lh.LivresHebdo_PlanningAP != null)
                     rdc.LivresHebdo_PlanningAP.DeleteOnSubmit(lh.LivresHebdo_PlanningAP);
                 if (lh.LivresHebdo_PlanningLDM != null)
@@ -243,6 +234,29 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 rdc.LivresHebdo_LivresHebdo.DeleteOnSubmit(lh);
                 rdc.SubmitChanges("LivresHebdo.DeletePlanning");
             });
+        }
+
+        /// <summary>
+        /// Keeps a taken-out issue's current release date, week and LDS in the _sav tables. The issue's saved rows of an earlier
+        /// removal (the issue found by its number, its LDS by the saved issue's own Id, as AddPlanning looks it up) are changed in
+        /// place, as DeleteLDM does: a delete and an insert of the same key in one save would insert first.
+        /// </summary>
+        public static void SaveIssue(LivresHebdo_LivresHebdo lh, LivresHebdo_LivresHebdo_sav sav, LivresHebdo_PlanningLDS_sav savLDS, RefonteDataContext rdc)
+        {
+            if (sav == null)
+                rdc.LivresHebdo_LivresHebdo_sav.InsertOnSubmit(sav = new LivresHebdo_LivresHebdo_sav { NumeroLH = lh.NumeroLH });
+            sav.Semaine = lh.Semaine;
+            sav.Sortie = lh.Sortie;
+            var lds = lh.LivresHebdo_PlanningLDS;
+            if (lds == null)
+                return;
+            if (savLDS == null)
+                rdc.LivresHebdo_PlanningLDS_sav.InsertOnSubmit(savLDS = new LivresHebdo_PlanningLDS_sav { LivresHebdo_LivresHebdo_sav = sav });
+            savLDS.DateEnvoi = lds.DateEnvoi;
+            savLDS.FinDeSaisie = lds.FinDeSaisie;
+            savLDS.ParuDu = lds.ParuDu;
+            savLDS.ParuAu = lds.ParuAu;
+            savLDS.DateExport = lds.DateExport;
         }
 
         /// <summary>The months of the year without an LDM, each on the issue that comes out last in it, from the saved LDM when there is one.</summary>
