@@ -262,7 +262,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>Saves what markets the entity: each link kept, changed (when only this entity uses it) or made for its commercial department.</summary>
+        /// <summary>Saves what markets the entity: each link kept, changed (when only this entity uses it), or its commercial department's link of the same type and attributes, found or made.</summary>
         public void UpdateC14eLienPropreList(C14eLienPropreList c14eLienPropreList)
         {
             CustomPrincipal.DemandRole(ActeurJuridiqueDomainService.SocieteEcriture);
@@ -275,17 +275,33 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         internal static void SaveLiensC15n(Commercialisation_Commercialisable c, IList<LienWithC15n> liens, RefonteDataContext rdc)
         {
+            SaveLiensC15n(c, liens, id => rdc.Commercialisation_Lien.Single(l => l.Id == id), id => rdc.Societe_DepartementCommercial.Single(x => x.IdActeurJuridique == id), rdc);
+        }
+
+        /// <summary>
+        /// Saves what markets the entity, reading links and commercial departments by id through lien and departement: a link the entity keeps is
+        /// changed in place unless other entities share it; any other is its department's link of the same type and attributes, found or made.
+        /// </summary>
+        public static void SaveLiensC15n(Commercialisation_Commercialisable c, IList<LienWithC15n> liens, Func<int, Commercialisation_Lien> lien,
+            Func<int, Societe_DepartementCommercial> departement, RefonteDataContext rdc)
+        {
             var list = (liens ?? new List<LienWithC15n>()).ToList();
-            var kept = new List<Commercialisation_LienHierarchie>();
-            foreach (var lw in list)
+            // The links kept take their attributes first, so that the department's links are matched as they will be saved.
+            var dbLiens = list.Select(lw =>
             {
-                var dbLien = lw.Lien.IdLien.HasValue ? rdc.Commercialisation_Lien.Single(l => l.Id == lw.Lien.IdLien.Value) : null;
+                var dbLien = lw.Lien.IdLien.HasValue ? lien(lw.Lien.IdLien.Value) : null;
                 if (dbLien != null && !SameLien(dbLien, lw.Lien) && dbLien.Commercialisation_LienHierarchie.Any(h => h.IdCommercialisable != c.Id))
                     dbLien = null;
-                if (dbLien == null)
-                    dbLien = NewLien(lw.C15n.EntiteReference.Id, rdc);
-                SetC14nLien(dbLien, lw.Lien, rdc);
-                var h = dbLien.Id == 0 ? null : c.Commercialisation_LienHierarchie.FirstOrDefault(x => x.IdLien == dbLien.Id);
+                if (dbLien != null)
+                    SetC14nLien(dbLien, lw.Lien, rdc);
+                return dbLien;
+            }).ToList();
+            var kept = new List<Commercialisation_LienHierarchie>();
+            for (var i = 0; i < list.Count; i++)
+            {
+                var dbLien = dbLiens[i] ?? FindOrNewLien(departement(list[i].C15n.EntiteReference.Id), list[i].Lien, rdc);
+                // A link made in this save has no id yet: its rows are told apart by the link itself.
+                var h = c.Commercialisation_LienHierarchie.FirstOrDefault(x => x.IdLien == dbLien.Id && x.Commercialisation_Lien == dbLien);
                 if (h == null)
                 {
                     h = new Commercialisation_LienHierarchie { Commercialisation_Lien = dbLien, Commercialisation_Commercialisable = c };
@@ -372,25 +388,39 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 var dc = rdc.Societe_DepartementCommercial.Single(x => x.IdActeurJuridique == c15nDepartementCommercial.IdActeurJuridique);
                 dc.CnufDistributeur = c15nDepartementCommercial.CnufDistributeur ?? "";
-                var list = (c15nDepartementCommercial.LienWithC14eCollection ?? new List<LienWithC14eCollection>()).ToList();
-                foreach (var l in dc.Commercialisation_Lien.Where(l => !list.Any(x => x.Lien.IdLien == l.Id)).ToList())
-                    DeleteLien(l, rdc);
-                foreach (var lw in list)
-                {
-                    var dbLien = lw.Lien.IdLien.HasValue ? dc.Commercialisation_Lien.Single(l => l.Id == lw.Lien.IdLien.Value) : NewLien(dc.IdActeurJuridique, rdc);
-                    SetC14nLien(dbLien, lw.Lien, rdc);
-                    var commercialisables = (lw.C14eCollection ?? new List<EntiteReferenceLibelle>()).Select(erl => Commercialisable(erl.EntiteReference, rdc, true)).ToList();
-                    foreach (var h in dbLien.Commercialisation_LienHierarchie.Where(h => !commercialisables.Any(c => c.Id == h.IdCommercialisable && c.Id != 0)).ToList())
-                    {
-                        rdc.Commercialisation_LienHierarchieHeritage.DeleteAllOnSubmit(h.Commercialisation_LienHierarchieHeritage.ToList());
-                        rdc.Commercialisation_LienHierarchie.DeleteOnSubmit(h);
-                    }
-                    foreach (var c in commercialisables.Where(c => c.Id == 0 || !dbLien.Commercialisation_LienHierarchie.Any(h => h.IdCommercialisable == c.Id)))
-                        rdc.Commercialisation_LienHierarchie.InsertOnSubmit(new Commercialisation_LienHierarchie { Commercialisation_Lien = dbLien, Commercialisation_Commercialisable = c });
-                }
+                SaveLiensC14e(dc, c15nDepartementCommercial.LienWithC14eCollection, rdc);
                 DomainGestion.Touch(dc, rdc);
                 rdc.SubmitChanges("Societe.UpdateC15nDepartementCommercial");
             });
+        }
+
+        /// <summary>
+        /// Saves the department's links as its card lists them: the links kept take their settings first; a link added is the department's link
+        /// of the same type and attributes when it has one (the card's entities of both are then that link's), else a new one; the others go.
+        /// </summary>
+        public static void SaveLiensC14e(Societe_DepartementCommercial dc, ICollection<LienWithC14eCollection> liens, RefonteDataContext rdc)
+        {
+            var list = (liens ?? new List<LienWithC14eCollection>()).ToList();
+            var dbLiens = list.Select(lw => lw.Lien.IdLien.HasValue ? dc.Commercialisation_Lien.Single(l => l.Id == lw.Lien.IdLien.Value) : null).ToList();
+            for (var i = 0; i < list.Count; i++)
+                if (dbLiens[i] != null)
+                    SetC14nLien(dbLiens[i], list[i].Lien, rdc);
+            for (var i = 0; i < list.Count; i++)
+                dbLiens[i] = dbLiens[i] ?? FindOrNewLien(dc, list[i].Lien, rdc);
+            foreach (var l in dc.Commercialisation_Lien.Where(l => !dbLiens.Contains(l)).ToList())
+                DeleteLien(l, rdc);
+            foreach (var g in list.Select((lw, i) => new { lw, dbLien = dbLiens[i] }).GroupBy(x => x.dbLien))
+            {
+                var dbLien = g.Key;
+                var commercialisables = g.SelectMany(x => x.lw.C14eCollection ?? new List<EntiteReferenceLibelle>()).Select(erl => Commercialisable(erl.EntiteReference, rdc, true)).Distinct().ToList();
+                foreach (var h in dbLien.Commercialisation_LienHierarchie.Where(h => !commercialisables.Any(c => c.Id == h.IdCommercialisable && c.Id != 0)).ToList())
+                {
+                    rdc.Commercialisation_LienHierarchieHeritage.DeleteAllOnSubmit(h.Commercialisation_LienHierarchieHeritage.ToList());
+                    rdc.Commercialisation_LienHierarchie.DeleteOnSubmit(h);
+                }
+                foreach (var c in commercialisables.Where(c => c.Id == 0 || !dbLien.Commercialisation_LienHierarchie.Any(h => h.IdCommercialisable == c.Id)))
+                    rdc.Commercialisation_LienHierarchie.InsertOnSubmit(new Commercialisation_LienHierarchie { Commercialisation_Lien = dbLien, Commercialisation_Commercialisable = c });
+            }
         }
 
         /// <summary>
@@ -439,11 +469,28 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 && same(current.IdSpecialiteInclure.Select(x => (int)x), lien.IdSpecialiteInclure?.Select(x => (int)x)) && same(current.IdSpecialiteExclure.Select(x => (int)x), lien.IdSpecialiteExclure?.Select(x => (int)x));
         }
 
-        private static Commercialisation_Lien NewLien(int idDepartementCommercial, RefonteDataContext rdc)
+        /// <summary>
+        /// The department's link of the link's type and attributes (their AttributsUniqueCode), one made earlier in the same save included,
+        /// else a new one with them: a department has one link of a type and attributes, shared by the entities it markets with them.
+        /// </summary>
+        private static Commercialisation_Lien FindOrNewLien(Societe_DepartementCommercial dc, C14nLien l, RefonteDataContext rdc)
         {
-            var l = new Commercialisation_Lien { IdActeurJuridique = idDepartementCommercial, QuandCreation = rdc.Now, IdUtilisateurCreation = CustomPrincipal.Current.Id };
-            rdc.Commercialisation_Lien.InsertOnSubmit(l);
-            return l;
+            var code = AttributsUniqueCode(l);
+            var dbLien = dc.Commercialisation_Lien.FirstOrDefault(x => x.IdType == l.IdType && x.AttributsUniqueCode == code);
+            if (dbLien == null)
+            {
+                dbLien = new Commercialisation_Lien { Societe_DepartementCommercial = dc, QuandCreation = rdc.Now, IdUtilisateurCreation = CustomPrincipal.Current.Id };
+                rdc.Commercialisation_Lien.InsertOnSubmit(dbLien);
+                SetC14nLien(dbLien, l, rdc);
+            }
+            return dbLien;
+        }
+
+        private static string AttributsUniqueCode(C14nLien l)
+        {
+            return Commercialisation_Lien.CreateAttributsUniqueCode(l.IdLocaliteInclure ?? new int[0], l.IdLocaliteExclure ?? new int[0],
+                l.IdProduitInclure ?? new short[0], l.IdProduitExclure ?? new short[0], l.IdReseauDeVenteInclure ?? new short[0], l.IdReseauDeVenteExclure ?? new short[0],
+                l.IdSpecialiteInclure ?? new short[0], l.IdSpecialiteExclure ?? new short[0]);
         }
 
         /// <summary>Included and excluded ids as (id, included) pairs, an id both included and excluded counting as excluded.</summary>
@@ -458,9 +505,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         {
             dbL.IdType = l.IdType;
             dbL.Ingres_cg_ccible = l.IngresCible;
-            dbL.AttributsUniqueCode = Commercialisation_Lien.CreateAttributsUniqueCode(l.IdLocaliteInclure ?? new int[0], l.IdLocaliteExclure ?? new int[0],
-                l.IdProduitInclure ?? new short[0], l.IdProduitExclure ?? new short[0], l.IdReseauDeVenteInclure ?? new short[0], l.IdReseauDeVenteExclure ?? new short[0],
-                l.IdSpecialiteInclure ?? new short[0], l.IdSpecialiteExclure ?? new short[0]);
+            dbL.AttributsUniqueCode = AttributsUniqueCode(l);
             if (dbL.Id != 0)
             {
                 dbL.QuandMiseAJour = rdc.Now;
