@@ -400,6 +400,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             {
                 var from = gone.Auteur_AuteurPersonne.Personne_Personne; var to = keep.Auteur_AuteurPersonne.Personne_Personne;
                 MoveUsages(from, to, rdc);
+                MatiereFiche.Of(Constants.Matiere.Categorie.IdNomPersonne, to).DeleteCacheFormeAutorite(rdc);
                 if (from.Personne_NoticeObvoLio != null && to.Personne_NoticeObvoLio == null)
                 {
                     var idNotice = from.Personne_NoticeObvoLio.IdNotice;
@@ -415,6 +416,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 var from = gone.Auteur_AuteurCollectivite.Collectivite_Collectivite; var to = keep.Auteur_AuteurCollectivite.Collectivite_Collectivite;
                 foreach (var f in from.Congres_Fiche.ToList()) f.Collectivite_Collectivite = to;
                 MoveUsages(from, to, rdc);
+                MatiereFiche.Of(Constants.Matiere.Categorie.IdCollectivite, to).DeleteCacheFormeAutorite(rdc);
                 if (from.Collectivite_NoticeObvoLio != null && to.Collectivite_NoticeObvoLio == null)
                 {
                     var idNotice = from.Collectivite_NoticeObvoLio.IdNotice;
@@ -428,6 +430,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             if (gone.Auteur_AuteurCongres != null && keep.Auteur_AuteurCongres != null)
             {
                 var from = gone.Auteur_AuteurCongres.Congres_Congres; var to = keep.Auteur_AuteurCongres.Congres_Congres;
+                MoveUsages(from, to, rdc);
+                MatiereFiche.Of(MatiereFiche.CongresAuteur, to).DeleteCacheFormeAutorite(rdc);
                 if (from.Congres_NoticeObvoLio != null && to.Congres_NoticeObvoLio == null)
                 {
                     var idNotice = from.Congres_NoticeObvoLio.IdNotice;
@@ -441,8 +445,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>
-        /// A merged person's subject heading (merged into the kept person's own when it has one) and uniform titles go to the
-        /// kept person: the merged one is deleted.
+        /// A merged person's subject heading (merged into the kept person's own when it has one), forms, uniform titles and the
+        /// records' redaction rows naming it go to the kept person: the merged one is deleted.
         /// </summary>
         public static void MoveUsages(Personne_Personne from, Personne_Personne to, RefonteDataContext rdc)
         {
@@ -456,11 +460,19 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 MatiereDomainService.MoveLiens(from.Matiere_AutoritePersonne.IdAutorite, to.Matiere_AutoritePersonne.IdAutorite, rdc);
                 MatiereDomainService.Delete(MatiereFiche.Of(Constants.Matiere.Categorie.IdNomPersonne, from), rdc);
             }
+            MatiereFiche.Of(Constants.Matiere.Categorie.IdNomPersonne, to).CopyFormesFrom(MatiereFiche.Of(Constants.Matiere.Categorie.IdNomPersonne, from), rdc);
             foreach (var t in from.TitreForme_TitreForme.ToList())
                 t.Personne_Personne = to;
+            foreach (var l in from.Enregistrement_RedactionTitreLiaisonAuteur.ToList())
+                l.Personne_Personne = to;
+            foreach (var l in from.Enregistrement_RedactionLiaisonTitreForme.ToList())
+                l.Personne_Personne = to;
         }
 
-        /// <summary>A merged body's subject heading, uniform titles (as host) and exhibitions (as organiser) go to the kept body.</summary>
+        /// <summary>
+        /// A merged body's subject heading, forms, uniform titles (as host), exhibitions (as organiser) and the records' redaction rows
+        /// naming it go to the kept body.
+        /// </summary>
         public static void MoveUsages(Collectivite_Collectivite from, Collectivite_Collectivite to, RefonteDataContext rdc)
         {
             if (from.Matiere_AutoriteCollectivite != null && to.Matiere_AutoriteCollectivite == null)
@@ -473,14 +485,29 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 MatiereDomainService.MoveLiens(from.Matiere_AutoriteCollectivite.IdAutorite, to.Matiere_AutoriteCollectivite.IdAutorite, rdc);
                 MatiereDomainService.Delete(MatiereFiche.Of(Constants.Matiere.Categorie.IdCollectivite, from), rdc);
             }
+            MatiereFiche.Of(Constants.Matiere.Categorie.IdCollectivite, to).CopyFormesFrom(MatiereFiche.Of(Constants.Matiere.Categorie.IdCollectivite, from), rdc);
             foreach (var t in from.TitreForme_TitreForme.ToList())
                 t.Collectivite_Collectivite = to;
+            foreach (var l in from.Enregistrement_RedactionTitreLiaisonAuteur.ToList())
+                l.Collectivite_Collectivite = to;
+            foreach (var l in from.Enregistrement_RedactionLiaisonTitreForme.ToList())
+                l.Collectivite_Collectivite = to;
+            foreach (var l in from.Enregistrement_RedactionLiaisonCollectiviteOrganisatrice.ToList())
+                l.Collectivite_Collectivite = to;
             foreach (var o in from.TitreForme_LiaisonCollectiviteOrganisatrice.ToList())
             {
                 if (!to.TitreForme_LiaisonCollectiviteOrganisatrice.Any(x => x.IdExposition == o.IdExposition))
                     rdc.TitreForme_LiaisonCollectiviteOrganisatrice.InsertOnSubmit(new TitreForme_LiaisonCollectiviteOrganisatrice { IdExposition = o.IdExposition, IdCollectivite = to.Id, RangCollectivite = o.RangCollectivite });
                 rdc.TitreForme_LiaisonCollectiviteOrganisatrice.DeleteOnSubmit(o);
             }
+        }
+
+        /// <summary>A merged congress's forms and the records' redaction rows naming it go to the kept congress.</summary>
+        public static void MoveUsages(Congres_Congres from, Congres_Congres to, RefonteDataContext rdc)
+        {
+            MatiereFiche.Of(MatiereFiche.CongresAuteur, to).CopyFormesFrom(MatiereFiche.Of(MatiereFiche.CongresAuteur, from), rdc);
+            foreach (var l in from.Enregistrement_RedactionTitreLiaisonAuteur.ToList())
+                l.Congres_Congres = to;
         }
 
         #endregion

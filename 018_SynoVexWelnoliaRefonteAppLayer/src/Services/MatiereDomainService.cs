@@ -303,17 +303,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 MoveLiens(source.Autorite.Id, cible.Autorite.Id, rdc);
                 if (merge.MergeCompletelyToThis || merge.MergeCompletelyToOther)
                 {
-                    bool cibleHasAutorite = cible.Formes.Any(f => (byte)MatiereFiche.Get(f, "IdTypeForme") == TypeForme.IdAutorite);
-                    foreach (var forme in source.Formes)
-                    {
-                        var row = cible.NewForme(rdc);
-                        byte idType = (byte)MatiereFiche.Get(forme, "IdTypeForme");
-                        foreach (var column in new[] { "RangForme", "Forme", "ExisteSubdivision", "Subdivision", "IdTypeNom", "IdFormeNom", "IdLangueForme" })
-                            if (row.GetType().GetProperty(column) != null)
-                                MatiereFiche.Set(row, column, MatiereFiche.Get(forme, column));
-                        // The target keeps its own authority form: the other one becomes a rejected form.
-                        MatiereFiche.Set(row, "IdTypeForme", idType == TypeForme.IdAutorite && cibleHasAutorite ? TypeForme.IdRejetee : idType);
-                    }
+                    cible.CopyFormesFrom(source, rdc);
                     if (source.Notice != null && cible.Notice == null)
                         cible.MoveNoticeFrom(source, rdc, "Matiere.UpdateMatiereMerge");
                     cible.DeleteCacheFormeAutorite(rdc);
@@ -604,6 +594,30 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return row;
         }
 
+        /// <summary>
+        /// Copies another record's forms to this one, each after this one's last of its type: this record keeps its own authority
+        /// form, the other one's becoming a rejected form.
+        /// </summary>
+        public void CopyFormesFrom(MatiereFiche source, RefonteDataContext rdc)
+        {
+            var rangs = Formes.GroupBy(f => (byte)Get(f, "IdTypeForme")).ToDictionary(g => g.Key, g => g.Max(f => (byte)Get(f, "RangForme")));
+            bool hasAutorite = rangs.ContainsKey(TypeForme.IdAutorite);
+            foreach (var forme in source.Formes.OrderBy(f => Get(f, "IdTypeForme")).ThenBy(f => Get(f, "RangForme")))
+            {
+                byte idType = (byte)Get(forme, "IdTypeForme");
+                if (idType == TypeForme.IdAutorite && hasAutorite)
+                    idType = TypeForme.IdRejetee;
+                rangs.TryGetValue(idType, out byte rang);
+                rangs[idType] = ++rang;
+                var row = NewForme(rdc);
+                foreach (var column in new[] { "Forme", "ExisteSubdivision", "Subdivision", "IdTypeNom", "IdFormeNom", "IdLangueForme" })
+                    if (row.GetType().GetProperty(column) != null)
+                        Set(row, column, Get(forme, column));
+                Set(row, "IdTypeForme", idType);
+                Set(row, "RangForme", rang);
+            }
+        }
+
         public void WriteForme(object row, FormeBaseData forme, byte idTypeForme, byte rang)
         {
             var subdivision = MatiereFormeXml.SubdivisionToXml(forme.Subdivisions);
@@ -621,8 +635,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>
-        /// Drops a person's or body's cached authority form, which the author side reads before its forms
-        /// (PersonneDataService/CollectiviteDataService.GetFormesXml), as PersonneDomainService/CollectiviteDomainService do.
+        /// Drops a person's, body's or congress's cached authority form, which the author side reads before its forms
+        /// (PersonneDataService/CollectiviteDataService/CongresDataService), as PersonneDomainService/CollectiviteDomainService/CongresDomainService do.
         /// </summary>
         public void DeleteCacheFormeAutorite(RefonteDataContext rdc)
         {
@@ -630,6 +644,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 rdc.Cache_PersonneFormeAutorite.DeleteAllOnSubmit(rdc.Cache_PersonneFormeAutorite.Where(c => c.IdPersonne == personne.Id));
             else if (Entite is Collectivite_Collectivite collectivite)
                 rdc.Cache_CollectiviteFormeAutorite.DeleteAllOnSubmit(rdc.Cache_CollectiviteFormeAutorite.Where(c => c.IdCollectivite == collectivite.Id));
+            else if (Entite is Congres_Congres congres)
+                rdc.Cache_CongresFormeAutorite.DeleteAllOnSubmit(rdc.Cache_CongresFormeAutorite.Where(c => c.IdCongres == congres.Id));
         }
 
         /// <summary>Stamps the caller's update on the category record.</summary>

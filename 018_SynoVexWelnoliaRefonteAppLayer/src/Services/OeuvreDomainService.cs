@@ -539,9 +539,22 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             var comprises = new HashSet<int>(cible.LiaisonComprend_OeuvreLie.Select(l => l.IdOeuvre));
             foreach (var l in source.LiaisonComprend_OeuvreLie.Where(l => comprises.Add(l.IdOeuvre)).ToList())
                 rdc.Oeuvre_LiaisonComprend.InsertOnSubmit(new Oeuvre_LiaisonComprend { IdOeuvre = l.IdOeuvre, IdOeuvreLie = cible.Id, RangOeuvreLie = l.RangOeuvreLie });
+            MoveRegroupements(source, cible, rdc);
+        }
+
+        /// <summary>
+        /// Gives a merged work's groupings to the work it merges into: the OPPs grouping it, and the works it groups (after the
+        /// target's last, new rows since the key holds IdOeuvre; Delete drops the merged work's own).
+        /// </summary>
+        public static void MoveRegroupements(Oeuvre_Oeuvre source, Oeuvre_Oeuvre cible, RefonteDataContext rdc)
+        {
             var opps = new HashSet<int>(cible.LiaisonRegroupe_OeuvreLie.Select(l => l.IdOeuvre));
             foreach (var l in source.LiaisonRegroupe_OeuvreLie.Where(l => opps.Add(l.IdOeuvre)).ToList())
                 rdc.Oeuvre_LiaisonRegroupe.InsertOnSubmit(new Oeuvre_LiaisonRegroupe { IdOeuvre = l.IdOeuvre, IdOeuvreLie = cible.Id, RangOeuvreLie = l.RangOeuvreLie, TitreDependant = l.TitreDependant });
+            var regroupees = new HashSet<int>(cible.Oeuvre_LiaisonRegroupe.Select(l => l.IdOeuvreLie)) { cible.Id };
+            short rang = cible.Oeuvre_LiaisonRegroupe.Select(l => l.RangOeuvreLie).DefaultIfEmpty().Max();
+            foreach (var l in source.Oeuvre_LiaisonRegroupe.OrderBy(l => l.RangOeuvreLie).Where(l => regroupees.Add(l.IdOeuvreLie)).ToList())
+                rdc.Oeuvre_LiaisonRegroupe.InsertOnSubmit(new Oeuvre_LiaisonRegroupe { IdOeuvre = cible.Id, IdOeuvreLie = l.IdOeuvreLie, RangOeuvreLie = ++rang, TitreDependant = l.TitreDependant });
         }
 
         /// <summary>Deletes a work nothing uses any more, with its links, indexation, prizes and management rows.</summary>
