@@ -79,7 +79,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             CustomPrincipal.DemandRole(Habilitation.Enregistrement.Gestion.Ecriture);
             Run(rdc =>
             {
-                Fiche(enregistrementGestion.IdEnregistrement, rdc).IdEtat = (byte)enregistrementGestion.Etat;
+                var fiche = Fiche(enregistrementGestion.IdEnregistrement, rdc);
+                fiche.IdEtat = (byte)enregistrementGestion.Etat;
+                fiche.SetCalculatedAccessibilite();
                 rdc.SubmitChanges("Enregistrement.UpdateEnregistrementGestion");
             });
         }
@@ -769,6 +771,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 QuandCreation = rdc.Now, IdUtilisateurCreation = CustomPrincipal.Current.Id, MentionEdition1 = "", MentionEdition2 = "", Diffuseur = "", CNUFDiffuseur = "",
                 Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale(),
             };
+            fiche.SetCalculatedAccessibilite();
             rdc.Enregistrement_Fiche.InsertOnSubmit(fiche);
             var idVolumeDe = rdc.Enregistrement_Redaction.Where(r => r.IdEnregistrement == idEnregistrement).Select(r => r.IdEnregistrementCreerUnVolume).SingleOrDefault();
             if (idVolumeDe.HasValue)
@@ -864,18 +867,27 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             Convert(idEnregistrement, false, false, true, "Enregistrement.ConvertToProduit");
         }
 
-        /// <summary>The ISU's kind (work, periodical or product) while it is written, and its main title with it (ConvertTitre).</summary>
         private static void Convert(int idEnregistrement, bool oeuvre, bool revue, bool produit, string typeTransaction)
         {
             Run(rdc =>
             {
-                var redaction = rdc.Enregistrement_Redaction.Single(r => r.IdEnregistrement == idEnregistrement);
-                var titres = redaction.Enregistrement_RedactionTitre.ToList();
-                foreach (var t in titres.Where(t => t.Id == EnregistrementTitrailleFactory.IdTitrePrincipal(titres)))
-                    ConvertTitre(t, redaction.IsRevue, revue, produit);
-                SetKind(redaction, revue, produit);
+                ConvertTitres(rdc.Enregistrement_Redaction.Single(r => r.IdEnregistrement == idEnregistrement), revue, produit, rdc);
                 rdc.SubmitChanges(typeTransaction);
             });
+        }
+
+        /// <summary>
+        /// The ISU's kind (work, periodical or product) while it is written, and its main title with it (ConvertTitre). A periodical's series
+        /// rows (its set titles) go when it becomes another kind, which holds no series: a work would make an untitled set work of each.
+        /// </summary>
+        public static void ConvertTitres(Enregistrement_Redaction redaction, bool revue, bool produit, RefonteDataContext rdc)
+        {
+            var titres = redaction.Enregistrement_RedactionTitre.ToList();
+            foreach (var t in titres.Where(t => t.Id == EnregistrementTitrailleFactory.IdTitrePrincipal(titres)))
+                ConvertTitre(t, redaction.IsRevue, revue, produit);
+            if (redaction.IsRevue && !revue)
+                DeleteRedactionTitres(titres.Where(t => t.IsOpp).ToList(), rdc);
+            SetKind(redaction, revue, produit);
         }
 
         /// <summary>A main title of the kind given, as the data layer reads it: a periodical's of nature TitleRevue, its title in groups; a product's flagged; a work's neither. A periodical's or product's is complete (its block sets no completeness level).</summary>
@@ -997,6 +1009,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 fiche.POD = blocDescriptionPhysique.POD;
                 fiche.CNL = blocDescriptionPhysique.CNL;
                 fiche.ContenuCoffret = blocDescriptionPhysique.ContenuCoffret;
+                fiche.SetCalculatedAccessibilite();
                 rdc.SubmitChanges("Enregistrement.UpdateBlocDescriptionPhysique");
                 return tvaChanged && fiche.Enregistrement_EAN.Any(e => e.Enregistrement_Marche.Any(m => m.Enregistrement_Distribution.Any(d => d.Enregistrement_Prix.Any())));
             });
@@ -1100,7 +1113,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>
-        /// Saves the record's commercial flags, embargo dates (the diffusion embargo's end, a right of its own, only when it changes),
+        /// Saves the record's commercial flags, embargo dates (its stored accessibility computed from them) (the diffusion embargo's end, a right of its own, only when it changes),
         /// LH numbers, content origin, edition statements, brands, preceding and following records, series, paper record, ISBNs and EANs with their markets.
         /// </summary>
         public static void SaveInformationsCommerciales(InformationsCommerciales info, Enregistrement_Fiche fiche, RefonteDataContext rdc)
@@ -1110,6 +1123,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             fiche.EmpecherAccessibilite = info.EmpecherAccessibilite;
             fiche.EditeurHorsPerimetre = info.EditeurHorsPerimetre;
             fiche.DateEmbargo = info.DateEmbargo;
+            fiche.SetCalculatedAccessibilite();
             fiche.DateLeveeEmbargoDiffusion = info.DateLeveeEmbargoDiffusion;
             fiche.NumeroLH_AP = info.NumeroLH_AP;
             fiche.NumeroLH_LDS = info.NumeroLH_LDS;
@@ -1618,7 +1632,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>
-        /// Validates (or un-validates) the ISU and its record (ValiderFiche); a validation with conditions missing needs force.
+        /// Validates (or un-validates) the ISU and its record (ValiderFiche), sets the record's embargo and computes its stored accessibility; a validation with conditions missing needs force.
         /// </summary>
         public void UpdateIsuValidation(IsuValidation isuValidation, bool force, bool isLateDateUpdate)
         {
@@ -1649,7 +1663,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                         ValiderFiche(fiche, isu.Enregistrement_Redaction, false);
                 }
                 if (fiche != null)
+                {
                     fiche.DateEmbargo = isuValidation.DateEmbargo;
+                    fiche.SetCalculatedAccessibilite();
+                }
                 rdc.SubmitChanges("Enregistrement.UpdateIsuValidation");
             });
         }
@@ -1904,7 +1921,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         /// <summary>
         /// The grouped accessibility change sets only what its type names: the editor out of scope, accessibility prevented, the
-        /// embargo date, accessibility restored (no longer prevented), the diffusion embargo's end; Delete clears what it names.
+        /// embargo date, accessibility restored (no longer prevented), the diffusion embargo's end; Delete clears what it names. The record's stored accessibility is computed again.
         /// </summary>
         public static void SetAccessibilite(ModificationGroupee m, Enregistrement_Fiche fiche)
         {
@@ -1927,6 +1944,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     fiche.DateLeveeEmbargoDiffusion = set ? m.DateLeveeEmbargoDiffusion : null;
                     break;
             }
+            fiche.SetCalculatedAccessibilite();
         }
 
         /// <summary>Why the grouped change can't apply to a record (from the counts of its French markets, EANs, distributions and prices), or null.</summary>
