@@ -87,8 +87,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
         [Fact]
         public void DeletionImpactSaysWhenTheRecordCannotGo()
         {
-            Assert.DoesNotContain("impossible", EnregistrementDomainService.DeletionImpact(2, 1, 0, 0));
-            Assert.Contains("impossible", EnregistrementDomainService.DeletionImpact(2, 1, 1, 0));
+            Assert.DoesNotContain("impossible", EnregistrementDomainService.DeletionImpact(2, 1, 0, 0, 0));
+            Assert.Contains("impossible", EnregistrementDomainService.DeletionImpact(2, 1, 1, 0, 0));
         }
 
         [Fact]

@@ -9,6 +9,7 @@ using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
+using SynoVex.Welnolia.Refonte.DataLayer.Services;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers;
 using Xunit;
@@ -67,6 +68,37 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
             EnregistrementDomainService.ConvertTitres(redaction, true, false, rdc);
             Assert.True(redaction.IsRevue);
             Assert.Empty(rdc.GetChangeSet().Deletes);
+        }
+
+        /// <summary>A marketing holder with one marketing link of its own and one inheritance exception naming it.</summary>
+        private static Commercialisation_Commercialisable Commercialise(byte idTypeEntite)
+        {
+            var commercialisable = new Commercialisation_Commercialisable { Id = 5, IdTypeEntite = idTypeEntite };
+            commercialisable.Commercialisation_LienHierarchie.Add(new Commercialisation_LienHierarchie { Id = 1, IdLien = 3 });
+            commercialisable.Commercialisation_LienHierarchieHeritage.Add(new Commercialisation_LienHierarchieHeritage { IdLienHierarchie = 2 });
+            return commercialisable;
+        }
+
+        [Fact]
+        public void AMarketedSeriesCannotBeDeletedAndTheInheritanceExceptionsNamingItGoWithIt()
+        {
+            var serie = new Serie_Serie { Id = 7, Commercialisation_Commercialisable = Commercialise(TypeEntite.IdSerie) };
+            Assert.Contains("commercialisation (1)", SerieDataService.GetSerieDeletionImpact(serie));
+            var rdc = Context();
+            rdc.Serie_Serie.Attach(serie);
+            SerieDomainService.Delete(serie, rdc);
+            Assert.Equal(new[] { "Commercialisation_LienHierarchieHeritage", "Serie_Serie" }, rdc.GetChangeSet().Deletes.Select(d => d.GetType().Name).OrderBy(n => n, StringComparer.Ordinal));
+        }
+
+        [Fact]
+        public void AMarketedRecordCannotBeDeletedAndTheInheritanceExceptionsNamingItGoWithIt()
+        {
+            Assert.Contains("impossible", EnregistrementDomainService.DeletionImpact(1, 1, 0, 0, 1));
+            var fiche = new Enregistrement_Fiche { IdEnregistrement = 9, Commercialisation_Commercialisable = Commercialise(TypeEntite.IdEnregistrement) };
+            var rdc = Context();
+            rdc.Enregistrement_Fiche.Attach(fiche);
+            EnregistrementDomainService.DeleteLignesFiche(fiche, rdc);
+            Assert.IsType<Commercialisation_LienHierarchieHeritage>(rdc.GetChangeSet().Deletes.Single());
         }
     }
 }

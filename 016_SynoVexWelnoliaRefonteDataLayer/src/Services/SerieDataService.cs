@@ -1233,13 +1233,19 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         /// </summary>
         public static string GetSerieDeletionImpact(int idSerie, RefonteDataContext rdc)
         {
-            StringBuilder sb = new StringBuilder();
-
             Serie_Serie serie = rdc.Serie_Serie.SingleOrDefault(a => a.Id == idSerie);
             if (serie == null)
             {
                 throw new EntityNotFoundException(typeof(SerieData), idSerie);
             }
+            return GetSerieDeletionImpact(serie);
+        }
+
+        /// <summary>The deletion impact of the series loaded; its own marketing links (Commercialisation.LienHierarchie) keep it too.</summary>
+        public static string GetSerieDeletionImpact(Serie_Serie serie)
+        {
+            StringBuilder sb = new StringBuilder();
+
             if (serie.Serie_LiaisonObvoLio != null)
             {
                 sb.AppendLine("Fiche Série ObvoLio");
@@ -1264,6 +1270,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             if (num != 0)
             {
                 sb.AppendFormat("Fiche Série liée à des auteurs ({0})", num).AppendLine();
+            }
+            num = serie.Commercialisation_Commercialisable == null ? 0 : serie.Commercialisation_Commercialisable.Commercialisation_LienHierarchie.Count;
+            if (num != 0)
+            {
+                sb.AppendFormat("Fiche Série liée à des liens de commercialisation ({0})", num).AppendLine();
             }
             return sb.ToString();
         }

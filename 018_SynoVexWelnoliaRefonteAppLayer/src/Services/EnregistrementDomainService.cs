@@ -1773,12 +1773,14 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 rdc.Enregistrement_EAN.Count(e => e.IdEnregistrement == idEnregistrement),
                 rdc.Enregistrement_Enregistrement.Count(ee => ee.IdEnregistrementLie == idEnregistrement || ee.Id == idEnregistrement),
                 rdc.Enregistrement_ElementContenu.Count(ec => ec.IdEnregistrementContenu == idEnregistrement),
-                rdc.Enregistrement_Fiche.Count(f => f.IdEnregistrementPapier == idEnregistrement)));
+                rdc.Enregistrement_Fiche.Count(f => f.IdEnregistrementPapier == idEnregistrement),
+                rdc.Enregistrement_Fiche.Where(f => f.IdEnregistrement == idEnregistrement).SelectMany(f => f.Commercialisation_Commercialisable.Commercialisation_LienHierarchie).Count()));
         }
 
         /// <summary>
         /// The record's rows that the database keeps it by and the card's blocks don't delete: its ISBNs and ISBN-13s, its events
-        /// with their links either way, its preceding-record links either way, its RDUE, summaries, movement and online book.
+        /// with their links either way, its preceding-record links either way, its RDUE, summaries, movement and online book, and the
+        /// inherited marketing links it takes or leaves explicitly (its own marketing links keep it, see the impact).
         /// </summary>
         public static void DeleteLignesFiche(Enregistrement_Fiche fiche, RefonteDataContext rdc)
         {
@@ -1798,10 +1800,12 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 rdc.Enregistrement_Mouvement.DeleteOnSubmit(fiche.Enregistrement_Mouvement);
             if (fiche.Enregistrement_LivreEnLigne != null)
                 rdc.Enregistrement_LivreEnLigne.DeleteOnSubmit(fiche.Enregistrement_LivreEnLigne);
+            if (fiche.Commercialisation_Commercialisable != null)
+                rdc.Commercialisation_LienHierarchieHeritage.DeleteAllOnSubmit(fiche.Commercialisation_Commercialisable.Commercialisation_LienHierarchieHeritage.ToList());
         }
 
-        /// <summary>The deletion impact text; contained-in and digital links forbid the deletion.</summary>
-        public static string DeletionImpact(int eans, int isus, int contenants, int numeriques)
+        /// <summary>The deletion impact text; contained-in and digital links, and the record's own marketing links, forbid the deletion.</summary>
+        public static string DeletionImpact(int eans, int isus, int contenants, int numeriques, int commercialisations)
         {
             var lines = new List<string> { string.Format("{0} EAN et leurs marchés, distributions, prix et éléments de couverture liés seront supprimés.", eans) };
             if (isus > 0)
@@ -1810,6 +1814,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 lines.Add(string.Format("Suppression impossible : l'enregistrement est contenu dans {0} autre(s) enregistrement(s).", contenants));
             if (numeriques > 0)
                 lines.Add(string.Format("Suppression impossible : {0} enregistrement(s) numérique(s) pointent vers cet enregistrement papier.", numeriques));
+            if (commercialisations > 0)
+                lines.Add(string.Format("Suppression impossible : l'enregistrement a {0} lien(s) de commercialisation.", commercialisations));
             return string.Join(Environment.NewLine, lines);
         }
 
@@ -1826,6 +1832,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 if (rdc.Enregistrement_ElementContenu.Any(ec => ec.IdEnregistrementContenu == idEnregistrement) || rdc.Enregistrement_Fiche.Any(f => f.IdEnregistrementPapier == idEnregistrement))
                     throw new InvalidStateException("Suppression impossible : l'enregistrement est lié à d'autres enregistrements.");
                 var fiche = Fiche(idEnregistrement, rdc);
+                if (fiche.Commercialisation_Commercialisable != null && fiche.Commercialisation_Commercialisable.Commercialisation_LienHierarchie.Any())
+                    throw new InvalidStateException("Suppression impossible : l'enregistrement a des liens de commercialisation.");
                 // The record's own ISU is marked « fiche supprimée »; the ISUs linked to it lose the link (its key) and are marked « lien supprimé ».
                 foreach (var isu in rdc.Enregistrement_Enregistrement.Where(ee => ee.Id == idEnregistrement || ee.IdEnregistrementLie == idEnregistrement).ToList())
                 {

@@ -496,7 +496,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             }
         }
 
-        /// <summary>Deletes a series with its fiche, titles, links, indexation, models and management rows; a series subject stops pointing to it.</summary>
+        /// <summary>Deletes a series with its fiche, titles, links, indexation, models, management rows and the inherited marketing links it takes or leaves; a series subject stops pointing to it.</summary>
         public static void Delete(Serie_Serie serie, RefonteDataContext rdc)
         {
             if (serie.Serie_Fiche != null)
@@ -520,6 +520,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             rdc.Serie_ControleAction.DeleteAllOnSubmit(serie.Serie_ControleAction);
             if (serie.Serie_LiaisonObvoLio != null)
                 rdc.Serie_LiaisonObvoLio.DeleteOnSubmit(serie.Serie_LiaisonObvoLio);
+            // The inherited marketing links it takes or leaves explicitly go with it (its own links keep it, see the impact).
+            if (serie.Commercialisation_Commercialisable != null)
+                rdc.Commercialisation_LienHierarchieHeritage.DeleteAllOnSubmit(serie.Commercialisation_Commercialisable.Commercialisation_LienHierarchieHeritage.ToList());
             foreach (var matiere in serie.Matiere_Serie.ToList())
                 matiere.Serie_Serie = null;
             rdc.Serie_Serie.DeleteOnSubmit(serie);
