@@ -79,7 +79,9 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             CustomPrincipal.DemandRole(Habilitation.Enregistrement.Gestion.Ecriture);
             Run(rdc =>
             {
-                Fiche(enregistrementGestion.IdEnregistrement, rdc).IdEtat = (byte)enregistrementGestion.Etat;
+                var fiche = Fiche(enregistrementGestion.IdEnregistrement, rdc);
+                fiche.IdEtat = (byte)enregistrementGestion.Etat;
+                fiche.SetCalculatedAccessibilite();
                 rdc.SubmitChanges("Enregistrement.UpdateEnregistrementGestion");
             });
         }
@@ -769,6 +771,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 QuandCreation = rdc.Now, IdUtilisateurCreation = CustomPrincipal.Current.Id, MentionEdition1 = "", MentionEdition2 = "", Diffuseur = "", CNUFDiffuseur = "",
                 Enregistrement_RacineEditoriale = new Enregistrement_RacineEditoriale(),
             };
+            fiche.SetCalculatedAccessibilite();
             rdc.Enregistrement_Fiche.InsertOnSubmit(fiche);
             var idVolumeDe = rdc.Enregistrement_Redaction.Where(r => r.IdEnregistrement == idEnregistrement).Select(r => r.IdEnregistrementCreerUnVolume).SingleOrDefault();
             if (idVolumeDe.HasValue)
@@ -864,18 +867,27 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             Convert(idEnregistrement, false, false, true, "Enregistrement.ConvertToProduit");
         }
 
-        /// <summary>The ISU's kind (work, periodical or product) while it is written, and its main title with it (ConvertTitre).</summary>
         private static void Convert(int idEnregistrement, bool oeuvre, bool revue, bool produit, string typeTransaction)
         {
             Run(rdc =>
             {
-                var redaction = rdc.Enregistrement_Redaction.Single(r => r.IdEnregistrement == idEnregistrement);
-                var titres = redaction.Enregistrement_RedactionTitre.ToList();
-                foreach (var t in titres.Where(t => t.Id == EnregistrementTitrailleFactory.IdTitrePrincipal(titres)))
-                    ConvertTitre(t, redaction.IsRevue, revue, produit);
-                SetKind(redaction, revue, produit);
+                ConvertTitres(rdc.Enregistrement_Redaction.Single(r => r.IdEnregistrement == idEnregistrement), revue, produit, rdc);
                 rdc.SubmitChanges(typeTransaction);
             });
+        }
+
+        /// <summary>
+        /// The ISU's kind (work, periodical or product) while it is written, and its main title with it (ConvertTitre). A periodical's series
+        /// rows (its set titles) go when it becomes another kind, which holds no series: a work would make an untitled set work of each.
+        /// </summary>
+        public static void ConvertTitres(Enregistrement_Redaction redaction, bool revue, bool produit, RefonteDataContext rdc)
+        {
+            var titres = redaction.Enregistrement_RedactionTitre.ToList();
+            foreach (var t in titres.Where(t => t.Id == EnregistrementTitrailleFactory.IdTitrePrincipal(titres)))
+                ConvertTitre(t, redaction.IsRevue, revue, produit);
+            if (redaction.IsRevue && !revue)
+                DeleteRedactionTitres(titres.Where(t => t.IsOpp).ToList(), rdc);
+            SetKind(redaction, revue, produit);
         }
 
         /// <summary>A main title of the kind given, as the data layer reads it: a periodical's of nature TitleRevue, its title in groups; a product's flagged; a work's neither. A periodical's or product's is complete (its block sets no completeness level).</summary>
@@ -997,6 +1009,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 fiche.POD = blocDescriptionPhysique.POD;
                 fiche.CNL = blocDescriptionPhysique.CNL;
                 fiche.ContenuCoffret = blocDescriptionPhysique.ContenuCoffret;
+                fiche.SetCalculatedAccessibilite();
                 rdc.SubmitChanges("Enregistrement.UpdateBlocDescriptionPhysique");
                 return tvaChanged && fiche.Enregistrement_EAN.Any(e => e.Enregistrement_Marche.Any(m => m.Enregistrement_Distribution.Any(d => d.Enregistrement_Prix.Any())));
             });
@@ -1100,7 +1113,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>
-        /// Saves the record's commercial flags, embargo dates (the diffusion embargo's end, a right of its own, only when it changes),
+        /// Saves the record's commercial flags, embargo dates (its stored accessibility computed from them) (the diffusion embargo's end, a right of its own, only when it changes),
         /// LH numbers, content origin, edition statements, brands, preceding and following records, series, paper record, ISBNs and EANs with their markets.
         /// </summary>
         public static void SaveInformationsCommerciales(InformationsCommerciales info, Enregistrement_Fiche fiche, RefonteDataContext rdc)
@@ -1110,6 +1123,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             fiche.EmpecherAccessibilite = info.EmpecherAccessibilite;
             fiche.EditeurHorsPerimetre = info.EditeurHorsPerimetre;
             fiche.DateEmbargo = info.DateEmbargo;
+            fiche.SetCalculatedAccessibilite();
             fiche.DateLeveeEmbargoDiffusion = info.DateLeveeEmbargoDiffusion;
             fiche.NumeroLH_AP = info.NumeroLH_AP;
             fiche.NumeroLH_LDS = info.NumeroLH_LDS;
@@ -1618,7 +1632,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>
-        /// Validates (or un-validates) the ISU and its record (ValiderFiche); a validation with conditions missing needs force.
+        /// Validates (or un-validates) the ISU and its record (ValiderFiche), sets the record's embargo and computes its stored accessibility; a validation with conditions missing needs force.
         /// </summary>
         public void UpdateIsuValidation(IsuValidation isuValidation, bool force, bool isLateDateUpdate)
         {
@@ -1649,7 +1663,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                         ValiderFiche(fiche, isu.Enregistrement_Redaction, false);
                 }
                 if (fiche != null)
+                {
                     fiche.DateEmbargo = isuValidation.DateEmbargo;
+                    fiche.SetCalculatedAccessibilite();
+                }
                 rdc.SubmitChanges("Enregistrement.UpdateIsuValidation");
             });
         }
@@ -1756,12 +1773,14 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 rdc.Enregistrement_EAN.Count(e => e.IdEnregistrement == idEnregistrement),
                 rdc.Enregistrement_Enregistrement.Count(ee => ee.IdEnregistrementLie == idEnregistrement || ee.Id == idEnregistrement),
                 rdc.Enregistrement_ElementContenu.Count(ec => ec.IdEnregistrementContenu == idEnregistrement),
-                rdc.Enregistrement_Fiche.Count(f => f.IdEnregistrementPapier == idEnregistrement)));
+                rdc.Enregistrement_Fiche.Count(f => f.IdEnregistrementPapier == idEnregistrement),
+                rdc.Enregistrement_Fiche.Where(f => f.IdEnregistrement == idEnregistrement).SelectMany(f => f.Commercialisation_Commercialisable.Commercialisation_LienHierarchie).Count()));
         }
 
         /// <summary>
         /// The record's rows that the database keeps it by and the card's blocks don't delete: its ISBNs and ISBN-13s, its events
-        /// with their links either way, its preceding-record links either way, its RDUE, summaries, movement and online book.
+        /// with their links either way, its preceding-record links either way, its RDUE, summaries, movement and online book, and the
+        /// inherited marketing links it takes or leaves explicitly (its own marketing links keep it, see the impact).
         /// </summary>
         public static void DeleteLignesFiche(Enregistrement_Fiche fiche, RefonteDataContext rdc)
         {
@@ -1781,10 +1800,12 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 rdc.Enregistrement_Mouvement.DeleteOnSubmit(fiche.Enregistrement_Mouvement);
             if (fiche.Enregistrement_LivreEnLigne != null)
                 rdc.Enregistrement_LivreEnLigne.DeleteOnSubmit(fiche.Enregistrement_LivreEnLigne);
+            if (fiche.Commercialisation_Commercialisable != null)
+                rdc.Commercialisation_LienHierarchieHeritage.DeleteAllOnSubmit(fiche.Commercialisation_Commercialisable.Commercialisation_LienHierarchieHeritage.ToList());
         }
 
-        /// <summary>The deletion impact text; contained-in and digital links forbid the deletion.</summary>
-        public static string DeletionImpact(int eans, int isus, int contenants, int numeriques)
+        /// <summary>The deletion impact text; contained-in and digital links, and the record's own marketing links, forbid the deletion.</summary>
+        public static string DeletionImpact(int eans, int isus, int contenants, int numeriques, int commercialisations)
         {
             var lines = new List<string> { string.Format("{0} EAN et leurs marchés, distributions, prix et éléments de couverture liés seront supprimés.", eans) };
             if (isus > 0)
@@ -1793,6 +1814,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 lines.Add(string.Format("Suppression impossible : l'enregistrement est contenu dans {0} autre(s) enregistrement(s).", contenants));
             if (numeriques > 0)
                 lines.Add(string.Format("Suppression impossible : {0} enregistrement(s) numérique(s) pointent vers cet enregistrement papier.", numeriques));
+            if (commercialisations > 0)
+                lines.Add(string.Format("Suppression impossible : l'enregistrement a {0} lien(s) de commercialisation.", commercialisations));
             return string.Join(Environment.NewLine, lines);
         }
 
@@ -1809,6 +1832,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 if (rdc.Enregistrement_ElementContenu.Any(ec => ec.IdEnregistrementContenu == idEnregistrement) || rdc.Enregistrement_Fiche.Any(f => f.IdEnregistrementPapier == idEnregistrement))
                     throw new InvalidStateException("Suppression impossible : l'enregistrement est lié à d'autres enregistrements.");
                 var fiche = Fiche(idEnregistrement, rdc);
+                if (fiche.Commercialisation_Commercialisable != null && fiche.Commercialisation_Commercialisable.Commercialisation_LienHierarchie.Any())
+                    throw new InvalidStateException("Suppression impossible : l'enregistrement a des liens de commercialisation.");
                 // The record's own ISU is marked « fiche supprimée »; the ISUs linked to it lose the link (its key) and are marked « lien supprimé ».
                 foreach (var isu in rdc.Enregistrement_Enregistrement.Where(ee => ee.Id == idEnregistrement || ee.IdEnregistrementLie == idEnregistrement).ToList())
                 {
@@ -1904,7 +1929,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         /// <summary>
         /// The grouped accessibility change sets only what its type names: the editor out of scope, accessibility prevented, the
-        /// embargo date, accessibility restored (no longer prevented), the diffusion embargo's end; Delete clears what it names.
+        /// embargo date, accessibility restored (no longer prevented), the diffusion embargo's end; Delete clears what it names. The record's stored accessibility is computed again.
         /// </summary>
         public static void SetAccessibilite(ModificationGroupee m, Enregistrement_Fiche fiche)
         {
@@ -1927,6 +1952,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     fiche.DateLeveeEmbargoDiffusion = set ? m.DateLeveeEmbargoDiffusion : null;
                     break;
             }
+            fiche.SetCalculatedAccessibilite();
         }
 
         /// <summary>Why the grouped change can't apply to a record (from the counts of its French markets, EANs, distributions and prices), or null.</summary>
