@@ -89,6 +89,39 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Tests
         }
 
         [Fact]
+        public void AnEntityKeepsTheAdditionalTargetTypedOnItsLink()
+        {
+            WithContext(rdc =>
+            {
+                var dc = new Societe_DepartementCommercial { IdActeurJuridique = 50 };
+                rdc.Societe_DepartementCommercial.Attach(dc);
+                var y = Row(rdc, dc, 1, Type, "");
+                y.Ingres_cg_ccible = "Y";
+                var sansCible = Row(rdc, dc, 2, Type, "");
+                var marque = new Commercialisation_Commercialisable { Id = 20, IdTypeEntite = 7 };
+                var autre = new Commercialisation_Commercialisable { Id = 21, IdTypeEntite = 7 };
+                rdc.Commercialisation_Commercialisable.Attach(marque);
+                rdc.Commercialisation_Commercialisable.Attach(autre);
+                var partagee = new Commercialisation_LienHierarchie { Id = 100, Commercialisation_Lien = y, Commercialisation_Commercialisable = marque };
+                rdc.Commercialisation_LienHierarchie.Attach(partagee);
+                rdc.Commercialisation_LienHierarchie.Attach(new Commercialisation_LienHierarchie { Id = 101, Commercialisation_Lien = y, Commercialisation_Commercialisable = autre });
+
+                // The shared link's target edited alone, a link added with an empty target, and one added with the edited link's new target.
+                var c15n = new EntiteReferenceLibelle(EntiteReference.NewForDepartementCommercial(50));
+                LienWithC15n Par(Lien l, string cible) { l.IngresCible = cible; var lw = new LienWithC15n { C15n = c15n }; typeof(LienWithC15n).GetProperty("Lien").SetValue(lw, l); return lw; }
+                SocieteDomainService.SaveLiensC15n(marque, new List<LienWithC15n> { Par(Lien(1), "X"), Par(Lien(null), ""), Par(Lien(null), "X") },
+                    id => new[] { y, sansCible }.Single(l => l.Id == id), id => dc, rdc);
+
+                var changes = rdc.GetChangeSet();
+                var nouveau = changes.Inserts.OfType<Commercialisation_Lien>().Single();
+                Assert.Equal("X", nouveau.Ingres_cg_ccible);
+                Assert.Equal(new[] { nouveau, sansCible }, changes.Inserts.OfType<Commercialisation_LienHierarchie>().Select(h => h.Commercialisation_Lien));
+                Assert.Equal(new object[] { partagee }, changes.Deletes);
+                Assert.Equal("Y", y.Ingres_cg_ccible);
+            });
+        }
+
+        [Fact]
         public void ALinkAddedOnTheDepartmentCardIsTheLinkOfTheSameTypeAndAttributesItAlreadyHas()
         {
             WithContext(rdc =>

@@ -262,7 +262,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             });
         }
 
-        /// <summary>Saves what markets the entity: each link kept, changed (when only this entity uses it), or its commercial department's link of the same type and attributes, found or made.</summary>
+        /// <summary>Saves what markets the entity: each link kept, changed (when only this entity uses it), or its commercial department's link of the same type, attributes and target, found or made.</summary>
         public void UpdateC14eLienPropreList(C14eLienPropreList c14eLienPropreList)
         {
             CustomPrincipal.DemandRole(ActeurJuridiqueDomainService.SocieteEcriture);
@@ -280,7 +280,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         /// <summary>
         /// Saves what markets the entity, reading links and commercial departments by id through lien and departement: a link the entity keeps is
-        /// changed in place unless other entities share it; any other is its department's link of the same type and attributes, found or made.
+        /// changed in place unless other entities share it; any other is its department's link of the same type, attributes and target, found or made.
         /// </summary>
         public static void SaveLiensC15n(Commercialisation_Commercialisable c, IList<LienWithC15n> liens, Func<int, Commercialisation_Lien> lien,
             Func<int, Societe_DepartementCommercial> departement, RefonteDataContext rdc)
@@ -396,7 +396,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         /// <summary>
         /// Saves the department's links as its card lists them: the links kept take their settings first; a link added is the department's link
-        /// of the same type and attributes when it has one (the card's entities of both are then that link's), else a new one; the others go.
+        /// of the same type, attributes and target when it has one (the card's entities of both are then that link's), else a new one; the others go.
         /// </summary>
         public static void SaveLiensC14e(Societe_DepartementCommercial dc, ICollection<LienWithC14eCollection> liens, RefonteDataContext rdc)
         {
@@ -462,21 +462,27 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         {
             var current = ToC14nLien(dbLien);
             Func<IEnumerable<int>, IEnumerable<int>, bool> same = (a, b) => new HashSet<int>(a ?? new int[0]).SetEquals(b ?? new int[0]);
-            return current.IdType == lien.IdType
+            return current.IdType == lien.IdType && Cible(current.IngresCible) == Cible(lien.IngresCible)
                 && same(current.IdReseauDeVenteInclure.Select(x => (int)x), lien.IdReseauDeVenteInclure?.Select(x => (int)x)) && same(current.IdReseauDeVenteExclure.Select(x => (int)x), lien.IdReseauDeVenteExclure?.Select(x => (int)x))
                 && same(current.IdLocaliteInclure, lien.IdLocaliteInclure) && same(current.IdLocaliteExclure, lien.IdLocaliteExclure)
                 && same(current.IdProduitInclure.Select(x => (int)x), lien.IdProduitInclure?.Select(x => (int)x)) && same(current.IdProduitExclure.Select(x => (int)x), lien.IdProduitExclure?.Select(x => (int)x))
                 && same(current.IdSpecialiteInclure.Select(x => (int)x), lien.IdSpecialiteInclure?.Select(x => (int)x)) && same(current.IdSpecialiteExclure.Select(x => (int)x), lien.IdSpecialiteExclure?.Select(x => (int)x));
         }
 
+        /// <summary>A link's additional target (Cible additionnelle), an empty one counting as none.</summary>
+        private static string Cible(string ingresCible)
+        {
+            return string.IsNullOrEmpty(ingresCible) ? null : ingresCible;
+        }
+
         /// <summary>
-        /// The department's link of the link's type and attributes (their AttributsUniqueCode), one made earlier in the same save included,
-        /// else a new one with them: a department has one link of a type and attributes, shared by the entities it markets with them.
+        /// The department's link of the link's type, attributes (their AttributsUniqueCode) and additional target, one made earlier in the same save
+        /// included, else a new one with them: a department has one link of a type, attributes and target, shared by the entities it markets with them.
         /// </summary>
         private static Commercialisation_Lien FindOrNewLien(Societe_DepartementCommercial dc, C14nLien l, RefonteDataContext rdc)
         {
             var code = AttributsUniqueCode(l);
-            var dbLien = dc.Commercialisation_Lien.FirstOrDefault(x => x.IdType == l.IdType && x.AttributsUniqueCode == code);
+            var dbLien = dc.Commercialisation_Lien.FirstOrDefault(x => x.IdType == l.IdType && x.AttributsUniqueCode == code && Cible(x.Ingres_cg_ccible) == Cible(l.IngresCible));
             if (dbLien == null)
             {
                 dbLien = new Commercialisation_Lien { Societe_DepartementCommercial = dc, QuandCreation = rdc.Now, IdUtilisateurCreation = CustomPrincipal.Current.Id };
