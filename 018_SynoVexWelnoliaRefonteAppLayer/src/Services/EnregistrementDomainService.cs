@@ -1113,8 +1113,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         }
 
         /// <summary>
-        /// Saves the record's commercial flags, embargo dates (its stored accessibility computed from them) (the diffusion embargo's end, a right of its own, only when it changes),
-        /// LH numbers, content origin, edition statements, brands, preceding and following records, series, paper record, ISBNs and EANs with their markets.
+        /// Saves the record's commercial flags and embargo dates (the diffusion embargo's end, a right of its own, only when it changes), its stored
+        /// accessibility computed from them, LH numbers, content origin, edition statements, brands, preceding and following records, series, paper record, ISBNs and EANs with their markets.
         /// </summary>
         public static void SaveInformationsCommerciales(InformationsCommerciales info, Enregistrement_Fiche fiche, RefonteDataContext rdc)
         {
