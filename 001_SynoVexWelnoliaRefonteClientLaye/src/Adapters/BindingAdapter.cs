@@ -19,7 +19,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Adapters
 		/// * PropChangedEventArgs: the invariant PropertyChangedEventArgs for notifying the binding of property changes
 		/// </summary>
 		private static readonly IDictionary<string, PropInfo> m_PropInfo;
-		private static readonly PropertyChangedEventArgs m_HasChangedPropertyEventArgs = new PropertyChangedEventArgs("HasChanged");
+		private static readonly PropertyChangedEventArgs m_HasChangedPropertyEventArgs = new PropertyChangedEventArgs("HasChanges");
 
 		#endregion static members
 
@@ -222,7 +222,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Adapters
 			if (m_OriginalPropertyValues != null &&
 				!m_OriginalPropertyValues.ContainsKey(propertyName))
 			{
-				// The value is read before SetValue overwrites it. HasChanged is raised only on
+				// The value is read before SetValue overwrites it. HasChanges is raised only on
 				// the first change of an edit, not on every set.
 				m_OriginalPropertyValues.Add(propertyName, GetProperty(propertyName));
 				if (!m_HasChanges)
