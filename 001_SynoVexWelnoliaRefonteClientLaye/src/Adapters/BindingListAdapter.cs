@@ -473,9 +473,14 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Adapters
 				InstanceAdapters.AddRange(m_ShadowCopy.InstanceAdapters);
 
 				m_ShadowCopy = null;
-				// A single Reset is raised after the restore. The first and last flags are not
+				// A single Reset is raised after the restore. The first and last flags are then
 				// recomputed.
 				NotifyCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+				for (int i = 0; i < InstanceAdapters.Count; i++)
+				{
+					InstanceAdapters[i].IsFirstInList = i == 0;
+					InstanceAdapters[i].IsLastInList = i == InstanceAdapters.Count - 1;
+				}
 			}
 		}
 
