@@ -1427,8 +1427,17 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement
             var physiqueLivres = m_ISBDData.DescriptionPhysiqueData;
             if ((physiqueLivres != null) && (physiqueLivres.Unites.Count > 0))
             {
+                var first = false;
                 foreach (NombreUnite nu in physiqueLivres.Unites)
                 {
+                    if (first)
+                    {
+                        writer.WriteString(", ");
+                    }
+                    else
+                    {
+                        first = true;
+                    }
                     writer.WriteString("{0} ", nu.Nombre);
                     if (string.IsNullOrEmpty(alternateLibelle))
                     {
