@@ -65,5 +65,19 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Tests
 
             Assert.Equal(new[] { "«Néant»", "Disponible" }, groups.Select(g => g.DisponibiliteLibelle));
         }
+
+        [Theory]
+        [InlineData(Field.DateParution)]
+        public void Grouping_ListsARecordOnceUnderADateOrAvailabilityItHasTwice(Field field)
+        {
+            Fixtures.LoadInstanceData();
+            var records = Records();
+            var marche = new EnregistrementISBDData.EanData.MarcheData { DateParution = new DateTime(2024, 3, 5), Distributions = new[] { new EnregistrementISBDData.EanData.MarcheData.DistributionData { IdDisponibilite = 1 } } };
+            records[0].Eans.Add(new EnregistrementISBDData.EanData { Value = "9782070360123", Type = "n", Marches = new[] { marche, marche } });
+
+            var groups = Grouping.Process(new SortParams(new[] { field }, new[] { Field.TitreOuvrage }), records).Cast<Grouping>().ToList();
+
+            Assert.Equal(new[] { 2, 1 }, groups.Select(g => ((OrderedList)g.Children.Single()).Enregistrements.Count));
+        }
     }
 }

@@ -70,7 +70,8 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 						mtpByDatePeriode[datePeriode] = refs = new List<EnregistrementISBDData> ();
 					}
 
-					refs.Add ( isbdData );
+					if ( refs.Count == 0 || !ReferenceEquals ( refs[refs.Count - 1], isbdData ) )
+						refs.Add ( isbdData );
 				}
 			}
 
