@@ -68,6 +68,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Tests
 
         [Theory]
         [InlineData(Field.DateParution)]
+        [InlineData(Field.Disponibilite)]
         public void Grouping_ListsARecordOnceUnderADateOrAvailabilityItHasTwice(Field field)
         {
             Fixtures.LoadInstanceData();

@@ -59,7 +59,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
                 }
                 else
                 {
-                    foreach (var idDisponibilite in disponibilites)
+                    foreach (var idDisponibilite in disponibilites.Distinct())
                     {
                         IList<EnregistrementISBDData> dataList;
                         if (!perIdDisponibiliteDictionary.TryGetValue(idDisponibilite, out dataList))
