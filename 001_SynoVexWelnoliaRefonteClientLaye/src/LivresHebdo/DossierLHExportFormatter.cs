@@ -153,11 +153,10 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
                             builder.Append(DirecteurPrefix);
                             builder.Append(serie.Directeur);
                         }
-                        // The builder already ends with '.', and another '.' is added in the
-                        // interpolation below, so a date of March 2019 gives "Créee en mars
-                        // 2019..".
+                        // The builder ends with '.', so a date of March 2019 gives "Créee en mars
+                        // 2019.".
                         builder.Append('.');
-                        m_Writer.OutputCollectionCreation($"{CreationPrefix}{builder}.");
+                        m_Writer.OutputCollectionCreation($"{CreationPrefix}{builder}");
                     }
 
                     if (serie.Modele != null)
