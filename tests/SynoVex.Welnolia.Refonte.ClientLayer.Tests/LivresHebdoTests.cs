@@ -2,7 +2,10 @@ using System;
 using System.IO;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo;
+using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
+using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
+using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using Xunit;
 
 namespace SynoVex.Welnolia.Refonte.ClientLayer.Tests
@@ -79,6 +82,22 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Tests
             var groups = Grouping.Process(new SortParams(new[] { field }, new[] { Field.TitreOuvrage }), records).Cast<Grouping>().ToList();
 
             Assert.Equal(new[] { 2, 1 }, groups.Select(g => ((OrderedList)g.Children.Single()).Enregistrements.Count));
+        }
+
+        [Fact]
+        public void TitreIndexFactory_IndexesAnIndependentSetTitleOnce()
+        {
+            var titraille = new TitrailleDetails
+            {
+                Categorie = CategorieEnregistrement.Oeuvre,
+                TitreEnsembleList = new[]
+                {
+                    new TitrailleDetails.TitreEnsemble { TitreDetails = new TitreDetails("Les Rougon-Macquart"), TitreDependant = true },
+                    new TitrailleDetails.TitreEnsemble { TitreDetails = new TitreDetails("Nana") },
+                },
+            };
+
+            Assert.Single(TitreIndexFactory.GenerateIndexTitres(titraille), t => t.DisplayTitre.Contains("Nana"));
         }
     }
 }

@@ -101,9 +101,9 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
             // I - index les titres dépendants de TitreEnsemble
             if (titrailleDetailsZone1.TitreEnsembleList != null)
             {
-                // The null check is made on the zone 1 list but this loop reads the record's own
-                // list, so both must be non-null together.
-                foreach (DDET.TitreEnsemble titreEnsemble in titrailleDetails.TitreEnsembleList)
+                // Only dependent set titles of the zone 1 list are indexed here; independent ones
+                // are indexed in part II.
+                foreach (DDET.TitreEnsemble titreEnsemble in titrailleDetailsZone1.TitreEnsembleList.Where(te => te.TitreDependant))
                 {
                     foreach (DC.TitreDetails titreDetails in this.PerTitre(titreEnsemble.TitreDetails))
                     {
