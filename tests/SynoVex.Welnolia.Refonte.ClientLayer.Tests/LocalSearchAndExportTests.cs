@@ -34,6 +34,15 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Tests
             Assert.Equal(expected, found?.Keys.OrderBy(k => k) ?? Enumerable.Empty<int>());
         }
 
+        [Fact]
+        public void StringFinder_UnorderedSearchLeavesTheIndexAsItWas()
+        {
+            var finder = Finder();
+            finder.Find("prince petit", false);
+
+            Assert.Single(finder.Find("petit", false)[1]);
+        }
+
         private class Line
         {
             public string Titre { get; set; }

@@ -307,7 +307,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LocalSearch
                 continue;
               }
               // No need to add to existing list as the object was not added to the container
-              itemAndPositionListWordFoundDict.Add(itemAndPositionList.Key, itemAndPositionList.Value);
+              itemAndPositionListWordFoundDict.Add(itemAndPositionList.Key, new List<WordPosition>(itemAndPositionList.Value));
             }
           }
         }
@@ -344,8 +344,8 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LocalSearch
                   // Adding common elements is undefined if words do not respect order but required for max hits
                   foreach (WordPosition position in positionList)
                   {
-                    // Appends into a list that can belong to the index, so an unordered search can
-                    // add positions to stored entries.
+                    // Appends into the search's own copy of the item's positions, leaving the
+                    // index's stored entries untouched.
                     itemAndPositionList.Value.Add(position);
                   }
                   iteratorItemAndPositionListDict.Add(itemAndPositionList);
