@@ -132,9 +132,11 @@ namespace SynoVex.Utility {
         public void Abort() {
             // aborted is set before the events, so every waiter woken by them sees it under the
             // lock. The events stay set, so later waits return at once.
-            this.aborted = true;
-            this.notEmptyEvent.Set();
-            this.notFullEvent.Set();
+            lock (this.items) {
+                this.aborted = true;
+                this.notEmptyEvent.Set();
+                this.notFullEvent.Set();
+            }
         }
 
         #region IDisposable Members
