@@ -236,7 +236,15 @@ namespace SynoVex.Utility
             try {
                 using (Graphics graphics = System.Drawing.Graphics.FromImage(bitmap)) {
                     graphics.FillRectangle(Brushes.White, 0, 0, size.Width, size.Height);
-                    Draw(graphics, code, Point.Empty, size);
+                    // Bars take the height left after the header and footer, so both fit in the bitmap.
+                    int barHeight = size.Height;
+                    if (m_Header != null) {
+                        barHeight -= (int)graphics.MeasureString(m_Header, m_HeaderFont).Height;
+                    }
+                    if (m_ShowFooter && code != null) {
+                        barHeight -= (int)Math.Ceiling(graphics.MeasureString(code, m_FooterFont).Height);
+                    }
+                    Draw(graphics, code, Point.Empty, new Size(size.Width, Math.Max(0, barHeight)));
                 } // graphics
             } catch (Exception) {
                 // The bitmap is disposed when drawing fails, e.g. on invalid code text, and the
