@@ -40,7 +40,7 @@ namespace SynoVex.Utility.Dates
                 s++;
             }
 
-            if (s == 25 && golden > 11)
+            else if (s == 25 && golden > 11)
             {
                 s++;
             }
