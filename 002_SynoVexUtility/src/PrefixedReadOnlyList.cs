@@ -36,8 +36,7 @@ namespace SynoVex.Utility
 
 		public int IndexOf(T item)
 		{
-			// The null check protects only first; a null item throws here when first is set.
-			if (first != null && item.Equals(first))
+			if (first != null && first.Equals(item))
 			{
 				return 0;
 			}
@@ -99,15 +98,19 @@ namespace SynoVex.Utility
 
 		public bool Contains(T item)
 		{
-			if (item.Equals(first))
+			if (first != null && first.Equals(item))
 			{
 				return true;
 			}
-			return second.Contains(item);
+			return second != null && second.Contains(item);
 		}
 
 		public void CopyTo(T[] array, int arrayIndex)
 		{
+			if (first == null)
+			{
+				return;
+			}
 			array[arrayIndex] = first;
 			second.CopyTo(array, arrayIndex + 1);
 		}
