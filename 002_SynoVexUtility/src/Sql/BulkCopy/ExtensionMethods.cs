@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Data;
 using System.Data.Linq;
 using System.Data.SqlClient;
 
@@ -14,16 +15,27 @@ namespace SynoVex.Utility.Sql.BulkCopy
             if (!(context.Connection is SqlConnection))
                 throw new System.ArgumentException("This is only applicable for data contexts with an SqlConnection");
 
-            using (var sqlBulkCopy = new SqlBulkCopy((SqlConnection)context.Connection))
-            using (var linqDataReader = new LINQDataReader<TEntity>(entities))
+            bool openedHere = context.Connection.State == ConnectionState.Closed;
+            if (openedHere)
+                context.Connection.Open();
+            try
             {
-                // Maps each source ordinal to its column name, so the table's column order need
-                // not match property order.
-                foreach (var pair in linqDataReader.ColumnNameDict)
-                    sqlBulkCopy.ColumnMappings.Add(pair.Key, pair.Value);
+                using (var sqlBulkCopy = new SqlBulkCopy((SqlConnection)context.Connection))
+                using (var linqDataReader = new LINQDataReader<TEntity>(entities))
+                {
+                    // Maps each source ordinal to its column name, so the table's column order need
+                    // not match property order.
+                    foreach (var pair in linqDataReader.ColumnNameDict)
+                        sqlBulkCopy.ColumnMappings.Add(pair.Key, pair.Value);
 
-                sqlBulkCopy.DestinationTableName = linqDataReader.TableName;
-                sqlBulkCopy.WriteToServer(linqDataReader);
+                    sqlBulkCopy.DestinationTableName = linqDataReader.TableName;
+                    sqlBulkCopy.WriteToServer(linqDataReader);
+                }
+            }
+            finally
+            {
+                if (openedHere)
+                    context.Connection.Close();
             }
         }
     }
