@@ -53,9 +53,16 @@ namespace SynoVex.Utility.ViewModels.Commands
 			ICommand newCommand = e.NewValue as ICommand;
 
 			if (oldCommand != null)
-				oldCommand.CanExecuteChanged -= commandReference.CanExecuteChanged;
+				oldCommand.CanExecuteChanged -= commandReference.OnInnerCanExecuteChanged;
 			if (newCommand != null)
-				newCommand.CanExecuteChanged += commandReference.CanExecuteChanged;
+				newCommand.CanExecuteChanged += commandReference.OnInnerCanExecuteChanged;
+		}
+
+		private void OnInnerCanExecuteChanged(object sender, EventArgs e)
+		{
+			EventHandler handler = CanExecuteChanged;
+			if (handler != null)
+				handler(this, e);
 		}
 
 
