@@ -93,6 +93,10 @@ namespace SynoVex.Utility.ViewModels
 				m_TriggerWaitHandle.WaitOne(m_Delay);
 				if (m_Abort)
 				{
+					lock (m_Lock)
+					{
+						m_WorkerThread = null;
+					}
 					return;
 				}
 				if (!m_Triggered)
@@ -113,6 +117,11 @@ namespace SynoVex.Utility.ViewModels
 			lock (m_Lock)
 			{
 				m_WorkerThread = null;
+				if (m_Triggered && !m_Abort)
+				{
+					m_TriggerWaitHandle.Reset();
+					Trigger();
+				}
 			}
 		}
 	}

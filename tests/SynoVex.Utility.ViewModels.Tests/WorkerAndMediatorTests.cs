@@ -38,6 +38,19 @@ namespace SynoVex.Utility.ViewModels.Tests
 
             Assert.Equal(0, runs);
         }
+
+        [Fact]
+        public void Trigger_AfterAnAbort_RunsTheActionAgain()
+        {
+            var done = new ManualResetEventSlim();
+            var worker = new DelayedWorker(() => done.Set(), TimeSpan.FromMilliseconds(200));
+
+            worker.Trigger();
+            worker.Abort(true);
+            worker.Trigger();
+
+            Assert.True(done.Wait(TimeSpan.FromSeconds(10)));
+        }
     }
 
     public class MediatorTests
