@@ -81,7 +81,7 @@ namespace SynoVex.Utility.ViewModels.FlowDoc.Nodes
 						{
 							m_ConstructorInfo = ci;
 							m_CollectionType = paramType;
-							m_BaseCollectionType = BaseCollectionType.IList;
+							m_BaseCollectionType = paramType.IsArray ? BaseCollectionType.Array : BaseCollectionType.IList;
 							break;
 						}
 						if (typeof(IDictionary).IsAssignableFrom(paramType))
@@ -134,9 +134,11 @@ namespace SynoVex.Utility.ViewModels.FlowDoc.Nodes
 				obj = m_ConstructorInfo.Invoke(Result.GetValues(constructorValues));
 			else
 			{
-				// The collection type needs a public parameterless constructor. A new collection
-				// is built on every Generate, so generated objects never share one.
-				object generatedCollection = Activator.CreateInstance(m_CollectionType);
+				// Other than an array, the collection type needs a public parameterless constructor.
+				// A new collection is built on every Generate, so generated objects never share one.
+				object generatedCollection = m_BaseCollectionType == BaseCollectionType.Array && m_CollectionType.IsArray
+					? Array.CreateInstance(m_CollectionType.GetElementType(), constructorValues.Length)
+					: Activator.CreateInstance(m_CollectionType);
 				switch (m_BaseCollectionType)
 				{
 					case BaseCollectionType.Array:
