@@ -59,7 +59,23 @@ namespace SynoVex.Utility.ViewModels.FlowDoc.Nodes
 
 		private static void link_Unloaded(object sender, RoutedEventArgs e)
 		{
-			RemoveHandlers(sender as Hyperlink);
+			Hyperlink link = sender as Hyperlink;
+			RemoveHandlers(link);
+			if (link != null)
+			{
+				link.Loaded -= link_Loaded;
+				link.Loaded += link_Loaded;
+			}
+		}
+
+		private static void link_Loaded(object sender, RoutedEventArgs e)
+		{
+			Hyperlink link = sender as Hyperlink;
+			if (link == null)
+				return;
+			link.Loaded -= link_Loaded;
+			if (GetCommand(link) != null)
+				AddHandlers(link);
 		}
 
 		private static void link_Click(object sender, RoutedEventArgs e)
