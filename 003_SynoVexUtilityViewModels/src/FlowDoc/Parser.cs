@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Markup;
@@ -71,7 +72,7 @@ namespace SynoVex.Utility.ViewModels.FlowDoc
                     // attribute by attribute.
                     if (type != null && typeof(Style).IsAssignableFrom(type))
                     {
-                        var x = n.Attributes["key"];
+                        var x = n.Attributes.Cast<XmlAttribute>().FirstOrDefault(a => a.LocalName == "Key");
                         if (x != null)
                         {
                             key = x.Value;
@@ -87,10 +88,9 @@ namespace SynoVex.Utility.ViewModels.FlowDoc
                             continue;
                         }
 
-                        // The local-namespace attribute name "Key" is checked, so any prefixed
-                        // form like "x:Key" matches too because Name includes the prefix only when
-                        // written; exact name must be "Key".
-                        if (attr.Name == "Key")
+                        // The attribute's local name "Key" is checked, so both "Key" and any
+                        // prefixed form like "x:Key" match.
+                        if (attr.LocalName == "Key")
                         {
                             key = attr.Value;
                             continue;
