@@ -269,6 +269,7 @@ namespace SynoVex.Utility.ViewModels
 			SetIsLoading(false);
 			if (e.Error != null)
 			{
+				IsDirty = false;
 				SetLoadingException(e.Error);
 			}
 			else if (e.Cancelled)

@@ -80,6 +80,24 @@ namespace SynoVex.Utility.ViewModels.Tests
             Assert.NotEqual(Thread.CurrentThread.ManagedThreadId, loaderThread);
             Assert.False(model.IsDirty);
         }
+
+        [Fact]
+        public void BackgroundLoader_FailedLoad_IsRetriedOnceMarkedDirty()
+        {
+            var loads = 0;
+            var model = new LazyLoadUsingFuncModel<string>(() => ++loads == 1 ? throw new InvalidOperationException("down") : "ok", true);
+            var failed = new ManualResetEventSlim();
+            var done = new ManualResetEventSlim();
+            model.PropertyChanged += (s, e) => { if (e.PropertyName == "IsFailed" && model.IsFailed) failed.Set(); if (e.PropertyName == "Content") done.Set(); };
+
+            var first = model.Content;
+            Assert.True(failed.Wait(TimeSpan.FromSeconds(10)));
+
+            model.IsDirty = true;
+
+            Assert.True(done.Wait(TimeSpan.FromSeconds(10)));
+            Assert.Equal("ok", model.Content);
+        }
     }
 
     public class LazyLoadItemTests
