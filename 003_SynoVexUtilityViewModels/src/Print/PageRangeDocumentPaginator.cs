@@ -21,27 +21,27 @@ namespace SynoVex.Utility.ViewModels.Print
             m_EndIndex = pageRange.PageTo - 1;
             m_DocumentPaginator = paginator;
 
-            // Clamping happens only when the page count was not valid yet; a range from an already
-            // computed paginator is used as given.
+            // The page count is computed first if it is not valid yet; the range is then clamped
+            // to the source's pages.
             if (!m_DocumentPaginator.IsPageCountValid)
             {
                 m_DocumentPaginator.ComputePageCount();
 
                 if (!m_DocumentPaginator.IsPageCountValid)
                     throw new InvalidOperationException();
+            }
 
-                var lastPage = m_DocumentPaginator.PageCount - 1;
-                if (m_StartIndex > lastPage)
-                {
-                    // A start beyond the last page makes EndIndex one below StartIndex, so
-                    // PageCount is 0.
-                    m_StartIndex = lastPage;
-                    m_EndIndex = lastPage - 1;
-                }
-                else if (m_EndIndex > lastPage)
-                {
-                    m_EndIndex = lastPage;
-                }
+            var lastPage = m_DocumentPaginator.PageCount - 1;
+            if (m_StartIndex > lastPage)
+            {
+                // A start beyond the last page makes EndIndex one below StartIndex, so
+                // PageCount is 0.
+                m_StartIndex = lastPage;
+                m_EndIndex = lastPage - 1;
+            }
+            else if (m_EndIndex > lastPage)
+            {
+                m_EndIndex = lastPage;
             }
         }
 
