@@ -57,11 +57,13 @@ namespace SynoVex.Utility.ViewModels.Tree
         {
             var strBuilder = new StringBuilder();
             var ctr = 0;
+            var truncated = false;
             foreach (var item in Root.EnumerateChecked(all: false))
             {
                 if (ctr == MaxContentLibelles)
                 {
                     strBuilder.Append("...");
+                    truncated = true;
                     break;
                 }
                 strBuilder.Append(item.ContentAsString).Append(", ");
@@ -69,6 +71,8 @@ namespace SynoVex.Utility.ViewModels.Tree
             }
             if (ctr == 0)
                 Content = EmptyContent;
+            else if (truncated)
+                Content = strBuilder.ToString(0, strBuilder.Length - 5) + "...";
             else
                 Content = strBuilder.ToString(0, strBuilder.Length - 2);
             OnPropertyChanged("AreAnyChecked");
