@@ -17,6 +17,7 @@ namespace SynoVex.Utility.ViewModels.Tree
         private bool m_IsSelected;
         private bool m_IsEnabled;
         private TreeViewItemViewModel m_Parent;
+        private List<TreeViewItemViewModel> m_KnownChildren = new List<TreeViewItemViewModel>();
 
         public bool IsExpanded
         {
@@ -213,6 +214,15 @@ namespace SynoVex.Utility.ViewModels.Tree
                 foreach (object newItem in e.NewItems)
                     ((TreeViewItemViewModel)newItem).SetParent(this);
             }
+            if (e.Action == NotifyCollectionChangedAction.Reset)
+            {
+                foreach (TreeViewItemViewModel oldItem in m_KnownChildren)
+                    if (!Children.Contains(oldItem))
+                        oldItem.SetParent(null);
+                foreach (TreeViewItemViewModel newItem in Children)
+                    newItem.SetParent(this);
+            }
+            m_KnownChildren = new List<TreeViewItemViewModel>(Children);
             OnChildrenChanged();
         }
         private void SetParent(TreeViewItemViewModel newParent)
