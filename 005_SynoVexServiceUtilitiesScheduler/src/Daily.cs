@@ -36,7 +36,7 @@ namespace SynoVex.ServiceUtilities.Scheduler
             // For a date on or after the last run, this rounds up to the next multiple of the
             // interval, never returning the same day: diff 4, interval 3 gives 2 extra days.
             if (diff >= 0)
-                nextInterval += interval - nextInterval;
+                nextInterval = interval - nextInterval;
 
             return date.AddDays(nextInterval);
         }

@@ -48,6 +48,7 @@ namespace SynoVex.ServiceUtilities.Scheduler.Tests
         [Theory]
         [InlineData("daily/3", "2024-01-01 08:00", "2024-01-01 09:00", "2024-01-04 08:00")]
         [InlineData("daily/3", "2024-01-01 08:00", "2024-01-04 07:00", "2024-01-04 08:00")]
+        [InlineData("daily/3", "2024-01-01 08:00", "2024-01-05 09:00", "2024-01-07 08:00")]
         [InlineData("weekly/2 Mon", "2024-01-01 08:00", "2024-01-01 09:00", "2024-01-15 08:00")]
         [InlineData("weekly Mon+Thu", null, "2024-01-03 12:00", "2024-01-04 08:00")]
         [InlineData("15th of Mar+Jun", null, "2024-02-20 09:00", "2024-03-15 08:00")]
