@@ -134,6 +134,9 @@ namespace SynoVex.ServiceUtilities.Scheduler
             // Reached when the date is not valid or no slot is left today; the next date gets the
             // Start time of day.
             DateTime? runTime = Trigger.GetNextRunDate(MostRecentRunTime, thisTime.Date);
+            // A trigger may offer today again, whose slots are passed: search on from tomorrow.
+            if (runTime.HasValue && runTime.Value.Date == thisTime.Date)
+                runTime = Trigger.GetNextRunDate(MostRecentRunTime, thisTime.Date.AddDays(1));
 
             if (!runTime.HasValue)
                 return null;
@@ -151,8 +154,8 @@ namespace SynoVex.ServiceUtilities.Scheduler
         public IList<DateTime> GetNextRunTimes(DateTime from, int count)
         {
             List<DateTime> result = new List<DateTime>();
-            // Each found time becomes the new search start; the search moves past it only when its
-            // slot or date is already passed, so an interval-free schedule can repeat a time.
+            // Each found time becomes the new search start; the search moves on past its slot or
+            // date.
             while (result.Count < count)
             {
                 DateTime? time = GetNextRunTime(from);

@@ -54,6 +54,7 @@ namespace SynoVex.ServiceUtilities.Scheduler.Tests
         [InlineData("15th of Mar+Jun", null, "2024-02-20 09:00", "2024-03-15 08:00")]
         [InlineData("31st of Feb+Apr", null, "2024-01-10 09:00", null)]
         [InlineData("third Friday", null, "2024-01-01 09:00", "2024-01-19 08:00")]
+        [InlineData("third Friday", null, "2024-01-19 09:00", "2024-02-16 08:00")]
         [InlineData("last Monday", null, "2024-01-01 09:00", "2024-01-29 08:00")]
         [InlineData("once", null, "2024-03-01 09:00", "2024-03-10 08:00")]
         [InlineData("once", "2024-03-10 08:00", "2024-03-10 09:00", null)]
