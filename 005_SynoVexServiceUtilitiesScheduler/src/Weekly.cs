@@ -35,7 +35,7 @@ namespace SynoVex.ServiceUtilities.Scheduler
                 // Moves forward to the next week that is a multiple of WeeksInterval away from the
                 // last run. When WeeksInterval is 0 it adds one week. When the last run is on or
                 // after the date, the result is a full interval ahead.
-                int weeksIntervalToAdd = (WeeksInterval == 0) ? 1 : Math.Abs(weeksSinceMostRecentRunTime) % WeeksInterval;
+                int weeksIntervalToAdd = (WeeksInterval == 0) ? 1 : (WeeksInterval - Math.Abs(weeksSinceMostRecentRunTime) % WeeksInterval) % WeeksInterval;
                 if (weeksSinceMostRecentRunTime >= 0)
                     weeksIntervalToAdd += WeeksInterval - weeksIntervalToAdd;
 

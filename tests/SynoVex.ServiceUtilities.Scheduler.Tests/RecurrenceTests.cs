@@ -18,6 +18,10 @@ namespace SynoVex.ServiceUtilities.Scheduler.Tests
                     var weekly = new Weekly {WeeksInterval = 2};
                     weekly.DaysOfWeek.Add(DayOfWeek.Monday);
                     return weekly;
+                case "weekly/3 Mon":
+                    var everyThird = new Weekly {WeeksInterval = 3};
+                    everyThird.DaysOfWeek.Add(DayOfWeek.Monday);
+                    return everyThird;
                 case "weekly Mon+Thu":
                     var monThu = new Weekly();
                     monThu.DaysOfWeek.AddRange(new[] {DayOfWeek.Monday, DayOfWeek.Thursday});
@@ -50,6 +54,7 @@ namespace SynoVex.ServiceUtilities.Scheduler.Tests
         [InlineData("daily/3", "2024-01-01 08:00", "2024-01-04 07:00", "2024-01-04 08:00")]
         [InlineData("daily/3", "2024-01-01 08:00", "2024-01-05 09:00", "2024-01-07 08:00")]
         [InlineData("weekly/2 Mon", "2024-01-01 08:00", "2024-01-01 09:00", "2024-01-15 08:00")]
+        [InlineData("weekly/3 Mon", "2024-01-01 08:00", "2024-01-15 09:00", "2024-01-22 08:00")]
         [InlineData("weekly Mon+Thu", null, "2024-01-03 12:00", "2024-01-04 08:00")]
         [InlineData("15th of Mar+Jun", null, "2024-02-20 09:00", "2024-03-15 08:00")]
         [InlineData("31st of Feb+Apr", null, "2024-01-10 09:00", null)]
