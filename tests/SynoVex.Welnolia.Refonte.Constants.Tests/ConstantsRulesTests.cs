@@ -5,6 +5,7 @@ using System.Linq;
 using SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.Constants.Extensions;
+using SynoVex.Welnolia.Refonte.Constants.FluxAuto;
 using Xunit;
 using R = SynoVex.Welnolia.Refonte.Constants.Enregistrement.RaisonInaccessibilité;
 
@@ -71,6 +72,13 @@ namespace SynoVex.Welnolia.Refonte.Constants.Tests
         public void Binding_is_derived_from_the_physical_description(byte couverture, byte materiel, byte assemblage, byte reliure, byte packaging, short categorie, byte expected)
         {
             Assert.Equal(expected, ReliureCalculee.GetReliureCalculee(couverture, materiel, assemblage, reliure, packaging, categorie));
+        }
+
+        [Fact]
+        public void Every_feed_line_state_but_untreated_is_rejected_or_processed()
+        {
+            foreach (FluxAutoEtatMouvement.EtatMouvement etat in Enum.GetValues(typeof(FluxAutoEtatMouvement.EtatMouvement)))
+                Assert.True((etat == FluxAutoEtatMouvement.EtatMouvement.NonTraité) != (FluxAutoEtatMouvement.lsEtatMouvementRejete.Contains(etat) || FluxAutoEtatMouvement.lsEtatMouvementTraite.Contains(etat)), etat.ToString());
         }
     }
 }

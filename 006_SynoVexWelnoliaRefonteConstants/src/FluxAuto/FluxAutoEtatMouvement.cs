@@ -78,6 +78,9 @@ namespace SynoVex.Welnolia.Refonte.Constants.FluxAuto
             EtatMouvement.CodeCategorieNonReference,
             EtatMouvement.CodeIndexationProprietaireNonPresent,
             EtatMouvement.CodeIndexationProprietaireInconnu,
+            EtatMouvement.CodeThemaNonPresent,
+            EtatMouvement.CodeThemaInconnu,
+            EtatMouvement.MarcheNonCanadien,
             EtatMouvement.FiltreSansCorrespondances,
         };
     }
