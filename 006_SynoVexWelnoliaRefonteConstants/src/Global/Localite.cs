@@ -26,6 +26,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.Global
             dict[IdInconnu] = "inconnu";
             dict[IdBelgique] = "belgique";
             dict[IdCanada] = "canada";
+            dict[IdSuisse] = "suisse";
             dict[IdFrance] = "france";
             dict[IdLuxembourg] = "luxembourg";
             dict[IdMondeEntier] = "mondeEntier";
