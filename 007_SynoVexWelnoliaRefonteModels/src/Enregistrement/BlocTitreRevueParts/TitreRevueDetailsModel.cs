@@ -151,7 +151,7 @@ namespace SynoVex.Welnolia.Refonte.Models.Enregistrement.BlocTitreRevueParts
 						}
 
 						// check child error
-						var childErrors = GroupeDeTitresModelList.Select(gdtm => gdtm.Error);
+						var childErrors = GroupeDeTitresModelList.Select(gdtm => gdtm.Error).Where(error => !string.IsNullOrWhiteSpace(error)).ToList();
 						if (childErrors.Any())
 						{
 							return StringUtils.IdsToString(childErrors, error => error, ", ");
