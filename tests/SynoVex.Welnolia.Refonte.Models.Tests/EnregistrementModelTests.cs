@@ -15,6 +15,8 @@ namespace SynoVex.Welnolia.Refonte.Models.Tests
         class LiaisonModel : LiaisonTitreFormeModel
         {
             public LiaisonModel(LiaisonTitreForme data) : base(data, new StrongReferenceModelMapper()) { }
+            public object Save() => Backup();
+            public void Undo(object backup) => Restore(backup);
         }
 
         [Theory]
@@ -43,6 +45,19 @@ namespace SynoVex.Welnolia.Refonte.Models.Tests
             Assert.Same(data, sent);
             Assert.Equal((7, null, null, null, null, null), (sent.IdPersonne, sent.IdCollectiviteAccueil, sent.Ville, sent.Date, sent.IdExposition, sent._FormeNormeePersonne));
             Assert.Throws<InvalidOperationException>(() => model.GetDataForUpdate());
+        }
+
+        [Fact]
+        public void Form_title_link_cancel_restores_the_exhibition()
+        {
+            var data = new LiaisonTitreForme { Categorie = Categorie.Exposition, IdExposition = 5 };
+            var model = new LiaisonModel(data);
+
+            var backup = model.Save();
+            model.IdExposition = 8;
+            model.Undo(backup);
+
+            Assert.Equal(5, data.IdExposition);
         }
 
         [Fact]

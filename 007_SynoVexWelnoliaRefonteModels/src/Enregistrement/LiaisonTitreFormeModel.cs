@@ -440,6 +440,7 @@ namespace SynoVex.Welnolia.Refonte.Models.Enregistrement
 			liaisonTitreForme.IdPersonne = m_LiaisonTitreForme.IdPersonne;
 			liaisonTitreForme._FormeNormeePersonne = m_LiaisonTitreForme._FormeNormeePersonne;
 			liaisonTitreForme._FormeNominalePersonne = m_LiaisonTitreForme._FormeNominalePersonne;
+			liaisonTitreForme.IdExposition = m_LiaisonTitreForme.IdExposition;
 			liaisonTitreForme.CatalogueExposition = m_LiaisonTitreForme.CatalogueExposition;
 			liaisonTitreForme.DateDebut = m_LiaisonTitreForme.DateDebut;
 			liaisonTitreForme.DateFin = m_LiaisonTitreForme.DateFin;
@@ -472,6 +473,7 @@ namespace SynoVex.Welnolia.Refonte.Models.Enregistrement
 			m_LiaisonTitreForme.IdPersonne = liaisonTitreForme.IdPersonne;
 			m_LiaisonTitreForme._FormeNormeePersonne = liaisonTitreForme._FormeNormeePersonne;
 			m_LiaisonTitreForme._FormeNominalePersonne = liaisonTitreForme._FormeNominalePersonne;
+			m_LiaisonTitreForme.IdExposition = liaisonTitreForme.IdExposition;
 			m_LiaisonTitreForme.CatalogueExposition = liaisonTitreForme.CatalogueExposition;
 			m_LiaisonTitreForme.DateDebut = liaisonTitreForme.DateDebut;
 			m_LiaisonTitreForme.DateFin = liaisonTitreForme.DateFin;
