@@ -772,7 +772,7 @@ namespace SynoVex.Welnolia.Refonte.Shared
 		private static string IncrementDatePart(string date)
 		{
 			string datePart = date[0] == '<' ? "2" + date.Substring(1) : "3" + date.Substring(1);
-			int v = int.Parse(datePart);
+			int v = int.Parse(datePart.Replace('@', '9'));
 			v++;
 			datePart = v.ToString();
 			switch (datePart[0])
@@ -789,8 +789,11 @@ namespace SynoVex.Welnolia.Refonte.Shared
 		private static string DecrementDatePart(string date)
 		{
 			string datePart = date[0] == '<' ? "2" + date.Substring(1) : "3" + date.Substring(1);
-			int v = int.Parse(datePart);
-			v--;
+			int v = int.Parse(datePart.Replace('@', '9'));
+			if (datePart.IndexOf('@') < 0)
+			{
+				v--;
+			}
 			datePart = v.ToString();
 			switch (datePart[0])
 			{

@@ -131,4 +131,11 @@ public class SharedRulesTests
     {
         Assert.Equal(valid, FicheDialogue.IsRangTitreValid(idType, rang));
     }
+
+    [Fact]
+    public void DateRanges_AcceptABcCenturyAsBound()
+    {
+        Assert.Equal("<94@@", DateUtils.GetDateRanges(null, "-05").Last().To);
+        Assert.NotEmpty(DateUtils.GetDateRanges("-05", null));
+    }
 }
