@@ -119,7 +119,10 @@ namespace SynoVex.Welnolia.Refonte.Shared
 			if (idCatégorie != null)
 			{
 				m_Counts[idCatégorie.Value] = CollectionUtils.ItemOrDefault(m_Counts, idCatégorie.Value) + 1;
-				m_PrevIdCatégorie = idCatégorie.Value;
+				if (order != 0)
+				{
+					m_PrevIdCatégorie = idCatégorie.Value;
+				}
 			}
 
 			m_Rang++;

@@ -75,6 +75,7 @@ public class SharedRulesTests
     [InlineData(CategorieEnregistrement.Revue, new byte[] { CategorieSerie.IdCollection }, 1)]                          // a review needs exactly one Revue series
     [InlineData(CategorieEnregistrement.Oeuvre, new byte[] { CategorieSerie.IdRevue }, 1)]                              // Revue series on a work
     [InlineData(CategorieEnregistrement.Oeuvre, new byte[] { CategorieSerie.IdCollection, CategorieSerie.IdPublicationRecurrente }, 1)] // out of order
+    [InlineData(CategorieEnregistrement.Oeuvre, new byte[] { CategorieSerie.IdCollection, CategorieSerie.IdJournal, CategorieSerie.IdPublicationRecurrente }, 2)] // out of order after an unranked series
     [InlineData(CategorieEnregistrement.Produit, new byte[] { CategorieSerie.IdCollection, CategorieSerie.IdCollection, CategorieSerie.IdCollection, CategorieSerie.IdCollection }, 1)] // more than three collections
     [InlineData(CategorieEnregistrement.Produit, new byte[] { CategorieSerie.IdJournal }, 1)]
     public void SeriesLinks_FollowCategoryOrderAndCardinality(CategorieEnregistrement categorie, byte[] series, int errors)
