@@ -36,9 +36,8 @@ namespace SynoVex.Welnolia.Refonte.Shared.Extensions.MoyenDeLiaison
         /// <summary> Champs de l'adresse tous à zéro sauf idTypeAdresse. </summary>
         public static bool IsEmpty(this Adresse adresse)
         {
-            // IdTypeAdresse is also tested, so an address with only a type set is not empty.
-            return adresse.IdTypeAdresse.Count == 0
-                   && adresse.ComplementsLocalisation.IsNullOrWhiteSpace()
+            // IdTypeAdresse is not tested, so an address with only a type set is empty.
+            return adresse.ComplementsLocalisation.IsNullOrWhiteSpace()
                    && adresse.NumeroVoie.IsNullOrWhiteSpace()
                    && adresse.IdTypeVoie == 0
                    && adresse.NomVoie.IsNullOrWhiteSpace()
