@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Security;
 using System.Security.Principal;
@@ -138,5 +139,11 @@ public class SharedRulesTests
     {
         Assert.Equal("<94@@", DateUtils.GetDateRanges(null, "-05").Last().To);
         Assert.NotEmpty(DateUtils.GetDateRanges("-05", null));
+    }
+
+    [Fact]
+    public void Titraille_OfACollectionWithoutContainedElementsIsEmpty()
+    {
+        Assert.Equal("", StringTitrailleFactory.GenerateTitraille(new TitrailleDetails { Categorie = CategorieEnregistrement.Produit, ElementContenuList = new List<TitrailleDetails>() }));
     }
 }

@@ -304,7 +304,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 						// the previous group. An empty string means the group had no mentions, so
 						// no " / " is written. Example: A/x, B/x, C/y gives "A" ; "B" / x. "C" /
 						// y.
-						if ((!first || end) && currentMentions != "")
+						if ((!first || end) && !String.IsNullOrEmpty(currentMentions))
 						{
 							sb.Append(" / ").Append(currentMentions);
 							// After a mentions block the next title starts a new sentence, but the
