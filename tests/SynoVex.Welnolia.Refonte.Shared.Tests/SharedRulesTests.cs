@@ -145,5 +145,6 @@ public class SharedRulesTests
     public void Titraille_OfACollectionWithoutContainedElementsIsEmpty()
     {
         Assert.Equal("", StringTitrailleFactory.GenerateTitraille(new TitrailleDetails { Categorie = CategorieEnregistrement.Produit, ElementContenuList = new List<TitrailleDetails>() }));
+        Assert.Equal("", StringTitrailleFactory.GenerateTitraille(new TitrailleDetails { Categorie = CategorieEnregistrement.Produit }));
     }
 }

@@ -100,18 +100,21 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 						// recursively.
 						byte idPlusSignificativeFamille = m_TitrailleDetails.IdFamille.GetValueOrDefault((byte)1);
 
-						// This assumes ElementContenuList is not null, unlike the zone 7.4 path,
-						// which checks for null first.
-						var elementsContenu = m_TitrailleDetails.ElementContenuList
-							.Select(ec => new
-							{
-								ec,
-								idFamilleContenu = ec.IdFamille ?? (ec.Categorie == CategorieEnregistrement.Revue ? (byte)2 : (byte)1)
-							})
-							.Where(c => c.idFamilleContenu == idPlusSignificativeFamille)
-							.Select(c => GenerateTitrailleDetailsZone1(c.ec));
+						// A null ElementContenuList leaves the zone 1 list null, as the zone 7.4
+						// path also checks for null first.
+						if (m_TitrailleDetails.ElementContenuList != null)
+						{
+							var elementsContenu = m_TitrailleDetails.ElementContenuList
+								.Select(ec => new
+								{
+									ec,
+									idFamilleContenu = ec.IdFamille ?? (ec.Categorie == CategorieEnregistrement.Revue ? (byte)2 : (byte)1)
+								})
+								.Where(c => c.idFamilleContenu == idPlusSignificativeFamille)
+								.Select(c => GenerateTitrailleDetailsZone1(c.ec));
 
-						m_TitrailleDetailsZone1.ElementContenuList = elementsContenu.Take(3).ToList();
+							m_TitrailleDetailsZone1.ElementContenuList = elementsContenu.Take(3).ToList();
+						}
 					}
 					break;
 
@@ -197,12 +200,14 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 
 			if (filter && (m_TitrailleDetails.ElementContenuList != null))
 			{
+				byte idPlusSignificativeFamille = m_TitrailleDetails.IdFamille.GetValueOrDefault((byte)1);
 				var elements = m_TitrailleDetails.ElementContenuList
 					.Select(ec => new
 					{
 						ec,
 						idFamilleContenu = ec.IdFamille ?? (ec.Categorie == CategorieEnregistrement.Revue ? (byte)2 : (byte)1)
 					})
+					.Where(c => c.idFamilleContenu == idPlusSignificativeFamille)
 					.Select(c => c.ec);
 
 				if (m_TitrailleDetailsZone1.ElementContenuList == null)
