@@ -26,7 +26,7 @@ namespace SynoVex.Welnolia.Refonte.Shared
             foreach (string original in originals)
             {
                 int charCount;
-                char[] chars = NormalizeCompareString(original, out charCount);
+                char[] chars = NormalizeCompareString(original ?? "", out charCount);
                 if (bFirst)
                     bFirst = false;
                 else

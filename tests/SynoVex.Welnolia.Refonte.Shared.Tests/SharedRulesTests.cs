@@ -147,4 +147,10 @@ public class SharedRulesTests
         Assert.Equal("", StringTitrailleFactory.GenerateTitraille(new TitrailleDetails { Categorie = CategorieEnregistrement.Produit, ElementContenuList = new List<TitrailleDetails>() }));
         Assert.Equal("", StringTitrailleFactory.GenerateTitraille(new TitrailleDetails { Categorie = CategorieEnregistrement.Produit }));
     }
+
+    [Fact]
+    public void SortStrings_TreatAMissingFieldAsEmpty()
+    {
+        Assert.True(FrenchCulture.CompareSortStrings(new[] { "Hugo", null }, new[] { "Hugo", "Victor" }) < 0);
+    }
 }
