@@ -54,7 +54,11 @@ namespace SynoVex.Welnolia.Refonte.Shared
                     return TestResult.IllegalCharacter;
                 }
 
-                sum += val * s_Weights[seg++ & 0x3];
+                if (seg == 15)
+                    sum -= val;
+                else
+                    sum += val * s_Weights[seg & 0x3];
+                seg++;
             }
 
             if (seg != 16)

@@ -153,4 +153,10 @@ public class SharedRulesTests
     {
         Assert.True(FrenchCulture.CompareSortStrings(new[] { "Hugo", null }, new[] { "Hugo", "Victor" }) < 0);
     }
+
+    [Fact]
+    public void Istc_CheckDigitIsTheWeightedSumModulo16()
+    {
+        Assert.Equal(IstcUtils.TestResult.Valid, IstcUtils.Test("0A9-2002-12B4A105-7", true));
+    }
 }
