@@ -102,7 +102,7 @@ namespace SynoVex.Welnolia.Refonte.Shared
                     break;
                 }
                 TIdLibelle libelleData = Dictionary.ItemOrDefault(id);
-                if(!string.IsNullOrEmpty(libelleData.Libelle))
+                if(libelleData != null && !string.IsNullOrEmpty(libelleData.Libelle))
                 { 
                     if (nCount != 0)
                         sb.Append(separator);

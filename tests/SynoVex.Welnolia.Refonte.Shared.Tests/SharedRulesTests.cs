@@ -159,4 +159,10 @@ public class SharedRulesTests
     {
         Assert.Equal(IstcUtils.TestResult.Valid, IstcUtils.Test("0A9-2002-12B4A105-7", true));
     }
+
+    [Fact]
+    public void TableData_SkipsAnIdMissingFromTheTable()
+    {
+        Assert.Equal("Auteur", LibelleData.New(new[] { IdLibelle.New<short>(1, "Auteur") }).IdsToString(new short[] { 9, 1 }));
+    }
 }
