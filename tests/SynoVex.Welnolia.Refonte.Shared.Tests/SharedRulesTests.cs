@@ -4,6 +4,7 @@ using System.Linq;
 using System.Security;
 using System.Security.Principal;
 using System.Threading;
+using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts;
@@ -11,6 +12,7 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
+using SynoVex.Welnolia.Refonte.Shared.OnixTools;
 using SynoVex.Welnolia.Refonte.Shared.Security;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using Xunit;
@@ -164,5 +166,14 @@ public class SharedRulesTests
     public void TableData_SkipsAnIdMissingFromTheTable()
     {
         Assert.Equal("Auteur", LibelleData.New(new[] { IdLibelle.New<short>(1, "Auteur") }).IdsToString(new short[] { 9, 1 }));
+    }
+
+    [Fact]
+    public void Onix_SplitValuesOnAOneStepPathBecomeSiblings()
+    {
+        var field = new ConversionField(false, false, "Ref", "RecordReference", new KeyValuePair<ConversionField.operationType, string>(ConversionField.operationType.SPLIT, ";"));
+        var document = new Onix().GetXDocument("moi", new List<Dictionary<ConversionField, string>> { new Dictionary<ConversionField, string> { { field, "a;b" } } });
+
+        Assert.Equal(new[] { "a", "b" }, document.Root.Element("Product").Elements("RecordReference").Select(e => e.Value));
     }
 }

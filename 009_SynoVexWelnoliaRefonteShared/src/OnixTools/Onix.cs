@@ -124,11 +124,16 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
             if(!currentElement.IsEmpty)
             {
                 XElement parent = currentElement.Parent;
+                if (parent.Parent == null)
+                {
+                    // A single-step path adds the repeated value as a sibling leaf.
+                    parent.Add(new XElement(currentElement.Name, value));
+                    return;
+                }
                 var parentclone = new XElement(parent);
                 FindOrCreateElement(parentclone, currentElement.Name.ToString(), null).SetValue(value);
 
-                // This needs a grandparent, so a path must have at least two steps. A single-step
-                // path with an existing value throws on parent.Parent.
+                // This needs a grandparent; single-step paths are handled above.
                 parent.Parent.Add(parentclone);
             }
             else
