@@ -176,4 +176,13 @@ public class SharedRulesTests
 
         Assert.Equal(new[] { "a", "b" }, document.Root.Element("Product").Elements("RecordReference").Select(e => e.Value));
     }
+
+    [Fact]
+    public void OnixConfig_KeepsAValueNoFormatMatchesAfterOneThatDoes()
+    {
+        var config = XElement.Parse("<Config><Fields><Field><Name>Langue</Name><xpath>Language/LanguageCode</xpath><Formats><Format><IN>^fre$</IN><OUT>FR</OUT></Format></Formats></Field></Fields></Config>");
+        var product = XElement.Parse("<Product><Language><LanguageCode>fre</LanguageCode></Language><Language><LanguageCode>eng</LanguageCode></Language></Product>");
+
+        Assert.Equal(new[] { "FR", "eng" }, new OnixProviderConfigValues(config, product, null, false).GetElementStrings("Langue"));
+    }
 }

@@ -189,7 +189,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
                         else
                         {
                             XElement ExistingfieldConfig = this.xmlProviderConfig.Element("Fields")
-                              .XPathSelectElement("Field[ParentName = '"
+                              .XPathSelectElement("Field[translate(ParentName, 'abcdefghijklmnopqrstuvwxyz', 'ABCDEFGHIJKLMNOPQRSTUVWXYZ') = '"
                               + pElementName + "' and xpath='" +
                               xmlCurrentElem.Elements().ToList()[j].Name.ToString() + "']");
 
@@ -378,6 +378,10 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
                 {
                     int valueKey = 0;
                     bool FormatOutfind = false;
+                    if (!firstOnly)
+                    {
+                        firstOnlyKey = 0;
+                    }
 
                     foreach (KeyValuePair<string, string> dicFormat in values.dicFormats)
                     {
@@ -411,8 +415,8 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
                         }
                     }
 
-                    // A value that no rule matched is kept raw. This also runs after a match,
-                    // because firstOnlyKey is only reset inside matching rules.
+                    // A value that no rule matched is kept raw. Without FirstOnly, firstOnlyKey is
+                    // reset for each value.
                     if (firstOnlyKey == 0)
                     {
                         values.lsValues.Add(xValue.Value);
@@ -586,15 +590,15 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
         {
             Dictionary<string, XElement> dicElements;
             XElement selectedElement;
-            if (dicXmlElements.TryGetValue(pFieldName, out dicElements) && dicElements.Count > 0)
+            if (dicXmlElements.TryGetValue(pFieldName.ToUpper(), out dicElements) && dicElements.Count > 0)
             {
                 if (dicElements.TryGetValue(pIndex, out selectedElement))
                 {
                     // The names are concatenated into the XPath unescaped, so a quote inside a
                     // name breaks the query.
                     XElement fieldConfig = this.xmlProviderConfig.Element("Fields")
-                        .XPathSelectElement("Field[ParentName = '"
-                        + pFieldName + "' and Name='" + pFieldNameOfTheChild + "']");
+                        .XPathSelectElement("Field[translate(ParentName, 'abcdefghijklmnopqrstuvwxyz', 'ABCDEFGHIJKLMNOPQRSTUVWXYZ') = '"
+                        + pFieldName.ToUpper() + "' and Name='" + pFieldNameOfTheChild + "']");
 
                     if (fieldConfig != null)
                     {
@@ -617,14 +621,14 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
         {
             Dictionary<string, XElement> dicElements;
             XElement selectedElement;
-            if (dicXmlElements.TryGetValue(pFieldName, out dicElements) && dicElements.Count > 0)
+            if (dicXmlElements.TryGetValue(pFieldName.ToUpper(), out dicElements) && dicElements.Count > 0)
             {
                 if (dicElements.TryGetValue(pIndex, out selectedElement))
                 {
 
                     XElement fieldConfig = this.xmlProviderConfig.Element("Fields")
-                        .XPathSelectElement("Field[ParentName = '"
-                        + pFieldName + "' and Name='" + pFieldNameOfTheChild + "']");
+                        .XPathSelectElement("Field[translate(ParentName, 'abcdefghijklmnopqrstuvwxyz', 'ABCDEFGHIJKLMNOPQRSTUVWXYZ') = '"
+                        + pFieldName.ToUpper() + "' and Name='" + pFieldNameOfTheChild + "']");
 
                     if (fieldConfig != null)
                     {
