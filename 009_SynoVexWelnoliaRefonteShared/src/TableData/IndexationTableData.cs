@@ -1170,7 +1170,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 			// GetCodePaysLitterature supplies the default country of the Dewey literature range
 			// when the link has none. Links outside those ranges give an empty code and are
 			// dropped here.
-			var codesPaysLitterature = idsDewey.Select(id => GetCodePaysLitterature(GetDeweyIndiceNgOcCode(id), id.CodePaysLitterature)).Where(c => !String.IsNullOrEmpty(c)).ToList();
+			var codesPaysLitterature = idsDewey.Select(id => GetCodePaysLitterature(GetDeweyCode(id.IdDewey), id.CodePaysLitterature)).Where(c => !String.IsNullOrEmpty(c)).ToList();
 
 			var result = new LienThema()
 			{
