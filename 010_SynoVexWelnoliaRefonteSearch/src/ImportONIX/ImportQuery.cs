@@ -19,8 +19,8 @@ namespace SynoVex.Welnolia.Refonte.Search.ImportONIX
         }
 
         /// <summary>
-        /// Copy constructor used by Clone. The two EAN flags are not copied, so a clone starts with
-        /// both false.
+        /// Copy constructor used by Clone. The two EAN flags are copied along with the other
+        /// criteria.
         /// </summary>
         public ImportQuery(ImportQuery original)
             : base((QueryBase)original)
@@ -31,6 +31,8 @@ namespace SynoVex.Welnolia.Refonte.Search.ImportONIX
             // unchanged.
             this.QuandImport = new DateRangeQuery(original.QuandImport);
             this.EAN = original.EAN;
+            this.RechercheEANPapier = original.RechercheEANPapier;
+            this.RechercheEANNumerique = original.RechercheEANNumerique;
         }
         #endregion
 
