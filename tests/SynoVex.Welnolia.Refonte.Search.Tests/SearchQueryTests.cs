@@ -62,6 +62,14 @@ public class SearchQueryTests
         Assert.Empty(query.IdCategorie);
     }
 
+    [Fact]
+    public void Clone_KeepsTheLotFilterOfAMovementQuery()
+    {
+        var query = new SynoVex.Welnolia.Refonte.Search.ImportONIX.MouvementQuery { IdLot = 12 };
+
+        Assert.Equal(12, ((SynoVex.Welnolia.Refonte.Search.ImportONIX.MouvementQuery)query.Clone()).IdLot);
+    }
+
     [Theory]
     [InlineData(1, 2, 1, 2, true)]
     [InlineData(null, 2, null, 2, true)]

@@ -43,7 +43,7 @@ namespace SynoVex.Welnolia.Refonte.Search.ImportONIX
             this.EAN = original.EAN;
             this.RechercheEANNumerique = original.RechercheEANNumerique;
             this.RechercheEANPapier = original.RechercheEANPapier;
-            // IdLot is not copied here. A clone starts with IdLot set to null.
+            this.IdLot = original.IdLot;
             this.HorsPerimetre = original.HorsPerimetre;
             this.PNB = original.PNB;
             this.TypeRejetCollection = new HashSet<byte>(original.TypeRejetCollection);
