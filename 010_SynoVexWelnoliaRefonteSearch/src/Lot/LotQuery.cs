@@ -17,7 +17,7 @@ namespace SynoVex.Welnolia.Refonte.Search.Lot
 		}
 
 		/// <summary>
-		/// Copy constructor used by Clone. ISBN13 is not copied, so a clone starts with it null.
+		/// Copy constructor used by Clone. ISBN13 is copied along with the other criteria.
 		/// </summary>
 		public LotQuery(LotQuery original)
 			: base(original)
@@ -26,6 +26,7 @@ namespace SynoVex.Welnolia.Refonte.Search.Lot
             this.IdLot = original.IdLot;
 			this.IdUtilisateur = original.IdUtilisateur;
             this.EAN = original.EAN;
+            this.ISBN13 = original.ISBN13;
 			this.IncludeClosed = original.IncludeClosed;
 			this.IsScanMode = original.IsScanMode;
 			this.VentilationIdType = original.VentilationIdType;
