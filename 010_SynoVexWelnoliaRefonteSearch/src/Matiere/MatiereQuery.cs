@@ -62,6 +62,7 @@ namespace SynoVex.Welnolia.Refonte.Search.Matiere
             this.IdTypeSubGeo = new HashSet<byte>(original.IdTypeSubGeo);
             this.IdsMatiere = new HashSet<int>(original.IdsMatiere);
             this.IdGenreForme = new HashSet<byte>(original.IdGenreForme);
+            this.IdFournisseur = new HashSet<byte>(original.IdFournisseur);
             this.SourceFormeAutoritéCollection = new HashSet<Source>(original.SourceFormeAutoritéCollection);
             // The same applies to FournisseurCollection: a null source stays null in the copy.
             if(original.FournisseurCollection != null)
@@ -115,7 +116,7 @@ namespace SynoVex.Welnolia.Refonte.Search.Matiere
         public bool? IsUniquementMatière { get; set; }
 
         /// <summary>
-        /// The copy constructor does not copy IdFournisseur. A clone gets null here.
+        /// The copy constructor copies IdFournisseur into a new set. A clone never gets null here.
         /// </summary>
         [DataMember]
         public ICollection<byte> IdFournisseur { get; private set; }
