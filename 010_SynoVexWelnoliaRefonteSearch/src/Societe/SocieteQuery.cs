@@ -33,8 +33,7 @@ namespace SynoVex.Welnolia.Refonte.Search.Societe
         }
 
         /// <summary>
-        /// The copy rebuilds each set so the clone is independent. CnufEditeur is not copied and
-        /// comes back null in the clone.
+        /// The copy rebuilds each set so the clone is independent.
         /// </summary>
         public SocieteQuery(SocieteQuery original)
             : base(original)
@@ -47,6 +46,7 @@ namespace SynoVex.Welnolia.Refonte.Search.Societe
 
             this.Rapide = original.Rapide;
             this.Libelle = original.Libelle;
+            this.CnufEditeur = original.CnufEditeur;
             this.IdCategorieJuridique = new HashSet<Byte>(original.IdCategorieJuridique);
             this.IdFormeJuridique = new HashSet<Int16>(original.IdFormeJuridique);
             this.DateDebutDe = original.DateDebutDe;
