@@ -44,10 +44,9 @@ namespace SynoVex.Welnolia.Refonte.Search
 
         public override bool Equals(object obj)
         {
-            // The direct cast throws on an object of another type, and a null argument throws when
-            // Descending is read.
-            var objParam = (SortParam<T>)obj;
-            if (Descending != objParam.Descending)
+            // An object of another type, or a null argument, is not equal.
+            var objParam = obj as SortParam<T>;
+            if (objParam == null || Descending != objParam.Descending)
             {
                 return false;
             }

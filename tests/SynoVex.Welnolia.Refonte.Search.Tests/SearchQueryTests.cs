@@ -104,6 +104,13 @@ public class SearchQueryTests
         Assert.NotEqual(SortParam.New(AuteurOrderBy.Etat), SortParam.New(AuteurOrderBy.Etat, true));
     }
 
+    [Fact]
+    public void SortParam_IsNotEqualToNullOrAnotherType()
+    {
+        Assert.False(SortParam.New(AuteurOrderBy.Etat).Equals(null));
+        Assert.False(SortParam.New(AuteurOrderBy.Etat).Equals(AuteurOrderBy.Etat));
+    }
+
     [Theory]
     [InlineData(22, 3, new[] { 22, 23, 24 })]
     [InlineData(28, 10, null)]   // runs past the held page
