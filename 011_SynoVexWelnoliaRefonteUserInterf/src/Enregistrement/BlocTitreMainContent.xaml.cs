@@ -538,6 +538,10 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 		/// </summary>
 		private void CreateLiaisonOeuvre(SynoVex.Welnolia.Refonte.UserInterface.Isu.Util.OeuvreNode oeuvreNode)
 		{
+			if(!this.WarnLienOeuvreEdit(includeTitres: false))
+			{
+				return;
+			}
 			this.RechercheControleVentilateurViewModel.Clear();
 
 			this.m_BlocTitreEditViewModel.IsRechercherOeuvreVisible = false;
