@@ -414,8 +414,9 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 
         private void ActivateSuppressionCommand()
         {
-            // A static event holds a handler on this instance. Each activation adds one more, so
-            // after several clicks the completion can run more than once.
+            // A static event holds a handler on this instance. Only one is kept, and it is removed
+            // when the completion runs or the fiche closes.
+            EnregistrementSuppressionViewModel.evt_BackgroundProcessCompleted -= evt_BackgroundProcessCompleted;
             EnregistrementSuppressionViewModel.evt_BackgroundProcessCompleted += evt_BackgroundProcessCompleted;
             MainContent = null;
             SetSelectedIndexTo(m_ActivateSuppressionCommand);
@@ -426,6 +427,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
         {
             // Only a successful deletion closes the fiche. The parts are emptied and the reference
             // cleared before closing.
+            EnregistrementSuppressionViewModel.evt_BackgroundProcessCompleted -= evt_BackgroundProcessCompleted;
             if (args.Value)
             {
                 FicheParts.Clear();
@@ -912,6 +914,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
         protected override bool OnClose()
         {
             m_Model.PropertyChanged -= Synthese_PropertyChanged;
+            EnregistrementSuppressionViewModel.evt_BackgroundProcessCompleted -= evt_BackgroundProcessCompleted;
             return base.OnClose();
         }
         #endregion
