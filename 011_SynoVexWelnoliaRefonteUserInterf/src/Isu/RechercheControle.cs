@@ -166,6 +166,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
         {
             InitializeComponent();
             Initialise();
+            ResetQuery();
         }
 
         /// <summary>
