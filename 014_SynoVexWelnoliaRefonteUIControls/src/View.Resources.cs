@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using System.Windows;
 
 namespace SynoVex.Welnolia.Refonte.UIControls
@@ -6,16 +5,19 @@ namespace SynoVex.Welnolia.Refonte.UIControls
     public static partial class View
     {
         /// <summary>
-        /// Merges the application's resources into the element's own (once), so that lookups made from the element
-        /// (templates processed in its context) find them; with designOnly, only in the designer.
+        /// Switched on, merges the application's resources into the element's own (once), so that lookups made from the
+        /// element (templates processed in its context) find them; switched off, takes them out again.
         /// </summary>
-        public static void SetResources(FrameworkElement element, bool designOnly)
+        public static void SetResources(FrameworkElement element, bool on)
         {
-            if (Application.Current == null || (designOnly && !DesignerProperties.GetIsInDesignMode(element)))
+            if (Application.Current == null)
                 return;
             var resources = Application.Current.Resources;
-            if (!element.Resources.MergedDictionaries.Contains(resources))
-                element.Resources.MergedDictionaries.Add(resources);
+            var merged = element.Resources.MergedDictionaries;
+            if (!on)
+                merged.Remove(resources);
+            else if (!merged.Contains(resources))
+                merged.Add(resources);
         }
     }
 }

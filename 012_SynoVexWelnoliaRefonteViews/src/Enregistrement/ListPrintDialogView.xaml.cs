@@ -67,7 +67,7 @@ namespace SynoVex.Welnolia.Refonte.Views.Enregistrement
 
             try
             {
-                View.SetResources(this, false);
+                View.SetResources(this, true);
 
                 var doc = (FlowDocument)m_Processor.Process(context, dataContext);
 
