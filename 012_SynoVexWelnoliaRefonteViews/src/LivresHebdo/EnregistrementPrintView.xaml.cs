@@ -125,7 +125,7 @@ namespace SynoVex.Welnolia.Refonte.Views.LivresHebdo
                 TextAlignment = TextAlignment.Right
             };
 
-            context.DrawText(formattedText, bounds.TopLeft);
+            context.DrawText(formattedText, bounds.TopRight);
         }
 
         #endregion
@@ -238,8 +238,8 @@ namespace SynoVex.Welnolia.Refonte.Views.LivresHebdo
             // Drops the first character of the link, so "#N12" gives "N12".
             var reference = e.Uri.OriginalString.Substring(1);
 
-            // References of one character or fewer are ignored.
-            if (reference.Length <= 1)
+            // Empty references are ignored.
+            if (reference.Length == 0)
                 return;
             // References starting with 'N' are element names; anything else is passed on as a page
             // number.
