@@ -101,9 +101,9 @@ namespace SynoVex.Welnolia.Refonte.Views
         }
         private void Document_Changed(object sender, DocumentChangeEventArgs e)
         {
-            // Counts how many characters exceed the 400 cap after any change, paste or
-            // programmatic edit included; zero or less means nothing to trim.
-            int tooLong = this.Document.Text.Length - MaxLength;
+            // Counts how many of the inserted characters exceed the 400 cap after any change, paste
+            // or programmatic edit included; zero or less means nothing to trim.
+            int tooLong = Math.Min(this.Document.Text.Length - MaxLength, e.InsertionLength);
             if (tooLong > 0)
             {
                 // Removing text inside the Changed handler would modify the document while it is
