@@ -334,7 +334,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         private void EditOtherAuteur()
         {
             // Nothing to open until an Other author has been picked.
-            if (this.m_OtherIdAuteur == null)
+            if (this.m_OtherIdAuteur == null || this.m_OtherSynthese == null)
                 return;
 
             GlobalCommands.CreateEntityFicheCommand.Execute(m_OtherSynthese.Content.Data.EntiteReferenceLibelle.EntiteReference);
