@@ -253,8 +253,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 					// Copies the values into the existing LienDewey through the setters rather
 					// than swapping the object, so the instance held in m_Model.Dewey stays the
 					// same.
+					m_LienDewey.CodePaysLitterature = value.CodePaysLitterature;
 					IdDewey = value.IdDewey;
 					IdNotationGeographique = value.IdNotationGeographique;
+					OnPropertyChanged("CodePaysLitterature");
+					OnPropertyChanged("Libelle");
+					OnPropertyChanged("LibelleAndPays");
 				}
 			}
 

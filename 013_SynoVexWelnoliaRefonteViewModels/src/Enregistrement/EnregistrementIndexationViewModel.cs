@@ -738,11 +738,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             internal LienDewey LienDewey
             {
                 get { return m_LienDewey; }
-                // Only the three identifying fields are copied into the existing LienDewey object,
-                // and its reference stays the same. The instance held in m_Model.Dewey is updated
-                // in place, and CodePaysLitterature is not taken from the new value.
+                // The three identifying fields and CodePaysLitterature are copied into the
+                // existing LienDewey object, and its reference stays the same. The instance held
+                // in m_Model.Dewey is updated in place.
                 set
                 {
+                    m_LienDewey.CodePaysLitterature = value.CodePaysLitterature;
+                    OnPropertyChanged("CodePaysLitterature");
                     this.IdDewey = value.IdDewey;
                     this.IdNotationGeographique = value.IdNotationGeographique;
                     this.OeuvreOuCritique = value.OeuvreOuCritique;

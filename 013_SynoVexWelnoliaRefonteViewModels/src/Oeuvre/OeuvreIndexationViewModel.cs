@@ -705,9 +705,11 @@ public class OeuvreIndexationViewModel : FichePartWithSaveCommandToolTipBase
             // The fields are copied into the existing LienDewey instead of replacing the
             // reference. The model list holds that instance, so this write reaches the data that
             // is saved. Each property setter raises its own notifications. CodePaysLitterature is
-            // not copied.
+            // copied too, since the old country may not apply to the new code.
             set
             {
+                m_LienDewey.CodePaysLitterature = value.CodePaysLitterature;
+                OnPropertyChanged("CodePaysLitterature");
                 IdDewey = value.IdDewey;
                 IdNotationGeographique = value.IdNotationGeographique;
                 OeuvreOuCritique = value.OeuvreOuCritique;

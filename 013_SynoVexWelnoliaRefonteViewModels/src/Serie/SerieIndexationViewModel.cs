@@ -455,6 +455,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 				// own notifications.
 				set
 				{
+					m_LienDewey.CodePaysLitterature = value.CodePaysLitterature;
+					OnPropertyChanged("CodePaysLitterature");
 					IdDewey = value.IdDewey;
 					IdNotationGeographique = value.IdNotationGeographique;
 					OeuvreOuCritique = value.OeuvreOuCritique;
