@@ -69,8 +69,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 }
                 set
                 {
-                    // Null is stored as an empty string, because validation compares Nom with
-                    // string.Empty and a null name would count as filled in.
+                    // Null is stored as an empty string, so an unset name has a single value.
                     var v = value ?? string.Empty;
                     if (v != Model.Nom)
                     {
@@ -163,7 +162,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                     // A distinction is either a free-text name or a list entry, never both; an
                     // empty name with a selection, or a name with no selection, passes.
                     if(columnName == "Nom")
-                        if(Nom != string.Empty && IdDistinctionHonorifique != null)
+                        if(!string.IsNullOrEmpty(Nom) && IdDistinctionHonorifique != null)
                             return "Un nom ne peut être introduit en même temps qu'une sélection dans la liste";
 
                     return string.Empty;
@@ -396,7 +395,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 get
                 {
                     if(columnName == "Nom")
-                        if(Nom != string.Empty && IdPrixLitteraire != null)
+                        if(!string.IsNullOrEmpty(Nom) && IdPrixLitteraire != null)
                             return "Un nom ne peut être introduit en même temps qu'une sélection dans la liste";
 
                     int num;
@@ -592,8 +591,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 item.PropertyChanged -= Distinctions_PropertyChanged;
             }
 
-            // Clear raises CollectionChanged, which sets the changed flags; these flags are not
-            // reset by the code shown here.
+            // Clear raises CollectionChanged, which sets the changed flags; these flags are
+            // reset once the lists have been rebuilt.
             m_Distinctions.Clear();
 
 
@@ -627,6 +626,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                     m_PrixLitteraires.Add(prixLitteraireVM);
                 }
             }
+            m_IsDistinctionsChanged = false;
+            m_IsPrixLitterairesChanged = false;
             OnPropertyChanged("NoteBiographique");
             OnPropertyChanged("Distinctions");
             OnPropertyChanged("PrixLitteraires");
