@@ -248,9 +248,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             }
             else if (SelectedTabTag == PropositionTabTag) // proposition d'un nouvel auteur
             {
-                // A proposal starts from a fresh link with IdAuteurLie 0 and no reference; the new
+                // A proposal keeps the link with IdAuteurLie 0 and no reference; the new
                 // author is created later through CreateNow.
-                this.Model = new AuteurLien();
+                this.Model.FormeAutorite = NewAuteurVM.FormeViewModel.Model;
                 this.Forme = NewAuteurVM.FormeViewModel.FormeNormee;
                 this.EntiteReferenceAuteurLie = null;
                 this.Model.IdAuteurLie = 0;
