@@ -18,6 +18,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         private string m_BackupTerritoire;
         private string m_BackupLibelle;
         private string m_BackupArticle;
+        private bool m_BackupMaintienArticle;
         private bool m_BackupVisible;
         private string m_BackupLibelleS;
         private bool m_BackupVisibleS;
@@ -681,6 +682,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             m_BackupTerritoire = ExtModel.Territoire; 
             m_BackupLibelle = ExtModel.Noms[0].Libelle;
             m_BackupArticle = ExtModel.Noms[0].Article;
+            m_BackupMaintienArticle = ExtModel.Noms[0].MaintienArticle;
             m_BackupVisible = ExtModel.Noms[0].Visible;
             m_BackupLibelleS = ExtModel.Noms[1].Libelle;
             m_BackupVisibleS = ExtModel.Noms[1].Visible;
@@ -741,6 +743,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             ExtModel.Territoire = m_BackupTerritoire;
             ExtModel.Noms[0].Libelle = m_BackupLibelle;
             ExtModel.Noms[0].Article = m_BackupArticle;
+            ExtModel.Noms[0].MaintienArticle = m_BackupMaintienArticle;
             ExtModel.Noms[0].Visible = m_BackupVisible;
             ExtModel.Noms[1].Libelle = m_BackupLibelleS;
             ExtModel.Noms[1].Visible = m_BackupVisibleS;
