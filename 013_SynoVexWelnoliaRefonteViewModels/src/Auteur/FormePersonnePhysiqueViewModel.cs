@@ -709,6 +709,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             ExtModel.NumerotationNomDirect = m_BackupNumerotationNomDirect;
             ExtModel.IdLangueFormeNom = m_BackupIdLangueFormeNom;
             ((IEditableObject)Qualificatifs).CancelEdit();
+            m_IsNomCompose = !ExtModel.NomDirect.IsNonWhiteSpace();
             InitialiseIsNomCompose();
         }
         #endregion
