@@ -217,10 +217,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		}
 		public void CancelEdit()
 		{
-			// Texte is restored before the type, but if the type differs the type setter then
-			// overwrites Texte again with its default wording.
-			Texte = m_Texte;
+			// The type is restored before Texte, so the type setter cannot overwrite the
+			// restored text with its default wording.
 			IdTypeQualificatif = m_IdTypeQualificatif;
+			Texte = m_Texte;
 		}
 		public void EndEdit()
 		{
@@ -234,15 +234,28 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		{
 			get
 			{
-				// Whitespace-only text counts as missing. The message label always comes from the
-				// Personne type list, indexed by the type id, whatever the category.
+				// Whitespace-only text counts as missing. The message label comes from the
+				// category's type list, looked up by the type id.
 				if (!StringUtils.IsNonWhiteSpace(Texte))
 				{
-					return string.Format("Le qualificatif '{0}' est un champ obligatoire", InstanceData.Instance.Personne.TypeQualificatifList[IdTypeQualificatif].Libelle);
+					return string.Format("Le qualificatif '{0}' est un champ obligatoire", LibelleTypeQualificatif());
 				}
 
 				return string.Empty;
 			}
+		}
+		private string LibelleTypeQualificatif()
+		{
+			var list = TypeQualificatifList;
+			if (list != null)
+			{
+				foreach (var item in list)
+				{
+					if (item.Id == IdTypeQualificatif)
+						return item.Libelle;
+				}
+			}
+			return string.Empty;
 		}
 		public string this[string columnName]
 		{
@@ -253,7 +266,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 				{
 					if (!StringUtils.IsNonWhiteSpace(Texte))
 					{
-						return string.Format("Le qualificatif '{0}' est un champ obligatoire", InstanceData.Instance.Personne.TypeQualificatifList[IdTypeQualificatif].Libelle);
+						return string.Format("Le qualificatif '{0}' est un champ obligatoire", LibelleTypeQualificatif());
 					}
 				}
 				return string.Empty;
