@@ -258,7 +258,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                             // Fallback when the grouping no longer holds: find the line by id and
                             // refresh only its check box.
                             var lvm1 = List.SingleOrDefault(lvm => lvm.IdLibelle.Id.Equals(id));
-                            lvm1.TriggerIsCheckedPropertyChanged();
+                            if (lvm1 != null)
+                                lvm1.TriggerIsCheckedPropertyChanged();
                         }
                         RaiseCanMoveChanged();
                         break;
@@ -276,6 +277,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                             return;
 
                         List.Move(e.OldStartingIndex, e.NewStartingIndex);
+                        int low = Math.Min(e.OldStartingIndex, e.NewStartingIndex);
+                        int high = Math.Max(e.OldStartingIndex, e.NewStartingIndex);
+                        var ranks = List.Skip(low).Take(high - low + 1).Select(l => l.Rank).OrderBy(r => r).ToList();
+                        for (int i = low; i <= high; i++)
+                            List[i].Rank = ranks[i - low];
                         RaiseCanMoveChanged();
 
                         break;
@@ -292,7 +298,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                         var id = (TId)e.OldItems[0];
                         m_CheckedIdHashSet.Remove(id);
                         var lvm = List.SingleOrDefault(lvm1 => lvm1.IdLibelle.Id.Equals(id));
-                        lvm.TriggerIsCheckedPropertyChanged();
+                        if (lvm != null)
+                            lvm.TriggerIsCheckedPropertyChanged();
                         RaiseCanMoveChanged();
                         break;
                     }
