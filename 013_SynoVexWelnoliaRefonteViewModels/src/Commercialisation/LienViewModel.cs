@@ -25,10 +25,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
         /// </summary>
         private readonly Lien m_LienC15n;
         /// <summary>
-        /// Holds IdType between BeginEdit and CancelEdit; only IdType is saved here, and the
+        /// Hold IdType and IngresCible between BeginEdit and CancelEdit; the
         /// collections keep their own backups.
         /// </summary>
         private byte m_BackupIdType;     // Pour annuler en cas de problème
+        private string m_BackupIngresCible;
 
         #endregion
         
@@ -266,6 +267,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
         public void BeginEdit()
         {
             this.m_BackupIdType = this.IdType;
+            this.m_BackupIngresCible = this.IngresCible;
             this.IdReseauDeVenteInclure.BeginEdit();
             this.IdReseauDeVenteExclure.BeginEdit();
             this.IdLocaliteInclure.BeginEdit();
@@ -283,6 +285,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
         public void CancelEdit()
         {
             this.IdType = this.m_BackupIdType;
+            this.IngresCible = this.m_BackupIngresCible;
             this.IdReseauDeVenteInclure.CancelEdit();
             this.IdReseauDeVenteExclure.CancelEdit();
             this.IdLocaliteInclure.CancelEdit();
