@@ -214,6 +214,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 				OnPropertyChanged("Libelle_Prefix");
 				OnPropertyChanged("Libelle_Highlight");
 				OnPropertyChanged("Libelle_Suffix");
+				if(m_IsNoCheckableIfNoMatched && m_IsCheckable)
+					OnPropertyChanged("IsCheckable");
 			}
 
 			public void SetMatch(WordPosition wordPosition = null)
