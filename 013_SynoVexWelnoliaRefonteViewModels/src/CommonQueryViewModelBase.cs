@@ -67,7 +67,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             // the criteria. Leaving them out would cause endless recursion or a false "changed"
             // flag.
             if (e.PropertyName != "HasValue" && e.PropertyName != "RealSearchExpressionText"
-                && e.PropertyName != "SearchExpressionText" && e.PropertyName != "Changed" && e.PropertyName != "QueryName")
+                && e.PropertyName != "SearchExpressionText" && e.PropertyName != "Changed" && e.PropertyName != "QueryName"
+                && e.PropertyName != "IsMainFieldFocused")
             {
                 SignalChange();
             }
