@@ -311,11 +311,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                 return TotalCount;
             }
             // When the sort is unchanged and the requested start falls inside the rows already
-            // held, those rows are reused instead of querying again. The check compares startIndex
-            // with From and with the row count, so a held block that starts past zero is only
-            // reused for starts below its row count. BuildSort runs first and may update Sort even
-            // when the cached result is not used.
-            var result = BuildSort(sortDescriptionCollection) && m_InitialResultList.From <= startIndex && startIndex < m_InitialResultList.Rows.Count ? m_InitialResultList : Load(m_Query, startIndex, data.Length);
+            // held, those rows are reused instead of querying again. The held block is only
+            // reused when it starts exactly at startIndex and holds at least one row there.
+            // BuildSort runs first and may update Sort even when the cached result is not used.
+            var result = BuildSort(sortDescriptionCollection) && m_InitialResultList != null && m_InitialResultList.From == startIndex && startIndex < m_InitialResultList.From + m_InitialResultList.Rows.Count ? m_InitialResultList : Load(m_Query, startIndex, data.Length);
             m_InitialResultList = result;
             TotalCount = CreateLines(data, result);
 
