@@ -37,12 +37,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Contact
 		protected override EventArgs SaveImplementation()
 		{
 			// A pending inheritance edit takes priority, and the collection edits are then not
-			// sent. The field is never cleared, so every later save takes this same branch.
+			// sent. The field is cleared afterwards, so later saves send the collection.
 			if (m_LienContactHeritageToSave != null)
 			{
-				using (var serviceHolder = ServiceFactory.CreateService<Welnolia.Refonte.ServiceContracts.ISocieteDomainService>())
+				try
 				{
-					serviceHolder.Proxy.UpdateLienContactHeritage(m_LienContactHeritageToSave);
+					using (var serviceHolder = ServiceFactory.CreateService<Welnolia.Refonte.ServiceContracts.ISocieteDomainService>())
+					{
+						serviceHolder.Proxy.UpdateLienContactHeritage(m_LienContactHeritageToSave);
+					}
+				}
+				finally
+				{
+					m_LienContactHeritageToSave = null;
 				}
 			}
 			else
