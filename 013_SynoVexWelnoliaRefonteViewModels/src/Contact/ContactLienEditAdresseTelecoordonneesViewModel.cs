@@ -180,6 +180,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Contact
             ContactLienModel.AdresseDe = m_AdresseDeBackup;
             ContactLienModel.AdresseModel = m_AdresseModelBackup;
 
+            if (ContactLienModel.AdresseModel == null)
+            {
+                IsAucunAdresse = true;
+            }
+            else if (ContactLienModel.AdresseDe == null)
+            {
+                IsAdressePropre = true;
+            }
+            else
+            {
+                IsAdresseHierarchie = true;
+            }
+
             AdressePropre.CancelEdit();
             TelecoordonneeList.CancelEdit();
         }
