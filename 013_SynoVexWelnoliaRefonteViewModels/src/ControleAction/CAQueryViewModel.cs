@@ -252,6 +252,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ControleAction
             this.Bloquant = null;
             this.Priorite.Clear();
             this.IdType.Clear();
+            Model.IdEmetteur.Clear();
+            Model.IdUtilisateurResponsable.Clear();
             this.EmetteurSelectionViewModel = null;
             this.ResponsableSelectionViewModel = null;
 
@@ -262,8 +264,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ControleAction
             this.MinDateCreation = null;
             this.MaxDateCreation = null;
 
-            // The setter ignores null, so this assignment leaves the pole filter as it was.
-            this.IdPoleSaisie = null;
+            // The setter ignores null, so the pole filter is emptied with Clear.
+            this.IdPoleSaisie.Clear();
         }
 
         protected override void ReinitInternal( ControleActionQuery query )
