@@ -735,6 +735,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                 m_BackupKitEducatif = this.KitEducatif;
                 m_BackupPackPromotionnel = this.PackPromotionnel;
                 m_BackupProduitMixte = this.ProduitMixte;
+                m_BackupDiffuseur = this.Diffuseur;
+                m_BackupCNUFDiffuseur = this.CNUFDiffuseur;
                 m_BackupUnites = new List<DescriptionPhysiqueData.NombreUnite>(m_Model.Unites);
 
                 foreach (ProfilDescriptionPhysiqueViewModel model in m_ProfilViewModel.Values)
@@ -768,6 +770,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                 this.KitEducatif = m_BackupKitEducatif;
                 this.PackPromotionnel = m_BackupPackPromotionnel;
                 this.ProduitMixte = m_BackupProduitMixte;
+                this.Diffuseur = m_BackupDiffuseur;
+                this.CNUFDiffuseur = m_BackupCNUFDiffuseur;
                 // The backed-up list becomes the model list, and RefreshUnites then rebuilds both
                 // lists from it.
                 this.Model.Unites = m_BackupUnites;
@@ -844,5 +848,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         private bool m_BackupKitEducatif;
         private bool m_BackupCoffretLivres;
         private bool m_BackupProduitMixte;
+        private string m_BackupDiffuseur;
+        private string m_BackupCNUFDiffuseur;
     }
 }
