@@ -366,7 +366,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                     }
                     compiledNotationGeographiques.Add(geographique.Code, itemViewModel);
                     itemMap.Add(itemViewModel.SortKey, itemViewModel);
-                    m_StringFinder.AddLabel(itemViewModel.Libelle, itemViewModel);
                     ++lowerBound;
                 }
             }
