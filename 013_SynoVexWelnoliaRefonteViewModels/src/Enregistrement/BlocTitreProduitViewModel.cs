@@ -167,6 +167,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 FicheChanged(this, null);
 
                 FicheModifiedInfo = new FicheModifiedInfo();
+                // Cleared last because the notification above marks the section dirty.
+                IsChanged = false;
             }
             catch (InvalidStateException exception)
             {

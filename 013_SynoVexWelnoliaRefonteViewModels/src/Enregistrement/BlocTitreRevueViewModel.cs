@@ -194,10 +194,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     service.Proxy.UpdateBlocTitreRevue(m_BlocTitreRevue);
                 }
 
-                // The dirty flags are left set after a successful save; only a Reload clears them.
+                // IsChanged is cleared after a successful save; the part flags only by a Reload.
                 FicheChanged(this, null);
 
                 FicheModifiedInfo = new FicheModifiedInfo();
+                IsChanged = false;
             }
             catch (InvalidStateException exception)
             {
