@@ -42,6 +42,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     {
                         // The ids are cleared before the forms so that FormeNormeeAuteur ends up
                         // reflecting this form and not a stale authority entry.
+                        IdAuteur = null;
                         IdPersonne = null;
                         IdCollectivite = null;
                         IdCongres = null;
@@ -87,6 +88,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
                     if (m_FormeCollectiviteViewModel != null)
                     {
+                        IdAuteur = null;
                         IdPersonne = null;
                         IdCollectivite = null;
                         IdCongres = null;
@@ -123,6 +125,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
                     if (m_FormeCongresViewModel != null)
                     {
+                        IdAuteur = null;
                         IdPersonne = null;
                         IdCollectivite = null;
                         IdCongres = null;
@@ -243,8 +246,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         {
             // Must stay consistent with HasSameAuteur and use the same priority order. Equal
             // contributors give equal hashes because the first non-null id is the one compared
-            // there. With no id at all, this throws if FormeNormeeAuteur is null.
-            return IdAuteur ?? IdPersonne ?? IdCollectivite ?? IdCongres ?? FormeNormeeAuteur.GetHashCode();
+            // there. With no id at all and no FormeNormeeAuteur, the hash is 0.
+            return IdAuteur ?? IdPersonne ?? IdCollectivite ?? IdCongres ?? (FormeNormeeAuteur == null ? 0 : FormeNormeeAuteur.GetHashCode());
         }
         #endregion
     }
