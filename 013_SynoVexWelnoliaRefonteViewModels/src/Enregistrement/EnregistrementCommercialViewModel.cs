@@ -3325,7 +3325,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
             public void CancelEdit()
             {
-                Content.Ht = m_BackupHt;
+                Ht = m_BackupHt;
                 Tva = m_BackupTva;
             }
 
@@ -5067,7 +5067,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
             protected override void Edit(SerieViewModel item)
             {
-                var editSerieViewModel = new SerieEditViewModel(item.Model, m_Marques, m_IdsProposition);
+                var editSerieViewModel = new SerieEditViewModel(new EnregistrementSerieData
+                    {
+                        Serie = item.Model.Serie,
+                        NumerosParties = item.Model.NumerosParties == null ? null : new List<string>(item.Model.NumerosParties)
+                    }, m_Marques, m_IdsProposition);
                 var dialogResult = EditDialogViewModel.ExecuteDialog("SerieEdit", editSerieViewModel, "Changement de série",
                     400, 240, false);
                 if (dialogResult != null && dialogResult.Value == true)
