@@ -628,10 +628,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                         {
                             if (List.Count > 2)
                                 return;
-                            // Duplicates are skipped and the model never grows past two genres,
+                            // Duplicates are skipped and genres are added only while CanAdd allows,
                             // even if more were checked. Publics are re-checked after each added
                             // genre because their validity depends on the genres.
-                            if (!m_ParentViewModel.m_Model.Genre.Contains(genre) && m_ParentViewModel.m_Model.Genre.Count() < 2)
+                            if (!m_ParentViewModel.m_Model.Genre.Contains(genre) && CanAdd)
                             {
                                 m_ParentViewModel.m_Model.Genre.Add(genre);
                                 Add(new LienGenreViewModel(this, m_ParentViewModel.m_Model, genre));
