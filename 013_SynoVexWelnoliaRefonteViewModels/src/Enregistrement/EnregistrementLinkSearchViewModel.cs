@@ -139,7 +139,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 {
                     // Assumes the list reports a single-check state whenever an id is set.
                     if (m_EnregistrementList.IsSingleChecked.Value)
-                        retVal = EnregistrementSummaryData.Titraille;
+                    {
+                        EnregistrementSummaryData summary = EnregistrementSummaryData;
+                        retVal = summary != null ? summary.Titraille : string.Empty;
+                    }
                     else
                     {
                         // E.g. three checked records give "3 enregistrements"; exactly one gives
