@@ -83,7 +83,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             if (res.Value==true && vm.Text != null)
             {
                 EnregistrementViewModel.Delete(idEnregistrement);
-                evt_BackgroundProcessCompleted.Invoke(this, new EventsArgs<bool>(true, true));
+                var handler = evt_BackgroundProcessCompleted;
+                if (handler != null)
+                    handler.Invoke(this, new EventsArgs<bool>(true, true));
             }
         }
         private void Delete()
