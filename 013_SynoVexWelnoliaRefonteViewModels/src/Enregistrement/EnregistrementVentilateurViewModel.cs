@@ -671,7 +671,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 #region ID SuiviPar
 						// One user-service holder is shared by every SuiviPar label, which means
 						// one GetUtilisateurInfo call per listed user.
-						ServiceHolder<IUtilisateurService> UtilisateurService = ServiceFactory.CreateService<IUtilisateurService>();
+						using (ServiceHolder<IUtilisateurService> UtilisateurService = ServiceFactory.CreateService<IUtilisateurService>())
 						resultsBag.Add(CreateVentilateurNode
 						(
 							m_Command,
