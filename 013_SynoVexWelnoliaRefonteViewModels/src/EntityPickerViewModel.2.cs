@@ -198,8 +198,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         /// </param>
         public void ResetSelection(bool andQuery = true)
         {
-            // Removes only the checked lines of Selected, not all of it.
-            DeleteSelected();
+            // Removes all lines of Selected.
+            DeleteAll();
             m_List.SetIsChecked(false);
             if (andQuery)
                 m_Query.Reinit();
@@ -353,13 +353,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             else
             {
                 m_SelectionIds.Clear();
+                m_Selection.Clear();
                 foreach (var id in (List<int>)m_BackupModel)
                 {
                     m_SelectionIds.Add(id);
+                    m_Selection.Add(new EntiteReference(m_IdTypeEntite.Value, id));
                 }
             }
-            // Restores the lines from m_Selection; in id mode that collection is not the one
-            // restored above, so Selected is rebuilt from the constructor's copy.
+            // Restores the lines from m_Selection; in id mode it is rebuilt from the restored ids
+            // above.
             RestoreInitialSelection();
         }
 
