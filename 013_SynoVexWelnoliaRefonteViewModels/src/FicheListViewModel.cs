@@ -163,6 +163,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                     UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Chargement annulé", null);
                 }
                 ClearLoadedFiche();
+                // A retry run while the message was shown may have started the load already.
+                if (e.Cancelled && m_IsActive && NeedsToLoadFiche && !IsLoading)
+                {
+                    AsyncLoadFiche();
+                }
                 return;
             }
             var result = (Tuple<int, object>)e.Result;
@@ -175,7 +180,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             var selectedFicheIndex = (int)e.Argument;
-            e.Result = Tuple.Create(selectedFicheIndex, GetSelectedFiche(selectedFicheIndex));
+            var fiche = GetSelectedFiche(selectedFicheIndex);
+            if (((BackgroundWorker)sender).CancellationPending)
+            {
+                e.Cancel = true;
+                return;
+            }
+            e.Result = Tuple.Create(selectedFicheIndex, fiche);
         }
 
         public bool IsLoading
