@@ -55,6 +55,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             // Only suppliers managed by the automatic import are kept. Their ids are used below to
             // restrict both supplier lists.
             var list = svc.Proxy.GetFluxAutoGestionFournisseurInfos().Select(x => x.IdFournisseur).ToList();
+            svc.Dispose();
 
             // A supplier is offered only if it is flagged ONIX and is also in the managed list.
             // MaxContentLibelles is int.MaxValue so the summary lists every checked label without
