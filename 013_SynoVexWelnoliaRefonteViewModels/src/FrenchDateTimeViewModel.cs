@@ -88,8 +88,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
 		public void CancelEdit()
 		{
-			// Restores only the date; Text keeps the edited value and no change is raised.
+			// Restores the text from the saved date, then the saved date itself, and announces both.
+			Text = m_Backup.HasValue ? m_Backup.Value.ToString(FrenchDateFormat, FrenchCulture.CultureInfo) : "";
 			DateTime = m_Backup;
+			OnPropertyChanged("DateTime");
 		}
 
 		public void EndEdit()
