@@ -363,6 +363,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
                 {
                     return c;
                 }
+                if (x.FormeNominaleAuteur == null || y.FormeNominaleAuteur == null)
+                {
+                    return (x.FormeNominaleAuteur == null ? 0 : 1) - (y.FormeNominaleAuteur == null ? 0 : 1);
+                }
                 c = x.FormeNominaleAuteur.CompareTo(y.FormeNominaleAuteur);
                 return c;
             }
