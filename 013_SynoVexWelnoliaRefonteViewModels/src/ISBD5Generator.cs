@@ -118,10 +118,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         {
             if (null != this.descriptionPhysiqueVM && this.descriptionPhysiqueVM.Unites.List.Count > 0)
             {
+                bool first = false;
                 foreach (var unite in this.descriptionPhysiqueVM.Unites.List)
                 {
-                    // Each unit is written as its number, a space and its label, with no separator
+                    // Each unit is written as its number, a space and its label, with ", "
                     // between units.
+                    if (first)
+                    {
+                        sb.Append(", ");
+                    }
+                    else
+                    {
+                        first = true;
+                    }
                     sb.AppendFormat("{0} ", unite.Nombre);
                     if (string.IsNullOrEmpty(alternateLibelle))
                     {
