@@ -122,9 +122,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Indexation
 
 		private void SearchExisting()
 		{
-			// A BackgroundWorker rejects RunWorkerAsync while busy, so this must not be called
-			// again before the previous search completes.
+			// A BackgroundWorker rejects RunWorkerAsync while busy, so a call made during a
+			// search is deferred and rerun when the previous search completes.
 			IsSearchingExisting = true;
+			if (m_SearchExistingBackgroundWorker.IsBusy)
+			{
+				m_SearchExistingPending = true;
+				return;
+			}
 			m_SearchExistingBackgroundWorker.RunWorkerAsync();
 		}
 
@@ -135,6 +140,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Indexation
 
 		private void SearchExistingBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (m_SearchExistingPending)
+			{
+				m_SearchExistingPending = false;
+				m_SearchExistingBackgroundWorker.RunWorkerAsync();
+				return;
+			}
 			IsSearchingExisting = false;
 			// Commands read IsSearchingExisting and checked items, so WPF is asked to re-evaluate
 			// CanExecute once the search ends.
@@ -438,6 +449,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Indexation
 			OnPropertyChanged("CategorieVedette");
 			OnPropertyChanged("GenreFormeVedette");
 			ExistingMatiereListVM.RefreshList();
+			RefreshTabs();
 			MatiereExNihiloVM.BeginEdit();
 		}
 
@@ -670,6 +682,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Indexation
 		public SimpleSearchWithPreCategorieViewModel m_SimpleSearchWithPreCategorieVM;
 		private MatiereExNihiloViewModel m_MatiereExNihiloVM;
 		private bool m_IsSearchingExisting;
+		private bool m_SearchExistingPending;
 		private readonly BackgroundWorker m_SearchExistingBackgroundWorker;
 		private const string ExistingTabTag = "Existing";
 		private const string SearchTabTag = "Search";
