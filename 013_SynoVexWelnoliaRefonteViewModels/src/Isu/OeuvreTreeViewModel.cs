@@ -308,6 +308,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
                 if (isContains)
                 {
                     HeaderItemViewModel header = new HeaderItemViewModel("Œuvres contenues");
+                    m_Graph.AddVertex(header);
                     oeuvreViewModel.Children.Add(header);
                     container = header;
                 }
