@@ -29,6 +29,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         /// </summary>
         protected bool m_NoResultMessage;
 
+        private BackgroundWorker m_CurrentSearchWorker;
+
         #region Constructor
 
         public ListWithVentilateurViewModel(TListViewModel list, TVentilatorViewModel ventilateur)
@@ -49,13 +51,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
         /// <summary>
         /// Every call starts a new worker; nothing cancels a search already running, so two
-        /// overlapping searches can complete in either order and the last to finish wins.
+        /// overlapping searches can complete in either order; only the most recently started is applied.
         /// </summary>
         public void Search(Object query)
         {
             IsSearching = true;
 
             BackgroundWorker worker = new BackgroundWorker();
+            m_CurrentSearchWorker = worker;
             worker.DoWork += SearchBackgroundWorker_DoWork;
             worker.RunWorkerCompleted += SearchBackgroundWorker_RunWorkerCompleted;
             worker.RunWorkerAsync(query);
@@ -78,6 +81,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         {
             // Runs on the UI thread because the worker was created there, so the list and message
             // boxes can be touched directly.
+            if (sender != m_CurrentSearchWorker)
+            {
+                return;
+            }
             IsSearching = false;
 
             // Commands whose CanExecute depends on IsSearching are not re-evaluated by WPF until
