@@ -214,9 +214,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
                 switch (columnName)
                 {
                     case "Sortie":
-                        // Before the first BeginEdit, m_Year is 0, so every Sortie is reported as
-                        // an error.
-                        if (Sortie.Year != m_Year)
+                        // Before the first BeginEdit, m_Year is 0 and no year rule applies yet.
+                        if (m_Year != 0 && Sortie.Year != m_Year)
                         {
                             return $"La date de sortie doit rester en {m_Year}";
                         }
