@@ -363,9 +363,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
                             livresHebdoService.Proxy.ValidateSearchPlanningDossier(Line.Line.Id.Value, m_QueryModel));
                     }
                     m_QueryModel.IdsEnregistrementToExclude.Clear();
-                    // Setting IsFixed before counting makes the count come from the frozen
-                    // dossier.
+                    // Setting IsFixed and rebuilding the query before counting makes the count
+                    // come from the frozen dossier.
                     Line.IsFixed = true;
+                    InitQuery();
                     return GetEnregistrementCount();
                 },
                 (enregistrementCount) =>
