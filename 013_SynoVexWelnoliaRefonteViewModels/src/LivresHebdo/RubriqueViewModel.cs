@@ -124,7 +124,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
 		{
 			// Closes each query's edit before reading its parameters, so the nesting count stays
 			// balanced.
-			foreach (var queryItem in Queries.List)
+			foreach (var queryItem in m_BackupQueries)
 			{
 				queryItem.Content.EndEdit();
 			}
