@@ -238,6 +238,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                     // ean is updated too, so every later check uses the corrected code and not the
                     // typed one.
                     item.EanNatif = ean = newean;
+                    // The 13-character setter restarted the timer; this entry is already being processed.
+                    m_Timer.Stop();
                 }
                 else
                 {
