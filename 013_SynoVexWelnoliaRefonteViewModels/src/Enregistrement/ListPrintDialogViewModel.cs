@@ -195,7 +195,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 {
                     if (m_Cancelled) printer.CancelPrint();
                     else printer.EndPrint();
-                    this.EndDialog(m_Cancelled);
+                    this.EndDialog(!m_Cancelled);
                 });
         }
 
@@ -262,7 +262,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                         stream.Close();
                         File.Delete(isbdFileName);
 
-                        this.EndDialog(m_Cancelled);
+                        this.EndDialog(!m_Cancelled);
                     }
                     finally
                     {

@@ -149,8 +149,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                     else
                         boundFlowdocPrinting.EndPrint();
 
-                    // The dialog result tells whether the print was cancelled.
-                    this.EndDialog(m_Cancelled);
+                    // The dialog result tells whether the print completed.
+                    this.EndDialog(!m_Cancelled);
                 });
         }
 
