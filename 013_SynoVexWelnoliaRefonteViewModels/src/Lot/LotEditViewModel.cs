@@ -92,15 +92,17 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
 
         public void Reload()
         {
+            LotData data;
             using (var service = ServiceFactory.CreateService<ILotService>())
             {
-                Data = service.Proxy.GetLotData(EntiteReference.Id, false);
+                data = service.Proxy.GetLotData(EntiteReference.Id, false);
             }
 
             // On a null result, the previous Data, header and title are kept and the dirty flag
             // stays set.
-            if (Data != null)
+            if (data != null)
             {
+                Data = data;
                 m_DataDirty = false;
                 Header = new LotHeaderViewModel(Data);
                 UpdateTitleAndTooltip();
