@@ -256,7 +256,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             }
 
             //Correction de la liste des types de lot
-            if (m_Model.IdType != 0 && !TypeLotList.Any(x => x.Id == m_Model.IdType))
+            if (m_Model.IdType != 0 && TypeLotList != null && !TypeLotList.Any(x => x.Id == m_Model.IdType))
             {
                 var libelle = ((LotTableData)InstanceData.Instance.Lot).TypeLotList.FirstOrDefault(x => x.Id == m_Model.IdType);
                 if (libelle != null)
