@@ -33,8 +33,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
       catch (Exception e)
       {
         ExceptionDialogViewModel.ShowDialog("Chargement de la liste des rédacteurs", e);
-        // When loading fails the picker stays null, and EndModify would then fail when it reads
-        // the chosen user.
+        // When loading fails the picker stays null, so EndModify then changes nothing and
+        // PostProcess reports it as not made.
         return;
       }
       // Id 0 stands for "no editor", letting the bulk change clear the assignment.
@@ -56,6 +56,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
 
     public override void EndModify()
     {
+      if (UtilisateurPickerViewModel == null)
+        return;
       using (var serviceHolder = ServiceFactory.CreateService<IEnregistrementDomainService>())
       {
         serviceHolder.Proxy.BulkAssignRedacteur(m_IdIsuList, UtilisateurPickerViewModel.IdUtilisateur);
@@ -64,7 +66,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
 
     public override bool PostProcess(bool cancelled)
     {
-      return true;
+      return UtilisateurPickerViewModel != null;
     }
 
     public override string Error

@@ -29,7 +29,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                 using (var systemeService = ServiceFactory.CreateService<ISystemeService>())
                 {
                     // If loading the editors fails, the error is shown and the picker stays null,
-                    // so EndModify would then throw.
+                    // so EndModify then changes nothing and PostProcess reports it as not made.
                     utilisateurs = systemeService.Proxy.GetUtilisateursPP("RED", 10);
                 }
             }
@@ -71,6 +71,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
 
         public override void EndModify()
         {
+            if (this.UtilisateurPickerViewModel == null)
+            {
+                return;
+            }
+
             // This value is read but not used; the call below reads the picker again.
             int? reqIdUtilisateur = this.UtilisateurPickerViewModel.IdUtilisateur;
 
@@ -100,8 +105,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         /// </summary>
         public override bool PostProcess(bool cancelled)
         {
-            // no picker to fill out before the modification
-            return true;
+            // no picker to fill out before the modification; without editors nothing was assigned
+            return this.UtilisateurPickerViewModel != null;
         }
 
         #endregion
