@@ -89,8 +89,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
 
         public void Reload(bool withCreate = false)
         {
-            // IsExist is true whenever a basket was requested, even if none came back, unless
-            // creation was offered and refused.
+            // IsExist is true when a basket came back, or when creation was offered and
+            // accepted.
             IsExist = false;
             using (var loader = ServiceFactory.CreateService<ILotService>())
             {
@@ -116,7 +116,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                     }
                 }
             }
-            else IsExist = true;
+            else IsExist = Data != null;
 
             // Header, title and tooltip are only refreshed when data came back; the dirty flag is
             // cleared with them.
