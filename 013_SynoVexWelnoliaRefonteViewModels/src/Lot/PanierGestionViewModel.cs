@@ -196,6 +196,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                             isusSansLiasonAScanDirecte.Remove(isusElementFlux);
                             listIsusCount.Add(isusElementFlux);
                             listlotAscanDirect.Add(listIsusCount.ToList());
+                            listIsusCount.Clear();
                         }
                         while (isusSansLiasonAScanDirecte.Count > 0);
                     }
