@@ -193,13 +193,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
 
         public SegmentISBNPropositionData GetPropositionData()
         {
-            // Returns null only when UIdSelected is empty; a null UIdSelected goes on to Single,
-            // which throws if no row matches or if several rows share the same UId.
-            if (UIdSelected == string.Empty)
+            // Returns null when UIdSelected is null, empty or matches no row; throws if several
+            // rows share the same UId.
+            if (string.IsNullOrEmpty(UIdSelected))
             {
                 return null;
             }
-            return m_PropositionsList.Single(s => s.UId == UIdSelected).Model;
+            SegmentISBNPropositionViewModel selected = m_PropositionsList.SingleOrDefault(s => s.UId == UIdSelected);
+            return selected == null ? null : selected.Model;
         }
 
 
@@ -222,7 +223,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
             get
             {
                 // A missing selection is reported on its own, without the row errors.
-                if (UIdSelected == string.Empty)
+                if (string.IsNullOrEmpty(UIdSelected) || !m_PropositionsList.Any(p => p.UId == UIdSelected))
                 {
                     return "Sélection d'un segment obligatoire";
                 }
