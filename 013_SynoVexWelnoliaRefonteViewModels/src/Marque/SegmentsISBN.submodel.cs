@@ -159,6 +159,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
                     OnPropertyChanged("SelectedSegment");
                     if (prev != null)
                         prev.OnSelectChanged();
+                    foreach (var curr in List.Where(s => s.IsChecked))
+                        curr.OnSelectChanged();
                 }
             }
         }
