@@ -484,9 +484,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		private string m_BackupLibelle;
 		private string m_BackupArticle;
 		/// <summary>
-		/// Qualifiers keep their own backups through their BeginEdit, and MaintienArticle is not
-		/// backed up.
+		/// Qualifiers keep their own backups through their BeginEdit.
 		/// </summary>
+		private bool m_BackupMaintienArticle;
 		private bool m_BackupVisible;
 		private string m_BackupLibelleS;
 		private bool m_BackupVisibleS;
@@ -498,6 +498,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 			m_BackupTerritoire = ((MatiereFormeCollectiviteData)ExtModel).Territoire;
 			m_BackupLibelle = ((MatiereFormeCollectiviteData)ExtModel).Noms[0].Libelle;
 			m_BackupArticle = ((MatiereFormeCollectiviteData)ExtModel).Noms[0].Article;
+			m_BackupMaintienArticle = ((MatiereFormeCollectiviteData)ExtModel).Noms[0].MaintienArticle;
 			m_BackupVisible = ((MatiereFormeCollectiviteData)ExtModel).Noms[0].Visible;
 			m_BackupLibelleS = ((MatiereFormeCollectiviteData)ExtModel).Noms[1].Libelle;
 			m_BackupVisibleS = ((MatiereFormeCollectiviteData)ExtModel).Noms[1].Visible;
@@ -528,6 +529,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 			((MatiereFormeCollectiviteData)ExtModel).Territoire = m_BackupTerritoire;
 			((MatiereFormeCollectiviteData)ExtModel).Noms[0].Libelle = m_BackupLibelle;
 			((MatiereFormeCollectiviteData)ExtModel).Noms[0].Article = m_BackupArticle;
+			((MatiereFormeCollectiviteData)ExtModel).Noms[0].MaintienArticle = m_BackupMaintienArticle;
 			((MatiereFormeCollectiviteData)ExtModel).Noms[0].Visible = m_BackupVisible;
 			((MatiereFormeCollectiviteData)ExtModel).Noms[1].Libelle = m_BackupLibelleS;
 			((MatiereFormeCollectiviteData)ExtModel).Noms[1].Visible = m_BackupVisibleS;

@@ -35,6 +35,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 		string m_BackupTerritoire;
 		string m_BackupLibelle;
 		string m_BackupArticle;
+		bool m_BackupMaintienArticle;
 		bool m_BackupVisible;
 		string m_BackupLibelleS;
 		bool m_BackupVisibleS;
@@ -445,6 +446,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 			m_BackupTerritoire = ExtModel.Territoire;
 			m_BackupLibelle = ExtModel.Noms[0].Libelle;
 			m_BackupArticle = ExtModel.Noms[0].Article;
+			m_BackupMaintienArticle = ExtModel.Noms[0].MaintienArticle;
 			m_BackupVisible = ExtModel.Noms[0].Visible;
 			m_BackupLibelleS = ExtModel.Noms[1].Libelle;
 			m_BackupVisibleS = ExtModel.Noms[1].Visible;
@@ -472,6 +474,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 			ExtModel.Territoire = m_BackupTerritoire;
 			ExtModel.Noms[0].Libelle = m_BackupLibelle;
 			ExtModel.Noms[0].Article = m_BackupArticle;
+			ExtModel.Noms[0].MaintienArticle = m_BackupMaintienArticle;
 			ExtModel.Noms[0].Visible = m_BackupVisible;
 			ExtModel.Noms[1].Libelle = m_BackupLibelleS;
 			ExtModel.Noms[1].Visible = m_BackupVisibleS;
