@@ -305,7 +305,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 				if (stringBuilder.Length > 0)
 					stringBuilder.Remove(stringBuilder.Length - 2, 2);
 				// With no structured parts, the free long form is used as is.
-				if ((stringBuilder.Length == 0) && (FormeAuLong.Length > 0))
+				if ((stringBuilder.Length == 0) && (!string.IsNullOrEmpty(FormeAuLong)))
 					stringBuilder.Append(FormeAuLong);
 
 				return (stringBuilder.ToString());

@@ -417,7 +417,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 
                 // The prepared long form is shown only when no field produced any text. Any
                 // entered field takes precedence over it.
-                if (builder.Length == 0 && FormeAuLong.Length != 0)
+                if (builder.Length == 0 && !string.IsNullOrEmpty(FormeAuLong))
                 {
                     builder.Append(FormeAuLong);
                 }

@@ -227,7 +227,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 					}
 				}
 				// The stored long form is used only when nothing could be built from the fields.
-				if (SB.Length == 0 && FormeAuLong.Length != 0)
+				if (SB.Length == 0 && !string.IsNullOrEmpty(FormeAuLong))
 				{
 					SB.Append(FormeAuLong);
 				}

@@ -339,7 +339,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 					SB.Remove(SB.Length - 2, 2);
 				}
 				// The stored long form is used only when no field produced any text.
-				if (SB.Length == 0 && FormeAuLong.Length != 0)
+				if (SB.Length == 0 && !string.IsNullOrEmpty(FormeAuLong))
 				{
 					SB.Append(FormeAuLong);
 				}

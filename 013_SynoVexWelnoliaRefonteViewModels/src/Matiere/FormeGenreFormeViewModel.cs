@@ -137,12 +137,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                 sb.Append(ElementEntree);
 				sb.AppendWithSeparatorIf(", ", TermeRejete);
 
-                if (sb.Length == 0 && FormeAuLong.Length > 0)
+                if (sb.Length == 0 && !string.IsNullOrEmpty(FormeAuLong))
                     sb.Append(FormeAuLong);
 
 				bool hasBraces = false;
-				// Length is read directly on these strings, so DateDebut, DateFin, Qualificatif
-				// and FormeAuLong must not be null.
+				// Length is read directly on these strings, so DateDebut, DateFin and Qualificatif
+				// must not be null.
 				if (DateDebut.Length > 0)
 				{
 					sb.Append(" (").Append(DateDebut);

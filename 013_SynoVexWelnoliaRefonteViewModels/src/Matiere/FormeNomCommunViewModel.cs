@@ -129,7 +129,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 
 				// Falls back to FormeAuLong only when both the entry element and the rejected term
 				// are empty. Dates and the qualifier are still appended after it.
-				if (sb.Length == 0 && FormeAuLong.Length != 0)
+				if (sb.Length == 0 && !string.IsNullOrEmpty(FormeAuLong))
 				{
 					sb.Append(FormeAuLong);
 				}

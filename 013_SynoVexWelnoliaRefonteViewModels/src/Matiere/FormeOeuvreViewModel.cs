@@ -276,7 +276,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 					sb.Append(" (").Append(QualificatifTitreDate).Append(")");
 				}
 				//si Forme Normée est vide on lui associe Forme Au Long
-				if (sb.Length == 0 && FormeAuLong.Length != 0)
+				if (sb.Length == 0 && !string.IsNullOrEmpty(FormeAuLong))
 				{
 					sb.Append(FormeAuLong);
 				}

@@ -537,7 +537,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                 }
                 // The stored long form is a fallback used only when no name field is filled.
                 // EndEdit clears it after a commit.
-                if (formeNormee.Length == 0 && FormeAuLong.Length != 0) 
+                if (formeNormee.Length == 0 && !string.IsNullOrEmpty(FormeAuLong)) 
                 {
                     formeNormee.Append(FormeAuLong);
                 }
