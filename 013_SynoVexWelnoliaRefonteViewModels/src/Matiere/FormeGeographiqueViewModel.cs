@@ -117,8 +117,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 
 		/// <summary>
 		/// Example: ElementEntree "Paris", Localisation1 "France", Designation "ville" gives "Paris
-		/// (France ; ville)", followed by any subdivision. Every input is read through .Length, so
-		/// a null field throws here.
+		/// (France ; ville)", followed by any subdivision. Every structured input is read through
+		/// .Length, so a null field throws here.
 		/// </summary>
 		public override string FormeNormee
 		{
@@ -132,7 +132,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 				bool lAppendingParentheses = false;
 				// FormeAuLong is only a fallback, used when neither the entry element nor the
 				// rejected term holds text. It is still followed by the parenthesised qualifiers.
-				if (sb.Length == 0 && FormeAuLong.Length != 0)
+				if (sb.Length == 0 && !string.IsNullOrEmpty(FormeAuLong))
 				{
 					sb.Append(FormeAuLong);
 				}
