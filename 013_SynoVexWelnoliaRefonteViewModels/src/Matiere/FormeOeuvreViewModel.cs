@@ -346,10 +346,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 		private string m_BackupPrenom;
 		private string m_BackupNomDirect;
 		private string m_BackupNumerotation;
+		private string m_BackupTermeRejete;
+		private string m_BackupQualificatifTitre;
+		private string m_BackupQualificatifTitreDate;
 
 		/// <summary>
-		/// TermeRejete, QualificatifTitre and QualificatifTitreDate are not saved, so CancelEdit
-		/// leaves their edited values in place.
+		/// TermeRejete, QualificatifTitre and QualificatifTitreDate are saved with the other fields,
+		/// so CancelEdit restores their values.
 		/// </summary>
 		public void BeginEdit()
 		{
@@ -358,6 +361,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 			m_BackupPrenom = ExtModel.Prenom;
 			m_BackupNomDirect = ExtModel.NomDirect;
 			m_BackupNumerotation = ExtModel.Numerotation;
+			m_BackupTermeRejete = ExtModel.TermeRejete;
+			m_BackupQualificatifTitre = ExtModel.QualificatifTitre;
+			m_BackupQualificatifTitreDate = ExtModel.QualificatifTitreDate;
 			// The qualifier list has its own backup and must follow the same begin, end and cancel
 			// sequence as this form.
 			Qualificatifs.BeginEdit();
@@ -376,6 +382,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 			ExtModel.Prenom = m_BackupPrenom;
 			ExtModel.NomDirect = m_BackupNomDirect;
 			ExtModel.Numerotation = m_BackupNumerotation;
+			ExtModel.TermeRejete = m_BackupTermeRejete;
+			ExtModel.QualificatifTitre = m_BackupQualificatifTitre;
+			ExtModel.QualificatifTitreDate = m_BackupQualificatifTitreDate;
 			Qualificatifs.CancelEdit();
 		}
 		#endregion IEditableObject members
