@@ -236,11 +236,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         protected override void Edit(FormeViewModel forme)
         {
             bool? result = ShowEditor("Modification", forme);
+            // Refreshes the displayed FormeNormee after the dialog has changed the model in
+            // place, or a cancel has restored it.
+            forme.SignalFormeChange();
             if (result.HasValue && result.Value)
             {
-                // Refreshes the displayed FormeNormee after the dialog has changed the model in
-                // place.
-                forme.SignalFormeChange();
                 IsChanged = true;
             }
         }

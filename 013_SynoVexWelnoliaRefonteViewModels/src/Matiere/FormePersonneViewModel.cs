@@ -109,6 +109,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         /// </summary>
         private void InitialiseIsNomCompose()
         {
+            if (NomDirect.IsNonWhiteSpace())
+            {
+                m_IsNomCompose = false;
+            }
             IsNomCompose = !NomDirect.IsNonWhiteSpace();
         }
 
@@ -766,6 +770,18 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             // The mode is recomputed from the restored NomDirect, because a mode switch during the
             // edit changed m_IsNomCompose but did not back it up.
             InitialiseIsNomCompose();
+            OnPropertyChanged("IdTypeNom");
+            OnPropertyChanged("IdFormeNom");
+            OnPropertyChanged("IsAutreLangueVisibility");
+            OnPropertyChanged("Patronyme");
+            OnPropertyChanged("Prenom");
+            OnPropertyChanged("TermeRejetee");
+            OnPropertyChanged("InitialPrenom");
+            OnPropertyChanged("NomDirect");
+            OnPropertyChanged("NumerotationNomCompose");
+            OnPropertyChanged("NumerotationNomDirect");
+            OnPropertyChanged("IdLangueFormeNom");
+            OnPropertyChanged("FormeNormee");
         }
 
         #endregion

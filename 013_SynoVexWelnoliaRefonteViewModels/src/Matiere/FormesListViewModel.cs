@@ -114,7 +114,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             }
             /// <summary>
             /// The editor changes the model in place, so the bound heading has to be refreshed by
-            /// hand after an accepted edit.
+            /// hand after an edit, accepted or cancelled.
             /// </summary>
             public void SignalFormeChange()
             {
@@ -401,9 +401,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         protected override void Edit(FormeViewModel forme)
         {
             bool? result = ShowEditor("Modification", forme);
+            forme.SignalFormeChange();
             if (result.HasValue && result.Value)
             {
-                forme.SignalFormeChange();
                 IsChanged = true;
             }
         }
