@@ -120,7 +120,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             {
                 StringBuilder formeNormee = new StringBuilder();
                 formeNormee.Append(Titre);
-                if (formeNormee.Length == 0 && FormeAuLong.Length != 0)
+                if (formeNormee.Length == 0 && !string.IsNullOrEmpty(FormeAuLong))
                 {
                     formeNormee.Append(FormeAuLong);
                 }
