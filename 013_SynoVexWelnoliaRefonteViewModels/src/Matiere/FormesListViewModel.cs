@@ -410,22 +410,28 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 
         /// <summary>
         /// Moving rebuilds the view model against the target list so that its commands and parent
-        /// point there. Neither list's IsChanged is set by the move itself.
+        /// point there. Both lists are flagged as changed by the move.
         /// </summary>
         private void ConvertToAutorite(FormeViewModel forme)
         {
             List.Remove(forme);
             ParentViewModel.FormesAutorites.List.Add(FormeViewModel.CreateFormeViewModel(forme.Model, ParentViewModel.FormesAutorites));
+            IsChanged = true;
+            ParentViewModel.FormesAutorites.IsChanged = true;
         }
         private void ConvertToRejetee(FormeViewModel forme)
         {
             List.Remove(forme);
             ParentViewModel.FormesRejetees.List.Add(FormeViewModel.CreateFormeViewModel(forme.Model, ParentViewModel.FormesRejetees));
+            IsChanged = true;
+            ParentViewModel.FormesRejetees.IsChanged = true;
         }
         private void ConvertToParallele(FormeViewModel forme)
         {
             List.Remove(forme);
             ParentViewModel.FormesParalleles.List.Add(FormeViewModel.CreateFormeViewModel(forme.Model, ParentViewModel.FormesParalleles));
+            IsChanged = true;
+            ParentViewModel.FormesParalleles.IsChanged = true;
         }
         public bool CanConvertToAutorite(FormeViewModel forme)
         {
