@@ -236,6 +236,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             {
                 this.MergeErrorList = CollectionUtils.EmptyReadOnlyList<string>();
                 this.MergeWarningList = CollectionUtils.EmptyReadOnlyList<string>();
+                this.CanMerge = false;
+                this.CannotMerge = false;
 
                 Ready = false;
             }

@@ -365,6 +365,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             {
                 this.MergeErrorList = CollectionUtils.EmptyReadOnlyList<string>();
                 this.MergeWarningList = CollectionUtils.EmptyReadOnlyList<string>();
+                CanMerge = false;
+                CannotMerge = false;
                 Ready = false;
             }
             else

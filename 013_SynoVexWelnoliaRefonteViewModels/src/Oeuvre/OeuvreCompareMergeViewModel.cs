@@ -303,6 +303,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 				// Empty read-only lists are used instead of null so HasMergeWarnings can be read.
 				MergeErrorList = CollectionUtils.EmptyReadOnlyList<string>();
 				MergeWarningList = CollectionUtils.EmptyReadOnlyList<string>();
+				CanMerge = false;
+				CannotMerge = false;
 				Ready = false;
 			}
 
