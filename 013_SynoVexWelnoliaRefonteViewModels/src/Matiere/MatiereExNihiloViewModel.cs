@@ -364,7 +364,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 
         public void CancelEdit()
         {
-            // Only the flag is cleared; the forms' pending edits are not cancelled here.
+            // Every existing form's pending edits are cancelled, then the flag is cleared.
+            if (m_FormePersonneVM != null) m_FormePersonneVM.CancelEdit();
+            if (m_FormeCollectiviteVM != null) m_FormeCollectiviteVM.CancelEdit();
+            if (m_FormeChronologiqueVM != null) m_FormeChronologiqueVM.CancelEdit();
+            if (m_FormeGeographiqueVM != null) m_FormeGeographiqueVM.CancelEdit();
+            if (m_FormeNomCommunVM != null) m_FormeNomCommunVM.CancelEdit();
+            if (m_FormeOeuvreVM != null) m_FormeOeuvreVM.CancelEdit();
+            if (m_FormeSerieVM != null) m_FormeSerieVM.CancelEdit();
+            if (m_FormeGenreFormeVM != null) m_FormeGenreFormeVM.CancelEdit();
             m_InEditMode = false;
         }
 
