@@ -243,6 +243,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             OnPropertyChanged("NoteApplication");
             OnPropertyChanged("IsEnabledTypeEmploi");
             OnPropertyChanged("HasGenreForme");
+            OnPropertyChanged("HasGenreFormeLibelle");
+            OnPropertyChanged("IdCategorie");
+            OnPropertyChanged("CategorieIsNomCommun");
+            OnPropertyChanged("NoteApplicationObvoLio");
 
             return (true);
         }
