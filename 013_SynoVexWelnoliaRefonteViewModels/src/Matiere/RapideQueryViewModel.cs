@@ -714,9 +714,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             SourceFormeAutoritéBnF = false;
             SourceFormeAutoritéWelnolia = false;
             // Both tri-state boxes are reset through their setters so that Model.IsRapproché and
-            // Model.IsComposite are recomputed to null. Simple and Composite are not reset here.
+            // Model.IsComposite are recomputed to null.
             Rapproché = false;
             NonRapproché = false;
+            Simple = false;
+            Composite = false;
             HasEnregistrements = null;
             IsUniquementMatière = null;
             NiveauLiaisonObvoLioCollection.Clear();
