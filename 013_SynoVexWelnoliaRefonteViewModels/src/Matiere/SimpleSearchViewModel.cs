@@ -108,9 +108,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         /// </summary>
         public FormeBaseData GetMatiereFormeAutoriteData()
         {
-            // Tests m_MatiereData rather than m_MatiereFormeAutoriteData, so once MatiereData has
-            // been loaded this returns the earlier, possibly stale, value.
-            if (IdMatiere.HasValue && m_MatiereData == null)
+            // Fetched once per selection; the cache is cleared when IdMatiere changes.
+            if (IdMatiere.HasValue && m_MatiereFormeAutoriteData == null)
             {
                 try
                 {
@@ -189,6 +188,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 				{
 					m_IdMatiere = value;
 					m_MatiereData = null;
+					m_MatiereFormeAutoriteData = null;
 					
 					OnPropertyChanged("IdMatiere");
 					OnPropertyChanged("MatiereData");
