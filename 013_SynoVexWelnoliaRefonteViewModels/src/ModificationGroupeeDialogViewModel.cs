@@ -238,11 +238,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                                          var editedSuccessfully = content.PostProcess(m_Cancelled);
 
                                          // The same message covers both user cancellation and a
-                                         // PostProcess failure. The dialog closes with true in
+                                         // PostProcess failure. The dialog closes with false in
                                          // either case.
                                          if (m_Cancelled || !editedSuccessfully)
                                              UIVisualizerService.Show(MessageBoxKind.Warning, MessageBoxReply.OK, "Modification groupée annulée. Aucune fiche a été modifiée.", "Opération annulée");
-                                         this.EndDialog(true);
+                                         this.EndDialog(!m_Cancelled && editedSuccessfully);
                                      });
         }
     }
