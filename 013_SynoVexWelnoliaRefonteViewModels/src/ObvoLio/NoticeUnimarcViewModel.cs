@@ -106,8 +106,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
 			// is missing or repeated.
 			if (m_Data.IdDernierMouvement != null)
 			{
-				// DernierMouvement keeps its earlier value when the record has no active change.
+				// DernierMouvement is cleared below when the record has no active change.
 				DernierMouvement = m_Data.Mouvements.Single(m => m.IdMouvement == m_Data.IdDernierMouvement.Value);
+			}
+			else
+			{
+				DernierMouvement = null;
 			}
 
 			// The first change in the list is the one checked for pending state; First throws if
