@@ -83,8 +83,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
         }
 
         /// <summary>
-        /// Sets the entity at once, but the candidates come in the background callback. Rows are
-        /// added without clearing the list, so calling Reload twice keeps the old rows.
+        /// Sets the entity at once, but the candidates come in the background callback. The list is
+        /// cleared before rows are added, so calling Reload twice keeps only the new rows.
         /// </summary>
         public void Reload(EntiteReference entiteReference)
         {
@@ -103,6 +103,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
                     Waiting = false;
                     m_RapprochementData = data;
 
+                    CandidatsList.Clear();
                     foreach (var candidat in data.CandidatsList)
                     {
                         CandidatsList.Add(new CandidatItem(candidat));
