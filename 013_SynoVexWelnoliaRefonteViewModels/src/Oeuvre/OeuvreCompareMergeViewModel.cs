@@ -386,6 +386,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 			if (popupViewModel.ExecuteDialog("OeuvrePicker", "DialogWindow", title: "Rechercher une œuvre") == true)
 			{
 				OeuvreListData oeuvreListData = popupViewModel.List.CheckedListData;
+				int? previousIdOeuvre = m_OtherIdOeuvre;
 				// Choosing nothing, or choosing this same work, sets the other id to null, and
 				// then nothing is reloaded.
 				m_OtherIdOeuvre = (oeuvreListData != null && oeuvreListData.EntiteReference.Id != m_ThisSynthese.Data.IdOeuvre) ?
@@ -414,6 +415,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 					// same branch and the comparison is refused.
 					if (idBranch.Contains(m_ThisSynthese.Data.IdOeuvre))
 					{
+						m_OtherIdOeuvre = previousIdOeuvre;
 						UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, "Impossible de fusionner ces œuvres liées dans la même branche ", "Erreur de fusion");
 					}
 					else
