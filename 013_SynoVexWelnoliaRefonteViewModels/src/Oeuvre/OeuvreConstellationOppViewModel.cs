@@ -197,9 +197,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
                     var oeuvreId = lnvm.Content.Data.IdsOeuvre[0];
                     if (lnvm.IsChecked)
                     {
-                        // Add throws if the id is already present, for example when a duplicate
+                        // Overwrites any entry already present, for example when a duplicate
                         // node of the same work is ticked a second time.
-                        m_Opps.Add(oeuvreId, lnvm.TitreDependant);
+                        m_Opps[oeuvreId] = lnvm.TitreDependant;
                     }
                     else
                     {
@@ -313,6 +313,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
                     // Added with no dependent title before its tree is loaded, so
                     // ConvertToGraphNode shows the new root as ticked.
                     this.m_Opps[idoeuvre.Value] = false;
+                    IsChanged = true;
                     this.AddOeuvreMaitreTree(idoeuvre.Value);
                 }
             }
