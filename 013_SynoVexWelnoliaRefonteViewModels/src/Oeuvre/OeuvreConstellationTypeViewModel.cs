@@ -32,6 +32,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
         private readonly int m_IdOeuvre;
         private OeuvreConstellationType m_OeuvreConstellationType;
         private LocalOeuvreNodeViewModel m_CurrentNode;
+        private bool m_IsBuildingCurrent;
         public BidirectionalGraph<object, TaggedEdge<object, object>> Graph { get; private set; }
         public ICommand ChangeMaitreCommand { get; private set; }
         public ICommand UnlinkCommand { get; private set; }
@@ -160,7 +161,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
                 visualData.SetOeuvreMaitre(null);
             else
                 visualData.SetOeuvreMaitre(parent.Content);
+            m_IsBuildingCurrent = isCurrentOeuvre;
             var result = new LocalOeuvreNodeViewModel(this, visualData, isChildOfCurrent);
+            m_IsBuildingCurrent = false;
             if ( isCurrentOeuvre )
                 m_CurrentNode = result;
 
@@ -277,9 +280,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
             public LocalOeuvreNodeViewModel(OeuvreConstellationTypeViewModel cvm, OeuvreNodeViewModel onvm, bool isChildOfCurrent)
             {
                 Content = onvm;
-                // Unlike the tree walk, this compares only the node's main id with the edited
-                // work.
-                var isCurrent = cvm.m_IdOeuvre == onvm.EntiteReference.Id;
+                // Like the tree walk, any of the node's ids may be the edited work; the main id is
+                // also compared.
+                var isCurrent = cvm.m_IsBuildingCurrent || cvm.m_IdOeuvre == onvm.EntiteReference.Id;
                 ChangeMaitreCommand = cvm.ChangeMaitreCommand;
                 // Only nodes outside the current work and its descendants may become its parent;
                 // the current work alone gets Unlink and the genre list.
