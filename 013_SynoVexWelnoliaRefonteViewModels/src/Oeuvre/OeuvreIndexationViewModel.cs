@@ -437,11 +437,13 @@ public class OeuvreIndexationViewModel : FichePartWithSaveCommandToolTipBase
 
 			if(viewModel.ExecuteDialog("ThemePicker", "ExtendibleDialogWindow", "Edition du thème", null, -1) == true)
 			{
-				// CheckedItem.Value is read without a HasValue test, unlike in Add, and there is
-				// no duplicate check. Picking a theme that is already linked leaves two equal ids
-				// in the model.
-				lien.Id = viewModel.CheckedItem.Value;
-                m_ParentViewModel.ReevaluateAll();
+				// CheckedItem.Value is read without a HasValue test, unlike in Add. A theme that
+				// is already linked is refused, so the model keeps each theme id only once.
+				if (!m_ParentViewModel.m_Model.Theme.Contains(viewModel.CheckedItem.Value))
+				{
+					lien.Id = viewModel.CheckedItem.Value;
+					m_ParentViewModel.ReevaluateAll();
+				}
 			}
 		}
 
