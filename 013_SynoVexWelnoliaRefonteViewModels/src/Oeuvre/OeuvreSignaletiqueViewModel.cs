@@ -164,6 +164,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 			catch(Exception ex)
 			{
 				ExceptionDialogViewModel.ShowDialog(ex);
+				IsEnabled = true;
+				IsLoaded = true;
 			}
 		}
 
@@ -479,8 +481,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 				get { return Model.Nom; }
 				set
 				{
-					// A null name is stored as an empty string, which the Nom check at 542 relies
-					// on through its != String.Empty test.
+					// A null name is stored as an empty string, which the Nom check at 542 treats
+					// as no name.
 					string lValue = value ?? String.Empty;
 					if(lValue != Model.Nom)
 					{
@@ -580,7 +582,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 				{
                     // A free-text name and a selected prize from the list are mutually exclusive.
                     // Only the Nom column reports the conflict.
-                    if (columnName == "Nom" && Nom != String.Empty)
+                    if (columnName == "Nom" && !String.IsNullOrEmpty(Nom))
 						if(IdPrixLitteraire != null)
 							return "Un nom ne peut être introduit en même temps qu'une sélection dans la liste";
 
