@@ -53,6 +53,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Produit
 		private EnregistrementQuery m_BackupQuery;
 		private int m_BackupMaxItems;
 		private DateTime m_BackupNextMinDateRange;
+		private EnregistrementOrderBy m_BackupSortField;
+		private bool m_BackupSortDescending;
 		/// <summary>
 		/// The list is built once per type and shared by every instance.
 		/// </summary>
@@ -461,6 +463,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Produit
 			m_BackupNom = Nom;
 			m_BackupActif = Actif;
 			m_BackupIdTypeResultat = IdTypeResultat;
+			m_BackupSortField = SortField;
+			m_BackupSortDescending = SortDescending;
 
 			m_BackupSchedule = m_Schedule == null ? null : m_Schedule.Clone();
 			m_BackupQuery = m_ProduitSettings.Query == null ? null : (EnregistrementQuery)m_ProduitSettings.Query.Clone();
@@ -478,6 +482,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Produit
 			Nom = m_BackupNom;
 			Actif = m_BackupActif;
 			IdTypeResultat = m_BackupIdTypeResultat;
+			SortField = m_BackupSortField;
+			SortDescending = m_BackupSortDescending;
 			
 			UpdateSchedule(m_BackupSchedule);
 			UpdateQuerySearchExpression(m_BackupQuery);
