@@ -260,6 +260,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
                            ICollection<short> idFormatFeuilletageCollection, 
                            ICollection<byte> statutFeuilletageCollection)
         {
+            // A shortcut mode left on from the previous query is turned off first, so the
+            // stored lists set below are kept and the mode of the new query can be switched on.
+            Numérique = false;
+            HorsNumérique = false;
             IdFamille.SetCheckedIds(idFamilleCollection);
             IdCatégorie.SetCheckedIds(idCatégorieCollection);
             if (IdFormatFeuilletage != null)
@@ -271,6 +275,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
                 // Kept by reference so status changes made in this view model write back into the
                 // collection supplied by the caller.
                 m_QueryStatusCollection = statutFeuilletageCollection;
+                m_LocalStatusCollection.Clear();
 
                 if (statutFeuilletageCollection.Contains((byte)LevelEnregistrementCode.LModif)
                     || statutFeuilletageCollection.Contains((byte)LevelEnregistrementCode.LMaisnative))
@@ -290,8 +295,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
 
             if (idFamilleCollection.Count == 0)
             {
-                // A stored query with no family and only category 57 is shown as Numérique mode.
-                if (idCatégorieCollection.Count == 1 && idCatégorieCollection.ElementAt(0) == 57)
+                // A stored query with no family and only the four digital categories is shown as Numérique mode.
+                if (idCatégorieCollection.Count == 4 &&
+                    idCatégorieCollection.Contains(57) &&
+                    idCatégorieCollection.Contains(59) &&
+                    idCatégorieCollection.Contains(60) &&
+                    idCatégorieCollection.Contains((short)CategorieCode.Exe))
                 {
                     // On force le mode "Numérique"
                     IdFamille.Clear();
@@ -300,8 +309,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
                 }
                 else if (
                     idCatégorieCollection.Count ==
-                    InstanceData.Instance.DescriptionPhysique.AllCategorie.List.Count - 1 &&
-                    idCatégorieCollection.All(id => id != 57))
+                    InstanceData.Instance.DescriptionPhysique.AllCategorie.List.Count - 4 &&
+                    idCatégorieCollection.All(id => id != 57 && id != 59 && id != 60 && id != (short)CategorieCode.Exe))
                 {
                     // On force le mode "Hors Numérique"
                     IdFamille.Clear();
