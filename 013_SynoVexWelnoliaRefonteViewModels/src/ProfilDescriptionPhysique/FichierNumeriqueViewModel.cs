@@ -69,9 +69,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
                     m_AdresseUrl = value;
                     Uri uri;
                     // An unparsable value changes only the text; Model keeps its last valid Uri,
-                    // and clearing the field does not clear Model.AdresseUrl.
+                    // except that clearing the field in m_ForModel mode clears Model.AdresseUrl.
                     if (TryParseAdresseUrl(out uri))
                         Model.AdresseUrl = uri;
+                    else if (m_ForModel && string.IsNullOrWhiteSpace(value))
+                        Model.AdresseUrl = null;
                     SignalChanged("AdresseUrl");
                 }
             }
@@ -109,9 +111,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
                 if (value != Model.PoidsMoDecimal)
                 {
                     Model.PoidsMoDecimal = value;
-                    // The notification uses the name "PoidsMoString", not "PoidsMo"; bindings on
-                    // PoidsMo depend on this exact name.
+                    // The notification also uses the name "PoidsMoString"; bindings may depend on
+                    // this exact name.
                     SignalChanged("PoidsMoString");
+                    OnPropertyChanged("PoidsMo");
                 }
             }
         }
