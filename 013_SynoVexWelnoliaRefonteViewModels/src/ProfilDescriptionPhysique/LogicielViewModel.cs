@@ -21,6 +21,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
         private byte m_BackupIdSupportPhysique;
         private short m_BackupIdPlateformeInformatique;
         private short m_BackupIdSystemeExploitation;
+        private byte m_BackupIdSonCouleur;
+        private byte m_BackupIdCaracteristique;
         #endregion
 
         public LogicielViewModel(PDD_Logiciel model, short idCategorie, bool forModel)
@@ -242,7 +244,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
 
         #region IEditableObject methods
         /// <summary>
-        /// Backs up only support, platform and system; IdSonCouleur and IdCaracteristique are not
+        /// Backs up support, platform, system, sound/colour and characteristic, which are
         /// restored on cancel.
         /// </summary>
         public override void BeginEdit()
@@ -250,6 +252,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
             m_BackupIdSupportPhysique = IdSupportPhysique;
             m_BackupIdPlateformeInformatique = IdPlateformeInformatique;
             m_BackupIdSystemeExploitation = IdSystemeExploitation;
+            m_BackupIdSonCouleur = IdSonCouleur;
+            m_BackupIdCaracteristique = IdCaracteristique;
             Packaging.BeginEdit();
         }
 
@@ -266,6 +270,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
             IdSupportPhysique = m_BackupIdSupportPhysique;
             IdPlateformeInformatique = m_BackupIdPlateformeInformatique;
             IdSystemeExploitation = m_BackupIdSystemeExploitation;
+            IdSonCouleur = m_BackupIdSonCouleur;
+            IdCaracteristique = m_BackupIdCaracteristique;
             // The packaging is cancelled through its own backup, taken in BeginEdit.
             Packaging.CancelEdit();
             // Reset last, because the setters above and packaging notifications mark the object
