@@ -376,6 +376,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
             ModeAcces = m_BackupModel.ModeAcces;
             IdCaracteristique = m_BackupModel.IdCaracteristique;
             Pagination = m_BackupModel.Pagination;
+            Duree = m_BackupModel.Duree;
             IdLiseuse = m_BackupModel.IdLiseuse;
             IdProtection = m_BackupModel.IdProtection;
             Model.ConditionsRequises = m_BackupModel.ConditionsRequises;
