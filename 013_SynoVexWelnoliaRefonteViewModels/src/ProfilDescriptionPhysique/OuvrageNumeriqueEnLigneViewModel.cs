@@ -142,10 +142,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
                 if (value != Model.IdProtection)
                 {
                     Model.IdProtection = value;
-                    // Raised through base.OnPropertyChanged rather than SignalChanged like the
-                    // other fields, so whatever SignalChanged does in addition does not happen for
-                    // protection.
-                    base.OnPropertyChanged("IdProtection");
+                    SignalChanged("IdProtection");
                     base.OnPropertyChanged("ProtectionLibelle");
                 }
             }

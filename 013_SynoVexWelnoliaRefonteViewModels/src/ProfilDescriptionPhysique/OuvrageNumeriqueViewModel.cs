@@ -129,9 +129,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
                 if (value != Model.IdProtection)
                 {
                     Model.IdProtection = value;
-                    // Raised with OnPropertyChanged rather than SignalChanged like the other
-                    // fields.
-                    OnPropertyChanged("IdProtection");
+                    SignalChanged("IdProtection");
                     OnPropertyChanged("ProtectionLibelle");
                 }
 

@@ -27,6 +27,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
         private byte m_BackupIdFormatCommercial;
         private bool m_BackupNonPagine;
         private bool m_BackupPaginationEnContinu;
+        private bool m_BackupPaginationMultiple;
         private string m_BackupPaginationSegmentee;
         private string m_BackupNbPages;
         private byte m_BackupIdIllustrations;
@@ -38,6 +39,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
         private int? m_BackupNbIllustrations;
         private int? m_BackupNbPlanches;
         private int? m_BackupNbDepliants;
+        private bool m_BackupCahierPhoto;
         private string m_BackupDescriptif;
         private byte m_BackupIdPapierBlocIntérieur;
         private bool m_BackupSensDeLectureJaponais;
@@ -387,7 +389,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
                 bool initial = Model.IdIllustrations == 0;
 
                 Model.IdIllustrations = value;
-                OnPropertyChanged("IdIllustrations");
+                SignalChanged("IdIllustrations");
                 OnPropertyChanged("CanSpecifyNbIllustrations");
                 OnPropertyChanged("IllustrationsLibelle");
 
@@ -979,6 +981,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
             m_BackupIdFormatCommercial = IdFormatCommercial;
             m_BackupNonPagine = NonPagine;
             m_BackupPaginationEnContinu = PaginationEnContinu;
+            m_BackupPaginationMultiple = PaginationMultiple;
             m_BackupPaginationSegmentee = PaginationSegmentee;
             m_BackupNbPages = NbPages;
             m_BackupIdIllustrations = IdIllustrations;
@@ -989,6 +992,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
             m_BackupNbGraphiques = NbGraphiques;
             m_BackupNbPlanches = NbPlanches;
             m_BackupNbDepliants = NbDepliants;
+            m_BackupCahierPhoto = CahierPhoto;
             m_BackupDescriptif = Descriptif;
             m_BackupIdPapierBlocIntérieur = IdPapierBlocIntérieur;
             m_BackupSensDeLectureJaponais = SensDeLectureJaponais;
@@ -1050,6 +1054,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
             // continuous pagination.
             NonPagine = m_BackupNonPagine;
             PaginationEnContinu = m_BackupPaginationEnContinu;
+            PaginationMultiple = m_BackupPaginationMultiple;
             PaginationSegmentee = m_BackupPaginationSegmentee;
             NbPages = m_BackupNbPages;
             // The illustrations type is restored before the count, since its setter resets the
@@ -1062,6 +1067,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
             NbGraphiques = m_BackupNbGraphiques;
             NbPlanches = m_BackupNbPlanches;
             NbDepliants = m_BackupNbDepliants;
+            CahierPhoto = m_BackupCahierPhoto;
             Descriptif = m_BackupDescriptif;
             IdPapierBlocIntérieur = m_BackupIdPapierBlocIntérieur;
             SensDeLectureJaponais = m_BackupSensDeLectureJaponais;
