@@ -164,8 +164,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
         public void CancelEdit()
         {
             // Restoring goes through the property setters so each changed field raises its
-            // notifications; Nombre and IdUnite are not restored here, so an edit of the count or
-            // unit survives a cancel.
+            // notifications; the count is restored before the unit so the unit labels match it.
+            this.Nombre = ((NombreUnite)this.m_BackupModel).Nombre;
+            this.IdUnite = ((NombreUnite)this.m_BackupModel).Unite;
             this.EAN = this.m_BackupModel.EAN;
             this.AdresseUrl = this.m_BackupModel.AdresseUrl;
             this.IdFormatFichier = this.m_BackupModel.IdFormatFichier;
