@@ -446,6 +446,11 @@ public class RapideQueryViewModel : CommonQueryViewModel<SerieQuery> {
       this.Rapproche = false;
       this.SourceObvoLio = false;
       this.SourceWelnolia = false;
+      this.SourceTitreAutoritéBnF = false;
+      this.SourceTitreAutoritéWelnolia = false;
+      this.SourceTitreCléBnF = false;
+      this.SourceTitreCléWelnolia = false;
+      this.HasEnregistrements = null;
       this.NiveauLiaisonObvoLioCollection.Clear();
       this.Theme.Clear();
       this.Genre.Clear();
@@ -481,6 +486,11 @@ public class RapideQueryViewModel : CommonQueryViewModel<SerieQuery> {
       Rapproche = query.Rapproche;
       SourceObvoLio = query.IdSource.Contains(Constants.Global.Source.ObvoLio.GetId());
       SourceWelnolia = query.IdSource.Contains(Constants.Global.Source.Welnolia.GetId());
+      SourceTitreAutoritéBnF = query.SourceTitreAutoritéCollection.Contains(Constants.Global.Source.ObvoLio);
+      SourceTitreAutoritéWelnolia = query.SourceTitreAutoritéCollection.Contains(Constants.Global.Source.Welnolia);
+      SourceTitreCléBnF = query.SourceTitreCléCollection.Contains(Constants.Global.Source.ObvoLio);
+      SourceTitreCléWelnolia = query.SourceTitreCléCollection.Contains(Constants.Global.Source.Welnolia);
+      HasEnregistrements = query.HasEnregistrements;
       NiveauLiaisonObvoLioCollection.SetCheckedIds(query.NiveauLiaisonObvoLioSet);
       // Ventilation choices from an earlier result do not carry over into the reloaded query.
       m_Query.VentilationIdMarque.Clear();
