@@ -177,7 +177,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             SetSelectedIndexTo(m_ActivateSuppressionCommand);
             // Execute returns true only when the deletion went through; the window then closes as
             // in Reload.
-            if (MatiereSuppressionViewModel.Execute(m_MatiereViewModel.Data.EntiteReferenceLibelle.EntiteReference.Id))
+            if (MatiereSuppressionViewModel.Execute(EntiteReference.Id))
             {
                 FicheParts.Clear();
                 EntiteReference = null;

@@ -190,13 +190,20 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
         }
 
         /// <summary>
-        /// Builds a fresh view from the series reference each time, so this needs Data to be
-        /// loaded.
+        /// Builds a fresh view from the series reference each time when Data is loaded; with no
+        /// Data the section shows no content.
         /// </summary>
         private void ActivateCommercialisationPar()
         {
-            EntiteReferenceLibelle serie = m_SerieViewModel.Data.EntiteReferenceLibelle;
-            MainContent = new C15nParViewModel(serie);
+            if (m_SerieViewModel.Data == null)
+            {
+                MainContent = null;
+            }
+            else
+            {
+                EntiteReferenceLibelle serie = m_SerieViewModel.Data.EntiteReferenceLibelle;
+                MainContent = new C15nParViewModel(serie);
+            }
             SetSelectedIndexTo(m_ActivateCommercialisationParCommand);
         }
 
@@ -238,7 +245,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 
             // On confirmed deletion the sections and reference are cleared before closing, so
             // nothing can reopen the removed series.
-            if (SerieSuppressionViewModel.Execute(m_SerieViewModel.Data.EntiteReferenceLibelle.EntiteReference.Id))
+            if (SerieSuppressionViewModel.Execute(EntiteReference.Id))
             {
                 FicheParts.Clear();
                 EntiteReference = null;

@@ -218,7 +218,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Auteur
 
 			// On a confirmed deletion the parts and the entity reference are dropped before
 			// closing, so no section can be activated on a deleted record.
-			if (AuteurSuppressionViewModel.Execute(m_AuteurViewModel.Data.EntiteReferenceLibelle.EntiteReference.Id))
+			if (AuteurSuppressionViewModel.Execute(EntiteReference.Id))
 			{
 				FicheParts.Clear();
 				EntiteReference = null;
