@@ -201,9 +201,16 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
         public void CancelEdit()
         {
             SerieLink.CancelEdit();
-            // Restores every field of the snapshot into the live model; the per-property change
-            // notifications are not raised here.
+            // Restores every field of the snapshot into the live model, then raises the
+            // per-property change notifications so bindings show the restored values.
             m_BackupModel.CopyTo(this.Model);
+            this.OnPropertyChanged("IdTypeLiaison");
+            this.OnPropertyChanged("TypeLiaison");
+            this.OnPropertyChanged("IdSource");
+            this.OnPropertyChanged("Source");
+            this.OnPropertyChanged("IdSerieLie");
+            this.OnPropertyChanged("ISSN");
+            this.OnPropertyChanged("Titre");
         }
 
         public void EndEdit()
