@@ -28,9 +28,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             {
                 ExceptionDialogViewModel.ShowDialog(ex);
             }
-            // With no data loaded, reading the brands here throws.
+            // With no data loaded, the brands are left unset.
             m_MarquesVM = new SerieMarquesPartViewModel();
-            m_MarquesVM.SetModel(m_SerieData.Marques);
+            if (m_SerieData != null)
+                m_MarquesVM.SetModel(m_SerieData.Marques);
         }
 
         public SerieData SerieData => m_SerieData;
