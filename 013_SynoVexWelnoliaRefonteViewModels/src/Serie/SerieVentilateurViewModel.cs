@@ -112,7 +112,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                         {
                             // Looks up a single brand label per brand node in the path, one
                             // service call each.
-                            newNode.Text = client.Proxy.GetFormeLongueReferenceActive(new List<int> { (int)ventilationInfo.Id })[(int)ventilationInfo.Id];
+                            newNode.Text = (int)ventilationInfo.Id == 0
+                                ? "«Aucun marque»"
+                                : client.Proxy.GetFormeLongueReferenceActive(new List<int> { (int)ventilationInfo.Id })[(int)ventilationInfo.Id];
                         }
                         break;
                     case VentilationType.IdRapprochement:
