@@ -529,6 +529,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 			// Affichage de la zone auteur ?
 			if (!string.IsNullOrEmpty(m_Model.MentionWelnolia) || m_Model.MentionsObvoLio.Count != 0 )
 				AuteursVisibility = Visibility.Visible;
+			else
+				AuteursVisibility = Visibility.Collapsed;
+			OnPropertyChanged("AuteursVisibility");
 		}
 
 		#endregion Reload
