@@ -581,6 +581,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
                 m_LienRelationnel.IsHierarchique = m_BackupIsHierarchique;
                 m_LienRelationnel.IsCapitalistique = m_BackupIsCapitalistique;
                 m_LienRelationnel.Taux = m_BackupTaux;
+                m_Taux = m_LienRelationnel.Taux.ToString();
                 m_LienRelationnel.DateDebut = m_BackupDateDebut;
                 // Raised individually because the restored values bypass the property setters and
                 // their notifications.
