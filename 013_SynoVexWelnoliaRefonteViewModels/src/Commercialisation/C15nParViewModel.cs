@@ -369,6 +369,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
                 {
                     m_C15nLienHeritageToSave = c15nLienHeritageToEdit;
                     Save();
+                    m_C15nLienHeritageToSave = null;
                 }
             }
             catch (Exception e)

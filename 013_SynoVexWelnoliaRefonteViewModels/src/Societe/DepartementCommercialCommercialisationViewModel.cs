@@ -242,13 +242,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 		protected override EventArgs SaveImplementation()
 		{
 			// A pending heritage change is saved alone and the department save is skipped; the
-			// field is cleared after the call so the next save goes back to the department path.
+			// field is cleared before the call so the next save goes back to the department path.
 			if (m_C15nLienHeritageToSave != null)
 			{
+				C15nLienHeritage heritageToSave = m_C15nLienHeritageToSave;
+				m_C15nLienHeritageToSave = null;
 				using (var societeService = ServiceFactory.CreateService<Refonte.ServiceContracts.ISocieteDomainService>())
 				{
-					societeService.Proxy.UpdateC15nLienHeritage(m_C15nLienHeritageToSave);
-					m_C15nLienHeritageToSave = null;
+					societeService.Proxy.UpdateC15nLienHeritage(heritageToSave);
 				}
 			}
 			else
