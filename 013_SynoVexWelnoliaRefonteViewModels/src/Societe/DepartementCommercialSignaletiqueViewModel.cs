@@ -69,8 +69,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
       {
          get
          {
-            // Reads the local copy, which ReloadImplementation never refreshes, so after a reload
-            // it can differ from the value held in the loaded object.
+            // Reads the local copy, which ReloadImplementation refreshes from the loaded object.
             return m_NoBtlf;
          }
          set
@@ -154,6 +153,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
          {
             m_DepartementCommercialSignaletique = proxy.Proxy.GetDepartementCommercialSignaletique(m_IdDepartementCommercial);
          }
+         m_NoBtlf = m_DepartementCommercialSignaletique.NoBtlf;
          // The whole object is replaced, so every binding is refreshed rather than single
          // properties.
          OnAllPropertiesChanged();
