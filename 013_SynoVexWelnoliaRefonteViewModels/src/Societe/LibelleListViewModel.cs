@@ -91,9 +91,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			m_TypeLibelleList = typeLibelleList;
 			m_LocalitePaysList = localitePaysList;
 
-			// The local copy is sorted by type and then by long form for display only.
-			// m_LibelleList keeps its own order, which may not match the item indices.
+			// The local copy is sorted by type and then by long form for display.
+			// m_LibelleList is refilled in that order so that it matches the item indices.
 			libelleList = libelleList.OrderBy(libelle => libelle.IdTypeLibelle).ThenBy(libelle => libelle.FormeLongue).ToList();
+			m_LibelleList.Clear();
+			foreach (var libelle in libelleList)
+				m_LibelleList.Add(libelle);
 			foreach (var libelle in libelleList)
 			{
 				var libelleViewModel = new LibelleViewModel(libelle, m_TypeLibelleList, m_LocalitePaysList, forMarque);
