@@ -208,7 +208,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 		/// <summary>
 		/// Copies the selected hierarchy address into the own address field by field, then drops
 		/// the hierarchy link. IdTypeAdresse is copied with ToList so the two addresses do not
-		/// share one list. The update stamp fields are copied as well.
+		/// share one list. The update stamp fields are copied only when the own address is not yet stored.
 		/// </summary>
 		private void CloneAdresse()
 		{
@@ -227,8 +227,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			m_AdressePropre.IdLocalitePays = m_AdresseHierarchie.IdLocalitePays;
 			m_AdressePropre.DateValiditeDebut = m_AdresseHierarchie.DateValiditeDebut;
 			m_AdressePropre.DateValiditeFin = m_AdresseHierarchie.DateValiditeFin;
-			m_AdressePropre._QuandMiseAJour = m_AdresseHierarchie._QuandMiseAJour;
-			m_AdressePropre._IdUtilisateurMiseAJour = m_AdresseHierarchie._IdUtilisateurMiseAJour;
+			if (m_AdressePropre.IdAdresse == null)
+			{
+				m_AdressePropre._QuandMiseAJour = m_AdresseHierarchie._QuandMiseAJour;
+				m_AdressePropre._IdUtilisateurMiseAJour = m_AdresseHierarchie._IdUtilisateurMiseAJour;
+			}
 
 			// The view model is rebuilt because the fields were changed on the model directly, and
 			// the existing view model would not show them.
