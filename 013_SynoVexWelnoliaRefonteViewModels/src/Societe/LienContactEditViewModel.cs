@@ -215,8 +215,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 		}
 
 		/// <summary>
-		/// Writes to the Lien directly, so no property-change notifications are raised. IdRoleSet
-		/// still holds the collection from before the restore.
+		/// Writes to the Lien directly, then raises property-change notifications and binds
+		/// IdRoleSet to the restored collection.
 		/// </summary>
 		public void CancelEdit()
 		{
@@ -228,6 +228,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			m_ContactLien.AbsentDebut = m_AbsentDebutBackup;
 			m_ContactLien.AbsentFin = m_AbsentFinBackup;
 			m_ContactLien.Commentaire = m_CommentaireBackup;
+
+			var roleList = InstanceData.Instance.Contact.RoleList.Where(cr => cr.Id != 0).ToList();
+			IdRoleSet = new CheckedIdCollectionViewModelShort(m_ContactLien.IdRoleCollection, roleList, true)
+			{
+				MaxContentLibelles = Int32.MaxValue
+			};
+			OnPropertyChanged("IdFonction");
+			OnPropertyChanged("Statut");
+			OnPropertyChanged("ActifDebut");
+			OnPropertyChanged("ActifFin");
+			OnPropertyChanged("AbsentDebut");
+			OnPropertyChanged("AbsentFin");
+			OnPropertyChanged("Commentaire");
 		}
 
 		/// <summary>
