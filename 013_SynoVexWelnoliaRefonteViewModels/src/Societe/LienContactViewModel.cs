@@ -177,11 +177,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 				LienHeritage lienHeritage = EditContactHeritage( idContact, idLien, m_Contactable.EntiteReference ) ;
 				if( lienHeritage != null )
 				{
-					// The pending inheritance edit stays set after this save. ClearImplementation
-					// is the only shown place that resets it, so later saves keep taking the
-					// inheritance branch until the model is cleared.
+					// The pending inheritance edit is dropped once Save returns, even after a failed
+					// save, so later saves take the own-list branch again.
 					m_LienContactHeritageToSave = lienHeritage ;
 					Save() ;
+					m_LienContactHeritageToSave = null ;
 				}
 			}
 			catch( Exception ex )

@@ -118,8 +118,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 		/// </summary>
 		protected override EventArgs SaveImplementation()
 		{
-			// Once set, the field is never cleared here, so it relies on the screen creating a new
-			// instance after each save.
+			// The field is not cleared here; the inheritance edit clears it once Save returns or
+			// fails.
 			if (m_AdresseHeritageToSave != null)
 			{
 				using (var serviceHolder = ServiceFactory.CreateService<ISocieteDomainService>())
@@ -285,7 +285,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 
 					m_AdresseHeritageToSave = adresseHeritage;
 
-					Save();
+					try
+					{
+						Save();
+					}
+					finally
+					{
+						m_AdresseHeritageToSave = null;
+					}
 				}
 			}
 			catch (Exception e)
