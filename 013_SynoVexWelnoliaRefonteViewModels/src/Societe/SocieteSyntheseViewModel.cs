@@ -34,6 +34,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
         private CommonData m_Data;
         private Visibility m_AuteursVisibility;
         private bool m_HasVisibleDepartementCommercial;
+        private string m_ActivitéDépartementCommercialLibelle;
 
         #endregion
 
@@ -67,7 +68,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             get { return m_HasVisibleDepartementCommercial; }
             set { if (value == m_HasVisibleDepartementCommercial) return; m_HasVisibleDepartementCommercial = value; OnPropertyChanged("HasVisibleDepartementCommercial"); }
         }
-        public string ActivitéDépartementCommercialLibelle { get; private set; }
+        public string ActivitéDépartementCommercialLibelle
+        {
+            get { return m_ActivitéDépartementCommercialLibelle; }
+            private set { if (value == m_ActivitéDépartementCommercialLibelle) return; m_ActivitéDépartementCommercialLibelle = value; OnPropertyChanged("ActivitéDépartementCommercialLibelle"); }
+        }
 
         #endregion
         #region Private Methods
