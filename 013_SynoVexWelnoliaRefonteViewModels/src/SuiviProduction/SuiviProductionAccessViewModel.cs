@@ -956,7 +956,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                 ICollection<SuiviProductionFichierData> collSuiviProductionFichierData = suiviProductionService.Proxy.GetAllSuiviProductionFichiers();
                 // Files are cloned before display so the list shown does not share instances with
                 // the service result.
-                m_lsSuiviProductionFichierData = new ObservableCollectionAndProperties<SuiviProductionFichierData>(collSuiviProductionFichierData.Select(item => item.Clone()).ToList());
+                suiviProductionFichierDatas = new ObservableCollectionAndProperties<SuiviProductionFichierData>(collSuiviProductionFichierData.Select(item => item.Clone()).ToList());
             }
         }
 
