@@ -78,7 +78,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
             // A new quick search drops the drill-down path, so its results are never filtered by a
             // branch picked for an earlier search.
             m_Ventilateur.Clear();
-            Search(m_Query);
+            Search(new PortefeuilleQuery(m_Query));
         }
 
         /// <summary>
