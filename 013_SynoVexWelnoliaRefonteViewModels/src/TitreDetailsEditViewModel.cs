@@ -154,6 +154,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         public void CancelEdit()
         {
             m_TitreDetailsModel.Restore(m_Backup);
+            InitList();
         }
 
         public void EndEdit()
