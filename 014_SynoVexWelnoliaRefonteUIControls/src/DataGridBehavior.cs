@@ -239,13 +239,11 @@ namespace SynoVex.Welnolia.Refonte.UIControls
                     {
                         column.Visibility = columnDefinition.IsVisible ? Visibility.Visible : Visibility.Collapsed;
                     }
-                    // With distinct definitions, the found column lies after i, so a swap places
+                    // With distinct definitions, the found column lies after i, so a move places
                     // it without disturbing earlier positions.
                     if (i != columnIndex)
                     {
-                        var swapTemp = columns[i];
-                        columns[i] = column;
-                        columns[columnIndex] = swapTemp;
+                        columns.Move(columnIndex, i);
                     }
                 }
             }
