@@ -83,6 +83,10 @@ namespace SynoVex.Welnolia.Refonte.UIControls
 		private void SetBlackoutDateRange(DateTime? minDate, DateTime? maxDate)
 		{
 			BlackoutDates.Clear();
+			if (SelectedDate.HasValue
+				&& ((minDate.HasValue && SelectedDate.Value.Date < minDate.Value.Date)
+					|| (maxDate.HasValue && SelectedDate.Value.Date > maxDate.Value.Date)))
+				SelectedDate = null;
 			if (minDate.HasValue)
 				BlackoutDates.Add(new CalendarDateRange(DateTime.MinValue, minDate.Value.AddDays(-1)));
 			if (maxDate.HasValue)
