@@ -2,7 +2,10 @@ using System;
 using System.IO;
 using System.Linq;
 using SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo;
+using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
+using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement;
+using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using Xunit;
 
 namespace SynoVex.Welnolia.Refonte.ClientLayer.Tests
@@ -64,6 +67,37 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Tests
             var groups = Grouping.Process(new SortParams(new[] { Field.Disponibilite }, new[] { Field.TitreOuvrage }), records).Cast<DisponibiliteGrouping>().ToList();
 
             Assert.Equal(new[] { "«Néant»", "Disponible" }, groups.Select(g => g.DisponibiliteLibelle));
+        }
+
+        [Theory]
+        [InlineData(Field.DateParution)]
+        [InlineData(Field.Disponibilite)]
+        public void Grouping_ListsARecordOnceUnderADateOrAvailabilityItHasTwice(Field field)
+        {
+            Fixtures.LoadInstanceData();
+            var records = Records();
+            var marche = new EnregistrementISBDData.EanData.MarcheData { DateParution = new DateTime(2024, 3, 5), Distributions = new[] { new EnregistrementISBDData.EanData.MarcheData.DistributionData { IdDisponibilite = 1 } } };
+            records[0].Eans.Add(new EnregistrementISBDData.EanData { Value = "9782070360123", Type = "n", Marches = new[] { marche, marche } });
+
+            var groups = Grouping.Process(new SortParams(new[] { field }, new[] { Field.TitreOuvrage }), records).Cast<Grouping>().ToList();
+
+            Assert.Equal(new[] { 2, 1 }, groups.Select(g => ((OrderedList)g.Children.Single()).Enregistrements.Count));
+        }
+
+        [Fact]
+        public void TitreIndexFactory_IndexesAnIndependentSetTitleOnce()
+        {
+            var titraille = new TitrailleDetails
+            {
+                Categorie = CategorieEnregistrement.Oeuvre,
+                TitreEnsembleList = new[]
+                {
+                    new TitrailleDetails.TitreEnsemble { TitreDetails = new TitreDetails("Les Rougon-Macquart"), TitreDependant = true },
+                    new TitrailleDetails.TitreEnsemble { TitreDetails = new TitreDetails("Nana") },
+                },
+            };
+
+            Assert.Single(TitreIndexFactory.GenerateIndexTitres(titraille), t => t.DisplayTitre.Contains("Nana"));
         }
     }
 }

@@ -62,6 +62,14 @@ public class SearchQueryTests
         Assert.Empty(query.IdCategorie);
     }
 
+    [Fact]
+    public void Clone_KeepsTheLotFilterOfAMovementQuery()
+    {
+        var query = new SynoVex.Welnolia.Refonte.Search.ImportONIX.MouvementQuery { IdLot = 12 };
+
+        Assert.Equal(12, ((SynoVex.Welnolia.Refonte.Search.ImportONIX.MouvementQuery)query.Clone()).IdLot);
+    }
+
     [Theory]
     [InlineData(1, 2, 1, 2, true)]
     [InlineData(null, 2, null, 2, true)]
@@ -94,6 +102,13 @@ public class SearchQueryTests
     {
         Assert.Equal(SortParam.New(AuteurOrderBy.Etat), SortParam.New(AuteurOrderBy.Etat));
         Assert.NotEqual(SortParam.New(AuteurOrderBy.Etat), SortParam.New(AuteurOrderBy.Etat, true));
+    }
+
+    [Fact]
+    public void SortParam_IsNotEqualToNullOrAnotherType()
+    {
+        Assert.False(SortParam.New(AuteurOrderBy.Etat).Equals(null));
+        Assert.False(SortParam.New(AuteurOrderBy.Etat).Equals(AuteurOrderBy.Etat));
     }
 
     [Theory]

@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Security;
 using System.Security.Principal;
 using System.Threading;
+using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataContracts;
@@ -10,6 +12,7 @@ using SynoVex.Welnolia.Refonte.DataContracts.Data;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain;
 using SynoVex.Welnolia.Refonte.Shared;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
+using SynoVex.Welnolia.Refonte.Shared.OnixTools;
 using SynoVex.Welnolia.Refonte.Shared.Security;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using Xunit;
@@ -75,6 +78,7 @@ public class SharedRulesTests
     [InlineData(CategorieEnregistrement.Revue, new byte[] { CategorieSerie.IdCollection }, 1)]                          // a review needs exactly one Revue series
     [InlineData(CategorieEnregistrement.Oeuvre, new byte[] { CategorieSerie.IdRevue }, 1)]                              // Revue series on a work
     [InlineData(CategorieEnregistrement.Oeuvre, new byte[] { CategorieSerie.IdCollection, CategorieSerie.IdPublicationRecurrente }, 1)] // out of order
+    [InlineData(CategorieEnregistrement.Oeuvre, new byte[] { CategorieSerie.IdCollection, CategorieSerie.IdJournal, CategorieSerie.IdPublicationRecurrente }, 2)] // out of order after an unranked series
     [InlineData(CategorieEnregistrement.Produit, new byte[] { CategorieSerie.IdCollection, CategorieSerie.IdCollection, CategorieSerie.IdCollection, CategorieSerie.IdCollection }, 1)] // more than three collections
     [InlineData(CategorieEnregistrement.Produit, new byte[] { CategorieSerie.IdJournal }, 1)]
     public void SeriesLinks_FollowCategoryOrderAndCardinality(CategorieEnregistrement categorie, byte[] series, int errors)
@@ -130,5 +134,55 @@ public class SharedRulesTests
     public void ControlDialog_TitleRankDependsOnTheControlType(short idType, short? rang, bool valid)
     {
         Assert.Equal(valid, FicheDialogue.IsRangTitreValid(idType, rang));
+    }
+
+    [Fact]
+    public void DateRanges_AcceptABcCenturyAsBound()
+    {
+        Assert.Equal("<94@@", DateUtils.GetDateRanges(null, "-05").Last().To);
+        Assert.NotEmpty(DateUtils.GetDateRanges("-05", null));
+    }
+
+    [Fact]
+    public void Titraille_OfACollectionWithoutContainedElementsIsEmpty()
+    {
+        Assert.Equal("", StringTitrailleFactory.GenerateTitraille(new TitrailleDetails { Categorie = CategorieEnregistrement.Produit, ElementContenuList = new List<TitrailleDetails>() }));
+        Assert.Equal("", StringTitrailleFactory.GenerateTitraille(new TitrailleDetails { Categorie = CategorieEnregistrement.Produit }));
+    }
+
+    [Fact]
+    public void SortStrings_TreatAMissingFieldAsEmpty()
+    {
+        Assert.True(FrenchCulture.CompareSortStrings(new[] { "Hugo", null }, new[] { "Hugo", "Victor" }) < 0);
+    }
+
+    [Fact]
+    public void Istc_CheckDigitIsTheWeightedSumModulo16()
+    {
+        Assert.Equal(IstcUtils.TestResult.Valid, IstcUtils.Test("0A9-2002-12B4A105-7", true));
+    }
+
+    [Fact]
+    public void TableData_SkipsAnIdMissingFromTheTable()
+    {
+        Assert.Equal("Auteur", LibelleData.New(new[] { IdLibelle.New<short>(1, "Auteur") }).IdsToString(new short[] { 9, 1 }));
+    }
+
+    [Fact]
+    public void Onix_SplitValuesOnAOneStepPathBecomeSiblings()
+    {
+        var field = new ConversionField(false, false, "Ref", "RecordReference", new KeyValuePair<ConversionField.operationType, string>(ConversionField.operationType.SPLIT, ";"));
+        var document = new Onix().GetXDocument("moi", new List<Dictionary<ConversionField, string>> { new Dictionary<ConversionField, string> { { field, "a;b" } } });
+
+        Assert.Equal(new[] { "a", "b" }, document.Root.Element("Product").Elements("RecordReference").Select(e => e.Value));
+    }
+
+    [Fact]
+    public void OnixConfig_KeepsAValueNoFormatMatchesAfterOneThatDoes()
+    {
+        var config = XElement.Parse("<Config><Fields><Field><Name>Langue</Name><xpath>Language/LanguageCode</xpath><Formats><Format><IN>^fre$</IN><OUT>FR</OUT></Format></Formats></Field></Fields></Config>");
+        var product = XElement.Parse("<Product><Language><LanguageCode>fre</LanguageCode></Language><Language><LanguageCode>eng</LanguageCode></Language></Product>");
+
+        Assert.Equal(new[] { "FR", "eng" }, new OnixProviderConfigValues(config, product, null, false).GetElementStrings("Langue"));
     }
 }

@@ -236,6 +236,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             {
                 this.MergeErrorList = CollectionUtils.EmptyReadOnlyList<string>();
                 this.MergeWarningList = CollectionUtils.EmptyReadOnlyList<string>();
+                this.CanMerge = false;
+                this.CannotMerge = false;
 
                 Ready = false;
             }
@@ -334,7 +336,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         private void EditOtherAuteur()
         {
             // Nothing to open until an Other author has been picked.
-            if (this.m_OtherIdAuteur == null)
+            if (this.m_OtherIdAuteur == null || this.m_OtherSynthese == null)
                 return;
 
             GlobalCommands.CreateEntityFicheCommand.Execute(m_OtherSynthese.Content.Data.EntiteReferenceLibelle.EntiteReference);

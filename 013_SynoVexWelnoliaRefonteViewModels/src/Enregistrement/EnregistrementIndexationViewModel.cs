@@ -628,10 +628,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                         {
                             if (List.Count > 2)
                                 return;
-                            // Duplicates are skipped and the model never grows past two genres,
+                            // Duplicates are skipped and genres are added only while CanAdd allows,
                             // even if more were checked. Publics are re-checked after each added
                             // genre because their validity depends on the genres.
-                            if (!m_ParentViewModel.m_Model.Genre.Contains(genre) && m_ParentViewModel.m_Model.Genre.Count() < 2)
+                            if (!m_ParentViewModel.m_Model.Genre.Contains(genre) && CanAdd)
                             {
                                 m_ParentViewModel.m_Model.Genre.Add(genre);
                                 Add(new LienGenreViewModel(this, m_ParentViewModel.m_Model, genre));
@@ -738,11 +738,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             internal LienDewey LienDewey
             {
                 get { return m_LienDewey; }
-                // Only the three identifying fields are copied into the existing LienDewey object,
-                // and its reference stays the same. The instance held in m_Model.Dewey is updated
-                // in place, and CodePaysLitterature is not taken from the new value.
+                // The three identifying fields and CodePaysLitterature are copied into the
+                // existing LienDewey object, and its reference stays the same. The instance held
+                // in m_Model.Dewey is updated in place.
                 set
                 {
+                    m_LienDewey.CodePaysLitterature = value.CodePaysLitterature;
+                    OnPropertyChanged("CodePaysLitterature");
                     this.IdDewey = value.IdDewey;
                     this.IdNotationGeographique = value.IdNotationGeographique;
                     this.OeuvreOuCritique = value.OeuvreOuCritique;

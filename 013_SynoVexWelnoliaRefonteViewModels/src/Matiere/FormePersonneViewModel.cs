@@ -109,6 +109,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         /// </summary>
         private void InitialiseIsNomCompose()
         {
+            if (NomDirect.IsNonWhiteSpace())
+            {
+                m_IsNomCompose = false;
+            }
             IsNomCompose = !NomDirect.IsNonWhiteSpace();
         }
 
@@ -537,7 +541,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                 }
                 // The stored long form is a fallback used only when no name field is filled.
                 // EndEdit clears it after a commit.
-                if (formeNormee.Length == 0 && FormeAuLong.Length != 0) 
+                if (formeNormee.Length == 0 && !string.IsNullOrEmpty(FormeAuLong)) 
                 {
                     formeNormee.Append(FormeAuLong);
                 }
@@ -766,6 +770,18 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             // The mode is recomputed from the restored NomDirect, because a mode switch during the
             // edit changed m_IsNomCompose but did not back it up.
             InitialiseIsNomCompose();
+            OnPropertyChanged("IdTypeNom");
+            OnPropertyChanged("IdFormeNom");
+            OnPropertyChanged("IsAutreLangueVisibility");
+            OnPropertyChanged("Patronyme");
+            OnPropertyChanged("Prenom");
+            OnPropertyChanged("TermeRejetee");
+            OnPropertyChanged("InitialPrenom");
+            OnPropertyChanged("NomDirect");
+            OnPropertyChanged("NumerotationNomCompose");
+            OnPropertyChanged("NumerotationNomDirect");
+            OnPropertyChanged("IdLangueFormeNom");
+            OnPropertyChanged("FormeNormee");
         }
 
         #endregion

@@ -437,11 +437,13 @@ public class OeuvreIndexationViewModel : FichePartWithSaveCommandToolTipBase
 
 			if(viewModel.ExecuteDialog("ThemePicker", "ExtendibleDialogWindow", "Edition du thème", null, -1) == true)
 			{
-				// CheckedItem.Value is read without a HasValue test, unlike in Add, and there is
-				// no duplicate check. Picking a theme that is already linked leaves two equal ids
-				// in the model.
-				lien.Id = viewModel.CheckedItem.Value;
-                m_ParentViewModel.ReevaluateAll();
+				// CheckedItem.Value is read without a HasValue test, unlike in Add. A theme that
+				// is already linked is refused, so the model keeps each theme id only once.
+				if (!m_ParentViewModel.m_Model.Theme.Contains(viewModel.CheckedItem.Value))
+				{
+					lien.Id = viewModel.CheckedItem.Value;
+					m_ParentViewModel.ReevaluateAll();
+				}
 			}
 		}
 
@@ -705,9 +707,11 @@ public class OeuvreIndexationViewModel : FichePartWithSaveCommandToolTipBase
             // The fields are copied into the existing LienDewey instead of replacing the
             // reference. The model list holds that instance, so this write reaches the data that
             // is saved. Each property setter raises its own notifications. CodePaysLitterature is
-            // not copied.
+            // copied too, since the old country may not apply to the new code.
             set
             {
+                m_LienDewey.CodePaysLitterature = value.CodePaysLitterature;
+                OnPropertyChanged("CodePaysLitterature");
                 IdDewey = value.IdDewey;
                 IdNotationGeographique = value.IdNotationGeographique;
                 OeuvreOuCritique = value.OeuvreOuCritique;

@@ -129,9 +129,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
                 if (value != Model.IdProtection)
                 {
                     Model.IdProtection = value;
-                    // Raised with OnPropertyChanged rather than SignalChanged like the other
-                    // fields.
-                    OnPropertyChanged("IdProtection");
+                    SignalChanged("IdProtection");
                     OnPropertyChanged("ProtectionLibelle");
                 }
 
@@ -376,6 +374,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
             ModeAcces = m_BackupModel.ModeAcces;
             IdCaracteristique = m_BackupModel.IdCaracteristique;
             Pagination = m_BackupModel.Pagination;
+            Duree = m_BackupModel.Duree;
             IdLiseuse = m_BackupModel.IdLiseuse;
             IdProtection = m_BackupModel.IdProtection;
             Model.ConditionsRequises = m_BackupModel.ConditionsRequises;
