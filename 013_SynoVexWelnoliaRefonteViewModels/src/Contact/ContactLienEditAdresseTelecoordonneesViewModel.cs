@@ -180,18 +180,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Contact
             ContactLienModel.AdresseDe = m_AdresseDeBackup;
             ContactLienModel.AdresseModel = m_AdresseModelBackup;
 
-            if (ContactLienModel.AdresseModel == null)
-            {
-                IsAucunAdresse = true;
-            }
-            else if (ContactLienModel.AdresseDe == null)
-            {
-                IsAdressePropre = true;
-            }
-            else
-            {
-                IsAdresseHierarchie = true;
-            }
+            SetModeFromLink();
 
             AdressePropre.CancelEdit();
             TelecoordonneeList.CancelEdit();
@@ -237,14 +226,21 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Contact
 
             AdressePropre = new AdresseEditAdresseOnlyViewModel(adresseModel);
 
-            // The mode follows the link as loaded: no AdresseModel means no address, an
-            // AdresseModel with no AdresseDe means an address entered directly, and both set means
-            // an address taken from the hierarchy.
-            if (lienContactModel.AdresseModel == null)
+            SetModeFromLink();
+        }
+
+        /// <summary>
+        /// The mode follows the link: no AdresseModel means no address, an AdresseModel with no
+        /// AdresseDe means an address entered directly, and both set means an address taken from
+        /// the hierarchy.
+        /// </summary>
+        private void SetModeFromLink()
+        {
+            if (ContactLienModel.AdresseModel == null)
             {
                 IsAucunAdresse = true;
             }
-            else if (lienContactModel.AdresseDe == null)
+            else if (ContactLienModel.AdresseDe == null)
             {
                 IsAdressePropre = true;
             }
