@@ -21,6 +21,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
     /// </summary>
     public class DescriptionPhysiqueFamilleCatégorieQueryViewModel : ViewModelBase
     {
+        /// <summary>
+        /// The digital categories: Fichier, Ouvrage numérique, Site and Progiciel.
+        /// </summary>
+        private static readonly short[] s_CatégoriesNumériques = { 57, 59, 60, (short)CategorieCode.Exe };
+
         public DescriptionPhysiqueFamilleCatégorieQueryViewModel(ICollection<byte> idFamilleCollection,
                                                                  ICollection<short> idCatégorieCollection,
                                                                  ICollection<short> idFormatFeuilletageCollection, 
@@ -176,10 +181,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
                         // Clear() resets the selection view; the raw IdCollection is also cleared
                         // so only the four digital categories below remain.
                         IdCatégorie.IdCollection.Clear();
-                        IdCatégorie.IdCollection.Add(57); // Fichier
-                        IdCatégorie.IdCollection.Add(59); // Ouvrage numérique
-                        IdCatégorie.IdCollection.Add(60); // Site
-                        IdCatégorie.IdCollection.Add((short)CategorieCode.Exe); // Progiciel
+                        IdCatégorie.IdCollection.AddValues(s_CatégoriesNumériques);
                     }
                     else
                     {
@@ -216,10 +218,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
                         // The exact complement of the four digital categories in Numérique, so
                         // both modes together cover the full category list.
                         IdCatégorie.IdCollection.AddValues(InstanceData.Instance.DescriptionPhysique.AllCategorie.List
-                                                                           .Where(categorie => categorie.Id != 57 && // Fichier
-                                                                                               categorie.Id != 59 && // Ouvrage numérique
-                                                                                               categorie.Id != 60 && // Site
-                                                                                               categorie.Id != (short)CategorieCode.Exe) // Progiciel
+                                                                           .Where(categorie => !s_CatégoriesNumériques.Contains(categorie.Id))
                                                                            .Select(categorie => categorie.Id));
                     }
                     else
@@ -296,11 +295,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
             if (idFamilleCollection.Count == 0)
             {
                 // A stored query with no family and only the four digital categories is shown as Numérique mode.
-                if (idCatégorieCollection.Count == 4 &&
-                    idCatégorieCollection.Contains(57) &&
-                    idCatégorieCollection.Contains(59) &&
-                    idCatégorieCollection.Contains(60) &&
-                    idCatégorieCollection.Contains((short)CategorieCode.Exe))
+                if (idCatégorieCollection.Count == s_CatégoriesNumériques.Length &&
+                    s_CatégoriesNumériques.All(idCatégorieCollection.Contains))
                 {
                     // On force le mode "Numérique"
                     IdFamille.Clear();
@@ -309,8 +305,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
                 }
                 else if (
                     idCatégorieCollection.Count ==
-                    InstanceData.Instance.DescriptionPhysique.AllCategorie.List.Count - 4 &&
-                    idCatégorieCollection.All(id => id != 57 && id != 59 && id != 60 && id != (short)CategorieCode.Exe))
+                    InstanceData.Instance.DescriptionPhysique.AllCategorie.List.Count - s_CatégoriesNumériques.Length &&
+                    !idCatégorieCollection.Any(s_CatégoriesNumériques.Contains))
                 {
                     // On force le mode "Hors Numérique"
                     IdFamille.Clear();
