@@ -30,6 +30,10 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
     /// </summary>
     public class OnixProviderConfigValues
     {
+        // A field's ParentName in upper case, as the element names are keyed, so a parent is found
+        // whatever the case it is written in.
+        private const string ParentNameUpper = "translate(ParentName, 'abcdefghijklmnopqrstuvwxyz', 'ABCDEFGHIJKLMNOPQRSTUVWXYZ')";
+
         private Dictionary<string, OnixProductElementValues> dicXmlValues;
 
         private Dictionary<string, Dictionary<string, XElement>> dicXmlElements;
@@ -189,7 +193,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
                         else
                         {
                             XElement ExistingfieldConfig = this.xmlProviderConfig.Element("Fields")
-                              .XPathSelectElement("Field[translate(ParentName, 'abcdefghijklmnopqrstuvwxyz', 'ABCDEFGHIJKLMNOPQRSTUVWXYZ') = '"
+                              .XPathSelectElement("Field[" + ParentNameUpper + " = '"
                               + pElementName + "' and xpath='" +
                               xmlCurrentElem.Elements().ToList()[j].Name.ToString() + "']");
 
@@ -597,7 +601,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
                     // The names are concatenated into the XPath unescaped, so a quote inside a
                     // name breaks the query.
                     XElement fieldConfig = this.xmlProviderConfig.Element("Fields")
-                        .XPathSelectElement("Field[translate(ParentName, 'abcdefghijklmnopqrstuvwxyz', 'ABCDEFGHIJKLMNOPQRSTUVWXYZ') = '"
+                        .XPathSelectElement("Field[" + ParentNameUpper + " = '"
                         + pFieldName.ToUpper() + "' and Name='" + pFieldNameOfTheChild + "']");
 
                     if (fieldConfig != null)
@@ -627,7 +631,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
                 {
 
                     XElement fieldConfig = this.xmlProviderConfig.Element("Fields")
-                        .XPathSelectElement("Field[translate(ParentName, 'abcdefghijklmnopqrstuvwxyz', 'ABCDEFGHIJKLMNOPQRSTUVWXYZ') = '"
+                        .XPathSelectElement("Field[" + ParentNameUpper + " = '"
                         + pFieldName.ToUpper() + "' and Name='" + pFieldNameOfTheChild + "']");
 
                     if (fieldConfig != null)
