@@ -10,6 +10,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
             // The stream is left open because the BitmapImage reads from it.
             var bitmapImage = new System.IO.MemoryStream();
             img.Save(bitmapImage, System.Drawing.Imaging.ImageFormat.Png);
+            bitmapImage.Position = 0;
 
             BitmapImage image = new BitmapImage();
             image.BeginInit();
