@@ -180,7 +180,8 @@ namespace SynoVex.Welnolia.Refonte.UIControls
             m_ItemsSourceChanging = false;
             if (langue.Count == 0)
                 ForceObvoLioValue();
-            UpdateWelnoliaValue();
+            else
+                UpdateWelnoliaValue();
             m_BackgroundChanger.Do(Langue);
             Events.RaiseEditModeChanged(this, true);
             // Five entries is the maximum, so any deletion makes room to add again.
