@@ -20,7 +20,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
                 new UIPropertyMetadata( NumberStylesPropertyChangeCallback ) );
 
         public static readonly DependencyProperty NullValueProperty =
-            DependencyProperty.Register( "DefinedNullValue", typeof( object ), typeof( OptionalNumberTextBox ),
+            DependencyProperty.Register( "NullValue", typeof( object ), typeof( OptionalNumberTextBox ),
                 new UIPropertyMetadata( NullValuePropertyChangeCallback ) );
 
         public static readonly DependencyProperty FormatProviderProperty =
