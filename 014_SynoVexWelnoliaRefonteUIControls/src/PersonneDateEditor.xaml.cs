@@ -182,7 +182,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
                     this.AnneeNaissanceIncertaine = isUncertain;
 
                     ParseDatePart( parts[1].Replace( legacyBeforeJCSeparator, PersonneDateEditor.AvantJCString ), out part, out isUncertain, out isBeforeJC );
-                    this.AnneeMort = part;
+                    this.AnneeMort = part == "...." ? string.Empty : part;
                     this.AnneeMortAvantJC = isBeforeJC;
                     this.AnneeMortIncertaine = isUncertain;
                 }
