@@ -47,6 +47,15 @@ namespace SynoVex.Welnolia.Refonte.UIControls.ResultList
             }
         }
 
+        protected override void ClearItems()
+        {
+            foreach (var item in this)
+            {
+                item.PropertyChanged -= ItemPropertyChanged;
+            }
+            base.ClearItems();
+        }
+
         void ItemPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // The same item is passed as old and new. IndexOf finds the first equal item, so
