@@ -18,6 +18,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
             // necessary because some other focus event is invoked after GotFocus
             // and if SelectAll() is invoked synchronously, it gets cleared out
             this.Dispatcher.BeginInvoke( (System.Action) SelectAll );
+            base.OnGotFocus( e );
         }
 
         /// <summary>
