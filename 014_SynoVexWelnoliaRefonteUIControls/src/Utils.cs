@@ -115,8 +115,8 @@ namespace SynoVex.Welnolia.Refonte.UIControls
         }
         
         /// <summary>
-        /// With a binding, pushes the target value to the source. With no binding, sets null and
-        /// then the old value again, so that property-changed callbacks run once more.
+        /// With a binding, pushes the target value to the source. With no binding, sets the default
+        /// value and then the old value again as current values, so that property-changed callbacks run once more.
         /// </summary>
         public static void UpdateBinding(DependencyObject target, DependencyProperty dp)
         {
@@ -124,9 +124,9 @@ namespace SynoVex.Welnolia.Refonte.UIControls
             if (expression == null)
             {
                 var value = target.GetValue(dp);
-                // Setting null fails for a value-type property.
-                target.SetValue(dp, null);
-                target.SetValue(dp, value);
+                // The default value suits value-type properties, and current values keep style values.
+                target.SetCurrentValue(dp, dp.GetMetadata(target).DefaultValue);
+                target.SetCurrentValue(dp, value);
             }
             else
             {
@@ -154,11 +154,11 @@ namespace SynoVex.Welnolia.Refonte.UIControls
             {
                 LocalValueEntry entry = lve.Current;
                 // IsDataBound is also true for MultiBinding and PriorityBinding, which have no
-                // single BindingExpression, so these take the null and reset path.
+                // single BindingExpression, so the expression base is used to cover them too.
                 if (BindingOperations.IsDataBound(target, entry.Property))
                 {
                     DependencyProperty dp = entry.Property;
-                    var expression = BindingOperations.GetBindingExpression(target, dp);
+                    var expression = BindingOperations.GetBindingExpressionBase(target, dp);
                     if (expression == null)
                     {
                         object value = target.GetValue(dp);
@@ -457,10 +457,6 @@ namespace SynoVex.Welnolia.Refonte.UIControls
             textBox.SelectionStart += textBox.SelectionLength;
             textBox.SelectionLength = 0;
 
-            // Steps over one more character when the caret is not at the end of the text, based on
-            // where the caret is after the line break is inserted.
-            if (textBox.SelectionStart < textBox.Text.Length)
-                textBox.SelectionStart++;
             // Marking the key handled stops Enter from reaching the default handling, such as a
             // default button.
             e.Handled = true;
