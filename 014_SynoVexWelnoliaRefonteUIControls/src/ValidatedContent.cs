@@ -96,13 +96,12 @@ namespace SynoVex.Welnolia.Refonte.UIControls
         }
 
         /// <summary>
-        /// Breadth-first walk from Child. If Child is null, the first EnqueueChildren call gets a
-        /// null element.
+        /// Breadth-first walk from Child. If Child is null, nothing is visited.
         /// </summary>
         private void OnValidatedContentLoaded(object sender, RoutedEventArgs e)
         {
             var queue = new Queue<DependencyObject>();
-            queue.Enqueue(Child);
+            if (Child != null) queue.Enqueue(Child);
             while (queue.Count > 0)
             {
                 var current = queue.Dequeue();
@@ -126,7 +125,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
             IsContentValid = true;
             ErrorMessages.Clear();
             var queue = new Queue<DependencyObject>();
-            queue.Enqueue(Child);
+            if (Child != null) queue.Enqueue(Child);
             while (queue.Count > 0)
             {
                 var current = queue.Dequeue();
