@@ -260,7 +260,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
                 // SetWindowBounds may switch the location to Manual. The original is captured so
                 // the ContentRendered handler can put it back.
                 var originalWindowStartupLocation = win.WindowStartupLocation;
-                SetWindowBounds(win, restoreBounds, true);
+                SetWindowBounds(win, restoreBounds, restoreTopLeftOnly);
 
 
                 // "ContentRendered" seems like a good place to restore the sizes: 
@@ -279,7 +279,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
                         {
                             // Restore the normal WindowStartupLocation setting
                             win.WindowStartupLocation = originalWindowStartupLocation;
-                            SetWindowBounds(win, restoreBounds, true);
+                            SetWindowBounds(win, restoreBounds, restoreTopLeftOnly);
                         };
             }
             if (hasSaveWindowCallback)
