@@ -228,6 +228,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
 			WelnoliaValue = null;
 			m_ObvoLioButton.IsEnabled = false;
 			SetTextFromObvoLioDate(this, ObvoLioValue);
+			IsTextValid = true;
 			m_UpdatingInternally = false;
 		}
 
@@ -264,6 +265,10 @@ namespace SynoVex.Welnolia.Refonte.UIControls
 			dc.m_UpdatingInternally = true;
 			var newWelnoliaValue = (string)value ?? dc.ObvoLioValue;
 			SetTextFromObvoLioDate(dc, newWelnoliaValue);
+			if (dc.m_ObvoLioButton != null)
+			{
+				dc.m_ObvoLioButton.IsEnabled = dc.ObvoLioValue != null && (value != null || dc.IsTextValid == false);
+			}
 			dc.m_UpdatingInternally = false;
 			return value;
 		}
@@ -309,7 +314,8 @@ namespace SynoVex.Welnolia.Refonte.UIControls
 				return;
 			}
 			dc.m_UpdatingInternally = true;
-			var text = dc.Text;
+			// FromDisplayDateString and TestIsUncertain dereference the text, so null reads as empty.
+			var text = dc.Text ?? string.Empty;
 			var converted = DateUtils.FromDisplayDateString(text, dc.UncertainAllowed);
 			dc.WelnoliaValue = converted;
 			dc.IsTextValid = !(converted.Length == 0 && text != null && text.Trim().Length > 0);
