@@ -54,6 +54,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
                     xmlError.SetAttribute("LineNumber", xmle.LineNumber.ToString());
                     xmlError.SetAttribute("LinePosition", xmle.LinePosition.ToString());
                     xmlError.InnerText = xmle.Message;
+                    xmlDoc.RemoveAll();
                     xmlDoc.AppendChild(xmlError);
                 }
             }
