@@ -18,8 +18,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Contact
         public IList<KeyValuePair<EntiteReferenceLibelle, IList<LienContact>>> LienContactConsolideList { get; set; }
 
         /// <summary>
-        /// All three lists must be non-null. The constructor does not create LienContactPropreList,
-        /// so this getter throws until that list is set.
+        /// All three lists must be non-null. The constructor creates all three lists.
         /// </summary>
         public bool HasContacts
         {
@@ -32,6 +31,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Contact
 
         public LienContactData()
         {
+            LienContactPropreList = new List<LienContact>();
             // Inherited and merged links are grouped under the entity they come from.
             LienContactHeriteList = new List<KeyValuePair<EntiteReferenceLibelle, IList<LienContact>>>();
             LienContactConsolideList = new List<KeyValuePair<EntiteReferenceLibelle, IList<LienContact>>>();
