@@ -247,7 +247,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX
                 && CouverturePourPapier == compare.CouverturePourPapier && FeuilletageLink.SequenceEqual(compare.FeuilletageLink)
                 && Résumé == compare.Résumé && MentionEdition == compare.MentionEdition && Poids == compare.Poids
                 && Pagination == compare.Pagination && Description == compare.Description && Diffuseur == compare.Diffuseur
-                && CNUFDiffuseur == compare.CNUFDiffuseur)
+                && CNUFDiffuseur == compare.CNUFDiffuseur && IdMarqueAlternative == compare.IdMarqueAlternative)
                 return true;
             return false;
         }
