@@ -88,6 +88,9 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere
             IdTypeAutorite = other.IdTypeAutorite;
             IdTypeEmploi = other.IdTypeEmploi;
             IdTypeSubGeo = other.IdTypeSubGeo;
+            RenvoiOrientation = other.RenvoiOrientation;
+            RenvoiEquivalence = other.RenvoiEquivalence;
+            IsUniquementMatière = other.IsUniquementMatière;
             IdEtat = other.IdEtat;
             IdStatut = other.IdStatut;
             IdSource = other.IdSource;
