@@ -36,23 +36,30 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.SuiviProduction
 	}
 
 	/// <summary>
-	/// Unlike the other contracts, none of these properties carry DataMember, so the data contract
-	/// serializer sends none of them.
+	/// Like the other contracts, these properties carry DataMember, so the data contract
+	/// serializer sends all of them.
 	/// </summary>
 	[DataContract]
 	public class TemplateFieldValueBddRequest
 	{
+		[DataMember]
 		public string TsLibelle { get; set; }
+		[DataMember]
 		public string TfLibelle { get; set; }
+		[DataMember]
 		public int TfId { get; set; }
+		[DataMember]
 		public string TfColonne { get; set; }
+		[DataMember]
 		public string TfCelluleValeur { get; set; }
+		[DataMember]
 		public byte TfIdTypeValeur { get; set; }
 	}
 
 	[DataContract]
 	public class TemplateExecutionFieldValueBddRequest : TemplateFieldValueBddRequest
 	{
+		[DataMember]
 		public System.DateTime TeDateExecution { get; set; }
 	}
 
