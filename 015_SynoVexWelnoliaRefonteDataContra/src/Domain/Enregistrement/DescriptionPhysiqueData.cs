@@ -765,9 +765,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement
             /// </summary>
             public override PDD Clone()
             {
-                // Unlike the base Clone, Accessibilites and IsAccessible are not copied here, so
-                // the clone keeps the empty Accessibilites list from its constructor and
-                // IsAccessible stays false.
+                // Copies the same members as the base Clone, rebuilding each list item by item.
                 PDD_OuvrageNumeriqueEnLigne result = new PDD_OuvrageNumeriqueEnLigne
                 {
                     AdresseUrl = AdresseUrl,
@@ -781,11 +779,18 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement
                     Description = Description,
                     IdProtection = IdProtection,
                     IdLiseuse = IdLiseuse,
+                    IsAccessible = IsAccessible,
                 };
                 if (ConditionsRequises != null)
                 {
                     result.ConditionsRequises = ConditionsRequises.Select(
                         u => new ConditionRequise(u)
+                        ).ToList();
+                }
+                if (Accessibilites != null)
+                {
+                    result.Accessibilites = Accessibilites.Select(
+                        u => new Accessibilite(u)
                         ).ToList();
                 }
                 return result;
