@@ -296,12 +296,21 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain
 			}
 
 			/// <summary>
-			/// The hash is per instance, so two equal names usually hash differently and will not
-			/// match in hash-based sets.
+			/// The hash is built from the fields Equals compares, so equal names hash alike.
 			/// </summary>
 			public override int GetHashCode()
 			{
-				return base.GetHashCode();
+				unchecked
+				{
+					var h = Visible.GetHashCode();
+					h = h * 31 + (Article == null ? 0 : Article.GetHashCode());
+					h = h * 31 + (Libelle == null ? 0 : Libelle.GetHashCode());
+					foreach (var q in Qualificatifs)
+					{
+						h = h * 31 + (q == null ? 0 : q.GetHashCode());
+					}
+					return h;
+				}
 			}
 
 			public override bool Equals(object obj)
