@@ -66,10 +66,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
                 // IdNationalite2 is a non-nullable column, so zero stands for "no second
                 // nationality" here rather than null.
                 if (IdNationalite2 != 0) { return true; }
-                // NoteNationalite, Commentaire, Source and Adresse are mapped NOT NULL, so this
-                // getter expects them loaded as strings; an entity built in memory without setting
-                // them throws a NullReferenceException here.
-                if (NoteNationalite.Length > 0) { return true; }
+                // NoteNationalite, Commentaire, Source and Adresse are mapped NOT NULL, but an
+                // entity built in memory without setting them holds null, which counts as no data.
+                if (!String.IsNullOrEmpty(NoteNationalite)) { return true; }
                 // Dates are free text up to 10 characters, so an empty string still counts as
                 // data; only null means absent.
                 if (DateDebut != null) { return true; }
@@ -78,9 +77,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
                 // data because only null is tested.
                 if (IdLanguesEcriture != null) { return true; }
                 if (IdLanguesTraduction != null) { return true; }
-                if (Commentaire.Length > 0) { return true; }
-                if (Source.Length > 0) { return true; }
-                if (Adresse.Length > 0) { return true; }
+                if (!String.IsNullOrEmpty(Commentaire)) { return true; }
+                if (!String.IsNullOrEmpty(Source)) { return true; }
+                if (!String.IsNullOrEmpty(Adresse)) { return true; }
                 return false;
             }
         }
