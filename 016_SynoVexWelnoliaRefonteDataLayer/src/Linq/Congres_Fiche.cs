@@ -92,9 +92,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq {
 
     /// <summary>
     /// True when any field other than the key, organising body, version or Ingres_au_cformebib is
-    /// set. NoteNationalite, Commentaire, Adresse and Source are read with Length, so a null in any
-    /// of them throws NullReferenceException instead of counting as empty; all four map to NOT NULL
-    /// columns, so rows loaded from the database carry at least an empty string.
+    /// set. NoteNationalite, Commentaire, Adresse and Source count as empty when null or empty;
+    /// all four map to NOT NULL columns, so rows loaded from the database carry at least an empty string.
     /// </summary>
     public bool ContainsData
     {
@@ -108,7 +107,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq {
         // 0 would not count as data.
         if (this.IdNationalite2 != 0)
           return true;
-        if (this.NoteNationalite.Length > 0)
+        if (!string.IsNullOrEmpty(this.NoteNationalite))
           return true;
         // Dates are tested for null only, so an empty string counts as data here, unlike the text
         // columns below.
@@ -122,11 +121,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq {
           return true;
         if (this.IdLanguesTraduction != null)
           return true;
-        if (this.Commentaire.Length > 0)
+        if (!string.IsNullOrEmpty(this.Commentaire))
           return true;
-        if (this.Adresse.Length > 0)
+        if (!string.IsNullOrEmpty(this.Adresse))
           return true;
-        if (this.Source.Length > 0)
+        if (!string.IsNullOrEmpty(this.Source))
           return true;
         return false;
       }
@@ -239,7 +238,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq {
 		
 		/// <summary>
 		/// NOT NULL with CanBeNull=false: new instances start with a null string and must be given
-		/// at least an empty string before ContainsData is read or the row is submitted.
+		/// at least an empty string before the row is submitted.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_NoteNationalite", DbType="NVarChar(1000) NOT NULL", CanBeNull=false, UpdateCheck=UpdateCheck.Never)]
 		public string NoteNationalite {
