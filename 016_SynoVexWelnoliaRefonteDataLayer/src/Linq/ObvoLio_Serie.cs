@@ -138,16 +138,16 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 
 		/// <summary>
 		/// The element tests as significant only when its "s" attribute is exactly "1". A title
-		/// with no "t" element, or a "t" element without "s", raises NullReferenceException here,
-		/// not false.
+		/// with no "t" element, or a "t" element without "s", gives false.
 		/// </summary>
 		public bool IsTitreSignificatif {
 			get {
 				if (this.Titre == null)
 					return false;
 				
-				var attribute = this.Titre.Element("t").Attribute("s");
-				return attribute.Value == "1";
+				var titreElement = this.Titre.Element("t");
+				var attribute = titreElement == null ? null : titreElement.Attribute("s");
+				return attribute != null && attribute.Value == "1";
 			}
 		}
 
