@@ -67,24 +67,24 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
             {
                 // A fiche counts as empty only when every descriptive field holds its "unset"
                 // value: null for nullable keys, dates and XML, 0 for the NOT NULL integer keys,
-                // and a zero-length string for the NOT NULL text columns. IdPersonne, Version and
+                // and a null or zero-length string for the NOT NULL text columns. IdPersonne, Version and
                 // the two Ingres_au_ columns are left out, so a fiche carrying only those reports
                 // no data.
                 return this.IdSexe != null ||
                        this.IdNationalite != null ||
                        this.IdNationalite2 != 0 ||
-                       this.NoteNationalite.Length > 0 ||
+                       !String.IsNullOrEmpty(this.NoteNationalite) ||
                        this.IdPaysNaissance != 0 ||
                        this.DateNaissance != null ||
                        this.DateMort != null ||
                        this.IdProfession != 0 ||
-                       this.NoteProfession.Length > 0 ||
+                       !String.IsNullOrEmpty(this.NoteProfession) ||
                        this.IdLanguesEcriture != null ||
                        this.IdLanguesTraduction != null ||
-                       this.Commentaire.Length > 0 ||
+                       !String.IsNullOrEmpty(this.Commentaire) ||
                        this.IdEpoque != null ||
                        this.IdPeriodeHistorique != null ||
-                       this.Source.Length > 0;
+                       !String.IsNullOrEmpty(this.Source);
             }
         }
 
