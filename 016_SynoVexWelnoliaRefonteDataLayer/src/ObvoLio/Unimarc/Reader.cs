@@ -114,7 +114,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.ObvoLio.Unimarc
             }
             m_Buffer = new byte[m_RecordLength];
             Buffer.BlockCopy(header, 0, m_Buffer, 0, RecordLabelLength);
-            bytesRead = m_Stream.Read(m_Buffer, RecordLabelLength, m_RecordLength - RecordLabelLength);
+            bytesRead = 0;
+            int chunk;
+            while (bytesRead < m_RecordLength - RecordLabelLength && (chunk = m_Stream.Read(m_Buffer, RecordLabelLength + bytesRead, m_RecordLength - RecordLabelLength - bytesRead)) > 0)
+            {
+                bytesRead += chunk;
+            }
             if (bytesRead != m_RecordLength - RecordLabelLength)
             {
                 ThrowException("Expected {0}-byte record, but could only read {1}", m_RecordLength - RecordLabelLength, bytesRead);
@@ -176,6 +181,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.ObvoLio.Unimarc
                     needComma = true;
                 }
             }
+            throw new InvalidDataException(sb.ToString());
         }
 
         public string GetNRSubZone(int tag, char ind1, char ind2, char c)
