@@ -371,25 +371,35 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				idImageLookup.SelectMany(g => g).Select(t => t.Item2).Union(
 				idArgumentaireLookup.SelectMany(g => g).Select(t => t.Item2)).Union(
 				idTableDesMatièresLookup.SelectMany(g => g).Select(t => t.Item2));
-			var titrailleResponse = new EnregistrementTitrailleFactory(idEnregistrementList, false, m_MentionsCalculeesFactory, rdc).Generate(titrailleNative: true);
-			var paramTitrailleNative = titrailleResponse.TitrailleNative;
-			var idFormatFichierDict = m_EnregistrementDataService.GetIdFormatFichier(idEnregistrementList, rdc);
+			var paramTitrailleNative = new Dictionary<int, Tuple<string, int>>();
+			var idFormatFichierDict = new Dictionary<int, short>();
 			var rdcREM = rdc.Enregistrement_RacineEditorialeMarque;
 			var rdcF = rdc.Enregistrement_Fiche;
-			var idEnregistrementToIdMarqueLookup = rdcREM.Join(rdcF, erem => erem.Enregistrement_RacineEditoriale.Id, ef => ef.IdRacineEditoriale, (erem, ef) => new
+			var idEnregistrementToIdMarqueLookup = new LookupUsingList<int, int>();
+			using (var chunkEnumerator = idEnregistrementList.AsChunks(m_MaxLINQContainsCount).GetEnumerator())
 			{
-				erem,
-				ef,
-			})
-			.Where(x => idEnregistrementList.Contains(x.ef.IdEnregistrement))
-			.OrderBy(x => x.ef.IdEnregistrement)
-			.ThenBy(x => x.erem.Rang)
-			.Select(x => new
-			{
-				IdEnregistrement = x.ef.IdEnregistrement,
-				IdMarque = x.erem.IdMarque,
-			})
-			.ToLookup(x => x.IdEnregistrement, x => x.IdMarque);
+				while (chunkEnumerator.MoveNext())
+				{
+					var idEnregistrementChunk = chunkEnumerator.Current;
+					foreach (var kv in new EnregistrementTitrailleFactory(idEnregistrementChunk, false, m_MentionsCalculeesFactory, rdc).Generate(titrailleNative: true).TitrailleNative)
+						paramTitrailleNative[kv.Key] = kv.Value;
+					foreach (var kv in m_EnregistrementDataService.GetIdFormatFichier(idEnregistrementChunk, rdc))
+						idFormatFichierDict[kv.Key] = kv.Value;
+					idEnregistrementToIdMarqueLookup.AddRange(rdcREM.Join(rdcF, erem => erem.Enregistrement_RacineEditoriale.Id, ef => ef.IdRacineEditoriale, (erem, ef) => new
+					{
+						erem,
+						ef,
+					})
+					.Where(x => idEnregistrementChunk.Contains(x.ef.IdEnregistrement))
+					.OrderBy(x => x.ef.IdEnregistrement)
+					.ThenBy(x => x.erem.Rang)
+					.Select(x => new
+					{
+						IdEnregistrement = x.ef.IdEnregistrement,
+						IdMarque = x.erem.IdMarque,
+					}), x => x.IdEnregistrement, x => x.IdMarque);
+				}
+			}
 			var idMarqueToFormeLongueLookup = MarqueDataService.GetFormeLongueReferenceActive(idEnregistrementToIdMarqueLookup.SelectMany(g => g).Distinct().ToList(), rdc);
 			foreach (var entiteItem in new[] { Constants.Global.TypeEntite.IdImage, Constants.Global.TypeEntite.IdArgumentaire, Constants.Global.TypeEntite.IdTableDesMatieres })
 			{
