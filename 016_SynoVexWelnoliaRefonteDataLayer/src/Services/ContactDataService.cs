@@ -298,9 +298,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
          }
 
 
-         // Keyed by contactable id. If two links share one contactable, only the last link read
-         // keeps the entry and later receives the Contactable reference.
-         Dictionary<int, ContactData.Lien> idToContactDataLien = new Dictionary<int, ContactData.Lien>();
+         // Keyed by contactable id. Every link that shares one contactable is kept in its list and
+         // later receives the Contactable reference.
+         Dictionary<int, List<ContactData.Lien>> idToContactDataLien = new Dictionary<int, List<ContactData.Lien>>();
 
          var q8 = rdc.Contact_Lien.Where(cl => cl.IdContact == idContact);
 
@@ -335,7 +335,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // without one carry the Contactable value directly as Societe.
             if (y.IdContactable.HasValue)
             {
-               idToContactDataLien[y.IdContactable.Value] = lien;
+               List<ContactData.Lien> liensForContactable;
+               if (!idToContactDataLien.TryGetValue(y.IdContactable.Value, out liensForContactable))
+               {
+                  liensForContactable = new List<ContactData.Lien>();
+                  idToContactDataLien[y.IdContactable.Value] = liensForContactable;
+               }
+
+               liensForContactable.Add(lien);
             }
             else
             {
@@ -412,7 +419,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             entiteReferences.Add(Contactable);
 
-            idToContactDataLien[x.Id].Contactable = Contactable;
+            foreach (var lienForContactable in idToContactDataLien[x.Id])
+            {
+               lienForContactable.Contactable = Contactable;
+            }
          }
 
          // One call for all entities rather than one lookup per link.
