@@ -510,11 +510,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
               var sb = new StringBuilder();
               var count = 0;
               // Prices are read only for distributions that have a publication date, and at most
-              // two are shown, joined with ", ". The prixDictionary indexer throws for a dated
-              // distribution with no price row.
+              // two are shown, joined with ", ". A dated distribution with no price row is
+              // skipped.
               foreach (var distribution in enregistrementDistribution.Where(d => d.DateParution != null))
               {
-                foreach(var prix in prixDictionary[distribution.Id])
+                IList<decimal> prixList;
+                if (!prixDictionary.TryGetValue(distribution.Id, out prixList))
+                  continue;
+                foreach(var prix in prixList)
                 {
                   if(count < 2)
                   {
