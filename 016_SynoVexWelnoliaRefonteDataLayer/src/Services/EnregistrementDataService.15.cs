@@ -379,9 +379,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
                 // Records under redaction take their title forms from the redaction tables. All
                 // other records take them from the fiche.
-                var titleFormRedaction = GetLiaisonTitreFormeListRedaction(chunk.Where(item => Datas[item].IsRedaction).ToList(), rdc);
+                var titleFormRedaction = GetLiaisonTitreFormeListRedaction(chunk.Where(item => Datas.ContainsKey(item) && Datas[item].IsRedaction).ToList(), rdc);
 
-                var idsFiche = chunk.Where(item => !Datas[item].IsRedaction).ToList();
+                var idsFiche = chunk.Where(item => Datas.ContainsKey(item) && !Datas[item].IsRedaction).ToList();
                 var titleFormFiche = GetLiaisonTitreFormeListFiche(idsFiche, rdc);
 
                 // Sort forms are loaded only for non-redaction records. Redaction records get an
