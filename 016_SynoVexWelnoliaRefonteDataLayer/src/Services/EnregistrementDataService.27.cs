@@ -112,7 +112,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     {
                         data.m_IdFormatFichier = pdd_ON.IdFormatFichier;
 
-                        if (idCategorie == 60)
+                        if (idCategorie == 60 && descriptionPhysiqueData.Unites != null)
                         {
                             // The explicit element type makes foreach cast each unit, so in
                             // category 60 every entry of Unites must be a NombreUnitePack or an
