@@ -110,9 +110,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 var elementsContenus = idEnregistrementToEnregistrementExportData[idEnregistrement];
                 var idElementsContenus = etmns[idEnregistrement].ToArray();
                 // Article data is fetched once per parent record. If the same contained id appears
-                // twice under one parent, ToDictionary in GetArticleExportData throws on the
-                // duplicate key.
-                var articleExportData = GetArticleExportData(descriptionPhysiqueDataService, idElementsContenus, rdc);
+                // twice under one parent, it is fetched once and both list items share that
+                // entry.
+                var articleExportData = GetArticleExportData(descriptionPhysiqueDataService, idElementsContenus.Distinct().ToArray(), rdc);
                 foreach (var idElementContenu in idElementsContenus)
                 {
                     elementsContenus.m_ElementContenuList.Add(articleExportData[idElementContenu]);
