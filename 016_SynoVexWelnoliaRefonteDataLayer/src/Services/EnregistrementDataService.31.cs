@@ -112,7 +112,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     Titre = TitreCalipseUtils.TitreDetailsFromXml(e.Titre, false).TitreNorme(ref dummyTitlePrefix),
                     CollectiviteOrganisatriceList = 
                         idCollectiviteOrganisatriceLookup[e.Id]                        
-                        .Select(idCollectivite => collectiviteDict[idCollectivite])
+                        .Select(idCollectivite => collectiviteDict.ItemOrDefault(idCollectivite))
+                        .Where(c_ => c_ != null)
                         .ToList(),
                     Etat = e.Etat
                 }).ToDictionary(a => a.IdExposition);
