@@ -272,8 +272,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
 			IEnumerable<OeuvreDataInfo> olaList)
 		{
 			// Privilege starts as false here and is set per record in the loop below.
-			var idOeuvreToAuteurList = OeuvreTitrailleFactory.BuildListAuteurs(
-					olaList.ToLookup(
+			var auteurInfoLookup = olaList.ToLookup(
 								x => x.ola.IdOeuvre,
 								x => new OeuvreTitrailleFactory.AuteurDataInfo
 								{
@@ -282,10 +281,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
 									IdLangueTraductionList = x.ola.IdLanguesTraductionList,
 									Privilege = false,
 								}
-					),
+					);
+			var idOeuvreToAuteurList = OeuvreTitrailleFactory.BuildListAuteurs(
+					auteurInfoLookup,
 					m_RefonteDataContext,
 					m_SkipCache
 				);
+			var usedOeuvres = new HashSet<int>();
 
 			// Keeps the per-record privilege values of each author of the work. ToDictionary
 			// throws if the same record id appears twice for one author.
@@ -310,6 +312,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
 				List<LocalAuteurData> listAuteur;
 				if (idOeuvreToAuteurList.TryGetValue(idOeuvre, out listAuteur))
 				{
+					// Each further record of the same work gets its own author list.
+					if (!usedOeuvres.Add(idOeuvre))
+					{
+						listAuteur = OeuvreTitrailleFactory.BuildListAuteurs(
+								auteurInfoLookup[idOeuvre].ToLookup(a => idOeuvre),
+								m_RefonteDataContext,
+								m_SkipCache
+							)[idOeuvre];
+					}
 					var privileges = idOeuvreToAuteurListData[idOeuvre];
 
 					foreach (var localAuteurData in listAuteur)
