@@ -75,9 +75,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                 string zone7Separator1_10 = null;
                 var blocTitreDataList = BlocTitreDetails == null ? null : new List<BlocTitreDetailData>();
                 // Only the first "g" group decides the special-issue case. A Titre with no "g"
-                // element makes First() throw.
+                // element, or whose first one has no "tg" attribute, is not a special issue.
                 bool isSpecialEdition =
                     revue.Titre != null &&
+                    revue.Titre.Elements("g").Any() &&
+                    revue.Titre.Elements("g").First().Attribute("tg") != null &&
                     revue.Titre.Elements("g").First().Attribute("tg").Value.StartsWith("TP");
                 // An ILookup indexer returns an empty sequence for an unknown key, so a record
                 // with no category 1 or 2 links produces an empty zone 6.
@@ -107,8 +109,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                         searchTitres.AddRange(serieTitre.SearchTitreList);
                     }
 
-                    // An empty NumeroPartie leaves only the title. A null one would throw here.
-                    if (tomaison.Length == 0)
+                    // An empty or null NumeroPartie leaves only the title.
+                    if (string.IsNullOrEmpty(tomaison))
                         zone7Separator1_10 = zone6SeparatorFirst;
                     else
                     {
