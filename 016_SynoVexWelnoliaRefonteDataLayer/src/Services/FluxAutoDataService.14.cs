@@ -89,6 +89,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     }).ToList();
                 }
             }
+            else
+                listFluxAuto_MarquesGestion = query.ToList();
 
             // Sorting happens after every filter, so Limit below keeps the newest rows by
             // DateCreation. Moving the Take ahead of this sort would keep an arbitrary subset.
