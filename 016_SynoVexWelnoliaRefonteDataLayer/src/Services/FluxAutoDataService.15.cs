@@ -126,13 +126,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					throw new InvalidOperationException("Vous ne pouvez pas avoir plusieurs lignes avec la même priorité : " + string.Join(", ", listPriorityInError) + ".");
 
 				List<int> idsToDelete = lToDel.Select(d => d.Id).ToList();
+				List<int> idsInBatch = col_FAGMFD.Select(d => d.IdMarqueGestionFilter).ToList();
 				foreach (FluxAutoGestionMarqueFilterData MGFD in col_FAGMFD)
 				{
 					// Checks the stored rows of the same brand management, so a priority held by a
 					// row not sent in this batch also counts as taken. Rows queued for deletion
 					// are excluded, which lets a deleted row's priority be reused in the same
 					// call.
-					if (rdc.FluxAuto_MarquesGestionFilter.Any(m => m.IdMarqueGestion == MGFD.IdMarqueGestion && m.Priorite == MGFD.Priorite && m.Id != MGFD.IdMarqueGestionFilter && !idsToDelete.Contains(m.Id)))
+					if (rdc.FluxAuto_MarquesGestionFilter.Any(m => m.IdMarqueGestion == MGFD.IdMarqueGestion && m.Priorite == MGFD.Priorite && m.Id != MGFD.IdMarqueGestionFilter && !idsToDelete.Contains(m.Id) && !idsInBatch.Contains(m.Id)))
 						throw new InvalidOperationException(string.Format("Vous ne pouvez pas avoir plusieurs lignes avec la même priorité ({0}).", MGFD.Priorite));
 				}
 
