@@ -193,13 +193,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             var ReturnElements = new FluxAutoFichierSearchData();
             var ReturnElementsSansErreur = new FluxAutoFichierSearchData();
             // Keyed by file id, so ToDictionary throws when the query lists the same file twice,
-            // and the lookups below throw KeyNotFoundException when a movement belongs to a file
-            // that is not in the query.
+            // and movements that belong to a file not in the query are left out below.
             var FluxAutoSearchDataDictionary = query.FluxAutoFichierSearchDatas.ToDictionary(fo => fo.FluxAutoFichierData.Id, fo => new FluxAutoSearchData { nomFichierFilter = fo.FluxAutoFichierData.NomFichier, fluxId = fo.FluxAutoFichierData.IdFlux, libelleFluxFilter = fo.FluxAutoFichierData.NomFlux, idFormatFichierFilter = fo.FluxAutoFichierData.IdFormatFichier, formatFichierFilter = fo.FluxAutoFichierData.FormatFichier, DateIngestion = fo.FluxAutoFichierData.DateIngestion });
             var idFluxsSearch = FluxAutoSearchDataDictionary.Select(fo => fo.Value.fluxId).Distinct().ToList();
-            // Movements are selected by feed id, not by file id, so every file of the same feed
-            // must be present in the query dictionary; the list is sorted newest first.
-            var listeMvtOrigin = GetFluxAutoMvts(rdc.FluxAuto_Mouvement.Where(m => idFluxsSearch.Contains(m.IdFlux)), rdc.FluxAuto_MouvementEnregistrement).OrderByDescending(m => m.DateCreation).ToList();
+            // Movements are selected by feed id, then kept only when their file is present in the
+            // query dictionary; the list is sorted newest first.
+            var listeMvtOrigin = GetFluxAutoMvts(rdc.FluxAuto_Mouvement.Where(m => idFluxsSearch.Contains(m.IdFlux)), rdc.FluxAuto_MouvementEnregistrement).OrderByDescending(m => m.DateCreation).Where(m => FluxAutoSearchDataDictionary.ContainsKey(m.IdFichier)).ToList();
             var listeMvt = listeMvtOrigin.Select(m => new FluxAutoSearchData
             {
                 idMouvementFilter = m.Id,
@@ -281,13 +280,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             var ReturnElements = new FluxAutoFichierSearchData();
             var ReturnElementsAvecErreur = new FluxAutoFichierSearchData();
             // Keyed by file id: a duplicated file makes ToDictionary throw, and a movement from a
-            // file not in the query makes the lookups below throw.
+            // file not in the query is left out below.
             var FluxAutoSocieteSearchDataDictionary = query.FluxAutoFichierSearchDatas.ToDictionary(fo => fo.FluxAutoFichierData.Id, fo => new FluxAutoSocieteSearchData() { nomFichierFilter = fo.FluxAutoFichierData.NomFichier, fluxId = fo.FluxAutoFichierData.IdFlux, libelleFluxFilter = fo.FluxAutoFichierData.NomFlux, idFormatFichierFilter = fo.FluxAutoFichierData.IdFormatFichier, formatFichierFilter = fo.FluxAutoFichierData.FormatFichier, DateIngestion = fo.FluxAutoFichierData.DateIngestion });
             var idFluxsSearch = FluxAutoSocieteSearchDataDictionary.Select(fo => fo.Value.fluxId).Distinct().ToList();
 
             // Uses inner joins, so a movement without a company link or without a matching company
             // is left out of both summaries.
-            var listeMvtOrigin = GetFluxAutoSocieteMvts(rdc.FluxAuto_Mouvement.Where(m => idFluxsSearch.Contains(m.IdFlux)), rdc.Societe, rdc.FluxAuto_SocieteMouvement).OrderByDescending(m => m.DateCreation).ToList();
+            var listeMvtOrigin = GetFluxAutoSocieteMvts(rdc.FluxAuto_Mouvement.Where(m => idFluxsSearch.Contains(m.IdFlux)), rdc.Societe, rdc.FluxAuto_SocieteMouvement).OrderByDescending(m => m.DateCreation).Where(m => FluxAutoSocieteSearchDataDictionary.ContainsKey(m.IdFichier)).ToList();
             var listeMvt = listeMvtOrigin.Select(m => new FluxAutoSocieteSearchData
             {
                 idMouvementFilter = m.Id,
