@@ -138,6 +138,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 case FluxAutoOrderBy.NbEAN:
                 case FluxAutoOrderBy.NbEANMaj:
                 case FluxAutoOrderBy.NbEANNouveau:
+                case FluxAutoOrderBy.NbEANRejet:
                 case FluxAutoOrderBy.NbEANSupprimesTrouve:
                 case FluxAutoOrderBy.NbEANSupprimesNonTrouve:
                 case FluxAutoOrderBy.NbMarquesInconnue:
@@ -194,6 +195,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 						break;
 					case FluxAutoOrderBy.NbEANNouveau:
 						sortedQuery = descending ? fsd.OrderByDescending(lsd => lsd.listData.NbEANNouveau) : fsd.OrderBy(lsd => lsd.listData.NbEANNouveau);
+						break;
+					case FluxAutoOrderBy.NbEANRejet:
+						sortedQuery = descending ? fsd.OrderByDescending(lsd => lsd.listData.NbEANRejet) : fsd.OrderBy(lsd => lsd.listData.NbEANRejet);
 						break;
 					case FluxAutoOrderBy.NbEANSupprimesTrouve:
 						sortedQuery = descending ? fsd.OrderByDescending(lsd => lsd.listData.NbEANSupprimesTrouve) : fsd.OrderBy(lsd => lsd.listData.NbEANSupprimesTrouve);
