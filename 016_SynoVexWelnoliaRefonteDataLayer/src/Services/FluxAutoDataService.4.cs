@@ -108,6 +108,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 case FluxAutoOrderBy.NbEAN:
                 case FluxAutoOrderBy.NbEANMaj:
                 case FluxAutoOrderBy.NbEANNouveau:
+                case FluxAutoOrderBy.NbEANRejet:
                 case FluxAutoOrderBy.NbEANSupprimesNonTrouve:
                 case FluxAutoOrderBy.NbEANSupprimesTrouve:
                 case FluxAutoOrderBy.NbEANHorsFiltre:
@@ -157,6 +158,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         break;
                     case FluxAutoOrderBy.NbEANNouveau:
                         orderedEnumerable = descending ? listData.OrderByDescending(lsd => lsd.listData.NbEANNouveau) : listData.OrderBy(lsd => lsd.listData.NbEANNouveau);
+                        break;
+                    case FluxAutoOrderBy.NbEANRejet:
+                        orderedEnumerable = descending ? listData.OrderByDescending(lsd => lsd.listData.NbEANRejet) : listData.OrderBy(lsd => lsd.listData.NbEANRejet);
                         break;
                     case FluxAutoOrderBy.NbEANSupprimesTrouve:
                         orderedEnumerable = descending ? listData.OrderByDescending(lsd => lsd.listData.NbEANSupprimesTrouve) : listData.OrderBy(lsd => lsd.listData.NbEANSupprimesTrouve);
