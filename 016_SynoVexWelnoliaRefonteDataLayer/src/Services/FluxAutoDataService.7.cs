@@ -19,12 +19,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         public List<DescriptionListData> GetEnregistrementsDescriptionListData(int idFichier, RefonteDataContext rdc,
             int? pidlot = null)
         {
-            // The join on Enregistrement_Redaction.DefaultIfEmpty() lets a movement with no
+            // The group join on Enregistrement_Redaction with DefaultIfEmpty() lets a movement with no
             // redaction row still give one item, so E_RED can be null and every field read from it
             // needs a fallback.
             var data = (from FA_MVT in rdc.FluxAuto_FluxAutoMouvement
-                join E_RED in rdc.Enregistrement_Redaction.DefaultIfEmpty() on FA_MVT.IdEnregistrement equals
-                    (int?)E_RED.IdEnregistrement
+                join E_RED in rdc.Enregistrement_Redaction on FA_MVT.IdEnregistrement equals
+                    (int?)E_RED.IdEnregistrement into redactions
+                from E_RED in redactions.DefaultIfEmpty()
                 where FA_MVT.IdFichier == idFichier
                 select new DescriptionListData
                 {
