@@ -160,6 +160,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // own.
             ventilateur.IdLot =
                 (from fo in fichierOnixMouvements
+                 where fo.Enregistrement_Enregistrement.IdLot.HasValue
                  group fo by fo.Enregistrement_Enregistrement.IdLot.Value into perLot
                  select new CountedId<int>()
                  {
