@@ -48,11 +48,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 if (!principal.IsInRole("Panier.Description.All") && !forScanneriste) {
                     eQuery = eQuery.Where(er => er.IdUtilisateurCreation == principal.Id);
                 }
-                // The entry's own basket wins; only when it is absent is the batch's basket used,
-                // which the filter above guarantees is set.
+                // The entry's own basket wins; only when it is absent or not in the list is the
+                // batch's basket used, which the filter above guarantees is set.
                 var erQuery = eQuery.Select(e => new {
                     IdPanier =
-                        e.Enregistrement_Enregistrement.IdPanier.HasValue ? e.Enregistrement_Enregistrement.IdPanier.Value :
+                        e.Enregistrement_Enregistrement.IdPanier.HasValue && idsPanier.Contains(e.Enregistrement_Enregistrement.IdPanier.Value) ? e.Enregistrement_Enregistrement.IdPanier.Value :
                         e.Enregistrement_Enregistrement.Lot_Lot.IdPanier.Value,
                     e.HasTDM,
                     e.HasCouverture,
