@@ -350,10 +350,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
                     if (parentacteurjuridique != null)
                     {
-                        // This passes pIdMarque, not null, so when the parent has no address
-                        // GetAdresse tries the heritage and parent fallbacks for the same brand
-                        // again before this method looks at the parent's own brand.
-                        var adresseparent = GetAdresse(parentacteurjuridique.MoyenDeLiaison_Adressable, pIdMarque, rdc);
+                        // This passes null for idMarque, so GetAdresse reads only the parent's
+                        // direct or inherited address before this method looks at the parent's
+                        // own brand.
+                        var adresseparent = GetAdresse(parentacteurjuridique.MoyenDeLiaison_Adressable, null, rdc);
 
                         if (adresseparent != null)
                         {
