@@ -102,12 +102,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             if (date != null)
             {
                 // The branch is chosen by the presence of a dash alone. Input shorter than the
-                // format (8 or 10 characters) makes Substring throw ArgumentOutOfRangeException
-                // instead of returning null. Characters after the first 8 or 10 are ignored, so
-                // "20140315T1200" still reads as 15 March 2014.
+                // format (8 or 10 characters) returns null. Characters after the first 8 or 10 are
+                // ignored, so "20140315T1200" still reads as 15 March 2014.
                 if (date.IndexOf('-') == -1)
                 {
-                    if (DateTime.TryParseExact(date.Substring(0, 8), format2, CultureInfo.InvariantCulture,
+                    if (date.Length >= 8 && DateTime.TryParseExact(date.Substring(0, 8), format2, CultureInfo.InvariantCulture,
                         DateTimeStyles.None, out result))
                     {
                         return result;
@@ -115,7 +114,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 }
                 else
                 {
-                    if (DateTime.TryParseExact(date.Substring(0, 10), format1, CultureInfo.InvariantCulture,
+                    if (date.Length >= 10 && DateTime.TryParseExact(date.Substring(0, 10), format1, CultureInfo.InvariantCulture,
                         DateTimeStyles.None, out result))
                     {
                         return result;
