@@ -155,7 +155,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             dataONIX.ISBN13 = (string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='15']/IDValue") ?? string.Empty;
             dataONIX.ISBN10 = (string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='02']/IDValue") ?? string.Empty;
 
-            var xDescriptiveDetail = xProduct.Element("DescriptiveDetail");
+            var xDescriptiveDetail = xProduct.Element("DescriptiveDetail") ?? new XElement("DescriptiveDetail");
             var xCollateralDetail = xProduct.Element("CollateralDetail");
             if (xCollateralDetail != null)
             {
