@@ -273,7 +273,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                         jp.PrixDateDebut = Conversion.Liste67_55_Date((string)xSupplyDetail.XPathSelectElement("PriceDate[PriceDateRole='14']/Date"));
                         jp.PrixDateFin = Conversion.Liste67_55_Date((string)xSupplyDetail.XPathSelectElement("PriceDate[PriceDateRole='15']/Date"));
                         jdev.Prix.Add(jp);
-                        jdev.Url = (string)xProductSupply.XPathSelectElement("SupplyDetail/Supplier/Website[WebsiteRole='29']/WebSiteLink") ?? string.Empty;
+                        jdev.Url = (string)xProductSupply.XPathSelectElement("SupplyDetail/Supplier/Website[WebsiteRole='29']/WebsiteLink") ?? string.Empty;
                         data.Marches.Add(jdev);
                     }
                 }
