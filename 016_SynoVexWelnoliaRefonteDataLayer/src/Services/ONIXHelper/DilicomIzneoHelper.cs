@@ -164,15 +164,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             if(int.TryParse( (string)xProduct.XPathSelectElement( "DescriptiveDetail/EditionNumber" ) ?? "0", out edition ) && edition > 1)
                 retour.MentionEdition = string.Format( "{0}e édition", edition );
 
-            // DescriptiveDetail is dereferenced from here on without a null check, unlike in
-            // LoadONIXProductInfo.
-            retour.Poids = Conversion.Poids( (string)xDescription.XPathSelectElement( "Extent[ExtentType='22']/ExtentValue" ) ?? "0", (string)xDescription.XPathSelectElement( "Extent[ExtentType='22']/ExtentUnit" ) ?? string.Empty );
-            retour.Pagination = (string)xDescription.XPathSelectElement( "Extent[ExtentType='00' and ExtentUnit='03']/ExtentValue" ) ?? string.Empty;
-            retour.Description = (string)xDescription.XPathSelectElement( "ProductFormDescription" ) ?? string.Empty;
+            // DescriptiveDetail may be absent, as checked in LoadONIXProductInfo; the fields
+            // read from it are then left empty.
+            retour.Poids = Conversion.Poids( (string)xDescription?.XPathSelectElement( "Extent[ExtentType='22']/ExtentValue" ) ?? "0", (string)xDescription?.XPathSelectElement( "Extent[ExtentType='22']/ExtentUnit" ) ?? string.Empty );
+            retour.Pagination = (string)xDescription?.XPathSelectElement( "Extent[ExtentType='00' and ExtentUnit='03']/ExtentValue" ) ?? string.Empty;
+            retour.Description = (string)xDescription?.XPathSelectElement( "ProductFormDescription" ) ?? string.Empty;
 
-            retour.Protection = Conversion.Liste144( (string)xDescription.Element( "EpubTechnicalProtection" ) ?? string.Empty );
+            retour.Protection = Conversion.Liste144( (string)xDescription?.Element( "EpubTechnicalProtection" ) ?? string.Empty );
             retour.Usages = new List<ONIXData.ONIXUsageData>();
-            foreach(var xUsage in xDescription.XPathSelectElements( "EpubUsageConstraint" ))
+            foreach(var xUsage in xDescription?.XPathSelectElements( "EpubUsageConstraint" ) ?? Enumerable.Empty<XElement>())
             {
                 ONIXData.ONIXUsageData usage = new ONIXData.ONIXUsageData();
                 retour.Usages.Add( usage );
