@@ -192,9 +192,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             data.Résumé = xCollateralDetail == null ? string.Empty : (string)xCollateralDetail.XPathSelectElement("TextContent[TextType='03']/Text") ?? string.Empty;
             data.MentionEdition = string.Empty;
 
-            // Weight is read only from an Extent of type 22 whose ExtentValue carries unit 19.
+            // Weight is read only from an Extent of type 22 with unit 19.
             // Anything else gives 0.
-            string strWeight = (string)xDescriptiveDetail.XPathSelectElement("Extent[ExtentType='22']/ExtentValue[ExtentUnit='19']") ?? string.Empty;
+            string strWeight = (string)xDescriptiveDetail.XPathSelectElement("Extent[ExtentType='22' and ExtentUnit='19']/ExtentValue") ?? string.Empty;
             decimal weight;
             decimal.TryParse(
                 strWeight, System.Globalization.NumberStyles.Currency, System.Globalization.CultureInfo.GetCultureInfo("en-us"),
@@ -300,7 +300,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                         {
                             // A missing or unparsable date stays at DateTime.MinValue and is then
                             // stored as null, so an explicit MinValue date is also stored as null.
-                            DateTime.TryParse(datePrixStart, out datePrixDebut);
+                            if (!DateTime.TryParseExact(datePrixStart, "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out datePrixDebut))
+                                DateTime.TryParse(datePrixStart, out datePrixDebut);
                         }
                         prixData.PrixDateDebut = datePrixDebut == DateTime.MinValue ? null : (DateTime?)datePrixDebut;
 
@@ -308,7 +309,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                         DateTime datePrixFin = DateTime.MinValue;
                         if (!string.IsNullOrEmpty(datePrixEnd))
                         {
-                            DateTime.TryParse(datePrixEnd, out datePrixFin);
+                            if (!DateTime.TryParseExact(datePrixEnd, "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out datePrixFin))
+                                DateTime.TryParse(datePrixEnd, out datePrixFin);
                         }
                         prixData.PrixDateFin = datePrixFin == DateTime.MinValue ? null : (DateTime?)datePrixFin;
 
