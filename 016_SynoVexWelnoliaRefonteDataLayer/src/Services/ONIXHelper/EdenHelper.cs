@@ -150,13 +150,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 
             onix.ISBN13 = ((string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='15']/IDValue")) ?? string.Empty;
             onix.ISBN10 = ((string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='02']/IDValue")) ?? string.Empty;
-            var xDesId = xProduct.Element("DescriptiveDetail");
-            var xColId = xProduct.Element("CollateralDetail");
+            var xDesId = xProduct.Element("DescriptiveDetail") ?? new XElement("DescriptiveDetail");
+            var xColId = xProduct.Element("CollateralDetail") ?? new XElement("CollateralDetail");
 
             string ressourceLink = string.Empty;
             // The link of form '02' is preferred, with form '01' as fallback; the result may be
-            // null. CollateralDetail is dereferenced without a null check, so a product lacking it
-            // throws here.
+            // null. A product lacking CollateralDetail gets a null link.
             ressourceLink = (string)xColId.XPathSelectElement("SupportingResource[ResourceContentType='01' and ResourceMode='03']/ResourceVersion[ResourceForm='02']/ResourceLink");
             if (string.IsNullOrEmpty(ressourceLink))
             {
