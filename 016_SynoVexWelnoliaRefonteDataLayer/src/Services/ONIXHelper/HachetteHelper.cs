@@ -150,9 +150,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             //couverture --> couverture X la plus grande (pour le lissage)
             int lastSize = 0;
             info.ImageLink = string.Empty;
-            // xCollateralDetail is dereferenced without a null check here and again below, so a
-            // product with no CollateralDetail throws instead of yielding empty fields.
-            foreach (XElement xLink in xCollateralDetail.XPathSelectElements("SupportingResource[ResourceContentType='01' and ResourceMode='03']/ResourceVersion"))
+            // xCollateralDetail may be absent here and again below; a product with no
+            // CollateralDetail then yields empty fields.
+            foreach (XElement xLink in xCollateralDetail?.XPathSelectElements("SupportingResource[ResourceContentType='01' and ResourceMode='03']/ResourceVersion") ?? Enumerable.Empty<XElement>())
             {
                 // Int32.Parse throws on a non-numeric pixel value; a missing feature counts as 0
                 // and never beats lastSize. lastSize is never raised, so each later version with a
@@ -169,7 +169,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 
             info.FeuilletageLink = GetFeuilletageLinks(onix);
 
-            info.Résumé = (string)xCollateralDetail.XPathSelectElement("TextContent[TextType='03']/Text") ?? string.Empty;
+            info.Résumé = (string)xCollateralDetail?.XPathSelectElement("TextContent[TextType='03']/Text") ?? string.Empty;
 
             info.MentionEdition = (string)onix.XPathSelectElement("EditionStatement") ?? string.Empty;
 
@@ -455,8 +455,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                     extra.Marques.Add(name);
             }
 
-            // Throws when CollateralDetail is absent.
-            var x2 = xProduct.Element("CollateralDetail").XPathSelectElement("TextContent[TextType='03']/Text");
+            // Gives null when CollateralDetail is absent.
+            var x2 = xProduct.Element("CollateralDetail")?.XPathSelectElement("TextContent[TextType='03']/Text");
             extra.Argumentaire = x2 == null ? string.Empty : x2.Value;
 
             return extra;
