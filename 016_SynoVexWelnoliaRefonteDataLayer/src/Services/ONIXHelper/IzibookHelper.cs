@@ -232,13 +232,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             XElement descriptiveElement = product.Element("DescriptiveDetail");
             XElement collateralDetail = product.Element("CollateralDetail");
 
-            // CollateralDetail is dereferenced here without a null check, unlike in
-            // GetFeuilletageLinks.
-            data.ImageLink = (string)collateralDetail.XPathSelectElement("SupportingResource[ResourceContentType='01']/ResourceVersion[ResourceForm='02']/ResourceLink") ?? string.Empty;
+            // CollateralDetail may be missing, as handled in GetFeuilletageLinks, so its fields
+            // are then left empty.
+            data.ImageLink = (string)collateralDetail?.XPathSelectElement("SupportingResource[ResourceContentType='01']/ResourceVersion[ResourceForm='02']/ResourceLink") ?? string.Empty;
             data.CouverturePourPapier = true;
 
             data.FeuilletageLink = GetFeuilletageLinks(product);
-            data.Résumé = (string)collateralDetail.XPathSelectElement("TextContent[TextType='03']/Text") ?? string.Empty;
+            data.Résumé = (string)collateralDetail?.XPathSelectElement("TextContent[TextType='03']/Text") ?? string.Empty;
 
             data.MentionEdition = string.Empty;
             int edition = 0;
@@ -293,9 +293,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                     epub.IdPays = Conversion.Pays(x3, code2IdLocaliteDictionary);
                 }
 
-                // The price of type 04 is read without a null check, so each ProductSupply is
-                // expected to carry such a price.
-                epub.IdDevise = Conversion.Liste96_Devises((string)epubPrice.XPathSelectElement("CurrencyCode"), code2IdDeviceDictionary);
+                // The price of type 04 may be missing, for example on an unpriced sub-product;
+                // its fields are then read as absent.
+                epub.IdDevise = Conversion.Liste96_Devises((string)epubPrice?.XPathSelectElement("CurrencyCode"), code2IdDeviceDictionary);
                 epub.DateParution = Conversion.Liste67_55_Date((string)epubSupplyElement.XPathSelectElement("MarketPublishingDetail/MarketDate[MarketDateRole='01']/Date"));
                 epub.IdDisponibilite = Conversion.Liste54_65_Dispo((string)epubSupplyElement.XPathSelectElement("SupplyDetail/ProductAvailability"), false)?.GetId();
 
@@ -304,7 +304,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 // reads Prix[0].
                 prix.IdTypePrix = TypePrix.IdPrixVente;
 
-                string priceamount = (string)epubPrice.XPathSelectElement("PriceAmount");
+                string priceamount = (string)epubPrice?.XPathSelectElement("PriceAmount");
                 if (priceamount == null)
                 {
                     priceamount = "0";
@@ -320,13 +320,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 decimal tva;
                 // TVA is only set when the rate parses, leaving it null otherwise; TestCompletude
                 // reports that null as a missing VAT rate.
-                if (decimal.TryParse((string)epubPrice.XPathSelectElement("Tax/TaxRatePercent") ?? string.Empty, System.Globalization.NumberStyles.Currency, System.Globalization.CultureInfo.CreateSpecificCulture("en"), out tva))
+                if (decimal.TryParse((string)epubPrice?.XPathSelectElement("Tax/TaxRatePercent") ?? string.Empty, System.Globalization.NumberStyles.Currency, System.Globalization.CultureInfo.CreateSpecificCulture("en"), out tva))
                 {
                     prix.TVA = tva;
                 }
 
-                prix.PrixDateDebut = Conversion.Liste67_55_Date((string)epubPrice.XPathSelectElement("PriceDate[PriceDateRole='14']"));
-                prix.PrixDateFin = Conversion.Liste67_55_Date((string)epubPrice.XPathSelectElement("PriceDate[PriceDateRole='15']"));
+                prix.PrixDateDebut = Conversion.Liste67_55_Date((string)epubPrice?.XPathSelectElement("PriceDate[PriceDateRole='14']"));
+                prix.PrixDateFin = Conversion.Liste67_55_Date((string)epubPrice?.XPathSelectElement("PriceDate[PriceDateRole='15']"));
 
                 epub.Prix.Add(prix);
                 epub.Url = (string)epubSupplyElement.XPathSelectElement("SupplyDetail/Supplier/Website[WebsiteRole='29']/WebSiteLink") ?? string.Empty;
@@ -501,7 +501,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                         return FichierONIXTypeRejet.PasDeDateParution;
                     }
 
-                    if (marche.IdDisponibilite == 0)
+                    if (marche.IdDisponibilite == null || marche.IdDisponibilite == 0)
                     {
                         return FichierONIXTypeRejet.PasDisponibilité;
                     }
