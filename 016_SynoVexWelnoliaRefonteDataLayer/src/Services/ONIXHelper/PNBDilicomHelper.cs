@@ -91,7 +91,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // Only records whose product form feature description is exactly "PNBONLINE04" belong
             // to this offer. Any other value, or an absent element, marks the movement with state
             // 10.
-            if ((string)mouvement.XML2.Element("DescriptiveDetail").XPathSelectElement("ProductFormFeature/ProductFormFeatureDescription") != "PNBONLINE04")
+            if ((string)mouvement.XML2.Element("DescriptiveDetail")?.XPathSelectElement("ProductFormFeature/ProductFormFeatureDescription") != "PNBONLINE04")
             {
                 mouvement.IdEtat = 10;
                 return false;
