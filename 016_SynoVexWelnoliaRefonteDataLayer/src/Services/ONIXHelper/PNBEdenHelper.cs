@@ -105,9 +105,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 return false;
             }
 
-            // Throws if DescriptiveDetail is missing; only the first ProductFormFeature
+            // A missing DescriptiveDetail gives an empty prefix; only the first ProductFormFeature
             // description is compared.
-            string productPrefix = (string)mouvement.XML2.Element("DescriptiveDetail").XPathSelectElement("ProductFormFeature/ProductFormFeatureDescription") ?? string.Empty;
+            string productPrefix = (string)mouvement.XML2.XPathSelectElement("DescriptiveDetail/ProductFormFeature/ProductFormFeatureDescription") ?? string.Empty;
             if (productPrefix != "PNBONLINE04") //EDEN utilise un nouveau code qui n'existe pas encore dans les tableaux national EDEN --> 20140519131511
             {
                 mouvement.IdEtat = 10;
@@ -205,9 +205,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 
             result.FeuilletageLink = GetFeuilletageLinks(xProduct);
 
-            // xCollateralDetail is not null-checked here, unlike above; a product without
-            // CollateralDetail makes this line throw.
-            result.Résumé = (string)xCollateralDetail.XPathSelectElement("TextContent[TextType='03']/Text") ?? string.Empty; //03: résumé (MX149)
+            // A product without CollateralDetail gets an empty résumé.
+            result.Résumé = xCollateralDetail != null ? (string)xCollateralDetail.XPathSelectElement("TextContent[TextType='03']/Text") ?? string.Empty : string.Empty; //03: résumé (MX149)
 
             result.MentionEdition = string.Empty;
 
