@@ -135,7 +135,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             onixData.ISBN13 = (string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='15']/IDValue") ?? string.Empty;
             onixData.ISBN10 = (string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='02']/IDValue") ?? string.Empty;
 
-            var xDescriptiveDetail = xProduct.Element("DescriptiveDetail");
+            var xDescriptiveDetail = xProduct.Element("DescriptiveDetail") ?? new XElement("DescriptiveDetail");
             var xCollateralDetail = xProduct.Element("CollateralDetail");
             if(xCollateralDetail != null)
             {
@@ -145,8 +145,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             onixData.FeuilletageLink = GetFeuilletageLinks(xProduct);
             onixData.Résumé = xCollateralDetail != null ? (string)xCollateralDetail.XPathSelectElement("TextContent[TextType='03']/Text") ?? string.Empty : string.Empty;
             onixData.MentionEdition = string.Empty;
-            // DescriptiveDetail is used without a null check from here on, so a product without it
-            // throws, unlike in LoadONIXProductInfo.
+            // A missing DescriptiveDetail is replaced by an empty element, so its fields read as
+            // empty, as in LoadONIXProductInfo.
             onixData.Poids = Conversion.Poids((string)xDescriptiveDetail.XPathSelectElement("Extent[ExtentType='22']/ExtentValue") ?? "0",
                                               (string)xDescriptiveDetail.XPathSelectElement("Extent[ExtentType='22']/ExtentUnit") ?? "");
             onixData.Pagination = (string)xDescriptiveDetail.XPathSelectElement("Extent[ExtentType='00' and ExtentUnit='03']/ExtentValue") ?? string.Empty;
@@ -165,7 +165,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 usage.Unité = Conversion.Liste147((string)xEpubUsageConstraint.XPathSelectElement("EpubUsageLimit/EpubUsageUnit") ?? string.Empty);
             }
             // marché
-            XElement xSupplier = xProduct.XPathSelectElement("ProductSupply");
+            XElement xSupplier = xProduct.XPathSelectElement("ProductSupply") ?? new XElement("ProductSupply");
             onixData.IdDistributeur = null;
             onixData.Distributeur = (string)xSupplier.XPathSelectElement("SupplyDetail/Supplier[SupplierRole='06']/SupplierName") ?? string.Empty;
             onixData.CodeDistributeur = (string)xSupplier.XPathSelectElement("SupplyDetail/Supplier[SupplierRole='06']/SupplierIdentifier[SupplierIDType='06']/IDValue") ?? string.Empty;
