@@ -158,7 +158,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 			data.ISBN13 = (string)pro.XPathSelectElement("ProductIdentifier[ProductIDType='15']/IDValue") ?? string.Empty;
 			data.ISBN10 = (string)pro.XPathSelectElement("ProductIdentifier[ProductIDType='02']/IDValue") ?? string.Empty;
 
-			XElement xDescriptiveDetail = pro.Element("DescriptiveDetail");
+			XElement xDescriptiveDetail = pro.Element("DescriptiveDetail") ?? new XElement("DescriptiveDetail");
 			XElement xCollateralDetail = pro.Element("CollateralDetail");
 
 			if (xCollateralDetail != null)
