@@ -127,8 +127,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             data.ISBN13 = (string) xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='15']/IDValue") ?? string.Empty;
             data.ISBN10 = (string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='02']/IDValue") ?? string.Empty;
 
-            XElement desctiptiveDetailXML = xProduct.Element("DescriptiveDetail");
-            XElement collateralDetailXML = xProduct.Element("CollateralDetail");
+            XElement desctiptiveDetailXML = xProduct.Element("DescriptiveDetail") ?? new XElement("DescriptiveDetail");
+            XElement collateralDetailXML = xProduct.Element("CollateralDetail") ?? new XElement("CollateralDetail");
             // Image link
             data.ImageLink = (string)collateralDetailXML.XPathSelectElement("SupportingResource[ResourceContentType='01' and ResourceMode='03']/ResourceVersion[ResourceForm='02']/ResourceLink") ?? string.Empty;
             data.CouverturePourPapier = true;
