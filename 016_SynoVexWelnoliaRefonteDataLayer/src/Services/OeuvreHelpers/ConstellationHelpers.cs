@@ -97,6 +97,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers
                         constellationalIdOppList.Add(idOpp1);
                         idOppConstellation = idOpp1;
                     }
+                    constellationalIdOppList.Add(idOppConstellation);
                     constellationalIdOppList.UnionWith(idOppConstellationListPerOppDict[idOppConstellation]);
                 }
                 // This is reached only when the previous pass found no new work, because a
