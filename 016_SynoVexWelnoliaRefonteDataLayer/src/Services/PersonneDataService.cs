@@ -525,7 +525,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
             // Collects every nationality id from both sources, so a single query can fetch their
             // country codes.
             var idsNationalite = rdc.Personne_Fiche.Where(pf => idsPersonne.Contains(pf.IdPersonne) && pf.IdNationalite != null).Select(pf => (int)pf.IdNationalite).Union(
-                                rdc.ObvoLio_Personne.Where(pf => idsPersonne.Contains(pf.Personne_NoticeObvoLio.IdPersonne)).Select(pf => pf.IdNationalite)).ToArray();
+                                rdc.ObvoLio_Personne.Where(pf => idsPersonne.Contains(pf.Personne_NoticeObvoLio.IdPersonne)).Select(pf => pf.IdNationalite)).Union(
+                                rdc.Personne_Fiche.Where(pf => idsPersonne.Contains(pf.IdPersonne) && pf.IdNationalite2 != 0).Select(pf => pf.IdNationalite2)).ToArray();
 
             // Only codes under normalisation 0 are kept. ToDictionary throws if one locality has
             // two such codes.
