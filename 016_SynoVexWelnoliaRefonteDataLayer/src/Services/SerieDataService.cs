@@ -557,6 +557,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         /// </summary>
         private static string[] GetTitreParents(int idSerie, RefonteDataContext rdc)
         {
+            return GetTitreParents(idSerie, rdc, new HashSet<int> { idSerie });
+        }
+
+        private static string[] GetTitreParents(int idSerie, RefonteDataContext rdc, HashSet<int> visited)
+        {
             string[] s = new string[2];
             s[0] = s[1] = null;
 
@@ -606,10 +611,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					}
 				}
 
-				if (!flag1 || !flag2)
+				if ((!flag1 || !flag2) && visited.Add(idParent.Value))
 				{
 					//Recherche dans les titres parents
-					string[] parentTitres = GetTitreParents(idParent.Value, rdc);
+					string[] parentTitres = GetTitreParents(idParent.Value, rdc, visited);
 
 					if ((!flag1) && (!string.IsNullOrEmpty(parentTitres[0])))
 					{
@@ -1032,6 +1037,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         /// </summary>
         internal static void FillSerieExportData(Dictionary<int, SerieExportData> idSerieToSerieExportData, RefonteDataContext rdc)
         {
+            FillSerieExportData(idSerieToSerieExportData, rdc, new Dictionary<int, SerieExportData>(idSerieToSerieExportData));
+        }
+
+        private static void FillSerieExportData(Dictionary<int, SerieExportData> idSerieToSerieExportData, RefonteDataContext rdc, Dictionary<int, SerieExportData> known)
+        {
             var idsSerie = idSerieToSerieExportData.Keys.ToArray();
 
             var serieQuery = from serieSerie in rdc.Serie_Serie
@@ -1126,18 +1136,24 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     sl.IdTypeLiaison == SerieTypeLiaison.Collection.GetId());
             var sidParentOrChild = query.Select(sl => new { IdChild = sl.IdSerie, IdParent = sl.IdSerieLie });
             var idParents = sidParentOrChild.Select(x => x.IdParent).Distinct().ToArray();
-            // Stops the recursion through GetSerieExportData once a level has no parents.
+            // Stops the recursion through FillSerieExportData once a level has no parents.
             if (idParents.Count() > 0)
             {
-                var pidSerieToPidSerieExportData = GetSerieExportData(idParents, rdc);
+                var pidSerieToPidSerieExportData = idParents.Where(idParent => !known.ContainsKey(idParent))
+                    .ToDictionary(idParent => idParent, idParent => new SerieExportData(idParent));
+                foreach (var pair in pidSerieToPidSerieExportData)
+                {
+                    known.Add(pair.Key, pair.Value);
+                }
+                FillSerieExportData(pidSerieToPidSerieExportData, rdc, known);
                 // Enumerating the query again runs it a second time in the database.
                 foreach (var item in sidParentOrChild)
                 {
                     var id = item.IdChild;
                     var serieExportData = idSerieToSerieExportData[id];
-                    if (pidSerieToPidSerieExportData.ContainsKey(item.IdParent))
+                    if (known.ContainsKey(item.IdParent))
                     {
-                        serieExportData.surCollection = pidSerieToPidSerieExportData[item.IdParent];
+                        serieExportData.surCollection = known[item.IdParent];
                     }
                 }
             }
