@@ -187,7 +187,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 case 4: result.ActeurJuridiqueNodeList.Single(ajn => ajn.IdActeurJuridique == entiteReference.Id).IsMatch = true; break;
                 case 5: result.DepartementCommercialNodeList.Single(dcn => dcn.ActeurJuridiqueNode.IdActeurJuridique == entiteReference.Id).IsMatch = true; break;
                 case 6: result.DepartementEditorialNodeList.Single(den => den.IdDepartementEditorial == entiteReference.Id).IsMatch = true; break;
-                case 7: result.MarqueNodeList.Single(mn => mn.IdMarque == entiteReference.Id).IsMatch = true; break;
+                case 7: if(includeMarques) result.MarqueNodeList.Single(mn => mn.IdMarque == entiteReference.Id).IsMatch = true; break;
                 // Unreachable for valid input, since the first switch already rejects other types.
                 default: throw new InvalidOperationException();
             }
