@@ -199,7 +199,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
             }
 
             // ajout des liaisons de séries
-            foreach (KeyValuePair<int, int> kv in idSerieSerieList.Where(kv => !idSerieMarqueSet.Contains(kv.Key)))
+            foreach (KeyValuePair<int, int> kv in idSerieSerieList)
             {
                 SerieTmpData serieTmpData = m_SerieTmpDataDictionary[kv.Key];
                 if (serieTmpData.IdSerieSet == null) { serieTmpData.IdSerieSet = new HashSet<int>(); }
@@ -319,7 +319,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
             // these go directly under the actor in the final tree.
             m_IdSerieDirectSet.ExceptWith(idSerieSerieList.Select(kv => kv.Value));
 
-            foreach (KeyValuePair<int, int> kv in idSerieSerieList.Where(kv => !m_IdSerieDirectSet.Contains(kv.Key)))
+            foreach (KeyValuePair<int, int> kv in idSerieSerieList)
             {
                 SerieTmpData serieTmpData = m_SerieTmpDataDictionary[kv.Key];
                 if (serieTmpData.IdSerieSet == null) { serieTmpData.IdSerieSet = new HashSet<int>(); }
