@@ -160,9 +160,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 			var node = NewNode(serieEntiteReference);
 			m_HierarchyGraph.SNodeDictionary.Add(serieEntiteReference.Id, node);
 
-			// A serie root collects only its descendants. Its ancestors are never added here, even
-			// though AddParentsFromS exists.
+			// A serie root collects its descendants, then its ancestors.
 			AddSeriesAndLower();
+
+			AddParentsFromS(serieEntiteReference);
 		}
 
 		private void GenerateForEnregistrement(EntiteReference enregistrementEntiteReference)
@@ -373,11 +374,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 						// direction.
 						serieParentLinks.Add(new KeyValuePair<int, int>(idSerieEnfant.IdSerie, idSerieEnfant.IdSerieLie));
 
-						idsSerieParent.Add(idSerieEnfant.IdSerieLie);
 						// Only ids the walk has not yet reached are queued again, because
 						// idsSerieParent.Add returns false for repeats. A TYPETIEN cycle therefore
-						// stops this walk but not the ordering loop further down.
-						idsSerieToDoParent.Add(idSerieEnfant.IdSerieLie);
+						// stops this walk; the ordering loop further down loads its series together.
+						if (idsSerieParent.Add(idSerieEnfant.IdSerieLie))
+							idsSerieToDoParent.Add(idSerieEnfant.IdSerieLie);
 					}
 				}
 			}
@@ -391,9 +392,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 				// Takes only series that are no longer the target of a pending TYPETIEN link. For
 				// example, with links 5->9 and 9->12, the first pass loads 5, the second loads 9,
 				// and the third loads 12, so a serie is loaded only after every serie pointing to
-				// it. If the links form a cycle, no member ever qualifies and this loop never
-				// ends.
+				// it. If the links form a cycle, no member ever qualifies: the series still
+				// waiting are then loaded together in one last pass.
 				var idsSerieList = idsSerieParent.Except(serieParentLinks.Select(x => x.Value)).ToList();
+				if (idsSerieList.Count == 0)
+					idsSerieList = idsSerieParent.ToList();
 
 				idsSerieParent.ExceptWith(idsSerieList);
 				// Drops the links that start from the series just loaded, which frees their
@@ -436,7 +439,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 				}
 
 				// add series to graph while local is complete regardless of the original context :
-				foreach (var localSerie in localSeriePerIdSerie.Values)
+				foreach (var localSerie in localSeriePerIdSerie.Values.Where(ls => idsSerieList.Contains(ls.IdSerie)))
 				{
 					if (!IncludeEntitiesFromOtherProprietaire)
 					{
@@ -472,6 +475,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 						HierarchyGraphNode<TNodePayload> nodeParent;
 						if (m_HierarchyGraph.SNodeDictionary.TryGetValue(idSerieParent, out nodeParent))
 						{
+							AddOffspringNode(serieEntiteReference);
 							AddEdge(nodeParent.EntiteReference, serieEntiteReference, false);
 							nodeAdded = true;
 						}
@@ -483,6 +487,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 						HierarchyGraphNode<TNodePayload> nodeMarque;
 						if (m_HierarchyGraph.MNodeDictionary.TryGetValue(idMarque, out nodeMarque))
 						{
+							AddOffspringNode(serieEntiteReference);
 							AddEdge(nodeMarque.EntiteReference, serieEntiteReference, false);
 							nodeAdded = true;
 						}
@@ -493,7 +498,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 					{
 						HierarchyGraphNode<TNodePayload> nodeAj;
 						if (m_HierarchyGraph.AJNodeDictionary.TryGetValue(localSerie.IdActeurJuridiqueProprietaire.Value, out nodeAj))
+						{
+							AddOffspringNode(serieEntiteReference);
 							AddEdge(nodeAj.EntiteReference, serieEntiteReference, true);
+						}
 					}
 				}
 			}
@@ -562,12 +570,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 
 				AddEdge(parentEntiteReference, marqueEntiteReference, false);
 
-				// The indexer throws if the owning acteur juridique is not yet a node. This relies
-				// on the AddParentsFromDE call just above, which adds the AJ of the departement
-				// editorial. If that AJ differs from the marque's proprietaire, or the DE node
-				// already existed, the lookup can fail.
-				var nodeAj = m_HierarchyGraph.AJNodeDictionary[marque.IdActeurJuridiqueProprietaire];
-				AddEdge(nodeAj.EntiteReference, parentEntiteReference, true);
+				// The owning acteur juridique is added as an ancestor if it is not yet a node, and
+				// linked to the marque through an ownership edge.
+				var ajEntiteReference = EntiteReference.NewForActeurJuridique(marque.IdActeurJuridiqueProprietaire);
+				if (AddAncestorNode(ajEntiteReference))
+					AddParentsFromAJ(ajEntiteReference);
+				AddEdge(ajEntiteReference, marqueEntiteReference, true);
 			}
 			else
 			{
