@@ -99,5 +99,20 @@ namespace SynoVex.Welnolia.Refonte.UIControls.Tests
             Assert.Equal(1, changes[0].NewStartingIndex);
             Assert.Equal(NotifyCollectionChangedAction.Remove, changes[1].Action);
         }
+
+        [Fact]
+        public void EditingARow_AfterTheListIsCleared_ReportsNothing()
+        {
+            var a = new Row();
+            var list = new ObservableCollectionAndProperties<Row>(new[] { a });
+            var changes = new List<NotifyCollectionChangedEventArgs>();
+            list.CollectionChanged += (s, e) => changes.Add(e);
+
+            list.Clear();
+            a.Edit();
+
+            Assert.Single(changes);
+            Assert.Equal(NotifyCollectionChangedAction.Reset, changes[0].Action);
+        }
     }
 }
