@@ -265,9 +265,10 @@ namespace SynoVex.Welnolia.Refonte.UIControls
 			dc.m_UpdatingInternally = true;
 			var newWelnoliaValue = (string)value ?? dc.ObvoLioValue;
 			SetTextFromObvoLioDate(dc, newWelnoliaValue);
+			dc.IsTextValid = true;
 			if (dc.m_ObvoLioButton != null)
 			{
-				dc.m_ObvoLioButton.IsEnabled = dc.ObvoLioValue != null && (value != null || dc.IsTextValid == false);
+				dc.m_ObvoLioButton.IsEnabled = dc.ObvoLioValue != null && value != null;
 			}
 			dc.m_UpdatingInternally = false;
 			return value;
