@@ -153,17 +153,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 
 		/// <summary>
 		/// This returns the "f" mention first, if there is one, followed by each "g" element in
-		/// document order. The result is an empty list when there is no title XML, and it is never
-		/// null.
+		/// document order. The result is an empty list when there is no title XML or no "t" element,
+		/// and it is never null.
 		/// </summary>
 		public IList<string> Mentions()
 		{
 			var list = new List<string>();
 
-			if (this.Titre != null)
+			if (this.Titre != null && this.Titre.Element("t") != null)
 			{
-				// This assumes the title XML has a "t" child. Without one, the call to Element on
-				// the next line throws.
 				var titreM = this.Titre.Element("t");
 				var mentionOrdre = titreM.Element("f");
 				if (mentionOrdre != null)
