@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using Xunit;
@@ -50,6 +51,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Tests
             };
             Assert.Equal(expected, Enregistrement_Fiche.GetRaisonInaccessibilité(fiche, date));
             Assert.Equal(expected == RaisonInaccessibilité.None, Enregistrement_Fiche.CalculateAccessibiliteExpression.Compile()(fiche, date));
+        }
+
+        [Theory]
+        [InlineData("<titre><t s=\"1\"><a>Revue</a><f>1re série</f></t></titre>", true, new[] { "1re série" })]
+        [InlineData("<titre><t><a>Revue</a></t></titre>", false, new string[0])]
+        [InlineData("<titre />", false, new string[0])]
+        public void ObvoLioSeriesTitleWithoutSignificanceOrTitleElementReadsAsNotSignificantWithNoMentions(string titre, bool significatif, string[] mentions)
+        {
+            var serie = new ObvoLio_Serie { Titre = XElement.Parse(titre) };
+            Assert.Equal(significatif, serie.IsTitreSignificatif);
+            Assert.Equal(mentions, serie.Mentions());
         }
     }
 }
