@@ -162,5 +162,19 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Tests
 
             Assert.Equal(valid, lot.IsValid(idCategorie));
         }
+
+        [Fact]
+        public void An_online_digital_work_profile_cloned_from_a_template_keeps_its_accessibility()
+        {
+            var profil = new DescriptionPhysiqueData.PDD_OuvrageNumeriqueEnLigne { AdresseUrl = "https://example.org/livre", IsAccessible = true };
+            profil.Accessibilites.Add(new DescriptionPhysiqueData.Accessibilite { IdGroupe = 3, IdLibelle = 12, CodeONIX = "04", Libelle = "Lisible par synthèse vocale" });
+
+            var copy = (DescriptionPhysiqueData.PDD_OuvrageNumeriqueEnLigne)profil.Clone();
+
+            Assert.True(copy.IsAccessible);
+            var accessibilite = Assert.Single(copy.Accessibilites);
+            Assert.Equal("04", accessibilite.CodeONIX);
+            Assert.NotSame(profil.Accessibilites[0], accessibilite);
+        }
     }
 }
