@@ -92,7 +92,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.ObvoLio.Unimarc
             m_RecordLength = 0;
 
             byte[] header = new byte[RecordLabelLength];
-            int bytesRead = m_Stream.Read(header, 0, RecordLabelLength);
+            int bytesRead = 0;
+            int chunk;
+            while (bytesRead < RecordLabelLength && (chunk = m_Stream.Read(header, bytesRead, RecordLabelLength - bytesRead)) > 0)
+            {
+                bytesRead += chunk;
+            }
             if (bytesRead == 0) return false;
             if (bytesRead != RecordLabelLength)
             {
@@ -115,7 +120,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.ObvoLio.Unimarc
             m_Buffer = new byte[m_RecordLength];
             Buffer.BlockCopy(header, 0, m_Buffer, 0, RecordLabelLength);
             bytesRead = 0;
-            int chunk;
             while (bytesRead < m_RecordLength - RecordLabelLength && (chunk = m_Stream.Read(m_Buffer, RecordLabelLength + bytesRead, m_RecordLength - RecordLabelLength - bytesRead)) > 0)
             {
                 bytesRead += chunk;
