@@ -137,7 +137,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers
 
 			// Whether all groups are treated as principal titles is decided from the first group's
 			// tg attribute alone; later groups' tg values are never read.
-			titreRevueDetails.IsTitrePrincipalCase = titre.Elements("g").First().Attribute("tg").Value.StartsWith("TP");
+			titreRevueDetails.IsTitrePrincipalCase = titre.Elements("g").First().Attribute("tg")?.Value.StartsWith("TP") == true;
 
 			foreach (var el in titre.Elements("g"))
 			{
