@@ -157,7 +157,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             data.ISBN13 = (string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='15']/IDValue") ?? string.Empty;
             data.ISBN10 = (string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='02']/IDValue") ?? string.Empty;
 
-            XElement xDescDetail = xProduct.Element("DescriptiveDetail");
+            XElement xDescDetail = xProduct.Element("DescriptiveDetail") ?? new XElement("DescriptiveDetail");
             XElement xCollateral = xProduct.Element("CollateralDetail");
 
             if (xCollateral != null)
@@ -169,8 +169,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             data.Résumé = xCollateral != null ? (string)xCollateral.XPathSelectElement("TextContent[TextType='03']/Text") ?? string.Empty : string.Empty;
             data.MentionEdition = string.Empty;
 
-            // xDescDetail is used without a null check from here on, so a product without
-            // DescriptiveDetail throws here.
+            // A missing DescriptiveDetail is replaced by an empty element, so its fields read as
+            // empty, as in LoadONIXProductInfo.
             data.CLIL = (string)xDescDetail.XPathSelectElement("Subject[SubjectSchemeIdentifier='29']/SubjectCode") ?? string.Empty;
             data.Poids = Conversion.Poids((string)xDescDetail.XPathSelectElement("Extent[ExtentType='22']/ExtentValue") ?? "0", (string)xDescDetail.XPathSelectElement("Extent[ExtentType='22']/ExtentUnit") ?? string.Empty);
             // Page count is taken from extent type 05 or 10, and only when the unit is 03.

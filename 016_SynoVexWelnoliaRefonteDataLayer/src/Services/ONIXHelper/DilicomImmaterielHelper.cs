@@ -158,7 +158,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             data.ISBN10 = (string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='02']/IDValue") ?? string.Empty;
 
             // détails descriptifs
-            var xDescriptiveDetail = xProduct.Element("DescriptiveDetail");
+            var xDescriptiveDetail = xProduct.Element("DescriptiveDetail") ?? new XElement("DescriptiveDetail");
             var xCollateralDetail = xProduct.Element("CollateralDetail");
 
             if (xCollateralDetail != null)
@@ -182,8 +182,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             if (int.TryParse((string)xProduct.XPathSelectElement("DescriptiveDetail/EditionNumber") ?? "0", out edition) && edition > 1)
                 data.MentionEdition = string.Format("{0}e édition", edition);
 
-            // xDescriptiveDetail is used here without a null check, unlike in LoadONIXProductInfo.
-            // From here on a product must carry DescriptiveDetail.
+            // A missing DescriptiveDetail is replaced by an empty element, so its fields read as
+            // empty, as in LoadONIXProductInfo.
             data.Poids = Conversion.Poids((string)xDescriptiveDetail.XPathSelectElement("Extent[ExtentType='22']/ExtentValue") ?? "0", (string)xDescriptiveDetail.XPathSelectElement("Extent[ExtentType='22']/ExtentUnit") ?? string.Empty);
 
             // pagination

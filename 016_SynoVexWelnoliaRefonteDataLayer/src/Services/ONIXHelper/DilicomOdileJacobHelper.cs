@@ -176,7 +176,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 
             data.ISBN13 = (string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='15']/IDValue") ?? string.Empty;
             data.ISBN10 = (string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='02']/IDValue") ?? string.Empty;
-            XElement xDescriptiveDetail = xProduct.Element("DescriptiveDetail");
+            XElement xDescriptiveDetail = xProduct.Element("DescriptiveDetail") ?? new XElement("DescriptiveDetail");
             XElement xCollateralDetail = xProduct.Element("CollateralDetail");
             if (xCollateralDetail != null)
             {

@@ -144,7 +144,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             info.ISBN13 = (string)onix.XPathSelectElement("ProductIdentifier[ProductIDType='15']/IDValue") ?? string.Empty;
             info.ISBN10 = (string)onix.XPathSelectElement("ProductIdentifier[ProductIDType='02']/IDValue") ?? string.Empty;
 
-            XElement xDescriptiveDetail = onix.Element("DescriptiveDetail");
+            XElement xDescriptiveDetail = onix.Element("DescriptiveDetail") ?? new XElement("DescriptiveDetail");
             XElement xCollateralDetail = onix.Element("CollateralDetail");
 
             //couverture --> couverture X la plus grande (pour le lissage)

@@ -229,7 +229,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // in ProductInfo comes from type 03.
             data.ISBN10 = (string)product.XPathSelectElement("ProductIdentifier[ProductIDType='02']/IDValue") ?? string.Empty;
 
-            XElement descriptiveElement = product.Element("DescriptiveDetail");
+            XElement descriptiveElement = product.Element("DescriptiveDetail") ?? new XElement("DescriptiveDetail");
             XElement collateralDetail = product.Element("CollateralDetail");
 
             // CollateralDetail may be missing, as handled in GetFeuilletageLinks, so its fields

@@ -148,7 +148,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             od.Plateforme = fichier.SenderName;
             od.ISBN13 = (string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='15']/IDValue") ?? string.Empty;
             od.ISBN10 = (string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='02']/IDValue") ?? string.Empty;
-            var xDd = xProduct.Element("DescriptiveDetail");
+            var xDd = xProduct.Element("DescriptiveDetail") ?? new XElement("DescriptiveDetail");
             var xCd = xProduct.Element("CollateralDetail");
             if (xCd != null)
             {
@@ -158,9 +158,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             od.FeuilletageLink = GetFeuilletageLinks(xProduct);
             od.Résumé = xCd != null ? (string)xCd.XPathSelectElement("TextContent[TextType='03']/Text") ?? string.Empty : string.Empty;
             od.MentionEdition = string.Empty;
-            // DescriptiveDetail is dereferenced here without a null check, unlike CollateralDetail
-            // above, so records reaching this method are expected to carry it. ValidateMouvement
-            // already reads it.
+            // A missing DescriptiveDetail is replaced by an empty element, so its fields read as
+            // empty, as in LoadONIXProductInfo.
             od.Poids = Conversion.Poids((string)xDd.XPathSelectElement("Extent[ExtentType='22']/ExtentValue") ?? "0", (string)xDd.XPathSelectElement("Extent[ExtentType='22']/ExtentUnit") ?? string.Empty);
             od.Pagination = (string)xDd.XPathSelectElement("Extent[ExtentType='00' and ExtentUnit='03']/ExtentValue") ?? string.Empty;
             od.Description = (string)xDd.XPathSelectElement("ProductFormDescription") ?? string.Empty;

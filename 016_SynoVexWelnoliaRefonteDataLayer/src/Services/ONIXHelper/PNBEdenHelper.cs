@@ -170,7 +170,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             result.ISBN13 = (string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='15']/IDValue") ?? string.Empty;
             result.ISBN10 = (string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='02']/IDValue") ?? string.Empty;
 
-            XElement xDescriptiveDetail = xProduct.Element("DescriptiveDetail");
+            XElement xDescriptiveDetail = xProduct.Element("DescriptiveDetail") ?? new XElement("DescriptiveDetail");
             XElement xCollateralDetail = xProduct.Element("CollateralDetail");
 
             if (xCollateralDetail != null)
@@ -210,8 +210,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 
             result.MentionEdition = string.Empty;
 
-            // xDescriptiveDetail is used from here on without a null check, so a product without
-            // DescriptiveDetail makes this line throw.
+            // A missing DescriptiveDetail is replaced by an empty element, so its fields read as
+            // empty, as in LoadONIXProductInfo.
             result.Poids = Conversion.Poids((string)xDescriptiveDetail.XPathSelectElement("Extent[ExtentType='22']/ExtentValue") ?? "0", (string)xDescriptiveDetail.XPathSelectElement("Extent[ExtentType='22']/ExtentUnit") ?? string.Empty);
             result.Pagination = (string)xDescriptiveDetail.XPathSelectElement("Extent[ExtentType='00' and ExtentUnit='03']/ExtentValue") ?? string.Empty;
             result.Description = (string)xDescriptiveDetail.XPathSelectElement("ProductFormDescription") ?? string.Empty;
