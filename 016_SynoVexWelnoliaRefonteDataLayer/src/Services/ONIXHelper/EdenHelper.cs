@@ -306,7 +306,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                                 prix.PrixDateFin = Conversion.Liste67_55_Date((string)xPrice.XPathSelectElement("PriceDate[PriceDateRole='15']/Date"));
 
                                 marche.Prix.Add(prix);
-                                marche.Url = ((string)xSupDet.XPathSelectElement("Supplier/Website[WebsiteRole='29']/WebSiteLink")) ?? string.Empty;
+                                marche.Url = ((string)xSupDet.XPathSelectElement("Supplier/Website[WebsiteRole='29']/WebsiteLink")) ?? string.Empty;
                                 onix.Marches.Add(marche);
                             }
                         }
@@ -339,7 +339,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                             prix.PrixDateDebut = Conversion.Liste67_55_Date((string)xPrice.XPathSelectElement("PriceDate[PriceDateRole='14']/Date"));
                             prix.PrixDateFin = Conversion.Liste67_55_Date((string)xPrice.XPathSelectElement("PriceDate[PriceDateRole='15']/Date"));
                             marche.Prix.Add(prix);
-                            marche.Url = ((string)xSupDet.XPathSelectElement("Supplier/Website[WebsiteRole='29']/WebSiteLink")) ?? string.Empty;
+                            marche.Url = ((string)xSupDet.XPathSelectElement("Supplier/Website[WebsiteRole='29']/WebsiteLink")) ?? string.Empty;
                             onix.Marches.Add(marche);
                         }
                     }

@@ -329,7 +329,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 prix.PrixDateFin = Conversion.Liste67_55_Date((string)epubPrice?.XPathSelectElement("PriceDate[PriceDateRole='15']"));
 
                 epub.Prix.Add(prix);
-                epub.Url = (string)epubSupplyElement.XPathSelectElement("SupplyDetail/Supplier/Website[WebsiteRole='29']/WebSiteLink") ?? string.Empty;
+                epub.Url = (string)epubSupplyElement.XPathSelectElement("SupplyDetail/Supplier/Website[WebsiteRole='29']/WebsiteLink") ?? string.Empty;
 
                 data.Marches.Add(epub);
             }
