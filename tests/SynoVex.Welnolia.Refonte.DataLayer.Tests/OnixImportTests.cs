@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using SynoVex.Welnolia.Refonte.Constants.Enregistrement;
 using SynoVex.Welnolia.Refonte.Constants.ImportsFichiers;
@@ -88,6 +89,43 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Tests
             var c = Load(Product.Replace("<NotificationType>02", "<NotificationType>03"), out var mouvement);
             Assert.False(c.Helper.ValidateMouvement(mouvement, c.Data.ProductInfo));
             Assert.Equal(FichierONIXEtatMouvement.Invalide, mouvement.IdEtat);
+        }
+
+        [Fact]
+        public void PnbProductWithoutDescriptiveDetailLoadsAndIsHeldAsInvalid()
+        {
+            var c = Load(Regex.Replace(Product, "<DescriptiveDetail>.*</DescriptiveDetail>", "", RegexOptions.Singleline), out var mouvement);
+            Assert.Empty(c.Data.Usages);
+            Assert.Single(c.Data.Marches);
+            Assert.False(c.Helper.ValidateMouvement(mouvement, c.Data.ProductInfo));
+            Assert.Equal(FichierONIXEtatMouvement.Invalide, mouvement.IdEtat);
+        }
+
+        [Theory]
+        [InlineData("20140315T1200", 2014, 3, 15)]
+        [InlineData("2014-03-15", 2014, 3, 15)]
+        [InlineData("201403", 0, 0, 0)] // year-month precision
+        [InlineData("2014-03", 0, 0, 0)]
+        public void OnixDatesShorterThanADayGiveNoDate(string date, int year, int month, int day)
+        {
+            Assert.Equal(year == 0 ? (System.DateTime?)null : new System.DateTime(year, month, day), Conversion.Liste67_55_Date(date));
+        }
+
+        private static DataContracts.Data.ImportONIX.ONIXData IzibookMarket(int? idPays, int? idDevise, byte? idDisponibilite)
+        {
+            var data = new DataContracts.Data.ImportONIX.ONIXData { ProductInfo = new DataContracts.Data.ImportONIX.ONIXProductInfo { IdFormatFichier = 5 } };
+            var marche = new DataContracts.Data.ImportONIX.ONIXData.ONIXMarcheData { IdPays = idPays, IdDevise = idDevise, DateParution = new System.DateTime(2024, 3, 15), IdDisponibilite = idDisponibilite };
+            marche.Prix.Add(new DataContracts.Data.ImportONIX.ONIXData.ONIXPrixData { PrixTTC = 12.99m, TVA = 5.5m });
+            data.Marches.Add(marche);
+            return data;
+        }
+
+        [Theory]
+        [InlineData(74, 1, (byte)1, FichierONIXTypeRejet.Néant)]
+        [InlineData(74, 1, null, FichierONIXTypeRejet.PasDisponibilité)] // availability code not mapped
+        public void IzibookMarketsMissingAValueGiveTheirRejectionCode(int? idPays, int? idDevise, byte? idDisponibilite, byte expected)
+        {
+            Assert.Equal(expected, ONIXHelper.CreateHelper(Fournisseur.Izibook).TestCompletude(IzibookMarket(idPays, idDevise, idDisponibilite)));
         }
 
         [Theory]
