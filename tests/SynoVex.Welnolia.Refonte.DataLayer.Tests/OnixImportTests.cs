@@ -123,6 +123,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Tests
         [Theory]
         [InlineData(74, 1, (byte)1, FichierONIXTypeRejet.Néant)]
         [InlineData(74, 1, null, FichierONIXTypeRejet.PasDisponibilité)] // availability code not mapped
+        [InlineData(null, 1, (byte)1, FichierONIXTypeRejet.PasDePays)] // region not mapped
+        [InlineData(74, null, (byte)1, FichierONIXTypeRejet.PasDeDevise)] // currency not mapped
         public void IzibookMarketsMissingAValueGiveTheirRejectionCode(int? idPays, int? idDevise, byte? idDisponibilite, byte expected)
         {
             Assert.Equal(expected, ONIXHelper.CreateHelper(Fournisseur.Izibook).TestCompletude(IzibookMarket(idPays, idDevise, idDisponibilite)));

@@ -487,11 +487,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             {
                 foreach (ONIXData.ONIXMarcheData marche in onixData.Marches)
                 {
-                    if (marche.IdPays == 0)
+                    if (marche.IdPays == null || marche.IdPays == 0)
                     {
                         return FichierONIXTypeRejet.PasDePays;
                     }
-                    if (marche.IdDevise == 0)
+                    if (marche.IdDevise == null || marche.IdDevise == 0)
                     {
                         return FichierONIXTypeRejet.PasDeDevise;
                     }
