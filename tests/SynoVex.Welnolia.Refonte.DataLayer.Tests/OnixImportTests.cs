@@ -111,6 +111,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Tests
             Assert.Equal(year == 0 ? (System.DateTime?)null : new System.DateTime(year, month, day), Conversion.Liste67_55_Date(date));
         }
 
+        [Theory]
+        [InlineData("2014", 2014, 1, 1)]
+        [InlineData("20143", 0, 0, 0)] // year and quarter
+        public void ShortPublishingDatesGiveTheirFirstDayOrNoDate(string date, int year, int month, int day)
+        {
+            Assert.Equal(year == 0 ? (System.DateTime?)null : new System.DateTime(year, month, day), Conversion.DateCourte(date));
+        }
+
         private static DataContracts.Data.ImportONIX.ONIXData IzibookMarket(int? idPays, int? idDevise, byte? idDisponibilite)
         {
             var data = new DataContracts.Data.ImportONIX.ONIXData { ProductInfo = new DataContracts.Data.ImportONIX.ONIXProductInfo { IdFormatFichier = 5 } };

@@ -136,8 +136,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             {
                 // Dashes are stripped first, so "2014-03" becomes "201403" and is then padded.
                 // This handles year and year-month precision: "2014" becomes 1 January 2014 and
-                // "201403" becomes 1 March 2014. Lengths other than 4, 6 or at least 8 make
-                // Substring throw.
+                // "201403" becomes 1 March 2014. Lengths other than 4, 6 or at least 8 give
+                // null.
                 if (date.Contains("-"))
                 {
                     date = date.Replace("-", "");
@@ -152,7 +152,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                     date += "01";
                 }
 
-                if (DateTime.TryParseExact(date.Substring(0, 8), format, CultureInfo.InvariantCulture,
+                if (date.Length >= 8 && DateTime.TryParseExact(date.Substring(0, 8), format, CultureInfo.InvariantCulture,
                     DateTimeStyles.None, out result))
                 {
                     return result;
