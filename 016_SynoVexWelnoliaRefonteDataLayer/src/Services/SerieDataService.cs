@@ -455,7 +455,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 if (allIdsDictionary.TryGetValue(pair.Value, out parentData) &&
                     allIdsDictionary.TryGetValue(pair.Key, out childData))
                 {
-                    childData.Parent = parentData;
+                    // A cycle of parent links is cut where it would close, as GetTitreParents
+                    // stops at a series already visited.
+                    var ancestor = parentData;
+                    while (ancestor != null && ancestor != childData)
+                        ancestor = ancestor.Parent;
+                    if (ancestor == null)
+                        childData.Parent = parentData;
                 }
             }
 
