@@ -554,7 +554,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			// Contains.
 			var query2 = rdc.Collectivite_Fiche.Where(cf => idsCollectivite.Contains(cf.IdCollectivite) && cf.IdNationalite != null).Select(cf => cf.IdNationalite.Value);
 			var query3 = rdc.ObvoLio_Collectivite.Where(cf => idsCollectivite.Contains(cf.Collectivite_NoticeObvoLio.IdCollectivite)).Select(cf => cf.IdNationalite);
-			int[] idsNationalite = query2.Union(query3).ToArray();
+			var query5 = rdc.Collectivite_Fiche.Where(cf => idsCollectivite.Contains(cf.IdCollectivite) && cf.IdNationalite2 != 0).Select(cf => cf.IdNationalite2);
+			int[] idsNationalite = query2.Union(query3).Union(query5).ToArray();
 			// Only codes with IdNormalisation 0 are kept. A nationality with no such code gets no
 			// code, and is not an error.
 			var query4 = rdc.Global_CodeLocalite.Where(glc => idsNationalite.Contains(glc.IdLocalite) && glc.IdNormalisation == 0);

@@ -487,7 +487,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			// Union merges the nationality ids from both sources, without duplicates, so a single
 			// query fetches every code needed below.
 			var idsNationNalite = (from cf in rdc.Congres_Fiche where idsCongres.Contains(cf.IdCongres) && cf.IdNationalite != null select (int) cf.IdNationalite.Value).Union(
-											    from cf in rdc.ObvoLio_Congres where idsCongres.Contains(cf.Congres_NoticeObvoLio.IdCongres) select cf.IdNationalite).ToArray();
+											    from cf in rdc.ObvoLio_Congres where idsCongres.Contains(cf.Congres_NoticeObvoLio.IdCongres) select cf.IdNationalite).Union(
+											    from cf in rdc.Congres_Fiche where idsCongres.Contains(cf.IdCongres) && cf.IdNationalite2 != 0 select cf.IdNationalite2).ToArray();
 
 			var idLocaliteToCode = (from glc in rdc.Global_CodeLocalite
 			                        where idsNationNalite.Contains(glc.IdLocalite) && glc.IdNormalisation == Normalisation.IdWelnolia
