@@ -102,12 +102,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             if (date != null)
             {
                 // The branch is chosen by the presence of a dash alone. Input shorter than the
-                // format (8 or 10 characters) makes Substring throw ArgumentOutOfRangeException
-                // instead of returning null. Characters after the first 8 or 10 are ignored, so
-                // "20140315T1200" still reads as 15 March 2014.
+                // format (8 or 10 characters) returns null. Characters after the first 8 or 10 are
+                // ignored, so "20140315T1200" still reads as 15 March 2014.
                 if (date.IndexOf('-') == -1)
                 {
-                    if (DateTime.TryParseExact(date.Substring(0, 8), format2, CultureInfo.InvariantCulture,
+                    if (date.Length >= 8 && DateTime.TryParseExact(date.Substring(0, 8), format2, CultureInfo.InvariantCulture,
                         DateTimeStyles.None, out result))
                     {
                         return result;
@@ -115,7 +114,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 }
                 else
                 {
-                    if (DateTime.TryParseExact(date.Substring(0, 10), format1, CultureInfo.InvariantCulture,
+                    if (date.Length >= 10 && DateTime.TryParseExact(date.Substring(0, 10), format1, CultureInfo.InvariantCulture,
                         DateTimeStyles.None, out result))
                     {
                         return result;
@@ -137,8 +136,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             {
                 // Dashes are stripped first, so "2014-03" becomes "201403" and is then padded.
                 // This handles year and year-month precision: "2014" becomes 1 January 2014 and
-                // "201403" becomes 1 March 2014. Lengths other than 4, 6 or at least 8 make
-                // Substring throw.
+                // "201403" becomes 1 March 2014. Lengths other than 4, 6 or at least 8 give
+                // null.
                 if (date.Contains("-"))
                 {
                     date = date.Replace("-", "");
@@ -153,7 +152,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                     date += "01";
                 }
 
-                if (DateTime.TryParseExact(date.Substring(0, 8), format, CultureInfo.InvariantCulture,
+                if (date.Length >= 8 && DateTime.TryParseExact(date.Substring(0, 8), format, CultureInfo.InvariantCulture,
                     DateTimeStyles.None, out result))
                 {
                     return result;

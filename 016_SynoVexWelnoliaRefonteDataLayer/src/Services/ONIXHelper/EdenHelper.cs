@@ -150,13 +150,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 
             onix.ISBN13 = ((string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='15']/IDValue")) ?? string.Empty;
             onix.ISBN10 = ((string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='02']/IDValue")) ?? string.Empty;
-            var xDesId = xProduct.Element("DescriptiveDetail");
-            var xColId = xProduct.Element("CollateralDetail");
+            var xDesId = xProduct.Element("DescriptiveDetail") ?? new XElement("DescriptiveDetail");
+            var xColId = xProduct.Element("CollateralDetail") ?? new XElement("CollateralDetail");
 
             string ressourceLink = string.Empty;
             // The link of form '02' is preferred, with form '01' as fallback; the result may be
-            // null. CollateralDetail is dereferenced without a null check, so a product lacking it
-            // throws here.
+            // null. A product lacking CollateralDetail gets a null link.
             ressourceLink = (string)xColId.XPathSelectElement("SupportingResource[ResourceContentType='01' and ResourceMode='03']/ResourceVersion[ResourceForm='02']/ResourceLink");
             if (string.IsNullOrEmpty(ressourceLink))
             {
@@ -307,7 +306,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                                 prix.PrixDateFin = Conversion.Liste67_55_Date((string)xPrice.XPathSelectElement("PriceDate[PriceDateRole='15']/Date"));
 
                                 marche.Prix.Add(prix);
-                                marche.Url = ((string)xSupDet.XPathSelectElement("Supplier/Website[WebsiteRole='29']/WebSiteLink")) ?? string.Empty;
+                                marche.Url = ((string)xSupDet.XPathSelectElement("Supplier/Website[WebsiteRole='29']/WebsiteLink")) ?? string.Empty;
                                 onix.Marches.Add(marche);
                             }
                         }
@@ -340,7 +339,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                             prix.PrixDateDebut = Conversion.Liste67_55_Date((string)xPrice.XPathSelectElement("PriceDate[PriceDateRole='14']/Date"));
                             prix.PrixDateFin = Conversion.Liste67_55_Date((string)xPrice.XPathSelectElement("PriceDate[PriceDateRole='15']/Date"));
                             marche.Prix.Add(prix);
-                            marche.Url = ((string)xSupDet.XPathSelectElement("Supplier/Website[WebsiteRole='29']/WebSiteLink")) ?? string.Empty;
+                            marche.Url = ((string)xSupDet.XPathSelectElement("Supplier/Website[WebsiteRole='29']/WebsiteLink")) ?? string.Empty;
                             onix.Marches.Add(marche);
                         }
                     }

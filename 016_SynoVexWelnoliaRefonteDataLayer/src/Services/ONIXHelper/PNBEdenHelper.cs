@@ -105,9 +105,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 return false;
             }
 
-            // Throws if DescriptiveDetail is missing; only the first ProductFormFeature
+            // A missing DescriptiveDetail gives an empty prefix; only the first ProductFormFeature
             // description is compared.
-            string productPrefix = (string)mouvement.XML2.Element("DescriptiveDetail").XPathSelectElement("ProductFormFeature/ProductFormFeatureDescription") ?? string.Empty;
+            string productPrefix = (string)mouvement.XML2.XPathSelectElement("DescriptiveDetail/ProductFormFeature/ProductFormFeatureDescription") ?? string.Empty;
             if (productPrefix != "PNBONLINE04") //EDEN utilise un nouveau code qui n'existe pas encore dans les tableaux national EDEN --> 20140519131511
             {
                 mouvement.IdEtat = 10;
@@ -170,7 +170,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             result.ISBN13 = (string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='15']/IDValue") ?? string.Empty;
             result.ISBN10 = (string)xProduct.XPathSelectElement("ProductIdentifier[ProductIDType='02']/IDValue") ?? string.Empty;
 
-            XElement xDescriptiveDetail = xProduct.Element("DescriptiveDetail");
+            XElement xDescriptiveDetail = xProduct.Element("DescriptiveDetail") ?? new XElement("DescriptiveDetail");
             XElement xCollateralDetail = xProduct.Element("CollateralDetail");
 
             if (xCollateralDetail != null)
@@ -205,14 +205,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 
             result.FeuilletageLink = GetFeuilletageLinks(xProduct);
 
-            // xCollateralDetail is not null-checked here, unlike above; a product without
-            // CollateralDetail makes this line throw.
-            result.Résumé = (string)xCollateralDetail.XPathSelectElement("TextContent[TextType='03']/Text") ?? string.Empty; //03: résumé (MX149)
+            // A product without CollateralDetail gets an empty résumé.
+            result.Résumé = xCollateralDetail != null ? (string)xCollateralDetail.XPathSelectElement("TextContent[TextType='03']/Text") ?? string.Empty : string.Empty; //03: résumé (MX149)
 
             result.MentionEdition = string.Empty;
 
-            // xDescriptiveDetail is used from here on without a null check, so a product without
-            // DescriptiveDetail makes this line throw.
+            // A missing DescriptiveDetail is replaced by an empty element, so its fields read as
+            // empty, as in LoadONIXProductInfo.
             result.Poids = Conversion.Poids((string)xDescriptiveDetail.XPathSelectElement("Extent[ExtentType='22']/ExtentValue") ?? "0", (string)xDescriptiveDetail.XPathSelectElement("Extent[ExtentType='22']/ExtentUnit") ?? string.Empty);
             result.Pagination = (string)xDescriptiveDetail.XPathSelectElement("Extent[ExtentType='00' and ExtentUnit='03']/ExtentValue") ?? string.Empty;
             result.Description = (string)xDescriptiveDetail.XPathSelectElement("ProductFormDescription") ?? string.Empty;
