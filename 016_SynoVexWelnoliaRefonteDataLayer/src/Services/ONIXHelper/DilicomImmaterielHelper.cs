@@ -338,7 +338,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 {
                     var xpart = productParts[i];
                     var xDetail = sousProducts[i].XML2;
-                    var xsousDescriptiveDetail = xDetail.Element("DescriptiveDetail");
+                    var xsousDescriptiveDetail = xDetail.Element("DescriptiveDetail") ?? new XElement("DescriptiveDetail");
                     var sousData = new ONIXData.ONIXSousProductData();
 
                     sousData.EANNumerique = (string)xDetail.XPathSelectElement("ProductIdentifier[ProductIDType='03']/IDValue") ?? string.Empty;

@@ -395,7 +395,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 {
                     XElement xDescriptiveDetail = xDescriptiveDetails[i];
                     XElement xRootProduct = sousProducts[i].XML2;
-                    XElement xWithProtection = xRootProduct.Element("DescriptiveDetail");
+                    XElement xWithProtection = xRootProduct.Element("DescriptiveDetail") ?? new XElement("DescriptiveDetail");
 
                     ONIXData.ONIXSousProductData sousProduct = new ONIXData.ONIXSousProductData();
                     sousProduct.EANNumerique = (string)xRootProduct.XPathSelectElement(@"ProductIdentifier[ProductIDType='03']/IDValue") ?? string.Empty;
