@@ -325,8 +325,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                     prix.TVA = tva;
                 }
 
-                prix.PrixDateDebut = Conversion.Liste67_55_Date((string)epubPrice?.XPathSelectElement("PriceDate[PriceDateRole='14']"));
-                prix.PrixDateFin = Conversion.Liste67_55_Date((string)epubPrice?.XPathSelectElement("PriceDate[PriceDateRole='15']"));
+                prix.PrixDateDebut = Conversion.Liste67_55_Date((string)epubPrice?.XPathSelectElement("PriceDate[PriceDateRole='14']/Date"));
+                prix.PrixDateFin = Conversion.Liste67_55_Date((string)epubPrice?.XPathSelectElement("PriceDate[PriceDateRole='15']/Date"));
 
                 epub.Prix.Add(prix);
                 epub.Url = (string)epubSupplyElement.XPathSelectElement("SupplyDetail/Supplier/Website[WebsiteRole='29']/WebsiteLink") ?? string.Empty;
