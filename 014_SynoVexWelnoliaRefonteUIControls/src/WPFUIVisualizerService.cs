@@ -125,7 +125,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
                     // Size to window content
                     case SizeToContent.Height:
                         bounds.X = restoreBounds.X;
-                        bounds.Y = restoreBounds.X + restoreBounds.Height / 2 - window.Height / 2;
+                        bounds.Y = restoreBounds.Y + restoreBounds.Height / 2 - window.Height / 2;
                         bounds.Width = restoreBounds.Width;
                         bounds.Height = window.Height;
                         break;
