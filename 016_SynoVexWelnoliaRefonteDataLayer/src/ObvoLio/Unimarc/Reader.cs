@@ -85,6 +85,20 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.ObvoLio.Unimarc
             return new TagInfo(offset + dataOffset, length);
         }
 
+        /// <summary>
+        /// Reads until count bytes are in or the stream ends, as one Read may return fewer bytes.
+        /// </summary>
+        private int ReadFully(byte[] buffer, int offset, int count)
+        {
+            int bytesRead = 0;
+            int chunk;
+            while (bytesRead < count && (chunk = m_Stream.Read(buffer, offset + bytesRead, count - bytesRead)) > 0)
+            {
+                bytesRead += chunk;
+            }
+            return bytesRead;
+        }
+
         [DebuggerStepThrough()]
         public bool Next()
         {
@@ -92,12 +106,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.ObvoLio.Unimarc
             m_RecordLength = 0;
 
             byte[] header = new byte[RecordLabelLength];
-            int bytesRead = 0;
-            int chunk;
-            while (bytesRead < RecordLabelLength && (chunk = m_Stream.Read(header, bytesRead, RecordLabelLength - bytesRead)) > 0)
-            {
-                bytesRead += chunk;
-            }
+            int bytesRead = ReadFully(header, 0, RecordLabelLength);
             if (bytesRead == 0) return false;
             if (bytesRead != RecordLabelLength)
             {
@@ -119,11 +128,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.ObvoLio.Unimarc
             }
             m_Buffer = new byte[m_RecordLength];
             Buffer.BlockCopy(header, 0, m_Buffer, 0, RecordLabelLength);
-            bytesRead = 0;
-            while (bytesRead < m_RecordLength - RecordLabelLength && (chunk = m_Stream.Read(m_Buffer, RecordLabelLength + bytesRead, m_RecordLength - RecordLabelLength - bytesRead)) > 0)
-            {
-                bytesRead += chunk;
-            }
+            bytesRead = ReadFully(m_Buffer, RecordLabelLength, m_RecordLength - RecordLabelLength);
             if (bytesRead != m_RecordLength - RecordLabelLength)
             {
                 ThrowException("Expected {0}-byte record, but could only read {1}", m_RecordLength - RecordLabelLength, bytesRead);
