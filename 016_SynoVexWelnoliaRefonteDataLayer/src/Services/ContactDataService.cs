@@ -300,7 +300,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
          // Keyed by contactable id. Every link that shares one contactable is kept in its list and
          // later receives the Contactable reference.
-         Dictionary<int, List<ContactData.Lien>> idToContactDataLien = new Dictionary<int, List<ContactData.Lien>>();
+         var idToContactDataLien = new LookupUsingList<int, ContactData.Lien>();
 
          var q8 = rdc.Contact_Lien.Where(cl => cl.IdContact == idContact);
 
@@ -335,14 +335,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // without one carry the Contactable value directly as Societe.
             if (y.IdContactable.HasValue)
             {
-               List<ContactData.Lien> liensForContactable;
-               if (!idToContactDataLien.TryGetValue(y.IdContactable.Value, out liensForContactable))
-               {
-                  liensForContactable = new List<ContactData.Lien>();
-                  idToContactDataLien[y.IdContactable.Value] = liensForContactable;
-               }
-
-               liensForContactable.Add(lien);
+               idToContactDataLien.Add(y.IdContactable.Value, lien);
             }
             else
             {
@@ -372,7 +365,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
          contactData.Statut = overallStatut;
 
-         var ids = idToContactDataLien.Keys;
+         var ids = idToContactDataLien.Select(g => g.Key).ToList();
 
          var q10 = rdc.Contact_Contactable.Where(contactable => ids.Contains(contactable.Id));
 
