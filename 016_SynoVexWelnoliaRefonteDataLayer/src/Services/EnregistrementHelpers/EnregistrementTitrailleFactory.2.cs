@@ -282,12 +282,16 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
 									Privilege = false,
 								}
 					);
-			var idOeuvreToAuteurList = OeuvreTitrailleFactory.BuildListAuteurs(
-					auteurInfoLookup,
+			// Keyed by record, so that each record of the same work gets its own author list,
+			// from one read of the authority forms.
+			var idEnregistrementToAuteurList = OeuvreTitrailleFactory.BuildListAuteurs(
+					idsEnregistrement.SelectMany(
+								idEnregistrement => auteurInfoLookup[idEnregistrementToIdOeuvreDictionary[idEnregistrement]],
+								(idEnregistrement, auteurInfo) => new { idEnregistrement, auteurInfo }
+							).ToLookup(x => x.idEnregistrement, x => x.auteurInfo),
 					m_RefonteDataContext,
 					m_SkipCache
 				);
-			var usedOeuvres = new HashSet<int>();
 
 			// Keeps the per-record privilege values of each author of the work. ToDictionary
 			// throws if the same record id appears twice for one author.
@@ -310,17 +314,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
 
 				int idOeuvre = idEnregistrementToIdOeuvreDictionary[idEnregistrement];
 				List<LocalAuteurData> listAuteur;
-				if (idOeuvreToAuteurList.TryGetValue(idOeuvre, out listAuteur))
+				if (idEnregistrementToAuteurList.TryGetValue(idEnregistrement, out listAuteur))
 				{
-					// Each further record of the same work gets its own author list.
-					if (!usedOeuvres.Add(idOeuvre))
-					{
-						listAuteur = OeuvreTitrailleFactory.BuildListAuteurs(
-								auteurInfoLookup[idOeuvre].ToLookup(a => idOeuvre),
-								m_RefonteDataContext,
-								m_SkipCache
-							)[idOeuvre];
-					}
 					var privileges = idOeuvreToAuteurListData[idOeuvre];
 
 					foreach (var localAuteurData in listAuteur)
