@@ -1151,7 +1151,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 {
                     known.Add(pair.Key, pair.Value);
                 }
-                FillSerieExportData(pidSerieToPidSerieExportData, rdc, known);
+                // Parents already known were filled, or are being filled, further up.
+                if (pidSerieToPidSerieExportData.Count > 0)
+                    FillSerieExportData(pidSerieToPidSerieExportData, rdc, known);
                 // Enumerating the query again runs it a second time in the database.
                 foreach (var item in sidParentOrChild)
                 {
