@@ -144,7 +144,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             retour.Plateforme = fichier.SenderName;
             retour.ISBN13 = (string)xProduct.XPathSelectElement( "ProductIdentifier[ProductIDType='15']/IDValue" ) ?? string.Empty;
             retour.ISBN10 = (string)xProduct.XPathSelectElement( "ProductIdentifier[ProductIDType='02']/IDValue" ) ?? string.Empty;
-            XElement xDescription = xProduct.Element( "DescriptiveDetail" );
+            XElement xDescription = xProduct.Element( "DescriptiveDetail" ) ?? new XElement( "DescriptiveDetail" );
             XElement xCollateralDetail = xProduct.Element( "CollateralDetail" );
             if(xCollateralDetail != null)
             {
@@ -164,15 +164,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             if(int.TryParse( (string)xProduct.XPathSelectElement( "DescriptiveDetail/EditionNumber" ) ?? "0", out edition ) && edition > 1)
                 retour.MentionEdition = string.Format( "{0}e édition", edition );
 
-            // DescriptiveDetail may be absent, as checked in LoadONIXProductInfo; the fields
-            // read from it are then left empty.
-            retour.Poids = Conversion.Poids( (string)xDescription?.XPathSelectElement( "Extent[ExtentType='22']/ExtentValue" ) ?? "0", (string)xDescription?.XPathSelectElement( "Extent[ExtentType='22']/ExtentUnit" ) ?? string.Empty );
-            retour.Pagination = (string)xDescription?.XPathSelectElement( "Extent[ExtentType='00' and ExtentUnit='03']/ExtentValue" ) ?? string.Empty;
-            retour.Description = (string)xDescription?.XPathSelectElement( "ProductFormDescription" ) ?? string.Empty;
+            // A missing DescriptiveDetail is replaced by an empty element, so its fields read as
+            // empty, as in LoadONIXProductInfo.
+            retour.Poids = Conversion.Poids( (string)xDescription.XPathSelectElement( "Extent[ExtentType='22']/ExtentValue" ) ?? "0", (string)xDescription.XPathSelectElement( "Extent[ExtentType='22']/ExtentUnit" ) ?? string.Empty );
+            retour.Pagination = (string)xDescription.XPathSelectElement( "Extent[ExtentType='00' and ExtentUnit='03']/ExtentValue" ) ?? string.Empty;
+            retour.Description = (string)xDescription.XPathSelectElement( "ProductFormDescription" ) ?? string.Empty;
 
-            retour.Protection = Conversion.Liste144( (string)xDescription?.Element( "EpubTechnicalProtection" ) ?? string.Empty );
+            retour.Protection = Conversion.Liste144( (string)xDescription.Element( "EpubTechnicalProtection" ) ?? string.Empty );
             retour.Usages = new List<ONIXData.ONIXUsageData>();
-            foreach(var xUsage in xDescription?.XPathSelectElements( "EpubUsageConstraint" ) ?? Enumerable.Empty<XElement>())
+            foreach(var xUsage in xDescription.XPathSelectElements( "EpubUsageConstraint" ))
             {
                 ONIXData.ONIXUsageData usage = new ONIXData.ONIXUsageData();
                 retour.Usages.Add( usage );

@@ -206,7 +206,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             result.FeuilletageLink = GetFeuilletageLinks(xProduct);
 
             // A product without CollateralDetail gets an empty résumé.
-            result.Résumé = xCollateralDetail != null ? (string)xCollateralDetail.XPathSelectElement("TextContent[TextType='03']/Text") ?? string.Empty : string.Empty; //03: résumé (MX149)
+            result.Résumé = (string)xCollateralDetail?.XPathSelectElement("TextContent[TextType='03']/Text") ?? string.Empty; //03: résumé (MX149)
 
             result.MentionEdition = string.Empty;
 
