@@ -319,7 +319,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
 			var text = dc.Text ?? string.Empty;
 			var converted = DateUtils.FromDisplayDateString(text, dc.UncertainAllowed);
 			dc.WelnoliaValue = converted;
-			dc.IsTextValid = !(converted.Length == 0 && text != null && text.Trim().Length > 0);
+			dc.IsTextValid = !(converted.Length == 0 && text.Trim().Length > 0);
 			dc.IsBC = TestIsBC(text);
 			dc.IsUncertain = TestIsUncertain(text);
 			if (dc.m_ObvoLioButton != null)
