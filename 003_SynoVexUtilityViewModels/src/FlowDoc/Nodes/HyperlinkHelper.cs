@@ -40,10 +40,10 @@ namespace SynoVex.Utility.ViewModels.FlowDoc.Nodes
 		{
 			if (link != null)
 			{
-				// Removing first keeps repeated sets from subscribing the handlers twice, which
-				// would run the command twice per click.
+				// Removing first keeps repeated sets from subscribing the handler twice, which
+				// would run the command twice per click. The handler is static and holds nothing
+				// alive, so it stays through an unload and a reload of the link.
 				RemoveHandlers(link);
-				link.Unloaded += link_Unloaded;
 				link.Click += link_Click;
 			}
 		}
@@ -52,30 +52,8 @@ namespace SynoVex.Utility.ViewModels.FlowDoc.Nodes
 		{
 			if (link != null)
 			{
-				link.Unloaded -= link_Unloaded;
 				link.Click -= link_Click;
 			}
-		}
-
-		private static void link_Unloaded(object sender, RoutedEventArgs e)
-		{
-			Hyperlink link = sender as Hyperlink;
-			RemoveHandlers(link);
-			if (link != null)
-			{
-				link.Loaded -= link_Loaded;
-				link.Loaded += link_Loaded;
-			}
-		}
-
-		private static void link_Loaded(object sender, RoutedEventArgs e)
-		{
-			Hyperlink link = sender as Hyperlink;
-			if (link == null)
-				return;
-			link.Loaded -= link_Loaded;
-			if (GetCommand(link) != null)
-				AddHandlers(link);
 		}
 
 		private static void link_Click(object sender, RoutedEventArgs e)
