@@ -62,7 +62,6 @@ namespace SynoVex.Utility.ViewModels.Tree
             {
                 if (ctr == MaxContentLibelles)
                 {
-                    strBuilder.Append("...");
                     truncated = true;
                     break;
                 }
@@ -71,10 +70,8 @@ namespace SynoVex.Utility.ViewModels.Tree
             }
             if (ctr == 0)
                 Content = EmptyContent;
-            else if (truncated)
-                Content = strBuilder.ToString(0, strBuilder.Length - 5) + "...";
             else
-                Content = strBuilder.ToString(0, strBuilder.Length - 2);
+                Content = strBuilder.ToString(0, strBuilder.Length - 2) + (truncated ? "..." : "");
             OnPropertyChanged("AreAnyChecked");
         }
 
