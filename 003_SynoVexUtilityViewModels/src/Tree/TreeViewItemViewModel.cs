@@ -17,7 +17,6 @@ namespace SynoVex.Utility.ViewModels.Tree
         private bool m_IsSelected;
         private bool m_IsEnabled;
         private TreeViewItemViewModel m_Parent;
-        private List<TreeViewItemViewModel> m_KnownChildren = new List<TreeViewItemViewModel>();
 
         public bool IsExpanded
         {
@@ -152,7 +151,7 @@ namespace SynoVex.Utility.ViewModels.Tree
 
         protected TreeViewItemViewModel()
         {
-            Children = new ObservableCollection<TreeViewItemViewModel>();
+            Children = new ChildCollection();
             Children.CollectionChanged += Children_CollectionChanged;
 
             m_IsEnabled = true;
@@ -214,16 +213,21 @@ namespace SynoVex.Utility.ViewModels.Tree
                 foreach (object newItem in e.NewItems)
                     ((TreeViewItemViewModel)newItem).SetParent(this);
             }
-            if (e.Action == NotifyCollectionChangedAction.Reset)
-            {
-                foreach (TreeViewItemViewModel oldItem in m_KnownChildren)
-                    if (!Children.Contains(oldItem))
-                        oldItem.SetParent(null);
-                foreach (TreeViewItemViewModel newItem in Children)
-                    newItem.SetParent(this);
-            }
-            m_KnownChildren = new List<TreeViewItemViewModel>(Children);
             OnChildrenChanged();
+        }
+
+        /// <summary>
+        /// The children list. The Reset that Clear raises names no removed item, so Clear itself
+        /// sets each child's Parent back to null.
+        /// </summary>
+        private sealed class ChildCollection : ObservableCollection<TreeViewItemViewModel>
+        {
+            protected override void ClearItems()
+            {
+                foreach (TreeViewItemViewModel child in this)
+                    child.SetParent(null);
+                base.ClearItems();
+            }
         }
         private void SetParent(TreeViewItemViewModel newParent)
         {
