@@ -94,26 +94,15 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 					}
 					else
 					{
-						// A collection with no family defaults to family 1, and a contained item
-						// with no family counts as 2 if it is a serial, else 1. Only items of the
-						// collection's family are kept, and at most three of them are rendered
-						// recursively.
-						byte idPlusSignificativeFamille = m_TitrailleDetails.IdFamille.GetValueOrDefault((byte)1);
-
-						// A null ElementContenuList leaves the zone 1 list null, as the zone 7.4
-						// path also checks for null first.
+						// Only items of the collection's family are kept, and at most three of them
+						// are rendered recursively. A null ElementContenuList leaves the zone 1 list
+						// null, as the zone 7.4 path also checks for null first.
 						if (m_TitrailleDetails.ElementContenuList != null)
 						{
-							var elementsContenu = m_TitrailleDetails.ElementContenuList
-								.Select(ec => new
-								{
-									ec,
-									idFamilleContenu = ec.IdFamille ?? (ec.Categorie == CategorieEnregistrement.Revue ? (byte)2 : (byte)1)
-								})
-								.Where(c => c.idFamilleContenu == idPlusSignificativeFamille)
-								.Select(c => GenerateTitrailleDetailsZone1(c.ec));
-
-							m_TitrailleDetailsZone1.ElementContenuList = elementsContenu.Take(3).ToList();
+							m_TitrailleDetailsZone1.ElementContenuList = ElementsContenuOfFamille()
+								.Select(ec => GenerateTitrailleDetailsZone1(ec))
+								.Take(3)
+								.ToList();
 						}
 					}
 					break;
@@ -200,15 +189,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 
 			if (filter && (m_TitrailleDetails.ElementContenuList != null))
 			{
-				byte idPlusSignificativeFamille = m_TitrailleDetails.IdFamille.GetValueOrDefault((byte)1);
-				var elements = m_TitrailleDetails.ElementContenuList
-					.Select(ec => new
-					{
-						ec,
-						idFamilleContenu = ec.IdFamille ?? (ec.Categorie == CategorieEnregistrement.Revue ? (byte)2 : (byte)1)
-					})
-					.Where(c => c.idFamilleContenu == idPlusSignificativeFamille)
-					.Select(c => c.ec);
+				var elements = ElementsContenuOfFamille();
 
 				if (m_TitrailleDetailsZone1.ElementContenuList == null)
 					titrailleDetailsZone7_4.IsRéunit = true;
@@ -226,6 +207,18 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 			return titrailleDetailsZone7_4;
 		}
 
+
+		/// <summary>
+		/// The contained items of the collection's family, in order; zone 1 shows the first three
+		/// and zone 7.4 those zone 1 leaves out. A collection with no family defaults to family 1,
+		/// and a contained item with no family counts as 2 if it is a serial, else 1.
+		/// </summary>
+		private IEnumerable<TitrailleDetails> ElementsContenuOfFamille()
+		{
+			byte idPlusSignificativeFamille = m_TitrailleDetails.IdFamille.GetValueOrDefault((byte)1);
+			return m_TitrailleDetails.ElementContenuList
+				.Where(ec => (ec.IdFamille ?? (ec.Categorie == CategorieEnregistrement.Revue ? (byte)2 : (byte)1)) == idPlusSignificativeFamille);
+		}
 
 		/// <summary>
 		/// Keeps only dependent ensemble titles. It leaves the zone 1 list null rather than empty
