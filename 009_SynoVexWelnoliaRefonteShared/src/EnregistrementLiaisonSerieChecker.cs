@@ -109,6 +109,7 @@ namespace SynoVex.Welnolia.Refonte.Shared
 						+ " » ne peut pas apparaître après une série de catégorie « " + s_IdCatégorieToLibelléDictionary[m_PrevIdCatégorie] + " »";
 				}
 				m_PrevOrder = order;
+				m_PrevIdCatégorie = idCatégorie.Value;
 			}
 
 			if (error != null)
@@ -119,10 +120,6 @@ namespace SynoVex.Welnolia.Refonte.Shared
 			if (idCatégorie != null)
 			{
 				m_Counts[idCatégorie.Value] = CollectionUtils.ItemOrDefault(m_Counts, idCatégorie.Value) + 1;
-				if (order != 0)
-				{
-					m_PrevIdCatégorie = idCatégorie.Value;
-				}
 			}
 
 			m_Rang++;
