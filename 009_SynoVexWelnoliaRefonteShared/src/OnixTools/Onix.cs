@@ -124,7 +124,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
             if(!currentElement.IsEmpty)
             {
                 XElement parent = currentElement.Parent;
-                if (parent.Parent == null)
+                if (parent == product)
                 {
                     // A single-step path adds the repeated value as a sibling leaf.
                     parent.Add(new XElement(currentElement.Name, value));
