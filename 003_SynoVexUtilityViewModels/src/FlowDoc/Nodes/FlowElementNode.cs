@@ -136,7 +136,7 @@ namespace SynoVex.Utility.ViewModels.FlowDoc.Nodes
 			{
 				// Other than an array, the collection type needs a public parameterless constructor.
 				// A new collection is built on every Generate, so generated objects never share one.
-				object generatedCollection = m_BaseCollectionType == BaseCollectionType.Array && m_CollectionType.IsArray
+				object generatedCollection = m_BaseCollectionType == BaseCollectionType.Array
 					? Array.CreateInstance(m_CollectionType.GetElementType(), constructorValues.Length)
 					: Activator.CreateInstance(m_CollectionType);
 				switch (m_BaseCollectionType)
