@@ -32,7 +32,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
         private readonly int m_IdOeuvre;
         private OeuvreConstellationType m_OeuvreConstellationType;
         private LocalOeuvreNodeViewModel m_CurrentNode;
-        private bool m_IsBuildingCurrent;
         public BidirectionalGraph<object, TaggedEdge<object, object>> Graph { get; private set; }
         public ICommand ChangeMaitreCommand { get; private set; }
         public ICommand UnlinkCommand { get; private set; }
@@ -161,9 +160,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
                 visualData.SetOeuvreMaitre(null);
             else
                 visualData.SetOeuvreMaitre(parent.Content);
-            m_IsBuildingCurrent = isCurrentOeuvre;
-            var result = new LocalOeuvreNodeViewModel(this, visualData, isChildOfCurrent);
-            m_IsBuildingCurrent = false;
+            var result = new LocalOeuvreNodeViewModel(this, visualData, isCurrentOeuvre, isChildOfCurrent);
             if ( isCurrentOeuvre )
                 m_CurrentNode = result;
 
@@ -277,12 +274,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
             public bool HasUnlinkCommand { get; private set; }
             public CheckedIdListViewModelShort IdsGenreOeuvre { get; private set; }
            
-            public LocalOeuvreNodeViewModel(OeuvreConstellationTypeViewModel cvm, OeuvreNodeViewModel onvm, bool isChildOfCurrent)
+            /// <summary>
+            /// isCurrent comes from the tree walk: any of the node's ids may be the edited work.
+            /// </summary>
+            public LocalOeuvreNodeViewModel(OeuvreConstellationTypeViewModel cvm, OeuvreNodeViewModel onvm, bool isCurrent, bool isChildOfCurrent)
             {
                 Content = onvm;
-                // Like the tree walk, any of the node's ids may be the edited work; the main id is
-                // also compared.
-                var isCurrent = cvm.m_IsBuildingCurrent || cvm.m_IdOeuvre == onvm.EntiteReference.Id;
                 ChangeMaitreCommand = cvm.ChangeMaitreCommand;
                 // Only nodes outside the current work and its descendants may become its parent;
                 // the current work alone gets Unlink and the genre list.
