@@ -412,26 +412,24 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         /// Moving rebuilds the view model against the target list so that its commands and parent
         /// point there. Both lists are flagged as changed by the move.
         /// </summary>
-        private void ConvertToAutorite(FormeViewModel forme)
+        private void MoveTo(FormesListViewModel target, FormeViewModel forme)
         {
             List.Remove(forme);
-            ParentViewModel.FormesAutorites.List.Add(FormeViewModel.CreateFormeViewModel(forme.Model, ParentViewModel.FormesAutorites));
+            target.List.Add(FormeViewModel.CreateFormeViewModel(forme.Model, target));
             IsChanged = true;
-            ParentViewModel.FormesAutorites.IsChanged = true;
+            target.IsChanged = true;
+        }
+        private void ConvertToAutorite(FormeViewModel forme)
+        {
+            MoveTo(ParentViewModel.FormesAutorites, forme);
         }
         private void ConvertToRejetee(FormeViewModel forme)
         {
-            List.Remove(forme);
-            ParentViewModel.FormesRejetees.List.Add(FormeViewModel.CreateFormeViewModel(forme.Model, ParentViewModel.FormesRejetees));
-            IsChanged = true;
-            ParentViewModel.FormesRejetees.IsChanged = true;
+            MoveTo(ParentViewModel.FormesRejetees, forme);
         }
         private void ConvertToParallele(FormeViewModel forme)
         {
-            List.Remove(forme);
-            ParentViewModel.FormesParalleles.List.Add(FormeViewModel.CreateFormeViewModel(forme.Model, ParentViewModel.FormesParalleles));
-            IsChanged = true;
-            ParentViewModel.FormesParalleles.IsChanged = true;
+            MoveTo(ParentViewModel.FormesParalleles, forme);
         }
         public bool CanConvertToAutorite(FormeViewModel forme)
         {
