@@ -42,10 +42,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     {
                         // The ids are cleared before the forms so that FormeNormeeAuteur ends up
                         // reflecting this form and not a stale authority entry.
-                        IdAuteur = null;
-                        IdPersonne = null;
-                        IdCollectivite = null;
-                        IdCongres = null;
+                        ClearIds();
 
                         // Nulling the sibling forms recurses into their setters, which skip their
                         // own clearing block for null and only unsubscribe and notify.
@@ -62,6 +59,17 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     OnPropertyChanged("FormePersonnePhysiqueViewModel");
                 }
             }
+        }
+
+        /// <summary>
+        /// Clears the four authority ids, for a form that now describes the contributor.
+        /// </summary>
+        private void ClearIds()
+        {
+            IdAuteur = null;
+            IdPersonne = null;
+            IdCollectivite = null;
+            IdCongres = null;
         }
 
         /// <summary>
@@ -88,10 +96,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
                     if (m_FormeCollectiviteViewModel != null)
                     {
-                        IdAuteur = null;
-                        IdPersonne = null;
-                        IdCollectivite = null;
-                        IdCongres = null;
+                        ClearIds();
 
                         FormePersonnePhysiqueViewModel = null;
                         FormeCongresViewModel = null;
@@ -125,10 +130,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
                     if (m_FormeCongresViewModel != null)
                     {
-                        IdAuteur = null;
-                        IdPersonne = null;
-                        IdCollectivite = null;
-                        IdCongres = null;
+                        ClearIds();
 
                         FormePersonnePhysiqueViewModel = null;
                         FormeCollectiviteViewModel = null;
