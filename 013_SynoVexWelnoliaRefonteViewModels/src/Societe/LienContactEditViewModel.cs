@@ -229,11 +229,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			m_ContactLien.AbsentFin = m_AbsentFinBackup;
 			m_ContactLien.Commentaire = m_CommentaireBackup;
 
-			var roleList = InstanceData.Instance.Contact.RoleList.Where(cr => cr.Id != 0).ToList();
-			IdRoleSet = new CheckedIdCollectionViewModelShort(m_ContactLien.IdRoleCollection, roleList, true)
-			{
-				MaxContentLibelles = Int32.MaxValue
-			};
+			BindIdRoleSet();
 			OnPropertyChanged("IdFonction");
 			OnPropertyChanged("Statut");
 			OnPropertyChanged("ActifDebut");
@@ -257,16 +253,24 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 
 			var instanceData = InstanceData.Instance;
 
-			// Role id 0 is excluded from the choices.
-			var roleList = instanceData.Contact.RoleList.Where(cr => cr.Id != 0).ToList();
-			IdRoleSet = new CheckedIdCollectionViewModelShort(m_ContactLien.IdRoleCollection, roleList, true)
-			{
-				MaxContentLibelles = Int32.MaxValue
-			};
+			BindIdRoleSet();
 			FonctionList = instanceData.Contact.FonctionList;
 			StatutList = instanceData.Global.StatutData.List;
 		}
 		#endregion
+
+		/// <summary>
+		/// Binds the role choices to the link's current role collection; role id 0 is excluded
+		/// from the choices.
+		/// </summary>
+		private void BindIdRoleSet()
+		{
+			var roleList = InstanceData.Instance.Contact.RoleList.Where(cr => cr.Id != 0).ToList();
+			IdRoleSet = new CheckedIdCollectionViewModelShort(m_ContactLien.IdRoleCollection, roleList, true)
+			{
+				MaxContentLibelles = Int32.MaxValue
+			};
+		}
 
 		private void IdRoleSet_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
