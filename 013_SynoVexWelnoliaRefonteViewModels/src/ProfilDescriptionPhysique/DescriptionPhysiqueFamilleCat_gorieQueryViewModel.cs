@@ -260,7 +260,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
                            ICollection<byte> statutFeuilletageCollection)
         {
             // A shortcut mode left on from the previous query is turned off first, so the
-            // stored lists set below are kept and the mode of the new query can be switched on.
+            // stored lists set below are kept and the mode of the new query can be switched on;
+            // a query without a mode leaves both off.
             Numérique = false;
             HorsNumérique = false;
             IdFamille.SetCheckedIds(idFamilleCollection);
@@ -315,16 +316,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
                 }
                 else
                 {
-                    Numérique = false;
-                    HorsNumérique = false;
                     DropDownsEnabled = true;
                     CheckboxesEnabled = !IdFamille.HasValue && !IdCatégorie.HasValue;
                 }
             }
             else
             {
-                Numérique = false;
-                HorsNumérique = false;
                 DropDownsEnabled = true;
                 CheckboxesEnabled = !IdFamille.HasValue && !IdCatégorie.HasValue;
             }
