@@ -314,7 +314,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             // held, those rows are reused instead of querying again. The held block is only
             // reused when it starts exactly at startIndex and holds at least one row there.
             // BuildSort runs first and may update Sort even when the cached result is not used.
-            var result = BuildSort(sortDescriptionCollection) && m_InitialResultList != null && m_InitialResultList.From == startIndex && startIndex < m_InitialResultList.From + m_InitialResultList.Rows.Count ? m_InitialResultList : Load(m_Query, startIndex, data.Length);
+            var result = BuildSort(sortDescriptionCollection) && m_InitialResultList != null && m_InitialResultList.From == startIndex && m_InitialResultList.Rows.Count > 0 ? m_InitialResultList : Load(m_Query, startIndex, data.Length);
             m_InitialResultList = result;
             TotalCount = CreateLines(data, result);
 
