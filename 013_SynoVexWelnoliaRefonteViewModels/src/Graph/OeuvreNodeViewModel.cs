@@ -363,11 +363,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
                 {
                     return c;
                 }
-                if (x.FormeNominaleAuteur == null || y.FormeNominaleAuteur == null)
-                {
-                    return (x.FormeNominaleAuteur == null ? 0 : 1) - (y.FormeNominaleAuteur == null ? 0 : 1);
-                }
-                c = x.FormeNominaleAuteur.CompareTo(y.FormeNominaleAuteur);
+                // string.Compare sorts a missing form before any other, and two missing forms as
+                // equal.
+                c = string.Compare(x.FormeNominaleAuteur, y.FormeNominaleAuteur);
                 return c;
             }
 
