@@ -80,22 +80,24 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 		{
             // Saves the date before refilling Text, because setting Text overwrites DateTime.
             m_Backup = DateTime;
-            if (DateTime.HasValue)
-                Text = DateTime.Value.ToString(FrenchDateFormat, FrenchCulture.CultureInfo);
-            else
-                Text = "";
+            Text = ToText(DateTime);
 		}
 
 		public void CancelEdit()
 		{
 			// Restores the text from the saved date, then the saved date itself, and announces both.
-			Text = m_Backup.HasValue ? m_Backup.Value.ToString(FrenchDateFormat, FrenchCulture.CultureInfo) : "";
+			Text = ToText(m_Backup);
 			DateTime = m_Backup;
 			OnPropertyChanged("DateTime");
 		}
 
 		public void EndEdit()
 		{
+		}
+
+		private static string ToText(DateTime? date)
+		{
+			return date.HasValue ? date.Value.ToString(FrenchDateFormat, FrenchCulture.CultureInfo) : "";
 		}
 	}
 }
