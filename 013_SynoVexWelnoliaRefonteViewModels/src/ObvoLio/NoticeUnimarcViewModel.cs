@@ -103,16 +103,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ObvoLio
 			}
 
 			// The active change must appear exactly once in the change list; Single throws if it
-			// is missing or repeated.
-			if (m_Data.IdDernierMouvement != null)
-			{
-				// DernierMouvement is cleared below when the record has no active change.
-				DernierMouvement = m_Data.Mouvements.Single(m => m.IdMouvement == m_Data.IdDernierMouvement.Value);
-			}
-			else
-			{
-				DernierMouvement = null;
-			}
+			// is missing or repeated. A record with no active change clears DernierMouvement.
+			DernierMouvement = m_Data.IdDernierMouvement != null
+				? m_Data.Mouvements.Single(m => m.IdMouvement == m_Data.IdDernierMouvement.Value)
+				: null;
 
 			// The first change in the list is the one checked for pending state; First throws if
 			// the record has no changes.
