@@ -163,8 +163,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                     UIVisualizerService.Show(MessageBoxKind.Information, MessageBoxReply.OK, "Chargement annulé", null);
                 }
                 ClearLoadedFiche();
-                // A retry run while the message was shown may have started the load already.
-                if (e.Cancelled && m_IsActive && NeedsToLoadFiche && !IsLoading)
+                // Once cleared the record always needs loading again, unless a retry run while the
+                // message was shown has started the load already.
+                if (e.Cancelled && m_IsActive && !IsLoading)
                 {
                     AsyncLoadFiche();
                 }
