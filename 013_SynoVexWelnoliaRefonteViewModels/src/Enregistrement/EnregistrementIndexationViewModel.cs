@@ -745,6 +745,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 {
                     m_LienDewey.CodePaysLitterature = value.CodePaysLitterature;
                     OnPropertyChanged("CodePaysLitterature");
+                    OnPropertyChanged("Libelle");
+                    OnPropertyChanged("LibelleAndPays");
                     this.IdDewey = value.IdDewey;
                     this.IdNotationGeographique = value.IdNotationGeographique;
                     this.OeuvreOuCritique = value.OeuvreOuCritique;

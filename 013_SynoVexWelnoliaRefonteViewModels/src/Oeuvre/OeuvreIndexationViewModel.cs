@@ -712,6 +712,8 @@ public class OeuvreIndexationViewModel : FichePartWithSaveCommandToolTipBase
             {
                 m_LienDewey.CodePaysLitterature = value.CodePaysLitterature;
                 OnPropertyChanged("CodePaysLitterature");
+                OnPropertyChanged("Libelle");
+                OnPropertyChanged("LibelleAndPays");
                 IdDewey = value.IdDewey;
                 IdNotationGeographique = value.IdNotationGeographique;
                 OeuvreOuCritique = value.OeuvreOuCritique;

@@ -457,6 +457,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 				{
 					m_LienDewey.CodePaysLitterature = value.CodePaysLitterature;
 					OnPropertyChanged("CodePaysLitterature");
+					OnPropertyChanged("Libelle");
+					OnPropertyChanged("LibelleAndPays");
 					IdDewey = value.IdDewey;
 					IdNotationGeographique = value.IdNotationGeographique;
 					OeuvreOuCritique = value.OeuvreOuCritique;
