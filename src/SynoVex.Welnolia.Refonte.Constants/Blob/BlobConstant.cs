@@ -21,14 +21,14 @@ namespace SynoVex.Welnolia.Refonte.Constants.Blob
         // Descriptor categories (SignalétiqueBaseModel); no file holds their values: guessed.
         SimpleSignalétique = 0x0D,
         TableDesMatièresSignalétique = 0x0E,
-        // Placeholder category of a deleted blob (016 BlobDataService); value guessed.
+        // Placeholder category of a deleted blob (DataLayer BlobDataService); value guessed.
         TechniqueDErreur = 0x0F,
-        // Cover-image categories read by 016 FluxAutoDataService.6/.7; values guessed.
+        // Cover-image categories read by the DataLayer's FluxAutoDataService; values guessed.
         Grand = 0x10,
         Moyen = 0x11,
         CATEGORIE_NUMERISATION = 0x12,
         CATEGORIE_PAPIER = 0x13,
-        // Certified copy (not offered in searches), batch sampling and its analysis reports (013 Blob); values guessed.
+        // Certified copy (not offered in searches), batch sampling and its analysis reports (ViewModels Blob); values guessed.
         CopieConforme = 0x14,
         Echantillonnage = 0x15,
         RapportAnalyseLot = 0x16

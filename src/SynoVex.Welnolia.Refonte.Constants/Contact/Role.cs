@@ -12,7 +12,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.Contact
         /// </summary>
         public const short IdPointGeneral = 1; // legacy
         public const short IdBiblioLH = 12;
-        public const short IdEspaceEditeurs = 13; // legacy Feature #45790
+        public const short IdEspaceEditeurs = 13; // legacy
 
         /// <summary>
         /// A new dictionary is built on every call, so callers may change it without touching the

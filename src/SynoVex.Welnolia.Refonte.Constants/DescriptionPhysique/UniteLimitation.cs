@@ -5,7 +5,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
     /// <summary>
     /// Identifiant des types d'utilisation s'appuyant sur des unités de limitation générales identifiées par un ID numérique 
     /// (!! l'ID des autres PUB26s est un code !!).
-    /// L'exclusivité d'usage des ID concernés est assurée via un trigger (feature 72753).
+    /// L'exclusivité d'usage des ID concernés est assurée via un trigger.
     /// Un genre de licence ne peut contenir qu'une unité de limitation de chaque type.
     /// <see cref="Utilisation"/>
     /// </summary>

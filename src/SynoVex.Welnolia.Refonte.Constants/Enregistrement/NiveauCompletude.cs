@@ -12,7 +12,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.Enregistrement
         public const byte IdResume = 2;
         public const byte IdIndexation = 3;
         public const byte IdComplet = 4;
-        // levels the RechercheDouchage list shows (013): values are guesses
+        // levels the ViewModels' RechercheDouchage list shows: values are guesses
         public const byte IdIncomplet = 5;
         public const byte IdSeulementIssueDuCLL = 6;
 

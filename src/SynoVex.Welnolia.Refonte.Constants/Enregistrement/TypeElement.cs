@@ -13,10 +13,10 @@ namespace SynoVex.Welnolia.Refonte.Constants.Enregistrement
         // authors named in a record's contents: values are guesses
         AuteurDuTexte = 5,
         AuteurDeLaPreface = 6,
-        // content kinds the record's content list offers (013): values are guesses
+        // content kinds the ViewModels' record content list offers: values are guesses
         FichierNumerique = 7,
         AnalyseCritique = 8,
-        // components written after " + " in the ISBD physical description (013): values are guesses
+        // components the ViewModels write after " + " in the ISBD physical description: values are guesses
         Composant1 = 9,
         Composant2 = 10
     }

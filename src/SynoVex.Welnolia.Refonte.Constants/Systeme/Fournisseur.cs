@@ -69,7 +69,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.Systeme
         BTLF = 60,
         Cyberscribe = 61,
         Interart = 62,
-        // Suppliers of the 013 supplier tree that no member above means; values are guesses.
+        // Suppliers of the ViewModels' supplier tree that no member above means; values are guesses.
         AgenceFrancePresseFR = 63,
         AFUFFTV = 64,
         ChinaTimes = 65,
@@ -126,7 +126,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.Systeme
         Mops3 = 116,
         Sankei = 117,
         Monde = 118,
-        // Suppliers the 013 feed query panels pre-check that no member above means; values are guesses.
+        // Suppliers the ViewModels' feed query panels pre-check that no member above means; values are guesses.
         Amazon_FR = 119,
         Amazon_US = 120,
         Amazon_UK = 121,
