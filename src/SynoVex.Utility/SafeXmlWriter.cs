@@ -19,8 +19,7 @@ namespace SynoVex.Utility
                 }
             }
 
-            string result = sb.ToString();
-            return result;
+            return sb.ToString();
         }
 
         /// <summary>

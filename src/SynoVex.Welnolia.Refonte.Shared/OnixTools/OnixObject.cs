@@ -36,9 +36,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
 
         public bool TryGetValue(string pNodeName, out List<string> pNodeValues)
         {
-            bool ret = dicNodeValues.TryGetValue(pNodeName, out pNodeValues);
-
-            return ret;
+            return dicNodeValues.TryGetValue(pNodeName, out pNodeValues);
         }
 
         public List<string> GetValue(string pNodeName)
