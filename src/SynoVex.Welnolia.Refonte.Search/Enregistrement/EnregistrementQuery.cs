@@ -779,8 +779,8 @@ namespace SynoVex.Welnolia.Refonte.Search.Enregistrement
                 this.Accessibilite  = true;
                 this.ContenuCoffret = false;
 
-                this.IdNiveauCompletude.Add( (byte) Refonte.Constants.Enregistrement.NiveauCompletude.IdComplet);
-                this.IdNiveauCompletude.Add((byte)Refonte.Constants.Enregistrement.NiveauCompletude.IdIndexation);
+                this.IdNiveauCompletude.Add( Refonte.Constants.Enregistrement.NiveauCompletude.IdComplet);
+                this.IdNiveauCompletude.Add(Refonte.Constants.Enregistrement.NiveauCompletude.IdIndexation);
 
                 this.MustHaveDeweyLH    = true;
                 this.MustHavePrix       = true;
@@ -829,8 +829,8 @@ namespace SynoVex.Welnolia.Refonte.Search.Enregistrement
                 this.Accessibilite = true;
                 this.ContenuCoffret = false;
 
-                this.IdNiveauCompletude.Add((byte)Refonte.Constants.Enregistrement.NiveauCompletude.IdComplet);
-                this.IdNiveauCompletude.Add((byte)Refonte.Constants.Enregistrement.NiveauCompletude.IdIndexation);
+                this.IdNiveauCompletude.Add(Refonte.Constants.Enregistrement.NiveauCompletude.IdComplet);
+                this.IdNiveauCompletude.Add(Refonte.Constants.Enregistrement.NiveauCompletude.IdIndexation);
 
                 this.MustHaveDeweyLH = true;
                 this.MustHavePrix = true;

@@ -68,7 +68,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
             /// </summary>
             public static CodeContributionMdr FromIdLibelle(IdLibelle<short> idLibelle)
             {
-                return new CodeContributionMdr((short) System.Math.Abs(idLibelle.Id), idLibelle.Libelle, idLibelle.Id < 0);
+                return new CodeContributionMdr(System.Math.Abs(idLibelle.Id), idLibelle.Libelle, idLibelle.Id < 0);
             }
 
             /// <summary>

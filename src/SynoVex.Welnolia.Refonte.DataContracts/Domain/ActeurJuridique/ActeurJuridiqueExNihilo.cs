@@ -26,9 +26,9 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.ActeurJuridique
             // Source is not set here and keeps its enum default.
             Statut = Statut.Inconnu;
             IdLocaliteNationalite = 0;
-            // GetId results are cast to short, so these ids must fit in a short.
-            IdActivitePrincipale = (short) Constants.Societe.ActivitePrincipale.Inconnu.GetId();
-            IdActiviteEdition = (short) Constants.Societe.ActiviteEdition.Inconnu.GetId();
+            // GetId returns these ids as short.
+            IdActivitePrincipale = Constants.Societe.ActivitePrincipale.Inconnu.GetId();
+            IdActiviteEdition = Constants.Societe.ActiviteEdition.Inconnu.GetId();
             TermeRejete = string.Empty;
             IdentifiantNationalList = new List<ActeurJuridiqueSignaletique.LocalIdentifiantNational>();
         }

@@ -96,7 +96,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Marque
 				int  nbReste = (int)(Math.Pow(10,(12 - Math.Min(SegmentCode.Length, 12))))    ;
 				foreach (var itemPlage in PlagesISBN)
 				{
-					nbReste = nbReste - (int)(itemPlage.Nombre);
+					nbReste = nbReste - itemPlage.Nombre;
 				}
 				return nbReste;
 			}
