@@ -50,19 +50,19 @@ namespace SynoVex.Utility
 					res.DpiY = image.VerticalResolution;
 					ImageFormat imageFormat = image.RawFormat;
 					var codecs = ImageCodecInfo.GetImageDecoders();
-					ImageCodecInfo ici = null;
+					ImageCodecInfo decoder = null;
 					foreach (var codec in codecs)
 					{
 						if (codec.FormatID == imageFormat.Guid)
 						{
-							ici = codec;
+							decoder = codec;
 							break;
 						}
 					}
 					// CodecInfo stays null when no installed decoder matches the raw format.
-					if (ici != null)
+					if (decoder != null)
 					{
-						res.CodecInfo = new SimpleBitmapCodecInfo() { MimeTypes = ici.MimeType, FormatDescription = ici.FormatDescription };
+						res.CodecInfo = new SimpleBitmapCodecInfo() { MimeTypes = decoder.MimeType, FormatDescription = decoder.FormatDescription };
 					}
 					// Decode each frame to make sure there are no errors
 					for (int iFrame = 0; iFrame < frames; iFrame++)

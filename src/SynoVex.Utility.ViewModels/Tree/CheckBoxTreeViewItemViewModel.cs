@@ -211,10 +211,10 @@ namespace SynoVex.Utility.ViewModels.Tree
         public IEnumerable<CheckBoxTreeViewItemViewModel> EnumerateChecked(bool all = false)
         {
             // A partly checked node is never yielded itself, only its checked descendants.
-            var checkd = IsChecked;
-            if (checkd.HasValue)
+            var isChecked = IsChecked;
+            if (isChecked.HasValue)
             {
-                if (!checkd.Value)
+                if (!isChecked.Value)
                     yield break;
                 yield return this;
                 if (!all)
@@ -255,10 +255,10 @@ namespace SynoVex.Utility.ViewModels.Tree
         /// </summary>
         public void ForEachChecked(Func<CheckBoxTreeViewItemViewModel, bool> func)
         {
-            var checkd = IsChecked;
-            if (checkd.HasValue)
+            var isChecked = IsChecked;
+            if (isChecked.HasValue)
             {
-                if (checkd.Value)
+                if (isChecked.Value)
                 {
                     if (!func(this))
                         return;

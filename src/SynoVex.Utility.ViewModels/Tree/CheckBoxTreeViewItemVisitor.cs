@@ -9,14 +9,14 @@ namespace SynoVex.Utility.ViewModels.Tree
          public abstract bool VisitChecked(CheckBoxTreeViewItemViewModel checkBoxTreeViewItemViewModel);
         public bool Visit(TreeViewItemViewModel treeViewItemViewModel)
         {
-            var cbvivm = treeViewItemViewModel as CheckBoxTreeViewItemViewModel;
-            if (cbvivm == null)
+            var checkBoxItem = treeViewItemViewModel as CheckBoxTreeViewItemViewModel;
+            if (checkBoxItem == null)
                 return true;
-            var isChecked = cbvivm.IsChecked;
+            var isChecked = checkBoxItem.IsChecked;
             if (!isChecked.HasValue)
                 return true;
             // A fully unchecked node returns false, which prunes its subtree.
-            return isChecked.Value && VisitChecked(cbvivm);
+            return isChecked.Value && VisitChecked(checkBoxItem);
         }
     }
 }

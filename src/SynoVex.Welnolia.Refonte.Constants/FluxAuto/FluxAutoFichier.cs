@@ -38,8 +38,8 @@ namespace SynoVex.Welnolia.Refonte.Constants.FluxAuto
             {
                 return null;
             }
-            int tmpInt;
-            return int.TryParse(s, out tmpInt) ? tmpInt : (int?)null;
+            int parsed;
+            return int.TryParse(s, out parsed) ? parsed : (int?)null;
         }
     }
 }

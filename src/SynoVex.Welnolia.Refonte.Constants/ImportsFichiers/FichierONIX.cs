@@ -40,8 +40,8 @@ namespace SynoVex.Welnolia.Refonte.Constants.ImportsFichiers
             {
                 return null;
             }
-            int tmpInt;
-            return int.TryParse(s, out tmpInt) ? tmpInt : (int?)null;
+            int parsed;
+            return int.TryParse(s, out parsed) ? parsed : (int?)null;
         }
     }
 }

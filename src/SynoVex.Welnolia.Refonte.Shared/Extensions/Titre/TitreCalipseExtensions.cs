@@ -68,8 +68,8 @@ namespace SynoVex.Welnolia.Refonte.Shared.Extensions.Titre
         /// </summary>
         public static string TitreNorme(this TitreDetails titreDetails)
         {
-            int tmp = 0;
-            return titreDetails.TitreNorme(ref tmp);
+            int titlePrefix = 0;
+            return titreDetails.TitreNorme(ref titlePrefix);
         }
 
         /// <summary>
@@ -89,8 +89,8 @@ namespace SynoVex.Welnolia.Refonte.Shared.Extensions.Titre
 
         public static string TitreNorme(this TitreDetails.SingleTitre singleTitre)
         {
-            int tmp = 0;
-            return singleTitre.TitreNorme(ref tmp);
+            int titlePrefix = 0;
+            return singleTitre.TitreNorme(ref titlePrefix);
         }
 
         public static List<string> SortTitres(this TitreDetails titreDetails)
@@ -298,8 +298,8 @@ namespace SynoVex.Welnolia.Refonte.Shared.Extensions.Titre
 
         public static string TitreNorme(this TitreRevueDetails.GroupeDeTitres groupeDeTitres)
         {
-            int tmp = 0;
-            return groupeDeTitres.TitreNorme(ref tmp);
+            int titlePrefix = 0;
+            return groupeDeTitres.TitreNorme(ref titlePrefix);
         }
 
         /// <summary> Titre dans le corps de texte. </summary>
@@ -312,8 +312,8 @@ namespace SynoVex.Welnolia.Refonte.Shared.Extensions.Titre
             {
                 // Each title gets its own zero prefix here, because ListTitre does not report
                 // prefix lengths.
-                int tmp = 0;
-                sb.Append(sep).Append(titreDetails.TitreNorme(ref tmp));
+                int titlePrefix = 0;
+                sb.Append(sep).Append(titreDetails.TitreNorme(ref titlePrefix));
                 sep = ". ";
             }
             
