@@ -41,9 +41,9 @@ namespace SynoVex.Welnolia.Refonte.Shared.Comparers
 				return false;
 			}
 
-			// Code 5 also compares the translation language lists, in order, so [1,2] and [2,1]
+			// The translator code also compares the translation language lists, in order, so [1,2] and [2,1]
 			// differ.
-			if (x.IdCodeContribution == 5)
+			if (x.IdCodeContribution == Constants.Auteur.CodeContribution.IdTraducteur)
 			{
 				if (!Enumerable.SequenceEqual(x.IdLanguesTraductionList, y.IdLanguesTraductionList))
 				{
@@ -58,7 +58,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Comparers
 		{
 			int hash = obj.IdCodeContribution;
 
-			if (obj.IdCodeContribution == 5)
+			if (obj.IdCodeContribution == Constants.Auteur.CodeContribution.IdTraducteur)
 			{
 				foreach (var l in obj.IdLanguesTraductionList)
 				{
@@ -135,9 +135,9 @@ namespace SynoVex.Welnolia.Refonte.Shared.Comparers
 				return false;
 			}
 
-			if (x.IdCodeContribution == 5)
+			if (x.IdCodeContribution == Constants.Auteur.CodeContribution.IdTraducteur)
 			{
-				// Code 5 compares the language lists as sets, so order and duplicates are ignored.
+				// The translator code compares the language lists as sets, so order and duplicates are ignored.
 				if (!new HashSet<short>(x.IdLanguesTraductionList).SetEquals(y.IdLanguesTraductionList))
 				{
 					return false;
@@ -151,7 +151,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Comparers
 		{
 			int hash = obj.IdCodeContribution;
 
-			if (obj.IdCodeContribution == 5)
+			if (obj.IdCodeContribution == Constants.Auteur.CodeContribution.IdTraducteur)
 			{
 				// Distinct plus Sum gives the same hash for any order or repetition of languages,
 				// matching the set equality; e.g. [2,1,1] gives 5*43+3 = 218.

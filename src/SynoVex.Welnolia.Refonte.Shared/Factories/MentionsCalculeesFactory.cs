@@ -193,7 +193,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
                 string codeAuteurString;
                 if (contributionCodeContributionMdr == null || nb == 1 && contributionCodeContributionMdr.VideSiSeul)
                     codeAuteurString = "";
-                else if (contributionCodeContributionMdr.Id == 5)
+                else if (contributionCodeContributionMdr.Id == CodeContribution.IdTraducteur)
                 {
                     // Language id 0 means unknown, and in that case the plain "traduit par" is
                     // used.
@@ -303,7 +303,7 @@ where T : IContributionAuteur
             var result = ica.IdCodeContribution.ToString();
             // Example key: code 5 with languages 12 and 34 gives "5: 12, 34". Any other code gives
             // just its number.
-            if (ica.IdCodeContribution == 5 && ica.IdLanguesTraductionList != null)
+            if (ica.IdCodeContribution == CodeContribution.IdTraducteur && ica.IdLanguesTraductionList != null)
                 result += ": " + ica.IdLanguesTraductionList.IdsToString(id => id.ToString(), ", ");
 
             return result;
@@ -351,7 +351,7 @@ where T : IContributionAuteur
                 // then appear alone.
                 if (contributionCodeContributionMdr == null || (nb == 1 && contributionCodeContributionMdr.VideSiSeul))
                     codeAuteurString = "";
-                else if (contributionCodeContributionMdr.Id == 5)
+                else if (contributionCodeContributionMdr.Id == CodeContribution.IdTraducteur)
                 {
                     var idLanguesTraductionList = codeAuteur.IdLanguesTraductionList;
                     // Language id 0 means unknown. Together with a null or empty list it falls

@@ -201,7 +201,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 									}
 									sb.Append(separator);
 									byte currentIdTypeTitre = titreContenu.IdTypeTitre;
-									if (currentIdTypeTitre != 0)
+									if (currentIdTypeTitre != TypeTitre.IdAucun)
 									{
 										var withMentions = titreContenu.MentionList != null;
 										// A link word that repeats the previous title's type
@@ -211,8 +211,8 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 										// other than 0, 1 or 2 is rejected, unless it repeats the
 										// previous type.
 										if (currentIdTypeTitre == currentIdTypeTitreTest) sb.Append(withMentions ? "Et de " : "et de ");
-										else if (currentIdTypeTitre == 1) sb.Append(withMentions ? "Précédé de " : "précédé de ");
-										else if (currentIdTypeTitre == 2) sb.Append(withMentions ? "Suivi de " : "suivi de ");
+										else if (currentIdTypeTitre == TypeTitre.IdPrecedeDe) sb.Append(withMentions ? "Précédé de " : "précédé de ");
+										else if (currentIdTypeTitre == TypeTitre.IdSuiviDe) sb.Append(withMentions ? "Suivi de " : "suivi de ");
 										else throw new InvalidServerDataException("invalid idTypeTitre: [" + currentIdTypeTitre + "]");
 									}
 									currentIdTypeTitreTest = currentIdTypeTitre;
@@ -482,14 +482,14 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 								{
 									sb.Append(separator);
 									byte currentIdTypeTitre = titreContenu.IdTypeTitre;
-									if (currentIdTypeTitre != 0)
+									if (currentIdTypeTitre != TypeTitre.IdAucun)
 									{
 										var withMentions = titreContenu.MentionList != null;
 										// The link words follow the same rules as in
 										// GenerateTitraille, including rejecting an unknown type.
 										if (currentIdTypeTitre == currentIdTypeTitreTest) sb.Append(withMentions ? "Et de " : "et de ");
-										else if (currentIdTypeTitre == 1) sb.Append(withMentions ? "Précédé de " : "précédé de ");
-										else if (currentIdTypeTitre == 2) sb.Append(withMentions ? "Suivi de " : "suivi de ");
+										else if (currentIdTypeTitre == TypeTitre.IdPrecedeDe) sb.Append(withMentions ? "Précédé de " : "précédé de ");
+										else if (currentIdTypeTitre == TypeTitre.IdSuiviDe) sb.Append(withMentions ? "Suivi de " : "suivi de ");
 										else throw new InvalidServerDataException("invalid idTypeTitre: [" + currentIdTypeTitre + "]");
 									}
 									currentIdTypeTitreTest = currentIdTypeTitre;

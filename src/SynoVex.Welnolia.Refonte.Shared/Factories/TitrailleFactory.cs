@@ -81,7 +81,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 					{
 						m_TitrailleDetailsZone1.SerieList = m_TitrailleDetails.SerieList == null ?
 							null :
-							m_TitrailleDetails.SerieList.Where(s => s.IdCategorie == 3).ToList();
+							m_TitrailleDetails.SerieList.Where(s => s.IdCategorie == Constants.Serie.Categorie.IdRevue).ToList();
 					}
 
 					m_TitrailleDetailsZone1.TitreRevueDetails = m_TitrailleDetails.TitreRevueDetails;

@@ -56,9 +56,9 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
                     {
                         if (contributionAuteurGroupe.HasSameAuteur(contributionAuteurTitre))
                         {
-                            // For code 5, the same author still counts as a different contribution
+                            // For the translator code, the same author still counts as a different contribution
                             // when the translation language lists differ.
-                            if ((contributionAuteurGroupe.IdCodeContribution == 5) && (!contributionAuteurTitre.IdLanguesTraductionList.SequenceEqual(contributionAuteurGroupe.IdLanguesTraductionList)))
+                            if ((contributionAuteurGroupe.IdCodeContribution == Constants.Auteur.CodeContribution.IdTraducteur) && (!contributionAuteurTitre.IdLanguesTraductionList.SequenceEqual(contributionAuteurGroupe.IdLanguesTraductionList)))
                             {
                                 continue;
                             }

@@ -47,8 +47,8 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
             {
                 // Type 1 reads "précédé de" and type 2 reads "suivi de". Repeating the same type
                 // gives "et de", and other types get no prefix.
-                case 1:
-                    if (m_PrevTypeTitre == 1)
+                case Constants.Enregistrement.TypeTitre.IdPrecedeDe:
+                    if (m_PrevTypeTitre == Constants.Enregistrement.TypeTitre.IdPrecedeDe)
                     {
                         m_Titraille.Append(isFirst ? FirstEtDePrefix : NextEtDePrefix);
                     }
@@ -57,8 +57,8 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
                         m_Titraille.Append(isFirst ? FirstPrécédéDePrefix : NextPrécédéDePrefix);
                     }
                     break;
-                case 2:
-                    if (m_PrevTypeTitre == 2)
+                case Constants.Enregistrement.TypeTitre.IdSuiviDe:
+                    if (m_PrevTypeTitre == Constants.Enregistrement.TypeTitre.IdSuiviDe)
                     {
                         m_Titraille.Append(isFirst ? FirstEtDePrefix : NextEtDePrefix);
                     }

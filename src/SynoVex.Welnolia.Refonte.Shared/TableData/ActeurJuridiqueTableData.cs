@@ -55,9 +55,9 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 		{
 			IEnumerable<ActiviteEditionData> filteredActiviteEditionDataList = m_ActiviteEditionDataList;
 
-			// Category 4 keeps activities flagged for natural persons; every other category,
+			// The natural persons category keeps activities flagged for natural persons; every other category,
 			// including unknown ids, keeps the non-natural-person ones.
-			if (idCategorieJuridique == 4)
+			if (idCategorieJuridique == Societe.CategorieJuridique.IdPersonnesPhysiques)
 			{
 				filteredActiviteEditionDataList = filteredActiviteEditionDataList.Where(apd => apd.IsActivitePersonnePhysique);
 			}
@@ -122,8 +122,8 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 		{
 			IEnumerable<ActivitePrincipaleData> filteredActivitePrincipaleDataList = m_ActivitePrincipaleDataList;
 
-			// Same category 4 rule as the edition activity filter.
-			if (idCategorieJuridique == 4)
+			// Same natural persons rule as the edition activity filter.
+			if (idCategorieJuridique == Societe.CategorieJuridique.IdPersonnesPhysiques)
 			{
 				filteredActivitePrincipaleDataList = filteredActivitePrincipaleDataList.Where(apd => apd.IsActivitePersonnePhysique);
 			}

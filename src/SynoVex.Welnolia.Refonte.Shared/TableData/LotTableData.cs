@@ -172,13 +172,13 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
         }
 
         /// <summary>
-        /// Only categories 1 and 3 have offsets. Every other category gets 0 days. A missing (flux,
+        /// Only the document and basket article categories have offsets. Every other category gets 0 days. A missing (flux,
         /// category) pair also gives 0, through FirstOrDefault. This throws if the static list has
         /// not been loaded.
         /// </summary>
         public static int GetFluxDays(byte idFlux, byte idCategorie)
         {
-            if (idCategorie == 1 || idCategorie == 3)
+            if (idCategorie == Const.Lot.Categorie.IdDocument || idCategorie == Const.Lot.Categorie.IdArticlePanier)
                 return fluxCategorieList.Where(x => x.Item1 == idFlux && x.Item2 == idCategorie).Select(x => x.Item3).FirstOrDefault();
             else
                 return 0;

@@ -378,8 +378,8 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Lot
 				return false;
 			}
 
-			// Category 1 also needs a writing pole; scan and entry poles are not checked for it.
-			if (idCategorie == 1)
+			// The document category also needs a writing pole; scan and entry poles are not checked for it.
+			if (idCategorie == Constants.Lot.Categorie.IdDocument)
 			{
 				if (!(IdPoleRedacteur.HasValue))
 				{
@@ -387,8 +387,8 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Lot
 				}
 			}
 
-			// Category 2 needs both a scan pole and an entry pole; a missing one fails validation.
-			if (idCategorie == 2)
+			// The article category needs both a scan pole and an entry pole; a missing one fails validation.
+			if (idCategorie == Constants.Lot.Categorie.IdArticle)
 			{
 				if (!IdPoleScan.HasValue || !IdPoleSaisie.HasValue)
 				{
