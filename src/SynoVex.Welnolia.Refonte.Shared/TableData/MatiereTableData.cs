@@ -4,6 +4,9 @@ using System.Linq;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Utility;
 using Const = SynoVex.Welnolia.Refonte.Constants;
+using MatiereCategorie = SynoVex.Welnolia.Refonte.Constants.Matiere.Categorie;
+using TypeEmploi = SynoVex.Welnolia.Refonte.Constants.Matiere.TypeEmploi;
+using TypeSubGeo = SynoVex.Welnolia.Refonte.Constants.Matiere.TypeSubGeo;
 
 namespace SynoVex.Welnolia.Refonte.Shared.TableData
 {
@@ -146,7 +149,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
         /// <returns>La liste des identifiants des catégories disponibles (permet d'utiliser la collection entant que binding source pour une liste déroulante).</returns>
         public IList<byte> GetAllowedCategorieList(IList<byte> currentIdsList, byte? idTypeSubGeo)
         {
-            // Starts from the sequence-based rules, then may drop category 4 depending on the
+            // Starts from the sequence-based rules, then may drop the geographic category depending on the
             // geographic subject type.
             IList<byte> allowedCategorieList = GetAllowedCategorieList(currentIdsList);
 
@@ -154,10 +157,10 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 
             if (idTypeSubGeo.HasValue)
             {
-                // Category 4 is kept when the type is 1, when the type is 2 with exactly one
-                // current category, or when the type is 3 with more than one. With no type, it is
+                // The geographic category is kept when the type is IdAdmet, when the type is IdAdmetSiTete with exactly one
+                // current category, or when the type is IdAdmetSiSubdiv with more than one. With no type, it is
                 // always kept.
-                allowedToKeep = (idTypeSubGeo.Value == 1) || ((currentIdsList.Count == 1) && (idTypeSubGeo.Value == 2)) || ((currentIdsList.Count > 1) && (idTypeSubGeo.Value == 3));
+                allowedToKeep = (idTypeSubGeo.Value == TypeSubGeo.IdAdmet) || ((currentIdsList.Count == 1) && (idTypeSubGeo.Value == TypeSubGeo.IdAdmetSiTete)) || ((currentIdsList.Count > 1) && (idTypeSubGeo.Value == TypeSubGeo.IdAdmetSiSubdiv));
             }
             else
             {
@@ -168,7 +171,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
             {
                 // The list is a fresh List built on each call, so removing from it leaves the
                 // cached categorieList untouched.
-                allowedCategorieList.Remove(4);
+                allowedCategorieList.Remove(MatiereCategorie.IdNomGeographique);
             }
 
             return allowedCategorieList;
@@ -190,34 +193,34 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 
             switch (currentIdsList.Last())
             {
-                case 1:
-                    if (currentIdsList.Contains(5))
+                case MatiereCategorie.IdNomCommun:
+                    if (currentIdsList.Contains(MatiereCategorie.IdChronologique))
                     {
-                        return new List<byte>(new byte[] { 4, 1, 8 });
+                        return new List<byte>(new byte[] { MatiereCategorie.IdNomGeographique, MatiereCategorie.IdNomCommun, MatiereCategorie.IdGenreForme });
                     }
                     else
                     {
-                        return new List<byte>(new byte[] { 4, 5, 1, 8 });
+                        return new List<byte>(new byte[] { MatiereCategorie.IdNomGeographique, MatiereCategorie.IdChronologique, MatiereCategorie.IdNomCommun, MatiereCategorie.IdGenreForme });
                     }
-                case 8:
-                    if (currentIdsList.Contains(5))
+                case MatiereCategorie.IdGenreForme:
+                    if (currentIdsList.Contains(MatiereCategorie.IdChronologique))
                     {
-                        return new List<byte>(new byte[] { 4, 1, 8 });
+                        return new List<byte>(new byte[] { MatiereCategorie.IdNomGeographique, MatiereCategorie.IdNomCommun, MatiereCategorie.IdGenreForme });
                     }
                     else
                     {
-                        return new List<byte>(new byte[] { 4, 5, 1, 8 });
+                        return new List<byte>(new byte[] { MatiereCategorie.IdNomGeographique, MatiereCategorie.IdChronologique, MatiereCategorie.IdNomCommun, MatiereCategorie.IdGenreForme });
                     }
-                case 4:
-                    return new List<byte>(new byte[] { 4, 5, 1, 8 });
-                case 5:
-                    return new List<byte>(new byte[] { 5, 1, 8 });
+                case MatiereCategorie.IdNomGeographique:
+                    return new List<byte>(new byte[] { MatiereCategorie.IdNomGeographique, MatiereCategorie.IdChronologique, MatiereCategorie.IdNomCommun, MatiereCategorie.IdGenreForme });
+                case MatiereCategorie.IdChronologique:
+                    return new List<byte>(new byte[] { MatiereCategorie.IdChronologique, MatiereCategorie.IdNomCommun, MatiereCategorie.IdGenreForme });
                 // An unlisted last category allows {4, 5, 1, 8} when it is the only entry, and the
                 // full list otherwise.
                 default:
                     if (currentIdsList.Count == 1)
                     {
-                        return new List<byte>(new byte[] { 4, 5, 1, 8 });
+                        return new List<byte>(new byte[] { MatiereCategorie.IdNomGeographique, MatiereCategorie.IdChronologique, MatiereCategorie.IdNomCommun, MatiereCategorie.IdGenreForme });
                     }
                     else
                     {
@@ -233,12 +236,12 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
         /// <returns>La liste des identifiants des types d'emploi disponibles (permet d'utiliser la collection entant que binding source pour une liste déroulante).</returns>
         public IList<byte> GetAllowedTypeEmploiList(IList<byte> currentIdsList)
         {
-            // Type 1 is offered only as the first entry. After that, only 0 and 2 are allowed.
+            // IdEnTete is offered only as the first entry. After that, only IdEnTeteOuEnSubdiv and IdEnSubdiv are allowed.
             if (currentIdsList.Count == 0)
             {
-                return new List<byte>(new byte[] { 0, 1 });
+                return new List<byte>(new byte[] { TypeEmploi.IdEnTeteOuEnSubdiv, TypeEmploi.IdEnTete });
             }
-            return new List<byte>(new byte[] { 0, 2 });
+            return new List<byte>(new byte[] { TypeEmploi.IdEnTeteOuEnSubdiv, TypeEmploi.IdEnSubdiv });
         }
     }
 }
