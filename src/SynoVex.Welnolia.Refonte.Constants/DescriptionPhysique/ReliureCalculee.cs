@@ -46,24 +46,24 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
                     return ReliureCalculee.IdSansReliure;
 
                 case 1: // blister
-                    // Cover type 3 with binding type 10 marks the exception case. The material
+                    // A jacket cover with binding type 10 marks the exception case. The material
                     // then selects the result: 7 for plastic, 6 for paper.
-                    if (idTypeCouverture == 3 && idTypeReliure == 10 && idMateriel == 7) // plastique - plastique
+                    if (idTypeCouverture == TypeCouverture.Jaquette && idTypeReliure == 10 && idMateriel == 7) // plastique - plastique
                         return ReliureCalculee.IdEtui;
                     return ReliureCalculee.IdBlister;
 
                 case 8: // Coffret
-                    if (idTypeCouverture == 3 && idTypeReliure == 10 && idMateriel == 6) // papier - papier
+                    if (idTypeCouverture == TypeCouverture.Jaquette && idTypeReliure == 10 && idMateriel == 6) // papier - papier
                         return ReliureCalculee.IdPochette;
                     return ReliureCalculee.IdCoffret;
 
                 case 10: // Livre objet
-                    if (idTypeCouverture == 3 && idTypeReliure == 10 && idMateriel == 6) // papier - papier
+                    if (idTypeCouverture == TypeCouverture.Jaquette && idTypeReliure == 10 && idMateriel == 6) // papier - papier
                         return ReliureCalculee.IdClasseur;
                     return 0;
 
                 case 7: // Etui
-                    if (idTypeCouverture == 3 && idTypeReliure == 10 && idMateriel == 6) // papier - papier
+                    if (idTypeCouverture == TypeCouverture.Jaquette && idTypeReliure == 10 && idMateriel == 6) // papier - papier
                         return ReliureCalculee.IdEtui;
                     return ReliureCalculee.IdClasseur;
 
@@ -82,8 +82,8 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
                         case 4: // Baguée
                         case 6:
                         case 9:
-                            // Cover type 3 adds a jacket to the paperback result.
-                            if (idTypeCouverture == 3)
+                            // A jacket cover adds a jacket to the paperback result.
+                            if (idTypeCouverture == TypeCouverture.Jaquette)
                                 return ReliureCalculee.IdBrocheSousJaquette; // P-J
                             return ReliureCalculee.IdBroche;
 
@@ -94,21 +94,21 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
                         case 7: // Collée
                         case 8:
                         case 11:
-                            if (idTypeCouverture == 3)
+                            if (idTypeCouverture == TypeCouverture.Jaquette)
                                 return ReliureCalculee.IdRelieSousJaquette; // R-J
                             return ReliureCalculee.IdRelie;
 
                         case 3: // Spirale
-                            if (idTypeCouverture == 3)
+                            if (idTypeCouverture == TypeCouverture.Jaquette)
                                 return ReliureCalculee.IdRelieSousJaquette;
                             return IdSpirale; // R-J
 
-                        // Binding type 10 checks cover type 3 before the material, so with cover
-                        // type 3 the material rule for leather (11) is never reached.
+                        // Binding type 10 checks for a jacket cover before the material, so with a
+                        // jacket cover the material rule for leather (11) is never reached.
                         case 10: // Objet
-                            if (idTypeCouverture == 3 && idMateriel == 7) // plastique - plastique
+                            if (idTypeCouverture == TypeCouverture.Jaquette && idMateriel == 7) // plastique - plastique
                                 return 0;
-                            else if (idTypeCouverture == 3 && idMateriel != 7) // papier - bois
+                            else if (idTypeCouverture == TypeCouverture.Jaquette && idMateriel != 7) // papier - bois
                                 return ReliureCalculee.IdRelieSousJaquette;
                             else if (idMateriel == 11) // cuir
                                 return ReliureCalculee.IdBroche;
@@ -128,7 +128,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
                         case 4: // Baguée
                         case 6:
                         case 9:
-                            if (idTypeCouverture == 3)
+                            if (idTypeCouverture == TypeCouverture.Jaquette)
                                 return ReliureCalculee.IdBrocheSousJaquette; // P-J
                             return ReliureCalculee.IdBroche;
 
@@ -139,7 +139,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
                         case 7: // Collée
                         case 8:
                         case 11:
-                            if (idTypeCouverture == 3)
+                            if (idTypeCouverture == TypeCouverture.Jaquette)
                                 return ReliureCalculee.IdRelieSousJaquette; // R-J
                             return ReliureCalculee.IdRelie;
 
@@ -147,9 +147,9 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
                             return ReliureCalculee.IdSpirale; // R-J
 
                         case 10: // Objet
-                            if (idTypeCouverture == 3 && idMateriel == 6) // papier - papier
+                            if (idTypeCouverture == TypeCouverture.Jaquette && idMateriel == 6) // papier - papier
                                 return ReliureCalculee.IdValisette;
-                            else if (idTypeCouverture == 3 && idMateriel != 6) // papier - plastique
+                            else if (idTypeCouverture == TypeCouverture.Jaquette && idMateriel != 6) // papier - plastique
                                 return ReliureCalculee.IdRelieSousJaquette;
                             else if (idMateriel == 10 || idMateriel == 11) // Tissu ou cuir
                                 return ReliureCalculee.IdBroche;
@@ -169,7 +169,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
 
                 // The paper case is checked before the binding type, so it takes precedence.
                 case 4: // Carte
-                    if (idTypeCouverture == 3 && idTypeReliure == 10 && idMateriel == 6) // papier
+                    if (idTypeCouverture == TypeCouverture.Jaquette && idTypeReliure == 10 && idMateriel == 6) // papier
                         return ReliureCalculee.IdBlister;
                     if (idTypeReliure == 1)
                         return ReliureCalculee.IdBrocheSousEtui;
@@ -178,22 +178,22 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
                     return ReliureCalculee.IdEtui;
 
                 case 5: // Calendrier
-                    if (idTypeCouverture == 3 && idTypeReliure == 10 && idMateriel == 6) // papier
+                    if (idTypeCouverture == TypeCouverture.Jaquette && idTypeReliure == 10 && idMateriel == 6) // papier
                         return ReliureCalculee.IdCoffret;
                     return ReliureCalculee.IdPochette;
 
                 case 6: // Album
-                    if (idTypeCouverture == 3 && idTypeReliure == 10 && idMateriel == 6) // papier
+                    if (idTypeCouverture == TypeCouverture.Jaquette && idTypeReliure == 10 && idMateriel == 6) // papier
                         return ReliureCalculee.IdEtui;
                     return ReliureCalculee.IdPochette;
 
                 case 11: // Plaquette
-                    if (idTypeCouverture == 3 && idTypeReliure == 10 && idMateriel == 6) // papier
+                    if (idTypeCouverture == TypeCouverture.Jaquette && idTypeReliure == 10 && idMateriel == 6) // papier
                         return ReliureCalculee.IdCoffret;
                     return ReliureCalculee.IdEtui;
 
                 case 9: // Affiche
-                    if (idTypeCouverture == 3 && idTypeReliure == 10 && idMateriel == 6) // papier
+                    if (idTypeCouverture == TypeCouverture.Jaquette && idTypeReliure == 10 && idMateriel == 6) // papier
                         return ReliureCalculee.IdPochette;
                     return ReliureCalculee.IdValisette;
 
