@@ -369,7 +369,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
         /// Still grouped with the warners here and in the code table below; moving it out means
         /// editing both places.
         /// </summary>
-        public const short IdAlbumColoriage = 31; // sera un warner dans un avenir indéterminé (calibre-3609)
+        public const short IdAlbumColoriage = 31; // sera un warner dans un avenir indéterminé
 
         // ▲▲▲ warners ▲▲▲
 
