@@ -6,6 +6,7 @@ using SynoVex.Utility;
 using Const = SynoVex.Welnolia.Refonte.Constants;
 using MatiereCategorie = SynoVex.Welnolia.Refonte.Constants.Matiere.Categorie;
 using TypeEmploi = SynoVex.Welnolia.Refonte.Constants.Matiere.TypeEmploi;
+using TypeGenreForme = SynoVex.Welnolia.Refonte.Constants.Matiere.TypeGenreForme;
 using TypeSubGeo = SynoVex.Welnolia.Refonte.Constants.Matiere.TypeSubGeo;
 
 namespace SynoVex.Welnolia.Refonte.Shared.TableData
@@ -59,13 +60,13 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
             {
                 switch (id)
                 {
-                    case 0:
+                    case TypeGenreForme.IdAucun:
                         label = "Aucun";
                         break;
-                    case 1:
+                    case TypeGenreForme.IdGenre:
                         label = "Genre";
                         break;
-                    case 2:
+                    case TypeGenreForme.IdForme:
                         label = "Forme";
                         break;
                 }

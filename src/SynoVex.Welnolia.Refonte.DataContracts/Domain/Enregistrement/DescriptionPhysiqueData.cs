@@ -339,19 +339,19 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement
                 PaginationEnContinu = true;
                 switch (idCategorie)
                 {
-                    case 6:
-                    case 10:
-                        IdReliure = 0;
+                    case Constants.DescriptionPhysique.Categorie.IdLivreEnTissu:
+                    case Constants.DescriptionPhysique.Categorie.IdLivreJeu:
+                        IdReliure = Constants.DescriptionPhysique.TypeReliure.IdSansReliure;
                         break;
-                    case 7:
-                        IdMateriel = 9;
-                        IdReliure = 0;
+                    case Constants.DescriptionPhysique.Categorie.IdLivreToutCarton:
+                        IdMateriel = Constants.DescriptionPhysique.TypeMaterielCouverture.IdToutCarton;
+                        IdReliure = Constants.DescriptionPhysique.TypeReliure.IdSansReliure;
                         break;
                     default:
-                        IdReliure = 1;
+                        IdReliure = Constants.DescriptionPhysique.TypeReliure.IdBroche;
                         break;
                 }
-                IdTypeCouverture = 1;
+                IdTypeCouverture = Constants.DescriptionPhysique.TypeCouverture.Couverture;
                 Illustré = true;
                 CodeBarre = true;
             }
