@@ -14,7 +14,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
         // !! ne pas réorganiser les une des autres ; l'ordre correspond aux ID des types de limitation en base !!
 
         /// <summary>
-        /// - !! obsolete (calibre-7831)
+        /// - !! obsolete
         /// <para />
         /// Copie.
         /// <para />
@@ -37,7 +37,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
         public const byte IdMot = 3;
 
         /// <summary>
-        /// - !! obsolete (calibre-7831)
+        /// - !! obsolete
         /// <para />
         /// Page.
         /// <para />
@@ -53,7 +53,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
         public const byte IdPourcent = 5;
 
         /// <summary>
-        /// - !! obsolete (calibre-7831)
+        /// - !! obsolete
         /// <para />
         /// Terminal (un média).
         /// <para />
@@ -81,7 +81,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
         public const byte IdJour = 9;
 
         /// <summary>
-        /// - !! obsolete (calibre-7831)
+        /// - !! obsolete
         /// <para />
         /// Consultation.
         /// <para />
@@ -118,7 +118,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
         public const byte IdMois = 14;
 
         /// <summary>
-        /// - !! obsolete (calibre-7831)
+        /// - !! obsolete
         /// <para />
         /// Individu.
         /// <para />
@@ -250,7 +250,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.DescriptionPhysique
             IdCaractere,
             IdMot,
             IdPage
-            , // legacy // cf. calibre-7831
+            , // legacy
             IdPourcent,
             IdPeripherique // legacy
             ,
