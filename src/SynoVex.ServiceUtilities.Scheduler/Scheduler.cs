@@ -133,17 +133,17 @@ namespace SynoVex.ServiceUtilities.Scheduler
                     // still counts as finished.
                     try
                     {
-                        TraceXML obj = new TraceXML(System.Configuration.ConfigurationManager.AppSettings["ServiceStatutLogPath"] ?? "");
+                        TraceXML statusTrace = new TraceXML(System.Configuration.ConfigurationManager.AppSettings["ServiceStatutLogPath"] ?? "");
                         string statut = string.Format("Start:{0};Interval:{1};Trigger:{2};Duration:{3};FINISHED",
                             this.Recurrence.Start, this.Recurrence.Interval, this.Recurrence.Trigger.ToString().Split('.').Last(), this.Recurrence.Duration);
                         // Zero means no service category. A name containing both "export" and
                         // "fluxauto" ends up as FluxAuto_Host, because that test comes last.
-                        enumServices services = 0;
+                        enumServices service = 0;
                         if (TaskName.ToLower().Contains("export") || TaskName.ToLower().Contains("statistiques"))
-                            services = enumServices.Exports_Host;
+                            service = enumServices.Exports_Host;
                         if (TaskName.ToLower().Contains("fluxauto"))
-                            services = enumServices.FluxAuto_Host;
-                        obj.WriteXMLServiceStatut(services, TaskName, statut, true, "");
+                            service = enumServices.FluxAuto_Host;
+                        statusTrace.WriteXMLServiceStatut(service, TaskName, statut, true, "");
                     }
                     catch { }
                 }
@@ -265,22 +265,22 @@ namespace SynoVex.ServiceUtilities.Scheduler
                                 {
                                     if (string.Compare(ConfigurationManager.AppSettings["TraceLog"], "1", StringComparison.Ordinal) == 0)
                                         Trace.TraceInformation("Date Execution : " + now + " - Nom : " + task.TaskName + " - Statut : RUN -  Date Plannifie : " + task.Recurrence.Start + " -  ");
-                                    TraceXML obj = new TraceXML(System.Configuration.ConfigurationManager.AppSettings["ServiceStatutLogPath"] ?? "");
+                                    TraceXML statusTrace = new TraceXML(System.Configuration.ConfigurationManager.AppSettings["ServiceStatutLogPath"] ?? "");
                                     string statut = string.Format("Start:{0};Interval:{1};Trigger:{2};Duration:{3};RUN",
                                         task.Recurrence.Start, task.Recurrence.Interval, task.Recurrence.Trigger.ToString().Split('.').Last(), task.Recurrence.Duration);
                                     string executable = "Imports.Host.exe";
-                                    enumServices services = 0;
+                                    enumServices service = 0;
                                     if (task.TaskName.ToLower().Contains("export") || task.TaskName.ToLower().Contains("statistiques"))
                                     {
-                                        services = enumServices.Exports_Host;
+                                        service = enumServices.Exports_Host;
                                         executable = "Exports.Host.exe";
                                     }
                                     if (task.TaskName.ToLower().Contains("fluxauto"))
                                     {
-                                        services = enumServices.FluxAuto_Host;
+                                        service = enumServices.FluxAuto_Host;
                                         executable = "FluxAuto.Host.exe";
                                     }
-                                    obj.WriteXMLServiceStatut(services, task.TaskName, statut, true, Version("", executable));
+                                    statusTrace.WriteXMLServiceStatut(service, task.TaskName, statut, true, Version("", executable));
                                 }
                                 catch (Exception err)
                                 {
@@ -297,22 +297,22 @@ namespace SynoVex.ServiceUtilities.Scheduler
                                 {
                                     if (string.Compare(ConfigurationManager.AppSettings["TraceLog"], "1", StringComparison.Ordinal) == 0)
                                         Trace.TraceInformation("Date Execution : " + now + " - Nom : " + task.TaskName + " - Statut : WAIT -  Date Plannifie : " + task.Recurrence.Start + " -  ");
-                                    TraceXML obj = new TraceXML(System.Configuration.ConfigurationManager.AppSettings["ServiceStatutLogPath"] ?? "");
+                                    TraceXML statusTrace = new TraceXML(System.Configuration.ConfigurationManager.AppSettings["ServiceStatutLogPath"] ?? "");
                                     string statut = string.Format("Start:{0};Interval:{1};Trigger:{2};Duration:{3};WAIT",
                                         task.Recurrence.Start, task.Recurrence.Interval, task.Recurrence.Trigger.ToString().Split('.').Last(), task.Recurrence.Duration);
                                     string executable = "Imports.Host.exe";
-                                    enumServices services = 0;
+                                    enumServices service = 0;
                                     if (task.TaskName.ToLower().Contains("export") || task.TaskName.ToLower().Contains("statistiques"))
                                     {
-                                        services = enumServices.Exports_Host;
+                                        service = enumServices.Exports_Host;
                                         executable = "Exports.Host.exe";
                                     }
                                     if (task.TaskName.ToLower().Contains("fluxauto"))
                                     {
-                                        services = enumServices.FluxAuto_Host;
+                                        service = enumServices.FluxAuto_Host;
                                         executable = "FluxAuto.Host.exe";
                                     }
-                                    obj.WriteXMLServiceStatut(services, task.TaskName, statut, false, Version("", executable));
+                                    statusTrace.WriteXMLServiceStatut(service, task.TaskName, statut, false, Version("", executable));
                                 }
                                 catch (Exception err)
                                 {
