@@ -74,7 +74,7 @@ namespace SynoVex.Utility.ViewModels
                 System.Linq.Expressions.Expression body = lambdaExpression.Body;
                 if (body is UnaryExpression)
                 {
-                    memberExpression = (body as UnaryExpression).Operand as MemberExpression;
+                    memberExpression = ((UnaryExpression)body).Operand as MemberExpression;
                 }
                 else
                 {

@@ -66,7 +66,7 @@ namespace SynoVex.Utility.ViewModels.FlowDoc.Nodes
 				// not set.
 				if (command is RoutedCommand)
 				{
-					RoutedCommand rCmdGeneric = command as RoutedCommand;
+					RoutedCommand rCmdGeneric = (RoutedCommand)command;
 					IInputElement commandTarget = link.CommandTarget == null ? link : link.CommandTarget;
 					if (rCmdGeneric.CanExecute(link.CommandParameter, commandTarget))
 						rCmdGeneric.Execute(link.CommandParameter, commandTarget);
