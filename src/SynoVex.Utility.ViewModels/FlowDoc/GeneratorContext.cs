@@ -109,13 +109,13 @@ namespace SynoVex.Utility.ViewModels.FlowDoc
                     binding.Source = TypeLoader.FindResource(((StaticResourceExtension)binding.Source).ResourceKey);
                 }
                 //Workaround for exception logging
-                var tmpLevel = System.Diagnostics.PresentationTraceSources.DataBindingSource.Switch.Level;
+                var previousLevel = System.Diagnostics.PresentationTraceSources.DataBindingSource.Switch.Level;
                 // Tracing is muted while the previous bindings are cleared, and the old level is
                 // restored afterwards.
                 System.Diagnostics.PresentationTraceSources.DataBindingSource.Switch.Level = System.Diagnostics.SourceLevels.Off;
                 m_FrameworkElement.ClearValue(ObjectValueProperty);
                 m_FrameworkElement.ClearValue(StringValueProperty);
-                System.Diagnostics.PresentationTraceSources.DataBindingSource.Switch.Level = tmpLevel;
+                System.Diagnostics.PresentationTraceSources.DataBindingSource.Switch.Level = previousLevel;
 
                 // Setting DataContext before SetBinding makes the read below return the value for
                 // this data object at once.

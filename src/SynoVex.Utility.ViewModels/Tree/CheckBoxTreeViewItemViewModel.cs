@@ -137,18 +137,18 @@ namespace SynoVex.Utility.ViewModels.Tree
         {
             get
             {
-                var strBulder = new StringBuilder();
+                var strBuilder = new StringBuilder();
                 if (m_IsChecked)
-                    strBulder.Append("IsChecked,");
+                    strBuilder.Append("IsChecked,");
                 if (m_AreAnyChildChecked)
-                    strBulder.Append("AnyChildChecked,");
+                    strBuilder.Append("AnyChildChecked,");
                 if (m_AreAllChildrenChecked)
-                    strBulder.Append("AllChildrenChecked,");
+                    strBuilder.Append("AllChildrenChecked,");
                 if (m_IsParentChecked)
-                    strBulder.Append("ParentChecked,");
-                if (strBulder.Length > 0)
-                    strBulder.Length--;
-                return strBulder.ToString();
+                    strBuilder.Append("ParentChecked,");
+                if (strBuilder.Length > 0)
+                    strBuilder.Length--;
+                return strBuilder.ToString();
             }
         }
 

@@ -71,8 +71,8 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
         private void LoadAllValues(bool pCheckMode)
         {
             List<KeyValuePair<string, string>> lsCheckKOResults = new List<KeyValuePair<string, string>>();
-            string nameTmp = "";
-            XElement xmlProductTmp = null;
+            string fieldName = "";
+            XElement xpathSource = null;
             int cpt = 0;
 
             try
@@ -81,24 +81,24 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
                 {
                     // The counter is overwritten at once by the Name; it only labels errors if
                     // reading Name itself fails.
-                    nameTmp = (cpt++).ToString();
-                    nameTmp = xmlCurrentElem.XPathSelectElement("Name").Value.ToUpper();
+                    fieldName = (cpt++).ToString();
+                    fieldName = xmlCurrentElem.XPathSelectElement("Name").Value.ToUpper();
                     // Fields that have a ParentName are children. They are resolved later against
                     // a grouped element, not against the product.
                     if ((string)xmlCurrentElem.XPathSelectElement("ParentName") == null ||
                         (string)xmlCurrentElem.XPathSelectElement("ParentName") == string.Empty)
                     {
-                        xmlProductTmp = xmlProduct;
+                        xpathSource = xmlProduct;
                         if(xmlCurrentElem.HasAttributes && xmlCurrentElem.Attribute("header") != null && xmlCurrentElem.Attribute("header").Value.ToString().ToLower().Trim() == "true")
                         {
-                            xmlProductTmp = XmlHeader;
+                            xpathSource = XmlHeader;
                         }
 
                         if (pCheckMode)
                         {
                             // Only XPath evaluation errors are collected. The results are not
                             // surfaced apart from the forced exception below.
-                            KeyValuePair<string, string> checkKOResult = check_Xpath(nameTmp, xmlProductTmp, xmlCurrentElem, "xpath", "DefaultValue");
+                            KeyValuePair<string, string> checkKOResult = check_Xpath(fieldName, xpathSource, xmlCurrentElem, "xpath", "DefaultValue");
                             if(checkKOResult.Key.Contains("ERROR"))
                             { 
                                 lsCheckKOResults.Add(checkKOResult);
@@ -108,24 +108,24 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
                         { 
                             if(xmlCurrentElem.HasAttributes && xmlCurrentElem.Attribute("extra") != null && xmlCurrentElem.Attribute("extra").Value.ToString().ToLower().Trim() == "true")
                             {
-                                if (dicExternalValues.ContainsKey(nameTmp))
+                                if (dicExternalValues.ContainsKey(fieldName))
                                 {
                                     // Duplicate names, after upper-casing, are rejected for each
                                     // dictionary separately. The same name may still appear in
                                     // both.
-                                    throw new Exception(string.Format("Key {0} Already Exist in dicExternalValues", nameTmp));
+                                    throw new Exception(string.Format("Key {0} Already Exist in dicExternalValues", fieldName));
                                 }
 
-                                dicExternalValues.Add(nameTmp, this.getFieldValues_Xpath(xmlProductTmp, xmlCurrentElem, "xpath", "DefaultValue"));
+                                dicExternalValues.Add(fieldName, this.getFieldValues_Xpath(xpathSource, xmlCurrentElem, "xpath", "DefaultValue"));
                             }
                             else
                             { 
-                                if (dicXmlValues.ContainsKey(nameTmp))
+                                if (dicXmlValues.ContainsKey(fieldName))
                                 {
-                                    throw new Exception(string.Format("Key {0} Already Exist in dicXmlValues", nameTmp));
+                                    throw new Exception(string.Format("Key {0} Already Exist in dicXmlValues", fieldName));
                                 }
 
-                                dicXmlValues.Add(nameTmp, this.getFieldValues_Xpath(xmlProductTmp, xmlCurrentElem, "xpath", "DefaultValue"));
+                                dicXmlValues.Add(fieldName, this.getFieldValues_Xpath(xpathSource, xmlCurrentElem, "xpath", "DefaultValue"));
                             }
                         }
                     }
@@ -138,11 +138,11 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
 
                 foreach (XElement xmlCurrentElem in xmlProviderConfig.Element("Fields").Elements())
                 {
-                    nameTmp = (cpt++).ToString();
-                    nameTmp = xmlCurrentElem.XPathSelectElement("Name").Value.ToUpper();
+                    fieldName = (cpt++).ToString();
+                    fieldName = xmlCurrentElem.XPathSelectElement("Name").Value.ToUpper();
                     if (xmlCurrentElem.XPathSelectElement("xpathXelements") != null)
                     {
-                        dicXmlElements.Add(nameTmp, this.getFieldElements(nameTmp, xmlCurrentElem, true));
+                        dicXmlElements.Add(fieldName, this.getFieldElements(fieldName, xmlCurrentElem, true));
                     }
                 }
 
@@ -151,7 +151,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
             catch (Exception ex)
             {
                 // All failures are rethrown with the field name but without the inner stack trace.
-                throw new Exception(string.Format("OnixProviderConfigValues.LoadAllValues Name:{0} Error:{1}", nameTmp, ex.Message));
+                throw new Exception(string.Format("OnixProviderConfigValues.LoadAllValues Name:{0} Error:{1}", fieldName, ex.Message));
             }
         }
 
@@ -239,12 +239,12 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
                     if(xmlXelementsIndex.Value.Contains(" | "))
                     {
                         List<XElement> lsXelements = xmlCurrentElem.XPathSelectElements(xmlXelementsIndex.Value).ToList();
-                        string tmpIdx = "";
+                        string joinedIndex = "";
                         foreach(XElement xelement in lsXelements)
                         {
-                            tmpIdx += tmpIdx != "" ? " " + xelement.Value : xelement.Value;
+                            joinedIndex += joinedIndex != "" ? " " + xelement.Value : xelement.Value;
                         }
-                        idx = tmpIdx;
+                        idx = joinedIndex;
                     }
                     else
                     { 

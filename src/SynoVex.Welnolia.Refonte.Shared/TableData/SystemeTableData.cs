@@ -22,7 +22,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
         public IList<IdLibelle<int>> GetUsernameWithLibelleList()
         {
             var sortedUserList = new List<IdLibelle<int>>(m_UtilisateurData.Count);
-            var tmpStringBuilder = new StringBuilder(128);
+            var labelBuilder = new StringBuilder(128);
 
             // Sorted by user code; a user with an empty label shows as the bare code, otherwise as
             // "code (label)", e.g. "JDU (Dupont)".
@@ -30,14 +30,14 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
             {
                 // Resetting Length reuses one buffer for every user instead of allocating a new
                 // builder each time.
-                tmpStringBuilder.Length = 0;
-                tmpStringBuilder.Append(userItem.Code);
+                labelBuilder.Length = 0;
+                labelBuilder.Append(userItem.Code);
                 if (userItem.Libelle.Length != 0)
                 {
-                    tmpStringBuilder.Append(" (").Append(userItem.Libelle).Append(')');
+                    labelBuilder.Append(" (").Append(userItem.Libelle).Append(')');
                 }
 
-                sortedUserList.Add(new IdLibelle<int>(userItem.Id, tmpStringBuilder.ToString()));
+                sortedUserList.Add(new IdLibelle<int>(userItem.Id, labelBuilder.ToString()));
             }
             return sortedUserList;
         }

@@ -66,10 +66,10 @@ namespace SynoVex.Utility.ViewModels.FlowDoc.Nodes
 				// not set.
 				if (command is RoutedCommand)
 				{
-					RoutedCommand rCmdGeneric = (RoutedCommand)command;
+					RoutedCommand routedCommand = (RoutedCommand)command;
 					IInputElement commandTarget = link.CommandTarget == null ? link : link.CommandTarget;
-					if (rCmdGeneric.CanExecute(link.CommandParameter, commandTarget))
-						rCmdGeneric.Execute(link.CommandParameter, commandTarget);
+					if (routedCommand.CanExecute(link.CommandParameter, commandTarget))
+						routedCommand.Execute(link.CommandParameter, commandTarget);
 				}
 				else if (command.CanExecute(link.CommandParameter))
 					command.Execute(link.CommandParameter);

@@ -54,10 +54,10 @@ namespace SynoVex.Utility.ViewModels.FlowDoc.Nodes
 				}
 
 				ICommand command = (ICommand)EvaluateValue(m_Command, typeof(ICommand), generatorContext, dataContext, false).Value;
-				RoutedCommand rCommand = command as RoutedCommand;
+				RoutedCommand routedCommand = command as RoutedCommand;
 				// this function gets called quite a bit and FindResource is not the fastest method. This is why
 				// I've introduced this extra function
-				if (rCommand != null && rCommand.OwnerType != null && IsKnownType(rCommand.OwnerType))
+				if (routedCommand != null && routedCommand.OwnerType != null && IsKnownType(routedCommand.OwnerType))
 					link.Command = command;
 				else
 					HyperlinkHelper.SetCommand(link, command);
