@@ -553,10 +553,10 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
 
             if (dicXmlElements.TryGetValue(pFieldName, out dicElements) && dicElements.Count > 0)
             {
-                XElement tempElem;
-                if (dicElements.TryGetValue(pIndex, out tempElem))
+                XElement foundElement;
+                if (dicElements.TryGetValue(pIndex, out foundElement))
                 {
-                    return tempElem;
+                    return foundElement;
                 }
                 else
                 {

@@ -361,7 +361,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Extensions.Titre
         {
             StringBuilder sb = new StringBuilder();
 
-            LocalSerieData localSerieDataTmp = localSerieData;
+            LocalSerieData currentSerieData = localSerieData;
             // Walks from the series up through its parents, inserting each title at the front so
             // the result reads root first. Parts are joined with ". ".
             do
@@ -369,11 +369,11 @@ namespace SynoVex.Welnolia.Refonte.Shared.Extensions.Titre
                 if (sb.Length > 0)
                     sb.Insert(0, ". ");
 
-                sb.Insert(0, localSerieDataTmp.GetSimpleTitle(includeISSN));
+                sb.Insert(0, currentSerieData.GetSimpleTitle(includeISSN));
                 // A title flagged IsTitreObvoLio ends the walk, and its parents are not shown.
-                localSerieDataTmp = localSerieDataTmp.IsTitreObvoLio ? null : localSerieDataTmp.Parent;
+                currentSerieData = currentSerieData.IsTitreObvoLio ? null : currentSerieData.Parent;
             }
-            while (localSerieDataTmp != null);
+            while (currentSerieData != null);
 
             return sb.ToString();
         }
