@@ -17,7 +17,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.ActeurJuridique
     {
         public ActeurJuridiqueExNihilo()
         {
-            IdCategorieJuridique = 1;
+            IdCategorieJuridique = Constants.Societe.CategorieJuridique.IdStructureCommercialePrive;
             IdFormeJuridique = null;
             FormeLongue = string.Empty;
             FormeClassement = string.Empty;

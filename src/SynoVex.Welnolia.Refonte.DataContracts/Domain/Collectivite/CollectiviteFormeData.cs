@@ -14,12 +14,12 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Collectivite
 	{
 		public CollectiviteFormeData() : base(null, Source.Welnolia.GetId())
 		{
-			IdCategorie = 2;
+			IdCategorie = Constants.Auteur.Categorie.IdCollectivite;
 		}
 
 		public CollectiviteFormeData(int? id, byte idSource) : base(id, idSource)
 		{
-			IdCategorie = 2;
+			IdCategorie = Constants.Auteur.Categorie.IdCollectivite;
 		}
 
 		public CollectiviteFormeData(CollectiviteFormeData data) : base(data)

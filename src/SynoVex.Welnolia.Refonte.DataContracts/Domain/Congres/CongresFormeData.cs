@@ -14,14 +14,14 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Congres
 	{
 		public CongresFormeData() : base(null, Source.Welnolia.GetId())
 		{
-			IdCategorie = 3;
+			IdCategorie = Constants.Auteur.Categorie.IdCongres;
 			// Congress name always starts non-null so IsValid can call into it.
 			Congres = new MatiereFormeCollectiviteData.Nom();
 		}
 
 		public CongresFormeData(int? id, byte idSource) : base(id, idSource)
 		{
-			IdCategorie = 3;
+			IdCategorie = Constants.Auteur.Categorie.IdCongres;
 			Congres = new MatiereFormeCollectiviteData.Nom();
 		}
 

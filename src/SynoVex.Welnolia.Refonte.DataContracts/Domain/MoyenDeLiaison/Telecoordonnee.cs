@@ -10,7 +10,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.MoyenDeLiaison {
     /// </summary>
     public Telecoordonnee() {
       IdTelecoordonnee = default(int?);
-      IdTypeTelecoordonnee = 1;
+      IdTypeTelecoordonnee = Constants.MoyenDeLiaison.TypeTelecoordonnee.IdTelephone;
       Valeur = "";
       Indicatif = "";
       IdTypeService = 0;

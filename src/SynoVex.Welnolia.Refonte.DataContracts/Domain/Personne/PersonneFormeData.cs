@@ -17,12 +17,12 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Personne
 		/// </summary>
 		public PersonneFormeData() : base(null, Source.Welnolia.GetId())
 		{
-			IdCategorie = 1;
+			IdCategorie = Constants.Auteur.Categorie.IdPersonnePhysique;
 		}
 
 		public PersonneFormeData(int? id, byte idSource) : base(id, idSource)
 		{
-			IdCategorie = 1;
+			IdCategorie = Constants.Auteur.Categorie.IdPersonnePhysique;
 		}
 
 		public PersonneFormeData(PersonneFormeData data) : base(data)
