@@ -806,7 +806,7 @@ namespace SynoVex.Welnolia.Refonte.Search.Enregistrement
                 IdCategorie.Add((short)LibelleExternePhysique.Niveaux);
 
                 // Replaces any earlier exclusion list outright instead of merging with it.
-                this.ExcludeIdThemeList  = new int[] { 61, 62, 63, 71 };
+                this.ExcludeIdThemeList  = new int[] { Refonte.Constants.Indexation.Theme.IdColoriages, Refonte.Constants.Indexation.Theme.IdGommettes, Refonte.Constants.Indexation.Theme.IdPuzzles, Refonte.Constants.Indexation.Theme.IdJouets };
             }
 
             /// <summary>
