@@ -789,9 +789,7 @@ namespace SynoVex.Welnolia.Refonte.Search.Enregistrement
 
                 foreach (byte byteFourni in ColFournisseur)
                 {
-                    Fournisseur ByteF = (Fournisseur)byteFourni;
-
-                    FournisseurCollection.Add(ByteF);
+                    FournisseurCollection.Add((Fournisseur)byteFourni);
                 }
 
                 foreach (Categorie cat in categories)
@@ -839,9 +837,7 @@ namespace SynoVex.Welnolia.Refonte.Search.Enregistrement
 
                 foreach (byte byteFourni in ColFournisseur)
                 {
-                    Fournisseur ByteF = (Fournisseur)byteFourni;
-
-                    FournisseurCollection.Add(ByteF);
+                    FournisseurCollection.Add((Fournisseur)byteFourni);
                 }
 
                 foreach (Categorie cat in categories)
