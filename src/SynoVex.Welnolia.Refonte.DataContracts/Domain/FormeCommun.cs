@@ -48,8 +48,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain
 		/// </summary>
 		public override int GetHashCode()
 		{
-			var s = ToString();
-			return s.GetHashCode();
+			return ToString().GetHashCode();
 		}
 
 		public override string ToString()
@@ -119,8 +118,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain
 
 			public override int GetHashCode()
 			{
-				var s = ToString();
-				return s.GetHashCode();
+				return ToString().GetHashCode();
 			}
 
 			public override string ToString()
@@ -231,8 +229,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain
 
 		public override int GetHashCode()
 		{
-			var s = ToString();
-			return s.GetHashCode();
+			return ToString().GetHashCode();
 		}
 
 		public override string ToString()
@@ -350,8 +347,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain
 
 		public override int GetHashCode()
 		{
-			var s = ToString();
-			return s.GetHashCode();
+			return ToString().GetHashCode();
 		}
 
 		public override string ToString()

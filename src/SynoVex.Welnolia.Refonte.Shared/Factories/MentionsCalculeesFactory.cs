@@ -271,8 +271,7 @@ where T : IContributionAuteur
                 if (consumed.Contains(ck))   // contribution déjà traitée
                     continue;
                 List<T> ja = auteurKeyValue.Value;
-                T p = ja[0];
-                aux.Add(p);
+                aux.Add(ja[0]);
                 consumed.Add(ck);
                 // Any later group whose contributor list matches this one, as judged by
                 // HasSameAuteur, is folded in. Its role is added to the combined label and its key
@@ -284,8 +283,7 @@ where T : IContributionAuteur
                     List<T> jb = otherKeyValue.Value;
                     if (CollectionUtils.CompareContents(ja, jb, AuteurComparison) == 0)
                     {
-                        T q = jb[0];
-                        aux.Add(q);
+                        aux.Add(jb[0]);
                         consumed.Add(otherKeyValue.Key);
                     }
                 }
