@@ -117,7 +117,7 @@ namespace SynoVex.Utility
 			// No progress since the start gives no rate, so only the fraction is returned.
 			if (doneCount == this.m_StartCount || doneCount > TotalCount)
 			{
-				return new Tuple<DateTime?, double>(null as DateTime?, fraction);
+				return new Tuple<DateTime?, double>(null, fraction);
 			}
 			this.m_PreviousCount = doneCount;
 

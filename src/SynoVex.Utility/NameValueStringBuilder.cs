@@ -124,7 +124,7 @@ namespace SynoVex.Utility
 		{
 			if (value == null)
 			{
-				return AppendNameValueOrDefault(name, (string)null, @default);
+				return AppendNameValueOrDefault(name, null, @default);
 			}
 			return AppendNameValueOrDefault(name, value.ToString(), @default);
 		}
@@ -149,7 +149,7 @@ namespace SynoVex.Utility
 		{
 			if (value == null)
 			{
-				return AppendValueOrDefault((string)null, @default);
+				return AppendValueOrDefault(null, @default);
 			}
 			return AppendValueOrDefault(value.ToString(), @default);
 		}

@@ -19,7 +19,7 @@ namespace SynoVex.Utility
     /// </remarks>
     public class SparseBooleanSet<T>
     {
-        public SparseBooleanSet( int capacity , bool initialValue = false ) : this( capacity , ( IEqualityComparer<T> ) null , initialValue ) { }
+        public SparseBooleanSet( int capacity , bool initialValue = false ) : this( capacity , null , initialValue ) { }
         /// <summary>
         /// A null comparer makes the HashSet use the default equality comparer for T.
         /// </summary>

@@ -201,7 +201,7 @@ namespace SynoVex.Utility
         EventDescriptorCollection ICustomTypeDescriptor.GetEvents() { return TypeDescriptor.GetEvents(Data); }
         EventDescriptorCollection ICustomTypeDescriptor.GetEvents(Attribute[] attributes) { return TypeDescriptor.GetEvents(Data, attributes); }
         PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties() { return ((ICustomTypeDescriptor)this).GetProperties(null); }
-        object ICustomTypeDescriptor.GetPropertyOwner(PropertyDescriptor pd) { return pd != null && pd.ComponentType == GetType() ? (object)this : Data; }
+        object ICustomTypeDescriptor.GetPropertyOwner(PropertyDescriptor pd) { return pd != null && pd.ComponentType == GetType() ? this : Data; }
 
         PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties(Attribute[] attributes)
         {

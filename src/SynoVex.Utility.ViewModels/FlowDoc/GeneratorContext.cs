@@ -161,7 +161,7 @@ namespace SynoVex.Utility.ViewModels.FlowDoc
 
         private T EvaluateBinding<T>(string attributeText, object dataContext, bool track)
         {
-            return (T)TypeUtils.ConvertObject(EvaluateBinding((object)attributeText, dataContext, track), typeof(T), TypeLoader);
+            return (T)TypeUtils.ConvertObject(EvaluateBinding(attributeText, dataContext, track), typeof(T), TypeLoader);
         }
 
         /// <summary>

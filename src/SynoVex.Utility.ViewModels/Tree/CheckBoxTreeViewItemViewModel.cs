@@ -66,7 +66,7 @@ namespace SynoVex.Utility.ViewModels.Tree
                        OnPropertyChanged();
                         // A Dummy first child marks children that are not loaded yet, so they are
                         // not walked.
-                        if (Children.Count > 0 && Children[0] != (TreeViewItemViewModel)Dummy)
+                        if (Children.Count > 0 && Children[0] != Dummy)
                             foreach (var child in Children)
                                 ((CheckBoxTreeViewItemViewModel)child).ParentUnchecked();
                     }
@@ -92,7 +92,7 @@ namespace SynoVex.Utility.ViewModels.Tree
                 {
                     m_IsChecked = false;
                     OnPropertyChanged();
-                    if (Children.Count > 0 && Children[0] != (TreeViewItemViewModel)Dummy)
+                    if (Children.Count > 0 && Children[0] != Dummy)
                         foreach (var child in Children)
                             ((CheckBoxTreeViewItemViewModel)child).ParentUnchecked();
                 }
@@ -121,7 +121,7 @@ namespace SynoVex.Utility.ViewModels.Tree
                 {
                     m_IsChecked = true;
                     OnPropertyChanged();
-                    if (Children.Count > 0 && Children[0] != (TreeViewItemViewModel)Dummy)
+                    if (Children.Count > 0 && Children[0] != Dummy)
                         foreach (var child in Children)
                             ((CheckBoxTreeViewItemViewModel)child).ParentChecked();
                 }
@@ -226,7 +226,7 @@ namespace SynoVex.Utility.ViewModels.Tree
 
             // Unloaded children cannot be listed, so a full walk is refused rather than silently
             // left incomplete.
-            if (Children[0] == (TreeViewItemViewModel)Dummy)
+            if (Children[0] == Dummy)
             {
                 if (all)
                     throw new NotSupportedException();
@@ -269,7 +269,7 @@ namespace SynoVex.Utility.ViewModels.Tree
             if (Children.Count == 0)
                 return;
 
-            if (Children[0] == (TreeViewItemViewModel)Dummy)
+            if (Children[0] == Dummy)
                 throw new NotSupportedException();
 
             foreach (CheckBoxTreeViewItemViewModel child in Children)
@@ -295,7 +295,7 @@ namespace SynoVex.Utility.ViewModels.Tree
         {
             // A list holding only the Dummy is a placeholder and does not change any checked
             // state.
-            if ((Children.Count == 1) && (Children[0] == (TreeViewItemViewModel)Dummy))
+            if ((Children.Count == 1) && (Children[0] == Dummy))
                 return;
 
             // Adding children under a checked node, or children already carrying a parent check,

@@ -23,7 +23,7 @@ namespace SynoVex.Welnolia.Refonte.Search.ImportONIX
         /// criteria.
         /// </summary>
         public ImportQuery(ImportQuery original)
-            : base((QueryBase)original)
+            : base(original)
         {
             this.IdFichier = original.IdFichier;
             this.FournisseurCollection = new HashSet<Fournisseur>(original.FournisseurCollection);

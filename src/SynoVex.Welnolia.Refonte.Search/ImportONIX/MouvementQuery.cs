@@ -29,7 +29,7 @@ namespace SynoVex.Welnolia.Refonte.Search.ImportONIX
         /// be changed on its own. A null collection or QuandImport in the source throws here.
         /// </summary>
         public MouvementQuery(MouvementQuery original)
-            : base((QueryBase)original)
+            : base(original)
         {
             this.IdMouvement = original.IdMouvement;
             this.IdFichier = original.IdFichier;

@@ -19,7 +19,7 @@ namespace SynoVex.Welnolia.Refonte.Search.Lot
         /// is enough.
         /// </summary>
         public PanierQuery(PanierQuery original)
-            : base((QueryBase)original)
+            : base(original)
         {
             this.IdPanier = original.IdPanier;
             this.IdUtilisateur = original.IdUtilisateur;

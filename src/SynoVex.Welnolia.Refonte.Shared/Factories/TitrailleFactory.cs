@@ -215,7 +215,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 		/// </summary>
 		private IEnumerable<TitrailleDetails> ElementsContenuOfFamille()
 		{
-			byte idPlusSignificativeFamille = m_TitrailleDetails.IdFamille.GetValueOrDefault((byte)1);
+			byte idPlusSignificativeFamille = m_TitrailleDetails.IdFamille.GetValueOrDefault(1);
 			return m_TitrailleDetails.ElementContenuList
 				.Where(ec => (ec.IdFamille ?? (ec.Categorie == CategorieEnregistrement.Revue ? (byte)2 : (byte)1)) == idPlusSignificativeFamille);
 		}

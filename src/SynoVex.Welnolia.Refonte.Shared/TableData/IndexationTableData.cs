@@ -1014,9 +1014,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.TableData
 				var sb = new StringBuilder(item.Libelle);
 				do
 				{
-					// The cast reaches IdParent through the base type, since U is only constrained
-					// to derive from it.
-					item = dictionary.ItemOrDefault(((IdParentCodeLibelle<T>)item).IdParent.Value);
+					item = dictionary.ItemOrDefault(item.IdParent.Value);
 					if (item == null)
 						break;
 					sb.Insert(0, separator);

@@ -67,7 +67,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.ImportMiniNotice
             // The short? casts to int? keep null semantics: two nulls match, null versus a value
             // does not.
             if (EANNumerique == compare.EANNumerique && EANPapier == compare.EANPapier && Reference == compare.Reference && Marque == compare.Marque
-                && (int?)IdCategorie == (int?)compare.IdCategorie && (int?)IdFormatFichier == (int?)compare.IdFormatFichier
+                && IdCategorie == compare.IdCategorie && IdFormatFichier == compare.IdFormatFichier
                 && NonVisible == compare.NonVisible && PNB == compare.PNB && NotificationType == compare.NotificationType)
                 return true;
             return false;

@@ -328,7 +328,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX
                     if (!Prix[i].IsEqual(compare.Prix[i])) return false;
                 }
                 if (IdPays == compare.IdPays && IdDevise == compare.IdDevise && DateParution == compare.DateParution
-                    && (int?)IdDisponibilite == (int?)compare.IdDisponibilite && Url == compare.Url)
+                    && IdDisponibilite == compare.IdDisponibilite && Url == compare.Url)
                     return true;
                 return false;
             }
@@ -366,8 +366,8 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX
                 {
                     if (!Usages[i].IsEqual(compare.Usages[i])) return false;
                 }
-                if (IdSousProduct == compare.IdSousProduct && EANNumerique == compare.EANNumerique && (int?)IdCategorie == (int?)compare.IdCategorie
-                    && (int?)IdFormatFichier == (int?)compare.IdFormatFichier && (int?)Protection == (int?)compare.Protection && NonVenduSeul == compare.NonVenduSeul
+                if (IdSousProduct == compare.IdSousProduct && EANNumerique == compare.EANNumerique && IdCategorie == compare.IdCategorie
+                    && IdFormatFichier == compare.IdFormatFichier && Protection == compare.Protection && NonVenduSeul == compare.NonVenduSeul
                     && Description == compare.Description && Poids == compare.Poids)
                     return true;
                 return false;
@@ -392,8 +392,8 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX
             /// </summary>
             public bool IsEqual(ONIXUsageData compare)
             {
-                if ((int?)Utilisation == (int?)compare.Utilisation && (int?)Limitation == (int?)compare.Limitation
-                    && Quantité == compare.Quantité && (int?)Unité == (int?)compare.Unité)
+                if (Utilisation == compare.Utilisation && Limitation == compare.Limitation
+                    && Quantité == compare.Quantité && Unité == compare.Unité)
                     return true;
                 return false;
             }

@@ -42,9 +42,9 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement
             this.FormeNormeeAuteur = other.FormeNormeeAuteur;
             this.FormeNominaleAuteur = other.FormeNominaleAuteur;
             this.Privilege = other.Privilege;
-            this.PropositionPersonneForme = other.PropositionPersonneForme == null ? (PersonneFormeData)null : new PersonneFormeData(other.PropositionPersonneForme);
-            this.PropositionCollectiviteForme = other.PropositionCollectiviteForme == null ? (CollectiviteFormeData)null : new CollectiviteFormeData(other.PropositionCollectiviteForme);
-            this.PropositionCongresForme = other.PropositionCongresForme == null ? (CongresFormeData)null : new CongresFormeData(other.PropositionCongresForme);
+            this.PropositionPersonneForme = other.PropositionPersonneForme == null ? null : new PersonneFormeData(other.PropositionPersonneForme);
+            this.PropositionCollectiviteForme = other.PropositionCollectiviteForme == null ? null : new CollectiviteFormeData(other.PropositionCollectiviteForme);
+            this.PropositionCongresForme = other.PropositionCongresForme == null ? null : new CongresFormeData(other.PropositionCongresForme);
         }
 
         [DataMember]
