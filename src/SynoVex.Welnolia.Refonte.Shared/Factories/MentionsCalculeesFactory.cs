@@ -159,8 +159,7 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 
             for (var i = 0; i < nb; i++)
             {
-                string p = string.Empty;
-                p = Contributors[i];
+                string p = Contributors[i];
                 if (auteursStr == string.Empty)
                     auteursStr = p;
                 else

@@ -64,7 +64,6 @@ namespace SynoVex.Welnolia.Refonte.Shared.OnixTools
             XElement xSender = new XElement("Sender");
             xHeader.Add(xSender);
             xSender.Add(new XElement("SenderName", pSenderName));
-            XElement xSent = new XElement("SentDateTime");
             // The timestamp uses local time with no offset, e.g. 20240131T142500.
             xHeader.Add(new XElement("SentDateTime", DateTime.Now.ToString("yyyyMMdd'T'HHmmss")));
 
