@@ -36,7 +36,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Combined.Produit
 		/// The 24 is passed to the base as a fixed first argument for every product list entry; it
 		/// is not taken from the caller.
 		/// </summary>
-		public ProduitListData(int idProduit, string nom) : base(24, idProduit, nom)
+		public ProduitListData(int idProduit, string nom) : base(Constants.Global.TypeEntite.IdProduit, idProduit, nom)
 		{	}
 
 		[DataMember]

@@ -7,16 +7,13 @@ using System.Runtime.Serialization;
 namespace SynoVex.Welnolia.Refonte.DataContracts.LivresHebdo
 {
     /// <summary>
-    /// Campaign entry for one publisher mark. The constructor fixes the entity type at 7 on the
+    /// Campaign entry for one publisher mark. The constructor fixes the entity type at TypeEntite.IdMarque (7) on the
     /// base class.
     /// </summary>
     [DataContract]
     public class CampagneEntry : EntiteReferenceLibelle
     {
-        /// <summary>
-        /// The (byte) cast selects the base constructor that takes a byte entity type.
-        /// </summary>
-        public CampagneEntry(int idMarque, string libelle) : base((byte)7, idMarque, libelle)
+        public CampagneEntry(int idMarque, string libelle) : base(Constants.Global.TypeEntite.IdMarque, idMarque, libelle)
         { }
 
         [DataMember]

@@ -15,7 +15,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Utilisateur
 		/// changed on its own.
 		/// </summary>
 		public UtilisateurInfo(int id, string userName)
-			: base(9, id, userName)
+			: base(Constants.Global.TypeEntite.IdUtilisateur, id, userName)
 		{
 		}
 

@@ -17,8 +17,8 @@ namespace SynoVex.Welnolia.Refonte.Search.Societe
         /// Pseudo-references with negative ids, kept apart from the real ones: a company that acts
         /// as its own distributor or wholesaler. Both share type 5.
         /// </summary>
-        public static readonly EntiteReference AutoDiffuseur = new EntiteReference(5, -1);
-        public static readonly EntiteReference AutoDistributeur = new EntiteReference(5, -2);
+        public static readonly EntiteReference AutoDiffuseur = new EntiteReference(Constants.Global.TypeEntite.IdDepartementCommercial, -1);
+        public static readonly EntiteReference AutoDistributeur = new EntiteReference(Constants.Global.TypeEntite.IdDepartementCommercial, -2);
 
         /// <summary>
         /// All facet lists start empty.

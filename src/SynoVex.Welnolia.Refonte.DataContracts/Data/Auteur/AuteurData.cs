@@ -26,7 +26,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Auteur
         /// includes them.
         /// </summary>
         private AuteurData(int idAuteur, byte idCategorie)
-            : base(new EntiteReference(1, idAuteur))
+            : base(new EntiteReference(Constants.Global.TypeEntite.IdAuteur, idAuteur))
         {
             IdCategorie = idCategorie;
 

@@ -154,7 +154,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Auteur
         /// Entity type code 1 is shared with AuteurListData2 and AuteurData, so all three refer to
         /// the same kind of entity.
         /// </summary>
-        public AuteurListData(int idAuteur) : base(1, idAuteur)
+        public AuteurListData(int idAuteur) : base(Constants.Global.TypeEntite.IdAuteur, idAuteur)
         {
             FormeAutorite = new List<FormeAffichable>();
             FormeParalleles = new List<FormeAffichable>();

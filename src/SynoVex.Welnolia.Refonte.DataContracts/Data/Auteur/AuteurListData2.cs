@@ -124,7 +124,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Auteur
         /// <summary>
         /// Uses the same entity type code 1 as the other author shapes.
         /// </summary>
-        public AuteurListData2(int idAuteur) : base(1, idAuteur)
+        public AuteurListData2(int idAuteur) : base(Constants.Global.TypeEntite.IdAuteur, idAuteur)
         {
         }
     }

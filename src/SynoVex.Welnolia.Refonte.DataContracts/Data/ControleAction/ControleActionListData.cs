@@ -15,7 +15,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction
         /// The fixed 25 goes to the base reference type for every instance of this class. Keep it
         /// unchanged or existing references stop matching.
         /// </summary>
-        public ControleActionListData(int id, string libelle) : base(25, id, libelle)
+        public ControleActionListData(int id, string libelle) : base(Constants.Global.TypeEntite.IdControleAction, id, libelle)
         { }
 
         [DataMember]

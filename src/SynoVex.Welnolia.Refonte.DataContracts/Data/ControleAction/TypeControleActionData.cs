@@ -11,7 +11,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.ControleAction
         /// The fixed 28 goes to the base reference type, as with the list data, and must stay
         /// stable.
         /// </summary>
-        public TypeControleActionData(int id, string libelle) : base(28, id, libelle)
+        public TypeControleActionData(int id, string libelle) : base(Constants.Global.TypeEntite.IdTypeControleAction, id, libelle)
         { }
 
         /// <summary>

@@ -231,7 +231,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement
         /// with summary and list rows.
         /// </summary>
         protected EnregistrementData(int idEnregistrement)
-            : base(new EntiteReference(10, idEnregistrement))
+            : base(new EntiteReference(Constants.Global.TypeEntite.IdEnregistrement, idEnregistrement))
         {
             this.IdEnregistrement = idEnregistrement;
         }

@@ -15,7 +15,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement
     public class EnregistrementListData : EntiteReferenceLibelle
     {
         public EnregistrementListData(int idEnregistrement)
-           : base(10, idEnregistrement) { }
+           : base(Constants.Global.TypeEntite.IdEnregistrement, idEnregistrement) { }
 
         [DataMember]
         public String NoCalipse { get; set; }

@@ -36,7 +36,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement
 
         public EnregistrementSummaryData(int idEnregistrement)
         {
-            this.EntiteReference = new EntiteReference(10, idEnregistrement);
+            this.EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdEnregistrement, idEnregistrement);
         }
     }
     /// <summary>

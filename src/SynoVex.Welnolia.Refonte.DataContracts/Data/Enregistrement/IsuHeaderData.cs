@@ -20,7 +20,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement
         /// <summary>
         /// No label is passed to the base here, unlike RechercheDouchageListData.
         /// </summary>
-        public IsuHeaderData(int idIsu) : base(29, idIsu) { }
+        public IsuHeaderData(int idIsu) : base(Constants.Global.TypeEntite.IdIsu, idIsu) { }
 
         [DataMember]
         public IsuData IsuData { get; set; }

@@ -13,7 +13,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Enregistrement
     public class IsuListData : EntiteReferenceLibelle
     {
         public IsuListData(int idIsu)
-            : base(29, idIsu) { }
+            : base(Constants.Global.TypeEntite.IdIsu, idIsu) { }
 
         /// <summary>
         /// Null when the unit belongs to no batch; IdTypeLot and IdCategorieLot are then null too.

@@ -16,7 +16,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Lot
     [DataContract]
     public class LotIsuListData : EntiteReferenceLibelle
     {
-        public LotIsuListData(Int32 id) : base(10, id, null)
+        public LotIsuListData(Int32 id) : base(Constants.Global.TypeEntite.IdEnregistrement, id, null)
         {
             // Duplicates the base id, but the setter is public, so the two can drift apart.
             IdIsu = id;

@@ -12,7 +12,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Lot
     [DataContract]
     public class LotListData : EntiteReferenceLibelle
     {
-        public LotListData(Int32 id) : base(15, id, null)
+        public LotListData(Int32 id) : base(Constants.Global.TypeEntite.IdLot, id, null)
         {
             // Also settable after construction, so it can diverge from the base id.
             IdLot = id;

@@ -12,7 +12,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Lot
     [DataContract]
     public class PanierListData : EntiteReferenceLibelle
     {
-        public PanierListData(Int32 id) : base(30, id, null)
+        public PanierListData(Int32 id) : base(Constants.Global.TypeEntite.IdPanier, id, null)
         {
             // The id is copied from the base reference at construction, but stays settable.
             IdPanier = id;

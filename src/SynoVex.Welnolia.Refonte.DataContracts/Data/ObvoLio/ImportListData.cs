@@ -15,7 +15,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.ObvoLio
         /// equal unless IdFichier is reassigned later.
         /// </summary>
         public ImportListData(int id)
-            : base(33, id)
+            : base(Constants.Global.TypeEntite.IdFichierObvoLio, id)
         {
             this.IdFichier = id;
         }

@@ -13,7 +13,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.ObvoLio
         /// The entity type code passed here is different from the one ImportListData uses.
         /// </summary>
         public MouvementListData(int idMouvement)
-            : base(34, idMouvement)
+            : base(Constants.Global.TypeEntite.IdMouvementObvoLio, idMouvement)
         {
             this.IdMouvement = idMouvement;
         }

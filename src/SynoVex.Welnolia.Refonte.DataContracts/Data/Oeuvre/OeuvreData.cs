@@ -81,7 +81,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Oeuvre
             {
                 get
                 {
-                    return IdCategorie == 0 ? null : new EntiteReference(1, IdAuteur);
+                    return IdCategorie == 0 ? null : new EntiteReference(Constants.Global.TypeEntite.IdAuteur, IdAuteur);
                 }
             }
 

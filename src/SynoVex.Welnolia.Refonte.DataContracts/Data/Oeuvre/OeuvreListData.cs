@@ -16,7 +16,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Oeuvre
         /// derived from the id.
         /// </summary>
         public OeuvreListData(int idOeuvre)
-            : base(3, idOeuvre, null)
+            : base(Constants.Global.TypeEntite.IdOeuvre, idOeuvre, null)
         { }
 
         [DataMember]

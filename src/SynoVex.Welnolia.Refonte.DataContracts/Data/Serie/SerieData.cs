@@ -100,7 +100,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Serie
         /// id point to the same entity.
         /// </summary>
         public SerieData(int idSerie)
-            : base(new EntiteReference(2, idSerie))
+            : base(new EntiteReference(Constants.Global.TypeEntite.IdSerie, idSerie))
         {
             IdSerie = idSerie;
             RapprochementHistorique = new List<KeyValuePair<bool, QuandQui>>();

@@ -14,7 +14,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Serie
 	public class SerieListData : EntiteReferenceLibelle
     {
         public SerieListData(int idSerie)
-			: base(2, idSerie)
+			: base(Constants.Global.TypeEntite.IdSerie, idSerie)
 		{
 		}
         

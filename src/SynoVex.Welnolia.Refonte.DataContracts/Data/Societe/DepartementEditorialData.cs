@@ -48,7 +48,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Societe
         /// from construction.
         /// </summary>
         public DepartementEditorialData(int idDepartementEditorial)
-            : base(new EntiteReference(6, idDepartementEditorial))
+            : base(new EntiteReference(Constants.Global.TypeEntite.IdDepartementEditorial, idDepartementEditorial))
         {
             IdDepartementEditorial = idDepartementEditorial;
             // Only new instances start with an empty list; deserialized ones take whatever the

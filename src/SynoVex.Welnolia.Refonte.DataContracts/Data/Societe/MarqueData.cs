@@ -85,7 +85,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Societe
 		/// stores.
 		/// </summary>
 		public MarqueData(int idMarque)
-			: base(new EntiteReference(7, idMarque))
+			: base(new EntiteReference(Constants.Global.TypeEntite.IdMarque, idMarque))
 		{
 			IdMarque = idMarque;
 			// Appellations starts empty only on construction. Deserialization bypasses this

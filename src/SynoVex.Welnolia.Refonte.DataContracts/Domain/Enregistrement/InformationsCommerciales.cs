@@ -283,7 +283,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement
             /// </summary>
             public LienEnregistrement(int idEnregistrement)
             {
-                Enregistrement = new EntiteReference(10, idEnregistrement);
+                Enregistrement = new EntiteReference(Constants.Global.TypeEntite.IdEnregistrement, idEnregistrement);
             }
 
             [DataMember]
