@@ -7,6 +7,6 @@ namespace SynoVex.Welnolia.Refonte.Search
     {
         Count,
         Label,
-        Pays, // added for Lot/LotListWithVentilator (order by country); no data service reads it
+        Pays, // Lot/LotListWithVentilator orders by country with it; no data service reads it
     }
 }

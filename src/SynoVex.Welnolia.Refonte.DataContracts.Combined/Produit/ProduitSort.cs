@@ -10,7 +10,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Combined.Produit
 		public enum OrderBy
 		{
 			Nom,
-			Id // added for Produit/ProduitListViewModel's default sort
+			Id // the default sort of Produit/ProduitListViewModel
 		}
 	}
 }
