@@ -62,9 +62,9 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 
             public bool Equals(LienDewey x, LienDewey y)
             {
-                if ((object)x == (object)y)
+                if (x == y)
                     return true;
-                if ((object)x == null || (object)y == null)
+                if (x == null || y == null)
                     return false;
                 if (x.IdDewey != y.IdDewey)
                     return false;
@@ -75,7 +75,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 
             public int GetHashCode(LienDewey obj)
             {
-                if ((object)obj == null)
+                if (obj == null)
                     return 0;
 
                 // Multiplication binds tighter than XOR, so this is IdDewey ^ (97 *
