@@ -342,7 +342,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement
                     }
                 }
                 //(RG6)
-                if (auteur.IdCodeContribution == 1)
+                if (auteur.IdCodeContribution == Constants.Auteur.CodeContribution.IdAuteur)
                 {
                     writer.WriteString(auteur.FormeAutorite);
                 }
@@ -482,7 +482,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement
                 WriteNoteString(writer, "Configuration requise : Navigateur Internet" + (!string.IsNullOrWhiteSpace(liseuse) ? " ; " + liseuse : ""));
             }
 
-            if ((m_ISBDData.DescriptionPhysiqueData != null) && (m_ISBDData.DescriptionPhysiqueData.IdCategorie == 60))
+            if ((m_ISBDData.DescriptionPhysiqueData != null) && (m_ISBDData.DescriptionPhysiqueData.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueMultiformat))
             {
                 GenerateNoteForType(writer, TypeNote.CF1, null, "", "Configuration requise : ");
                 // Resetting the reference makes the next note start without a leading separator,
@@ -513,7 +513,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement
                 GenerateNoteForType(writer, TypeNote.CAR, null, "", "");
             }
 
-            if ((m_ISBDData.DescriptionPhysiqueData == null) || (m_ISBDData.DescriptionPhysiqueData.IdCategorie != 60))
+            if ((m_ISBDData.DescriptionPhysiqueData == null) || (m_ISBDData.DescriptionPhysiqueData.IdCategorie != Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueMultiformat))
             {
                 GenerateNoteForType(writer, TypeNote.CF1, null, "", "Configuration requise : ");
                 GenerateNoteForType(writer, TypeNote.CF2, null, "", "Autre configuration requise : ");
@@ -619,7 +619,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement
                         {
                             // Price type 2 is listed here, and type 1 with an end date is handled
                             // in GeneratePrixDeLancement.
-                            if (prix.IdTypePrix == 2)
+                            if (prix.IdTypePrix == TypePrix.IdPrixVente)
                             {
                                 sb.AppendFormat(" {0} ", GlobalTableData.ToDisplayPrix(prix.PrixTtc));
                                 sb.AppendFormat(GlobalTableData.DeviseSymbol(ClientLayer.InstanceData.Instance.Global.GetDeviseCode(marche.IdDevise)));
@@ -680,7 +680,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement
                     {
                         foreach (EnregistrementISBDData.EanData.MarcheData.DistributionData.PrixData prix in distribution.Prix)
                         {
-                            if (prix.IdTypePrix == 1)
+                            if (prix.IdTypePrix == TypePrix.IdPrixLancement)
                             {
                                 if (prix.DateFin != null)
                                 {
@@ -723,7 +723,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement
         {
             // The per-unit detail applies only to category 60 with at least one unit. Any other
             // case returns false so the caller can add a blank line.
-            if ((m_ISBDData.DescriptionPhysiqueData == null) || (m_ISBDData.DescriptionPhysiqueData.IdCategorie != 60) || (m_ISBDData.DescriptionPhysiqueData.Unites.Count == 0))
+            if ((m_ISBDData.DescriptionPhysiqueData == null) || (m_ISBDData.DescriptionPhysiqueData.IdCategorie != Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueMultiformat) || (m_ISBDData.DescriptionPhysiqueData.Unites.Count == 0))
             {
                 return false;
             }
@@ -741,7 +741,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement
                 
                 // Format id 38 is shown as streaming access instead of a description or file
                 // format.
-                if (numu.IdFormatFichier != 38)
+                if (numu.IdFormatFichier != Constants.DescriptionPhysique.FormatFichier.IdStreaming)
                 {
                     if (!String.IsNullOrEmpty(numu.Description))
                     {
@@ -789,7 +789,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement
                         // Units 11 and 12 put the label before the quantity. All other units put
                         // the quantity first, with the label in singular for a quantity of 1 or
                         // less.
-                        if ((cr.IdUnitéLimitation == 11) || (cr.IdUnitéLimitation == 12))
+                        if ((cr.IdUnitéLimitation == Constants.DescriptionPhysique.UniteLimitation.IdUtilisationDepuisPage) || (cr.IdUnitéLimitation == Constants.DescriptionPhysique.UniteLimitation.IdUtilisationJusquePage))
                         {
                             sb.Append(ClientLayer.InstanceData.Instance.DescriptionPhysique.UnitéLimitation[cr.IdUnitéLimitation].GetLibelle(false));
                             if (cr.Quantité.HasValue)
@@ -817,7 +817,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement
 
         private void GenerateFormat(FlowDocumentXmlBuilder writer)
         {
-            if ((m_ISBDData.DescriptionPhysiqueData == null) || ((m_ISBDData.DescriptionPhysiqueData.IdCategorie != 59) && (m_ISBDData.DescriptionPhysiqueData.IdCategorie != 57)))
+            if ((m_ISBDData.DescriptionPhysiqueData == null) || ((m_ISBDData.DescriptionPhysiqueData.IdCategorie != Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueEnLigne) && (m_ISBDData.DescriptionPhysiqueData.IdCategorie != Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger)))
             {
                 return;
             }
@@ -831,7 +831,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement
             var sb = new StringBuilder();
             sb.Append("(");
 
-            if (pdd.IdFormatFichier != 38)
+            if (pdd.IdFormatFichier != Constants.DescriptionPhysique.FormatFichier.IdStreaming)
             {
                 if (!String.IsNullOrEmpty(pdd.Description))
                 {
@@ -874,7 +874,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement
                 }
                 if (cr.Quantité.HasValue || cr.IdUnitéLimitation != 0)
                 {
-                    if ((cr.IdUnitéLimitation == 11) || (cr.IdUnitéLimitation == 12))
+                    if ((cr.IdUnitéLimitation == Constants.DescriptionPhysique.UniteLimitation.IdUtilisationDepuisPage) || (cr.IdUnitéLimitation == Constants.DescriptionPhysique.UniteLimitation.IdUtilisationJusquePage))
                     {
                         sb.Append(ClientLayer.InstanceData.Instance.DescriptionPhysique.UnitéLimitation[cr.IdUnitéLimitation].GetLibelle(false));
                         if (cr.Quantité.HasValue)
@@ -1758,11 +1758,11 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Enregistrement
             writer.WriteString(" (");
             // Category 60 is a pack. Its units are listed each with its file format instead of
             // using the size or duration form.
-            if (m_ISBDData.DescriptionPhysiqueData.IdCategorie != 60)
+            if (m_ISBDData.DescriptionPhysiqueData.IdCategorie != Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueMultiformat)
             {
                 GenerateUnites(writer, ref writeDot, ref writeDash);
                 // Format id 1 prints no format label.
-                if (ouvrageNumerique.IdFormatFichier != 1)
+                if (ouvrageNumerique.IdFormatFichier != Constants.DescriptionPhysique.FormatFichier.IdAutre)
                 {
                     writer.WriteString(" ");
                     writer.WriteString(ClientLayer.InstanceData.Instance.DescriptionPhysique.FormatFichier.GetLibelle(ouvrageNumerique.IdFormatFichier));

@@ -147,7 +147,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 							// Only prices of type 2 above zero are listed; each is written as "
 							// amount symbol" in its market's currency, across every EAN, market
 							// and distribution.
-							if ( prix.IdTypePrix == 2 && prix.PrixTtc > 0 )
+							if ( prix.IdTypePrix == Constants.Enregistrement.TypePrix.IdPrixVente && prix.PrixTtc > 0 )
 							{
 								bldPrix.Append ( ' ' ).Append ( Shared.TableData.GlobalTableData.ToDisplayPrix ( prix.PrixTtc ) ).Append ( ' ' ).Append ( Shared.TableData.GlobalTableData.DeviseSymbol ( ClientLayer.InstanceData.Instance.Global.GetDeviseCode ( march.IdDevise ) ) );
 							}

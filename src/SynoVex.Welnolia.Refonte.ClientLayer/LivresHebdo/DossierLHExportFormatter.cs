@@ -362,7 +362,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
                         {
                             // Only prices with type 2 and a positive TTC amount are printed. Each
                             // one found is appended, so several markets give several prices.
-                            if (prix.IdTypePrix == 2 && prix.PrixTtc > 0)
+                            if (prix.IdTypePrix == Constants.Enregistrement.TypePrix.IdPrixVente && prix.PrixTtc > 0)
                             {
                                 prixReliure
                                     .Append(' ')

@@ -61,7 +61,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
                 NormalizedCompareString = localAuteurData.NormalizedCompareString;
                 // Category 1 is treated as a natural person; everything else, including
                 // title-holder entries, is rendered in italics in the index.
-                IsPersonnePhysique = localAuteurData.IdCategorie == 1;
+                IsPersonnePhysique = localAuteurData.IdCategorie == Constants.Auteur.Categorie.IdPersonnePhysique;
             }
 
             /// <summary>

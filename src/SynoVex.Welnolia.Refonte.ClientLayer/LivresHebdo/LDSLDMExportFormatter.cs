@@ -56,7 +56,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 			var physauthors = new StringBuilder();
 			// Only authors with category 1 and Privilege explicitly true are listed; a null
 			// Privilege excludes the author.
-			foreach (var v in enregistrement.Auteurs.Where(v => v.IdCategorie == 1 && v.Privilege != null && v.Privilege.Value))
+			foreach (var v in enregistrement.Auteurs.Where(v => v.IdCategorie == Constants.Auteur.Categorie.IdPersonnePhysique && v.Privilege != null && v.Privilege.Value))
 			{
 				if (physauthors.Length > 0)
 				{
@@ -72,7 +72,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 
 			//autres auteurs
 			physauthors.Length = 0;
-			foreach (var v in enregistrement.Auteurs.Where(v => v.IdCategorie != 1 && v.Privilege != null && v.Privilege.Value))
+			foreach (var v in enregistrement.Auteurs.Where(v => v.IdCategorie != Constants.Auteur.Categorie.IdPersonnePhysique && v.Privilege != null && v.Privilege.Value))
 			{
 				if (physauthors.Length > 0)
 				{
@@ -100,7 +100,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 
 			// GetValueOrDefault treats a null Privilege as false, which gives the same test as the
 			// category 1 filter above.
-			var titraille = LivresHebdoTitrailleFactory.New(enregistrement.TitrailleDetails, enregistrement.Auteurs.Any(item => item.IdCategorie == 1 && item.Privilege.GetValueOrDefault()));
+			var titraille = LivresHebdoTitrailleFactory.New(enregistrement.TitrailleDetails, enregistrement.Auteurs.Any(item => item.IdCategorie == Constants.Auteur.Categorie.IdPersonnePhysique && item.Privilege.GetValueOrDefault()));
 
 			var titleMain = titraille.TitleMain;
 			var titleInfo = titraille.TitleInfo;

@@ -87,7 +87,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 		public static bool IsCollection(this EnregistrementSerieData serie)
 		{
 			// Only a series whose category id is 1 counts as a collection.
-			return serie.Serie.IdCategorie == 1;
+			return serie.Serie.IdCategorie == Constants.Serie.Categorie.IdCollection;
 		}
 
 		/// <summary>
@@ -157,7 +157,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 				{
 					// Category 6 is looked up here, not category 1 as in IsCollection; only the
 					// first match is used.
-					EnregistrementSerieData collection = enregistrement.Series.FirstOrDefault(item => item.Serie.IdCategorie == 6);
+					EnregistrementSerieData collection = enregistrement.Series.FirstOrDefault(item => item.Serie.IdCategorie == Constants.Serie.Categorie.IdPublicationPlusieursVolumes);
 					if (null != collection)
 					{
 						// Result looks like "Coll. 12, Title" when a part number exists, else
