@@ -155,8 +155,8 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Auteur{
 						// Only the values 2 and 1 set a flag. Any other id leaves both Rapproche
 						// and NonRapproche false, which removes the match-status restriction
 						// instead of narrowing it.
-						result.Rapproche = (byte)path.Id == 2;
-						result.NonRapproche = (byte)path.Id == 1;
+						result.Rapproche = (byte)path.Id == Constants.Global.Rapprochement.IdRapproche;
+						result.NonRapproche = (byte)path.Id == Constants.Global.Rapprochement.IdNonRapproche;
 						break;
 					default:
 						throw new Exception($"Unknown ventilationtype {path.VentilationType} {path.Id}");

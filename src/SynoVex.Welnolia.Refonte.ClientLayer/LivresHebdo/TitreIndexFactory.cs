@@ -208,7 +208,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
             {
                 // Reached only when the zone 1 series list is null, yet it reads the record's own
                 // series list, which must then be non-null. Only series of category 3 are indexed.
-                foreach(DDET.Serie serie in titrailleDetails.SerieList.Where(s => s.IdCategorie == 3))
+                foreach(DDET.Serie serie in titrailleDetails.SerieList.Where(s => s.IdCategorie == Constants.Serie.Categorie.IdRevue))
                 {
                     var titreSerie = new IndexTitre
                         {

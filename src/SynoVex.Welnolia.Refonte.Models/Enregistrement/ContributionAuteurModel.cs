@@ -68,7 +68,7 @@ namespace SynoVex.Welnolia.Refonte.Models.Enregistrement
                 InstanceData global = InstanceData.Instance;
                 // Changing IdCodeContribution raises no change for LanguesDisplayString, so the
                 // displayed text refreshes only when the language list changes.
-                if (IdCodeContribution == 5)
+                if (IdCodeContribution == Constants.Auteur.CodeContribution.IdTraducteur)
                     return global.Global.IdLanguesToString(this.IdLangueTraductionList);
                 else
                     return "";
@@ -218,7 +218,7 @@ namespace SynoVex.Welnolia.Refonte.Models.Enregistrement
         public virtual ContributionAuteur GetData()
         {
             // ne sauver la liste des langues que si le codeContribution est une traduction
-            if (m_ContributionAuteur.IdCodeContribution == 5)
+            if (m_ContributionAuteur.IdCodeContribution == Constants.Auteur.CodeContribution.IdTraducteur)
                 m_ContributionAuteur.IdLanguesTraduction = (new List<short>(this.IdLangueTraductionList));
             else
                 m_ContributionAuteur.IdLanguesTraduction = null;

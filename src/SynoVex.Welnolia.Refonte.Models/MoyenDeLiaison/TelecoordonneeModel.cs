@@ -157,7 +157,7 @@ namespace SynoVex.Welnolia.Refonte.Models.MoyenDeLiaison
             isOk = Regex.IsMatch(Valeur, @"^[+]?([0-9. ])+$", RegexOptions.IgnoreCase);
             // Only one of the three format arguments is non-empty for a given type, so the message
             // names a single kind of number.
-            errMsg = string.Format("Format du {0}{1}{2} non valide !", IdTypeTelecoordonnee == 2 ? "fax" : "", IdTypeTelecoordonnee == 1 ? "téléphone" : "", IdTypeTelecoordonnee == 5 ? "téléphone portable" : "");
+            errMsg = string.Format("Format du {0}{1}{2} non valide !", IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdFax ? "fax" : "", IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdTelephone ? "téléphone" : "", IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdGsm ? "téléphone portable" : "");
             break;
           case 4: //Site internet
             // The scheme is optional, so "example.org/page" passes; characters outside letters,

@@ -211,7 +211,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 					{
 						// Category 2 marks a work that is already a content title, so "→ OCT" is
 						// disabled for it.
-						oeuvreIsAlreadyAContent = oeuvreNode.IdCategorie == 2;
+						oeuvreIsAlreadyAContent = oeuvreNode.IdCategorie == Constants.Oeuvre.Categorie.IdOCT;
 					} // oeuvreNode found
 				} // there is a linked Oeuvre
 
@@ -453,7 +453,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
 					IdCodeContribution = cad.IdContribution,
 					IdLanguesTraduction = cad.IdLanguesTraductionList.ToList(),
 					IdAuteur = cad.Auteur.Id,
-					IsAuteurInconnu = cad.IdCategorie == 0,
+					IsAuteurInconnu = cad.IdCategorie == Constants.Auteur.Categorie.IdInconnu,
 					FormeNormeeAuteur = cad.Auteur.Libelle,
 					FormeNominaleAuteur = cad.FormeNominaleAuteur,
 				};

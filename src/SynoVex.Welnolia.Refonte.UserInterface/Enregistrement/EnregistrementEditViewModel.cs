@@ -622,7 +622,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
                             // Titre contenu blocks count as all referenced only when each has
                             // IdNiveauCompletudeTitre 255; a single other value turns the flag off
                             // and keeps the groups part disabled.
-                            if (blocTitreData.IdNiveauCompletudeTitre != 255)
+                            if (blocTitreData.IdNiveauCompletudeTitre != Constants.Enregistrement.NiveauCompletudeTitre.IdComplet)
                                 allBtTypeReferenceExist = false;
                             var id = blocTitreData.Id;
                             var blocActivateCommand = new DelegateCommand(((Action<Int32>)ActivateBlocTitreContenu).BindArgument(iBlocTitrecontenu));
@@ -645,7 +645,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
                         // example, three blocks at 255 with GroupesDeTitresValides false give 4.
                         Byte groupeDeTitresNCT =
                             (!allBtTypeReferenceExist) ? (Byte)0 :
-                            data.GroupesDeTitresValides ? (Byte)255 :
+                            data.GroupesDeTitresValides ? Constants.Enregistrement.NiveauCompletudeTitre.IdComplet :
                             (Byte)4;
 
                         FicheParts.Add(new FichePartViewModel(m_ActivateGroupesDeTitresCommand)

@@ -54,7 +54,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
                 }
                 OpenFichesDialogueOeuvre = new OpenFichesDialogueViewModel(
                     m_OeuvreProduitData.IdEnregistrement,
-                    (short)1042,
+                    Constants.Systeme.TypeControleAction.FdCProblemeOeuvre,
                     null);
                 // Fills the dialogue view model from the list that arrived with the record,
                 // without a second service call.
