@@ -53,9 +53,9 @@ namespace SynoVex.Welnolia.Refonte.UIControls
                 throw new ArgumentNullException("parent");
 
             // Making the window its owner lets WPF centre it when it opens.
-            if (parent is Window)
+            if (parent is Window parentWindow)
             {
-                window.Owner = parent as Window;
+                window.Owner = parentWindow;
                 window.WindowStartupLocation = WindowStartupLocation.CenterOwner;
                 return;
             }
@@ -234,8 +234,8 @@ namespace SynoVex.Welnolia.Refonte.UIControls
             {
 
                 DependencyObject obj = EnumDependencyObject(parent as Visual, name);
-                if (obj is U)
-                    return obj as U;
+                if (obj is U u)
+                    return u;
             }
             return default(U);
         }
@@ -288,9 +288,8 @@ namespace SynoVex.Welnolia.Refonte.UIControls
                 // Only Control instances are matched by name, so a named Panel or TextBlock is
                 // never found, though its descendants are still searched.
                 DependencyObject child = VisualTreeHelper.GetChild(visual, i);
-                if (child is Control)
+                if (child is Control control)
                 {
-                    Control control = child as Control;
                     if (control.Name == name)
                         return control;
                 }
@@ -310,8 +309,8 @@ namespace SynoVex.Welnolia.Refonte.UIControls
             for (var i = VisualTreeHelper.GetChildrenCount(parent) - 1; i >= 0; i--)
             {
                 var c = VisualTreeHelper.GetChild(parent, i);
-                if (c is T)
-                    return c as T;
+                if (c is T t)
+                    return t;
                 var x = FindLastChild<T>(c);
                 if (x != null)
                     return x;

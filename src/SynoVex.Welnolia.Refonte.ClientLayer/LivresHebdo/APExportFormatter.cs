@@ -122,9 +122,8 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 			if ( enregistrement.DescriptionPhysiqueData != null )
 			{
 
-				if ( enregistrement.DescriptionPhysiqueData.Profil is SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData.PDD_PhysiqueLivres )
+				if ( enregistrement.DescriptionPhysiqueData.Profil is SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData.PDD_PhysiqueLivres physique )
 				{
-					var physique = enregistrement.DescriptionPhysiqueData.Profil as SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData.PDD_PhysiqueLivres;
 					// A missing packaging is passed as 0, and the computed binding is then looked
 					// up by key in the ReliureCalculee table.
 					var reliure = ReliureCalculee.GetReliureCalculee (
