@@ -63,7 +63,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
 
 		public static readonly DependencyProperty ValueProperty = DependencyProperty.Register(
 			"Value", typeof(object),
-			typeof(PropertyChangeNotifier), new FrameworkPropertyMetadata((object)null, OnPropertyChanged));
+			typeof(PropertyChangeNotifier), new FrameworkPropertyMetadata(null, OnPropertyChanged));
 
 		private static void OnPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{

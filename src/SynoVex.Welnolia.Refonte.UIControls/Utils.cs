@@ -322,7 +322,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
         {
             // Starts with the element itself, and stops at the first ancestor that is not a
             // UIElement, such as a Run inside text.
-            for (var parent = element as UIElement; parent != null; parent = VisualTreeHelper.GetParent(parent) as UIElement)
+            for (var parent = element; parent != null; parent = VisualTreeHelper.GetParent(parent) as UIElement)
             {
                 var result = parent as T;
                 if (result != null)

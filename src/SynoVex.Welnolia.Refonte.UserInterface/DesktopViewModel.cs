@@ -781,7 +781,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface {
 			// MatchesExisting selects the matching panel, so nothing more is needed when it is
 			// found.
 			if (!MatchesExisting(accessPanelCreation.Key)) {
-				CreateAccessPanel((ClosableViewModel)accessPanelCreation.Create());
+				CreateAccessPanel(accessPanelCreation.Create());
 			}
 		}
 

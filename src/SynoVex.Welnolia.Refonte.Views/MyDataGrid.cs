@@ -28,7 +28,7 @@ namespace SynoVex.Welnolia.Refonte.Views
         // Instead, the MySelectedIndex dependency property should be bound.
         public static readonly DependencyProperty MySelectedIndexProperty =
             DependencyProperty.Register("MySelectedIndex", typeof(int), typeof(MyDataGrid),
-            new FrameworkPropertyMetadata((int)-1,
+            new FrameworkPropertyMetadata(-1,
                 FrameworkPropertyMetadataOptions.BindsTwoWayByDefault
                 | FrameworkPropertyMetadataOptions.Journal,
                 (d, e) => OnMySelectedIndexChanged(d, e),
@@ -109,7 +109,7 @@ namespace SynoVex.Welnolia.Refonte.Views
         public static readonly DependencyProperty TriggerSelectedIndexHackProperty =
             DependencyProperty.Register("TriggerSelectedIndexHack", typeof(bool), typeof(MyDataGrid),
             new FrameworkPropertyMetadata(
-                (bool)false,
+                false,
                 FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
                 (d, e) => OnTriggerSelectedIndexHackChanged(d, e)));
 
@@ -177,7 +177,7 @@ namespace SynoVex.Welnolia.Refonte.Views
         // somewhere else, but the object that is bound to the DataGrid is not updated.
         public static readonly DependencyProperty SuppressDefaultEnterKeyBehaviourProperty =
             DependencyProperty.Register("SuppressDefaultEnterKeyBehaviour", typeof(bool), typeof(MyDataGrid),
-            new UIPropertyMetadata((bool)false));
+            new UIPropertyMetadata(false));
 
         public bool SuppressDefaultEnterKeyBehaviour
         {

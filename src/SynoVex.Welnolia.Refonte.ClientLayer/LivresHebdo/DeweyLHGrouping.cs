@@ -11,7 +11,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
     ///</summary>
     public class DeweyLHGrouping : Grouping
     {
-        private static readonly short[] s_IdsDeweyLHDefault = {((short) 0)};
+        private static readonly short[] s_IdsDeweyLHDefault = {0};
         private readonly short? m_IdDeweyLH;
 
         public string DeweyLHCode

@@ -66,7 +66,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 				// record is written inside "corpus".
 				var formatter = new LDSLDMExportFormatter(new LDSLDMExport(writer));
 
-				((GroupingBaseVisitor)formatter).Visit(grouping);
+				formatter.Visit(grouping);
 
 				// The indexes are built from the same groupings after the corpus pass and are
 				// written only after "corpus" is closed.

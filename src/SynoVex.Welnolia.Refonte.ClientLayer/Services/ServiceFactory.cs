@@ -194,7 +194,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Services
                 var surrogate = new DataContractSurrogate();
 
                 var dataContractSerializer = SerializationReplacer.UseNetSerializer
-                    ? (DataContractSerializerOperationBehavior)operationDescription.Behaviors.Find<NetDataContractSerializerOperationBehavior>()
+                    ? operationDescription.Behaviors.Find<NetDataContractSerializerOperationBehavior>()
                     : operationDescription.Behaviors.Find<DataContractSerializerOperationBehavior>();
 
                 if (dataContractSerializer != null)
@@ -202,7 +202,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Services
                     int index = operationDescription.Behaviors.IndexOf(dataContractSerializer);
                     operationDescription.Behaviors.Remove(dataContractSerializer);
                     dataContractSerializer = SerializationReplacer.UseNetSerializer
-                        ? (DataContractSerializerOperationBehavior)new NetDataContractSerializerOperationBehavior(operationDescription)
+                        ? new NetDataContractSerializerOperationBehavior(operationDescription)
                         : new DataContractSerializerOperationBehavior(operationDescription);
                     dataContractSerializer.DataContractSurrogate = surrogate;
                     operationDescription.Behaviors.Insert(index, dataContractSerializer);

@@ -25,7 +25,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls.AvalonEdit
         /// </summary>
         public static readonly DependencyProperty XmlProperty =
             DependencyProperty.Register("Xml", typeof(XElement), typeof(XmlEditor),
-                new FrameworkPropertyMetadata((XElement)null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, Xml_PropertyChanged));
+                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, Xml_PropertyChanged));
 
         /// <summary>
         /// Set while TextParsed writes Xml, so the property-changed handler does not rebuild the

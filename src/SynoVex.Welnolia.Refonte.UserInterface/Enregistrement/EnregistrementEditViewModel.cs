@@ -660,7 +660,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Enregistrement
             else if (!data.HasFiche)
             {
                 m_RechercheControleHeaderedApercuViewModel = new HeaderedApercuViewModel() {
-                    Header = new ApercuHeaderWithIdNiveauCompletudeTitreViewModel("Recherche/Controle", (Byte)0) };
+                    Header = new ApercuHeaderWithIdNiveauCompletudeTitreViewModel("Recherche/Controle", 0) };
                 FicheParts.Add(new FichePartViewModel(m_ActivateRechercheControleCommand)
                 {
                     Apercu = m_RechercheControleHeaderedApercuViewModel

@@ -216,7 +216,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
             Collection<Source> SourceCollectionSelectedList = new Collection<Source>();
             //si on a pas le droit multi on prend la première source (Abes)
             if (CustomPrincipal.ClientIsInRole("Enregistrement.SourceMultiple"))
-                ((GlobalTableData)InstanceData.Instance.Global).SourceList.ToList().ForEach(Elem => sourceList.Add(new SourceIdLibelle((Source)Elem.Id, Elem.Libelle)));
+                InstanceData.Instance.Global.SourceList.ToList().ForEach(Elem => sourceList.Add(new SourceIdLibelle((Source)Elem.Id, Elem.Libelle)));
             else
                 sourceList.Add(new SourceIdLibelle(Source.Welnolia, ((Source)((int)Source.Welnolia)).ToString()));
 
@@ -238,7 +238,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu
             // This follows the same rule as sources: only LibraryOfCongress without the multi
             // role, and LibraryOfCongress pre-checked.
             if (CustomPrincipal.ClientIsInRole("Enregistrement.FournisseurMulti"))
-                ((GlobalTableData)InstanceData.Instance.Global).FournisseurList.ToList().ForEach(Elem => fournisseurList.Add(new FournisseurIdLibelle((Constants_Systeme.Fournisseur)Elem.Id, Elem.Libelle)));
+                InstanceData.Instance.Global.FournisseurList.ToList().ForEach(Elem => fournisseurList.Add(new FournisseurIdLibelle((Constants_Systeme.Fournisseur)Elem.Id, Elem.Libelle)));
             else
                 fournisseurList.Add(new FournisseurIdLibelle(Constants_Systeme.Fournisseur.Welnolia, ((Constants_Systeme.Fournisseur)((int)Constants_Systeme.Fournisseur.Welnolia)).ToString()));
             FournisseurCollectionSelectedList.Add(Constants_Systeme.Fournisseur.Welnolia);

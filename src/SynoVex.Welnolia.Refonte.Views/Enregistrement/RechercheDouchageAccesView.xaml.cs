@@ -115,7 +115,7 @@ namespace SynoVex.Welnolia.Refonte.Views.Enregistrement
 		    var source = new FrameworkElement();
 
 		    // on modifie directement le flowdocument xaml sans appliquer de style
-			var flowDocument = (FlowDocument)(object)templateProcessor.Process(source, dataContext);
+			var flowDocument = (FlowDocument)templateProcessor.Process(source, dataContext);
 
             // on affiche le doc dans un viewer, puis on imprime
             var viwer = new FlowDocumentScrollViewer {Document = flowDocument};
