@@ -32,7 +32,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu.Util
 			var sb = new StringBuilder();
 
 			sb.Append(idCodeContribution);
-			const short traduction = (short) 5;
+			const short traduction = Constants.Auteur.CodeContribution.IdTraducteur;
 			if (idCodeContribution == traduction)
 			{
 				sb.Append('(')
@@ -159,7 +159,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Isu.Util
                 
                 // Translation contributions show their languages inside the brackets, e.g.
                 // "(Traduction fr) Name"; an empty language string adds nothing.
-                if(contribution.IdContribution == (short) 5)
+                if(contribution.IdContribution == Constants.Auteur.CodeContribution.IdTraducteur)
                 {
                     var lang = InstanceData.Instance.Global.IdLanguesToString(contribution.IdLanguesTraductionList);
                     if(!string.IsNullOrEmpty(lang))
