@@ -286,7 +286,7 @@ namespace SynoVex.Welnolia.Refonte.UIControls
 		{
 			var dc = (WelnoliaObvoLioFrenchDateControl)o;
 
-			// BUG BUDE-90 : on actualise le binding du ObvoLio Conversion bouton
+			// On actualise le binding du ObvoLio Conversion bouton
 			if (dc.m_ObvoLioButton != null)
 			{
 				dc.m_ObvoLioButton.Visibility = e.NewValue == null ? Visibility.Collapsed : Visibility.Visible;
