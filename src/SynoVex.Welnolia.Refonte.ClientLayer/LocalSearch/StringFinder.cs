@@ -228,21 +228,21 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LocalSearch
     /// length 3 at position 0, and start 4 length 5 at position 1, give start 0, length 9, position
     /// 1.
     /// </summary>
-    private static IList<WordPosition> MergeWordPositions(IList<WordPosition> wordPostions1, IList<WordPosition> wordPositions2)
+    private static IList<WordPosition> MergeWordPositions(IList<WordPosition> wordPositions1, IList<WordPosition> wordPositions2)
     {
-      List<WordPosition> wordPosistions3 = new List<WordPosition>();
+      List<WordPosition> mergedWordPositions = new List<WordPosition>();
       // Both branches produce the same pairs; only the loop nesting differs, and at most one match
       // is recorded per outer element.
-      if (wordPostions1.Count < wordPositions2.Count)
+      if (wordPositions1.Count < wordPositions2.Count)
       {
         foreach (WordPosition word2 in wordPositions2)
         {
-          foreach (WordPosition word1 in wordPostions1)
+          foreach (WordPosition word1 in wordPositions1)
           {
             if (word1.Position + 1 == word2.Position)
             {
               // Not contains, might be a different position
-              wordPosistions3.Add(new WordPosition(word1.StartIndex, word2.StartIndex - word1.StartIndex + word2.Length, word2.Position));
+              mergedWordPositions.Add(new WordPosition(word1.StartIndex, word2.StartIndex - word1.StartIndex + word2.Length, word2.Position));
               break;
             }
           }
@@ -250,20 +250,20 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LocalSearch
       }
       else
       {
-        foreach (WordPosition word1 in wordPostions1)
+        foreach (WordPosition word1 in wordPositions1)
         {
           foreach (WordPosition word2 in wordPositions2)
           {
             if (word1.Position + 1 == word2.Position)
             {
               // Not contains, might be a different position
-              wordPosistions3.Add(new WordPosition(word1.StartIndex, word2.StartIndex - word1.StartIndex + word2.Length, word2.Position));
+              mergedWordPositions.Add(new WordPosition(word1.StartIndex, word2.StartIndex - word1.StartIndex + word2.Length, word2.Position));
               break;
             }
           }
         }
       }
-      return wordPosistions3;
+      return mergedWordPositions;
     }
 
     /// <summary>
