@@ -737,13 +737,13 @@ namespace SynoVex.Welnolia.Refonte.UserInterface {
 		private void CreateEntiteFiche(object parameter) {
 			var reference = parameter as EntiteReference;
 			if (reference != null) {
-				var a = "?/Modification d'une fiche";
+				var traceLabel = "?/Modification d'une fiche";
 				// The entity type name is only used in the trace label. An unknown type keeps the
 				// "?" prefix and is not treated as an error.
 				try {
-					a = TypeEntite.GetKnownIdCodePairs()[reference.IdTypeEntite] + "/Modification d'une fiche";
+					traceLabel = TypeEntite.GetKnownIdCodePairs()[reference.IdTypeEntite] + "/Modification d'une fiche";
 				} catch { }
-				var tr = new TraceIt(ConfigurationManager.AppSettings["TraceLog"] ?? "", this, System.Reflection.MethodBase.GetCurrentMethod().Name, ConfigurationManager.AppSettings["TraceLogPath"] ?? "", a);
+				var tr = new TraceIt(ConfigurationManager.AppSettings["TraceLog"] ?? "", this, System.Reflection.MethodBase.GetCurrentMethod().Name, ConfigurationManager.AppSettings["TraceLogPath"] ?? "", traceLabel);
 				tr.BeginTrace();
 				CreateEntiteFiche(reference);
 				tr.EndTrace();
