@@ -831,40 +831,40 @@ namespace SynoVex.Welnolia.Refonte.UserInterface {
 			FicheEntiteViewModel result;
 			// These cases map IdTypeEntite to its edit view model. Any id not listed throws.
 			switch (entiteReference.IdTypeEntite) {
-				case 4:
+				case TypeEntite.IdActeurJuridique:
 					result = new ActeurJuridiqueEditViewModel(entiteReference);
 					break;
-				case 1:
+				case TypeEntite.IdAuteur:
 					result = new AuteurEditViewModel(entiteReference);
 					break;
-				case 8:
+				case TypeEntite.IdContact:
 					result = new ViewModels.Contact.ContactEditViewModel(entiteReference);
 					break;
-				case 5:
+				case TypeEntite.IdDepartementCommercial:
 					result = new DepartementCommercialEditViewModel(entiteReference);
 					break;
-				case 6:
+				case TypeEntite.IdDepartementEditorial:
 					result = new DepartementEditorialEditViewModel(entiteReference);
 					break;
-				case 10:
+				case TypeEntite.IdEnregistrement:
 					result = new EnregistrementEditViewModel(entiteReference, CustomPrincipal.ClientIsInRole("Enregistrement.Suppression"));
 					break;
-				case 7:
+				case TypeEntite.IdMarque:
 					result = new MarqueEditViewModel(entiteReference);
 					break;
-				case 14:
+				case TypeEntite.IdMatiereAutorite:
 					result = new MatiereEditViewModel(entiteReference);
 					break;
-				case 3:
+				case TypeEntite.IdOeuvre:
 					result = new OeuvreEditViewModel(entiteReference);
 					break;
-				case 2:
+				case TypeEntite.IdSerie:
 					result = new SerieEditViewModel(entiteReference);
 					break;
-				case 24:
+				case TypeEntite.IdProduit:
 					result = new ProduitViewModel(entiteReference);
 					break;
-				case 15:
+				case TypeEntite.IdLot:
 					result = new LotEditViewModel(entiteReference, false);
 					break;
 				default:
@@ -1467,9 +1467,9 @@ namespace SynoVex.Welnolia.Refonte.UserInterface {
 					var name = "Matiere/Création/Enregistrer";
 					var tr = new TraceIt(ConfigurationManager.AppSettings["TraceLog"] ?? "", this, System.Reflection.MethodBase.GetCurrentMethod().Name, ConfigurationManager.AppSettings["TraceLogPath"] ?? "", name);
 					tr.BeginTrace();
-					// 14 is the type id that CreateEntiteFiche maps to MatiereEditViewModel.
+					// IdMatiereAutorite is the type id that CreateEntiteFiche maps to MatiereEditViewModel.
 					// IdMatiere must have a value once the dialog is accepted, or .Value throws.
-					var entiteReference = new EntiteReference(14, matiereExNihiloViewModel.IdMatiere.Value);
+					var entiteReference = new EntiteReference(TypeEntite.IdMatiereAutorite, matiereExNihiloViewModel.IdMatiere.Value);
 					GlobalCommands.CreateEntityFicheCommand.Execute(entiteReference);
 					tr.EndTrace();
 				}
