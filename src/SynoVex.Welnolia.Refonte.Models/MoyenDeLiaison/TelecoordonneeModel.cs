@@ -145,13 +145,13 @@ namespace SynoVex.Welnolia.Refonte.Models.MoyenDeLiaison
         string errMsg = "";
         switch (IdTypeTelecoordonnee)
         {
-          case 3: //Email
+          case Constants.MoyenDeLiaison.TypeTelecoordonnee.IdEmail: //Email
             isOk = Regex.IsMatch(Valeur, @"\A(?:[a-z0-9!#$%&'*+/=?^_`{|}~-]+(?:\.[a-z0-9!#$%&'*+/=?^_`{|}~-]+)*@(?:[a-z0-9](?:[a-z0-9-]*[a-z0-9])?\.)+[a-z0-9](?:[a-z0-9-]*[a-z0-9])?)\Z", RegexOptions.IgnoreCase);
             errMsg = "Format de l'email non valide !";
             break;
-          case 1: //Fixe
-          case 2: //Fax
-          case 5: //Mobile
+          case Constants.MoyenDeLiaison.TypeTelecoordonnee.IdTelephone: //Fixe
+          case Constants.MoyenDeLiaison.TypeTelecoordonnee.IdFax: //Fax
+          case Constants.MoyenDeLiaison.TypeTelecoordonnee.IdGsm: //Mobile
             // Accepts an optional leading plus followed by digits, dots and spaces only; for
             // example "+33 1.23" passes and "01-23" fails.
             isOk = Regex.IsMatch(Valeur, @"^[+]?([0-9. ])+$", RegexOptions.IgnoreCase);
@@ -159,7 +159,7 @@ namespace SynoVex.Welnolia.Refonte.Models.MoyenDeLiaison
             // names a single kind of number.
             errMsg = string.Format("Format du {0}{1}{2} non valide !", IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdFax ? "fax" : "", IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdTelephone ? "téléphone" : "", IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdGsm ? "téléphone portable" : "");
             break;
-          case 4: //Site internet
+          case Constants.MoyenDeLiaison.TypeTelecoordonnee.IdInternet: //Site internet
             // The scheme is optional, so "example.org/page" passes; characters outside letters,
             // digits, hyphen, slash, ?, = and & make it fail.
             isOk = Regex.IsMatch(Valeur, @"^(http(s)?://)?(([a-z0-9-])+(\.))*([a-z])+(([a-z0-9-/\?\=\&]))*$", RegexOptions.IgnoreCase);
