@@ -122,9 +122,8 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 			if ( enregistrement.DescriptionPhysiqueData != null )
 			{
 
-				if ( enregistrement.DescriptionPhysiqueData.Profil is SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData.PDD_PhysiqueLivres )
+				if ( enregistrement.DescriptionPhysiqueData.Profil is SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData.PDD_PhysiqueLivres physique )
 				{
-					var physique = enregistrement.DescriptionPhysiqueData.Profil as SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement.DescriptionPhysiqueData.PDD_PhysiqueLivres;
 					// A missing packaging is passed as 0, and the computed binding is then looked
 					// up by key in the ReliureCalculee table.
 					var reliure = ReliureCalculee.GetReliureCalculee (
@@ -147,7 +146,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 							// Only prices of type 2 above zero are listed; each is written as "
 							// amount symbol" in its market's currency, across every EAN, market
 							// and distribution.
-							if ( prix.IdTypePrix == 2 && prix.PrixTtc > 0 )
+							if ( prix.IdTypePrix == Constants.Enregistrement.TypePrix.IdPrixVente && prix.PrixTtc > 0 )
 							{
 								bldPrix.Append ( ' ' ).Append ( Shared.TableData.GlobalTableData.ToDisplayPrix ( prix.PrixTtc ) ).Append ( ' ' ).Append ( Shared.TableData.GlobalTableData.DeviseSymbol ( ClientLayer.InstanceData.Instance.Global.GetDeviseCode ( march.IdDevise ) ) );
 							}
