@@ -20,7 +20,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
 		public Int64? DeletedIdBlocTitre { get; set; }
 
 		public enum ChangeType { Default, LinkedToOeuvre, LinkedToRevue, LinkedToEnregistrement, RééditionEnregistrement, CréerUnVolumeEnregistrement, CopierAutreÉditionEnregistrement, StartEdit, TitresValidated, CancelledEditTitres, Unlinked, AssignedRedacteur, ConvertedToOeuvre, ConvertedToRevue, ConvertedToProduit, FicheValidated, CommercialisationPar, FicheStateChanged,
-			// added for the record card (part 011), which names them: a stale record reloaded whole, the record dialog closing, the summary's follow-ups
+			// added for the record card of the UserInterface part, which names them: a stale record reloaded whole, the record dialog closing, the summary's follow-ups
 			UpdateFailed, GroupeCreated, GroupeExists, IsuDeleted, SynthesePostChangeOeuvreProduit, SynthesePostDeleteIndexation, SynthesePostAddIndexation, SynthesePostAddOeuvreProduitValidation, SynthesePostAddOeuvreProduitParent, SynthesePostActivateOeuvreOrProduit, SynthesePostLinkEnregistrement, SynthesePostActivateRevue, SynthesePostActivateProduit }
 
 		public ChangeType Change { get; set; }
