@@ -188,20 +188,20 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         {
             // Built once per process from the shared list; later changes to that list are not
             // seen.
-            var temp = new List<NotationGeographique>(InstanceData.Instance.Indexation.NotationGeographiqueList);
-            temp.RemoveAll(delegate(NotationGeographique item)
+            var notations = new List<NotationGeographique>(InstanceData.Instance.Indexation.NotationGeographiqueList);
+            notations.RemoveAll(delegate(NotationGeographique item)
             {
                 // Entries with no code are dropped because the prefix search and parent walk index
                 // into the code.
                 return string.IsNullOrEmpty(item.Code) || (item.Code == "4-9");
             });
             // Sorted by code so GetNotationGeographique can binary-search prefix ranges.
-            temp.Sort(delegate(NotationGeographique item1, NotationGeographique item2)
+            notations.Sort(delegate(NotationGeographique item1, NotationGeographique item2)
             {
                 return item1.Code.CompareTo(item2.Code);
             });
 
-            m_NotationsGeographiques = temp;
+            m_NotationsGeographiques = notations;
         }
 
         /// <summary>

@@ -541,10 +541,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                     if (sb.Length == 0)
                     {
                         // Vérification des doublons, s'il n'y a pas d'erreurs
-                        HashSet<String> tmp = new HashSet<String>(StringComparer.InvariantCultureIgnoreCase);
+                        HashSet<String> seenLibelles = new HashSet<String>(StringComparer.InvariantCultureIgnoreCase);
                         foreach (EanItemViewModel item in this.Items)
                         {
-                            if (tmp.Contains(item.Libelle))
+                            if (seenLibelles.Contains(item.Libelle))
                             {
                                 if (sb.Length > 0)
                                     sb.Append(", ");
@@ -552,7 +552,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                             }
                             else
                             {
-                                tmp.Add(item.Libelle);
+                                seenLibelles.Add(item.Libelle);
                             }
                         }
 

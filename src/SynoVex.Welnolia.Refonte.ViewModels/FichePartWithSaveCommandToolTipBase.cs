@@ -82,18 +82,18 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                     {
                         return KeyboardShortcutInSaveCommandTooltip;
                     }
-                    var tmp = m_SaveCommandToolTip.TrimEnd();
-                    if (tmp.Contains("\n"))
+                    var toolTip = m_SaveCommandToolTip.TrimEnd();
+                    if (toolTip.Contains("\n"))
                     {
-                        tmp += "\n";
+                        toolTip += "\n";
                     }
                     else
                     {
-                        tmp += " ";
+                        toolTip += " ";
                     }
 
-                    tmp += KeyboardShortcutInSaveCommandTooltip;
-                    return tmp;
+                    toolTip += KeyboardShortcutInSaveCommandTooltip;
+                    return toolTip;
                 }
             }
             private set

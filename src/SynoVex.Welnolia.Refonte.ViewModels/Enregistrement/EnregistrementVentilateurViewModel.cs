@@ -281,10 +281,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 					case VentilationType.SuiviPar:
 						// The user service is opened once per SuiviPar step and disposed right
 						// after the label is read.
-						using (ServiceHolder<IUtilisateurService> SuiviPar = ServiceFactory.CreateService<IUtilisateurService>())
+						using (ServiceHolder<IUtilisateurService> utilisateurService = ServiceFactory.CreateService<IUtilisateurService>())
 						{
 							string suivipar = "";
-							suivipar = SuiviPar.Proxy.GetUtilisateurInfo((int)nodeId.Id).FullName;
+							suivipar = utilisateurService.Proxy.GetUtilisateurInfo((int)nodeId.Id).FullName;
 							// A user with no full name is shown as "«Aucun SP»".
 							if (String.IsNullOrEmpty(suivipar))
 								suivipar = "«Aucun SP»";

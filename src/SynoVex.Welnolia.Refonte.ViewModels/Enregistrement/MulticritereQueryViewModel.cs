@@ -390,9 +390,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 IDictionary<int, string> idLibelleDict;
                 // The proxy is disposed right after the single call, so no connection is held
                 // while the summary is built.
-                using (var testProxy = ServiceFactory.CreateService<IMatiereService>())
+                using (var serviceHolder = ServiceFactory.CreateService<IMatiereService>())
                 {
-                    idLibelleDict = testProxy.Proxy.GetFullTitre(ids);
+                    idLibelleDict = serviceHolder.Proxy.GetFullTitre(ids);
                 }
                 return ids.Summarize(id =>
                                      {
@@ -494,9 +494,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 var fdList = new List<IdLibelle<int>>();
                 // Building the section makes a service call to list the users who can be picked
                 // for "suivi par". The proxy is disposed once the list is built.
-                using (var suivipropService = ServiceFactory.CreateService<ISystemeService>())
+                using (var systemeService = ServiceFactory.CreateService<ISystemeService>())
                 {
-                    var utilisateursId = suivipropService.Proxy.GetUtilisateursPP("CRE", null);
+                    var utilisateursId = systemeService.Proxy.GetUtilisateursPP("CRE", null);
                     // Id 0 comes first and stands for no user ("Aucun").
                     fdList.Add(new IdLibelle<int>(0, "Aucun"));
                     foreach (var u in utilisateursId)
@@ -633,9 +633,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     return "";
 
                 IList<string> idLibelles;
-                using (var testProxy = ServiceFactory.CreateService<ISocieteService>())
+                using (var serviceHolder = ServiceFactory.CreateService<ISocieteService>())
                 {
-                    idLibelles = testProxy.Proxy.GetLibelles(ids);
+                    idLibelles = serviceHolder.Proxy.GetLibelles(ids);
                 }
                 return ids.Summarize(id =>
                 {
@@ -656,9 +656,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     return "";
 
                 IDictionary<int, string[]> idLibelleDict;
-                using (var testProxy = ServiceFactory.CreateService<ISerieService>())
+                using (var serviceHolder = ServiceFactory.CreateService<ISerieService>())
                 {
-                    idLibelleDict = testProxy.Proxy.GetIssnTitresAutorites(ids);
+                    idLibelleDict = serviceHolder.Proxy.GetIssnTitresAutorites(ids);
                 }
                 // Entry 1 of each returned array is used as the label. Shorter arrays and missing
                 // ids give null.

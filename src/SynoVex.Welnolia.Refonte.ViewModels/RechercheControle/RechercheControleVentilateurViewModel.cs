@@ -73,7 +73,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.RechercheControle
 
 	        foreach (VentilateurNodeId<VentilationType> node in m_Path)
 	        {
-	            VentilateurNode<VentilationType> tmp = new VentilateurNode<VentilationType>(m_Command)
+	            VentilateurNode<VentilationType> stepNode = new VentilateurNode<VentilationType>(m_Command)
 	            {
 	                NodeId = node,
 	                IsExpanded = true,
@@ -89,7 +89,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.RechercheControle
 	                        // Id 0 stands for "no imprint" and is labelled locally without a
 	                        // service call; any other id is looked up one at a time and must be
 	                        // present in the returned dictionary.
-	                        tmp.Text = idMarque == 0 ? "«Aucun marque»" : client.Proxy.GetFormeLongueReferenceActive(new[] {idMarque})[idMarque];
+	                        stepNode.Text = idMarque == 0 ? "«Aucun marque»" : client.Proxy.GetFormeLongueReferenceActive(new[] {idMarque})[idMarque];
 	                    }
 
 	                    break;
@@ -101,7 +101,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.RechercheControle
 
 	                        // Id 0 means "no series"; otherwise the label is element 1 of the
 	                        // array returned for that id.
-	                        tmp.Text = idSerie == 0 ? "«Aucune série»" : client.Proxy.GetIssnTitresAutorites(new[] {idSerie})[idSerie][1];
+	                        stepNode.Text = idSerie == 0 ? "«Aucune série»" : client.Proxy.GetIssnTitresAutorites(new[] {idSerie})[idSerie][1];
 	                    }
 
 	                    break;
@@ -110,9 +110,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.RechercheControle
 	                    throw new Exception(string.Format("Unknown ventilationtype {0} {1}", node.VentilationType, node.Id));
 	            }
 
-	            root.Children.Add(tmp);
+	            root.Children.Add(stepNode);
 	            // Each step becomes the parent of the next, giving a single nested chain.
-	            root = tmp;
+	            root = stepNode;
 	        }
 
 	        return root.Children;
