@@ -418,13 +418,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 					gestionQuery.MiseAJourDe, gestionQuery.MiseAJourA);
 
 				AddNameValuesIf(Resources.Viewmodels.Resources.CreationParWith2ColumnsUtilisateur,
-					gestionQuery.IdUtilisateurCreationCollection, ((SystemeTableData)InstanceData.Instance.Systeme).UtilisateurData.GetLibelle);
+					gestionQuery.IdUtilisateurCreationCollection, InstanceData.Instance.Systeme.UtilisateurData.GetLibelle);
 
 				AddNameValuesIf(Resources.Viewmodels.Resources.MiseAJourParWith2ColumnsUtilisateur,
-					gestionQuery.IdUtilisateurMiseAJourCollection, ((SystemeTableData)InstanceData.Instance.Systeme).UtilisateurData.GetLibelle);
+					gestionQuery.IdUtilisateurMiseAJourCollection, InstanceData.Instance.Systeme.UtilisateurData.GetLibelle);
 
 				AddNameValuesIf(Resources.Viewmodels.Resources.EtatWithColumn, gestionQuery.EtatCollection,
-					(Etat idEtat) => { return ((GlobalTableData)InstanceData.Instance.Global).GetEtat(idEtat); });
+					(Etat idEtat) => { return InstanceData.Instance.Global.GetEtat(idEtat); });
 			}
 
 			public void Dispose()

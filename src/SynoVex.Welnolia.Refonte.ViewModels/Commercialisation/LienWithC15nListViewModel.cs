@@ -93,7 +93,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
             var lienWithC15nViewModel = new LienWithC15nViewModel(lienWithC15n, lienViewModel);
 
             // The checked channel is stored before the attribute dialog opens.
-            lienWithC15n.C15n = (EntiteReferenceLibelle)c15nPickerViewModel.List.CheckedListData;
+            lienWithC15n.C15n = c15nPickerViewModel.List.CheckedListData;
             
             // If the attribute dialog is cancelled, the new link is dropped and neither the
             // display nor the model list receives it.

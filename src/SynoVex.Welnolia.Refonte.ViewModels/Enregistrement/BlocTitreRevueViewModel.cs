@@ -159,9 +159,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             m_IdBlocTitre = idBlocTitre;
             // The three dialogue panels share the record id and differ only in the numeric code
             // passed to each.
-            OpenFichesDialogueSerie = new OpenFichesDialogueViewModel(idEnregistrement, (short)1177, (short)0);
-            OpenFichesDialogueTitre = new OpenFichesDialogueViewModel(idEnregistrement, (short)1178, (short)0);
-            OpenFichesDialogueAuteur = new OpenFichesDialogueViewModel(idEnregistrement, (short)1179, (short)0);
+            OpenFichesDialogueSerie = new OpenFichesDialogueViewModel(idEnregistrement, 1177, 0);
+            OpenFichesDialogueTitre = new OpenFichesDialogueViewModel(idEnregistrement, 1178, 0);
+            OpenFichesDialogueAuteur = new OpenFichesDialogueViewModel(idEnregistrement, 1179, 0);
 
             // Save requires unsaved changes and an empty Error from the contributions and title
             // details.

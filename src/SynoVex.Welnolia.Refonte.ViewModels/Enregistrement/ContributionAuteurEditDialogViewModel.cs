@@ -148,7 +148,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 }
             }
 
-            this.CategorieAuteurList = Instance.Auteur.CategorieList.Where(idLibelle => idLibelle.Id != (byte)Constants.Auteur.Categorie.IdInconnu).ToList();
+            this.CategorieAuteurList = Instance.Auteur.CategorieList.Where(idLibelle => idLibelle.Id != Constants.Auteur.Categorie.IdInconnu).ToList();
 
             // An edited contribution without an authority link opens on the proposition tab. A new
             // contribution opens on existing authors when there are any, and the search tab is
@@ -311,15 +311,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     m_IdCategorieAuteur = value;
                     switch (value)
                     {
-                        case (byte)Constants.Auteur.Categorie.IdPersonnePhysique:
+                        case Constants.Auteur.Categorie.IdPersonnePhysique:
                             this.ActiveFormeViewModel = m_FormePersonnePhysiqueViewModel;
                             break;
 
-                        case (byte)Constants.Auteur.Categorie.IdCollectivite:
+                        case Constants.Auteur.Categorie.IdCollectivite:
                             this.ActiveFormeViewModel = m_FormeCollectiviteViewModel;
                             break;
 
-                        case (byte)Constants.Auteur.Categorie.IdCongres:
+                        case Constants.Auteur.Categorie.IdCongres:
                             this.ActiveFormeViewModel = m_FormeCongresViewModel;
                             break;
 
@@ -488,7 +488,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     {
                         var newContributionAuteurModel = GetNewModel(avecProposition: false);
                         newContributionAuteurModel.IdAuteur = auteur.EntiteReference.Id;
-                        newContributionAuteurModel.IsAuteurInconnu = (auteur.IdCategorie == (byte)Constants.Auteur.Categorie.IdInconnu);
+                        newContributionAuteurModel.IsAuteurInconnu = (auteur.IdCategorie == Constants.Auteur.Categorie.IdInconnu);
                         newContributionAuteurModel.IdPersonne = auteur.IdPersonne;
                         newContributionAuteurModel.IdCollectivite = auteur.IdCollectivite;
                         newContributionAuteurModel.IdCongres = auteur.IdCongres;
@@ -670,13 +670,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 switch (IdCategorieAuteur)
                 {
-                    case (byte)Constants.Auteur.Categorie.IdPersonnePhysique:
+                    case Constants.Auteur.Categorie.IdPersonnePhysique:
                         Model.FormePersonnePhysiqueViewModel = m_FormePersonnePhysiqueViewModel;
                         break;
-                    case (byte)Constants.Auteur.Categorie.IdCollectivite:
+                    case Constants.Auteur.Categorie.IdCollectivite:
                         Model.FormeCollectiviteViewModel = m_FormeCollectiviteViewModel;
                         break;
-                    case (byte)Constants.Auteur.Categorie.IdCongres:
+                    case Constants.Auteur.Categorie.IdCongres:
                         Model.FormeCongresViewModel = m_FormeCongresViewModel;
                         break;
                     default:
@@ -726,27 +726,27 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             // hint both open on the person form.
             if (contributionAuteurModel2 == null)
             {
-                IdCategorieAuteur = (byte)Constants.Auteur.Categorie.IdPersonnePhysique;
+                IdCategorieAuteur = Constants.Auteur.Categorie.IdPersonnePhysique;
             }
             else if (contributionAuteurModel2.IdAuteur.HasValue)
             {
-                IdCategorieAuteur = (byte)Constants.Auteur.Categorie.IdPersonnePhysique;
+                IdCategorieAuteur = Constants.Auteur.Categorie.IdPersonnePhysique;
             }
             else if (contributionAuteurModel2.IdPersonne.HasValue || contributionAuteurModel2.FormePersonnePhysiqueViewModel != null)
             {
-                IdCategorieAuteur = (byte)Constants.Auteur.Categorie.IdPersonnePhysique;
+                IdCategorieAuteur = Constants.Auteur.Categorie.IdPersonnePhysique;
             }
             else if (contributionAuteurModel2.IdCollectivite.HasValue || contributionAuteurModel2.FormeCollectiviteViewModel != null)
             {
-                IdCategorieAuteur = (byte)Constants.Auteur.Categorie.IdCollectivite;
+                IdCategorieAuteur = Constants.Auteur.Categorie.IdCollectivite;
             }
             else if (contributionAuteurModel2.IdCongres.HasValue || contributionAuteurModel2.FormeCongresViewModel != null)
             {
-                IdCategorieAuteur = (byte)Constants.Auteur.Categorie.IdCongres;
+                IdCategorieAuteur = Constants.Auteur.Categorie.IdCongres;
             }
             else
             {
-                IdCategorieAuteur = (byte)Constants.Auteur.Categorie.IdPersonnePhysique;
+                IdCategorieAuteur = Constants.Auteur.Categorie.IdPersonnePhysique;
             }
         }
 
@@ -895,7 +895,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 // present, linked to an authority record and not the unknown author.
                 if (this.ContributionAuteurModel2.IdAuteur.HasValue)
                 {
-                    OpenLinkCommand.PopupSynthese(new DataContracts.Data.EntiteReferenceLibelle((byte)Constants.Global.TypeEntite.IdAuteur, this.ContributionAuteurModel2.IdAuteur.Value, string.Empty));
+                    OpenLinkCommand.PopupSynthese(new DataContracts.Data.EntiteReferenceLibelle(Constants.Global.TypeEntite.IdAuteur, this.ContributionAuteurModel2.IdAuteur.Value, string.Empty));
                 }
             }
 

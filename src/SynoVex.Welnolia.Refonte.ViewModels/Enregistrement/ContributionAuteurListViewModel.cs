@@ -469,7 +469,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
             private void ViewSyntheseAuteur()
             {
-                OpenLinkCommand.PopupSynthese(new EntiteReferenceLibelle((byte)Constants.Global.TypeEntite.IdAuteur, Content.IdAuteur.Value, ""));
+                OpenLinkCommand.PopupSynthese(new EntiteReferenceLibelle(Constants.Global.TypeEntite.IdAuteur, Content.IdAuteur.Value, ""));
             }
 
             private bool CanViewSyntheseAuteur()

@@ -193,7 +193,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 // Link uses the entry's IdTable, while unlink uses its link Id; the barcode comes
                 // from the owning barcode view model.
-                LinkEntry(((EanEntry)blobEntryViewModel.Parent.Model).IdEan, blobEntryViewModel.Model.IdTable);
+                LinkEntry(blobEntryViewModel.Parent.Model.IdEan, blobEntryViewModel.Model.IdTable);
             }
             catch (Exception exception)
             {
@@ -234,7 +234,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
             try
             {
-                UnlinkEntry(((EanEntry)blobEntryViewModel.Parent.Model).IdEan, blobEntryViewModel.Model.Id.Value);
+                UnlinkEntry(blobEntryViewModel.Parent.Model.IdEan, blobEntryViewModel.Model.Id.Value);
             }
             catch (Exception exception)
             {
@@ -271,12 +271,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             try
             {
                 var eans = GetEntries();
-                var idEanToDelete = new HashSet<int>(Eans.Select(ean => ((EanEntry)ean.Model).IdEan));
+                var idEanToDelete = new HashSet<int>(Eans.Select(ean => ean.Model.IdEan));
                 foreach (var eanAttachment in eans)
                 {
                     // SingleOrDefault throws if two view models share a barcode, which is then
                     // shown by the error dialog; the merge keeps barcodes unique.
-                    var vmEanToUpdate = Eans.SingleOrDefault(ean => ((EanEntry)ean.Model).IdEan == eanAttachment.IdEan);
+                    var vmEanToUpdate = Eans.SingleOrDefault(ean => ean.Model.IdEan == eanAttachment.IdEan);
                     if (vmEanToUpdate == null)
                     {
                         Eans.Add(new EanViewModel(this, eanAttachment));
@@ -291,7 +291,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 }
                 // ToList snapshots the matches so removing from Eans does not disturb the
                 // enumeration.
-                foreach (var eanViewModel in Eans.Where(ean => idEanToDelete.Contains(((EanEntry)ean.Model).IdEan)).ToList())
+                foreach (var eanViewModel in Eans.Where(ean => idEanToDelete.Contains(ean.Model.IdEan)).ToList())
                 {
                     Eans.Remove(eanViewModel);
                 }

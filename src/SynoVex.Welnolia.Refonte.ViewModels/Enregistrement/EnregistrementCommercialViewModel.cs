@@ -107,9 +107,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             m_VersParent = new LiensEnregistrementViewModel(versParentQueryParameters, single: true, readOnly: true);
             m_VersParent.OpenLink += OpenLinkCommand.GoToPage;
             var versEnfantsQueryParameters = new EnregistrementQuery.QueryParameters();
-            versEnfantsQueryParameters.IdCategorie.Add((short)57);
-            versEnfantsQueryParameters.IdCategorie.Add((short)59);
-            versEnfantsQueryParameters.IdCategorie.Add((short)60);
+            versEnfantsQueryParameters.IdCategorie.Add(57);
+            versEnfantsQueryParameters.IdCategorie.Add(59);
+            versEnfantsQueryParameters.IdCategorie.Add(60);
             m_VersEnfants = new LiensEnregistrementViewModel(versEnfantsQueryParameters, readOnly: true);
             m_VersEnfants.OpenLink += OpenLinkCommand.GoToPage;
 
@@ -2045,7 +2045,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 this.GetDefaultTva = marquesViewModel.GetDefaultTva;
                 this.m_EnregistrementCommercialViewModel = enregistrementCommercialViewModel;
                 // 1025 is passed through as the dialogue-sheet category for this list.
-                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, (short)1025);
+                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, 1025);
             }
 
             public void Reload(IList<InformationsCommerciales.LocalEanData> model)
@@ -2527,7 +2527,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 m_IdEnregistrement = idEnregistrement;
                 GetDefaultTva = getDefaultTva;
                 // 1015 is the dialogue-sheet category for marques.
-                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, (short)1015);
+                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, 1015);
                 AutoWidthViewModel = new AutoWidthViewModel();
                 this.PropertyChanged += MarquesViewModel_PropertyChanged;
             }
@@ -2724,7 +2724,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 get
                 {
                     // Content-origin actors are referenced as entity type 4.
-                    return new EntiteReference((byte)4, Content.Id);
+                    return new EntiteReference(4, Content.Id);
                 }
             }
 
@@ -4565,7 +4565,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             private void UpdateEntiteReference()
             {
                 EntiteReference = new EntiteReferenceLibelle(
-                    new EntiteReference((byte)2, Model.Serie.IdSerie),
+                    new EntiteReference(2, Model.Serie.IdSerie),
                     Model.GetTitle(false, null, false));
             }
 
@@ -5046,7 +5046,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 m_Marques = marques;
                 this.m_IdEnregistrement = idEnregistrement;
-                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, (short)1037);
+                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, 1037);
                 AutoWidthViewModel = new AutoWidthViewModel();
                 this.PropertyChanged += SeriesViewModel_PropertyChanged;
             }

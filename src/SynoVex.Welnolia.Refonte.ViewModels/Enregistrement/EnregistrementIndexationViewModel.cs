@@ -49,7 +49,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
             AutoWidthViewModel = new AutoWidthViewModel();
 
-            EntiteReference entiteEnregistrement = new EntiteReference((byte)10, idEnregistrement);
+            EntiteReference entiteEnregistrement = new EntiteReference(10, idEnregistrement);
 
             m_Theme = new LiensThemeViewModel(this);
             m_Dewey = new LiensDeweyViewModel(this);
@@ -98,7 +98,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             m_IdDeweyLH.Clear();
             // With no theme, an empty array is passed rather than null. The collection is cleared
             // and refilled in place, so bindings to IdDeweyLH keep the same instance.
-            foreach (short t in ((IndexationTableData)InstanceData.Instance.Indexation).CalculateDeweyLH(m_Model.Theme.HasValue ? new[] { m_Model.Theme.Value } : new int[] { }, m_Model.Genre, m_Model.Public))
+            foreach (short t in InstanceData.Instance.Indexation.CalculateDeweyLH(m_Model.Theme.HasValue ? new[] { m_Model.Theme.Value } : new int[] { }, m_Model.Genre, m_Model.Public))
                 m_IdDeweyLH.Add(t);
         }
 
@@ -262,7 +262,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         {
             // True only when no keyword is linked yet and the current theme requires one. Adding a
             // single keyword hides the prompt.
-            get { return Model.Lexiques.Count == 0 && ((IndexationTableData)InstanceData.Instance.Indexation).NecessiteLexique(Model.Theme); }
+            get { return Model.Lexiques.Count == 0 && InstanceData.Instance.Indexation.NecessiteLexique(Model.Theme); }
         }
 
         /// <summary>
@@ -378,7 +378,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
             public string Libelle
             {
-                get { return ((IndexationTableData)InstanceData.Instance.Indexation).GetFullLibelleTheme(Id); }
+                get { return InstanceData.Instance.Indexation.GetFullLibelleTheme(Id); }
             }
 
             public AutoWidthViewModel AutoWidthViewModel
@@ -399,7 +399,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 m_ParentViewModel = parentViewModel;
                 // Each list passes the record id and its own code to follow open dialogue entries.
                 // All five lists receive the same entries on reload.
-                OpenFichesDialogue = new OpenFichesDialogueViewModel(parentViewModel.IdEnregistrement, (short)1029);
+                OpenFichesDialogue = new OpenFichesDialogueViewModel(parentViewModel.IdEnregistrement, 1029);
             }
 
             public override bool CanAdd
@@ -514,12 +514,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 // Validity is re-evaluated against the current theme, so a genre that is accepted
                 // under one theme can turn invalid when the theme changes.
-                get { return ((IndexationTableData)InstanceData.Instance.Indexation).IsValidGenre(Id, m_Model.Theme); }
+                get { return InstanceData.Instance.Indexation.IsValidGenre(Id, m_Model.Theme); }
             }
 
             public string Libelle
             {
-                get { return ((IndexationTableData)InstanceData.Instance.Indexation).GetFullLibelleGenre(Id); }
+                get { return InstanceData.Instance.Indexation.GetFullLibelleGenre(Id); }
             }
 
             public AutoWidthViewModel AutoWidthViewModel
@@ -538,7 +538,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 m_ParentViewModel = parentViewModel;
                 List.CollectionChanged += List_CollectionChanged;
-                OpenFichesDialogue = new OpenFichesDialogueViewModel(parentViewModel.IdEnregistrement, (short)1032);
+                OpenFichesDialogue = new OpenFichesDialogueViewModel(parentViewModel.IdEnregistrement, 1032);
             }
 
             void List_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
@@ -549,7 +549,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             protected override bool CanEdit(LienGenreViewModel item)
             {
                 // Genres can only be edited while the theme offers at least one valid genre.
-                return m_ParentViewModel != null && m_ParentViewModel.m_Model != null && ((IndexationTableData)InstanceData.Instance.Indexation).HasValidGenre(m_ParentViewModel.m_Model.Theme);
+                return m_ParentViewModel != null && m_ParentViewModel.m_Model != null && InstanceData.Instance.Indexation.HasValidGenre(m_ParentViewModel.m_Model.Theme);
             }
 
             protected override void Edit(LienGenreViewModel item)
@@ -584,7 +584,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     // Genres can only be added once a theme is set that offers valid genres. Below
                     // two genres, adding is always allowed. With exactly two, it is still offered
                     // only if one of them has id 137.
-                    if (m_ParentViewModel != null && m_ParentViewModel.m_Model != null && ((IndexationTableData)InstanceData.Instance.Indexation).HasValidGenre(m_ParentViewModel.m_Model.Theme))
+                    if (m_ParentViewModel != null && m_ParentViewModel.m_Model != null && InstanceData.Instance.Indexation.HasValidGenre(m_ParentViewModel.m_Model.Theme))
                     {
                         if (m_ParentViewModel.m_Model.Theme != null)
                         {
@@ -679,7 +679,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
                     // An empty genre list is acceptable only when the theme offers no valid genre.
                     // Any single invalid genre makes the whole list invalid.
-                    if (List.Count == 0 && ((IndexationTableData)InstanceData.Instance.Indexation).HasValidGenre(m_ParentViewModel.m_Model.Theme))
+                    if (List.Count == 0 && InstanceData.Instance.Indexation.HasValidGenre(m_ParentViewModel.m_Model.Theme))
                         return false;
 
                     return true;
@@ -699,7 +699,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                         if (!lien.IsValid)
                             return "Au moins un genre n'est pas conforme";
 
-                    if(List.Count == 0 && ((IndexationTableData)InstanceData.Instance.Indexation).HasValidGenre(m_ParentViewModel.m_Model.Theme))
+                    if(List.Count == 0 && InstanceData.Instance.Indexation.HasValidGenre(m_ParentViewModel.m_Model.Theme))
                         return "TT#623: Pour un thème donné, l'indexations Genre qui a au moins une correspondance doit être renseignée pour pouvoir enregistrer le bloc indexation.";
 
                     return null;
@@ -732,7 +732,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
             private string DeweyCode
             {
-                get { return ((IndexationTableData)InstanceData.Instance.Indexation).GetDeweyCode(m_LienDewey.IdDewey); }
+                get { return InstanceData.Instance.Indexation.GetDeweyCode(m_LienDewey.IdDewey); }
             }
 
             internal LienDewey LienDewey
@@ -825,8 +825,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 {
                     // For country code X, code C and label L this gives "X C - L". Without a
                     // country code it gives "C - L".
-                    string code = ((IndexationTableData)InstanceData.Instance.Indexation).GetDeweyIndiceNgOcCode(IdDewey, IdNotationGeographique, OeuvreOuCritique);
-                    string libelle = ((IndexationTableData)InstanceData.Instance.Indexation).GetDeweyIndiceNgLibelle(IdDewey, IdNotationGeographique);
+                    string code = InstanceData.Instance.Indexation.GetDeweyIndiceNgOcCode(IdDewey, IdNotationGeographique, OeuvreOuCritique);
+                    string libelle = InstanceData.Instance.Indexation.GetDeweyIndiceNgLibelle(IdDewey, IdNotationGeographique);
 
                     StringBuilder sb = new StringBuilder();
 
@@ -903,7 +903,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 m_ParentViewModel = parentViewModel;
                 List.CollectionChanged += List_CollectionChanged;
-                OpenFichesDialogue = new OpenFichesDialogueViewModel(parentViewModel.IdEnregistrement, (short)1028);
+                OpenFichesDialogue = new OpenFichesDialogueViewModel(parentViewModel.IdEnregistrement, 1028);
             }
 
             void List_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
@@ -934,7 +934,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             public override bool CanAdd
             {
                 // At most two Dewey links, and only while the theme offers valid Dewey codes.
-                get { return m_ParentViewModel != null && m_ParentViewModel.m_Model != null && ((IndexationTableData)InstanceData.Instance.Indexation).HasValidDewey(m_ParentViewModel.m_Model.Theme) && List.Count < 2; }
+                get { return m_ParentViewModel != null && m_ParentViewModel.m_Model != null && InstanceData.Instance.Indexation.HasValidDewey(m_ParentViewModel.m_Model.Theme) && List.Count < 2; }
             }
 
             protected override void Add()
@@ -958,7 +958,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
             protected override bool CanEdit(LienDeweyViewModel item)
             {
-                return m_ParentViewModel != null && m_ParentViewModel.m_Model != null && ((IndexationTableData)InstanceData.Instance.Indexation).HasValidDewey(m_ParentViewModel.m_Model.Theme);
+                return m_ParentViewModel != null && m_ParentViewModel.m_Model != null && InstanceData.Instance.Indexation.HasValidDewey(m_ParentViewModel.m_Model.Theme);
             }
 
             protected override void Edit(LienDeweyViewModel item)
@@ -1028,7 +1028,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
                     // An empty Dewey list blocks saving only when the theme both requires a Dewey
                     // and offers a valid one.
-                    if (List.Count == 0 && ((IndexationTableData)InstanceData.Instance.Indexation).NecessiteDewey(m_ParentViewModel.m_Model.Theme) && ((IndexationTableData)InstanceData.Instance.Indexation).HasValidDewey(m_ParentViewModel.m_Model.Theme))
+                    if (List.Count == 0 && InstanceData.Instance.Indexation.NecessiteDewey(m_ParentViewModel.m_Model.Theme) && InstanceData.Instance.Indexation.HasValidDewey(m_ParentViewModel.m_Model.Theme))
                         return false;
 
                     return true;
@@ -1046,7 +1046,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                         if (!lien.IsValid)
                             return "Au moins un Dewey n'est pas conforme";
 
-                    if(List.Count == 0 && ((IndexationTableData)InstanceData.Instance.Indexation).NecessiteDewey(m_ParentViewModel.m_Model.Theme) && ((IndexationTableData)InstanceData.Instance.Indexation).HasValidDewey(m_ParentViewModel.m_Model.Theme))
+                    if(List.Count == 0 && InstanceData.Instance.Indexation.NecessiteDewey(m_ParentViewModel.m_Model.Theme) && InstanceData.Instance.Indexation.HasValidDewey(m_ParentViewModel.m_Model.Theme))
                         return "TT#623: Pour un thème donné, l'indexation Dewey qui a au moins une correspondance doit être renseignée pour pouvoir enregistrer le bloc indexation.";
 
 
@@ -1103,12 +1103,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 // Validity depends on the theme and also on the current genres. ReevaluatePublic
                 // is therefore called after genre changes.
-                get { return ((IndexationTableData)InstanceData.Instance.Indexation).IsValidPublic(m_Id, m_Model.Theme, m_Model.Genre); }
+                get { return InstanceData.Instance.Indexation.IsValidPublic(m_Id, m_Model.Theme, m_Model.Genre); }
             }
 
             public string Libelle
             {
-                get { return ((IndexationTableData)InstanceData.Instance.Indexation).GetFullLibellePublic(Id); }
+                get { return InstanceData.Instance.Indexation.GetFullLibellePublic(Id); }
             }
 
             public AutoWidthViewModel AutoWidthViewModel
@@ -1139,7 +1139,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 {
                     // At most two publics, and only once a theme is set and the theme with its
                     // genres offers valid publics.
-                    if (m_ParentViewModel != null && m_ParentViewModel.m_Model != null && ((IndexationTableData)InstanceData.Instance.Indexation).HasValidPublic(m_ParentViewModel.m_Model.Theme, m_ParentViewModel.m_Model.Genre))
+                    if (m_ParentViewModel != null && m_ParentViewModel.m_Model != null && InstanceData.Instance.Indexation.HasValidPublic(m_ParentViewModel.m_Model.Theme, m_ParentViewModel.m_Model.Genre))
                     {
                         if (m_ParentViewModel.m_Model.Theme != null)
                         {
@@ -1176,7 +1176,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
             protected override bool CanEdit(LienPublicViewModel item)
             {
-                return m_ParentViewModel != null && m_ParentViewModel.m_Model != null && ((IndexationTableData)InstanceData.Instance.Indexation).HasValidPublic(m_ParentViewModel.m_Model.Theme, m_ParentViewModel.m_Model.Genre);
+                return m_ParentViewModel != null && m_ParentViewModel.m_Model != null && InstanceData.Instance.Indexation.HasValidPublic(m_ParentViewModel.m_Model.Theme, m_ParentViewModel.m_Model.Genre);
             }
 
             protected override void Edit(LienPublicViewModel item)
@@ -1229,7 +1229,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
                     // An empty public list is acceptable only when the theme and genres offer no
                     // valid public.
-                    if (List.Count == 0 && ((IndexationTableData)InstanceData.Instance.Indexation).HasValidPublic(m_ParentViewModel.m_Model.Theme, m_ParentViewModel.m_Model.Genre))
+                    if (List.Count == 0 && InstanceData.Instance.Indexation.HasValidPublic(m_ParentViewModel.m_Model.Theme, m_ParentViewModel.m_Model.Genre))
                         return false;
 
                     return true;
@@ -1247,7 +1247,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                         if (!lien.IsValid)
                             return "Au moins un public n'est pas conforme";
 
-                    if (List.Count == 0 && ((IndexationTableData)InstanceData.Instance.Indexation).HasValidPublic(m_ParentViewModel.m_Model.Theme, m_ParentViewModel.m_Model.Genre))
+                    if (List.Count == 0 && InstanceData.Instance.Indexation.HasValidPublic(m_ParentViewModel.m_Model.Theme, m_ParentViewModel.m_Model.Genre))
                         return "TT#623: Pour un thème donné, l'indexation Public qui a au moins une correspondance doit être renseignée pour pouvoir enregistrer le bloc indexation.";
 
 

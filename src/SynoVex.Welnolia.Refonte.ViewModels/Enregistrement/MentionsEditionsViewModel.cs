@@ -16,7 +16,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         {
             m_IdEnregistrement = idEnregistrement;
             // The fiche dialogue is tied to this record and to the fixed code 1026.
-            OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, (short)1026);
+            OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, 1026);
         }
 
         /// <summary>

@@ -81,11 +81,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         private static readonly IdLibelle<byte>[] m_TypeAccessibiliteChangeList =
             new[]
                 {
-                    new IdLibelle<byte>((byte)0, "Editeur hors périmètre"),
-                    new IdLibelle<byte>((byte)1, "Empêcher l'accessibilité"),
-                    new IdLibelle<byte>((byte)2, "Embargo"),
-                    new IdLibelle<byte>((byte)3, "Accessible"),
-                    new IdLibelle<byte>((byte)4, "DateLeveeEmbargoDiffusion"),
+                    new IdLibelle<byte>(0, "Editeur hors périmètre"),
+                    new IdLibelle<byte>(1, "Empêcher l'accessibilité"),
+                    new IdLibelle<byte>(2, "Embargo"),
+                    new IdLibelle<byte>(3, "Accessible"),
+                    new IdLibelle<byte>(4, "DateLeveeEmbargoDiffusion"),
                 } ;
 
         /// <summary>
@@ -95,8 +95,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         private static readonly IdLibelle<byte>[] m_TypeEmbargoResumeChangeList =
             new[]
                 {
-                    new IdLibelle<byte>((byte)1, "Non"),
-                    new IdLibelle<byte>((byte)2, "Oui"),
+                    new IdLibelle<byte>(1, "Non"),
+                    new IdLibelle<byte>(2, "Oui"),
                 } ;
 
         public ModificationGroupeeViewModel()
@@ -516,7 +516,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     EnregistrementListData Enregistrement = m_IdEnregistrement2Data[current.IdEnregistrement] ;
                     // Placeholders: {0} and {1} are the field phrases, {2} is the record number
                     // and {3} its EANs.
-                    m_WarningMessages.Add(string.Format(BaseMessage, m_TypeModificationMsg1, m_TypeModificationMsg2, ((SynoVex.Welnolia.Refonte.DataContracts.Data.EntiteReferenceLibelle)Enregistrement).EntiteReference.NoCalipse, Enregistrement.EANs)) ;
+                    m_WarningMessages.Add(string.Format(BaseMessage, m_TypeModificationMsg1, m_TypeModificationMsg2, Enregistrement.EntiteReference.NoCalipse, Enregistrement.EANs)) ;
                 }
             }
         }

@@ -76,7 +76,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     // Rows not yet linked to a record have no entity reference.
                     if (!Content.IdEnregistrement.HasValue)
                         return null;
-                    return new EntiteReference((Byte)TypeEntite.IdEnregistrement, Content.IdEnregistrement.Value);
+                    return new EntiteReference(TypeEntite.IdEnregistrement, Content.IdEnregistrement.Value);
                 }
             }
 

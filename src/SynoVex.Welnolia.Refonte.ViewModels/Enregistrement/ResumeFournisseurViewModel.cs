@@ -24,7 +24,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             m_Model = data;
             // Assumes InstanceData.Systeme is a SystemeTableData; any other type makes the cast
             // throw.
-            Title = string.Format("Résumé {0}", ((SystemeTableData)SynoVex.Welnolia.Refonte.ClientLayer.InstanceData.Instance.Systeme).Fournisseur.GetLibelle(data.IdFournisseur));
+            Title = string.Format("Résumé {0}", SynoVex.Welnolia.Refonte.ClientLayer.InstanceData.Instance.Systeme.Fournisseur.GetLibelle(data.IdFournisseur));
         }
 
         public string Resume

@@ -128,7 +128,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement {
 
                 // Display labels take the form "code - label" for each note type in the shared
                 // table.
-                TypeNoteList = ((EnregistrementTableData)InstanceData.Instance.Enregistrement).TypeNote.List
+                TypeNoteList = InstanceData.Instance.Enregistrement.TypeNote.List
                     .Select(l =>
                             IdLibelle.New(
                                 l.Id,
@@ -152,7 +152,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement {
             }
             public string Type {
                 get {
-                    return ((EnregistrementTableData)InstanceData.Instance.Enregistrement).TypeNote.GetCode(TypeNote);
+                    return InstanceData.Instance.Enregistrement.TypeNote.GetCode(TypeNote);
                 }
             }
 
@@ -257,7 +257,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement {
             m_Notes = new NotesViewModel();
             // Any change to the note list marks the whole form as changed.
             m_Notes.PropertyChanged += Notes_PropertyChanged;
-            OpenFichesDialogue = new OpenFichesDialogueViewModel(idEnregistrement, (short)1033, null);
+            OpenFichesDialogue = new OpenFichesDialogueViewModel(idEnregistrement, 1033, null);
             Reload(showDialogOnException);
         }
 
@@ -472,7 +472,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement {
                 if (languesIds == null) {
                     return String.Empty;
                 }
-                return ((GlobalTableData)InstanceData.Instance.Global).IdLanguesToString(languesIds);
+                return InstanceData.Instance.Global.IdLanguesToString(languesIds);
             }
         }
 

@@ -212,7 +212,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 {
                     // The cast requires each row's Data to be a CommonLineViewModel of
                     // EnregistrementListData; any other type throws.
-                    m_SummaryList.Add((CommonLineViewModel<EnregistrementListData>)it.Data);
+                    m_SummaryList.Add(it.Data);
                     if(++counter >= maxItems) break;
                 }
             }

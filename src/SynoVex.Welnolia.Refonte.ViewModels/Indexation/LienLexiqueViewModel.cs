@@ -49,7 +49,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Indexation
         {
             get
             {
-                return ((IndexationTableData)InstanceData.Instance.Indexation).GetLexiqueMotCleLibelle(this.Id);
+                return InstanceData.Instance.Indexation.GetLexiqueMotCleLibelle(this.Id);
             }
         }
 

@@ -83,7 +83,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Indexation
         /// </summary>
         protected override void ModelAdd(ItemViewModel item)
         {
-            this.Vedettes.Add((VedetteData)item.Content.Model);
+            this.Vedettes.Add(item.Content.Model);
         }
 
         protected override void ModelSwap(int index1, int index2)

@@ -104,10 +104,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
         switch (nodeId.VentilationType)
         {
           case VentilationType.IdTypeLot:
-            currentNode.Text = ((LotTableData)instanceData.Lot).GetType((byte)nodeId.Id);
+            currentNode.Text = instanceData.Lot.GetType((byte)nodeId.Id);
             break;
           case VentilationType.IdCategorieLot:
-            currentNode.Text = ((LotTableData)instanceData.Lot).GetCategorie((byte)nodeId.Id);
+            currentNode.Text = instanceData.Lot.GetCategorie((byte)nodeId.Id);
             break;
           case VentilationType.IdLot:
             currentNode.Text = Constants.Lot.Lot.NoCalipse((int)nodeId.Id);
@@ -159,10 +159,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
 
       // Each label shows the group name followed by its count, for example "Lot X (12)".
       AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdTypeLot, ventilator.IdTypeLot,
-        "Type de lot", "Types de lot", typeLot => string.Format("{0} ({1})", ((LotTableData)instanceData.Lot).GetType(typeLot.Id), typeLot.Count));
+        "Type de lot", "Types de lot", typeLot => string.Format("{0} ({1})", instanceData.Lot.GetType(typeLot.Id), typeLot.Count));
 
       AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdCategorieLot, ventilator.IdCategorieLot,
-        "Categorie du lot", "Catégorie du lot", categorieLot => string.Format("{0} ({1})", ((LotTableData)instanceData.Lot).GetCategorie(categorieLot.Id), categorieLot.Count));
+        "Categorie du lot", "Catégorie du lot", categorieLot => string.Format("{0} ({1})", instanceData.Lot.GetCategorie(categorieLot.Id), categorieLot.Count));
 
       AppendVentilateurNode(m_Command, rootChildren, ventilator.TotalCount, VentilationType.IdLot, ventilator.IdLot,
         "Lot", "Lots", lot => string.Format("{0} ({1})", Constants.Lot.Lot.NoCalipse(lot.Id), lot.Count));

@@ -20,7 +20,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.TitreForme
         [Obsolete]
         public TitreFormeSyntheseViewModel(EntiteReference entiteReference)
         {
-            if (entiteReference.IdTypeEntite != (int)Constants.Global.TypeEntite.IdTitreForme)
+            if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdTitreForme)
             {
                 throw new ArgumentException();
             }

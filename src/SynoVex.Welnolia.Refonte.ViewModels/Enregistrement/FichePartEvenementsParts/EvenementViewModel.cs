@@ -30,7 +30,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.FichePartEvenements
 
         public string TypeEvenementText {
             get {
-                var dic = ((EnregistrementTableData)InstanceData.Instance.Enregistrement).TypeEvenementDictionary;
+                var dic = InstanceData.Instance.Enregistrement.TypeEvenementDictionary;
                 // An unknown event type yields an empty string rather than an error.
                 TypeEvenementData typeEvenementData = dic.ItemOrDefault(this.EvenementModel.TypeEvenement);
                 
@@ -43,7 +43,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement.FichePartEvenements
 
         public string CodeEvenement {
             get {
-                var dic = ((EnregistrementTableData)InstanceData.Instance.Enregistrement).TypeEvenementDictionary;
+                var dic = InstanceData.Instance.Enregistrement.TypeEvenementDictionary;
                 TypeEvenementData typeEvenementData = dic.ItemOrDefault(this.EvenementModel.TypeEvenement);
 
                 if (typeEvenementData != null) {
