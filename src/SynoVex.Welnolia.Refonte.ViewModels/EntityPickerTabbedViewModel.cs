@@ -70,22 +70,22 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
             foreach (Byte idTypeEntite in idTypeEntiteList)
             {
-                // Ids 4 to 7 all map to the single company tab, and repeated ids add no extra tab.
+                // The company types (acteur juridique to marque) all map to the single company tab, and repeated ids add no extra tab.
                 // Any other id throws.
                 switch (idTypeEntite)
                 {
-                    case 4:
-                    case 5:
-                    case 6:
-                    case 7:
+                    case Constants.Global.TypeEntite.IdActeurJuridique:
+                    case Constants.Global.TypeEntite.IdDepartementCommercial:
+                    case Constants.Global.TypeEntite.IdDepartementEditorial:
+                    case Constants.Global.TypeEntite.IdMarque:
                         hasSociete = true;
                         break;
 
-                    case 2:
+                    case Constants.Global.TypeEntite.IdSerie:
                         hasSerie = true;
                         break;
 
-                    case 10:
+                    case Constants.Global.TypeEntite.IdEnregistrement:
                         hasEnregistrement = true;
                         break;
 

@@ -91,7 +91,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         }
 
         /// <summary>
-        /// Maps the entity type id to its summary view-model. Types 4 to 8 all share the Societe
+        /// Maps the entity type id to its summary view-model. The company types (acteur juridique to contact) all share the Societe
         /// summary. Any failure returns null, including an unknown type, a null reference or a
         /// service error.
         /// </summary>
@@ -101,31 +101,31 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             {
                 switch (entiteReference.IdTypeEntite)
                 {
-                    case 1:
+                    case Constants.Global.TypeEntite.IdAuteur:
                         return new AuteurSyntheseViewModel(AuteurViewModel.FindOrCreate(entiteReference));
-                    case 10:
+                    case Constants.Global.TypeEntite.IdEnregistrement:
                         return new EnregistrementSyntheseViewModel(EnregistrementViewModel.FindOrCreate(entiteReference, true));
-                    case 3:
+                    case Constants.Global.TypeEntite.IdOeuvre:
                         return OeuvreSyntheseViewModel.FindOrCreate(entiteReference);
-                    case 2:
+                    case Constants.Global.TypeEntite.IdSerie:
                         {
                             var viewModel = SerieViewModel.FindOrCreate(entiteReference);
                             return new SerieSyntheseViewModel { Content = viewModel };
                         }
-                    case 4:
-                    case 5:
-                    case 6:
-                    case 7:
-                    case 8:
+                    case Constants.Global.TypeEntite.IdActeurJuridique:
+                    case Constants.Global.TypeEntite.IdDepartementCommercial:
+                    case Constants.Global.TypeEntite.IdDepartementEditorial:
+                    case Constants.Global.TypeEntite.IdMarque:
+                    case Constants.Global.TypeEntite.IdContact:
                         return new SocieteSyntheseViewModel(SocieteViewModel.FindOrCreate(entiteReference));
-                    case 14:
+                    case Constants.Global.TypeEntite.IdMatiereAutorite:
                         {
                             var viewModel = MatiereViewModel.FindOrCreate(entiteReference, false);
                             return new MatiereSyntheseViewModel { Content = viewModel };
                         }
-                    // Types 27 and 26 are read straight from the service each time rather than
+                    // Expositions and title forms are read straight from the service each time rather than
                     // through a FindOrCreate cache.
-                    case 27:
+                    case Constants.Global.TypeEntite.IdExposition:
                         {
                             ExpositionData data;
                             using (var serviceHolder = ServiceFactory.CreateService<ITitreFormeService>())
@@ -134,7 +134,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                             }
                             return new ExpositionSyntheseViewModel(data);
                         }
-                    case 26:
+                    case Constants.Global.TypeEntite.IdTitreForme:
                         {
                             TitreFormeData data;
                             using (var serviceHolder = ServiceFactory.CreateService<ITitreFormeService>())
@@ -168,7 +168,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                 ViewModelBase header;
                 switch (entiteReference.IdTypeEntite)
                 {
-                    case 1:
+                    case Constants.Global.TypeEntite.IdAuteur:
                         var auteurViewModel = AuteurViewModel.FindOrCreate(entiteReference);
                         if (auteurViewModel.IsDeleted)
                         {
@@ -183,10 +183,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                         }
                         header = new AuteurHeaderViewModel(auteurViewModel);
                         // The summary is wrapped in an edition overlay for the cached entity
-                        // types. Types 27 and 26 get their summary directly, with no overlay.
+                        // types. Expositions and title forms get their summary directly, with no overlay.
                         synthese = new EditionOverlayViewModel(new AuteurSyntheseViewModel(auteurViewModel), entiteReference);
                         break;
-                    case 10:
+                    case Constants.Global.TypeEntite.IdEnregistrement:
                         var enregistrementViewModel = EnregistrementViewModel.FindOrCreate(entiteReference, true);
                         if (enregistrementViewModel.IsDeleted)
                         {
@@ -200,7 +200,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                         header = new EnregistrementHeaderViewModel(enregistrementViewModel);
                         synthese = new EditionOverlayViewModel(new EnregistrementSyntheseViewModel(enregistrementViewModel), entiteReference);
                         break;
-                    case 3:
+                    case Constants.Global.TypeEntite.IdOeuvre:
                         // The Oeuvre summary view-model supplies its own header, and its number is
                         // computed from the id rather than read from data.
                         var oeuvreViewModel = OeuvreSyntheseViewModel.FindOrCreate(entiteReference);
@@ -209,7 +209,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                         synthese = new EditionOverlayViewModel(oeuvreViewModel, entiteReference);
                         header = oeuvreViewModel.Header;
                         break;
-                    case 2:
+                    case Constants.Global.TypeEntite.IdSerie:
                         var serieViewModel = SerieViewModel.FindOrCreate(entiteReference);
                         if (serieViewModel.IsDeleted)
                         {
@@ -223,18 +223,18 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                         header = new SerieHeaderViewModel(serieViewModel);
                         synthese = new EditionOverlayViewModel(new SerieSyntheseViewModel { Content = serieViewModel }, entiteReference);
                         break;
-                    case 4:
-                    case 5:
-                    case 6:
-                    case 7:
-                    case 8:
+                    case Constants.Global.TypeEntite.IdActeurJuridique:
+                    case Constants.Global.TypeEntite.IdDepartementCommercial:
+                    case Constants.Global.TypeEntite.IdDepartementEditorial:
+                    case Constants.Global.TypeEntite.IdMarque:
+                    case Constants.Global.TypeEntite.IdContact:
                         var societeViewModel = SocieteViewModel.FindOrCreate(entiteReference);
                         title = societeViewModel.Data.EntiteReferenceLibelle.Libelle;
                         noCalipse = societeViewModel.Data.NoCalipse;
                         header = new SocieteHeaderViewModel(societeViewModel);
                         synthese = new EditionOverlayViewModel(new SocieteSyntheseViewModel(societeViewModel), entiteReference);
                         break;
-                    case 14:
+                    case Constants.Global.TypeEntite.IdMatiereAutorite:
                         var matiereViewModel = MatiereViewModel.FindOrCreate(entiteReference, false);
                         if (matiereViewModel.IsDeleted)
                         {
@@ -250,7 +250,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                         header = new MatiereHeaderViewModel(matiereViewModel);
                         synthese = new EditionOverlayViewModel(new MatiereSyntheseViewModel { Content = matiereViewModel }, entiteReference);
                         break;
-                    case 27:
+                    case Constants.Global.TypeEntite.IdExposition:
                         ExpositionData expositionData;
                         using (var serviceHolder = ServiceFactory.CreateService<ITitreFormeService>())
                         {
@@ -261,7 +261,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                         synthese = new ExpositionSyntheseViewModel(expositionData);
                         header = new ExpositionHeaderViewModel(expositionData);
                         break;
-                    case 26:
+                    case Constants.Global.TypeEntite.IdTitreForme:
                         TitreFormeData titreFormeData;
                         using (var serviceHolder = ServiceFactory.CreateService<ITitreFormeService>())
                         {

@@ -146,10 +146,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
             }
             else
             {
-                // Type 6 has no own-link list: ReloadImplementation never loads
+                // A departement editorial has no own-link list: ReloadImplementation never loads
                 // m_C14eLienPropreList for it, so saving own links here would have nothing to
                 // send.
-                if (m_Commercialisable.EntiteReference.IdTypeEntite == 6)
+                if (m_Commercialisable.EntiteReference.IdTypeEntite == Constants.Global.TypeEntite.IdDepartementEditorial)
                     throw new InvalidOperationException();
 
                 // Rebuilds the own-link list from the current rows so that rows added, removed or
@@ -169,9 +169,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
 
         protected override bool ReloadImplementation()
         {
-            // Type 6 skips loading own links, so LienWithC15nPropreList keeps its previous value
+            // A departement editorial skips loading own links, so LienWithC15nPropreList keeps its previous value
             // (null after a clear) and the Save branch for own links must not run for it.
-            if (m_Commercialisable.EntiteReference.IdTypeEntite != 6)
+            if (m_Commercialisable.EntiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdDepartementEditorial)
             {
                 using (var proxy = ServiceFactory.CreateService<ISocieteDomainService>())
                 {
@@ -190,23 +190,23 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
             }
 
             // Each supported entity type decides which related lists are shown and whether
-            // inheritance can be edited; types 4 and 6 get both lists, 7 only inherited links, 2
-            // and 10 neither. Any other type makes the reload fail.
+            // inheritance can be edited; acteurs juridiques and departements editoriaux get both lists, marques only
+            // inherited links, series and records neither. Any other type makes the reload fail.
             switch (m_Commercialisable.EntiteReference.IdTypeEntite)
             {
-                case 4:
-                case 6:
+                case Constants.Global.TypeEntite.IdActeurJuridique:
+                case Constants.Global.TypeEntite.IdDepartementEditorial:
                     HasLienHeriteList = true;
                     HasLienConsolideList = true;
                     m_CanEditLienHeritage = true;
                     break;
-                case 7:
+                case Constants.Global.TypeEntite.IdMarque:
                     HasLienHeriteList = true;
                     HasLienConsolideList = false;
                     m_CanEditLienHeritage = true;
                     break;
-                case 2:
-                case 10:
+                case Constants.Global.TypeEntite.IdSerie:
+                case Constants.Global.TypeEntite.IdEnregistrement:
                     HasLienHeriteList = false;
                     HasLienConsolideList = false;
                     m_CanEditLienHeritage = false;

@@ -157,11 +157,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         {
             m_IdEnregistrement = idEnregistrement;
             m_IdBlocTitre = idBlocTitre;
-            // The three dialogue panels share the record id and differ only in the numeric code
+            // The three dialogue panels share the record id and differ only in the control action
             // passed to each.
-            OpenFichesDialogueSerie = new OpenFichesDialogueViewModel(idEnregistrement, 1177, 0);
-            OpenFichesDialogueTitre = new OpenFichesDialogueViewModel(idEnregistrement, 1178, 0);
-            OpenFichesDialogueAuteur = new OpenFichesDialogueViewModel(idEnregistrement, 1179, 0);
+            OpenFichesDialogueSerie = new OpenFichesDialogueViewModel(idEnregistrement, Constants.Systeme.TypeControleAction.FdCRevueProblemeSerie, 0);
+            OpenFichesDialogueTitre = new OpenFichesDialogueViewModel(idEnregistrement, Constants.Systeme.TypeControleAction.FdCRevueProblemeTitre, 0);
+            OpenFichesDialogueAuteur = new OpenFichesDialogueViewModel(idEnregistrement, Constants.Systeme.TypeControleAction.FdCRevueProblemeAuteur, 0);
 
             // Save requires unsaved changes and an empty Error from the contributions and title
             // details.

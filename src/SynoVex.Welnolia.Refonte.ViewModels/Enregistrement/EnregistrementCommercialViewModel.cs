@@ -2044,8 +2044,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 this.m_IdEnregistrement = idEnregistrement;
                 this.GetDefaultTva = marquesViewModel.GetDefaultTva;
                 this.m_EnregistrementCommercialViewModel = enregistrementCommercialViewModel;
-                // 1025 is passed through as the dialogue-sheet category for this list.
-                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, 1025);
+                // The differing-EAN control is passed through as the dialogue-sheet category for this list.
+                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, Constants.Systeme.TypeControleAction.FdCEanDifferents);
             }
 
             public void Reload(IList<InformationsCommerciales.LocalEanData> model)
@@ -2526,8 +2526,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 m_IdEnregistrement = idEnregistrement;
                 GetDefaultTva = getDefaultTva;
-                // 1015 is the dialogue-sheet category for marques.
-                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, 1015);
+                // The unknown editorial marque control is the dialogue-sheet category for marques.
+                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, Constants.Systeme.TypeControleAction.FdCMarqueEditorialeInconnue);
                 AutoWidthViewModel = new AutoWidthViewModel();
                 this.PropertyChanged += MarquesViewModel_PropertyChanged;
             }
@@ -2723,8 +2723,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 get
                 {
-                    // Content-origin actors are referenced as entity type 4.
-                    return new EntiteReference(4, Content.Id);
+                    // Content-origin actors are referenced as acteur juridique entities.
+                    return new EntiteReference(Constants.Global.TypeEntite.IdActeurJuridique, Content.Id);
                 }
             }
 
@@ -2804,8 +2804,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 var societe = viewModel.List.CheckedListData;
                 if (societe == null)
                     return;
-                // Only entity type 4 is accepted; any other choice is silently ignored.
-                if (societe.EntiteReference.IdTypeEntite != 4)
+                // Only an acteur juridique is accepted; any other choice is silently ignored.
+                if (societe.EntiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdActeurJuridique)
                     return;
                 // Mapping DataContracts.DataContracts.Data.Societe.SocieteListData => DataContracts.Domain.Enregistrement.InformationsCommerciales.ActeurJuridique
                 item.Content = new InformationsCommerciales.ActeurJuridique(societe.EntiteReference.Id,
@@ -2832,7 +2832,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 var societe = viewModel.List.CheckedListData;
                 if (societe == null)
                     return;
-                if (societe.EntiteReference.IdTypeEntite != 4)
+                if (societe.EntiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdActeurJuridique)
                     return;
                 // Mapping DataContracts.DataContracts.Data.Societe.SocieteListData => DataContracts.Domain.Enregistrement.InformationsCommerciales.ActeurJuridique
                 Add(new OrigineContenuViewModel(this, new InformationsCommerciales.ActeurJuridique(societe.EntiteReference.Id,
@@ -4565,7 +4565,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             private void UpdateEntiteReference()
             {
                 EntiteReference = new EntiteReferenceLibelle(
-                    new EntiteReference(2, Model.Serie.IdSerie),
+                    new EntiteReference(Constants.Global.TypeEntite.IdSerie, Model.Serie.IdSerie),
                     Model.GetTitle(false, null, false));
             }
 
@@ -5046,7 +5046,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 m_Marques = marques;
                 this.m_IdEnregistrement = idEnregistrement;
-                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, 1037);
+                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, Constants.Systeme.TypeControleAction.FdCSerie);
                 AutoWidthViewModel = new AutoWidthViewModel();
                 this.PropertyChanged += SeriesViewModel_PropertyChanged;
             }

@@ -49,7 +49,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
             AutoWidthViewModel = new AutoWidthViewModel();
 
-            EntiteReference entiteEnregistrement = new EntiteReference(10, idEnregistrement);
+            EntiteReference entiteEnregistrement = new EntiteReference(Constants.Global.TypeEntite.IdEnregistrement, idEnregistrement);
 
             m_Theme = new LiensThemeViewModel(this);
             m_Dewey = new LiensDeweyViewModel(this);
@@ -399,7 +399,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 m_ParentViewModel = parentViewModel;
                 // Each list passes the record id and its own code to follow open dialogue entries.
                 // All five lists receive the same entries on reload.
-                OpenFichesDialogue = new OpenFichesDialogueViewModel(parentViewModel.IdEnregistrement, 1029);
+                OpenFichesDialogue = new OpenFichesDialogueViewModel(parentViewModel.IdEnregistrement, Constants.Systeme.TypeControleAction.FdCTheme);
             }
 
             public override bool CanAdd
@@ -538,7 +538,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 m_ParentViewModel = parentViewModel;
                 List.CollectionChanged += List_CollectionChanged;
-                OpenFichesDialogue = new OpenFichesDialogueViewModel(parentViewModel.IdEnregistrement, 1032);
+                OpenFichesDialogue = new OpenFichesDialogueViewModel(parentViewModel.IdEnregistrement, Constants.Systeme.TypeControleAction.FdCGenre);
             }
 
             void List_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
@@ -903,7 +903,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 m_ParentViewModel = parentViewModel;
                 List.CollectionChanged += List_CollectionChanged;
-                OpenFichesDialogue = new OpenFichesDialogueViewModel(parentViewModel.IdEnregistrement, 1028);
+                OpenFichesDialogue = new OpenFichesDialogueViewModel(parentViewModel.IdEnregistrement, Constants.Systeme.TypeControleAction.FdCDewey);
             }
 
             void List_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)

@@ -15,8 +15,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         public MentionsEditionsViewModel(int idEnregistrement)
         {
             m_IdEnregistrement = idEnregistrement;
-            // The fiche dialogue is tied to this record and to the fixed code 1026.
-            OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, 1026);
+            // The fiche dialogue is tied to this record and to the edition-statement control.
+            OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, Constants.Systeme.TypeControleAction.FdCMentionEdition);
         }
 
         /// <summary>

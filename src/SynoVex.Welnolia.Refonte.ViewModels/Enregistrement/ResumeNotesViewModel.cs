@@ -250,14 +250,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement {
         #region Constructeur
 
         /// <summary>
-        /// The dialogue-sheet panel is given the fixed value 1033.
+        /// The dialogue-sheet panel is given the summary control.
         /// </summary>
         public ResumeNotesViewModel(int idEnregistrement, bool showDialogOnException = true) {
             m_IdEnregistrement = idEnregistrement;
             m_Notes = new NotesViewModel();
             // Any change to the note list marks the whole form as changed.
             m_Notes.PropertyChanged += Notes_PropertyChanged;
-            OpenFichesDialogue = new OpenFichesDialogueViewModel(idEnregistrement, 1033, null);
+            OpenFichesDialogue = new OpenFichesDialogueViewModel(idEnregistrement, Constants.Systeme.TypeControleAction.FdCResume, null);
             Reload(showDialogOnException);
         }
 

@@ -20,8 +20,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
         public ActeurJuridiqueNodeViewModel(Refonte.DataContracts.Data.Societe.SocieteConstellation.ActeurJuridiqueNode data)
         {
             Data = data;
-            // Reference kind 4 with the legal entity id.
-            EntiteReference = new EntiteReference(4, data.IdActeurJuridique);
+            // An acteur juridique reference with the legal entity id.
+            EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdActeurJuridique, data.IdActeurJuridique);
 
             var instance = InstanceData.Instance;
             // Labels come from the shared InstanceData cache, so that cache must be loaded before

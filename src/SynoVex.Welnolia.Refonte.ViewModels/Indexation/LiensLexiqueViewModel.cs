@@ -22,8 +22,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Indexation
 
             // The open-records dialog exists only for this entity type; otherwise
             // OpenFichesDialogue stays null.
-            if (entiteReference.IdTypeEntite == 10)
-                this.OpenFichesDialogue = new OpenFichesDialogueViewModel(entiteReference.Id, 1034 );
+            if (entiteReference.IdTypeEntite == Constants.Global.TypeEntite.IdEnregistrement)
+                this.OpenFichesDialogue = new OpenFichesDialogueViewModel(entiteReference.Id, Constants.Systeme.TypeControleAction.FdCLexique);
             this.AutoWidthViewModel = new AutoWidthViewModel();
         }
 

@@ -26,8 +26,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Indexation
         {
             this.m_NbrMaxLiens = nbrMaxLiens;
 
-            if (entiteReference.IdTypeEntite == 10)
-                this.OpenFichesDialogue = new OpenFichesDialogueViewModel(entiteReference.Id, 1176);
+            if (entiteReference.IdTypeEntite == Constants.Global.TypeEntite.IdEnregistrement)
+                this.OpenFichesDialogue = new OpenFichesDialogueViewModel(entiteReference.Id, Constants.Systeme.TypeControleAction.FdCMatiere);
             this.AutoWidthViewModel = new AutoWidthViewModel();
         }
 

@@ -648,7 +648,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
                     {
                         // Built on first use and then cached. The reference uses the first id in
                         // IdsOeuvre, so the list must not be empty when this is read.
-                        m_EntiteReference = new EntiteReference(3, Data.IdsOeuvre[0]);
+                        m_EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdOeuvre, Data.IdsOeuvre[0]);
                     }
                     return m_EntiteReference;
                 }
@@ -781,7 +781,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
                     {
                         // Built once and cached. Later changes to Data.IdEnregistrement are not
                         // picked up.
-                        m_EntiteReference = new EntiteReference(10, Data.IdEnregistrement);
+                        m_EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdEnregistrement, Data.IdEnregistrement);
                     }
                     return m_EntiteReference;
                 }
@@ -876,7 +876,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
                     if (m_EntiteReference == null)
                     {
                         // Built once and cached from Data.IdSerieRevue on first read.
-                        m_EntiteReference = new EntiteReference(2, Data.IdSerieRevue);
+                        m_EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdSerie, Data.IdSerieRevue);
                     }
                     return m_EntiteReference;
                 }

@@ -58,9 +58,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.TitreForme
         [Obsolete]
         public ExpositionSyntheseViewModel(EntiteReference entiteReference)
         {
-            // Only entity type 27 is accepted here, which is the same id GetSynthese maps to this
+            // Only the exposition entity type is accepted here, which is the same id GetSynthese maps to this
             // view-model.
-            if (entiteReference.IdTypeEntite != 27)
+            if (entiteReference.IdTypeEntite != TypeEntite.IdExposition)
             {
                 throw new ArgumentException();
             }
