@@ -108,7 +108,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
         public bool POD => Model.POD;
 
-        public bool IsIFN => IdCategorie == 57;
+        public bool IsIFN => IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger;
 
         /// <summary>
         /// True while the plain units list is empty. It is re-raised on every units change, because

@@ -107,9 +107,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             m_VersParent = new LiensEnregistrementViewModel(versParentQueryParameters, single: true, readOnly: true);
             m_VersParent.OpenLink += OpenLinkCommand.GoToPage;
             var versEnfantsQueryParameters = new EnregistrementQuery.QueryParameters();
-            versEnfantsQueryParameters.IdCategorie.Add(57);
-            versEnfantsQueryParameters.IdCategorie.Add(59);
-            versEnfantsQueryParameters.IdCategorie.Add(60);
+            versEnfantsQueryParameters.IdCategorie.Add(Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger);
+            versEnfantsQueryParameters.IdCategorie.Add(Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueEnLigne);
+            versEnfantsQueryParameters.IdCategorie.Add(Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueMultiformat);
             m_VersEnfants = new LiensEnregistrementViewModel(versEnfantsQueryParameters, readOnly: true);
             m_VersEnfants.OpenLink += OpenLinkCommand.GoToPage;
 
@@ -3504,11 +3504,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     {
                         var result = new StringBuilder();
 
-                        // Types 2, 4 and 9 together allow at most one price, and type 1 allows at
-                        // most one.
-                        if (List.Where(l => l.IdTypePrix == 2 || l.IdTypePrix == 4 || l.IdTypePrix == 9).Count() > 1)
+                        // Sale, bookseller-transfer and foreign-catalogue prices together allow at most
+                        // one price, and the launch price at most one.
+                        if (List.Where(l => l.IdTypePrix == TypePrix.IdPrixVente || l.IdTypePrix == TypePrix.IdPrixCessionLibraire || l.IdTypePrix == TypePrix.IdPrixCatalogueEdEtranger).Count() > 1)
                             result.AppendLine("Plus d'un prix de vente, prix de cession libraire ou prix catalogue éditeur étranger");
-                        if (List.Where(l => l.IdTypePrix == 1).Count() > 1)
+                        if (List.Where(l => l.IdTypePrix == TypePrix.IdPrixLancement).Count() > 1)
                             result.AppendLine("Plus d'un prix de lancement");
 
                         foreach (var item in List)
@@ -3711,13 +3711,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             #endregion
 
             /// <summary>
-            /// A sale price is active when it is type 2 with no end date.
+            /// A sale price is active when it is of the sale type with no end date.
             /// </summary>
             public bool IsPrixVenteActif
             {
                 get
                 {
-                    if (IdTypePrix == 2)
+                    if (IdTypePrix == TypePrix.IdPrixVente)
                         return DateFin == null;
 
                     return false;
@@ -4090,11 +4090,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 get
                 {
-                    // Availabilities other than Promotion and NonCommercialise need a price of
-                    // type 2, 4 or 9.
+                    // Availabilities other than Promotion and NonCommercialise need a sale,
+                    // bookseller-transfer or foreign-catalogue price.
                     if (IdDisponibilite != Disponibilite.AParaitre.GetId() &&
                         IdDisponibilite != Disponibilite.Arret.GetId() &&
-                        Details.List.Where(l => l.IdTypePrix == 2 || l.IdTypePrix == 4 || l.IdTypePrix == 9).Count() == 0)
+                        Details.List.Where(l => l.IdTypePrix == TypePrix.IdPrixVente || l.IdTypePrix == TypePrix.IdPrixCessionLibraire || l.IdTypePrix == TypePrix.IdPrixCatalogueEdEtranger).Count() == 0)
                         return "Prix obligatoire sur disponible";
                     else
                         return null;

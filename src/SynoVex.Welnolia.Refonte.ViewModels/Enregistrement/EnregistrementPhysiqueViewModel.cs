@@ -246,14 +246,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
                 if (DescrPhysiqueEditableLinkVM.Data != null)
                 {
-                    // Category 11 is what this code treats as a periodical category; a mismatch in
+                    // The Revue category is what this code treats as a periodical category; a mismatch in
                     // either direction needs confirmation before saving.
-                    if (m_IsRevue && DescrPhysiqueEditableLinkVM.Data.IdCategorie != 11)
+                    if (m_IsRevue && DescrPhysiqueEditableLinkVM.Data.IdCategorie != Constants.DescriptionPhysique.Categorie.IdRevue)
                     {
                         alertMessageBox = "La famille et la catégorie ne correspondent pas à une revue. Confirmez-vous la sauvegarde ?";
                     }
 
-                    if (!m_IsRevue && DescrPhysiqueEditableLinkVM.Data.IdCategorie == 11)
+                    if (!m_IsRevue && DescrPhysiqueEditableLinkVM.Data.IdCategorie == Constants.DescriptionPhysique.Categorie.IdRevue)
                     {
                         alertMessageBox = "L'enregistrement n'est pas une revue et la famille et la catégorie correspondent à une revue. Confirmez-vous la sauvegarde ?";
                     }

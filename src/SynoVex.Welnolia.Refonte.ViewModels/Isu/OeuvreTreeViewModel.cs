@@ -301,10 +301,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
             {
                 // ... traiter les header des oeuvres contenues
                 ItemViewModel container = oeuvreViewModel;
-                // The "Œuvres contenues" header is added only for works of category id 2, and
+                // The "Œuvres contenues" header is added only for works of the OCT category, and
                 // never in the master/child tree. Otherwise contained works hang directly under
                 // the work.
-                bool isContains = !isMaitreEnfantTree && oeuvreNode.IdCategorie == 2;
+                bool isContains = !isMaitreEnfantTree && oeuvreNode.IdCategorie == Constants.Oeuvre.Categorie.IdOCT;
                 if (isContains)
                 {
                     HeaderItemViewModel header = new HeaderItemViewModel("Œuvres contenues");

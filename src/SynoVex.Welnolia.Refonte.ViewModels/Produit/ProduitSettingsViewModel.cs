@@ -233,9 +233,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Produit
 
 		public bool IsMaxItemsNeeded
 		{
-			// Only result type 2 needs a result count; for other types MaxItems is ignored by
+			// Only the random result type needs a result count; for other types MaxItems is ignored by
 			// validation.
-			get { return IdTypeResultat == 2;  }
+			get { return IdTypeResultat == Constants.Produit.TypeResultat.IdAleatoire;  }
 		}
 
 		public int MaxItems

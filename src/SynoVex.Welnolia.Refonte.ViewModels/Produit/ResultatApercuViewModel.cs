@@ -36,9 +36,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Produit
 
 		public bool HasSelectedCount
 		{
-			// Only result type 2 carries a selected count, matching the type that needs MaxItems
+			// Only the random result type carries a selected count, matching the type that needs MaxItems
 			// in the settings.
-			get { return m_ProduitResultat.IdTypeResultat == 2; }
+			get { return m_ProduitResultat.IdTypeResultat == Constants.Produit.TypeResultat.IdAleatoire; }
 		}
 
 		public DateTime MinDateRange
