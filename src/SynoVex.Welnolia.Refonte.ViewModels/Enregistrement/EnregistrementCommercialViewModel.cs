@@ -3435,8 +3435,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 var item = new InformationsCommerciales.LocalPrixData();
                 item.PrixHtTva = new List<InformationsCommerciales.LocalPrixHtTva>();
-                // New prices default to type 2, starting today.
-                item.IdTypePrix = 2;
+                // New prices default to the sale price type, starting today.
+                item.IdTypePrix = TypePrix.IdPrixVente;
                 item.DateDebut = DateTime.Now.Date;
 
                 var viewModel = new PrixTTCViewModel(this, item, m_Marche);
@@ -4197,8 +4197,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 var item = new InformationsCommerciales.LocalMarcheData
                 {
                     DistributionData = new List<InformationsCommerciales.LocalDistributionData>(),
-                    IdDevise = 1,
-                    IdPays = 74,
+                    IdDevise = Constants.Global.Devise.IdEUR,
+                    IdPays = Constants.Global.Localite.IdFrance,
                 };
                 var viewModel = new MarcheViewModel(this, item);
                 if (EditDialogViewModel.ExecuteDialog("Marche", viewModel, "Ajout d'un marché", null, null, true).GetValueOrDefault())

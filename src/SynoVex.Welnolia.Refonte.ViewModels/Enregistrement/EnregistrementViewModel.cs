@@ -811,22 +811,22 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
     {
       // Completeness levels 0 to 4 each map to exactly one icon. A value outside that range shows
       // none of them.
-      get { return !IsDeleted && (Data.IdNiveauCompletude == 4); }
+      get { return !IsDeleted && (Data.IdNiveauCompletude == Constants.Enregistrement.NiveauCompletude.IdComplet); }
     }
 
     public bool IconCompletudeVertVisible
     {
-      get { return !IsDeleted && (Data.IdNiveauCompletude == 3); }
+      get { return !IsDeleted && (Data.IdNiveauCompletude == Constants.Enregistrement.NiveauCompletude.IdIndexation); }
     }
 
     public bool IconCompletudeBleuVisible
     {
-      get { return !IsDeleted && (Data.IdNiveauCompletude == 2); }
+      get { return !IsDeleted && (Data.IdNiveauCompletude == Constants.Enregistrement.NiveauCompletude.IdResume); }
     }
 
     public bool IconCompletudeJauneVisible
     {
-      get { return !IsDeleted && (Data.IdNiveauCompletude == 1); }
+      get { return !IsDeleted && (Data.IdNiveauCompletude == Constants.Enregistrement.NiveauCompletude.IdMinimum); }
     }
 
     public bool IconCompletudeRougeVisible

@@ -91,7 +91,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
 				// Indexing the dictionary throws if a contribution code has no role entry.
 				bool hasContributionsSecondaires = Data.ContributionsAuteur.Any(
 					ca => codeContributionRoleDictionary[ca.IdContribution] != RoleContribution.Principal);
-				ExpectedIdType = hasContributionsSecondaires ? (byte)3 : (byte)1;
+				ExpectedIdType = hasContributionsSecondaires ? Constants.Oeuvre.Type.IdSecondaire : Constants.Oeuvre.Type.IdPrinceps;
 				if (ExpectedIdType != IdType)
 				{
 					if (hasContributionsSecondaires)
@@ -104,8 +104,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
 					}
 
 				}
-				// Category 2 works may have secondary authors without a master.
-				if (hasContributionsSecondaires && Data.IdCategorie != 2)
+				// OCT works may have secondary authors without a master.
+				if (hasContributionsSecondaires && Data.IdCategorie != Constants.Oeuvre.Categorie.IdOCT)
 				{
 					Errors.Add("Une œuvre avec des auteurs secondaires doit avoir une œuvre maître (sauf les OCT)");
 				}
@@ -120,7 +120,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
 				// contributions; the extra/missing lists below are still filled.
 				if (maitre.CategorieCode != CategorieCode)
 				{
-					ExpectedIdType = 2;
+					ExpectedIdType = Constants.Oeuvre.Type.IdDerive;
 					if (IdType != ExpectedIdType)
 					{
 						Errors.Add("Une œuvre liée à une œuvre maître d'une autre catégorie doit être dérivée");
@@ -141,15 +141,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
 
 					if (maxRoleContribution == RoleContribution.Principal)
 					{
-						ExpectedIdType = 2;
+						ExpectedIdType = Constants.Oeuvre.Type.IdDerive;
 						if (IdType != ExpectedIdType)
 						{
 							Errors.Add("Une œuvre avec seulement des auteurs principaux liée à une œuvre maître doit être dérivée");
 						}
 					}
-					else if (Data.IdCategorie == 2 && maxRoleContribution <= maxMaitreRoleContribution)
+					else if (Data.IdCategorie == Constants.Oeuvre.Categorie.IdOCT && maxRoleContribution <= maxMaitreRoleContribution)
 					{
-						ExpectedIdType = 2;
+						ExpectedIdType = Constants.Oeuvre.Type.IdDerive;
 						if (IdType != ExpectedIdType)
 						{
 							Errors.Add("Une œuvre OCT sans auteurs d'un rôle inférieur à ceux de l'œuvre maître doit être dérivée");
@@ -157,7 +157,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
 					}
 					else
 					{
-						ExpectedIdType = 3;
+						ExpectedIdType = Constants.Oeuvre.Type.IdSecondaire;
 						if (IdType != ExpectedIdType)
 						{
 							Errors.Add("Une œuvre avec des auteurs secondaires doit être secondaire");
@@ -229,7 +229,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
         {
             Data = data;
             // Only the first id of IdsOeuvre is used; an empty list throws.
-            EntiteReference = new EntiteReference(3, data.IdsOeuvre[0]);
+            EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdOeuvre, data.IdsOeuvre[0]);
 
             InstanceData instanceData = InstanceData.Instance;
             CategorieCode = instanceData.Oeuvre.GetCategorieCode(data.IdCategorie);
@@ -272,7 +272,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
             var sb = new StringBuilder();
             sb.Append('(')
                 .Append(InstanceData.Instance.Auteur.CodeContribution.GetLibelle(cad.IdContribution));
-            if (cad.IdContribution == 5)
+            if (cad.IdContribution == CodeContribution.IdTraducteur)
             {
                 var langsTrad = InstanceData.Instance.Global.IdLanguesToString(cad.IdLanguesTraductionList);
                 if (!string.IsNullOrEmpty(langsTrad))
@@ -297,7 +297,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
 				{
 					return false;
 				}
-				if (x.IdContribution == 5 && !x.IdLanguesTraductionList.SequenceEqual(y.IdLanguesTraductionList))
+				if (x.IdContribution == CodeContribution.IdTraducteur && !x.IdLanguesTraductionList.SequenceEqual(y.IdLanguesTraductionList))
 				{
 					return false;
 				}
@@ -318,7 +318,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
                 // Languages enter the hash only for code 5, matching Equals; unchecked overflow
                 // just wraps.
                 int hash = cad.IdContribution;
-                if (cad.IdContribution == 5)
+                if (cad.IdContribution == CodeContribution.IdTraducteur)
                 {
                     foreach (short id in cad.IdLanguesTraductionList)
                     {
@@ -350,7 +350,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
                 {
                     return c;
                 }
-                if (x.IdContribution == 5)
+                if (x.IdContribution == CodeContribution.IdTraducteur)
                 {
                     c = CollectionUtils.CompareContents(x.IdLanguesTraductionList, y.IdLanguesTraductionList);
                     if (c != 0)

@@ -278,7 +278,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
                 var libelle = new StringBuilder();
                 libelle.Append('(').Append(ClientLayer.InstanceData.Instance.Auteur.CodeContribution.GetLibelle(ca.IdContribution));
                 // ... la suite de la description dépend du type d'auteur ...
-                if (ca.IdContribution == 5)
+                if (ca.IdContribution == Constants.Auteur.CodeContribution.IdTraducteur)
                 {
                     // ... pour les traducteurs, ajouter la liste des langues de traduction ...
                     string langues = ClientLayer.InstanceData.Instance.Global.IdLanguesToString(ca.IdLanguesTraductionList);

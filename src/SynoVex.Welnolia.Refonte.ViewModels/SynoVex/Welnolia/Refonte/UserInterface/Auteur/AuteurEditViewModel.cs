@@ -26,9 +26,9 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Auteur
 		public AuteurEditViewModel(EntiteReference entiteReference)
 			: base(entiteReference)
 		{
-			// Only entity type 1 is accepted here; any other type throws before the shared author
+			// Only the author entity type is accepted here; any other type throws before the shared author
 			// view model is looked up.
-			if (entiteReference.IdTypeEntite != 1)
+			if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdAuteur)
 			{
 				throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite + " for AuteurEditViewModel");
 			}
@@ -92,9 +92,9 @@ namespace SynoVex.Welnolia.Refonte.UserInterface.Auteur
 			FicheParts.Add(new FichePartViewModel(m_ActivateFormesCommand) { Apercu = "Formes" });
 			FicheParts.Add(new FichePartViewModel(m_ActivateSignaletiqueCommand) { Apercu = "Signalétique" });
 
-			// The author information section only exists for category 1, so part indexes after it
+			// The author information section only exists for natural persons, so part indexes after it
 			// shift by one between categories.
-			if (m_AuteurViewModel.Data.IdCategorie == 1)
+			if (m_AuteurViewModel.Data.IdCategorie == Constants.Auteur.Categorie.IdPersonnePhysique)
 			{
 				FicheParts.Add(new FichePartViewModel(m_ActivateInformationsAuteurCommand) { Apercu = "Informations Auteur" });
 			}
