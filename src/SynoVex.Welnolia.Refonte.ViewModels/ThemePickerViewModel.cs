@@ -343,8 +343,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                // collection.
                if (m_LinkedThemes != null)
                {
-                  var thm = m_LinkedThemes;
-                  return thm;
+                  return m_LinkedThemes;
                }
                return m_EmptyList;
             }

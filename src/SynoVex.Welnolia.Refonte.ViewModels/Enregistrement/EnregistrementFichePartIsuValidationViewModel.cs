@@ -44,9 +44,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             if (!isuValidation.Valide)
                 return null;
 
-            var ie = new ExtraInfo {Change = ExtraInfo.ChangeType.FicheValidated};
-            
-            return ie;
+            return new ExtraInfo {Change = ExtraInfo.ChangeType.FicheValidated};
         }
 
         protected override void HandleInvalidStateExceptionOnSave(InvalidStateException invalidStateException)
