@@ -32,7 +32,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
         private bool m_CanEditLienHeritage;
         private readonly EntiteReferenceLibelle m_Commercialisable;
         private readonly ICommand m_EditLienHeritageCommand;
-        private readonly ICommand m_EditLienHeritageCommand2;
+        private readonly ICommand m_EditLienHeritageHeriteConsolideCommand;
         private C14eLienPropreList m_C14eLienPropreList;
         private List<LienWithC15nViewModel> m_LienWithC15nViewModelList;
         private C15nLienHeritage m_C15nLienHeritageToSave;
@@ -85,7 +85,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
             // Two commands exist because own-link rows and inherited or consolidated rows use
             // different item types as command parameters.
             m_EditLienHeritageCommand = new DelegateCommand<LienWithC15nListViewModel.ItemViewModel>(EditLienHeritage, CanEditLienHeritage);
-            m_EditLienHeritageCommand2 = new DelegateCommand<LienCommercialisationParHeriteConsolideViewModel>(EditLienHeritage2, CanEditLienHeritage2);
+            m_EditLienHeritageHeriteConsolideCommand = new DelegateCommand<LienCommercialisationParHeriteConsolideViewModel>(EditLienHeritageHeriteConsolide, CanEditLienHeritageHeriteConsolide);
             // The constructor loads data straight away, so creating the screen model makes service
             // calls and throws for an unsupported entity type.
             Reload();
@@ -232,7 +232,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
                     // the shared edit command so the edit knows which company the row belongs to.
                     var query = from t in commercialisationParData.LiensHerites
                                 let erl = t.Item1
-                                let list = t.Item2.Select(clp => new LienCommercialisationParHeriteConsolideViewModel(m_EditLienHeritageCommand2, clp)).ToList()
+                                let list = t.Item2.Select(clp => new LienCommercialisationParHeriteConsolideViewModel(m_EditLienHeritageHeriteConsolideCommand, clp)).ToList()
                                 select System.Tuple.Create(erl, list);
 
                     LienHeriteList = query.ToList();
@@ -244,7 +244,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
                 {
                     var query = from t in commercialisationParData.LiensConsolides
                                 let erl = t.Item1
-                                let list = t.Item2.Select(clp => new LienCommercialisationParHeriteConsolideViewModel(m_EditLienHeritageCommand2, clp)).ToList()
+                                let list = t.Item2.Select(clp => new LienCommercialisationParHeriteConsolideViewModel(m_EditLienHeritageHeriteConsolideCommand, clp)).ToList()
                                 select System.Tuple.Create(erl, list);
 
                     LienConsolideList = query.ToList();
@@ -316,18 +316,18 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
 
 
 
-        private bool CanEditLienHeritage2(LienCommercialisationParHeriteConsolideViewModel itemViewModel)
+        private bool CanEditLienHeritageHeriteConsolide(LienCommercialisationParHeriteConsolideViewModel itemViewModel)
         {
             if (IsChanged)
                 return false;
             return m_CanEditLienHeritage;
         }
 
-        private void EditLienHeritage2(LienCommercialisationParHeriteConsolideViewModel itemViewModel)
+        private void EditLienHeritageHeriteConsolide(LienCommercialisationParHeriteConsolideViewModel itemViewModel)
         {
             // The CanExecute check is repeated because a command can be invoked without the
             // binding re-querying it.
-            if (!CanEditLienHeritage2(itemViewModel))
+            if (!CanEditLienHeritageHeriteConsolide(itemViewModel))
                 return;
             if (itemViewModel == null)
                 return;
