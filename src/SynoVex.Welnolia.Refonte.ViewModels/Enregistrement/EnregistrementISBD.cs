@@ -8,8 +8,6 @@ using SynoVex.Utility.ViewModels;
 
 namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 {
-    using ISBDGenerator = ISBDGenerator;
-
     /// <summary>
     /// Document ISBD de l'enregistrement (présenté en Lecture-seule)
     /// </summary>
