@@ -87,9 +87,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                 return;
             if (span.Length > 0)
                 span.Append(", ");
-            var span0 = new StringBuilder();
-            span0.Append(name);
-            span.Append(span0);
+            span.Append(name);
             span.Append(value);
         }
 
@@ -165,9 +163,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
                 range = "de " + DateUtils.ToDisplayDate(from.Value);
             else
                 range = "de " + DateUtils.ToDisplayDate(from.Value) + " à " + DateUtils.ToDisplayDate(to.Value);
-            var span0 = new StringBuilder();
-            span0.Append(name);
-            span.Append(span0);
+            span.Append(name);
             span.Append(' ');
             span.Append(range);
         }
@@ -178,9 +174,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
         {
             if (span.Length > 0)
                 span.Append(", ");
-            var span0 = new StringBuilder();
-            span0.Append(name);
-            span.Append(span0);
+            span.Append(name);
             span.Append("\"");
             span.Append(value);
             span.Append("\"");
@@ -210,8 +204,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             var value = checkedIdCollectionViewModel.Content;
             if(value == null)
                 return;
-            var value0 = value.ToString();
-            AddNameQuotedValue(span, name, value0);
+            AddNameQuotedValue(span, name, value.ToString());
         }
         #endregion nameQuotedValue
 
