@@ -257,9 +257,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
                             // Fallback when the grouping no longer holds: find the line by id and
                             // refresh only its check box.
-                            var lvm1 = List.SingleOrDefault(lvm => lvm.IdLibelle.Id.Equals(id));
-                            if (lvm1 != null)
-                                lvm1.TriggerIsCheckedPropertyChanged();
+                            var lineToRefresh = List.SingleOrDefault(lvm => lvm.IdLibelle.Id.Equals(id));
+                            if (lineToRefresh != null)
+                                lineToRefresh.TriggerIsCheckedPropertyChanged();
                         }
                         RaiseCanMoveChanged();
                         break;

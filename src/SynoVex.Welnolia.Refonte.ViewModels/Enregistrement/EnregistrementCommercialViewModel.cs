@@ -5108,9 +5108,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     {
                         IsSerieLinkExpanded = true
                     };
-                    var dialogResult2 = EditDialogViewModel.ExecuteDialog("SerieEdit", editSerieViewModel, "Nouvelle série", 400,
+                    var serieEditDialogResult = EditDialogViewModel.ExecuteDialog("SerieEdit", editSerieViewModel, "Nouvelle série", 400,
                         200, false);
-                    if (dialogResult2 != null && dialogResult2.Value == true)
+                    if (serieEditDialogResult != null && serieEditDialogResult.Value == true)
                     {
                         var enregistrementSerieData = editSerieViewModel.GetModel();
                         foreach (var i in List)

@@ -57,9 +57,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             // Each link is mapped through the model mapper, so the same LiaisonTitreForme data
             // yields the mapper's instance of LiaisonTitreFormeModel2 rather than a fresh one per
             // call.
-            var r1 = from ltf in liaisonTitreFormeList
+            var models = from ltf in liaisonTitreFormeList
                      select modelMapper.Get(ltf, data => new LiaisonTitreFormeModel2(data, modelMapper));
-            this.LiaisonTitreFormeModelList = new ObservableCollection<LiaisonTitreFormeModel2>(r1);
+            this.LiaisonTitreFormeModelList = new ObservableCollection<LiaisonTitreFormeModel2>(models);
         }
 
         #endregion Constructors and Destructors

@@ -927,13 +927,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 // The source and supplier filters are cleared and then LH is re-ticked, the same
                 // state as a fresh form.
                 this.m_SourceCollection.Clear();
-                Collection<Source> Elems = new Collection<Source>();
-                Elems.Add(Source.Welnolia);
-                this.m_SourceCollection.SetCheckedIds(Elems);
+                Collection<Source> sources = new Collection<Source>();
+                sources.Add(Source.Welnolia);
+                this.m_SourceCollection.SetCheckedIds(sources);
                 this.m_FournisseurCollection.Clear();
-                Collection<Fournisseur> Elems2 = new Collection<Fournisseur>();
-                Elems2.Add(Fournisseur.Welnolia);
-                this.m_FournisseurCollection.SetCheckedIds(Elems2);
+                Collection<Fournisseur> fournisseurs = new Collection<Fournisseur>();
+                fournisseurs.Add(Fournisseur.Welnolia);
+                this.m_FournisseurCollection.SetCheckedIds(fournisseurs);
             }
 
             public override void ReinitInternal(EnregistrementQuery.QueryParameters model)

@@ -384,10 +384,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
             else
             {
                 // ... un enregistrement correspondant ...
-                var node1 = tvi as EnregistrementNode;
-                if (node1 != null)
+                var enregistrementNode = tvi as EnregistrementNode;
+                if (enregistrementNode != null)
                 {
-                    hasMatch = hasMatch || node1.Data.IsMatch;
+                    hasMatch = hasMatch || enregistrementNode.Data.IsMatch;
                 }
             }
 
