@@ -229,10 +229,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 		{
 			// True only when the set really changed, so duplicate ticks or unticks raise no
 			// update.
-			var r = value ? m_CheckedIds.Add(id) : m_CheckedIds.Remove(id);
-			if (r)
+			var changed = value ? m_CheckedIds.Add(id) : m_CheckedIds.Remove(id);
+			if (changed)
 				UpdateIdCollection();
-			return r;
+			return changed;
 		}
 	
 		/// <summary>

@@ -388,13 +388,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
             // A null m_Sort never matches, so the first non-empty sort always replaces it and
             // forces a fresh query.
-            var r = m_Sort != null && s.SequenceEqual(m_Sort);
-            if (!r)
+            var sameSort = m_Sort != null && s.SequenceEqual(m_Sort);
+            if (!sameSort)
             {
                 Sort = s.ToArray();
             }
 
-            return r;
+            return sameSort;
         }
     }
 }

@@ -486,11 +486,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             get
             {
                 var sb = new StringBuilder();
-                var b = false;
-                var c = false;
+                var writeDot = false;
+                var writeDash = false;
 
-                this.GenerateUnites(sb, ref b, ref c);
-                b = c = true;
+                this.GenerateUnites(sb, ref writeDot, ref writeDash);
+                writeDot = writeDash = true;
 
                 return sb.ToString();
             }

@@ -396,9 +396,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
                 societeConstellation = proxy.Proxy.GetSocieteConstellation(commercialisable, true, true);
             }
             var viewModel = new C15nLienHeritageEditViewModel(c15nLienHeritage, societeConstellation);
-            var b = EditDialogViewModel.ExecuteDialog("C15nLienHeritageEdit", viewModel, "Changer l'héritage d'un lien de commercialisation");
+            var dialogResult = EditDialogViewModel.ExecuteDialog("C15nLienHeritageEdit", viewModel, "Changer l'héritage d'un lien de commercialisation");
             // GetValueOrDefault treats a null dialog result as cancel.
-            if (b.GetValueOrDefault())
+            if (dialogResult.GetValueOrDefault())
             {
                 // The dialog works on its own state, and the chosen include and exclude values are
                 // copied back into the loaded record only on confirmation.

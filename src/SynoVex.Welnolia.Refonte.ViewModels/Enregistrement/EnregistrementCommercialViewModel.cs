@@ -4022,8 +4022,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 get
                 {
-                    var d = InstanceData.Instance.Enregistrement.GetDisponibilite(IdDisponibilite);
-                    return string.Format("{0} ({1})", d.Libelle, d.Code);
+                    var disponibilite = InstanceData.Instance.Enregistrement.GetDisponibilite(IdDisponibilite);
+                    return string.Format("{0} ({1})", disponibilite.Libelle, disponibilite.Code);
                 }
             }
 
@@ -5186,7 +5186,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                         case "List":
 
                             var result = new StringBuilder();
-                            var c = new EnregistrementLiaisonSerieChecker(m_CategorieEnregistrement);
+                            var checker = new EnregistrementLiaisonSerieChecker(m_CategorieEnregistrement);
                             foreach (var item in List)
                             {
                                 string error = item.Error;
@@ -5197,10 +5197,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
                                 // Category checks cover the whole list; the checker reports its
                                 // findings from Done().
-                                c.AddCatégorieSérie(item.IdCategorieSerie);
+                                checker.AddCatégorieSérie(item.IdCategorieSerie);
                             }
 
-                            foreach (string item in c.Done())
+                            foreach (string item in checker.Done())
                             {
                                 result.AppendLine(item);
                             }
