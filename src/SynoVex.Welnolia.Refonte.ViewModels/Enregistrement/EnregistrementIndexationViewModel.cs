@@ -583,14 +583,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 {
                     // Genres can only be added once a theme is set that offers valid genres. Below
                     // two genres, adding is always allowed. With exactly two, it is still offered
-                    // only if one of them has id 137.
+                    // only if one of them is GRNU001.
                     if (m_ParentViewModel != null && m_ParentViewModel.m_Model != null && InstanceData.Instance.Indexation.HasValidGenre(m_ParentViewModel.m_Model.Theme))
                     {
                         if (m_ParentViewModel.m_Model.Theme != null)
                         {
                             if (List.Count >= 2)
                             {
-                                if ((List.Count == 2) && (List.Any(l => l.Id == 137)))
+                                if ((List.Count == 2) && (List.Any(l => l.Id == Constants.Indexation.Genre.IdGRNU001)))
                                     return true;
 
                                 return false;

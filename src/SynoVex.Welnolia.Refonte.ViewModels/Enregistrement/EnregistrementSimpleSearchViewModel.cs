@@ -252,13 +252,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
         /// <summary>
         /// Publication dates live on the first availability entry. If none exists, reading one
-        /// creates it with IdPays 74, so even a getter changes the query.
+        /// creates it with IdPays France, so even a getter changes the query.
         /// </summary>
         private static EnregistrementQuery.QueryParameters.Disponibilite GetDisponibilite(EnregistrementQuery.QueryParameters query)
         {
             if (query.Disponible.Count == 0)
             {
-                var disponibilite = new EnregistrementQuery.QueryParameters.Disponibilite { IdPays = 74 };
+                var disponibilite = new EnregistrementQuery.QueryParameters.Disponibilite { IdPays = Constants.Global.Localite.IdFrance };
                 query.Disponible.Add(disponibilite);
                 return disponibilite;
             }

@@ -15,9 +15,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
         public DepartementCommercialNodeViewModel(Refonte.DataContracts.Data.Societe.SocieteConstellation.DepartementCommercialNode data)
         {
             Data = data;
-			// Reference kind 5 is keyed on the parent legal entity id, not a department id, so
+			// The departement commercial reference is keyed on the parent legal entity id, not a department id, so
 			// ActeurJuridiqueNode must not be null.
-			EntiteReference = new EntiteReference(5, data.ActeurJuridiqueNode.IdActeurJuridique);
+			EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdDepartementCommercial, data.ActeurJuridiqueNode.IdActeurJuridique);
         }
     }
 }

@@ -15,8 +15,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Graph
         public DepartementEditorialNodeViewModel(Refonte.DataContracts.Data.Societe.SocieteConstellation.DepartementEditorialNode data)
         {
             Data = data;
-            // Reference kind 6 with the editorial department id.
-            EntiteReference = new EntiteReference(6, data.IdDepartementEditorial);
+            // A departement editorial reference with the editorial department id.
+            EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdDepartementEditorial, data.IdDepartementEditorial);
         }
     }
 }

@@ -46,13 +46,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Produit
 		}
 
 		/// <summary>
-		/// Type 2 results open as a searchable list filtered on this result id; other types use a
+		/// Random-type results open as a searchable list filtered on this result id; other types use a
 		/// paged read-only list sized by selectedCount. A proofreading tab is always added.
 		/// </summary>
 		private void ActivateResults(int index, int idResultat, byte idTypeResultat, int selectedCount)
 		{
 			var tabs = new TabbedViewModel();
-			if (idTypeResultat == 2)
+			if (idTypeResultat == Constants.Produit.TypeResultat.IdAleatoire)
 			{
 				var query = EnregistrementQuery.CreateSingle();
 				query.Parameters[0].IdResultatProduit = idResultat;
