@@ -108,7 +108,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
 
         public bool POD => Model.POD;
 
-        public bool IsIFN => IdCategorie == 57;
+        public bool IsIFN => IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger;
 
         /// <summary>
         /// True while the plain units list is empty. It is re-raised on every units change, because
@@ -486,11 +486,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels
             get
             {
                 var sb = new StringBuilder();
-                var b = false;
-                var c = false;
+                var writeDot = false;
+                var writeDash = false;
 
-                this.GenerateUnites(sb, ref b, ref c);
-                b = c = true;
+                this.GenerateUnites(sb, ref writeDot, ref writeDash);
+                writeDot = writeDash = true;
 
                 return sb.ToString();
             }

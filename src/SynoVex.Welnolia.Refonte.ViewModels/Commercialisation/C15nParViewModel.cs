@@ -32,7 +32,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
         private bool m_CanEditLienHeritage;
         private readonly EntiteReferenceLibelle m_Commercialisable;
         private readonly ICommand m_EditLienHeritageCommand;
-        private readonly ICommand m_EditLienHeritageCommand2;
+        private readonly ICommand m_EditLienHeritageHeriteConsolideCommand;
         private C14eLienPropreList m_C14eLienPropreList;
         private List<LienWithC15nViewModel> m_LienWithC15nViewModelList;
         private C15nLienHeritage m_C15nLienHeritageToSave;
@@ -85,7 +85,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
             // Two commands exist because own-link rows and inherited or consolidated rows use
             // different item types as command parameters.
             m_EditLienHeritageCommand = new DelegateCommand<LienWithC15nListViewModel.ItemViewModel>(EditLienHeritage, CanEditLienHeritage);
-            m_EditLienHeritageCommand2 = new DelegateCommand<LienCommercialisationParHeriteConsolideViewModel>(EditLienHeritage2, CanEditLienHeritage2);
+            m_EditLienHeritageHeriteConsolideCommand = new DelegateCommand<LienCommercialisationParHeriteConsolideViewModel>(EditLienHeritageHeriteConsolide, CanEditLienHeritageHeriteConsolide);
             // The constructor loads data straight away, so creating the screen model makes service
             // calls and throws for an unsupported entity type.
             Reload();
@@ -146,10 +146,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
             }
             else
             {
-                // Type 6 has no own-link list: ReloadImplementation never loads
+                // A departement editorial has no own-link list: ReloadImplementation never loads
                 // m_C14eLienPropreList for it, so saving own links here would have nothing to
                 // send.
-                if (m_Commercialisable.EntiteReference.IdTypeEntite == 6)
+                if (m_Commercialisable.EntiteReference.IdTypeEntite == Constants.Global.TypeEntite.IdDepartementEditorial)
                     throw new InvalidOperationException();
 
                 // Rebuilds the own-link list from the current rows so that rows added, removed or
@@ -169,9 +169,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
 
         protected override bool ReloadImplementation()
         {
-            // Type 6 skips loading own links, so LienWithC15nPropreList keeps its previous value
+            // A departement editorial skips loading own links, so LienWithC15nPropreList keeps its previous value
             // (null after a clear) and the Save branch for own links must not run for it.
-            if (m_Commercialisable.EntiteReference.IdTypeEntite != 6)
+            if (m_Commercialisable.EntiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdDepartementEditorial)
             {
                 using (var proxy = ServiceFactory.CreateService<ISocieteDomainService>())
                 {
@@ -190,23 +190,23 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
             }
 
             // Each supported entity type decides which related lists are shown and whether
-            // inheritance can be edited; types 4 and 6 get both lists, 7 only inherited links, 2
-            // and 10 neither. Any other type makes the reload fail.
+            // inheritance can be edited; acteurs juridiques and departements editoriaux get both lists, marques only
+            // inherited links, series and records neither. Any other type makes the reload fail.
             switch (m_Commercialisable.EntiteReference.IdTypeEntite)
             {
-                case 4:
-                case 6:
+                case Constants.Global.TypeEntite.IdActeurJuridique:
+                case Constants.Global.TypeEntite.IdDepartementEditorial:
                     HasLienHeriteList = true;
                     HasLienConsolideList = true;
                     m_CanEditLienHeritage = true;
                     break;
-                case 7:
+                case Constants.Global.TypeEntite.IdMarque:
                     HasLienHeriteList = true;
                     HasLienConsolideList = false;
                     m_CanEditLienHeritage = true;
                     break;
-                case 2:
-                case 10:
+                case Constants.Global.TypeEntite.IdSerie:
+                case Constants.Global.TypeEntite.IdEnregistrement:
                     HasLienHeriteList = false;
                     HasLienConsolideList = false;
                     m_CanEditLienHeritage = false;
@@ -232,7 +232,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
                     // the shared edit command so the edit knows which company the row belongs to.
                     var query = from t in commercialisationParData.LiensHerites
                                 let erl = t.Item1
-                                let list = t.Item2.Select(clp => new LienCommercialisationParHeriteConsolideViewModel(m_EditLienHeritageCommand2, clp)).ToList()
+                                let list = t.Item2.Select(clp => new LienCommercialisationParHeriteConsolideViewModel(m_EditLienHeritageHeriteConsolideCommand, clp)).ToList()
                                 select System.Tuple.Create(erl, list);
 
                     LienHeriteList = query.ToList();
@@ -244,7 +244,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
                 {
                     var query = from t in commercialisationParData.LiensConsolides
                                 let erl = t.Item1
-                                let list = t.Item2.Select(clp => new LienCommercialisationParHeriteConsolideViewModel(m_EditLienHeritageCommand2, clp)).ToList()
+                                let list = t.Item2.Select(clp => new LienCommercialisationParHeriteConsolideViewModel(m_EditLienHeritageHeriteConsolideCommand, clp)).ToList()
                                 select System.Tuple.Create(erl, list);
 
                     LienConsolideList = query.ToList();
@@ -316,18 +316,18 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
 
 
 
-        private bool CanEditLienHeritage2(LienCommercialisationParHeriteConsolideViewModel itemViewModel)
+        private bool CanEditLienHeritageHeriteConsolide(LienCommercialisationParHeriteConsolideViewModel itemViewModel)
         {
             if (IsChanged)
                 return false;
             return m_CanEditLienHeritage;
         }
 
-        private void EditLienHeritage2(LienCommercialisationParHeriteConsolideViewModel itemViewModel)
+        private void EditLienHeritageHeriteConsolide(LienCommercialisationParHeriteConsolideViewModel itemViewModel)
         {
             // The CanExecute check is repeated because a command can be invoked without the
             // binding re-querying it.
-            if (!CanEditLienHeritage2(itemViewModel))
+            if (!CanEditLienHeritageHeriteConsolide(itemViewModel))
                 return;
             if (itemViewModel == null)
                 return;
@@ -396,9 +396,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Commercialisation
                 societeConstellation = proxy.Proxy.GetSocieteConstellation(commercialisable, true, true);
             }
             var viewModel = new C15nLienHeritageEditViewModel(c15nLienHeritage, societeConstellation);
-            var b = EditDialogViewModel.ExecuteDialog("C15nLienHeritageEdit", viewModel, "Changer l'héritage d'un lien de commercialisation");
+            var dialogResult = EditDialogViewModel.ExecuteDialog("C15nLienHeritageEdit", viewModel, "Changer l'héritage d'un lien de commercialisation");
             // GetValueOrDefault treats a null dialog result as cancel.
-            if (b.GetValueOrDefault())
+            if (dialogResult.GetValueOrDefault())
             {
                 // The dialog works on its own state, and the chosen include and exclude values are
                 // copied back into the loaded record only on confirmation.

@@ -107,9 +107,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             m_VersParent = new LiensEnregistrementViewModel(versParentQueryParameters, single: true, readOnly: true);
             m_VersParent.OpenLink += OpenLinkCommand.GoToPage;
             var versEnfantsQueryParameters = new EnregistrementQuery.QueryParameters();
-            versEnfantsQueryParameters.IdCategorie.Add((short)57);
-            versEnfantsQueryParameters.IdCategorie.Add((short)59);
-            versEnfantsQueryParameters.IdCategorie.Add((short)60);
+            versEnfantsQueryParameters.IdCategorie.Add(Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger);
+            versEnfantsQueryParameters.IdCategorie.Add(Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueEnLigne);
+            versEnfantsQueryParameters.IdCategorie.Add(Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueMultiformat);
             m_VersEnfants = new LiensEnregistrementViewModel(versEnfantsQueryParameters, readOnly: true);
             m_VersEnfants.OpenLink += OpenLinkCommand.GoToPage;
 
@@ -2044,8 +2044,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 this.m_IdEnregistrement = idEnregistrement;
                 this.GetDefaultTva = marquesViewModel.GetDefaultTva;
                 this.m_EnregistrementCommercialViewModel = enregistrementCommercialViewModel;
-                // 1025 is passed through as the dialogue-sheet category for this list.
-                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, (short)1025);
+                // The differing-EAN control is passed through as the dialogue-sheet category for this list.
+                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, Constants.Systeme.TypeControleAction.FdCEanDifferents);
             }
 
             public void Reload(IList<InformationsCommerciales.LocalEanData> model)
@@ -2526,8 +2526,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 m_IdEnregistrement = idEnregistrement;
                 GetDefaultTva = getDefaultTva;
-                // 1015 is the dialogue-sheet category for marques.
-                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, (short)1015);
+                // The unknown editorial marque control is the dialogue-sheet category for marques.
+                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, Constants.Systeme.TypeControleAction.FdCMarqueEditorialeInconnue);
                 AutoWidthViewModel = new AutoWidthViewModel();
                 this.PropertyChanged += MarquesViewModel_PropertyChanged;
             }
@@ -2723,8 +2723,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 get
                 {
-                    // Content-origin actors are referenced as entity type 4.
-                    return new EntiteReference((byte)4, Content.Id);
+                    // Content-origin actors are referenced as acteur juridique entities.
+                    return new EntiteReference(Constants.Global.TypeEntite.IdActeurJuridique, Content.Id);
                 }
             }
 
@@ -2804,8 +2804,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 var societe = viewModel.List.CheckedListData;
                 if (societe == null)
                     return;
-                // Only entity type 4 is accepted; any other choice is silently ignored.
-                if (societe.EntiteReference.IdTypeEntite != 4)
+                // Only an acteur juridique is accepted; any other choice is silently ignored.
+                if (societe.EntiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdActeurJuridique)
                     return;
                 // Mapping DataContracts.DataContracts.Data.Societe.SocieteListData => DataContracts.Domain.Enregistrement.InformationsCommerciales.ActeurJuridique
                 item.Content = new InformationsCommerciales.ActeurJuridique(societe.EntiteReference.Id,
@@ -2832,7 +2832,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 var societe = viewModel.List.CheckedListData;
                 if (societe == null)
                     return;
-                if (societe.EntiteReference.IdTypeEntite != 4)
+                if (societe.EntiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdActeurJuridique)
                     return;
                 // Mapping DataContracts.DataContracts.Data.Societe.SocieteListData => DataContracts.Domain.Enregistrement.InformationsCommerciales.ActeurJuridique
                 Add(new OrigineContenuViewModel(this, new InformationsCommerciales.ActeurJuridique(societe.EntiteReference.Id,
@@ -3435,8 +3435,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 var item = new InformationsCommerciales.LocalPrixData();
                 item.PrixHtTva = new List<InformationsCommerciales.LocalPrixHtTva>();
-                // New prices default to type 2, starting today.
-                item.IdTypePrix = 2;
+                // New prices default to the sale price type, starting today.
+                item.IdTypePrix = TypePrix.IdPrixVente;
                 item.DateDebut = DateTime.Now.Date;
 
                 var viewModel = new PrixTTCViewModel(this, item, m_Marche);
@@ -3504,11 +3504,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     {
                         var result = new StringBuilder();
 
-                        // Types 2, 4 and 9 together allow at most one price, and type 1 allows at
-                        // most one.
-                        if (List.Where(l => l.IdTypePrix == 2 || l.IdTypePrix == 4 || l.IdTypePrix == 9).Count() > 1)
+                        // Sale, bookseller-transfer and foreign-catalogue prices together allow at most
+                        // one price, and the launch price at most one.
+                        if (List.Where(l => l.IdTypePrix == TypePrix.IdPrixVente || l.IdTypePrix == TypePrix.IdPrixCessionLibraire || l.IdTypePrix == TypePrix.IdPrixCatalogueEdEtranger).Count() > 1)
                             result.AppendLine("Plus d'un prix de vente, prix de cession libraire ou prix catalogue éditeur étranger");
-                        if (List.Where(l => l.IdTypePrix == 1).Count() > 1)
+                        if (List.Where(l => l.IdTypePrix == TypePrix.IdPrixLancement).Count() > 1)
                             result.AppendLine("Plus d'un prix de lancement");
 
                         foreach (var item in List)
@@ -3711,13 +3711,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             #endregion
 
             /// <summary>
-            /// A sale price is active when it is type 2 with no end date.
+            /// A sale price is active when it is of the sale type with no end date.
             /// </summary>
             public bool IsPrixVenteActif
             {
                 get
                 {
-                    if (IdTypePrix == 2)
+                    if (IdTypePrix == TypePrix.IdPrixVente)
                         return DateFin == null;
 
                     return false;
@@ -4022,8 +4022,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 get
                 {
-                    var d = InstanceData.Instance.Enregistrement.GetDisponibilite(IdDisponibilite);
-                    return string.Format("{0} ({1})", d.Libelle, d.Code);
+                    var disponibilite = InstanceData.Instance.Enregistrement.GetDisponibilite(IdDisponibilite);
+                    return string.Format("{0} ({1})", disponibilite.Libelle, disponibilite.Code);
                 }
             }
 
@@ -4090,11 +4090,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 get
                 {
-                    // Availabilities other than Promotion and NonCommercialise need a price of
-                    // type 2, 4 or 9.
+                    // Availabilities other than Promotion and NonCommercialise need a sale,
+                    // bookseller-transfer or foreign-catalogue price.
                     if (IdDisponibilite != Disponibilite.AParaitre.GetId() &&
                         IdDisponibilite != Disponibilite.Arret.GetId() &&
-                        Details.List.Where(l => l.IdTypePrix == 2 || l.IdTypePrix == 4 || l.IdTypePrix == 9).Count() == 0)
+                        Details.List.Where(l => l.IdTypePrix == TypePrix.IdPrixVente || l.IdTypePrix == TypePrix.IdPrixCessionLibraire || l.IdTypePrix == TypePrix.IdPrixCatalogueEdEtranger).Count() == 0)
                         return "Prix obligatoire sur disponible";
                     else
                         return null;
@@ -4197,8 +4197,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 var item = new InformationsCommerciales.LocalMarcheData
                 {
                     DistributionData = new List<InformationsCommerciales.LocalDistributionData>(),
-                    IdDevise = 1,
-                    IdPays = 74,
+                    IdDevise = Constants.Global.Devise.IdEUR,
+                    IdPays = Constants.Global.Localite.IdFrance,
                 };
                 var viewModel = new MarcheViewModel(this, item);
                 if (EditDialogViewModel.ExecuteDialog("Marche", viewModel, "Ajout d'un marché", null, null, true).GetValueOrDefault())
@@ -4565,7 +4565,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             private void UpdateEntiteReference()
             {
                 EntiteReference = new EntiteReferenceLibelle(
-                    new EntiteReference((byte)2, Model.Serie.IdSerie),
+                    new EntiteReference(Constants.Global.TypeEntite.IdSerie, Model.Serie.IdSerie),
                     Model.GetTitle(false, null, false));
             }
 
@@ -5046,7 +5046,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 m_Marques = marques;
                 this.m_IdEnregistrement = idEnregistrement;
-                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, (short)1037);
+                OpenFichesDialogue = new OpenFichesDialogueViewModel(m_IdEnregistrement, Constants.Systeme.TypeControleAction.FdCSerie);
                 AutoWidthViewModel = new AutoWidthViewModel();
                 this.PropertyChanged += SeriesViewModel_PropertyChanged;
             }
@@ -5108,9 +5108,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     {
                         IsSerieLinkExpanded = true
                     };
-                    var dialogResult2 = EditDialogViewModel.ExecuteDialog("SerieEdit", editSerieViewModel, "Nouvelle série", 400,
+                    var serieEditDialogResult = EditDialogViewModel.ExecuteDialog("SerieEdit", editSerieViewModel, "Nouvelle série", 400,
                         200, false);
-                    if (dialogResult2 != null && dialogResult2.Value == true)
+                    if (serieEditDialogResult != null && serieEditDialogResult.Value == true)
                     {
                         var enregistrementSerieData = editSerieViewModel.GetModel();
                         foreach (var i in List)
@@ -5186,7 +5186,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                         case "List":
 
                             var result = new StringBuilder();
-                            var c = new EnregistrementLiaisonSerieChecker(m_CategorieEnregistrement);
+                            var checker = new EnregistrementLiaisonSerieChecker(m_CategorieEnregistrement);
                             foreach (var item in List)
                             {
                                 string error = item.Error;
@@ -5197,10 +5197,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
                                 // Category checks cover the whole list; the checker reports its
                                 // findings from Done().
-                                c.AddCatégorieSérie(item.IdCategorieSerie);
+                                checker.AddCatégorieSérie(item.IdCategorieSerie);
                             }
 
-                            foreach (string item in c.Done())
+                            foreach (string item in checker.Done())
                             {
                                 result.AppendLine(item);
                             }

@@ -26,8 +26,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Indexation
         {
             this.m_NbrMaxLiens = nbrMaxLiens;
 
-            if (entiteReference.IdTypeEntite == 10)
-                this.OpenFichesDialogue = new OpenFichesDialogueViewModel(entiteReference.Id, 1176);
+            if (entiteReference.IdTypeEntite == Constants.Global.TypeEntite.IdEnregistrement)
+                this.OpenFichesDialogue = new OpenFichesDialogueViewModel(entiteReference.Id, Constants.Systeme.TypeControleAction.FdCMatiere);
             this.AutoWidthViewModel = new AutoWidthViewModel();
         }
 
@@ -83,7 +83,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Indexation
         /// </summary>
         protected override void ModelAdd(ItemViewModel item)
         {
-            this.Vedettes.Add((VedetteData)item.Content.Model);
+            this.Vedettes.Add(item.Content.Model);
         }
 
         protected override void ModelSwap(int index1, int index2)

@@ -278,7 +278,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
                 var libelle = new StringBuilder();
                 libelle.Append('(').Append(ClientLayer.InstanceData.Instance.Auteur.CodeContribution.GetLibelle(ca.IdContribution));
                 // ... la suite de la description dépend du type d'auteur ...
-                if (ca.IdContribution == 5)
+                if (ca.IdContribution == Constants.Auteur.CodeContribution.IdTraducteur)
                 {
                     // ... pour les traducteurs, ajouter la liste des langues de traduction ...
                     string langues = ClientLayer.InstanceData.Instance.Global.IdLanguesToString(ca.IdLanguesTraductionList);
@@ -301,10 +301,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
             {
                 // ... traiter les header des oeuvres contenues
                 ItemViewModel container = oeuvreViewModel;
-                // The "Œuvres contenues" header is added only for works of category id 2, and
+                // The "Œuvres contenues" header is added only for works of the OCT category, and
                 // never in the master/child tree. Otherwise contained works hang directly under
                 // the work.
-                bool isContains = !isMaitreEnfantTree && oeuvreNode.IdCategorie == 2;
+                bool isContains = !isMaitreEnfantTree && oeuvreNode.IdCategorie == Constants.Oeuvre.Categorie.IdOCT;
                 if (isContains)
                 {
                     HeaderItemViewModel header = new HeaderItemViewModel("Œuvres contenues");
@@ -384,10 +384,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
             else
             {
                 // ... un enregistrement correspondant ...
-                var node1 = tvi as EnregistrementNode;
-                if (node1 != null)
+                var enregistrementNode = tvi as EnregistrementNode;
+                if (enregistrementNode != null)
                 {
-                    hasMatch = hasMatch || node1.Data.IsMatch;
+                    hasMatch = hasMatch || enregistrementNode.Data.IsMatch;
                 }
             }
 
@@ -648,7 +648,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
                     {
                         // Built on first use and then cached. The reference uses the first id in
                         // IdsOeuvre, so the list must not be empty when this is read.
-                        m_EntiteReference = new EntiteReference(3, Data.IdsOeuvre[0]);
+                        m_EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdOeuvre, Data.IdsOeuvre[0]);
                     }
                     return m_EntiteReference;
                 }
@@ -781,7 +781,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
                     {
                         // Built once and cached. Later changes to Data.IdEnregistrement are not
                         // picked up.
-                        m_EntiteReference = new EntiteReference(10, Data.IdEnregistrement);
+                        m_EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdEnregistrement, Data.IdEnregistrement);
                     }
                     return m_EntiteReference;
                 }
@@ -876,7 +876,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
                     if (m_EntiteReference == null)
                     {
                         // Built once and cached from Data.IdSerieRevue on first read.
-                        m_EntiteReference = new EntiteReference(2, Data.IdSerieRevue);
+                        m_EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdSerie, Data.IdSerieRevue);
                     }
                     return m_EntiteReference;
                 }
