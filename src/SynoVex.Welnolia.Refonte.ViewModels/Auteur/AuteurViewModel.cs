@@ -509,8 +509,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         }
         public static AuteurViewModel FindOrNull(EntiteReference entiteReference)
         {
-            var viewModel = EntiteViewModelCache.Instance.FindOrNull<AuteurViewModel>(entiteReference);
-            return viewModel;
+            return EntiteViewModelCache.Instance.FindOrNull<AuteurViewModel>(entiteReference);
         }
 
         /// <summary>

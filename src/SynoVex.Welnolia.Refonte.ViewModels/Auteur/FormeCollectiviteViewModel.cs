@@ -429,8 +429,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 			// author; the proxy is disposed afterwards.
 			using (var holder = ServiceFactory.CreateService<SynoVex.Welnolia.Refonte.ServiceContracts.IAuteurDomainService>())
 			{
-				var viewModel = holder.Proxy.CreateCollectiviteForme(ExtModel);
-				return viewModel;
+				return holder.Proxy.CreateCollectiviteForme(ExtModel);
 			}
 		}
 

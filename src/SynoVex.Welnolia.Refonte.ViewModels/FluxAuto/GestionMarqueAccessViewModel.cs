@@ -239,8 +239,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             // The filter dialog needs a brand; rows without MarqueId do nothing.
             if (item.MarqueId.HasValue)
             {
-                GestionMarqueFilterAccessViewModel popupModel = null;
-                popupModel = new GestionMarqueFilterAccessViewModel(item.Id, item.MarqueId.Value);
+                GestionMarqueFilterAccessViewModel popupModel = new GestionMarqueFilterAccessViewModel(item.Id, item.MarqueId.Value);
                 UIVisualizerService.ShowDialog(
                         "MarqueFilter"
                         , "Edition des filtres pour le traitement de la marque"

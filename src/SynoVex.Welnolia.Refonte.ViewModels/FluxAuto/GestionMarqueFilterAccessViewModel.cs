@@ -394,8 +394,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
 
         private bool CanAddCommand()
         {
-            bool bCanInclude = true;
-            return bCanInclude;  
+            return true;
         }
 
         public ICommand AnnulerCommand

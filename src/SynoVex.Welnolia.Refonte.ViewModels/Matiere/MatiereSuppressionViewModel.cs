@@ -52,8 +52,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 				{
 					using (var serviceMatiere = ServiceFactory.CreateService<IMatiereDomainService>())
 					{
-						var matiere = serviceMatiere.Proxy.GetMatiereDeletionImpact(m_IdMatiere);
-						return matiere;
+						return serviceMatiere.Proxy.GetMatiereDeletionImpact(m_IdMatiere);
 					}
 				},
 				data =>

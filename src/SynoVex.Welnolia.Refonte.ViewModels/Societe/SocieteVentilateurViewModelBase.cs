@@ -80,8 +80,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
                                 // service call.
                                 if (id.ID.HasValue)
                                 {
-                                    string userFullName = "";
-                                    userFullName = serviceHolder.Proxy.GetUtilisateurInfo(id.ID.Value).FullName;
+                                    string userFullName = serviceHolder.Proxy.GetUtilisateurInfo(id.ID.Value).FullName;
                                     if (string.IsNullOrEmpty(userFullName))
                                     {
                                         userFullName = "Aucun ";
@@ -272,8 +271,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
                             // AddExistingVentilationPath reads it back as id.ID to label the path
                             // step.
                             node1.NodeId = new VentilateurNodeId<VentilationType>(VentilationType.IdSuiviPar, suiviPar.Id, suiviPar.Id.Id);
-                            string userFullName = "";
-                            userFullName = serviceHolder.Proxy.GetUtilisateurInfo(suiviPar.Id.Id).FullName;
+                            string userFullName = serviceHolder.Proxy.GetUtilisateurInfo(suiviPar.Id.Id).FullName;
                             if (string.IsNullOrEmpty(userFullName))
                             {
                                 userFullName = "Aucun ";

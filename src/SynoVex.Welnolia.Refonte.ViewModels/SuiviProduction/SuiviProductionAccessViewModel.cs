@@ -244,8 +244,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
             // of March.
             int j = (f + 28) - (31 * (i / 4));
 
-            DateTime datePaques = new DateTime(annee, i, j);
-            return datePaques;
+            return new DateTime(annee, i, j);
         }
 
         /// <summary>
@@ -363,9 +362,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                         DateTime dateJour = new DateTime(pDate.Year, pDate.Month, numeroJour);
                         // Jour in BDD ?
                         PlanningJourBdd jourBdd = PlanningMois.Where(pm => pm.DateJour == dateJour).SingleOrDefault();
-                        var _JourItem = new PlanningJourItemData();
-                        _JourItem = getJourItem(dateJour, jourBdd);
-                        lsSuiviProductionPlanningJour.Add(_JourItem);
+                        lsSuiviProductionPlanningJour.Add(getJourItem(dateJour, jourBdd));
                     }
 
                     // The initial snapshot holds clones, so later edits to the live items do not
@@ -425,8 +422,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
             }
 
             var dateJour = new DateTime(pDate.Year, pDate.Month, pDate.Day);
-            var _JourItem = new PlanningJourItemData();
-            _JourItem = getJourItem(dateJour, Planning);
+            var _JourItem = getJourItem(dateJour, Planning);
 
             // Throws when the built day has no PlanningUtilisateurs, which can happen for a stored
             // day with no active users.
@@ -437,8 +433,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
         {
             // Returns an empty string for an id missing from the user list, so names depend on
             // InitUtilisateurs having run first.
-            string Nom = lsSuiviProductionUtilisateur.Where(u => u.Id == id).FirstOrDefault()?.Nom ?? string.Empty;
-            return Nom;
+            return lsSuiviProductionUtilisateur.Where(u => u.Id == id).FirstOrDefault()?.Nom ?? string.Empty;
         }
 
         DateTime _SelectedMonthYear;
@@ -1164,11 +1159,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
         public string SaveDayDatas(DateTime pDateStart, int pDebutLigne, int? pIdUtilisateurFilter, Dictionary<string, string> pFusionFields, ServiceHolder<ISuiviProductionService> suiviProductionService,
             ICollection<TemplateFieldBdd> pReturnTemplateVal, TemplateSheet pTemplateSheet, string pTemplateExecutionSheet = "")
         {
-            string ReturnVal = string.Empty;
-
-            ReturnVal = suiviProductionService.Proxy.SaveExecutionSheetValues(pFusionFields, pDateStart, pReturnTemplateVal, pIdUtilisateurFilter, pTemplateSheet, pTemplateExecutionSheet);
-
-            return ReturnVal;
+            return suiviProductionService.Proxy.SaveExecutionSheetValues(pFusionFields, pDateStart, pReturnTemplateVal, pIdUtilisateurFilter, pTemplateSheet, pTemplateExecutionSheet);
         }
         #endregion
     }
