@@ -141,7 +141,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
     public class RapideAccessViewModel : AuteurAccesViewModel
     {
         public RapideAccessViewModel()
-            : base((byte)Constants.Systeme.TypeRequeteSauvee.Auteur_Rapide, new RapideQueryViewModel(), "Auteurs")
+            : base(Constants.Systeme.TypeRequeteSauvee.Auteur_Rapide, new RapideQueryViewModel(), "Auteurs")
         {
             Title = "Auteur - Rapide";
         }
@@ -150,7 +150,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
     public class CollectiviteAccessViewModel : AuteurAccesViewModel
     {
         public CollectiviteAccessViewModel()
-            : base((byte)Constants.Systeme.TypeRequeteSauvee.Auteur_Collectivite, new CollectiviteQueryViewModel(), "Collectivités")
+            : base(Constants.Systeme.TypeRequeteSauvee.Auteur_Collectivite, new CollectiviteQueryViewModel(), "Collectivités")
         {
             Title = "Auteur - Collectivité";
         }
@@ -158,7 +158,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
     public class CongresAccessViewModel : AuteurAccesViewModel
     {
         public CongresAccessViewModel()
-            : base((byte)Constants.Systeme.TypeRequeteSauvee.Auteur_Congres, new CongresQueryViewModel(), "Congrès")
+            : base(Constants.Systeme.TypeRequeteSauvee.Auteur_Congres, new CongresQueryViewModel(), "Congrès")
         {
             Title = "Auteur - Congrès";
         }
@@ -167,7 +167,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
     public class PersonnePhysiqueAccessViewModel : AuteurAccesViewModel
     {
         public PersonnePhysiqueAccessViewModel()
-            : base((byte)Constants.Systeme.TypeRequeteSauvee.Auteur_Personne, new PersonnePhysiqueQueryViewModel(), "Personnes")
+            : base(Constants.Systeme.TypeRequeteSauvee.Auteur_Personne, new PersonnePhysiqueQueryViewModel(), "Personnes")
         {
             Title = "Auteur - Personne";
         }

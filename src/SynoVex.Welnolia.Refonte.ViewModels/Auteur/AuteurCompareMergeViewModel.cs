@@ -327,7 +327,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 // record is therefore never compared with itself. A cancelled dialog leaves the
                 // current comparison untouched.
                 this.m_OtherIdAuteur = auteurListData != null && auteurListData.EntiteReference.Id != this.m_ThisSynthese.Content.Data.EntiteReferenceLibelle.EntiteReference.Id
-                    ? (int?)auteurListData.EntiteReference.Id
+                    ? auteurListData.EntiteReference.Id
                     : null;
                 this.MyReload();
             }

@@ -87,7 +87,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 set
                 {
                     var v = value;
-                    if ((int?)v != (int?)Model.IdDistinctionHonorifique)
+                    if (v != Model.IdDistinctionHonorifique)
                     {
                         Model.IdDistinctionHonorifique = v;
                         OnPropertyChanged("IdDistinctionHonorifique");
@@ -230,7 +230,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                     // keeping the name/selection rule in the indexer consistent.
                     if (v == -1) v = null;
 
-                    if ((int?)v != (int?)Model.IdPrixLitteraire)
+                    if (v != Model.IdPrixLitteraire)
                     {
                         Model.IdPrixLitteraire = v;
                         OnPropertyChanged("IdPrixLitteraire");
@@ -249,7 +249,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 set
                 {
                     var v = value;
-                    if ((Byte)v != (Byte)Model.IdPrixLitteraireCode)
+                    if (v != Model.IdPrixLitteraireCode)
                     {
                         Model.IdPrixLitteraireCode = v;
                         OnPropertyChanged("IdPrixLitteraireCode");
@@ -297,7 +297,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 set
                 {
                     var v = value;
-                    if ((int)v != (int)Model.IdPays)
+                    if (v != Model.IdPays)
                     {
                         Model.IdPays = v;
                         OnPropertyChanged("IdPays");

@@ -37,19 +37,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             // Genre, and any other category leaves GenrePrefix, Genre and Sexe null.
             switch (model.IdCategorie)
             {
-                case (byte)Constants.Auteur.Categorie.IdPersonnePhysique:
+                case Constants.Auteur.Categorie.IdPersonnePhysique:
                     Genre = "";
                     Sexe = InstanceData.Instance.Global.GetSexeIf(model.Sexe);
                     DateDebutPrefix = "Date de naissance";
                     DateFinPrefix = "Date de mort";
                     break;
                 
-                case (byte)Constants.Auteur.Categorie.IdCollectivite:
+                case Constants.Auteur.Categorie.IdCollectivite:
                     GenrePrefix = "Genre de collectivité:";
                     Genre = InstanceData.Instance.Collectivite.GetGenreIf(model.IdGenreCollectivite);
                     break;
                 
-                case (byte)Constants.Auteur.Categorie.IdCongres:
+                case Constants.Auteur.Categorie.IdCongres:
                     GenrePrefix = "Genre de congrès:";
                     Genre = InstanceData.Instance.Congres.GetGenre(model.IdGenreCollectivite);
                     break;

@@ -413,7 +413,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 {
                     m_Series = new SyntheseSerieListViewModel(OpenLinkCommand.GoToPage);
 
-                    ((PickerParameter)m_Series.SerieQuery.Auteur).UseIds = true;
+                    m_Series.SerieQuery.Auteur.UseIds = true;
                     m_Series.SerieQuery.Auteur.Ids.Add(m_EntiteReference.Id);
 
                     m_Series.GenerateSummaryList();

@@ -49,7 +49,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 			// choice comes back as its form view model, not as AuteurListData.
 			if (viewModel.SelectedTabTag == "Proposition")
 			{
-				return Tuple.Create((AuteurListData)null, (FormeCollectiviteViewModel)viewModel.FormeCollectiviteViewModel);
+				return Tuple.Create((AuteurListData)null, viewModel.FormeCollectiviteViewModel);
 			}
 
 			// Reached from the Search tab; m_PickedCollectivite stays null if CloseDialog returned
@@ -93,7 +93,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 				return null;
 			if (viewModel.SelectedTabTag == "Proposition")
 			{
-				return Tuple.Create((AuteurListData)null, (FormeCollectiviteViewModel)viewModel.FormeCollectiviteViewModel);
+				return Tuple.Create((AuteurListData)null, viewModel.FormeCollectiviteViewModel);
 			}
 
 			return Tuple.Create(viewModel.m_PickedCollectivite, (FormeCollectiviteViewModel)null);

@@ -58,7 +58,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 					// The reference is rebuilt with type Auteur from the picked Id, and its label
 					// is the first authority form's normalized form, so FormeAutorite must hold at
 					// least one entry.
-					EntiteReferenceLibelle = new EntiteReferenceLibelle(new EntiteReference(Constants.Global.TypeEntite.IdAuteur, ((EntiteReferenceLibelle)auteur).EntiteReference.Id), auteur.FormeAutorite[0].FormeNormee);
+					EntiteReferenceLibelle = new EntiteReferenceLibelle(new EntiteReference(Constants.Global.TypeEntite.IdAuteur, auteur.EntiteReference.Id), auteur.FormeAutorite[0].FormeNormee);
 				}
 				else
 				{

@@ -25,13 +25,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		{
             // Noms must hold at least three entries: main name, sub-unit and sub-sub-unit, each
             // with up to two qualifiers.
-            m_Qualificatifs = new QualificatifsViewModel(2, ((MatiereFormeCollectiviteData)ExtModel).Noms[0].Qualificatifs);
+            m_Qualificatifs = new QualificatifsViewModel(2, ExtModel.Noms[0].Qualificatifs);
             m_Qualificatifs.PropertyChanged += Qualificatifs_PropertyChanged;
 
-            m_QualificatifsS = new QualificatifsViewModel(2, ((MatiereFormeCollectiviteData)ExtModel).Noms[1].Qualificatifs);
+            m_QualificatifsS = new QualificatifsViewModel(2, ExtModel.Noms[1].Qualificatifs);
             m_QualificatifsS.PropertyChanged += QualificatifsSous_PropertyChanged;
 
-            m_QualificatifsSS = new QualificatifsViewModel(2, ((MatiereFormeCollectiviteData)ExtModel).Noms[2].Qualificatifs);
+            m_QualificatifsSS = new QualificatifsViewModel(2, ExtModel.Noms[2].Qualificatifs);
             m_QualificatifsSS.PropertyChanged += QualificatifsSousSous_PropertyChanged;
 
             // The libelle field takes focus as soon as the form is shown.
@@ -62,12 +62,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		/// <value>The territoire.</value>
 		public string Territoire
 		{
-			get { return ((MatiereFormeCollectiviteData)ExtModel).Territoire; }
+			get { return ExtModel.Territoire; }
 			set
 			{
-                if (((MatiereFormeCollectiviteData)ExtModel).Territoire != value)
+                if (ExtModel.Territoire != value)
 				{
-                    ((MatiereFormeCollectiviteData)ExtModel).Territoire= value;
+                    ExtModel.Territoire= value;
 					OnPropertyChanged("Territoire");
 					FormeChanged();
 				}
@@ -80,12 +80,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		/// <value>The libelle.</value>
 		public string Libelle
 		{
-			get { return (((MatiereFormeCollectiviteData)ExtModel).Noms[0].Libelle); }
+			get { return (ExtModel.Noms[0].Libelle); }
 			set
 			{
-                if (((MatiereFormeCollectiviteData)ExtModel).Noms[0].Libelle != value)
+                if (ExtModel.Noms[0].Libelle != value)
 				{
-                    ((MatiereFormeCollectiviteData)ExtModel).Noms[0].Libelle = value;
+                    ExtModel.Noms[0].Libelle = value;
 					OnPropertyChanged("Libelle");
 					FormeChanged();
 				}
@@ -125,12 +125,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		/// <value>The article.</value>
 		public string Article
 		{
-			get { return (((MatiereFormeCollectiviteData)ExtModel).Noms[0].Article); }
+			get { return (ExtModel.Noms[0].Article); }
 			set
 			{
-                if (((MatiereFormeCollectiviteData)ExtModel).Noms[0].Article != value)
+                if (ExtModel.Noms[0].Article != value)
 				{
-                    ((MatiereFormeCollectiviteData)ExtModel).Noms[0].Article = value;
+                    ExtModel.Noms[0].Article = value;
 					OnPropertyChanged("Article");
 					FormeChanged();
 				}
@@ -143,12 +143,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		/// <value><c>true</c> if [maintien article]; otherwise, <c>false</c>.</value>
 		public bool MaintienArticle
 		{
-			get { return (((MatiereFormeCollectiviteData)ExtModel).Noms[0].MaintienArticle); }
+			get { return (ExtModel.Noms[0].MaintienArticle); }
 			set
 			{
-                if (((MatiereFormeCollectiviteData)ExtModel).Noms[0].MaintienArticle != value)
+                if (ExtModel.Noms[0].MaintienArticle != value)
 				{
-                    ((MatiereFormeCollectiviteData)ExtModel).Noms[0].MaintienArticle = value;
+                    ExtModel.Noms[0].MaintienArticle = value;
 					OnPropertyChanged("MaintienArticle");
 					FormeChanged();
 				}
@@ -161,12 +161,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		/// <value><c>true</c> if collectivite; otherwise, <c>false</c>.</value>
 		public bool Visible
 		{
-			get { return (((MatiereFormeCollectiviteData)ExtModel).Noms[0].Visible); }
+			get { return (ExtModel.Noms[0].Visible); }
 			set
 			{
-                if (((MatiereFormeCollectiviteData)ExtModel).Noms[0].Visible != value)
+                if (ExtModel.Noms[0].Visible != value)
 				{
-                    ((MatiereFormeCollectiviteData)ExtModel).Noms[0].Visible = value;
+                    ExtModel.Noms[0].Visible = value;
 					OnPropertyChanged("Visible");
 					// The column error for LibelleS depends on Visible, so it is re-raised here.
 					OnPropertyChanged("LibelleS");
@@ -181,12 +181,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		/// <value>The libelle sous.</value>
 		public string LibelleS
 		{
-			get { return (((MatiereFormeCollectiviteData)ExtModel).Noms[1].Libelle); }
+			get { return (ExtModel.Noms[1].Libelle); }
 			set
 			{
-                if (((MatiereFormeCollectiviteData)ExtModel).Noms[1].Libelle != value)
+                if (ExtModel.Noms[1].Libelle != value)
 				{
-                    ((MatiereFormeCollectiviteData)ExtModel).Noms[1].Libelle = value;
+                    ExtModel.Noms[1].Libelle = value;
 					OnPropertyChanged("LibelleS");
 					FormeChanged();
 				}
@@ -199,12 +199,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		/// <value><c>true</c> if collectivite S; otherwise, <c>false</c>.</value>
 		public bool VisibleS
 		{
-			get { return (((MatiereFormeCollectiviteData)ExtModel).Noms[1].Visible); }
+			get { return (ExtModel.Noms[1].Visible); }
 			set
 			{
-                if (((MatiereFormeCollectiviteData)ExtModel).Noms[1].Visible != value)
+                if (ExtModel.Noms[1].Visible != value)
 				{
-                    ((MatiereFormeCollectiviteData)ExtModel).Noms[1].Visible = value;
+                    ExtModel.Noms[1].Visible = value;
 					OnPropertyChanged("VisibleS");
 					FormeChanged();
 				}
@@ -218,12 +218,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		/// <value>The libelle sous sous.</value>
 		public string LibelleSS
 		{
-			get { return (((MatiereFormeCollectiviteData)ExtModel).Noms[2].Libelle); }
+			get { return (ExtModel.Noms[2].Libelle); }
 			set
 			{
-                if (((MatiereFormeCollectiviteData)ExtModel).Noms[2].Libelle != value)
+                if (ExtModel.Noms[2].Libelle != value)
 				{
-                    ((MatiereFormeCollectiviteData)ExtModel).Noms[2].Libelle = value;
+                    ExtModel.Noms[2].Libelle = value;
 					OnPropertyChanged("LibelleSS");
 					FormeChanged();
 				}
@@ -325,7 +325,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 				}
                 // Same layout as FormeNormee but without qualifiers; here Noms is counted before
                 // each index.
-                if (((MatiereFormeCollectiviteData)ExtModel).Noms.Count > 0 && Visible && Libelle.Length > 0)
+                if (ExtModel.Noms.Count > 0 && Visible && Libelle.Length > 0)
 				{
 					if ((Article.Length > 0) && (MaintienArticle))
 					{
@@ -335,12 +335,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 					stringBuilder.Append(Libelle);
 					stringBuilder.Append(". ");
 				}
-                if (((MatiereFormeCollectiviteData)ExtModel).Noms.Count > 1 && VisibleS && LibelleS.Length > 0)
+                if (ExtModel.Noms.Count > 1 && VisibleS && LibelleS.Length > 0)
 				{
 					stringBuilder.Append(LibelleS);
 					stringBuilder.Append(". ");
 				}
-                if (((MatiereFormeCollectiviteData)ExtModel).Noms.Count > 2 && LibelleSS.Length > 0)
+                if (ExtModel.Noms.Count > 2 && LibelleSS.Length > 0)
 				{
 					stringBuilder.Append(LibelleSS);
 					stringBuilder.Append(". ");
@@ -494,14 +494,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		/// <inheritdoc/>
         public void BeginEdit()
 		{
-			m_BackupTerritoire = ((MatiereFormeCollectiviteData)ExtModel).Territoire;
-			m_BackupLibelle = ((MatiereFormeCollectiviteData)ExtModel).Noms[0].Libelle;
-			m_BackupArticle = ((MatiereFormeCollectiviteData)ExtModel).Noms[0].Article;
-			m_BackupMaintienArticle = ((MatiereFormeCollectiviteData)ExtModel).Noms[0].MaintienArticle;
-			m_BackupVisible = ((MatiereFormeCollectiviteData)ExtModel).Noms[0].Visible;
-			m_BackupLibelleS = ((MatiereFormeCollectiviteData)ExtModel).Noms[1].Libelle;
-			m_BackupVisibleS = ((MatiereFormeCollectiviteData)ExtModel).Noms[1].Visible;
-			m_BackupLibelleSS = ((MatiereFormeCollectiviteData)ExtModel).Noms[2].Libelle;
+			m_BackupTerritoire = ExtModel.Territoire;
+			m_BackupLibelle = ExtModel.Noms[0].Libelle;
+			m_BackupArticle = ExtModel.Noms[0].Article;
+			m_BackupMaintienArticle = ExtModel.Noms[0].MaintienArticle;
+			m_BackupVisible = ExtModel.Noms[0].Visible;
+			m_BackupLibelleS = ExtModel.Noms[1].Libelle;
+			m_BackupVisibleS = ExtModel.Noms[1].Visible;
+			m_BackupLibelleSS = ExtModel.Noms[2].Libelle;
             Qualificatifs.BeginEdit();
             QualificatifsS.BeginEdit();
             QualificatifsSS.BeginEdit();
@@ -512,11 +512,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		{
 			// Clearing the long form makes the structured fields the only source of the forms.
 			Model.FormeAuLong = null;
-			((MatiereFormeCollectiviteData)ExtModel).Territoire = ((MatiereFormeCollectiviteData)ExtModel).Territoire.Trim();
-			((MatiereFormeCollectiviteData)ExtModel).Noms[0].Libelle = ((MatiereFormeCollectiviteData)ExtModel).Noms[0].Libelle.Trim();
-			((MatiereFormeCollectiviteData)ExtModel).Noms[0].Article = ((MatiereFormeCollectiviteData)ExtModel).Noms[0].Article.Trim();
-			((MatiereFormeCollectiviteData)ExtModel).Noms[1].Libelle = ((MatiereFormeCollectiviteData)ExtModel).Noms[1].Libelle.Trim();
-			((MatiereFormeCollectiviteData)ExtModel).Noms[2].Libelle = ((MatiereFormeCollectiviteData)ExtModel).Noms[2].Libelle.Trim();
+			ExtModel.Territoire = ExtModel.Territoire.Trim();
+			ExtModel.Noms[0].Libelle = ExtModel.Noms[0].Libelle.Trim();
+			ExtModel.Noms[0].Article = ExtModel.Noms[0].Article.Trim();
+			ExtModel.Noms[1].Libelle = ExtModel.Noms[1].Libelle.Trim();
+			ExtModel.Noms[2].Libelle = ExtModel.Noms[2].Libelle.Trim();
             Qualificatifs.EndEdit();
             QualificatifsS.EndEdit();
             QualificatifsSS.EndEdit();
@@ -525,14 +525,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         /// <inheritdoc/>
         public void CancelEdit()
 		{
-			((MatiereFormeCollectiviteData)ExtModel).Territoire = m_BackupTerritoire;
-			((MatiereFormeCollectiviteData)ExtModel).Noms[0].Libelle = m_BackupLibelle;
-			((MatiereFormeCollectiviteData)ExtModel).Noms[0].Article = m_BackupArticle;
-			((MatiereFormeCollectiviteData)ExtModel).Noms[0].MaintienArticle = m_BackupMaintienArticle;
-			((MatiereFormeCollectiviteData)ExtModel).Noms[0].Visible = m_BackupVisible;
-			((MatiereFormeCollectiviteData)ExtModel).Noms[1].Libelle = m_BackupLibelleS;
-			((MatiereFormeCollectiviteData)ExtModel).Noms[1].Visible = m_BackupVisibleS;
-			((MatiereFormeCollectiviteData)ExtModel).Noms[2].Libelle = m_BackupLibelleSS;
+			ExtModel.Territoire = m_BackupTerritoire;
+			ExtModel.Noms[0].Libelle = m_BackupLibelle;
+			ExtModel.Noms[0].Article = m_BackupArticle;
+			ExtModel.Noms[0].MaintienArticle = m_BackupMaintienArticle;
+			ExtModel.Noms[0].Visible = m_BackupVisible;
+			ExtModel.Noms[1].Libelle = m_BackupLibelleS;
+			ExtModel.Noms[1].Visible = m_BackupVisibleS;
+			ExtModel.Noms[2].Libelle = m_BackupLibelleSS;
             // Qualifiers are restored after the names; no change notification is raised for the
             // restored fields.
             Qualificatifs.CancelEdit();

@@ -67,21 +67,21 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             List.Clear();
             if (m_Model != null)
             {
-                if (IdTypeForme == (byte)Global.TypeForme.IdAutorite)
+                if (IdTypeForme == Global.TypeForme.IdAutorite)
                 {
                     if (m_Model.FormeAutoriteWelnolia != null)
                         List.Add(FormeViewModel.CreateFormeViewModel(m_Model.FormeAutoriteWelnolia, this));
                     if (m_Model.FormeAutoriteObvoLio != null)
                         List.Add(FormeViewModel.CreateFormeViewModel(m_Model.FormeAutoriteObvoLio, this));
                 }
-                if (IdTypeForme == (byte)Global.TypeForme.IdRejetee)
+                if (IdTypeForme == Global.TypeForme.IdRejetee)
                 {
                     foreach (FormeBaseData formeRejetee in m_Model.FormesRejeteesObvoLio)
                         List.Add(FormeViewModel.CreateFormeViewModel(formeRejetee, this));
                     foreach (FormeBaseData formeRejetee in m_Model.FormesRejeteesWelnolia)
                         List.Add(FormeViewModel.CreateFormeViewModel(formeRejetee, this));
                 }
-                if (IdTypeForme == (byte)Global.TypeForme.IdParallele)
+                if (IdTypeForme == Global.TypeForme.IdParallele)
                 {
                     foreach (FormeBaseData formeParallele in m_Model.FormesParallelesObvoLio)
                         List.Add(FormeViewModel.CreateFormeViewModel(formeParallele, this));
@@ -101,7 +101,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		{
             if (m_Model != null)
             {
-                if (IdTypeForme == (byte)Global.TypeForme.IdAutorite)
+                if (IdTypeForme == Global.TypeForme.IdAutorite)
                 {
                     // Both authority slots are cleared first so a form moved to another list does
                     // not stay behind. If several rows share a source, the last one in the list
@@ -117,7 +117,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                             m_Model.FormeAutoriteObvoLio = forme.Model;
                     }
                 }
-                if (IdTypeForme == (byte)Global.TypeForme.IdRejetee)
+                if (IdTypeForme == Global.TypeForme.IdRejetee)
                 {
                     // The rejected and parallel branches test for ObvoLio instead, so any source other
                     // than ObvoLio goes to the Welnolia lists.
@@ -132,7 +132,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                             m_Model.FormesRejeteesWelnolia.Add(forme.Model);
                     }
                 }
-                if (IdTypeForme == (byte)Global.TypeForme.IdParallele)
+                if (IdTypeForme == Global.TypeForme.IdParallele)
                 {
                     m_Model.FormesParallelesObvoLio.Clear();
                     m_Model.FormesParallelesWelnolia.Clear();
@@ -177,7 +177,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         /// </summary>
         public override bool CanAdd
         {
-            get { return !((IdTypeForme == (byte) Global.TypeForme.IdAutorite) && HasWelnoliaFormes); }
+            get { return !((IdTypeForme == Global.TypeForme.IdAutorite) && HasWelnoliaFormes); }
         }
 
         /// <summary>
@@ -189,13 +189,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             FormeBaseData formeModel = null;
             switch (m_Model.IdCategorie)
             {
-                case (byte) Constants.Auteur.Categorie.IdPersonnePhysique:
+                case Constants.Auteur.Categorie.IdPersonnePhysique:
                     formeModel = new PersonneFormeData(null, Global.Source.Welnolia.GetId());
                     break;
-                case (byte) Constants.Auteur.Categorie.IdCollectivite:
+                case Constants.Auteur.Categorie.IdCollectivite:
                     formeModel = new CollectiviteFormeData(null, Global.Source.Welnolia.GetId());
                     break;
-                case (byte) Constants.Auteur.Categorie.IdCongres:
+                case Constants.Auteur.Categorie.IdCongres:
                     formeModel = new CongresFormeData(null, Global.Source.Welnolia.GetId());
                     break;
             }
@@ -281,21 +281,21 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 				return false;
 		    // A Welnolia form can go to the authority list only from another list, and only while
 		    // that list has no Welnolia form yet. This keeps the limit of one Welnolia authority.
-		    return (forme.IdSource == Global.Source.Welnolia.GetId() && IdTypeForme != (byte)Global.TypeForme.IdAutorite && !ParentViewModel.FormesAutorites.HasWelnoliaFormes);
+		    return (forme.IdSource == Global.Source.Welnolia.GetId() && IdTypeForme != Global.TypeForme.IdAutorite && !ParentViewModel.FormesAutorites.HasWelnoliaFormes);
 		}
 
         public bool CanConvertToRejetee(FormeViewModel forme)
 		{
 			if (forme == null)
 				return false;
-            return (forme.IdSource == Global.Source.Welnolia.GetId() && IdTypeForme != (byte)Global.TypeForme.IdRejetee);
+            return (forme.IdSource == Global.Source.Welnolia.GetId() && IdTypeForme != Global.TypeForme.IdRejetee);
 		}
 
         public bool CanConvertToParallele(FormeViewModel forme)
 		{
 			if (forme == null)
 				return false;
-            return (forme.IdSource == Global.Source.Welnolia.GetId() && IdTypeForme != (byte)Global.TypeForme.IdParallele);
+            return (forme.IdSource == Global.Source.Welnolia.GetId() && IdTypeForme != Global.TypeForme.IdParallele);
 		}
 
 	    public bool CanConvertToPseudo(FormeViewModel forme)
@@ -330,7 +330,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             FormeViewModel clone;
 
             //Dans le cas d'une forme autorité participative, on ne peut pas dupliquer l'autorité
-            if (IdTypeForme == (byte)Global.TypeForme.IdAutorite && HasWelnoliaFormes)
+            if (IdTypeForme == Global.TypeForme.IdAutorite && HasWelnoliaFormes)
                 clone = FormeViewModel.CreateFormeViewModel(formeModel, ParentViewModel.FormesRejetees);
             else
                 clone = FormeViewModel.CreateFormeViewModel(formeModel, this);
@@ -340,7 +340,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             {
                 // The same test as above is made again after the dialog; HasWelnoliaFormes has not
                 // changed between the two.
-                if (IdTypeForme == (byte)Global.TypeForme.IdAutorite && HasWelnoliaFormes)
+                if (IdTypeForme == Global.TypeForme.IdAutorite && HasWelnoliaFormes)
                     ParentViewModel.FormesRejetees.List.Add(clone);
                 else
                     List.Add(clone);
@@ -355,11 +355,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             get
             {
                 //"Forme autorité", "Forme rejetée" ou "Forme parallèle"
-                if (IdTypeForme == (byte)Global.TypeForme.IdAutorite)
+                if (IdTypeForme == Global.TypeForme.IdAutorite)
                     return "Forme autorité";
-                if (IdTypeForme == (byte)Global.TypeForme.IdRejetee)
+                if (IdTypeForme == Global.TypeForme.IdRejetee)
                     return "Forme rejetée";
-                if (IdTypeForme == (byte)Global.TypeForme.IdParallele)
+                if (IdTypeForme == Global.TypeForme.IdParallele)
                     return "Forme parallèle";
                 // An empty title is returned for a type id that is none of the three.
                 return "";
@@ -420,11 +420,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             {
                 switch (model.IdCategorie)
                 {
-                    case (byte) Constants.Auteur.Categorie.IdPersonnePhysique:
+                    case Constants.Auteur.Categorie.IdPersonnePhysique:
                         return new FormePersonnePhysiqueViewModel((PersonneFormeData) model, parentViewModel);
-                    case (byte) Constants.Auteur.Categorie.IdCollectivite:
+                    case Constants.Auteur.Categorie.IdCollectivite:
                         return new FormeCollectiviteViewModel((CollectiviteFormeData) model, parentViewModel);
-                    case (byte) Constants.Auteur.Categorie.IdCongres:
+                    case Constants.Auteur.Categorie.IdCongres:
                         return new FormeCongresViewModel((CongresFormeData) model, parentViewModel);
                 }
                 return null;
@@ -438,11 +438,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             {
                 switch (model.IdCategorie)
                 {
-                    case (byte)Constants.Auteur.Categorie.IdPersonnePhysique:
+                    case Constants.Auteur.Categorie.IdPersonnePhysique:
                         return new FormePersonnePhysiqueViewModel(new PersonneFormeData((PersonneFormeData)model), parentViewModel);
-                    case (byte)Constants.Auteur.Categorie.IdCollectivite:
+                    case Constants.Auteur.Categorie.IdCollectivite:
                         return new FormeCollectiviteViewModel(new CollectiviteFormeData((CollectiviteFormeData)model), parentViewModel);
-                    case (byte)Constants.Auteur.Categorie.IdCongres:
+                    case Constants.Auteur.Categorie.IdCongres:
                         return new FormeCongresViewModel(new CongresFormeData((CongresFormeData)model), parentViewModel);
                 }
                 return null;

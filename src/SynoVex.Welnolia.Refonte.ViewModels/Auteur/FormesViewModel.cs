@@ -49,20 +49,20 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         {
             m_IdAuteur = auteurData.EntiteReferenceLibelle.EntiteReference.Id;
 		    m_IdCategorie = auteurData.IdCategorie;
-		    if (m_IdCategorie == (int)Constants.Auteur.Categorie.IdPersonnePhysique)
+		    if (m_IdCategorie == Constants.Auteur.Categorie.IdPersonnePhysique)
 		        m_Id = auteurData.IdPersonne.Value;
-		    else if (m_IdCategorie == (int)Constants.Auteur.Categorie.IdCollectivite)
+		    else if (m_IdCategorie == Constants.Auteur.Categorie.IdCollectivite)
 		        m_Id = auteurData.IdCollectivite.Value;
-		    else if (m_IdCategorie == (int)Constants.Auteur.Categorie.IdCongres)
+		    else if (m_IdCategorie == Constants.Auteur.Categorie.IdCongres)
 		        m_Id = auteurData.IdCongres.Value;
 		    
-            FormesAutorites = new FormesListViewModel((byte)Global.TypeForme.IdAutorite, this);
+            FormesAutorites = new FormesListViewModel(Global.TypeForme.IdAutorite, this);
             // Any property change in a child list, including its IsChanged going back to false on
             // reload, marks this whole part as changed.
             FormesAutorites.PropertyChanged += FormesAutorites_PropertyChanged;
-		    FormesRejetees = new FormesListViewModel((byte)Global.TypeForme.IdRejetee, this);
+		    FormesRejetees = new FormesListViewModel(Global.TypeForme.IdRejetee, this);
             FormesRejetees.PropertyChanged += FormesRejetees_PropertyChanged;
-		    FormesParalleles = new FormesListViewModel((byte)Global.TypeForme.IdParallele, this);
+		    FormesParalleles = new FormesListViewModel(Global.TypeForme.IdParallele, this);
             FormesParalleles.PropertyChanged += FormesParalleles_PropertyChanged;
             Liens = new LiensListViewModel(auteurData.EntiteReferenceLibelle.EntiteReference.Id, this);
 		    Liens.PropertyChanged += Liens_PropertyChanged;
@@ -102,7 +102,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         /// </summary>
         protected override bool ReloadImplementation()
 		{
-            if (m_IdCategorie == (int)Constants.Auteur.Categorie.IdPersonnePhysique)
+            if (m_IdCategorie == Constants.Auteur.Categorie.IdPersonnePhysique)
             {
                 using (ServiceHolder<IPersonneDomainService> serviceHolder = ServiceFactory.CreateService<IPersonneDomainService>())
                 {
@@ -112,7 +112,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 FormesRejetees.Reload(m_ModelFormes);
                 FormesParalleles.Reload(m_ModelFormes);
             }
-            else if (m_IdCategorie == (int)Constants.Auteur.Categorie.IdCollectivite)
+            else if (m_IdCategorie == Constants.Auteur.Categorie.IdCollectivite)
             {
                 using (ServiceHolder<ICollectiviteDomainService> serviceHolder = ServiceFactory.CreateService<ICollectiviteDomainService>())
                 {
@@ -122,7 +122,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 FormesRejetees.Reload(m_ModelFormes);
                 FormesParalleles.Reload(m_ModelFormes);
             }
-            else if (m_IdCategorie == (int) Constants.Auteur.Categorie.IdCongres)
+            else if (m_IdCategorie == Constants.Auteur.Categorie.IdCongres)
             {
                 using (ServiceHolder<ICongresDomainService> serviceHolder = ServiceFactory.CreateService<ICongresDomainService>())
                 {
@@ -154,21 +154,21 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 
 		    try
 		    {
-                if (m_IdCategorie == (int)Constants.Auteur.Categorie.IdPersonnePhysique)
+                if (m_IdCategorie == Constants.Auteur.Categorie.IdPersonnePhysique)
                 {
                     using (ServiceHolder<IPersonneDomainService> serviceHolder = ServiceFactory.CreateService<IPersonneDomainService>())
                     {
                         serviceHolder.Proxy.UpdatePersonneFormes(m_ModelFormes);
                     }
                 }
-                else if (m_IdCategorie == (int)Constants.Auteur.Categorie.IdCollectivite)
+                else if (m_IdCategorie == Constants.Auteur.Categorie.IdCollectivite)
                 {
                     using (ServiceHolder<ICollectiviteDomainService> serviceHolder = ServiceFactory.CreateService<ICollectiviteDomainService>())
                     {
                         serviceHolder.Proxy.UpdateCollectiviteFormes(m_ModelFormes);
                     }
                 }
-                else if (m_IdCategorie == (int)Constants.Auteur.Categorie.IdCongres)
+                else if (m_IdCategorie == Constants.Auteur.Categorie.IdCongres)
                 {
                     using (ServiceHolder<ICongresDomainService> serviceHolder = ServiceFactory.CreateService<ICongresDomainService>())
                     {

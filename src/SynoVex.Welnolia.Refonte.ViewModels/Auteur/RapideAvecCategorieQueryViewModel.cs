@@ -86,9 +86,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 Model.IdCategorie.Clear();
                 if (IdMyCategorie == IdAllCategorie)
                 {
-                    Model.IdCategorie.Add((byte)SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdPersonnePhysique);
-                    Model.IdCategorie.Add((byte)SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdCollectivite);
-                    Model.IdCategorie.Add((byte)SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdCongres);
+                    Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdPersonnePhysique);
+                    Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdCollectivite);
+                    Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdCongres);
                 }
                 else
                     Model.IdCategorie.Add(IdMyCategorie);

@@ -113,8 +113,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Contact {
 			m_TypeLienContactList = new List<IdLibelle<short>>();
 			// Reverse types get the negated id; sorting by absolute id and then id descending puts
 			// each forward type, for example 3, just before its reverse, -3.
-			var types = ( (ContactTableData)InstanceData.Instance.Contact ).TypeLienContactReciproqueList.Select( il => IdLibelle.New<short>( (short)( -il.Id ), il.Libelle ) );
-			var q = ( ( (ContactTableData)InstanceData.Instance.Contact ).TypeLienContactList.Concat( types ) ).OrderBy( il => Math.Abs( il.Id ) ).ThenByDescending( il => il.Id );
+			var types = InstanceData.Instance.Contact.TypeLienContactReciproqueList.Select( il => IdLibelle.New<short>( (short)( -il.Id ), il.Libelle ) );
+			var q = ( InstanceData.Instance.Contact.TypeLienContactList.Concat( types ) ).OrderBy( il => Math.Abs( il.Id ) ).ThenByDescending( il => il.Id );
 			m_TypeLienContactList = q.ToList();
 
 			InitList();
@@ -209,7 +209,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Contact {
 				// names; the id defaults to 0 when none is stored.
 				if ( contact == null ) {
 					string nom = FrenchCulture.ConstructPersonName(
-						( (GlobalTableData)InstanceData.Instance.Global ).GetCiviliteIf( contactLienContactModel.IdCivilite ),
+						InstanceData.Instance.Global.GetCiviliteIf( contactLienContactModel.IdCivilite ),
 						contactLienContactModel.Prenom,
 						contactLienContactModel.Nom
 					);

@@ -90,7 +90,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Contact
 			var instanceData = InstanceData.Instance;
 
 			//On ne sélectionne pas la fonction non renseigné, elle dev pss être affichée dans la liste prendre "Contact utilisateur ou Inconnu"
-			var roleList = ((ContactTableData) instanceData.Contact).RoleList.Where(cr => cr.Id != 0).ToList();
+			var roleList = instanceData.Contact.RoleList.Where(cr => cr.Id != 0).ToList();
 
 			// With MaxContentLibelles at int.MaxValue, the summary text is never shortened,
 			// whatever the number of checked roles.
@@ -99,8 +99,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Contact
 				MaxContentLibelles = int.MaxValue
 			};
 
-			FonctionList = ((ContactTableData) instanceData.Contact).FonctionList;
-			StatutList = ((GlobalTableData) instanceData.Global).StatutData.List;
+			FonctionList = instanceData.Contact.FonctionList;
+			StatutList = instanceData.Global.StatutData.List;
 		}
 	}
 }

@@ -16,7 +16,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Contact
 
 		public ContactSignaletiqueEditViewModel(ContactSignaletiqueModel contactSignaletiqueModel) : base(contactSignaletiqueModel)
 		{
-			CiviliteList = ((GlobalTableData)InstanceData.Instance.Global).CiviliteList;
+			CiviliteList = InstanceData.Instance.Global.CiviliteList;
 		}
 	}
 }

@@ -61,7 +61,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ControleAction
 
             public DateTime? DateCreation
             {
-                get { return Content == m_Deleted ? null : (DateTime?)Content.DateCreation; }
+                get { return Content == m_Deleted ? null : Content.DateCreation; }
             }
 
             public DateTime? DateResolution

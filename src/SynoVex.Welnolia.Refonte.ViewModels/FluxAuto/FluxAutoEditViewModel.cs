@@ -32,7 +32,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         public FluxAutoEditViewModel(EntiteReference entiteReference):base(entiteReference)
         {
             // Only FluxAuto entities are accepted; any other type fails at construction.
-            if (entiteReference.IdTypeEntite != (int)Constants.Global.TypeEntite.IdFichier)
+            if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdFichier)
             {
                 throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite + " for ImportEditViewModel");
             }

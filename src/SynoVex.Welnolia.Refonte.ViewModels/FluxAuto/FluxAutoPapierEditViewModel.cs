@@ -30,7 +30,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         {
             // Only entities of type ImportFluxAutoPDF are accepted; any other type is rejected
             // before any loading happens.
-            if (entiteReference.IdTypeEntite != (short)Constants.Global.TypeEntite.IdFichier)
+            if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdFichier)
                 throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite + " for ImportEditViewModel");
 
             // Commands and parts must exist before ActivateSynthese selects a part.

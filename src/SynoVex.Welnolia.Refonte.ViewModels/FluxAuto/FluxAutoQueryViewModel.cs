@@ -72,7 +72,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             // This reads the global supplier list, not the ONIX-filtered one used above. An id is
             // cast to Fournisseur only when it is in the managed list.
             if (CustomPrincipal.ClientIsInRole("Enregistrement.FournisseurMulti"))
-                InstanceData.Instance.Global.FournisseurList.Where(x => list.Contains((int)x.Id)).ToList().ForEach(Elem => FF.Add(new IdLibelle<Fournisseur>((Fournisseur)Elem.Id, Elem.Libelle)));
+                InstanceData.Instance.Global.FournisseurList.Where(x => list.Contains(x.Id)).ToList().ForEach(Elem => FF.Add(new IdLibelle<Fournisseur>((Fournisseur)Elem.Id, Elem.Libelle)));
 
             // These suppliers are pre-checked in m_FournisseurCollection. That collection is only
             // built when the query already carries a supplier collection.

@@ -70,8 +70,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 
 			m_FicheList = new ImportFicheListViewModel(m_ListWithVentilateur.List);
 
-			SetTab((int)ImportAccesContentType.LIST, m_ListWithVentilateur);
-			SetTab((int)ImportAccesContentType.IMPORTEDIT, m_FicheList);
+			SetTab(ImportAccesContentType.LIST, m_ListWithVentilateur);
+			SetTab(ImportAccesContentType.IMPORTEDIT, m_FicheList);
 
 			Tabs.PropertyChanged += This_PropertyChanged;
 			Query.RequestSearch = Search;
@@ -109,7 +109,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 		{
 			// Going back to the list tab happens before the base reset, so the record tab is not
 			// left showing a cleared selection.
-			Tabs.SelectedTab = (int)ImportAccesContentType.LIST;
+			Tabs.SelectedTab = ImportAccesContentType.LIST;
 
 			base.Reinit();
 
@@ -133,7 +133,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 		{
 			if (e.PropertyName == "SelectedTab")
 			{
-				if (Tabs.SelectedTab == (int)ImportAccesContentType.LIST)
+				if (Tabs.SelectedTab == ImportAccesContentType.LIST)
 				{
 					// The index is saved before RefreshList, because the refresh loses the
 					// selection and List_SearchCompleted puts it back.
@@ -232,8 +232,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 
 			m_FicheList = new MouvementFicheListViewModel(m_ListWithVentilateur.List);
 
-			SetTab((int)MouvementAccesContentType.LIST, m_ListWithVentilateur);
-			SetTab((int)MouvementAccesContentType.MOUVEMENTACTION, m_FicheList);
+			SetTab(MouvementAccesContentType.LIST, m_ListWithVentilateur);
+			SetTab(MouvementAccesContentType.MOUVEMENTACTION, m_FicheList);
 
 			Tabs.PropertyChanged += This_PropertyChanged;
 			Query.RequestSearch = Search;
@@ -265,7 +265,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 
 		protected override void Reinit()
 		{
-			Tabs.SelectedTab = (int)MouvementAccesContentType.LIST;
+			Tabs.SelectedTab = MouvementAccesContentType.LIST;
 
 			base.Reinit();
 
@@ -285,7 +285,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 		{
 			if (e.PropertyName == "SelectedTab")
 			{
-				if (Tabs.SelectedTab == (int)MouvementAccesContentType.LIST)
+				if (Tabs.SelectedTab == MouvementAccesContentType.LIST)
 				{
 					m_OldListSelectedIndex = m_ListWithVentilateur.List.SelectedIndex;
 					m_ListWithVentilateur.List.RefreshList();

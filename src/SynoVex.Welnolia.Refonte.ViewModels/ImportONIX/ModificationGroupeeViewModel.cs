@@ -44,7 +44,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
         public override void Modify(CommonLineViewModel<MouvementListData> item)
         {
             // The item content must be an EntiteReferenceLibelle, or this cast throws.
-            m_IdsMouvement.Add( ((DataContracts.Data.EntiteReferenceLibelle)item.Content).EntiteReference.Id);
+            m_IdsMouvement.Add(item.Content.EntiteReference.Id);
         }
 
         public override void EndModify()

@@ -85,7 +85,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
 
             public IList<IdLibelle<Field>> AvailableFields
             {
-                get { return ((SelectedFieldListViewModel)this.ParentViewModel).AvailableFields; }
+                get { return this.ParentViewModel.AvailableFields; }
             }
 
             public IList<IdLibelle<Mode>> AvailableModes

@@ -45,7 +45,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                 if (!m_IdFlux.HasValue)
                     return m_Color;
                 // Once an id is set it takes priority over any colour passed to the constructor.
-                return ((LotTableData)InstanceData.Instance.Lot).GetFluxColor(m_IdFlux.Value);
+                return InstanceData.Instance.Lot.GetFluxColor(m_IdFlux.Value);
             }
         }
     }

@@ -124,7 +124,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                         vNode.Text = (int)nodeId.Id == 0 ? "Aucun" : ((int)nodeId.Id).ToString();
                         break;
                     case IsuVentilationType.IdDisponibilite:
-                        vNode.Text = ((EnregistrementTableData)instanceData.Enregistrement).GetDisponibiliteLibelle((byte)nodeId.Id);
+                        vNode.Text = instanceData.Enregistrement.GetDisponibiliteLibelle((byte)nodeId.Id);
                         break;
                     case IsuVentilationType.HasTDM:
                         vNode.Text = (bool)nodeId.Id ? "oui" : "non";
@@ -176,7 +176,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                 (idLot => idLot.Id == 0 ? String.Format("Aucun ({1})", idLot.Id, idLot.Count) : String.Format("{0} ({1})", idLot.Id, idLot.Count)));
 
             AppendVentilateurNode<IsuVentilationType, byte>(m_Command, itemCollection, ventilator.TotalCount, IsuVentilationType.IdDisponibilite, ventilator.IdDisponibilite, "Disponibilité", "Disponibilités",
-                (idDisponibilite => String.Format("{0} ({1})", ((EnregistrementTableData)instanceData.Enregistrement).GetDisponibiliteLibelle(idDisponibilite.Id), idDisponibilite.Count)));
+                (idDisponibilite => String.Format("{0} ({1})", instanceData.Enregistrement.GetDisponibiliteLibelle(idDisponibilite.Id), idDisponibilite.Count)));
 
             AppendVentilateurNode<IsuVentilationType, bool>(m_Command, itemCollection, ventilator.TotalCount, IsuVentilationType.HasTDM, ventilator.HasTDM, "TDM", "TDMs",
                 (has => String.Format("{0} ({1})", (has.Id ? "oui" : "non"), has.Count)));

@@ -45,7 +45,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             {
                 // Both sides are cast to int? so that null equals null. Setting the same value
                 // again raises no change notification.
-                if ((int?)IdPoleRedacteur != (int?)value)
+                if (IdPoleRedacteur != value)
                 {
                     m_Model.IdPoleRedacteur = value;
                     OnPropertyChanged("IdPoleRedacteur");
@@ -57,7 +57,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             get { return m_Model.IdPoleScan; }
             set
             {
-                if ((int?)IdPoleScan != (int?)value)
+                if (IdPoleScan != value)
                 {
                     m_Model.IdPoleScan = value;
                     OnPropertyChanged("IdPoleScan");
@@ -69,7 +69,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             get { return m_Model.IdPoleSaisie; }
             set
             {
-                if ((int?)IdPoleSaisie != (int?)value)
+                if (IdPoleSaisie != value)
                 {
                     m_Model.IdPoleSaisie = value;
                     OnPropertyChanged("IdPoleSaisie");
@@ -191,7 +191,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             // This tests the lot's Type from LotData, not IdTypeLot, so changing the type in the
             // form does not affect it.
-            get { return m_Data.Type.Id != (short)Constants.Lot.Type.IdPurgeDefinitive; }
+            get { return m_Data.Type.Id != Constants.Lot.Type.IdPurgeDefinitive; }
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             // This uses the same condition as HavePoleSaisie. The constructor relies on this
             // getter to decide whether PoleScanList is loaded at all.
-            get { return m_Data.Categorie.Id != (short)Constants.Lot.Categorie.IdDocument && m_Data.Categorie.Id != (short)Constants.Lot.Categorie.IdEncart && m_Data.Circuit != "G"; }
+            get { return m_Data.Categorie.Id != Constants.Lot.Categorie.IdDocument && m_Data.Categorie.Id != Constants.Lot.Categorie.IdEncart && m_Data.Circuit != "G"; }
         }
 
         /// <summary>
@@ -209,7 +209,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         /// </summary>
         public bool HavePoleSaisie
         {
-            get { return m_Data.Categorie.Id != (short)Constants.Lot.Categorie.IdDocument && m_Data.Categorie.Id != (short)Constants.Lot.Categorie.IdEncart && m_Data.Circuit != "G"; }
+            get { return m_Data.Categorie.Id != Constants.Lot.Categorie.IdDocument && m_Data.Categorie.Id != Constants.Lot.Categorie.IdEncart && m_Data.Circuit != "G"; }
         }
 
         /// <summary>
@@ -229,25 +229,25 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         public LotNommageViewModel(LotData data)
         {
             m_Data = data;
-            PoleRedacteurList = ((LotTableData)InstanceData.Instance.Lot).PoleRedacteurList;
+            PoleRedacteurList = InstanceData.Instance.Lot.PoleRedacteurList;
             if (HavePoleScan)
-                PoleScanList = ((LotTableData)InstanceData.Instance.Lot).PoleScanList;
+                PoleScanList = InstanceData.Instance.Lot.PoleScanList;
             if (HavePoleSaisie)
-                PoleSaisieList = ((LotTableData)InstanceData.Instance.Lot).PoleSaisieList;
+                PoleSaisieList = InstanceData.Instance.Lot.PoleSaisieList;
             Reload();
         }
 
         protected override bool ReloadImplementation()
         {
             //On initialise la liste des types de lot
-            if(m_Data.Categorie.Id == (short)Constants.Lot.Categorie.IdDocument)
-                TypeLotList = ((LotTableData)InstanceData.Instance.Lot).TypeLotDocumentList.ToList();
-            else if (m_Data.Categorie.Id == (short)Constants.Lot.Categorie.IdArticlePanier)
-                TypeLotList = ((LotTableData)InstanceData.Instance.Lot).TypeLotLivreList.ToList();
+            if(m_Data.Categorie.Id == Constants.Lot.Categorie.IdDocument)
+                TypeLotList = InstanceData.Instance.Lot.TypeLotDocumentList.ToList();
+            else if (m_Data.Categorie.Id == Constants.Lot.Categorie.IdArticlePanier)
+                TypeLotList = InstanceData.Instance.Lot.TypeLotLivreList.ToList();
             else
                 TypeLotList = null;
 
-            FluxList = ((LotTableData)InstanceData.Instance.Lot).FluxList.Select(f => new IdLibelleCoureur{ Id = f.Id, Libelle = f.Libelle, Couleur = ((LotTableData)InstanceData.Instance.Lot).GetFluxColor(f.Id)}).ToList();
+            FluxList = InstanceData.Instance.Lot.FluxList.Select(f => new IdLibelleCoureur{ Id = f.Id, Libelle = f.Libelle, Couleur = InstanceData.Instance.Lot.GetFluxColor(f.Id)}).ToList();
 
             using (var lot = ServiceFactory.CreateService<ILotDomainService>())
             {
@@ -258,13 +258,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             //Correction de la liste des types de lot
             if (m_Model.IdType != 0 && TypeLotList != null && !TypeLotList.Any(x => x.Id == m_Model.IdType))
             {
-                var libelle = ((LotTableData)InstanceData.Instance.Lot).TypeLotList.FirstOrDefault(x => x.Id == m_Model.IdType);
+                var libelle = InstanceData.Instance.Lot.TypeLotList.FirstOrDefault(x => x.Id == m_Model.IdType);
                 if (libelle != null)
                     TypeLotList.Insert(0, libelle);
             }
 
             //Pas de pôle rédacteur => On met Transfert
-            if (m_Model.IdPoleRedacteur == null && m_Data.Type.Id != (short)Constants.Lot.Type.IdPurgeDefinitive) //Sauf pour purge définitive
+            if (m_Model.IdPoleRedacteur == null && m_Data.Type.Id != Constants.Lot.Type.IdPurgeDefinitive) //Sauf pour purge définitive
                 m_Model.IdPoleRedacteur = (short)7;
 
             //Si un seule pôle saisie et que la valeur dans IdPoleSaisie n'est pas renseignée => On met automatiquement le seul libellé
@@ -288,7 +288,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             }
             else if (m_Model.IdPoleRedacteur == 2 || m_Model.IdPoleRedacteur == 3)
             {
-                PoleRedacteurList = ((LotTableData)InstanceData.Instance.Lot).PoleRedacteurList; //Pour s'assurer que les editeurs sont bien à jour
+                PoleRedacteurList = InstanceData.Instance.Lot.PoleRedacteurList; //Pour s'assurer que les editeurs sont bien à jour
             }
             else if (m_Model.IdPoleRedacteur != 1)
             {
@@ -305,21 +305,21 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             if (m_Model.IdPoleSaisie == null)
             {
                 //Un pôle saisie doit être saisi (pas de délit ou transfert)
-                PoleSaisieList = ((LotTableData)InstanceData.Instance.Lot).PoleSaisieList.Where(o => o.Id != Constants.Systeme.Pole.IdDelict && o.Id != Constants.Systeme.Pole.IdTransfert).ToList();
+                PoleSaisieList = InstanceData.Instance.Lot.PoleSaisieList.Where(o => o.Id != Constants.Systeme.Pole.IdDelict && o.Id != Constants.Systeme.Pole.IdTransfert).ToList();
             }
             else if (m_Model.IdPoleSaisie == Constants.Systeme.Pole.IdTransfert)
             {
-                PoleSaisieList = ((LotTableData)InstanceData.Instance.Lot).PoleSaisieList; //Pour s'assurer que les editeurs sont bien à jour
+                PoleSaisieList = InstanceData.Instance.Lot.PoleSaisieList; //Pour s'assurer que les editeurs sont bien à jour
             }
             else if (m_Model.IdPoleRedacteur == 6)
             {
-                PoleSaisieList = ((LotTableData)InstanceData.Instance.Lot).PoleSaisieList.Where(o => o.Id != Constants.Systeme.Pole.IdTransfert).ToList();
+                PoleSaisieList = InstanceData.Instance.Lot.PoleSaisieList.Where(o => o.Id != Constants.Systeme.Pole.IdTransfert).ToList();
             }
 
             //Pôle Scan non renseigné ou différent de SST => On supprime le pôle SST de la liste
             if (m_Model.IdPoleScan != Constants.Systeme.Pole.IdSST)
             {
-                PoleScanList = ((LotTableData)InstanceData.Instance.Lot).PoleScanList.Where(o => o.Id != Constants.Systeme.Pole.IdSST).ToList();
+                PoleScanList = InstanceData.Instance.Lot.PoleScanList.Where(o => o.Id != Constants.Systeme.Pole.IdSST).ToList();
             }
 
             // The model was replaced, so every bound value is notified for the view to read it

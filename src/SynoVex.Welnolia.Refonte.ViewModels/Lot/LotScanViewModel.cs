@@ -114,7 +114,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                 if (m_Model.Scan == null)
                     return "";
 
-                return ((SystemeTableData)InstanceData.Instance.Systeme).UtilisateurData[m_Model.Scan.IdUtilisateur].Code;
+                return InstanceData.Instance.Systeme.UtilisateurData[m_Model.Scan.IdUtilisateur].Code;
             }
         }
 

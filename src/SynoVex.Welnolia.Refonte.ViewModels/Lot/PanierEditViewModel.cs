@@ -95,7 +95,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             using (var loader = ServiceFactory.CreateService<ILotService>())
             {
                 // A null id asks the service for the current open basket.
-                Data = loader.Proxy.GetPanierData(EntiteReference == null ? (int?)null : EntiteReference.Id);
+                Data = loader.Proxy.GetPanierData(EntiteReference == null ? null : EntiteReference.Id);
             }
 
             if (Data == null && withCreate)

@@ -830,7 +830,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             { get; set; }
             public string Flux
             {
-                get { return ((LotTableData)InstanceData.Instance.Lot).GetFlux(Data.IdFlux); }
+                get { return InstanceData.Instance.Lot.GetFlux(Data.IdFlux); }
             }
             public bool IsScan
             {
@@ -846,13 +846,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             
             public string Type
             {
-                get { return ((LotTableData)InstanceData.Instance.Lot).GetType(Data.IdType);
+                get { return InstanceData.Instance.Lot.GetType(Data.IdType);
                 }
             }
 
             public string Pastie1
             {
-                get { return ((LotTableData)InstanceData.Instance.Lot).GetFluxColor(Data.IdFlux); }
+                get { return InstanceData.Instance.Lot.GetFluxColor(Data.IdFlux); }
             }
             /// <summary>
             /// Green marks lots that contain a book in communication, white all the others.
@@ -870,7 +870,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                     // pole.
                     if (!Data.IdPoleRedacteur.HasValue)
                         return string.Empty;
-                    return ((LotTableData)InstanceData.Instance.Lot).GetPole(Data.IdPoleRedacteur.Value);
+                    return InstanceData.Instance.Lot.GetPole(Data.IdPoleRedacteur.Value);
                 }
             }
 

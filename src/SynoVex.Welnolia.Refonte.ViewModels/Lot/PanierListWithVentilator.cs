@@ -30,7 +30,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         public PanierListWithVentilator(PanierQuery queryModel) : base(new PanierListViewModel(true), new PanierVentilateurViewModel(queryModel))
 
         {
-            m_QueryModel = queryModel as PanierQuery;
+            m_QueryModel = queryModel;
 
             // A list refresh reruns the last search rather than reloading the current page.
             List.Refreshing += List_Refreshing;

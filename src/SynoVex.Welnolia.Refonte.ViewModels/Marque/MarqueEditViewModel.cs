@@ -50,7 +50,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
 
             // Only brand references are accepted; other entity types throw once the commands are
             // built.
-            if (entiteReference.IdTypeEntite != (int)Constants.Global.TypeEntite.IdMarque)
+            if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdMarque)
             {
                 throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite + " for MarqueEditViewModel");
             }

@@ -25,7 +25,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
                 new MarqueQueryViewModel(),
                 new SocieteListViewModel(isSingleSelect, false),
                 selection,
-                (byte)Constants.Global.TypeEntite.IdMarque
+                Constants.Global.TypeEntite.IdMarque
             )
         {
             // No columns are frozen in the result list, and the selection grid shows only the

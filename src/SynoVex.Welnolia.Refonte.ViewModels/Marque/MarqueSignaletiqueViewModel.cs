@@ -57,7 +57,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
                 {
                     // Zero is the "Pas de département éditorial" entry added at the head of
                     // DepartementEditorialList, so choosing it stores null rather than an id of 0.
-                    m_MarqueSignaletique.IdDepartementEditorial = value != 0 ? value : (Int32?) null;
+                    m_MarqueSignaletique.IdDepartementEditorial = value != 0 ? value : null;
                     OnPropertyChanged("IdDepartementEditorial");
                 }
             }
@@ -71,7 +71,7 @@ public Int32 IdUtilisateurSuiviPar
         {
             // Zero is the "Inconnu" entry at the head of SuiviParList and is stored as null, the
             // same rule as the editorial department.
-            m_MarqueSignaletique.IdUtilisateurSuiviPar = value != 0 ? value : (Int32?)null;
+            m_MarqueSignaletique.IdUtilisateurSuiviPar = value != 0 ? value : null;
             OnPropertyChanged("IdUtilisateurSuiviPar");
         }
     }

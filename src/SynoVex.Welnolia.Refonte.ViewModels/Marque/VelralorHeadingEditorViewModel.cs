@@ -166,7 +166,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
         /// Reports the combined errors for Subject and Emails only; the address fields are never
         /// validated.
         /// </summary>
-        public string Error { get { return ((IDataErrorInfo)this).ConcatenatedColumnErrors("Subject", "Emails"); } }
+        public string Error { get { return this.ConcatenatedColumnErrors("Subject", "Emails"); } }
 
         public string this[string columnName]
         {

@@ -303,7 +303,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 		public string Error
 		{
 			// Only these four columns are checked, so they alone decide whether CanClose succeeds.
-			get { return (this as IDataErrorInfo).ConcatenatedColumnErrors("Titre", "Qualificatifs", "QualificatifTitre", "QualificatifTitreDate"); }
+			get { return this.ConcatenatedColumnErrors("Titre", "Qualificatifs", "QualificatifTitre", "QualificatifTitreDate"); }
 		}
 
 		/// <summary>

@@ -85,7 +85,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         private readonly MatiereListWithVentilator m_ListWithVentilateur;
         private readonly FicheListViewModel m_FicheList;
         public MatiereAccesViewModel()
-            : base((byte)Constants.Systeme.TypeRequeteSauvee.Matiere, new RapideQueryViewModel(new MatiereQuery(), false))
+            : base(Constants.Systeme.TypeRequeteSauvee.Matiere, new RapideQueryViewModel(new MatiereQuery(), false))
         {
             Title = "Matière - Rapide";
 

@@ -49,7 +49,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         {
             // A blank subject may choose any category, so the full list is offered and every form
             // starts empty with the Welnolia source.
-            CategorieList = ((MatiereTableData)InstanceData.Instance.Matiere).CategorieList;
+            CategorieList = InstanceData.Instance.Matiere.CategorieList;
             Title = "Création ex-nihilo";
             m_FormePersonneVM = new FormePersonneViewModel(new MatiereFormePersonneData(null, Constants.Global.Source.Welnolia.GetId()));
             m_FormeCollectiviteVM = new FormeCollectiviteViewModel(new MatiereFormeCollectiviteData(null, Constants.Global.Source.Welnolia.GetId()));
@@ -74,7 +74,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                 FormeBaseData forme = matiereDomainSvcHolder.Proxy.GetMatiereFormeAutorite(idMatiere, false);
                 // An existing subject keeps its category: the list is cut down to that one entry
                 // and only that form view model is built; the others stay null.
-                CategorieList = ((MatiereTableData)InstanceData.Instance.Matiere).CategorieList.Where(c => c.Id == forme.IdCategorie).ToList();
+                CategorieList = InstanceData.Instance.Matiere.CategorieList.Where(c => c.Id == forme.IdCategorie).ToList();
                 IdCategorie = forme.IdCategorie;
                 // Category codes: 1 common noun, 2 person, 3 body, 4 geographic, 5 chronological,
                 // 6 work, 7 series, 8 genre/form, as mapped to the form view models here.
@@ -131,7 +131,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             }
         }
         public IList<IdLibelle<byte>> CategorieList { get; private set; }
-        public IList<IdLibelle<byte>> TypeEmploiList { get { return ((MatiereTableData)InstanceData.Instance.Matiere).TypeEmploiList; } }
+        public IList<IdLibelle<byte>> TypeEmploiList { get { return InstanceData.Instance.Matiere.TypeEmploiList; } }
         public IList<IdLibelle<byte>> TypeSubdivGeoList 
         {
             get
@@ -140,9 +140,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                 // offered; otherwise the whole table is returned.
                 if (IdCategorie == 1 && ((IdTypeEmploi == 1) || (IdTypeEmploi == 2)))
                 {
-                    return ((MatiereTableData)InstanceData.Instance.Matiere).TypeSubGeoList.Where(t => t.Id == (byte)0 || t.Id == (byte)1).ToList();
+                    return InstanceData.Instance.Matiere.TypeSubGeoList.Where(t => t.Id == (byte)0 || t.Id == (byte)1).ToList();
                 }
-                return ((MatiereTableData)InstanceData.Instance.Matiere).TypeSubGeoList;
+                return InstanceData.Instance.Matiere.TypeSubGeoList;
             }
         }
 
@@ -164,7 +164,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         /// <summary>
         /// Throws while IdTypeEmploi is null, which only holds until a category has been set.
         /// </summary>
-        public String TypeEmploi { get { return ((MatiereTableData)InstanceData.Instance.Matiere).GetTypeEmploi(IdTypeEmploi.Value); } }
+        public String TypeEmploi { get { return InstanceData.Instance.Matiere.GetTypeEmploi(IdTypeEmploi.Value); } }
         public Byte? IdTypeSubdivGeo 
         { 
             get { return m_IdTypeSubdivGeo; } 
@@ -178,7 +178,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                 }
             }
         }
-        public String TypeSubdivGeo { get { return ((MatiereTableData)InstanceData.Instance.Matiere).GetTypeSubGeo(IdTypeSubdivGeo.Value); } }
+        public String TypeSubdivGeo { get { return InstanceData.Instance.Matiere.GetTypeSubGeo(IdTypeSubdivGeo.Value); } }
         /// <summary>
         /// Usage and subdivision are editable only for common noun and genre/form subjects; other
         /// categories keep the defaults below.

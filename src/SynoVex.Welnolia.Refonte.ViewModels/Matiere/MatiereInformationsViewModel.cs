@@ -40,7 +40,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                 // Comparing with the getter means setting -1 on a null model value is a no-op.
                 if (value != IdTypeEmploi)
                 {
-                    m_Model.IdTypeEmploi = (value == -1 ? (byte?)null : (byte)value);
+                    m_Model.IdTypeEmploi = (value == -1 ? null : (byte)value);
                     OnPropertyChanged("IdTypeEmploi");
                     OnPropertyChanged("TypeEmploi");
                 }
@@ -64,9 +64,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             {
                 // Unlike IdTypeEmploi, a null model value is compared as null here, so setting -1
                 // on it still writes null and raises events.
-                if (value != (m_Model.IdTypeSubdivGeo != null ? (int)m_Model.IdTypeSubdivGeo : (int?)null))
+                if (value != (m_Model.IdTypeSubdivGeo != null ? (int)m_Model.IdTypeSubdivGeo : null))
                 {
-                    m_Model.IdTypeSubdivGeo = (value == -1 ? (byte?)null : (byte)value);
+                    m_Model.IdTypeSubdivGeo = (value == -1 ? null : (byte)value);
                     OnPropertyChanged("IdTypeSubdivGeo");
                     OnPropertyChanged("TypeSubdivGeo");
                 }
@@ -116,7 +116,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             {
                 // Both sides are widened to int? so null-to-null compares equal and no event is
                 // raised.
-                if ((int?)value != (int?)m_Model.HasGenreForme)
+                if (value != m_Model.HasGenreForme)
                 {
                     m_Model.HasGenreForme = value;
                     OnPropertyChanged("HasGenreForme");
@@ -131,7 +131,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                 if (HasGenreForme.HasValue)
                 {
                     // Throws if the stored value is not 0, 1 or 2.
-                    return (HasGenreFormeList.First(o => (int?)o.Id == (int?)HasGenreForme.Value).Libelle);
+                    return (HasGenreFormeList.First(o => o.Id == HasGenreForme.Value).Libelle);
                 }
                 else
                 {

@@ -151,17 +151,17 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 			/// Names come from the shared reference table, so the cast assumes
 			/// InstanceData.Instance.Matiere is a MatiereTableData.
 			/// </summary>
-			public string Categorie { get { return ((MatiereTableData)ClientLayer.InstanceData.Instance.Matiere).GetCategorie(Content.IdCategorie); } }
+			public string Categorie { get { return ClientLayer.InstanceData.Instance.Matiere.GetCategorie(Content.IdCategorie); } }
 
 			public string GenreForme
 			{
-				get { return ((MatiereTableData)ClientLayer.InstanceData.Instance.Matiere).GetGenreForme(Content.HasGenreForme); }			  
+				get { return ClientLayer.InstanceData.Instance.Matiere.GetGenreForme(Content.HasGenreForme); }			  
 			}
 
 			public string Forme { get { return Content.Libelle; } }
 			public string NoCalipse { get { return Content.NoCalipse; } }
 			public string IdNoticeObvoLio { get { return Content.IdNoticeObvoLio; } }
-			public string Source { get { return ((GlobalTableData)ClientLayer.InstanceData.Instance.Global).GetSource(Content.IdSource); } }
+			public string Source { get { return ClientLayer.InstanceData.Instance.Global.GetSource(Content.IdSource); } }
 			public string ISNI { get { return Content.ISNI; } }
 			public string ARK { get { return Content.ARK; } }
 			/// <summary>

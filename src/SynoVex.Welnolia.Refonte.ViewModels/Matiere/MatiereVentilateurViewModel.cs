@@ -98,7 +98,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 						// Category id 0 means no category and gets a fixed label instead of a
 						// lookup.
 						node.Text = ((byte)entry.Id) == 0 ? "«Aucune catégorie»"
-							: "Catégorie: " + ((MatiereTableData)instanceData.Matiere).GetCategorie((byte)entry.Id);
+							: "Catégorie: " + instanceData.Matiere.GetCategorie((byte)entry.Id);
 						break;
 					case VentilationType.IsComposite:
 						node.Text = ((bool)entry.Id) ? "Composite" : "Simple";
@@ -107,7 +107,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 						node.Text = ((bool)entry.Id) ? "Rapproché" : "Non rapproché";
 						break;
 					case VentilationType.Source:
-						node.Text = ((GlobalTableData)instanceData.Global).GetSource((Constants.Global.Source)entry.Id);
+						node.Text = instanceData.Global.GetSource((Constants.Global.Source)entry.Id);
 						break;
 					default:
 						throw new Exception(string.Format("Unknown ventilationtype {0} {1}", entry.VentilationType, entry.Id));
@@ -145,7 +145,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 				"Catégorie",
 				"Catégories",
 				(CountedId<byte> categorie) => string.Format("{0} ({1})",
-					((MatiereTableData) instanceData.Matiere).GetCategorie(categorie.Id) ?? "«Aucune catégorie»",
+					instanceData.Matiere.GetCategorie(categorie.Id) ?? "«Aucune catégorie»",
 					categorie.Count));
 
 			AppendVentilateurNode(m_Command, children, ventilator.TotalCount,
@@ -167,7 +167,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 				ventilator.Source,
 				"Source",
 				"Sources",
-				(CountedId<byte> source) => string.Format("{0} ({1})", ((GlobalTableData) instanceData.Global).GetSource(source.Id), source.Count));
+				(CountedId<byte> source) => string.Format("{0} ({1})", instanceData.Global.GetSource(source.Id), source.Count));
 
 		}
 	}

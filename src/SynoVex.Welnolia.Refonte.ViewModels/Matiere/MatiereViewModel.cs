@@ -122,13 +122,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             {
                 if (m_Signaletique == null && ! this.IsDeleted)
                 {
-                    if (this.Data.IdCategorie == (int)Constants.Matiere.Categorie.IdNomPersonne)
+                    if (this.Data.IdCategorie == Constants.Matiere.Categorie.IdNomPersonne)
                     {
                         // The cast to int assumes IdPersonne is set whenever the category is
                         // Auteur; a null value would throw.
                         m_Signaletique = new AuteurSignaletiquePersonneViewModel((int)this.Data.IdPersonne);
                     }
-                    else if (this.Data.IdCategorie == (int)Constants.Matiere.Categorie.IdCollectivite)
+                    else if (this.Data.IdCategorie == Constants.Matiere.Categorie.IdCollectivite)
                     {
                         m_Signaletique = new AuteurSignaletiqueCollectiviteViewModel((int)this.Data.IdCollectivite);
                     }
@@ -176,7 +176,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         {
             get
             {
-                return ! this.IsDeleted && this.Data.IdCategorie == (int)Constants.Matiere.Categorie.IdNomPersonne;
+                return ! this.IsDeleted && this.Data.IdCategorie == Constants.Matiere.Categorie.IdNomPersonne;
             }
         }
 
@@ -184,7 +184,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         {
             get
             {
-                return ! this.IsDeleted && this.Data.IdCategorie == (int)Constants.Matiere.Categorie.IdCollectivite;
+                return ! this.IsDeleted && this.Data.IdCategorie == Constants.Matiere.Categorie.IdCollectivite;
             }
         }
 
@@ -283,8 +283,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             m_ObvoLio = null;
             m_Enregistrements = null;
 
-            var categorie = InstanceData.Instance.Matiere.GetCategorie((byte) this.Data.IdCategorie);
-            var type = InstanceData.Instance.Matiere.GetTypeAutorite((byte) this.Data.IdTypeAutorite);
+            var categorie = InstanceData.Instance.Matiere.GetCategorie(this.Data.IdCategorie);
+            var type = InstanceData.Instance.Matiere.GetTypeAutorite(this.Data.IdTypeAutorite);
             // This first value is replaced by the builder output below before the method ends.
             this.HeaderBottomLeft = string.Format("Matière - {0}",categorie);
 

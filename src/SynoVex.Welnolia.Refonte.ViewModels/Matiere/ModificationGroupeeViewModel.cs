@@ -64,35 +64,35 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 				case 1:
 					// The category id comes from the content's own reference, which may differ
 					// from the line's reference added to IdsMatiere.
-					m_IdsNomCommun.Add(((EntiteReferenceLibelle)item.Content).EntiteReference.Id);
+					m_IdsNomCommun.Add(item.Content.EntiteReference.Id);
 					break;
 
 				case 8:
-					m_IdsGenreForme.Add(((EntiteReferenceLibelle)item.Content).EntiteReference.Id);
+					m_IdsGenreForme.Add(item.Content.EntiteReference.Id);
 					break;
 
 				case 4:
-					m_IdsGeographique.Add(((EntiteReferenceLibelle)item.Content).EntiteReference.Id);
+					m_IdsGeographique.Add(item.Content.EntiteReference.Id);
 					break;
 
 				case 5:
-					m_IdsChronologique.Add(((EntiteReferenceLibelle)item.Content).EntiteReference.Id);
+					m_IdsChronologique.Add(item.Content.EntiteReference.Id);
 					break;
 
 				case 6:
-					m_IdsOeuvre.Add(((EntiteReferenceLibelle)item.Content).EntiteReference.Id);
+					m_IdsOeuvre.Add(item.Content.EntiteReference.Id);
 					break;
 
 				case 7:
-					m_IdsSerie.Add(((EntiteReferenceLibelle)item.Content).EntiteReference.Id);
+					m_IdsSerie.Add(item.Content.EntiteReference.Id);
 					break;
 
 				case 3:
-					m_IdsCollectivite.Add(((EntiteReferenceLibelle)item.Content).EntiteReference.Id);
+					m_IdsCollectivite.Add(item.Content.EntiteReference.Id);
 					break;
 
 				case 2:
-					m_IdsPersonne.Add(((EntiteReferenceLibelle)item.Content).EntiteReference.Id);
+					m_IdsPersonne.Add(item.Content.EntiteReference.Id);
 					break;
 			}
 		}

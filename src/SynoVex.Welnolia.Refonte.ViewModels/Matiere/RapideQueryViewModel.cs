@@ -47,7 +47,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             // else sees only Welnolia.
             if (CustomPrincipal.ClientIsInRole("Enregistrement.FournisseurMulti"))
             {
-                ((GlobalTableData)InstanceData.Instance.Global).FournisseurList.ToList().ForEach(Elem => FF.Add(new IdLibelle<Fournisseur>((Fournisseur)Elem.Id, Elem.Libelle)));
+                InstanceData.Instance.Global.FournisseurList.ToList().ForEach(Elem => FF.Add(new IdLibelle<Fournisseur>((Fournisseur)Elem.Id, Elem.Libelle)));
             }
             else
             {
@@ -244,7 +244,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                     // means no filter (null), otherwise the model holds the value of Rapproché.
                     // For example, Rapproché true and NonRapproché false gives true, and checking
                     // both gives null.
-                    Model.IsRapproché = m_Rapproché == m_NonRapproché ? (bool?)null : m_Rapproché;
+                    Model.IsRapproché = m_Rapproché == m_NonRapproché ? null : m_Rapproché;
                     OnPropertyChanged("Rapproché");
                 }
             }
@@ -263,7 +263,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                     m_NonRapproché = value;
                     // Mirrors the Rapproché setter so that whichever box changes, the model is
                     // recomputed from both fields.
-                    Model.IsRapproché = m_Rapproché == m_NonRapproché ? (bool?)null : m_Rapproché;
+                    Model.IsRapproché = m_Rapproché == m_NonRapproché ? null : m_Rapproché;
                     OnPropertyChanged("NonRapproché");
                 }
             }
@@ -356,7 +356,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                     // Tri-state built from two boxes. Simple alone gives IsComposite false,
                     // Composite alone gives true, and both or neither give null. The value is
                     // taken from m_Composite, not m_Simple.
-                    Model.IsComposite = m_Simple == m_Composite ? (bool?)null : m_Composite;
+                    Model.IsComposite = m_Simple == m_Composite ? null : m_Composite;
                     OnPropertyChanged("Simple");
                 }
             }
@@ -375,7 +375,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                     m_Composite = value;
                     // Must stay identical to the Simple setter's formula, or the model would
                     // depend on which box was clicked last.
-                    Model.IsComposite = m_Simple == m_Composite ? (bool?)null : m_Composite;
+                    Model.IsComposite = m_Simple == m_Composite ? null : m_Composite;
                     OnPropertyChanged("Composite");
                 }
             }
@@ -628,7 +628,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             {
                 sb.AddValue(IsUniquementMatière.Value ? "Uniquement utilisé en matière" : "Pas uniquement utilisé en matière");
             }
-            sb.AddNameValuesIf("Niveau liaison ObvoLio: ", Model.NiveauLiaisonObvoLioSet, niveauLiaisonObvoLio => ((GlobalTableData)InstanceData.Instance.Global).GetNiveauLiaisonObvoLio(niveauLiaisonObvoLio.GetId()));
+            sb.AddNameValuesIf("Niveau liaison ObvoLio: ", Model.NiveauLiaisonObvoLioSet, niveauLiaisonObvoLio => InstanceData.Instance.Global.GetNiveauLiaisonObvoLio(niveauLiaisonObvoLio.GetId()));
             // An empty string makes AddNameValueIf skip the label; it is used both when the
             // collection is absent and when nothing is checked.
             sb.AddNameValueIf("Catégorie ", (Categorie == null || !Categorie.HasValue)
@@ -675,20 +675,20 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             // Category id 0 is removed from the choices, and EmptyContent labels the unchecked
             // state "Toutes les catégories".
             Categorie = new CheckedIdCollectionViewModelByte(query.IdCategorie,
-                                                             ((MatiereTableData)InstanceData).CategorieList.Where(x => x.Id != 0).ToList(),
+                                                             InstanceData.CategorieList.Where(x => x.Id != 0).ToList(),
                                                              false)
             {
                 EmptyContent = "Toutes les catégories"
             };
-            var typeEmploiIdLibelles = ((MatiereTableData)InstanceData).TypeEmploiList.ToList();
+            var typeEmploiIdLibelles = InstanceData.TypeEmploiList.ToList();
             // 255 is put first as "Non applicable" so it can be selected alongside the real usage
             // types. TypeSubGeo and GenreForme use the same value.
             typeEmploiIdLibelles.Insert(0, IdLibelle.New((byte)255, "Non applicable"));
             TypeEmploi = new CheckedIdCollectionViewModelByte(query.IdTypeEmploi, typeEmploiIdLibelles);
-            var typeSubGeoIdLibelles = ((MatiereTableData)InstanceData).TypeSubGeoList.ToList();
+            var typeSubGeoIdLibelles = InstanceData.TypeSubGeoList.ToList();
             typeSubGeoIdLibelles.Insert(0, IdLibelle.New((byte)255, "Non applicable"));
             TypeSubGeo = new CheckedIdCollectionViewModelByte(query.IdTypeSubGeo, typeSubGeoIdLibelles);
-            IEnumerable<IdLibelle<NiveauLiaisonObvoLio>> niveauLiaisonObvoLioIdLibelles = ((GlobalTableData)global::SynoVex.Welnolia.Refonte.ClientLayer.InstanceData.Instance.Global).NiveauLiaisonObvoLioList
+            IEnumerable<IdLibelle<NiveauLiaisonObvoLio>> niveauLiaisonObvoLioIdLibelles = global::SynoVex.Welnolia.Refonte.ClientLayer.InstanceData.Instance.Global.NiveauLiaisonObvoLioList
                 .Select(idLibelle => IdLibelle.New((NiveauLiaisonObvoLio)idLibelle.Id, idLibelle.Libelle));
             // Bound to Model.NiveauLiaisonObvoLioSet, the same set the summary reads, rather than to
             // the query argument.

@@ -69,7 +69,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 			if (e.PropertyName == "CheckedListData")
 			{
 				MatiereListData listData = m_MatiereList.CheckedListData;
-				IdMatiere = listData == null ? null : (int?)listData.EntiteReference.Id;
+				IdMatiere = listData == null ? null : listData.EntiteReference.Id;
 			}
 		}
 
@@ -172,7 +172,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 			get
 			{
 				MatiereData matiereData = MatiereData;
-				return matiereData != null ? (byte?)matiereData.IdCategorie : null;
+				return matiereData != null ? matiereData.IdCategorie : null;
 			}
 		}
 

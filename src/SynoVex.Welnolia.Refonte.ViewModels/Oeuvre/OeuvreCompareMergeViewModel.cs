@@ -233,8 +233,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 		{
 			// The lists as the user left them become the final assignment of recordings to each
 			// work. Only the non-Oct lists are written back here.
-			ThisEnregistrementList.Select(elvm => ((EntiteReferenceLibelle)elvm.Content).EntiteReference.Id).AssignTo(m_OeuvreMerge.ThisIdsEnregistrement);
-			OtherEnregistrementList.Select(elvm => ((EntiteReferenceLibelle)elvm.Content).EntiteReference.Id).AssignTo(m_OeuvreMerge.OtherIdsEnregistrement);
+			ThisEnregistrementList.Select(elvm => elvm.Content.EntiteReference.Id).AssignTo(m_OeuvreMerge.ThisIdsEnregistrement);
+			OtherEnregistrementList.Select(elvm => elvm.Content.EntiteReference.Id).AssignTo(m_OeuvreMerge.OtherIdsEnregistrement);
 			m_OeuvreMerge.MergeCompletelyToThis = m_MergeCompletelyToThisSet;
 			m_OeuvreMerge.MergeCompletelyToOther = m_MergeCompletelyToOtherSet;
 			// Both completion flags must be copied before PrepareForUpdate, which runs on the
@@ -318,7 +318,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 			// titles are equal.
 			var byTitre = from id in ids
 						  select new EnregistrementLineViewModel(-1, null, m_OeuvreMerge._EnregistrementListDataDict[id]) into elvm
-						  orderby elvm.Content.Titre, ((EntiteReferenceLibelle)elvm.Content).EntiteReference.Id
+						  orderby elvm.Content.Titre, elvm.Content.EntiteReference.Id
 						  select elvm;
 			dst.Clear();
 			int index = 0;
@@ -390,7 +390,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 				// Choosing nothing, or choosing this same work, sets the other id to null, and
 				// then nothing is reloaded.
 				m_OtherIdOeuvre = (oeuvreListData != null && oeuvreListData.EntiteReference.Id != m_ThisSynthese.Data.IdOeuvre) ?
-					(int?)oeuvreListData.EntiteReference.Id : default(int?)
+					oeuvreListData.EntiteReference.Id : default(int?)
 					;
 
 				if (m_OtherIdOeuvre != null)
@@ -429,7 +429,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 		private void EditOtherOeuvre()
 		{
 			if (m_OtherIdOeuvre == null) return;
-			GlobalCommands.CreateEntityFicheCommand.Execute(((CommonData)m_OtherSynthese.Data).EntiteReferenceLibelle.EntiteReference);
+			GlobalCommands.CreateEntityFicheCommand.Execute(m_OtherSynthese.Data.EntiteReferenceLibelle.EntiteReference);
 		}
 
 		private void MoveToOther()

@@ -64,7 +64,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
                 .Select(kv => new OeuvreConstellationOpp.LocalOppData { IdOpp = kv.Key, TitreDependant = kv.Value })
                 .ToList();
 
-            ((OeuvreConstellationOpp)m_OeuvreConstellationOpp).PrepareForUpdate();
+            m_OeuvreConstellationOpp.PrepareForUpdate();
 
             using (var oeuvreServiceHolder = ServiceFactory.CreateService<IOeuvreDomainService>())
             {

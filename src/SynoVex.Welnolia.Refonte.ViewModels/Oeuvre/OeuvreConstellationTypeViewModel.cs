@@ -288,7 +288,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
                 HasUnlinkCommand = isCurrent;
                 if ( isCurrent )
                 {
-                    var genres = ((OeuvreTableData)InstanceData.Instance.Oeuvre).GenreList;
+                    var genres = InstanceData.Instance.Oeuvre.GenreList;
                     // No limit on the number of genre labels shown.
                     IdsGenreOeuvre = new CheckedIdListViewModelShort(cvm.m_OeuvreConstellationType.IdsGenreOeuvre, genres) {MaxContentLibelles = Int32.MaxValue};
                     // Any change to the checked genres marks the screen as changed.

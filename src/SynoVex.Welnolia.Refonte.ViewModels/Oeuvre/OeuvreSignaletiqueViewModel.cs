@@ -451,9 +451,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 					Int16? lValue = value;
 					// The comparison goes through int? so that -1 becomes null before it is
 					// compared with the stored id.
-					if((int?)lValue == -1)
-						lValue = (Int16?)null;
-					if((int?)lValue != (int?)Model.IdPrixLitteraire)
+					if(lValue == -1)
+						lValue = null;
+					if(lValue != Model.IdPrixLitteraire)
 					{
 						Model.IdPrixLitteraire = lValue;
 						OnPropertyChanged("IdPrixLitteraire");

@@ -60,19 +60,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
 
         public int Nombre
         {
-            get { return ((NombreUnite)Content).Nombre; }
+            get { return Content.Nombre; }
 
             // Changing the count across 1 switches unit labels between singular and plural, so
             // UniteList is re-raised and IdUnite is set to 0 then back to force the combo box to
             // rebind to the relabelled entry; the comparison uses the singular state captured
             // before the new count is stored.
-            set { if (value != ((NombreUnite)Content).Nombre) { bool needsSingular = NeedsSingular(); ((NombreUnite)Content).Nombre = value; OnPropertyChanged("Nombre"); if (needsSingular != NeedsSingular()) { OnPropertyChanged("UniteList"); byte idUnite = IdUnite; IdUnite = 0; IdUnite = idUnite; } OnPropertyChanged("Libelle"); } }
+            set { if (value != Content.Nombre) { bool needsSingular = NeedsSingular(); Content.Nombre = value; OnPropertyChanged("Nombre"); if (needsSingular != NeedsSingular()) { OnPropertyChanged("UniteList"); byte idUnite = IdUnite; IdUnite = 0; IdUnite = idUnite; } OnPropertyChanged("Libelle"); } }
         }
         public byte IdUnite
         {
-            get { return ((NombreUnite)Content).Unite; }
+            get { return Content.Unite; }
 
-            set { if (value != ((NombreUnite)Content).Unite) { ((NombreUnite)Content).Unite = value; OnPropertyChanged("IdUnite"); OnPropertyChanged("UniteLibelle"); OnPropertyChanged("Libelle"); } }
+            set { if (value != Content.Unite) { Content.Unite = value; OnPropertyChanged("IdUnite"); OnPropertyChanged("UniteLibelle"); OnPropertyChanged("Libelle"); } }
         }
         public string UniteLibelle { get { return InstanceData.Instance.DescriptionPhysique.Unite.ContainsId(IdUnite) ? InstanceData.Instance.DescriptionPhysique.Unite[IdUnite].GetLibelle(NeedsSingular()) : String.Empty; } }
         /// <summary>
@@ -113,7 +113,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
             get { return Content.IdProtection; }
             // Both sides are compared as nullable ints so that null and a value compare as
             // different and equal values match.
-            set { if ((int?)value != (int?)Content.IdProtection) { Content.IdProtection = value; OnPropertyChanged("IdProtection"); OnPropertyChanged("ProtectionLibelle"); } }
+            set { if (value != Content.IdProtection) { Content.IdProtection = value; OnPropertyChanged("IdProtection"); OnPropertyChanged("ProtectionLibelle"); } }
         }
         public string Description
         {
@@ -165,8 +165,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
         {
             // Restoring goes through the property setters so each changed field raises its
             // notifications; the count is restored before the unit so the unit labels match it.
-            this.Nombre = ((NombreUnite)this.m_BackupModel).Nombre;
-            this.IdUnite = ((NombreUnite)this.m_BackupModel).Unite;
+            this.Nombre = this.m_BackupModel.Nombre;
+            this.IdUnite = this.m_BackupModel.Unite;
             this.EAN = this.m_BackupModel.EAN;
             this.AdresseUrl = this.m_BackupModel.AdresseUrl;
             this.IdFormatFichier = this.m_BackupModel.IdFormatFichier;

@@ -105,7 +105,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
             {
                 // The label is looked up on every read from the shared series table data, so it
                 // always follows the current IdTypeLiaison.
-                SerieTableData serieTableData = (SerieTableData)InstanceData.Instance.Serie;
+                SerieTableData serieTableData = InstanceData.Instance.Serie;
                 return serieTableData.GetTypeLiaison(IdTypeLiaison);
             }
         }

@@ -246,7 +246,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			// No brand is bought when the picker is cancelled or nothing is checked.
 			if (res != true || mpVM.List.CheckedListData == null)
 				return;
-			int idAd = ((EntiteReferenceLibelle)mpVM.List.CheckedListData).EntiteReference.Id;
+			int idAd = mpVM.List.CheckedListData.EntiteReference.Id;
 
 			RachatMarqueImpact rmi;
 			using (var proxy = ServiceFactory.CreateService<SynoVex.Welnolia.Refonte.ServiceContracts.IActeurJuridiqueDomainService>())

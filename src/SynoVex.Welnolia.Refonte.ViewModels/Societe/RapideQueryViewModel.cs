@@ -33,12 +33,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             // The base reset runs first, then all six entity types are added to the filter.
             base.ReinitInternal();
 
-            Model.IdTypeEntite.Add((byte)Constants.Global.TypeEntite.IdActeurJuridique);
-            Model.IdTypeEntite.Add((byte)Constants.Global.TypeEntite.IdDepartementCommercial);
-            Model.IdTypeEntite.Add((byte)Constants.Global.TypeEntite.IdDepartementEditorial);
-            Model.IdTypeEntite.Add((byte)Constants.Global.TypeEntite.IdMarque);
-            Model.IdTypeEntite.Add((byte)Constants.Global.TypeEntite.IdSerie);
-            Model.IdTypeEntite.Add((byte)Constants.Global.TypeEntite.IdContact);
+            Model.IdTypeEntite.Add(Constants.Global.TypeEntite.IdActeurJuridique);
+            Model.IdTypeEntite.Add(Constants.Global.TypeEntite.IdDepartementCommercial);
+            Model.IdTypeEntite.Add(Constants.Global.TypeEntite.IdDepartementEditorial);
+            Model.IdTypeEntite.Add(Constants.Global.TypeEntite.IdMarque);
+            Model.IdTypeEntite.Add(Constants.Global.TypeEntite.IdSerie);
+            Model.IdTypeEntite.Add(Constants.Global.TypeEntite.IdContact);
         }
     }
     #endregion Rapide

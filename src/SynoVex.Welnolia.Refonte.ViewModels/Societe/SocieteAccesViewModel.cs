@@ -168,7 +168,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
     public class RapideAccessViewModel : SocieteAccesViewModel
     {
         public RapideAccessViewModel()
-            : base((byte)Constants.Systeme.TypeRequeteSauvee.Societe_Rapide, new RapideQueryViewModel(), "Sociétés")
+            : base(Constants.Systeme.TypeRequeteSauvee.Societe_Rapide, new RapideQueryViewModel(), "Sociétés")
         {
             Title = "Société - Rapide";
             // Adds the extra result columns specific to this screen after the base constructor has
@@ -183,7 +183,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
     public class ActeurJuridiqueAccessViewModel : SocieteAccesViewModel
     {
         public ActeurJuridiqueAccessViewModel()
-            : base((byte)Constants.Systeme.TypeRequeteSauvee.Societe_ActeurJuridique, new ActeurJuridiqueQueryViewModel(), "Acteurs juridiques")
+            : base(Constants.Systeme.TypeRequeteSauvee.Societe_ActeurJuridique, new ActeurJuridiqueQueryViewModel(), "Acteurs juridiques")
         {
             Title = "Société - Acteur juridique";
             m_ListWithVentilateur.List.AddColumsForActeurJuridique();
@@ -196,7 +196,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
     public class ContactAccessViewModel : SocieteAccesViewModel
     {
         public ContactAccessViewModel()
-            : base((byte)Constants.Systeme.TypeRequeteSauvee.Societe_Contact, new ContactQueryViewModel(), "Contacts")
+            : base(Constants.Systeme.TypeRequeteSauvee.Societe_Contact, new ContactQueryViewModel(), "Contacts")
         {
             Title = "Société - Contact";
         }
@@ -208,7 +208,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
     public class MarqueAccessViewModel : SocieteAccesViewModel
     {				
         public MarqueAccessViewModel() 
-            : base((byte)Constants.Systeme.TypeRequeteSauvee.Societe_Marque, new Marque.MarqueQueryViewModel(), "Marques")
+            : base(Constants.Systeme.TypeRequeteSauvee.Societe_Marque, new Marque.MarqueQueryViewModel(), "Marques")
         {
             Title = "Société - Marque";
         }

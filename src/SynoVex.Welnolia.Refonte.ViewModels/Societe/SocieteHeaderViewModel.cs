@@ -89,19 +89,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             
             switch (societeViewModel.Data.EntiteReferenceLibelle.EntiteReference.IdTypeEntite)
             {
-                case (byte)Constants.Global.TypeEntite.IdActeurJuridique:
+                case Constants.Global.TypeEntite.IdActeurJuridique:
                     PrepareActeurJuridique(societeViewModel);
                     break;
-                case (byte)Constants.Global.TypeEntite.IdDepartementCommercial:
+                case Constants.Global.TypeEntite.IdDepartementCommercial:
                     PrepareDepartementCommercial(societeViewModel);
                     break;
-                case (byte)Constants.Global.TypeEntite.IdDepartementEditorial:
+                case Constants.Global.TypeEntite.IdDepartementEditorial:
                     PrepareDepartementEditorial(societeViewModel);
                     break;
-                case (byte)Constants.Global.TypeEntite.IdMarque:
+                case Constants.Global.TypeEntite.IdMarque:
                     PrepareMarque(societeViewModel);
                     break;
-				case (byte)Constants.Global.TypeEntite.IdContact:
+				case Constants.Global.TypeEntite.IdContact:
                     PrepareContact(societeViewModel);
                     break;
                 // A societe-type entity has no header layout here, so it ends up in this branch

@@ -85,7 +85,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             // Checking a row in the result list is what sets the link; unchecking clears it.
             if (e.PropertyName == "CheckedListData")
             {
-                EntiteReference = m_SocieteList.CheckedListData == null ? null : ((EntiteReferenceLibelle)m_SocieteList.CheckedListData).EntiteReference;
+                EntiteReference = m_SocieteList.CheckedListData == null ? null : m_SocieteList.CheckedListData.EntiteReference;
             }
         }
 

@@ -46,7 +46,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             get
             { 
                 // The global table instance must be a GlobalTableData, otherwise the cast throws.
-                return ((GlobalTableData)ClientLayer.InstanceData.Instance.Global).GetLocaliteIf(Content.IdNationalite); 
+                return ClientLayer.InstanceData.Instance.Global.GetLocaliteIf(Content.IdNationalite); 
             }
         }
     }

@@ -16,17 +16,17 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             // gets a summary.
             switch (data.EntiteReference.IdTypeEntite)
             {
-                case (byte)Constants.Global.TypeEntite.IdActeurJuridique:
+                case Constants.Global.TypeEntite.IdActeurJuridique:
                     return new ActeurJuridiqueSummaryViewModel(data);
-                case (byte)Constants.Global.TypeEntite.IdDepartementCommercial:
+                case Constants.Global.TypeEntite.IdDepartementCommercial:
                     return new DepartementCommercialSummaryViewModel(data);
-                case (byte)Constants.Global.TypeEntite.IdDepartementEditorial:
+                case Constants.Global.TypeEntite.IdDepartementEditorial:
                     return new DepartementEditorialSummaryViewModel(data);
-                case (byte)Constants.Global.TypeEntite.IdMarque:
+                case Constants.Global.TypeEntite.IdMarque:
                     return new MarqueSummaryViewModel(data);
-                case (byte)Constants.Global.TypeEntite.IdSerie:
+                case Constants.Global.TypeEntite.IdSerie:
                     return new SocieteSerieSummaryViewModel(data);
-                case (byte)Constants.Global.TypeEntite.IdContact:
+                case Constants.Global.TypeEntite.IdContact:
                     return new ContactSummaryViewModel(data);
 
                 default:

@@ -231,8 +231,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
                     item.PropertyChanged += ItemViewModel_PropertyChanged;
                     AddToListOnly(item);
                 }
-                m_TypeTelecoordonneeList = ((MoyenDeLiaisonTableData)InstanceData.Instance.MoyenDeLiaison).TypeTelecoordonneeList;
-                m_TypeServiceList = ((MoyenDeLiaisonTableData)InstanceData.Instance.MoyenDeLiaison).TypeServiceList;
+                m_TypeTelecoordonneeList = InstanceData.Instance.MoyenDeLiaison.TypeTelecoordonneeList;
+                m_TypeServiceList = InstanceData.Instance.MoyenDeLiaison.TypeServiceList;
             }
 
             /// <summary>

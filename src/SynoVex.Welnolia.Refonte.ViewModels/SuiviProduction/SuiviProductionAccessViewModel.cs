@@ -319,9 +319,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                                 IdUtilisateur = u.Id,
                                 Utilisateur = GetUtilisateurNom(u.Id),
                                 AbsentMatin = _IdJourFerie > 0 || _IdReposHebdo > 0,
-                                AbsentMatin_IdRaison = _IdJourFerie > 0 ? 1 : (_IdReposHebdo > 0 ? 2 : (int?)null),
+                                AbsentMatin_IdRaison = _IdJourFerie > 0 ? 1 : (_IdReposHebdo > 0 ? 2 : null),
                                 AbsentApresMidi = _IdJourFerie > 0 || _IdReposHebdo > 0,
-                                AbsentApresMidi_IdRaison = _IdJourFerie > 0 ? 1 : (_IdReposHebdo > 0 ? 2 : (int?)null),
+                                AbsentApresMidi_IdRaison = _IdJourFerie > 0 ? 1 : (_IdReposHebdo > 0 ? 2 : null),
                                 UniteOeuvre_Capacite = u.UniteOeuvre,
                                 UniteOeuvre_Capacite_Calculee = u.UniteOeuvre,
                             }),
@@ -684,7 +684,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                             GenererPlanning(_SelectedMonthYear);
                         }
                         else
-                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour des Jours !", (string)null);
+                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour des Jours !", null);
                     }
                 );
         }
@@ -729,7 +729,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                             GenererPlanning(_SelectedMonthYear);
                         }
                         else
-                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour du planning !", (string)null);
+                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour du planning !", null);
                     }
                 );
         }
@@ -772,7 +772,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                             GenererPlanningDayHS(_SelectedDayHS);
                         }
                         else
-                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour des Heures Supp. !", (string)null);
+                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour des Heures Supp. !", null);
                     }
                 );
         }
@@ -817,7 +817,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                             GenererPlanningDayHHP(_SelectedDayHHP);
                         }
                         else
-                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour des Heures Hors production !", (string)null);
+                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour des Heures Hors production !", null);
                     }
                 );
         }
@@ -858,7 +858,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                     GenererPlanning(_SelectedMonthYear);
                 }
                 else
-                    UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour des Utilisateurs !", (string)null);
+                    UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour des Utilisateurs !", null);
             }
         }
         #endregion
@@ -1039,7 +1039,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                 UIVisualizerService.ShowInformation(MessageBoxReply.OK, "Data sauvegardés avec succès !", null);
             else
             {
-                UIVisualizerService.ShowError(MessageBoxReply.OK, string.Format("Data non sauvegardés, attention ! : {0}", ReturnVal), (string)null);
+                UIVisualizerService.ShowError(MessageBoxReply.OK, string.Format("Data non sauvegardés, attention ! : {0}", ReturnVal), null);
             }
         }
 
@@ -1081,10 +1081,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                             UIVisualizerService.ShowInformation(MessageBoxReply.OK, "Fichier généré avec succès !", null);
                         }
                         else
-                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Erreur de génération de fichier !", (string)null);
+                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Erreur de génération de fichier !", null);
                     }
                     else
-                        UIVisualizerService.ShowError(MessageBoxReply.OK, string.Format("Fichier non sauvegardé, vérification des plannings nécessaire {0}", ""), (string)null);
+                        UIVisualizerService.ShowError(MessageBoxReply.OK, string.Format("Fichier non sauvegardé, vérification des plannings nécessaire {0}", ""), null);
                 }
             );
         }

@@ -40,7 +40,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
             {
                 // Only users of type PersonnePhysique are requested; the create and edit commands
                 // therefore only ever apply to that type.
-                return service.Proxy.GetUtilisateurInfos(0, -1, (byte)TypeUtilisateur.PersonnePhysique);
+                return service.Proxy.GetUtilisateurInfos(0, -1, TypeUtilisateur.PersonnePhysique);
             }
         }
 

@@ -33,7 +33,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
             {
                 // Zero maps to null, so IdUtilisateur0 = 0 clears the choice; reading back gives 0
                 // for null. A real identifier of 0 can therefore never be selected.
-                int? id = value == default(int) ? null : (int?)value;
+                int? id = value == default(int) ? null : value;
                 if (id != m_IdUtilisateur)
                 {
                     m_IdUtilisateur = id;

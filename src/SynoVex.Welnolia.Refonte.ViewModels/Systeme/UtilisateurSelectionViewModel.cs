@@ -80,7 +80,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
             if (!string.IsNullOrEmpty(m_NoUserLibelle))
             {
                 // Optional entry for "no user", with id 0, placed above the departments.
-                var user = new UtilisateurNodeViewModel(new UtilisateurData(0, "", m_NoUserLibelle, (byte)TypeUtilisateur.PersonnePhysique, null));
+                var user = new UtilisateurNodeViewModel(new UtilisateurData(0, "", m_NoUserLibelle, TypeUtilisateur.PersonnePhysique, null));
                 if (checkedIds.Contains(0))
                 {
                     user.IsChecked = true;
@@ -91,7 +91,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
             foreach (var pole in InstanceData.Instance.Systeme.Pole.List.OrderBy(pole => pole.Libelle))
             {
                 var poleItem = new CheckBoxTreeViewItemViewModel("Pole " + pole.Libelle);
-                poleItem.IsExpanded = AddChildren(poleItem, (byte)TypeUtilisateur.PersonnePhysique, pole.Id, checkedIds);
+                poleItem.IsExpanded = AddChildren(poleItem, TypeUtilisateur.PersonnePhysique, pole.Id, checkedIds);
                 // Departments with no matching users are left out; a department is shown open when
                 // one of its users is ticked.
                 if (poleItem.Children.Count > 0)
@@ -107,11 +107,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
                 rootItem.Children.Add(otherPoleItem);
             }
 
-            var nonPersonnePhysiqueList = m_FilteredUtilisateurDataList.Where(utilisateurData => utilisateurData.IdTypeUtilisateur == (byte)TypeUtilisateur.EspaceEditeur);
+            var nonPersonnePhysiqueList = m_FilteredUtilisateurDataList.Where(utilisateurData => utilisateurData.IdTypeUtilisateur == TypeUtilisateur.EspaceEditeur);
             var count = nonPersonnePhysiqueList.Count();
             if (count != 0)
             {
-                var nonPersonnePhysiqueItem = new NonPersonnePhysiqueNodeViewModel((byte)TypeUtilisateur.EspaceEditeur, "MAJCOM Espaces éditeurs", m_FilteredUtilisateurDataList);
+                var nonPersonnePhysiqueItem = new NonPersonnePhysiqueNodeViewModel(TypeUtilisateur.EspaceEditeur, "MAJCOM Espaces éditeurs", m_FilteredUtilisateurDataList);
                 var cpt = nonPersonnePhysiqueList.Count(ud => checkedIds.Contains(ud.Id));
                 // When none or all of these accounts are ticked, a placeholder child stands in for
                 // the real list and the node's own tick shows the state; the full list is only
@@ -123,7 +123,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
                 }
                 else
                 {
-                    nonPersonnePhysiqueItem.IsExpanded = AddChildren(nonPersonnePhysiqueItem, (byte)TypeUtilisateur.EspaceEditeur, null, checkedIds);
+                    nonPersonnePhysiqueItem.IsExpanded = AddChildren(nonPersonnePhysiqueItem, TypeUtilisateur.EspaceEditeur, null, checkedIds);
                 }
                 rootItem.Children.Add(nonPersonnePhysiqueItem);
             }
@@ -153,10 +153,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
 
         bool AddOtherChildren(TreeViewItemViewModel node, ISet<int> checkedIds)
         {
-            AddSpecial(node, checkedIds, "Personnes physiques", (byte)TypeUtilisateur.PersonnePhysique);
-            AddSpecial(node, checkedIds, "Services import", (byte)TypeUtilisateur.ServiceImport);
-            AddSpecial(node, checkedIds, "Patch", (byte)TypeUtilisateur.Patch);
-            AddSpecial(node, checkedIds, "FluxAuto", (byte)TypeUtilisateur.FluxAuto);
+            AddSpecial(node, checkedIds, "Personnes physiques", TypeUtilisateur.PersonnePhysique);
+            AddSpecial(node, checkedIds, "Services import", TypeUtilisateur.ServiceImport);
+            AddSpecial(node, checkedIds, "Patch", TypeUtilisateur.Patch);
+            AddSpecial(node, checkedIds, "FluxAuto", TypeUtilisateur.FluxAuto);
             // This group opens when any of its subgroups holds a ticked user.
             return node.Children.Any(child => child.IsExpanded);
         }

@@ -21,7 +21,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
         {
             m_VelralorMarqueData = velralorMarqueData;
 
-            IdProduitSet = new CheckedIdCollectionViewModelShort(m_VelralorMarqueData.IdProduitSet, ((SocieteTableData)InstanceData.Instance.Societe).ProduitList)
+            IdProduitSet = new CheckedIdCollectionViewModelShort(m_VelralorMarqueData.IdProduitSet, InstanceData.Instance.Societe.ProduitList)
             {
                 MaxContentLibelles = int.MaxValue
             };
@@ -76,9 +76,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
             get { return m_IdProduitSet; }
             private set
             {
-                if (m_IdProduitSet != null) ((ObservableObject)m_IdProduitSet).PropertyChanged -= IdProduitSet_PropertyChanged;
+                if (m_IdProduitSet != null) m_IdProduitSet.PropertyChanged -= IdProduitSet_PropertyChanged;
                 m_IdProduitSet = value;
-                if (m_IdProduitSet != null) ((ObservableObject)m_IdProduitSet).PropertyChanged += IdProduitSet_PropertyChanged;
+                if (m_IdProduitSet != null) m_IdProduitSet.PropertyChanged += IdProduitSet_PropertyChanged;
                 OnPropertyChanged("IdProduitSet");
             }
         }
@@ -97,7 +97,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
         {
             get
             {
-                return ((IDataErrorInfo)this).ConcatenatedColumnErrors("Appellation", "IdProduitSet", "LieuDePublication");
+                return this.ConcatenatedColumnErrors("Appellation", "IdProduitSet", "LieuDePublication");
             }
         }
 

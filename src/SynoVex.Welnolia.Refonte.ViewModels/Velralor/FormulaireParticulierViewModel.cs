@@ -25,11 +25,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
         {
             m_ParticulierData = particulierData;
 
-            CiviliteList=((GlobalTableData)(ClientLayer.InstanceData.Instance.Global)).CiviliteList;
+            CiviliteList=ClientLayer.InstanceData.Instance.Global.CiviliteList;
 
             // Product types are checked against the shared product list; the chosen ids go into
             // the data's IdProduitSet collection.
-            IdProduitSet = new CheckedIdCollectionViewModelShort(m_ParticulierData.IdProduitSet, ((SocieteTableData)ClientLayer.InstanceData.Instance.Societe).ProduitList)
+            IdProduitSet = new CheckedIdCollectionViewModelShort(m_ParticulierData.IdProduitSet, ClientLayer.InstanceData.Instance.Societe.ProduitList)
             {
                 // int.MaxValue sets no limit on how many product labels are shown.
                 MaxContentLibelles = int.MaxValue,
@@ -117,9 +117,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
             {
                 // The handler is moved from the old collection to the new one, so a replaced
                 // collection never keeps raising notices on this form.
-                if (m_IdProduitSet != null) ((ObservableObject)m_IdProduitSet).PropertyChanged -= IdProduitSet_PropertyChanged;
+                if (m_IdProduitSet != null) m_IdProduitSet.PropertyChanged -= IdProduitSet_PropertyChanged;
                 m_IdProduitSet = value;
-                if (m_IdProduitSet != null) ((ObservableObject)m_IdProduitSet).PropertyChanged += IdProduitSet_PropertyChanged;
+                if (m_IdProduitSet != null) m_IdProduitSet.PropertyChanged += IdProduitSet_PropertyChanged;
                 OnPropertyChanged("IdProduitSet");
             }
         }
@@ -142,7 +142,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
             {
                 // LibelleMarque and the product types are not in this list, so neither blocks the
                 // form.
-                return ((IDataErrorInfo)this).ConcatenatedColumnErrors("IdCivilite","Nom","Prenom","LieuDePublication");
+                return this.ConcatenatedColumnErrors("IdCivilite","Nom","Prenom","LieuDePublication");
             }
         }
 

@@ -71,9 +71,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
             {
                 // The date handler is moved to the new date model so only the current one writes
                 // back into the record.
-                if (m_DateDebut != null) ((ObservableObject)m_DateDebut).PropertyChanged -= DateDebut_PropertyChanged;
+                if (m_DateDebut != null) m_DateDebut.PropertyChanged -= DateDebut_PropertyChanged;
                 m_DateDebut = value;
-                if (m_DateDebut != null) ((ObservableObject)m_DateDebut).PropertyChanged += DateDebut_PropertyChanged;
+                if (m_DateDebut != null) m_DateDebut.PropertyChanged += DateDebut_PropertyChanged;
                 OnPropertyChanged("DateDebut");
             }
         }
@@ -83,9 +83,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
             get { return m_IdentifiantNationalList; }
             private set
             {
-                if (m_IdentifiantNationalList != null) ((ObservableObject)m_IdentifiantNationalList).PropertyChanged -= IdentifiantNationalList_PropertyChanged;
+                if (m_IdentifiantNationalList != null) m_IdentifiantNationalList.PropertyChanged -= IdentifiantNationalList_PropertyChanged;
                 m_IdentifiantNationalList = value;
-                if (m_IdentifiantNationalList != null) ((ObservableObject)m_IdentifiantNationalList).PropertyChanged += IdentifiantNationalList_PropertyChanged;
+                if (m_IdentifiantNationalList != null) m_IdentifiantNationalList.PropertyChanged += IdentifiantNationalList_PropertyChanged;
                 OnPropertyChanged("IdentifiantNationalList");
             }
         }
@@ -199,7 +199,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
             ActeurJuridiqueActivitéCommon = new ActeurJuridiqueActivitéCommonViewModel(
                 acteurJuridiqueExNihilo,
                 m_InstanceData.ActeurJuridique,
-                ((GlobalTableData)(m_InstanceData.Global)).NationaliteList);
+                m_InstanceData.Global.NationaliteList);
 
             IdentifiantNationalList = new ActeurJuridiqueSignaletiqueViewModel.IdentifiantNationalListViewModel(acteurJuridiqueExNihilo.IdentifiantNationalList);
 

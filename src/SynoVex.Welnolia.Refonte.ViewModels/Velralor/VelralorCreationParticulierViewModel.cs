@@ -248,7 +248,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
                 result = holder.Proxy.CreateVelralorParticulier(this.m_VelralorCreationParticulier);
 
             // Result
-            return new FicheChangedExtraInfo() { Created = result.Where(er => er.IdTypeEntite == (short)Constants.Global.TypeEntite.IdActeurJuridique).Single() };
+            return new FicheChangedExtraInfo() { Created = result.Where(er => er.IdTypeEntite == Constants.Global.TypeEntite.IdActeurJuridique).Single() };
         }
 
         protected override bool ReloadImplementation()

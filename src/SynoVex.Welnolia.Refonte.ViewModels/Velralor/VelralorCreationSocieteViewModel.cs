@@ -96,7 +96,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
         public bool CoordonnéesPersonnellesEnabled
         {
             // Personal details are only allowed for the liberal-profession legal category.
-            get { return this.FormulaireSociete.ActeurJuridiqueActivitéCommon.IdCategorieJuridique == (byte)Constants.Societe.CategorieJuridique.IdPersonnesPhysiques; }
+            get { return this.FormulaireSociete.ActeurJuridiqueActivitéCommon.IdCategorieJuridique == Constants.Societe.CategorieJuridique.IdPersonnesPhysiques; }
         }
         #endregion // CoordonnéesPersonnellesEnabled
 
@@ -257,7 +257,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
                 result = holder.Proxy.CreateVelralorSociete(this.m_VelralorCreationSociete);
 
             // Result
-            return new FicheChangedExtraInfo() { Created = result.Where(er => er.IdTypeEntite == (short)Constants.Global.TypeEntite.IdActeurJuridique).Single() };
+            return new FicheChangedExtraInfo() { Created = result.Where(er => er.IdTypeEntite == Constants.Global.TypeEntite.IdActeurJuridique).Single() };
         }
 
         protected override bool ReloadImplementation()
@@ -270,10 +270,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
             this.m_VelralorCreationSociete = new VelralorCreationSociete();
 
             // Initialisations imposées légalement
-            this.m_VelralorCreationSociete.ActeurJuridique.IdCategorieJuridique = (byte)Constants.Societe.CategorieJuridique.IdStructureCommercialePrive; // 1-1 / VAL_5_1_60 - société commerciale
+            this.m_VelralorCreationSociete.ActeurJuridique.IdCategorieJuridique = Constants.Societe.CategorieJuridique.IdStructureCommercialePrive; // 1-1 / VAL_5_1_60 - société commerciale
             // Legal form id 1 is imposed together with the category above.
             this.m_VelralorCreationSociete.ActeurJuridique.IdFormeJuridique = 1;
-            this.m_VelralorCreationSociete.ActeurJuridique.IdLocaliteNationalite = (int)Constants.Global.Localite.IdFrance; // France 74
+            this.m_VelralorCreationSociete.ActeurJuridique.IdLocaliteNationalite = Constants.Global.Localite.IdFrance; // France 74
             this.m_VelralorCreationSociete.ActeurJuridique.IdActivitePrincipale = Constants.Societe.ActivitePrincipale.Commercialisation.GetId(); // I - Commerce [1]
             this.m_VelralorCreationSociete.ActeurJuridique.IdActiviteEdition = Constants.Societe.ActiviteEdition.Liste_d_adresses.GetId(); // C - Liste d'adresses [1]
             // Empty start date rather than null.
