@@ -30,7 +30,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto {
             : base(entiteReference) {
 
             // Only entity type 31 is accepted; any other type fails at construction.
-            if (entiteReference.IdTypeEntite != 31)
+            if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdFichier)
                 throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite + " for ImportEditViewModel");
 
             Init();

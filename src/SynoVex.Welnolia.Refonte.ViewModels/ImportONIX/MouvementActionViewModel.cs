@@ -97,7 +97,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
                 // Built on first access and reused afterwards, so later Reload calls do not
                 // refresh it.
                 if (m_ONIX == null)
-                    m_ONIX = new ONIXViewModel(new DataContracts.Data.EntiteReference((byte)32, m_Data.IdMouvement));
+                    m_ONIX = new ONIXViewModel(new DataContracts.Data.EntiteReference(Constants.Global.TypeEntite.IdMouvement, m_Data.IdMouvement));
 
                 return m_ONIX;
             }

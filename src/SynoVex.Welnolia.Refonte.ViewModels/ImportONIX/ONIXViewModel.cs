@@ -74,11 +74,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
             {
             // Type 32 reads the data of an import record, type 10 that of an enregistrement; any
             // other type leaves Data null.
-            if (m_EntiteReference.IdTypeEntite == 32)
+            if (m_EntiteReference.IdTypeEntite == Constants.Global.TypeEntite.IdMouvement)
             {
                 Data = service.Proxy.GetMouvementONIXData(m_EntiteReference.Id);
             }
-            else if (m_EntiteReference.IdTypeEntite == 10)
+            else if (m_EntiteReference.IdTypeEntite == Constants.Global.TypeEntite.IdEnregistrement)
             {
                 Data = service.Proxy.GetEnregistrementONIXData(m_EntiteReference.Id);
             }

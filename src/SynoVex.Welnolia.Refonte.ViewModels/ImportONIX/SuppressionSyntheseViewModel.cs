@@ -69,7 +69,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
         if (m_ONIX == null)
         {
           // Built on first access only, from the latest movement id.
-          m_ONIX = new ONIXViewModel(new EntiteReference(32, m_ListData.IdDernierMouvement));
+          m_ONIX = new ONIXViewModel(new EntiteReference(Constants.Global.TypeEntite.IdMouvement, m_ListData.IdDernierMouvement));
         }
         return m_ONIX;
       }
@@ -85,7 +85,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
           if (m_Data.IdEnregistrementPapier != null)
           {
             // Reuses the open record view model if there is one, otherwise creates it.
-            var enregistrementVM = EnregistrementViewModel.FindOrCreate(new EntiteReference(10, m_Data.IdEnregistrementPapier.Value), true);
+            var enregistrementVM = EnregistrementViewModel.FindOrCreate(new EntiteReference(Constants.Global.TypeEntite.IdEnregistrement, m_Data.IdEnregistrementPapier.Value), true);
             m_SyntheseEnregistrement = new ViewModels.Enregistrement.EnregistrementSyntheseViewModel(enregistrementVM);
           }
         }

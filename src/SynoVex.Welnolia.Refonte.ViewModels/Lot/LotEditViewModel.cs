@@ -57,7 +57,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             // Only entity references of type 15 are accepted. Any other type fails here, before
             // any service call is made.
-            if (entiteReference.IdTypeEntite != 15)
+            if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdLot)
             {
                 throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite + " for LotEditViewModel");
             }

@@ -54,7 +54,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             // entity reference.
             if (!IsExist) return;
 
-            EntiteReference = new EntiteReference(30, Data.IdPanier);
+            EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdPanier, Data.IdPanier);
             ActivateDescription();
         }
 
@@ -63,7 +63,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             // Only entity type 30 is a basket; any other type is rejected before anything is
             // loaded.
-            if (entiteReference.IdTypeEntite != 30)
+            if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdPanier)
                 throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite.ToString() + " for PanierEditViewModel");
 
             Init();

@@ -35,7 +35,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             // Only entity type 15 is accepted; any other type throws before the service is called
             // or any command is built.
-            if (entiteReference.IdTypeEntite != 15)
+            if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdLot)
                 throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite + " for LotEditViewModel");
             m_ScanHeaderRefresh = scanHeaderRefresh;
             // Init must run before ActivateSynthese, which reads Data and selects the part bound

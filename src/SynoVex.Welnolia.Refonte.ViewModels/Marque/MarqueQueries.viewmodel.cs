@@ -39,7 +39,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
 
 			// The type filter is replaced, not extended, so only type 7 remains after every reset.
 			Model.IdTypeEntite.Clear();
-			Model.IdTypeEntite.Add(7);
+			Model.IdTypeEntite.Add(Constants.Global.TypeEntite.IdMarque);
 
 			// Give focus to first control
 			IsLibelleFocused = true;

@@ -373,7 +373,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             {
                 this.OtherSynthese = new MatiereSyntheseViewModel()
                 {
-                    Content = MatiereViewModel.FindOrCreate(new Welnolia.Refonte.DataContracts.Data.EntiteReference(14, (int)m_OtherIdMatiere), false)
+                    Content = MatiereViewModel.FindOrCreate(new Welnolia.Refonte.DataContracts.Data.EntiteReference(Constants.Global.TypeEntite.IdMatiereAutorite, (int)m_OtherIdMatiere), false)
                 };
 
                 using (ServiceHolder<IMatiereDomainService> matiereService = ServiceFactory.CreateService<IMatiereDomainService>())

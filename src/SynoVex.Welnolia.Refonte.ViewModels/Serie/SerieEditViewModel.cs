@@ -61,7 +61,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
         {
             // Only entity type 2 is accepted here; any other type throws before any view model is
             // created.
-            if (entiteReference.IdTypeEntite != 2)
+            if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdSerie)
             {
                 throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite +
                                                  " for SerieEditViewModel");

@@ -39,7 +39,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
         {
             // Only entities of type 4 are accepted here; PickOtherConstellation applies the same
             // filter.
-            if (entiteReference.IdTypeEntite != 4)
+            if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdActeurJuridique)
             {
                 throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite +
                                             " for ActeurJuridiqueConstellationViewModel");
@@ -290,7 +290,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             new ActeurJuridiquePickerViewModel(entiteReferences, false).ExecuteDialog("ActeurJuridiquePicker", "ExtendibleDialogWindow",
                 "Choisir un acteur juridique");
             foreach (EntiteReference entiteReference in entiteReferences.Where(
-                er => er.IdTypeEntite == 4 && !m_ActeurJuridiqueDict.ContainsKey(er.Id)))
+                er => er.IdTypeEntite == Constants.Global.TypeEntite.IdActeurJuridique && !m_ActeurJuridiqueDict.ContainsKey(er.Id)))
             {
                 AddConstellation(entiteReference);
             }

@@ -54,7 +54,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             ConstructCommands();
 
             // Only type 4 references are accepted; the data is later cast to ActeurJuridiqueData.
-            if (entiteReference.IdTypeEntite != 4)
+            if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdActeurJuridique)
                 throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite + " for ActeurJuridiqueEditViewModel");
 
             this.m_SocieteViewModel = SocieteViewModel.FindOrCreate(entiteReference);
@@ -114,7 +114,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
                         // Once the server returns the new id, this fiche turns into the editor of
                         // the created entity: the reference, data, tabs and title are all replaced
                         // in this order, since the tabs and title read m_SocieteViewModel.
-                        EntiteReference = new EntiteReference(4, fceExtraInfo.IdCreatedExNihilo.Value);
+                        EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdActeurJuridique, fceExtraInfo.IdCreatedExNihilo.Value);
                         this.m_SocieteViewModel = SocieteViewModel.FindOrCreate(EntiteReference);
                         
                         trace.EndTrace();

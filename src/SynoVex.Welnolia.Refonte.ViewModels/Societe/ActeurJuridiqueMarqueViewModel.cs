@@ -166,7 +166,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 				m_VelralorCreationMarque = null;
 				// Single() throws unless exactly one returned reference has IdTypeEntite 7; that
 				// reference supplies the id of the new brand.
-				return new FicheChangedExtraInfo { Change = FicheChangedExtraInfo.ChangeType.AddedMarque, IdAddedMarque = ers.Where(er => er.IdTypeEntite == 7).Single().Id };
+				return new FicheChangedExtraInfo { Change = FicheChangedExtraInfo.ChangeType.AddedMarque, IdAddedMarque = ers.Where(er => er.IdTypeEntite == Constants.Global.TypeEntite.IdMarque).Single().Id };
 			}
 			else if (m_ActeurJuridiqueRachatMarque)
 			{

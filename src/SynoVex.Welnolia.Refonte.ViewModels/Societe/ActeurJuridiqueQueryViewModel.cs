@@ -22,9 +22,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             base.ReinitInternal();
             // A reinit always restricts the search to entity types 4, 5 and 6; any other type
             // filters added by the base are kept alongside them.
-            Model.IdTypeEntite.Add(4);
-            Model.IdTypeEntite.Add(5);
-            Model.IdTypeEntite.Add(6);
+            Model.IdTypeEntite.Add(Constants.Global.TypeEntite.IdActeurJuridique);
+            Model.IdTypeEntite.Add(Constants.Global.TypeEntite.IdDepartementCommercial);
+            Model.IdTypeEntite.Add(Constants.Global.TypeEntite.IdDepartementEditorial);
         }
     }
 }

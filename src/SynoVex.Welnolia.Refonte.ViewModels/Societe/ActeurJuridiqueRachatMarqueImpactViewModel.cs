@@ -57,12 +57,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			// disabled.
 			RachatAllowed = rachatMarqueImpact.ActeurJuridiqueRachatMarque != null;
 			RachatCommand = new DelegateCommand(Rachat, CanRachat);
-			ActeurJuridiqueVendeur = new EntiteReferenceLibelle((Byte)4, rachatMarqueImpact.ActeurJuridiqueVendeur);
-			Marque = new EntiteReferenceLibelle((Byte)7, rachatMarqueImpact.Marque);
+			ActeurJuridiqueVendeur = new EntiteReferenceLibelle(Constants.Global.TypeEntite.IdActeurJuridique, rachatMarqueImpact.ActeurJuridiqueVendeur);
+			Marque = new EntiteReferenceLibelle(Constants.Global.TypeEntite.IdMarque, rachatMarqueImpact.Marque);
 			SegmentsISBN = StringUtils.IdsToString(rachatMarqueImpact.SegmentISBNList, ", ");
 			if (rachatMarqueImpact.ConflictingContactList != null)
 			{
-				IEnumerable<EntiteReferenceLibelle> contactList = rachatMarqueImpact.ConflictingContactList.Select(idLibelle => new EntiteReferenceLibelle((Byte)8, idLibelle));
+				IEnumerable<EntiteReferenceLibelle> contactList = rachatMarqueImpact.ConflictingContactList.Select(idLibelle => new EntiteReferenceLibelle(Constants.Global.TypeEntite.IdContact, idLibelle));
 				ConflictingContactList = contactList.ToList();
 			}
 			// Throws if ImpactMessage is null.

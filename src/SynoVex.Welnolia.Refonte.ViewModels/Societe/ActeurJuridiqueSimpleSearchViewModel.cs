@@ -22,7 +22,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 
 			// Clears all type filters so that searches are limited to entity type 4.
 			IdTypeEntite.Clear();
-			IdTypeEntite.Add((byte)4);
+			IdTypeEntite.Add(Constants.Global.TypeEntite.IdActeurJuridique);
 		}
 	}
 }

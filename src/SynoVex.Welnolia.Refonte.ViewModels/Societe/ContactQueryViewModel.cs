@@ -21,7 +21,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			base.ReinitInternal();
 
 			// Adds entity type 8 to the filter after the base reset.
-			Model.IdTypeEntite.Add((byte)8);
+			Model.IdTypeEntite.Add(Constants.Global.TypeEntite.IdContact);
 		}
 
 

@@ -353,7 +353,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 
 			// Only entity types 4 and 7 accept heritage exceptions; all other types, and items
 			// whose link has no IdLien yet, leave the command disabled.
-			if (itemViewModel.Content.EntiteReference.IdTypeEntite == 4 || itemViewModel.Content.EntiteReference.IdTypeEntite == 7)
+			if (itemViewModel.Content.EntiteReference.IdTypeEntite == Constants.Global.TypeEntite.IdActeurJuridique || itemViewModel.Content.EntiteReference.IdTypeEntite == Constants.Global.TypeEntite.IdMarque)
 				return true;
 
 			return false;

@@ -98,19 +98,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             // type needs a case here before it can be shown.
             switch (societeViewModel.Data.EntiteReferenceLibelle.EntiteReference.IdTypeEntite)
             {
-                case 4:
+                case Constants.Global.TypeEntite.IdActeurJuridique:
                     PrepareActeurJuridique(societeViewModel);
                     break;
-                case 5:
+                case Constants.Global.TypeEntite.IdDepartementCommercial:
                     PrepareDepartementCommercial(societeViewModel);
                     break;
-                case 6:
+                case Constants.Global.TypeEntite.IdDepartementEditorial:
                     PrepareDepartementEditorial(societeViewModel);
                     break;
-                case 7:
+                case Constants.Global.TypeEntite.IdMarque:
                     PrepareMarque(societeViewModel);
                     break;
-                case 8:
+                case Constants.Global.TypeEntite.IdContact:
                     PrepareContact(societeViewModel);
                     break;
                 default:

@@ -557,7 +557,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
 
             // Single() throws if the service returns no entry, or more than one, with IdTypeEntite
             // 7. That one entry is handed back to the caller as Created.
-            return new FicheChangedExtraInfo { Created = createdCollection.Where(er => er.IdTypeEntite == 7).Single() };
+            return new FicheChangedExtraInfo { Created = createdCollection.Where(er => er.IdTypeEntite == Constants.Global.TypeEntite.IdMarque).Single() };
         }
 
         /// <summary>   Reloads ViewModel content from database. </summary>
@@ -625,7 +625,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
             {
                 // Only a selection whose entity type id is 4 is accepted. Any other selection is
                 // ignored without a message and the current acteur is kept.
-                if (sld.EntiteReference.IdTypeEntite != 4)
+                if (sld.EntiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdActeurJuridique)
                 {
                     return;
                 }

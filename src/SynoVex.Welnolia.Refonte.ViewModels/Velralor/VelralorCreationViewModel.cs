@@ -31,7 +31,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
             var entiteReference = ((FicheChangedExtraInfo)extraInfo).Created;
 
             // RG Verrou20 (création de l'ISBN auto)
-            if (entiteReference.IdTypeEntite == 7)
+            if (entiteReference.IdTypeEntite == Constants.Global.TypeEntite.IdMarque)
             {
                 // An entity type of 7 opens the file with the "isbnForVelralor" parameter, so the
                 // created brand gets an ISBN request; other types open it plainly.

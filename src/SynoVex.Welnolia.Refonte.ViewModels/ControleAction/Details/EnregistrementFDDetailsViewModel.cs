@@ -172,7 +172,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ControleAction.Details
                 {
                     m_ParameterizedEntiteReference = new ParameterizedEntiteReference()
                     {
-                        EntiteReference = new EntiteReference((byte)10, Data.EnregistrementFD.IdEnregistrement),
+                        EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdEnregistrement, Data.EnregistrementFD.IdEnregistrement),
                         Parameter = Data.EnregistrementFD.IdType
                     };
                 }
