@@ -43,35 +43,35 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             /// </summary>
             public static FormeViewModel CreateFormeViewModel(FormeBaseData model, FormesListViewModel parentViewModel)
             {
-                if (model.IdCategorie == 2)
+                if (model.IdCategorie == Constants.Matiere.Categorie.IdNomPersonne)
                 {
                     return new FormePersonneViewModel(model, parentViewModel);
                 }
-                if (model.IdCategorie == 3)
+                if (model.IdCategorie == Constants.Matiere.Categorie.IdCollectivite)
                 {
                     return new FormeCollectiviteViewModel((MatiereFormeCollectiviteData)model, parentViewModel);
                 }
-                if (model.IdCategorie == 4)
+                if (model.IdCategorie == Constants.Matiere.Categorie.IdNomGeographique)
                 {
                     return new FormeGeographiqueViewModel(model, parentViewModel);
                 }
-                if (model.IdCategorie == 5)
+                if (model.IdCategorie == Constants.Matiere.Categorie.IdChronologique)
                 {
                     return new FormeChronologiqueViewModel(model, parentViewModel);
                 }
-                if (model.IdCategorie == 1)
+                if (model.IdCategorie == Constants.Matiere.Categorie.IdNomCommun)
                 {
                     return new FormeNomCommunViewModel(model, parentViewModel);
                 }
-                if (model.IdCategorie == 6)
+                if (model.IdCategorie == Constants.Matiere.Categorie.IdOeuvre)
                 {
                     return new FormeOeuvreViewModel(model, parentViewModel);
                 }
-                if (model.IdCategorie == 7)
+                if (model.IdCategorie == Constants.Matiere.Categorie.IdSerie)
                 {
                     return new FormeSerieViewModel(model, parentViewModel);
                 }
-                if (model.IdCategorie == 8)
+                if (model.IdCategorie == Constants.Matiere.Categorie.IdGenreForme)
                 {
                     return new FormeGenreFormeViewModel(model, parentViewModel);
                 }
@@ -201,7 +201,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             List.Clear();
             if (m_Model != null)
             { 
-                if (IdTypeForme == 1)
+                if (IdTypeForme == TypeForme.IdAutorite)
                 {
                     if (m_Model.FormeAutoriteWelnolia != null)
                     {
@@ -212,7 +212,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                         List.Add(FormeViewModel.CreateFormeViewModel(m_Model.FormeAutoriteObvoLio, this));
                     }
                 }
-                if (IdTypeForme == 2)
+                if (IdTypeForme == TypeForme.IdRejetee)
                 {
                     // ObvoLio forms are loaded before Welnolia forms for rejected and parallel forms.
                     // Save splits them by source again, so the order across sources does not
@@ -226,7 +226,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                         List.Add(FormeViewModel.CreateFormeViewModel(forme, this));
                     }
                 }
-                if (IdTypeForme == 3)
+                if (IdTypeForme == TypeForme.IdParallele)
                 {
                     foreach (FormeBaseData forme in m_Model.FormesParallelesObvoLio)
                     {
@@ -249,7 +249,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         {
             if (m_Model != null)
             {
-                if (IdTypeForme == 1)
+                if (IdTypeForme == TypeForme.IdAutorite)
                 {
                     // Only one form per source fits the authority slots. If the list held two from
                     // the same source, the last one in list order would win.
@@ -270,7 +270,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                         }
                     }
                 }
-                if (IdTypeForme == 2)
+                if (IdTypeForme == TypeForme.IdRejetee)
                 {
                     m_Model.FormesRejeteesObvoLio.Clear();
                     m_Model.FormesRejeteesWelnolia.Clear();
@@ -286,7 +286,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                         }
                     }
                 }
-                if (IdTypeForme == 3)
+                if (IdTypeForme == TypeForme.IdParallele)
                 {
                     m_Model.FormesParallelesObvoLio.Clear();
                     m_Model.FormesParallelesWelnolia.Clear();
@@ -324,7 +324,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         {
             get
             {
-                return (IdTypeForme != 1 || !HasWelnoliaFormes);
+                return (IdTypeForme != TypeForme.IdAutorite || !HasWelnoliaFormes);
             }
         }
         /// <summary>
@@ -337,28 +337,28 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             FormeBaseData forme = null;
             switch (m_Model.IdCategorie)
             {
-                case 2:
+                case Constants.Matiere.Categorie.IdNomPersonne:
                     forme = new MatiereFormePersonneData(null, Source.Welnolia.GetId());
                     break;
-                case 3:
+                case Constants.Matiere.Categorie.IdCollectivite:
                     forme = new MatiereFormeCollectiviteData(null, Source.Welnolia.GetId());
                     break;
-                case 4:
+                case Constants.Matiere.Categorie.IdNomGeographique:
                     forme = new MatiereFormeGeographiqueData(null, Source.Welnolia.GetId());
                     break;
-                case 5:
+                case Constants.Matiere.Categorie.IdChronologique:
                     forme = new MatiereFormeChronologiqueData(null, Source.Welnolia.GetId());
                     break;
-                case 1:
+                case Constants.Matiere.Categorie.IdNomCommun:
                     forme = new MatiereFormeNomCommunData(null, Source.Welnolia.GetId());
                     break;
-                case 6:
+                case Constants.Matiere.Categorie.IdOeuvre:
                     forme = new MatiereFormeOeuvreData(null, Source.Welnolia.GetId());
                     break;
-                case 7:
+                case Constants.Matiere.Categorie.IdSerie:
                     forme = new MatiereFormeSerieData(null, Source.Welnolia.GetId());
                     break;
-                case 8:
+                case Constants.Matiere.Categorie.IdGenreForme:
                     forme = new MatiereFormeGenreFormeData(null, Source.Welnolia.GetId());
                     break;
             }
@@ -438,7 +438,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                 return false;
             }
             // Moving into the authority list keeps the single Welnolia authority rule.
-            return forme.IdSource == Source.Welnolia.GetId() && IdTypeForme != 1 && !ParentViewModel.FormesAutorites.HasWelnoliaFormes;
+            return forme.IdSource == Source.Welnolia.GetId() && IdTypeForme != TypeForme.IdAutorite && !ParentViewModel.FormesAutorites.HasWelnoliaFormes;
         }
         public bool CanConvertToRejetee(FormeViewModel forme)
         {
@@ -446,7 +446,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             {
                 return false;
             }
-            return forme.IdSource == Source.Welnolia.GetId() && IdTypeForme != 2;
+            return forme.IdSource == Source.Welnolia.GetId() && IdTypeForme != TypeForme.IdRejetee;
         }
         public bool CanConvertToParallele(FormeViewModel forme)
         {
@@ -454,7 +454,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             {
                 return false;
             }
-            return forme.IdSource == Source.Welnolia.GetId() && IdTypeForme != 3;
+            return forme.IdSource == Source.Welnolia.GetId() && IdTypeForme != TypeForme.IdParallele;
         }
 
         private bool CanCloner(FormeViewModel forme)
@@ -508,7 +508,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             FormeViewModel clonedForme;
             // A Welnolia authority form already exists, so the clone goes to the rejected list
             // instead. Its view model is parented there so the dialog and commands use that list.
-            if (IdTypeForme == 1 && HasWelnoliaFormes)
+            if (IdTypeForme == TypeForme.IdAutorite && HasWelnoliaFormes)
             {
                 clonedForme = FormeViewModel.CreateFormeViewModel(clonedModel, ParentViewModel.FormesRejetees);
             }
@@ -520,7 +520,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             bool? result = ShowEditor("Clonage", clonedForme);
             if (result.HasValue && result.Value)
             {
-                if (IdTypeForme == 1 && HasWelnoliaFormes)
+                if (IdTypeForme == TypeForme.IdAutorite && HasWelnoliaFormes)
                 {
                     ParentViewModel.FormesRejetees.List.Add(clonedForme);
                 }
@@ -538,15 +538,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         {
             get
             {
-                if (IdTypeForme == 1)
+                if (IdTypeForme == TypeForme.IdAutorite)
                 {
                     return "Forme autorité";
                 }
-                if (IdTypeForme == 2)
+                if (IdTypeForme == TypeForme.IdRejetee)
                 {
                     return "Forme rejetée";
                 }
-                if (IdTypeForme == 3)
+                if (IdTypeForme == TypeForme.IdParallele)
                 {
                     return "Forme parallèle";
                 }

@@ -61,7 +61,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             m_FormeGenreFormeVM = new FormeGenreFormeViewModel(new MatiereFormeGenreFormeData(null, Constants.Global.Source.Welnolia.GetId()));
             // Setting the category last raises Forme and fills the usage and subdivision defaults,
             // which needs the form view models already built.
-            IdCategorie = 1;
+            IdCategorie = Constants.Matiere.Categorie.IdNomCommun;
             Proposition = false ;
         }
         
@@ -80,14 +80,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                 // 6 work, 7 series, 8 genre/form, as mapped to the form view models here.
                 switch (IdCategorie)
                 {
-                    case 1: m_FormeNomCommunVM = new FormeNomCommunViewModel(forme); break;
-                    case 2: m_FormePersonneVM = new FormePersonneViewModel(forme); break;
-                    case 3: m_FormeCollectiviteVM = new FormeCollectiviteViewModel(forme); break;
-                    case 4: m_FormeGeographiqueVM = new FormeGeographiqueViewModel(forme); break;
-                    case 6: m_FormeOeuvreVM = new FormeOeuvreViewModel(forme); break;
-                    case 7: m_FormeSerieVM = new FormeSerieViewModel(forme); break;
-                    case 5: m_FormeChronologiqueVM = new FormeChronologiqueViewModel(forme); break;
-                    case 8: m_FormeGenreFormeVM = new FormeGenreFormeViewModel(forme); break;
+                    case Constants.Matiere.Categorie.IdNomCommun: m_FormeNomCommunVM = new FormeNomCommunViewModel(forme); break;
+                    case Constants.Matiere.Categorie.IdNomPersonne: m_FormePersonneVM = new FormePersonneViewModel(forme); break;
+                    case Constants.Matiere.Categorie.IdCollectivite: m_FormeCollectiviteVM = new FormeCollectiviteViewModel(forme); break;
+                    case Constants.Matiere.Categorie.IdNomGeographique: m_FormeGeographiqueVM = new FormeGeographiqueViewModel(forme); break;
+                    case Constants.Matiere.Categorie.IdOeuvre: m_FormeOeuvreVM = new FormeOeuvreViewModel(forme); break;
+                    case Constants.Matiere.Categorie.IdSerie: m_FormeSerieVM = new FormeSerieViewModel(forme); break;
+                    case Constants.Matiere.Categorie.IdChronologique: m_FormeChronologiqueVM = new FormeChronologiqueViewModel(forme); break;
+                    case Constants.Matiere.Categorie.IdGenreForme: m_FormeGenreFormeVM = new FormeGenreFormeViewModel(forme); break;
                 }
             }
         }
@@ -138,9 +138,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             {
                 // For common nouns used with usage type 1 or 2, only subdivision types 0 and 1 are
                 // offered; otherwise the whole table is returned.
-                if (IdCategorie == 1 && ((IdTypeEmploi == 1) || (IdTypeEmploi == 2)))
+                if (IdCategorie == Constants.Matiere.Categorie.IdNomCommun && ((IdTypeEmploi == Constants.Matiere.TypeEmploi.IdEnTete) || (IdTypeEmploi == Constants.Matiere.TypeEmploi.IdEnSubdiv)))
                 {
-                    return InstanceData.Instance.Matiere.TypeSubGeoList.Where(t => t.Id == (byte)0 || t.Id == (byte)1).ToList();
+                    return InstanceData.Instance.Matiere.TypeSubGeoList.Where(t => t.Id == Constants.Matiere.TypeSubGeo.IdNAdmetPas || t.Id == Constants.Matiere.TypeSubGeo.IdAdmet).ToList();
                 }
                 return InstanceData.Instance.Matiere.TypeSubGeoList;
             }
@@ -183,7 +183,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         /// Usage and subdivision are editable only for common noun and genre/form subjects; other
         /// categories keep the defaults below.
         /// </summary>
-        public Boolean IsEnabledTypeEmploiAndSubdivGeo { get { return IdCategorie == (byte)1 || IdCategorie == (byte)8; } }
+        public Boolean IsEnabledTypeEmploiAndSubdivGeo { get { return IdCategorie == Constants.Matiere.Categorie.IdNomCommun || IdCategorie == Constants.Matiere.Categorie.IdGenreForme; } }
         /// <summary>
         /// Default usage and geographic subdivision per category; an unknown category leaves both
         /// untouched.
@@ -192,14 +192,14 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         {
             switch (IdCategorie)
             {
-                case 1: IdTypeEmploi = 0; IdTypeSubdivGeo = 1; break;
-                case 2: IdTypeEmploi = 1; IdTypeSubdivGeo = 0; break;
-                case 3: IdTypeEmploi = 1; IdTypeSubdivGeo = 0; break;
-                case 4: IdTypeEmploi = 0; IdTypeSubdivGeo = 1; break;
-                case 6: IdTypeEmploi = 1; IdTypeSubdivGeo = 0; break;
-                case 7: IdTypeEmploi = 1; IdTypeSubdivGeo = 0; break;
-                case 5: IdTypeEmploi = 2; IdTypeSubdivGeo = 0; break;
-                case 8: IdTypeEmploi = 0; IdTypeSubdivGeo = 1; break;
+                case Constants.Matiere.Categorie.IdNomCommun: IdTypeEmploi = Constants.Matiere.TypeEmploi.IdEnTeteOuEnSubdiv; IdTypeSubdivGeo = Constants.Matiere.TypeSubGeo.IdAdmet; break;
+                case Constants.Matiere.Categorie.IdNomPersonne: IdTypeEmploi = Constants.Matiere.TypeEmploi.IdEnTete; IdTypeSubdivGeo = Constants.Matiere.TypeSubGeo.IdNAdmetPas; break;
+                case Constants.Matiere.Categorie.IdCollectivite: IdTypeEmploi = Constants.Matiere.TypeEmploi.IdEnTete; IdTypeSubdivGeo = Constants.Matiere.TypeSubGeo.IdNAdmetPas; break;
+                case Constants.Matiere.Categorie.IdNomGeographique: IdTypeEmploi = Constants.Matiere.TypeEmploi.IdEnTeteOuEnSubdiv; IdTypeSubdivGeo = Constants.Matiere.TypeSubGeo.IdAdmet; break;
+                case Constants.Matiere.Categorie.IdOeuvre: IdTypeEmploi = Constants.Matiere.TypeEmploi.IdEnTete; IdTypeSubdivGeo = Constants.Matiere.TypeSubGeo.IdNAdmetPas; break;
+                case Constants.Matiere.Categorie.IdSerie: IdTypeEmploi = Constants.Matiere.TypeEmploi.IdEnTete; IdTypeSubdivGeo = Constants.Matiere.TypeSubGeo.IdNAdmetPas; break;
+                case Constants.Matiere.Categorie.IdChronologique: IdTypeEmploi = Constants.Matiere.TypeEmploi.IdEnSubdiv; IdTypeSubdivGeo = Constants.Matiere.TypeSubGeo.IdNAdmetPas; break;
+                case Constants.Matiere.Categorie.IdGenreForme: IdTypeEmploi = Constants.Matiere.TypeEmploi.IdEnTeteOuEnSubdiv; IdTypeSubdivGeo = Constants.Matiere.TypeSubGeo.IdAdmet; break;
             }
         }
 
@@ -216,42 +216,42 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                 // it.
                 switch (data.IdCategorie)
                 {
-                    case 2:
+                    case Constants.Matiere.Categorie.IdNomPersonne:
                         if (m_InEditMode && m_FormePersonneVM != null) m_FormePersonneVM.CancelEdit();
                         m_FormePersonneVM = new FormePersonneViewModel(data);
                         if (m_InEditMode) m_FormePersonneVM.BeginEdit();
                         break;
-                    case 3:
+                    case Constants.Matiere.Categorie.IdCollectivite:
                         if (m_InEditMode && m_FormePersonneVM != null) m_FormeCollectiviteVM.CancelEdit();
                         m_FormeCollectiviteVM = new FormeCollectiviteViewModel((MatiereFormeCollectiviteData)data);
                         if (m_InEditMode) m_FormeCollectiviteVM.BeginEdit();
                         break;
-                    case 5:
+                    case Constants.Matiere.Categorie.IdChronologique:
                         if (m_InEditMode && m_FormePersonneVM != null) m_FormeChronologiqueVM.CancelEdit();
                         m_FormeChronologiqueVM = new FormeChronologiqueViewModel(data);
                         if (m_InEditMode) m_FormeChronologiqueVM.BeginEdit();
                         break;
-                    case 4:
+                    case Constants.Matiere.Categorie.IdNomGeographique:
                         if (m_InEditMode && m_FormePersonneVM != null) m_FormeGeographiqueVM.CancelEdit();
                         m_FormeGeographiqueVM = new FormeGeographiqueViewModel(data);
                         if (m_InEditMode) m_FormeGeographiqueVM.BeginEdit();
                         break;
-                    case 1:
+                    case Constants.Matiere.Categorie.IdNomCommun:
                         if (m_InEditMode && m_FormePersonneVM != null) m_FormeNomCommunVM.CancelEdit();
                         m_FormeNomCommunVM = new FormeNomCommunViewModel(data);
                         if (m_InEditMode) m_FormeNomCommunVM.BeginEdit();
                         break;
-                    case 6:
+                    case Constants.Matiere.Categorie.IdOeuvre:
                         if (m_InEditMode && m_FormePersonneVM != null) m_FormeOeuvreVM.CancelEdit();
                         m_FormeOeuvreVM = new FormeOeuvreViewModel(data);
                         if (m_InEditMode) m_FormeOeuvreVM.BeginEdit();
                         break;
-                    case 7:
+                    case Constants.Matiere.Categorie.IdSerie:
                         if (m_InEditMode && m_FormePersonneVM != null) m_FormeSerieVM.CancelEdit();
                         m_FormeSerieVM = new FormeSerieViewModel(data);
                         if (m_InEditMode) m_FormeSerieVM.BeginEdit();
                         break;
-                    case 8:
+                    case Constants.Matiere.Categorie.IdGenreForme:
                         if (m_InEditMode && m_FormePersonneVM != null) m_FormeGenreFormeVM.CancelEdit();
                         m_FormeGenreFormeVM = new FormeGenreFormeViewModel(data);
                         if (m_InEditMode) m_FormeGenreFormeVM.BeginEdit();
@@ -294,21 +294,21 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             {
                 switch (m_IdCategorie)
                 {
-                    case 2:
+                    case Constants.Matiere.Categorie.IdNomPersonne:
                         return m_FormePersonneVM;
-                    case 3:
+                    case Constants.Matiere.Categorie.IdCollectivite:
                         return m_FormeCollectiviteVM;
-                    case 5:
+                    case Constants.Matiere.Categorie.IdChronologique:
                         return m_FormeChronologiqueVM;
-                    case 4:
+                    case Constants.Matiere.Categorie.IdNomGeographique:
                         return m_FormeGeographiqueVM;
-                    case 1:
+                    case Constants.Matiere.Categorie.IdNomCommun:
                         return m_FormeNomCommunVM;
-                    case 6:
+                    case Constants.Matiere.Categorie.IdOeuvre:
                         return m_FormeOeuvreVM;
-                    case 7:
+                    case Constants.Matiere.Categorie.IdSerie:
                         return m_FormeSerieVM;
-                    case 8:
+                    case Constants.Matiere.Categorie.IdGenreForme:
                         return m_FormeGenreFormeVM;
                 }
                 return null;

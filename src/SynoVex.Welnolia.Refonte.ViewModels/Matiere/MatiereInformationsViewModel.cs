@@ -143,7 +143,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         /// <summary>
         /// Only categories 1 and 8 count as common nouns.
         /// </summary>
-        public bool CategorieIsNomCommun  {  get { return ( IdCategorie == 1 || IdCategorie == 8); } }
+        public bool CategorieIsNomCommun  {  get { return ( IdCategorie == Constants.Matiere.Categorie.IdNomCommun || IdCategorie == Constants.Matiere.Categorie.IdGenreForme); } }
         public int IdCategorie
         {
             get { return m_Model.IdCategorie; }

@@ -61,37 +61,37 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 			// IdsMatiere but in no category list.
 			switch (item.Content.IdCategorie)
 			{
-				case 1:
+				case Constants.Matiere.Categorie.IdNomCommun:
 					// The category id comes from the content's own reference, which may differ
 					// from the line's reference added to IdsMatiere.
 					m_IdsNomCommun.Add(item.Content.EntiteReference.Id);
 					break;
 
-				case 8:
+				case Constants.Matiere.Categorie.IdGenreForme:
 					m_IdsGenreForme.Add(item.Content.EntiteReference.Id);
 					break;
 
-				case 4:
+				case Constants.Matiere.Categorie.IdNomGeographique:
 					m_IdsGeographique.Add(item.Content.EntiteReference.Id);
 					break;
 
-				case 5:
+				case Constants.Matiere.Categorie.IdChronologique:
 					m_IdsChronologique.Add(item.Content.EntiteReference.Id);
 					break;
 
-				case 6:
+				case Constants.Matiere.Categorie.IdOeuvre:
 					m_IdsOeuvre.Add(item.Content.EntiteReference.Id);
 					break;
 
-				case 7:
+				case Constants.Matiere.Categorie.IdSerie:
 					m_IdsSerie.Add(item.Content.EntiteReference.Id);
 					break;
 
-				case 3:
+				case Constants.Matiere.Categorie.IdCollectivite:
 					m_IdsCollectivite.Add(item.Content.EntiteReference.Id);
 					break;
 
-				case 2:
+				case Constants.Matiere.Categorie.IdNomPersonne:
 					m_IdsPersonne.Add(item.Content.EntiteReference.Id);
 					break;
 			}

@@ -101,12 +101,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         {
             // Form type ids used here: 1 for Autorité, 2 for Rejetée, 3 for Parallèle. The same
             // ids are read in ReinitInternal(MatiereQuery) and must match.
-            get { return Model.IdTypeFormeCollection.Contains((byte)1); }
+            get { return Model.IdTypeFormeCollection.Contains(TypeForme.IdAutorite); }
             set
             {
                 // UpdateIf returns whether the collection changed, so no notification is raised
                 // when the state is already as requested.
-                if (Model.IdTypeFormeCollection.UpdateIf((byte)1, value))
+                if (Model.IdTypeFormeCollection.UpdateIf(TypeForme.IdAutorite, value))
                 {
                     OnPropertyChanged("TypeFormeAutorité");
                 }
@@ -118,10 +118,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         /// </summary>
         public bool TypeFormeRejetée
         {
-            get { return Model.IdTypeFormeCollection.Contains((byte)2); }
+            get { return Model.IdTypeFormeCollection.Contains(TypeForme.IdRejetee); }
             set
             {
-                if (Model.IdTypeFormeCollection.UpdateIf((byte)2, value))
+                if (Model.IdTypeFormeCollection.UpdateIf(TypeForme.IdRejetee, value))
                 {
                     OnPropertyChanged("TypeFormeRejetée");
                 }
@@ -133,10 +133,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         /// </summary>
         public bool TypeFormeParallèle
         {
-            get { return Model.IdTypeFormeCollection.Contains((byte)3); }
+            get { return Model.IdTypeFormeCollection.Contains(TypeForme.IdParallele); }
             set
             {
-                if (Model.IdTypeFormeCollection.UpdateIf((byte)3, value))
+                if (Model.IdTypeFormeCollection.UpdateIf(TypeForme.IdParallele, value))
                 {
                     OnPropertyChanged("TypeFormeParallèle");
                 }
@@ -695,10 +695,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
             NiveauLiaisonObvoLioCollection = new CheckedIdCollectionViewModel<NiveauLiaisonObvoLio>(Model.NiveauLiaisonObvoLioSet, niveauLiaisonObvoLioIdLibelles.ToList());
             List<IdLibelle<byte>> genreFormeIdLibelles = new List<IdLibelle<byte>>();
             // A fixed list, not loaded from table data. 255 means not filled in and 0 means none.
-            genreFormeIdLibelles.Add(new IdLibelle<byte>((byte)255, "Non Renseigné"));
-            genreFormeIdLibelles.Add(new IdLibelle<byte>((byte)0, "Aucun"));
-            genreFormeIdLibelles.Add(new IdLibelle<byte>((byte)1, "Genre"));
-            genreFormeIdLibelles.Add(new IdLibelle<byte>((byte)2, "Forme"));
+            genreFormeIdLibelles.Add(new IdLibelle<byte>(Constants.Matiere.TypeGenreForme.IdNull, "Non Renseigné"));
+            genreFormeIdLibelles.Add(new IdLibelle<byte>(Constants.Matiere.TypeGenreForme.IdAucun, "Aucun"));
+            genreFormeIdLibelles.Add(new IdLibelle<byte>(Constants.Matiere.TypeGenreForme.IdGenre, "Genre"));
+            genreFormeIdLibelles.Add(new IdLibelle<byte>(Constants.Matiere.TypeGenreForme.IdForme, "Forme"));
             GenreFormeList = new CheckedIdCollectionViewModelByte(query.IdGenreForme, genreFormeIdLibelles);
         }
 
@@ -741,9 +741,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         protected override void ReinitInternal(MatiereQuery query)
         {
             Forme = query.Forme;
-            TypeFormeAutorité = query.IdTypeFormeCollection.Contains((byte)1);
-            TypeFormeRejetée = query.IdTypeFormeCollection.Contains((byte)2);
-            TypeFormeParallèle = query.IdTypeFormeCollection.Contains((byte)3);
+            TypeFormeAutorité = query.IdTypeFormeCollection.Contains(TypeForme.IdAutorite);
+            TypeFormeRejetée = query.IdTypeFormeCollection.Contains(TypeForme.IdRejetee);
+            TypeFormeParallèle = query.IdTypeFormeCollection.Contains(TypeForme.IdParallele);
             SourceWelnolia = query.SourceCollection.Contains(Source.Welnolia);
             SourceObvoLio = query.SourceCollection.Contains(Source.ObvoLio);
             SourceFluxAuto = query.SourceCollection.Contains(Source.FluxAuto);
