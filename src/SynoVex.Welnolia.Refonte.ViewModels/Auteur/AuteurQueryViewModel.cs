@@ -327,7 +327,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur {
    rootSpan.AddQuotedValueIf ( ElementForme );
    // Category 1 gets birth and death wording; every other category, including an unset category,
    // gets start and end wording for the same two date fields.
-   if ( IdCategorie==1 )
+   if ( IdCategorie==Constants.Auteur.Categorie.IdPersonnePhysique )
    {
     rootSpan.AddNameDateIf ( "Née en ",DateDebutNaissance );
     rootSpan.AddNameDateIf ( "Mort en ",DateFinMort );

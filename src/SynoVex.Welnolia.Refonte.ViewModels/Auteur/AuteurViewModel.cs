@@ -165,15 +165,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 
                 // Reads Data without a null check, so this needs Reload to have loaded data. The
                 // .Value calls expect the id that matches the category to be set.
-                if (Data.IdCategorie == 1)
+                if (Data.IdCategorie == Constants.Auteur.Categorie.IdPersonnePhysique)
                 {
                     m_Signaletique = new AuteurSignaletiquePersonneViewModel(Data.IdPersonne.Value);
                 }
-                else if (Data.IdCategorie == 2)
+                else if (Data.IdCategorie == Constants.Auteur.Categorie.IdCollectivite)
                 {
                     m_Signaletique = new AuteurSignaletiqueCollectiviteViewModel(Data.IdCollectivite.Value);
                 }
-                else if (Data.IdCategorie == 3)
+                else if (Data.IdCategorie == Constants.Auteur.Categorie.IdCongres)
                 {
                     m_Signaletique = new AuteurSignaletiqueCongresViewModel(Data.IdCongres.Value);
                 }
@@ -258,7 +258,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         /// Category 1 is a person and category 0 is unknown, the same codes Signaletique uses.
         /// </summary>
         public bool IsCategoriePersonne =>
-            Data != null && Data.IdCategorie == 1;
+            Data != null && Data.IdCategorie == Constants.Auteur.Categorie.IdPersonnePhysique;
         
         public bool IsCategorieInconnu => 
             Data != null && Data.IdCategorie == 0;
@@ -336,7 +336,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 
                 // Only persons (1) and organisations (2) have this list. A null result is not
                 // cached, so the check runs again later.
-                if (Data == null || (Data.IdCategorie != 1 && Data.IdCategorie != 2))
+                if (Data == null || (Data.IdCategorie != Constants.Auteur.Categorie.IdPersonnePhysique && Data.IdCategorie != Constants.Auteur.Categorie.IdCollectivite))
                 {
                     return null;
                 }

@@ -37,7 +37,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             base.ReinitInternal();
             // Set after the base reset so it is not cleared by it; this limits the search to
             // organisations.
-            IdCategorie = 2;
+            IdCategorie = Constants.Auteur.Categorie.IdCollectivite;
         }
     }
 }

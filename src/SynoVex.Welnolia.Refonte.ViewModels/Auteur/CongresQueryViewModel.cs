@@ -36,7 +36,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             base.ReinitInternal();
             // Set after the base reset so it is not cleared by it; category 3 limits the search to
             // conferences.
-            IdCategorie = 3;
+            IdCategorie = Constants.Auteur.Categorie.IdCongres;
         }
     }
 }

@@ -25,13 +25,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 		{
             // Noms must hold at least three entries: main name, sub-unit and sub-sub-unit, each
             // with up to two qualifiers.
-            m_Qualificatifs = new QualificatifsViewModel(2, ExtModel.Noms[0].Qualificatifs);
+            m_Qualificatifs = new QualificatifsViewModel(Constants.Auteur.Categorie.IdCollectivite, ExtModel.Noms[0].Qualificatifs);
             m_Qualificatifs.PropertyChanged += Qualificatifs_PropertyChanged;
 
-            m_QualificatifsS = new QualificatifsViewModel(2, ExtModel.Noms[1].Qualificatifs);
+            m_QualificatifsS = new QualificatifsViewModel(Constants.Auteur.Categorie.IdCollectivite, ExtModel.Noms[1].Qualificatifs);
             m_QualificatifsS.PropertyChanged += QualificatifsSous_PropertyChanged;
 
-            m_QualificatifsSS = new QualificatifsViewModel(2, ExtModel.Noms[2].Qualificatifs);
+            m_QualificatifsSS = new QualificatifsViewModel(Constants.Auteur.Categorie.IdCollectivite, ExtModel.Noms[2].Qualificatifs);
             m_QualificatifsSS.PropertyChanged += QualificatifsSousSous_PropertyChanged;
 
             // The libelle field takes focus as soon as the form is shown.

@@ -52,13 +52,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             // The body section starts switched on only when the first name level already holds
             // data. Levels 0, 1 and 2 of Noms are the body, the sub-body and the sub-sub-body.
             m_DeCollectivite = !ExtModel.Noms[0].IsEmpty();
-            m_Qualificatifs = new QualificatifsViewModel(2, ExtModel.Noms[0].Qualificatifs);
+            m_Qualificatifs = new QualificatifsViewModel(Constants.Auteur.Categorie.IdCollectivite, ExtModel.Noms[0].Qualificatifs);
             m_Qualificatifs.PropertyChanged += Qualificatifs_PropertyChanged;
-            m_QualificatifsS = new QualificatifsViewModel(2, ExtModel.Noms[1].Qualificatifs);
+            m_QualificatifsS = new QualificatifsViewModel(Constants.Auteur.Categorie.IdCollectivite, ExtModel.Noms[1].Qualificatifs);
             m_QualificatifsS.PropertyChanged += QualificatifsSous_PropertyChanged;
-            m_QualificatifsSS = new QualificatifsViewModel(2, ExtModel.Noms[2].Qualificatifs);
+            m_QualificatifsSS = new QualificatifsViewModel(Constants.Auteur.Categorie.IdCollectivite, ExtModel.Noms[2].Qualificatifs);
             m_QualificatifsSS.PropertyChanged += QualificatifsSousSous_PropertyChanged;
-            m_QualificatifsCongres = new QualificatifsViewModel(3, ExtModel.Congres.Qualificatifs);
+            m_QualificatifsCongres = new QualificatifsViewModel(Constants.Auteur.Categorie.IdCongres, ExtModel.Congres.Qualificatifs);
             m_QualificatifsCongres.PropertyChanged += QualificatifsCongres_PropertyChanged;
             FocusMainField();
         }

@@ -53,17 +53,17 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 			: base(model, parentViewModel)
 		{
 			// Sous-ressources de premier niveau
-			this.m_Qualificatifs = new QualificatifsViewModel(2, ExtModel.Noms[0].Qualificatifs);
+			this.m_Qualificatifs = new QualificatifsViewModel(Constants.Auteur.Categorie.IdCollectivite, ExtModel.Noms[0].Qualificatifs);
 			// Each qualifier list forwards its changes so that the display text is rebuilt when a
 			// list changes.
 			this.m_Qualificatifs.PropertyChanged += new PropertyChangedEventHandler(Qualificatifs_PropertyChanged);
 
 			// Sous-ressources de 2ème niveau
-			this.m_QualificatifsS = new QualificatifsViewModel(2, ExtModel.Noms[1].Qualificatifs);
+			this.m_QualificatifsS = new QualificatifsViewModel(Constants.Auteur.Categorie.IdCollectivite, ExtModel.Noms[1].Qualificatifs);
 			this.m_QualificatifsS.PropertyChanged += new PropertyChangedEventHandler(QualificatifsSous_PropertyChanged);
 
 			// Sous-ressources de 3ème niveau
-			this.m_QualificatifsSS = new QualificatifsViewModel(2, ExtModel.Noms[2].Qualificatifs);
+			this.m_QualificatifsSS = new QualificatifsViewModel(Constants.Auteur.Categorie.IdCollectivite, ExtModel.Noms[2].Qualificatifs);
 			this.m_QualificatifsSS.PropertyChanged += new PropertyChangedEventHandler(QualificatifsSousSous_PropertyChanged);
 			// On force le focus sur le premier champ de saisie de la forme
 			this.FocusMainField();

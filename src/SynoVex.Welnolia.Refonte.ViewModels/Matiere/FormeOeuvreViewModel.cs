@@ -24,7 +24,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 		{
 			// The qualifier list wraps the model's Qualificatifs collection. Its change events are
 			// relayed so the heading is recomputed when entries are added or removed.
-			m_Qualificatifs = new QualificatifsViewModel(1, ExtModel.Qualificatifs);
+			m_Qualificatifs = new QualificatifsViewModel(Constants.Auteur.Categorie.IdPersonnePhysique, ExtModel.Qualificatifs);
 			m_Qualificatifs.PropertyChanged += new PropertyChangedEventHandler(Qualificatifs_PropertyChanged);
 
 			// Fixed choices for the title qualifier, with ids 1 to 13. QualificatifTitre stores

@@ -65,7 +65,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         {
             // Subscribe before anything can change the qualifier list, so that every change to it
             // also refreshes the heading.
-            m_Qualificatifs = new QualificatifsViewModel((byte)1, ExtModel.Qualificatifs);
+            m_Qualificatifs = new QualificatifsViewModel(Constants.Auteur.Categorie.IdPersonnePhysique, ExtModel.Qualificatifs);
             m_Qualificatifs.PropertyChanged += Qualificatifs_PropertyChanged;
             // Run this after the qualifier view model exists, because setting IsNomCompose raises
             // change notifications that can read FormeNormee.
