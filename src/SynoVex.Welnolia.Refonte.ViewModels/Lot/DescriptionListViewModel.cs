@@ -282,7 +282,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
 
             // The three flags are computed on the unfiltered marque list, before the filtering
             // below replaces it.
-            var exportCa = eanData.MarquesList.Any(m => m.Perimetre.IdNationalite == 37);
+            var exportCa = eanData.MarquesList.Any(m => m.Perimetre.IdNationalite == Constants.Global.Localite.IdCanada);
             var exportRGPD = eanData.MarquesList.Any(m => m.Perimetre.CoordonneesPersonnelles);
             // True when at least one marque is outside the Welnolia perimeter, despite the name.
             var inPerimetreWelnolia = eanData.MarquesList.Any(m => !m.Perimetre.PerimetreWelnolia);
@@ -301,7 +301,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             if (exportCa || inPerimetreWelnolia)
             {
                 eanData.MarquesList = eanData.MarquesList
-                    .Where(mlpd => mlpd.Perimetre.IdNationalite != 37)
+                    .Where(mlpd => mlpd.Perimetre.IdNationalite != Constants.Global.Localite.IdCanada)
                     .Where(mlpd => mlpd.Perimetre.PerimetreWelnolia)
                     .ToList();
 

@@ -61,7 +61,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
 
             m_Data = data;
             // Shows the flux column for batch type 18 or circuit "G".
-            ShowFluxColumn = m_Data.Type.Id == 18 || m_Data.Circuit == "G";
+            ShowFluxColumn = m_Data.Type.Id == Constants.Lot.Type.IdLotPanier || m_Data.Circuit == "G";
             Reload();
         }
         #endregion

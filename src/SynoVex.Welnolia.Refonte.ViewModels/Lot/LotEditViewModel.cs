@@ -165,7 +165,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             // Category 1 gets the Doc variant of the description section; every other category
             // gets the standard one.
-            if (Data.Categorie.Id == 1)
+            if (Data.Categorie.Id == Constants.Lot.Categorie.IdDocument)
             {
                 MainContent = new LotDescriptionDocViewModel(Data);
             }
@@ -183,7 +183,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
                 IdLot = Data.IdLot
             };
             // The third argument is true only for batches of type 18.
-            IsuListWithVentilator forVentilator = new IsuListWithVentilator(isuQuery, false, Data.Type.Id == 18, false);
+            IsuListWithVentilator forVentilator = new IsuListWithVentilator(isuQuery, false, Data.Type.Id == Constants.Lot.Type.IdLotPanier, false);
             MainContent = forVentilator;
 
             SetSelectedIndexTo(m_ActivateContenuCommand);
@@ -226,8 +226,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             // A type 18 batch with no ValidationSCAN also requires Lot.PostChangement for both
             // Nommage and Description.
-            bool isAffecte = (Data.Type.Id == 18 && Data.ValidationSCAN == null);
-            bool isNotCree = (idEtat != 1);
+            bool isAffecte = (Data.Type.Id == Constants.Lot.Type.IdLotPanier && Data.ValidationSCAN == null);
+            bool isNotCree = (idEtat != Constants.Lot.Etat.IdCree);
             // From state 4 upward, Nommage and Description additionally require
             // Lot.Validation.CRED.
             bool IsAccessibleAtRedacteur = (idEtat >= 4);
@@ -242,7 +242,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
 
             // Gestion is enabled when a description exists. Otherwise it needs a category 1 batch
             // that is past state 1 and a client with Lot.Nommage.
-            var gestion = hasDescription || (CustomPrincipal.ClientIsInRole("Lot.Nommage") && isNotCree && Data.Categorie.Id == 1);
+            var gestion = hasDescription || (CustomPrincipal.ClientIsInRole("Lot.Nommage") && isNotCree && Data.Categorie.Id == Constants.Lot.Categorie.IdDocument);
 
             // The null checks let this run before the section buttons exist.
             if (m_NommageFP != null)

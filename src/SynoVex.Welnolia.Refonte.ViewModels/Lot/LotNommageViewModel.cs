@@ -265,7 +265,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
 
             //Pas de pôle rédacteur => On met Transfert
             if (m_Model.IdPoleRedacteur == null && m_Data.Type.Id != Constants.Lot.Type.IdPurgeDefinitive) //Sauf pour purge définitive
-                m_Model.IdPoleRedacteur = (short)7;
+                m_Model.IdPoleRedacteur = Constants.Systeme.Pole.IdTransfert;
 
             //Si un seule pôle saisie et que la valeur dans IdPoleSaisie n'est pas renseignée => On met automatiquement le seul libellé
             if (HavePoleSaisie && m_Model.IdPoleSaisie == null && PoleSaisieList.Count == 1)

@@ -128,10 +128,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
 
                     if (list != null && list.Count > 0)
                     {
-                        // The two batches differ only in the fifth argument, 26 here and 27 for
-                        // the batch of entries with a communication.
-                        var id = loader.Proxy.CreateLot((byte)3, (byte)2, 
-                            (byte)1, DateTime.Now.Date, (byte)26, m_Model.IdPanier, 
+                        // The two batches differ only in the fifth argument, IdLotLivre here and
+                        // IdLotLivreCommunication for the batch of entries with a communication.
+                        var id = loader.Proxy.CreateLot(Constants.Lot.Categorie.IdArticlePanier, Constants.Lot.Etat.IdNomme, 
+                            Constants.Lot.Flux.IdRouge, DateTime.Now.Date, Constants.Lot.Type.IdLotLivre, m_Model.IdPanier, 
                             "G");
                         foreach (var item in list)
                         {
@@ -154,8 +154,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
 
                     if (list2 != null && list2.Count > 0)
                     {
-                        var id = loader.Proxy.CreateLot((byte)3, (byte)2,
-                            (byte)1, DateTime.Now.Date, (byte)27, m_Model.IdPanier,
+                        var id = loader.Proxy.CreateLot(Constants.Lot.Categorie.IdArticlePanier, Constants.Lot.Etat.IdNomme,
+                            Constants.Lot.Flux.IdRouge, DateTime.Now.Date, Constants.Lot.Type.IdLotLivreCommunication, m_Model.IdPanier,
                             "G");
                         foreach (var item in list2)
                         {

@@ -125,7 +125,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             var query = new IsuQuery() { IdLot = Data.IdLot };
             // The third argument is true only when the batch type id is 18; rows are sorted by
             // scan date, ascending.
-            MainContent = new IsuListWithVentilator(query, false, Data.Type.Id == 18, true,m_SortByDateScan);
+            MainContent = new IsuListWithVentilator(query, false, Data.Type.Id == Constants.Lot.Type.IdLotPanier, true,m_SortByDateScan);
             SetSelectedIndexTo(m_ActivateContenuLotCommand);
             m_ScanHeaderRefresh();
         }

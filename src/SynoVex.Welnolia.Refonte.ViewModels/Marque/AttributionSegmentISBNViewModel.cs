@@ -152,7 +152,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
         private bool CanProposer()
         {
             // Proposing is allowed only for these two nationality ids.
-            return IdNationalite == 74 || IdNationalite == 21;
+            return IdNationalite == Constants.Global.Localite.IdFrance || IdNationalite == Constants.Global.Localite.IdBelgique;
         }
 
         public bool VisibilityProposer

@@ -222,13 +222,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                 // Type 1 is taken out of the choices when the parent's
                 // ExistAppellationActiveWelnolia is true. A line that already has type 1 keeps it
                 // in its list, so its current value can still be shown.
-                if (IdTypeAppellation == 1 || !ParentViewModel.ExistAppellationActiveWelnolia())
+                if (IdTypeAppellation == Constants.Serie.TypeAppellation.IdActif || !ParentViewModel.ExistAppellationActiveWelnolia())
                 {
                     return InstanceData.Instance.Serie.TypeAppellationList;
                 }
                 else
                 {
-                    return InstanceData.Instance.Serie.TypeAppellationList.Where(a => a.Id != 1).ToList();
+                    return InstanceData.Instance.Serie.TypeAppellationList.Where(a => a.Id != Constants.Serie.TypeAppellation.IdActif).ToList();
                 }
             }
         }

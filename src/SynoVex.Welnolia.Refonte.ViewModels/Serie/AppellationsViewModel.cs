@@ -39,7 +39,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
         /// </summary>
         public IList<AppellationViewModel> AppellationsPasséesList
         {
-            get { return List.Where(avm => avm.IdTypeAppellation == 2).ToList(); }
+            get { return List.Where(avm => avm.IdTypeAppellation == Constants.Serie.TypeAppellation.IdPasse).ToList(); }
         }
 
         void Reload()
@@ -88,7 +88,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 
         public bool ExistAppellationActiveWelnolia()
         {
-            return List.Any(a => a.IdSource == Constants.Global.Source.Welnolia.GetId() && a.IdTypeAppellation == 1);
+            return List.Any(a => a.IdSource == Constants.Global.Source.Welnolia.GetId() && a.IdTypeAppellation == Constants.Serie.TypeAppellation.IdActif);
         }
 
         public override bool CanAdd

@@ -68,9 +68,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 			// Default settings for a new proposal: language 19, category 1, periodicity 0,
 			// numbering type 1.
 			m_Signaletique.IdLangueWelnolia = new List<short> { 19 };
-			m_Signaletique.IdCategorieSerieWelnolia = 1;
+			m_Signaletique.IdCategorieSerieWelnolia = Constants.Serie.Categorie.IdCollection;
 			m_Signaletique.IdPeriodiciteWelnolia = 0;
-			m_Signaletique.IdTypeNumerotationWelnolia = 1;
+			m_Signaletique.IdTypeNumerotationWelnolia = Constants.Serie.TypeNumerotation.IdNon;
 			m_Signaletique.PropertyChanged += Signaletique_PropertyChanged;
 
 			m_Titres = new SerieTitresBaseViewModel();

@@ -302,7 +302,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			IEnumerable<FormeJuridiqueData> formeJuridiqueDataList = m_ActeurJuridiqueTableData.GetFilteredFormeJuridiqueDataList(IdCategorieJuridique, IdLocaliteNationalite);
 			// For nationality 74 with at least one matching form, no "-" entry is offered, so a
 			// form must be chosen; in every other case "-" is offered first.
-			if (IdLocaliteNationalite == 74 && formeJuridiqueDataList.Any())
+			if (IdLocaliteNationalite == Constants.Global.Localite.IdFrance && formeJuridiqueDataList.Any())
 			{
 				FormeJuridiqueList = formeJuridiqueDataList;
 			}

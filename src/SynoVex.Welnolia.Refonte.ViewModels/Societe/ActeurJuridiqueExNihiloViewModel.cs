@@ -168,9 +168,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
         {
             // Default values for a new entity; these numbers are identifiers from reference
             // tables.
-            ActeurJuridiqueActivitéCommon.IdLocaliteNationalite = 74;
-            ActeurJuridiqueActivitéCommon.IdCategorieJuridique = 1;
-            ActeurJuridiqueActivitéCommon.IdFormeJuridique = 1;
+            ActeurJuridiqueActivitéCommon.IdLocaliteNationalite = Constants.Global.Localite.IdFrance;
+            ActeurJuridiqueActivitéCommon.IdCategorieJuridique = Constants.Societe.CategorieJuridique.IdStructureCommercialePrive;
+            ActeurJuridiqueActivitéCommon.IdFormeJuridique = Constants.Societe.FormeJuridique.IdSA;
             FormeLongue = "";
             FormeClassement = "";
             // Starts on today's date, with no uncertain or BC dates allowed.

@@ -31,7 +31,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 							// Type 5 is the only type checked against the activity-code pattern,
 							// so an identifier that was valid under the old type can become
 							// invalid the moment this type is picked.
-							if(IdType == 5)
+							if(IdType == Constants.Societe.TypeIdentifiantNational.IdCodeAPE)
 							{
 								var temp = Identifiant;
 								// Assigning a non-empty dummy and then restoring the old value
@@ -84,7 +84,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 						{
 							case "Identifiant":
 							{
-								if(IdType == 5)
+								if(IdType == Constants.Societe.TypeIdentifiantNational.IdCodeAPE)
 								{
 									// Type 5 needs exactly five characters: four digits and then
 									// one letter. "1234a" passes, while "12345" and "1234" fail.
@@ -340,7 +340,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 		{
 			// This is true only for nationality id 37. ActeurJuridiqueActivitéCommon must not be
 			// null, so the getter is only usable after Reload and before Clear.
-			get { return( ActeurJuridiqueActivitéCommon.IdLocaliteNationalite == 37 ); }
+			get { return( ActeurJuridiqueActivitéCommon.IdLocaliteNationalite == Constants.Global.Localite.IdCanada ); }
 		}
 		
 		private string m_NoBtlf;

@@ -57,7 +57,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 				{
 					// Exactly one item must have type 1; with none or several, that message is
 					// returned and the per-item errors are not checked.
-					int referenceCount = List.Count(ivm => ivm.Content.IdTypeLibelle == 1);
+					int referenceCount = List.Count(ivm => ivm.Content.IdTypeLibelle == Constants.Societe.TypeLibelle.IdReference);
 
 					switch (referenceCount) 
 					{

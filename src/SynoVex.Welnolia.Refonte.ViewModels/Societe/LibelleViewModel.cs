@@ -77,7 +77,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 		{
 			get
 			{
-				return IdTypeLibelle == 3;
+				return IdTypeLibelle == Constants.Societe.TypeLibelle.IdParallele;
 			}
 		}
 

@@ -681,7 +681,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
             this.AdresseTelecoordonneeHeriteeList = athList;
 
             // The category is read from the acteur's loaded data, not from the picker's selection.
-            CoordonnéesPersonnellesEnabled = ajData.IdCategorieJuridique == 4; // personne.
+            CoordonnéesPersonnellesEnabled = ajData.IdCategorieJuridique == Constants.Societe.CategorieJuridique.IdPersonnesPhysiques; // personne.
 
             // When personal details are disabled, the flag is forced off so that a value ticked
             // for an earlier acteur is not sent.

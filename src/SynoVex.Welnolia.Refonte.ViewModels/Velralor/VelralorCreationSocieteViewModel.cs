@@ -272,7 +272,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
             // Initialisations imposées légalement
             this.m_VelralorCreationSociete.ActeurJuridique.IdCategorieJuridique = Constants.Societe.CategorieJuridique.IdStructureCommercialePrive; // 1-1 / VAL_5_1_60 - société commerciale
             // Legal form id 1 is imposed together with the category above.
-            this.m_VelralorCreationSociete.ActeurJuridique.IdFormeJuridique = 1;
+            this.m_VelralorCreationSociete.ActeurJuridique.IdFormeJuridique = Constants.Societe.FormeJuridique.IdSA;
             this.m_VelralorCreationSociete.ActeurJuridique.IdLocaliteNationalite = Constants.Global.Localite.IdFrance; // France 74
             this.m_VelralorCreationSociete.ActeurJuridique.IdActivitePrincipale = Constants.Societe.ActivitePrincipale.Commercialisation.GetId(); // I - Commerce [1]
             this.m_VelralorCreationSociete.ActeurJuridique.IdActiviteEdition = Constants.Societe.ActiviteEdition.Liste_d_adresses.GetId(); // C - Liste d'adresses [1]
