@@ -16,7 +16,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 		/// </summary>
 		public MatierePickerViewModel(ICollection<int> selection) : base(MatiereListViewModel.MatiereLineViewModel.Create,
 			new RapideQueryViewModel(new MatiereQuery(), true),
-			new MatiereListViewModel(false), selection, (byte)14)
+			new MatiereListViewModel(false), selection, Constants.Global.TypeEntite.IdMatiereAutorite)
 		{
 			// The picker shows no frozen columns, overriding the count set by the list.
 			List.ColumnDefinitions.FrozenColumnCount = 0;
@@ -31,7 +31,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 			: base(MatiereListViewModel.MatiereLineViewModel.Create,
 			matiereQueryViewModel,
 			new MatiereListViewModel(isSingleSelection),
-			selection, (byte)14)
+			selection, Constants.Global.TypeEntite.IdMatiereAutorite)
 		{
 			((MatiereListViewModel)List).Exportable = false;
 			((MatiereListViewModel)List).ModificationGroupéeAble = false;
