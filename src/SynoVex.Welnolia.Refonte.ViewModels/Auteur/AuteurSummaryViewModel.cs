@@ -22,9 +22,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 
             Fiche = model;
             Nationalite = InstanceData.Instance.Global.GetLocaliteIf(model.IdNationalite);
-            string n2 = InstanceData.Instance.Global.GetLocaliteIf(model.IdNationalite2);
-            if (!String.IsNullOrEmpty(n2))
-                Nationalite += String.Format(", {0}", n2);
+            string nationalite2 = InstanceData.Instance.Global.GetLocaliteIf(model.IdNationalite2);
+            if (!String.IsNullOrEmpty(nationalite2))
+                Nationalite += String.Format(", {0}", nationalite2);
             PaysDeNaissance = InstanceData.Instance.Global.GetLocaliteIf(model.IdPaysNaissance);
             LangueEcriture = InstanceData.Instance.Global.IdLanguesToString(model.IdLangueEcritureList);
             LangueTraduction = InstanceData.Instance.Global.IdLanguesToString(model.IdLangueTraductionList);

@@ -91,11 +91,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                         {
                             using (var service = ServiceFactory.CreateService<IAuteurDomainService>())
                             {
-                                string params1 = "Auteur/Suppression/Supprimer";
+                                string traceTag = "Auteur/Suppression/Supprimer";
                                 WelnoliaUtility.TraceIt trace = new WelnoliaUtility.TraceIt(System.Configuration.ConfigurationManager.AppSettings["TraceLog"] ?? "",
                                     "SynoVex.Welnolia.Refonte.ViewModels.Enregistrement", System.Reflection.MethodBase.GetCurrentMethod().Name, 
                                             System.Configuration.ConfigurationManager.AppSettings["TraceLogPath"] ?? "",
-                                            params1);
+                                            traceTag);
                                 trace.BeginTrace();
                                 bool val = service.Proxy.DeleteAuteur(m_IdAuteur, Password);
                                 trace.EndTrace();

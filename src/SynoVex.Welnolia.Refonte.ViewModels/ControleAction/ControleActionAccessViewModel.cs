@@ -195,18 +195,18 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ControleAction
 				TraceIt t = new TraceIt(ConfigurationManager.AppSettings["TraceLog"] ?? "", this,System.Reflection.MethodBase.GetCurrentMethod().Name, ConfigurationManager.AppSettings["TraceLogPath"] ?? "", path);
 				t.BeginTrace();
 
-				VentilatedResultList<ControleActionListData, ControleActionVentilator> tmp;
+				VentilatedResultList<ControleActionListData, ControleActionVentilator> result;
 
 				using (var service = ServiceFactory.CreateService<IControleActionService>())
 				{
 					// The block size comes from the list's cache so a page and its breakdown stay
 					// aligned; breakdown entries come back ordered by label.
-					tmp = service.Proxy.SearchAndVentilate(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.Label);
+					result = service.Proxy.SearchAndVentilate(query, List.Sort, startIndex, List.List.NumItemsPerCacheBlock, VentilateOrderBy.Label);
 				}
 
 				// Not reached if the service call throws, so a failed load closes no trace.
 				t.EndTrace();
-				return tmp;
+				return result;
 			}
 		}
 		#endregion

@@ -94,10 +94,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 			{
 				// The undefined sentinel maps to null in the query, so choosing "-" clears the
 				// filter rather than storing a value.
-				var value2 = Undefined.ToNullable(value);
-				if (value2 != m_OeuvreQuery.IdCodeContribution)
+				var idCodeContribution = Undefined.ToNullable(value);
+				if (idCodeContribution != m_OeuvreQuery.IdCodeContribution)
 				{
-					m_OeuvreQuery.IdCodeContribution = value2;
+					m_OeuvreQuery.IdCodeContribution = idCodeContribution;
 					OnPropertyChanged("IdCodeContribution");
 				}
 			}

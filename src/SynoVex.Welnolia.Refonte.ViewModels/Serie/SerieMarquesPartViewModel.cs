@@ -331,15 +331,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                     // Dates show as dd/MM/yyyy in French culture; the dash appears whenever either
                     // side is set, e.g. start only gives "01/02/2010-" and end only gives
                     // "-31/12/2012".
-                    var a = DateDebut.HasValue ? DateDebut.Value.ToString("dd/MM/yyyy", FrenchCulture.CultureInfo) : string.Empty;
-                    var b = DateFin.HasValue ? DateFin.Value.ToString("dd/MM/yyyy", FrenchCulture.CultureInfo) : string.Empty;
+                    var debut = DateDebut.HasValue ? DateDebut.Value.ToString("dd/MM/yyyy", FrenchCulture.CultureInfo) : string.Empty;
+                    var fin = DateFin.HasValue ? DateFin.Value.ToString("dd/MM/yyyy", FrenchCulture.CultureInfo) : string.Empty;
                     var result = new StringBuilder();
-                    result.Append(a);
-                    if ((a.Length > 0) || (b.Length > 0))
+                    result.Append(debut);
+                    if ((debut.Length > 0) || (fin.Length > 0))
                     {
                         result.Append("-");
                     }
-                    result.Append(b);
+                    result.Append(fin);
                     return result.ToString();
                 }
             }

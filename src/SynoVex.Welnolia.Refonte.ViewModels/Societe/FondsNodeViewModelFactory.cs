@@ -65,9 +65,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
          // Series nest recursively; a series that contains itself would recurse without end.
          if (fondsSerieModel.FondsSerieModelList != null)
          {
-            foreach (var fondsSerie2 in fondsSerieModel.FondsSerieModelList)
+            foreach (var fondsSerie in fondsSerieModel.FondsSerieModelList)
             {
-               result.Children.Add(Build(fondsSerie2));
+               result.Children.Add(Build(fondsSerie));
             }
          }
          if (fondsSerieModel.FondsEnregistrementModelList != null)

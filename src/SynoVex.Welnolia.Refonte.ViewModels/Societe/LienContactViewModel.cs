@@ -18,7 +18,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 	{
 		private readonly EntiteReferenceLibelle m_Contactable ;
 		private readonly ICommand             m_EditLienContactHeritageCommand ;
-		private readonly ICommand             m_EditLienContactHeritageCommand2 ;
+		private readonly ICommand             m_EditLienContactHeriteConsolideCommand ;
 		private          LienPropreList       m_LienContactPropreList;
 		private          LienHeritage         m_LienContactHeritageToSave ;
 		
@@ -30,7 +30,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 		{
 			m_Contactable = contactable ;
 			m_EditLienContactHeritageCommand = new DelegateCommand<LienContactListViewModel.ItemViewModel>( EditLienContactHeritage, CanEditLienContactHeritage ) ;
-			m_EditLienContactHeritageCommand2 = new DelegateCommand<LienContactHeriteConsolideViewModel>( EditLienContactHeritage, CanEditLienContactHeritage );
+			m_EditLienContactHeriteConsolideCommand = new DelegateCommand<LienContactHeriteConsolideViewModel>( EditLienContactHeritage, CanEditLienContactHeritage );
 			Reload() ;
 		}
 		
@@ -90,13 +90,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			// created once and is not rebuilt every time the list is enumerated.
 			foreach( var kvp in lienContactData.LienContactHeriteList )
 			{
-				var vms = from lc in kvp.Value select new LienContactHeriteConsolideViewModel( m_EditLienContactHeritageCommand2, lc ) ;
+				var vms = from lc in kvp.Value select new LienContactHeriteConsolideViewModel( m_EditLienContactHeriteConsolideCommand, lc ) ;
 				LiensContactsHerites.Add( new KeyValuePair<EntiteReferenceLibelle, IList<LienContactHeriteConsolideViewModel>>( kvp.Key, vms.ToList() ) ) ;
 			}
 			LiensContactsConsolides = new List<KeyValuePair<EntiteReferenceLibelle,IList<LienContactHeriteConsolideViewModel>>>() ;
 			foreach( var kvp in lienContactData.LienContactConsolideList )
 			{
-				var vms = from lc in kvp.Value select new LienContactHeriteConsolideViewModel( m_EditLienContactHeritageCommand2, lc ) ;
+				var vms = from lc in kvp.Value select new LienContactHeriteConsolideViewModel( m_EditLienContactHeriteConsolideCommand, lc ) ;
 				LiensContactsConsolides.Add( new KeyValuePair<EntiteReferenceLibelle, IList<LienContactHeriteConsolideViewModel>>( kvp.Key, vms.ToList() ) ) ;
 			}
 			

@@ -39,7 +39,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 		/// Separate command because inherited and consolidated rows are a different item type from
 		/// own-address rows.
 		/// </summary>
-		readonly ICommand m_EditAdresseHeritageCommand2;
+		readonly ICommand m_EditAdresseHeriteeConsolideeCommand;
 
 		#endregion Private Fields
 
@@ -92,7 +92,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			m_EditAdresseHeritageCommand = new DelegateCommand<AdresseTelecoordonneesListViewModel.ItemViewModel>(
 				EditAdresseHeritage, CanEditAdresseHeritage);
 
-			m_EditAdresseHeritageCommand2 = new DelegateCommand<AdresseHeriteeConsolideeViewModel>(
+			m_EditAdresseHeriteeConsolideeCommand = new DelegateCommand<AdresseHeriteeConsolideeViewModel>(
 				EditAdresseHeritage, CanEditAdresseHeritage);
 
 			Reload();
@@ -167,7 +167,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			foreach (var heritage in m_MoyenDeLiaisonData.AdressesHeritees)
 			{
 				var adresseListHerite = from at in heritage.Value
-										select new AdresseHeriteeConsolideeViewModel(m_EditAdresseHeritageCommand2, at);
+										select new AdresseHeriteeConsolideeViewModel(m_EditAdresseHeriteeConsolideeCommand, at);
 				AdressesHeritees.Add(new KeyValuePair<EntiteReferenceLibelle, IList<AdresseHeriteeConsolideeViewModel>>(
 					heritage.Key, adresseListHerite.ToList()));
 			}
@@ -178,7 +178,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			foreach (var heritage in m_MoyenDeLiaisonData.AdressesConsolidees)
 			{
 				var adresseListHerite = from at in heritage.Value
-										select new AdresseHeriteeConsolideeViewModel(m_EditAdresseHeritageCommand2, at);
+										select new AdresseHeriteeConsolideeViewModel(m_EditAdresseHeriteeConsolideeCommand, at);
 				AdressesConsolidees.Add(new KeyValuePair<EntiteReferenceLibelle, IList<AdresseHeriteeConsolideeViewModel>>(
 					heritage.Key, adresseListHerite.ToList()));
 			}

@@ -34,9 +34,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.TableClose
             List.Clear();
             if (Model != null)
             {
-                foreach (ThemeLiaisonGenreData.LiaisonData test in Model.Liaisons)
+                foreach (ThemeLiaisonGenreData.LiaisonData item in Model.Liaisons)
                 {
-                    List.Add(new ItemViewModel(test, this));
+                    List.Add(new ItemViewModel(item, this));
                 }
             }
             // Filling the list must not count as a user change, so the flag is reset after

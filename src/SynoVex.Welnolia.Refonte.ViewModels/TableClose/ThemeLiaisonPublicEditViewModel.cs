@@ -33,9 +33,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.TableClose
             List.Clear();
             if (Model != null)
             {
-                foreach (ThemeLiaisonPublicData.LiaisonData test in Model.Liaisons)
+                foreach (ThemeLiaisonPublicData.LiaisonData item in Model.Liaisons)
                 {
-                    List.Add(new ItemViewModel(test, this));
+                    List.Add(new ItemViewModel(item, this));
                 }
             }
             // Loading the existing links is not a change, so the flag starts false.
