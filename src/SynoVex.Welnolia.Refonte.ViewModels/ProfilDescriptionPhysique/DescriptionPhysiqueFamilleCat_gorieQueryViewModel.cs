@@ -24,7 +24,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ProfilDescriptionPhysique
         /// <summary>
         /// The digital categories: Fichier, Ouvrage numérique, Site and Progiciel.
         /// </summary>
-        private static readonly short[] s_CatégoriesNumériques = { 57, 59, 60, (short)CategorieCode.Exe };
+        private static readonly short[] s_CatégoriesNumériques = { Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger, Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueEnLigne, Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueMultiformat, (short)CategorieCode.Exe };
 
         public DescriptionPhysiqueFamilleCatégorieQueryViewModel(ICollection<byte> idFamilleCollection,
                                                                  ICollection<short> idCatégorieCollection,

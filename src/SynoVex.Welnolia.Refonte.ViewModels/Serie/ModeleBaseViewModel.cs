@@ -21,12 +21,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie{
 			else if(pddmodel is PDD_SurSupportPhysique) m_Profil = new SurSupportPhysiqueViewModel((PDD_SurSupportPhysique)pddmodel, model.IdCategorie, true);
 			else if(pddmodel is PDD_Logiciel) m_Profil = new LogicielViewModel((PDD_Logiciel)pddmodel, model.IdCategorie, true);
 			else if(pddmodel is PDD_FichierNumerique) m_Profil = new FichierNumeriqueViewModel((PDD_FichierNumerique)pddmodel, model.IdCategorie, true);
-			else if(model.IdCategorie == 55) m_Profil = new OuvrageNumeriqueAudioViewModel((PDD_OuvrageNumerique)pddmodel, model.IdCategorie, true);
-			else if(model.IdCategorie == 59) m_Profil = new OuvrageNumeriqueEnLigneViewModel((PDD_OuvrageNumeriqueEnLigne)pddmodel, model.IdCategorie, true);
+			else if(model.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueAudio) m_Profil = new OuvrageNumeriqueAudioViewModel((PDD_OuvrageNumerique)pddmodel, model.IdCategorie, true);
+			else if(model.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueEnLigne) m_Profil = new OuvrageNumeriqueEnLigneViewModel((PDD_OuvrageNumeriqueEnLigne)pddmodel, model.IdCategorie, true);
 			else if(pddmodel is PDD_OuvrageNumerique){
 				// Inside the PDD_OuvrageNumerique branch, category 60 gets the multiformat view
 				// and every other category the plain one.
-				if(model.IdCategorie == 60) m_Profil = new OuvrageNumeriqueMultiformatViewModel((PDD_OuvrageNumerique)pddmodel, model.IdCategorie, true);
+				if(model.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueMultiformat) m_Profil = new OuvrageNumeriqueMultiformatViewModel((PDD_OuvrageNumerique)pddmodel, model.IdCategorie, true);
 				else m_Profil = new OuvrageNumeriqueViewModel((PDD_OuvrageNumerique)pddmodel, model.IdCategorie, true);
 			}
 			else if(pddmodel is PDD_CartographiePur) m_Profil = new CartographiePurViewModel((PDD_CartographiePur)pddmodel, model.IdCategorie, true);

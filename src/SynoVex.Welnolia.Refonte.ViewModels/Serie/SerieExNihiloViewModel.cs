@@ -51,7 +51,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 			{
 				int? signaletiqueCategorie = Signaletique.IdCategorieSerieWelnolia;
 				// Links are shown only for series category 1.
-				return signaletiqueCategorie == 1;
+				return signaletiqueCategorie == Constants.Serie.Categorie.IdCollection;
 			}
 		}
 		#endregion
