@@ -66,10 +66,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Systeme
             switch (kind)
             {
                 case Kind.AParaitre:
-                    enregistrementQuery.IdCategorieLot = (byte)1;
+                    enregistrementQuery.IdCategorieLot = 1;
                     break;
                 case Kind.Paru:
-                    enregistrementQuery.IdCategorieLot = (byte)2;
+                    enregistrementQuery.IdCategorieLot = 2;
                     break;
                 case Kind.AvecImage:
                     enregistrementQuery.HasCouverture = true;
