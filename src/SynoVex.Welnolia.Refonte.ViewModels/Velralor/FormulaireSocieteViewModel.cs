@@ -31,7 +31,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
         private readonly ActeurJuridiqueExNihilo m_ActeurJuridiqueExNihilo;
         private readonly InstanceData m_InstanceData;
 
-        private ObvoLioDateViewModel m_DateDebut; // AXC-2963
+        private ObvoLioDateViewModel m_DateDebut;
 
         #region Acteur juridique
 
@@ -62,7 +62,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
         }
 
         /// <summary>
-        /// AXC-2963
+        /// The legal entity's start date.
         /// </summary>
         public ObvoLioDateViewModel DateDebut
         {
@@ -135,7 +135,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
                     ActeurJuridiqueActivitéCommon["IdCategorieJuridique"],
                     ActeurJuridiqueActivitéCommon["IdFormeJuridique"],
 
-                    this["DateDebut"], // AXC-2963
+                    this["DateDebut"],
 
                     ActeurJuridiqueActivitéCommon["IdActivitePrincipale"],
                     ActeurJuridiqueActivitéCommon["IdActiviteEdition"],
@@ -204,7 +204,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
             IdentifiantNationalList = new ActeurJuridiqueSignaletiqueViewModel.IdentifiantNationalListViewModel(acteurJuridiqueExNihilo.IdentifiantNationalList);
 
             // The date can be neither marked as uncertain nor set before the common era.
-            DateDebut = new ObvoLioDateViewModel(acteurJuridiqueExNihilo.DateDebut, null)   // AXC-2963
+            DateDebut = new ObvoLioDateViewModel(acteurJuridiqueExNihilo.DateDebut, null)
             {
                 CanBeUncertain = false,
                 CanBeBC = false
