@@ -77,8 +77,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                     case AccesTypeType.Rapprochement:
                         // Both flags are always assigned, so a value carried over from the copied
                         // query is overwritten here.
-                        newQuery.Rapproche = ((byte)node.Id == 2);
-                        newQuery.NonRapproche = ((byte)node.Id == 1);
+                        newQuery.Rapproche = ((byte)node.Id == Constants.Global.Rapprochement.IdRapproche);
+                        newQuery.NonRapproche = ((byte)node.Id == Constants.Global.Rapprochement.IdNonRapproche);
                         break;
                     default:
                         // A facet type with no case here stops the whole query from being built,

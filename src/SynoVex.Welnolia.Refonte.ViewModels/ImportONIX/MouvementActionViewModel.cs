@@ -62,7 +62,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
             Search.Enregistrement.EnregistrementQuery.QueryParameters parameters = new Search.Enregistrement.EnregistrementQuery.QueryParameters();
             // Categories 57, 59 and 60 are kept out of the record search used to pick the print
             // record to link.
-            CollectionUtils.AddValues(parameters.IdCategorie, InstanceData.Instance.DescriptionPhysique.AllCategorie.GetIdsByRang().Where(i => i != 57 && i != 59 && i != 60));
+            CollectionUtils.AddValues(parameters.IdCategorie, InstanceData.Instance.DescriptionPhysique.AllCategorie.GetIdsByRang().Where(i => i != Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger && i != Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueEnLigne && i != Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueMultiformat));
             m_VersPapier = new EnregistrementCommercialViewModel.LiensEnregistrementViewModel(parameters, true, false);
             m_VersPapier.OpenLink += new CommonListViewModel.OpenLinkDelegate(OpenLinkCommand.GoToPage);
             m_VersPapier.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(VersPapier_PropertyChanged);
@@ -213,11 +213,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 
             var message = "";
             // rapport is read without a null check, so a null reply from the service throws here.
-            if (rapport.IdClassement == 1
-                || rapport.IdClassement == 3)
+            if (rapport.IdClassement == Constants.ImportsFichiers.FichierONIXClassement.Existant
+                || rapport.IdClassement == Constants.ImportsFichiers.FichierONIXClassement.Nouveau)
                 message = String.Format("L’E{0} vient d’être validé", rapport.IdEnregistrement);
-            else if (rapport.IdClassement == 2
-                || rapport.IdClassement == 4)
+            else if (rapport.IdClassement == Constants.ImportsFichiers.FichierONIXClassement.ExistantRejet
+                || rapport.IdClassement == Constants.ImportsFichiers.FichierONIXClassement.NouveauRejet)
                 message = String.Format("L’E{0} vient d’être rejeté", rapport.IdEnregistrement);
             else
                 message = $"Le mouvement reste en attente";

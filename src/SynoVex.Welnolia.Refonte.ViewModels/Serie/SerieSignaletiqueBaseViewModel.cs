@@ -58,7 +58,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                     SignalChanged(nameof(IdCategorieSerieWelnolia));
                     // Categories 1, 2 and 6 need a periodicity; an empty one is set to 0, which
                     // itself counts as a change.
-                    if (value == 1 || value == 2 || value == 6)
+                    if (value == Constants.Serie.Categorie.IdCollection || value == Constants.Serie.Categorie.IdSectionCatalogue || value == Constants.Serie.Categorie.IdPublicationPlusieursVolumes)
                     {
                         if (!this.IdPeriodiciteWelnolia.HasValue)
                             this.IdPeriodiciteWelnolia = 0;

@@ -48,8 +48,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
                     case VentilationType.IdRapprochement:
                         // Id 2 keeps only matched records and id 1 only unmatched ones; any other
                         // id clears both flags.
-                        newSerieQuery.Rapproche = ((byte)VentilationNode.Id == 2);
-                        newSerieQuery.NonRapproche = ((byte)VentilationNode.Id == 1);
+                        newSerieQuery.Rapproche = ((byte)VentilationNode.Id == Constants.Global.Rapprochement.IdRapproche);
+                        newSerieQuery.NonRapproche = ((byte)VentilationNode.Id == Constants.Global.Rapprochement.IdNonRapproche);
                         break;
                     case VentilationType.IdStatut:
                         newSerieQuery.Gestion.StatutCollection.Clear();
