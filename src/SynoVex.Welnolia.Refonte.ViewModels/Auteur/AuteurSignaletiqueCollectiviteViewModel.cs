@@ -148,7 +148,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             {
                 // Nationality is shown when the effective genre is not 3: the Welnolia genre wins
                 // when set, otherwise the ObvoLio genre applies, and it is hidden when neither is set.
-                return IdGenreCollectiviteWelnolia == null && IdGenreCollectiviteObvoLio != null && IdGenreCollectiviteObvoLio != 3 || (IdGenreCollectiviteWelnolia != null && IdGenreCollectiviteWelnolia != 3);
+                return IdGenreCollectiviteWelnolia == null && IdGenreCollectiviteObvoLio != null && IdGenreCollectiviteObvoLio != Constants.Collectivite.Genre.IdInternationale || (IdGenreCollectiviteWelnolia != null && IdGenreCollectiviteWelnolia != Constants.Collectivite.Genre.IdInternationale);
             }
         }
 
