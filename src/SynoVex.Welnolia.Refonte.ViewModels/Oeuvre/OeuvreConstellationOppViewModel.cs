@@ -277,13 +277,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
             // "?".
             switch (target.Content.Data.IdType)
             {
-                case 1:
+                case Constants.Oeuvre.Type.IdPrinceps:
                     tag = "O-P";
                     break;
-                case 2:
+                case Constants.Oeuvre.Type.IdDerive:
                     tag = "O-D";
                     break;
-                case 3:
+                case Constants.Oeuvre.Type.IdSecondaire:
                     tag = "O-S";
                     break;
                 default:

@@ -187,13 +187,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
             // "?".
             switch ( target.Content.Data.IdType )
             {
-                case 1:
+                case Constants.Oeuvre.Type.IdPrinceps:
                     type = "O-P";
                     break;
-                case 2:
+                case Constants.Oeuvre.Type.IdDerive:
                     type = "O-D";
                     break;
-                case 3:
+                case Constants.Oeuvre.Type.IdSecondaire:
                     type = "O-S";
                     break;
                 default:

@@ -530,25 +530,25 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
                             // as a website; any other type accepts any non-blank value.
                             switch (this.IdTypeTelecoordonnee)
                             {
-                                case 3:
+                                case Constants.MoyenDeLiaison.TypeTelecoordonnee.IdEmail:
 
                                     validationOK = Regex.IsMatch(Valeur, 
                                         @"\A(?:[a-z0-9!#$%&'*+/=?^_`{|}~-]+(?:\.[a-z0-9!#$%&'*+/=?^_`{|}~-]+)*@(?:[a-z0-9](?:[a-z0-9-]*[a-z0-9])?\.)+[a-z0-9](?:[a-z0-9-]*[a-z0-9])?)\Z",
                                          RegexOptions.IgnoreCase);
                                     msg = "Format de l'email non valide !";
                                     break;
-                                case 1:
-                                case 2:
-                                case 5:
+                                case Constants.MoyenDeLiaison.TypeTelecoordonnee.IdTelephone:
+                                case Constants.MoyenDeLiaison.TypeTelecoordonnee.IdFax:
+                                case Constants.MoyenDeLiaison.TypeTelecoordonnee.IdGsm:
                                     // Accepts an optional leading plus, then only digits, dots and
                                     // spaces, e.g. "+33 1.23.45.67.89" passes while "01-23" fails.
                                     // Only one of the three conditions in the message below is
                                     // true, so it reads for example "Format du fax non valide !".
                                     validationOK = Regex.IsMatch(Valeur, @"^[+]?([0-9. ])+$", RegexOptions.IgnoreCase);
-                                    msg = string.Format("Format du {0}{1}{2} non valide !", 2 == IdTypeTelecoordonnee?"fax":"", 1 == IdTypeTelecoordonnee ? "téléphone" : "", 5 == IdTypeTelecoordonnee ? "téléphone portable" : "");
+                                    msg = string.Format("Format du {0}{1}{2} non valide !", Constants.MoyenDeLiaison.TypeTelecoordonnee.IdFax == IdTypeTelecoordonnee?"fax":"", Constants.MoyenDeLiaison.TypeTelecoordonnee.IdTelephone == IdTypeTelecoordonnee ? "téléphone" : "", Constants.MoyenDeLiaison.TypeTelecoordonnee.IdGsm == IdTypeTelecoordonnee ? "téléphone portable" : "");
                                     break;
 
-                                case 4:
+                                case Constants.MoyenDeLiaison.TypeTelecoordonnee.IdInternet:
 
                                     validationOK = Regex.IsMatch(Valeur, @"^(http(s)?://)?(([a-z0-9-])+(\.))*([a-z])+(([a-z0-9-/\?\=\&]))*$", RegexOptions.IgnoreCase);
                                     msg = "Format du site internet non valide !";
