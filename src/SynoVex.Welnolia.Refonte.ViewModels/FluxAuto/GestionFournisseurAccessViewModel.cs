@@ -241,7 +241,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         /// Sends only the modified rows, then reloads everything so the screen shows the server's
         /// state and the modified set starts empty.
         /// </summary>
-        private void Enregister()
+        private void Enregistrer()
         {
             using (var service = ServiceFactory.CreateService<IFluxAutoGestionService>())
             {
@@ -319,7 +319,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             {
                 if (m_EnregistrerCommand == null)
                 {
-                    m_EnregistrerCommand = new DelegateCommand(Enregister, CanEnregistrerCommand);
+                    m_EnregistrerCommand = new DelegateCommand(Enregistrer, CanEnregistrerCommand);
                 }
                 return m_EnregistrerCommand;
             }

@@ -283,8 +283,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
 
         }
 
-        // Evénement onClick du bouton Enregister
-        private void Enregister()
+        // Evénement onClick du bouton Enregistrer
+        private void Enregistrer()
         {
             using (var holder = ServiceFactory.CreateService<IFluxAutoGestionService>())
             {
@@ -348,7 +348,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             {
                 if (m_EnregistrerCommand == null)
                 {
-                    m_EnregistrerCommand = new SynoVex.Utility.ViewModels.Commands.DelegateCommand(Enregister, CanEnregistrerCommand);
+                    m_EnregistrerCommand = new SynoVex.Utility.ViewModels.Commands.DelegateCommand(Enregistrer, CanEnregistrerCommand);
                 }
                 return m_EnregistrerCommand;
             }

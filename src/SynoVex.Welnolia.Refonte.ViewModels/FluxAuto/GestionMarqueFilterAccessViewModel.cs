@@ -337,7 +337,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         /// Sends pending edits and deletions in one call; a non-empty error string keeps all
         /// pending changes on screen, while success reloads before the confirmation.
         /// </summary>
-        private void Enregister()
+        private void Enregistrer()
         {
             using (var service = ServiceFactory.CreateService<IFluxAutoGestionService>())
             {
@@ -421,7 +421,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             get
             {
                 if (m_EnregistrerCommand == null)
-                    m_EnregistrerCommand = new DelegateCommand(Enregister, CanEnregistrerCommand);
+                    m_EnregistrerCommand = new DelegateCommand(Enregistrer, CanEnregistrerCommand);
                 return m_EnregistrerCommand;
             }
         }
