@@ -364,11 +364,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         /// </summary>
         private void Add()
         {
-            FluxAutoGestionMarqueFilterData _item = new FluxAutoGestionMarqueFilterData(IdMarqueGestion,
+            FluxAutoGestionMarqueFilterData item = new FluxAutoGestionMarqueFilterData(IdMarqueGestion,
                                                        new ObservableCollection<byte>(), new ObservableCollection<byte>(), new ObservableCollection<byte>());
 
-            List.Add(_item);
-            m_List_Modified.Add(_item); 
+            List.Add(item);
+            m_List_Modified.Add(item); 
         }
 
 

@@ -253,13 +253,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
         /// </summary>
         private PlanningJourItemData getJourItem(DateTime pDateJour, PlanningJourBdd pPlanningJour)
         {
-            PlanningJourItemData _JourItem = new PlanningJourItemData();
+            PlanningJourItemData jourItem = new PlanningJourItemData();
 
             // A day already in the database keeps its stored id and its stored absences; only days
             // with no stored row are rebuilt from the current holiday, rest day and user settings.
             if (pPlanningJour != null) // Jour in BDD
             {
-                _JourItem = new PlanningJourItemData
+                jourItem = new PlanningJourItemData
                 {
                     Id = pPlanningJour.Id,
                     DateJour = pDateJour,
@@ -273,7 +273,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                 // collection default; inactive rows from the database are never shown.
                 if (pPlanningJour.PlanningUtilisateurs?.Where(u => u.Actif).Count() > 0)
                 {
-                    _JourItem.PlanningUtilisateurs = new ObservableCollection<PlanningJourUtilisateurItemData>(
+                    jourItem.PlanningUtilisateurs = new ObservableCollection<PlanningJourUtilisateurItemData>(
                             from u in pPlanningJour.PlanningUtilisateurs.Where(u => u.Actif)
                             select new PlanningJourUtilisateurItemData()
                             {
@@ -295,19 +295,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
             {
                 // FirstOrDefault on a projected int yields 0, not null, when no holiday matches,
                 // so the later tests use > 0 rather than a null check.
-                int? _IdJourFerie = lsSuiviProductionJoursFeries.Where(jf => jf.jour == pDateJour.Day
+                int? idJourFerie = lsSuiviProductionJoursFeries.Where(jf => jf.jour == pDateJour.Day
                                                                              && jf.mois == pDateJour.Month
                                                                              && jf.Coche == true).Select(j => j.Id).FirstOrDefault();
 
                 // The null-conditional makes this null when the rest-day list is not loaded; both
                 // 0 and null fail the > 0 tests below.
-                int? _IdReposHebdo = lsSuiviProductionJoursRepos?.Where(jr => jr.JourSemaine == (int)pDateJour.DayOfWeek && jr.Coche == true).Select(j => j.Id).FirstOrDefault();
+                int? idReposHebdo = lsSuiviProductionJoursRepos?.Where(jr => jr.JourSemaine == (int)pDateJour.DayOfWeek && jr.Coche == true).Select(j => j.Id).FirstOrDefault();
 
-                _JourItem = new PlanningJourItemData
+                jourItem = new PlanningJourItemData
                 {
                     DateJour = pDateJour,
-                    IdJourFerie = _IdJourFerie,
-                    IdReposHebdo = _IdReposHebdo,
+                    IdJourFerie = idJourFerie,
+                    IdReposHebdo = idReposHebdo,
                     JourFerie = "",
                     ReposHebdo = "",
 
@@ -318,17 +318,17 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                                 Actif = u.Actif,
                                 IdUtilisateur = u.Id,
                                 Utilisateur = GetUtilisateurNom(u.Id),
-                                AbsentMatin = _IdJourFerie > 0 || _IdReposHebdo > 0,
-                                AbsentMatin_IdRaison = _IdJourFerie > 0 ? 1 : (_IdReposHebdo > 0 ? 2 : null),
-                                AbsentApresMidi = _IdJourFerie > 0 || _IdReposHebdo > 0,
-                                AbsentApresMidi_IdRaison = _IdJourFerie > 0 ? 1 : (_IdReposHebdo > 0 ? 2 : null),
+                                AbsentMatin = idJourFerie > 0 || idReposHebdo > 0,
+                                AbsentMatin_IdRaison = idJourFerie > 0 ? 1 : (idReposHebdo > 0 ? 2 : null),
+                                AbsentApresMidi = idJourFerie > 0 || idReposHebdo > 0,
+                                AbsentApresMidi_IdRaison = idJourFerie > 0 ? 1 : (idReposHebdo > 0 ? 2 : null),
                                 UniteOeuvre_Capacite = u.UniteOeuvre,
                                 UniteOeuvre_Capacite_Calculee = u.UniteOeuvre,
                             }),
                 };
             }
 
-            return _JourItem;
+            return jourItem;
         }
 
         /// <summary>
@@ -422,11 +422,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
             }
 
             var dateJour = new DateTime(pDate.Year, pDate.Month, pDate.Day);
-            var _JourItem = getJourItem(dateJour, Planning);
+            var jourItem = getJourItem(dateJour, Planning);
 
             // Throws when the built day has no PlanningUtilisateurs, which can happen for a stored
             // day with no active users.
-            return new ObservableCollectionAndProperties<PlanningJourUtilisateurItemData>(_JourItem.PlanningUtilisateurs.OrderBy(u => u.Utilisateur));
+            return new ObservableCollectionAndProperties<PlanningJourUtilisateurItemData>(jourItem.PlanningUtilisateurs.OrderBy(u => u.Utilisateur));
         }
 
         public string GetUtilisateurNom(int id)
@@ -899,15 +899,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
             {
                 // Easter is computed for the year being displayed, so the holiday list must be
                 // rebuilt whenever the year changes, as the SelectedMonthYear setter does.
-                DateTime mDateDuJourPaques = CalculerDatePaques(annee);
+                DateTime dateDuJourPaques = CalculerDatePaques(annee);
                 foreach (var jfbdd in suiviProductionService.Proxy.GetJoursFerie())
                 {
                     // JourFerieItemData - Id, Coche, Libelle, mois, jour, Paques
                     lsSuiviProductionJoursFeries.Add(new JourFerieItemData()
                     {
                         Id = jfbdd.Id,
-                        mois = jfbdd.Paques != null ? mDateDuJourPaques.AddDays((double)jfbdd.Paques).Month : jfbdd.mois,
-                        jour = jfbdd.Paques != null ? mDateDuJourPaques.AddDays((double)jfbdd.Paques).Day : jfbdd.jour,
+                        mois = jfbdd.Paques != null ? dateDuJourPaques.AddDays((double)jfbdd.Paques).Month : jfbdd.mois,
+                        jour = jfbdd.Paques != null ? dateDuJourPaques.AddDays((double)jfbdd.Paques).Day : jfbdd.jour,
                         Libelle = jfbdd.Libelle,
                         Coche = jfbdd.Coche,
                     });
