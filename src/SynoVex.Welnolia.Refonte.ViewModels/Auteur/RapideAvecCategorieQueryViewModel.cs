@@ -43,9 +43,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         protected override void ReinitInternal()
         {
             base.ReinitInternal();
-            // 99 is the same value as IdAllCategorie, so a reset goes back to searching every
-            // category.
-            IdMyCategorie = 99;
+            // A reset goes back to searching every category.
+            IdMyCategorie = IdAllCategorie;
         }
         #endregion
 
