@@ -22,9 +22,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 
             Fiche = model;
             Nationalite = InstanceData.Instance.Global.GetLocaliteIf(model.IdNationalite);
-            string n2 = InstanceData.Instance.Global.GetLocaliteIf(model.IdNationalite2);
-            if (!String.IsNullOrEmpty(n2))
-                Nationalite += String.Format(", {0}", n2);
+            string nationalite2 = InstanceData.Instance.Global.GetLocaliteIf(model.IdNationalite2);
+            if (!String.IsNullOrEmpty(nationalite2))
+                Nationalite += String.Format(", {0}", nationalite2);
             PaysDeNaissance = InstanceData.Instance.Global.GetLocaliteIf(model.IdPaysNaissance);
             LangueEcriture = InstanceData.Instance.Global.IdLanguesToString(model.IdLangueEcritureList);
             LangueTraduction = InstanceData.Instance.Global.IdLanguesToString(model.IdLangueTraductionList);
@@ -37,19 +37,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
             // Genre, and any other category leaves GenrePrefix, Genre and Sexe null.
             switch (model.IdCategorie)
             {
-                case (byte)Constants.Auteur.Categorie.IdPersonnePhysique:
+                case Constants.Auteur.Categorie.IdPersonnePhysique:
                     Genre = "";
                     Sexe = InstanceData.Instance.Global.GetSexeIf(model.Sexe);
                     DateDebutPrefix = "Date de naissance";
                     DateFinPrefix = "Date de mort";
                     break;
                 
-                case (byte)Constants.Auteur.Categorie.IdCollectivite:
+                case Constants.Auteur.Categorie.IdCollectivite:
                     GenrePrefix = "Genre de collectivité:";
                     Genre = InstanceData.Instance.Collectivite.GetGenreIf(model.IdGenreCollectivite);
                     break;
                 
-                case (byte)Constants.Auteur.Categorie.IdCongres:
+                case Constants.Auteur.Categorie.IdCongres:
                     GenrePrefix = "Genre de congrès:";
                     Genre = InstanceData.Instance.Congres.GetGenre(model.IdGenreCollectivite);
                     break;

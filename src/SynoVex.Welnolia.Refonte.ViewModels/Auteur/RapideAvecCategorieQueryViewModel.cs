@@ -43,9 +43,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
         protected override void ReinitInternal()
         {
             base.ReinitInternal();
-            // 99 is the same value as IdAllCategorie, so a reset goes back to searching every
-            // category.
-            IdMyCategorie = 99;
+            // A reset goes back to searching every category.
+            IdMyCategorie = IdAllCategorie;
         }
         #endregion
 
@@ -86,9 +85,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
                 Model.IdCategorie.Clear();
                 if (IdMyCategorie == IdAllCategorie)
                 {
-                    Model.IdCategorie.Add((byte)SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdPersonnePhysique);
-                    Model.IdCategorie.Add((byte)SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdCollectivite);
-                    Model.IdCategorie.Add((byte)SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdCongres);
+                    Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdPersonnePhysique);
+                    Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdCollectivite);
+                    Model.IdCategorie.Add(SynoVex.Welnolia.Refonte.Constants.Auteur.Categorie.IdCongres);
                 }
                 else
                     Model.IdCategorie.Add(IdMyCategorie);

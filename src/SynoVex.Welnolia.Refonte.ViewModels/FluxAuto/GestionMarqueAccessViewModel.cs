@@ -239,8 +239,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             // The filter dialog needs a brand; rows without MarqueId do nothing.
             if (item.MarqueId.HasValue)
             {
-                GestionMarqueFilterAccessViewModel popupModel = null;
-                popupModel = new GestionMarqueFilterAccessViewModel(item.Id, item.MarqueId.Value);
+                GestionMarqueFilterAccessViewModel popupModel = new GestionMarqueFilterAccessViewModel(item.Id, item.MarqueId.Value);
                 UIVisualizerService.ShowDialog(
                         "MarqueFilter"
                         , "Edition des filtres pour le traitement de la marque"
@@ -284,8 +283,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
 
         }
 
-        // Evénement onClick du bouton Enregister
-        private void Enregister()
+        // Evénement onClick du bouton Enregistrer
+        private void Enregistrer()
         {
             using (var holder = ServiceFactory.CreateService<IFluxAutoGestionService>())
             {
@@ -349,7 +348,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             {
                 if (m_EnregistrerCommand == null)
                 {
-                    m_EnregistrerCommand = new SynoVex.Utility.ViewModels.Commands.DelegateCommand(Enregister, CanEnregistrerCommand);
+                    m_EnregistrerCommand = new SynoVex.Utility.ViewModels.Commands.DelegateCommand(Enregistrer, CanEnregistrerCommand);
                 }
                 return m_EnregistrerCommand;
             }

@@ -337,7 +337,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         /// Sends pending edits and deletions in one call; a non-empty error string keeps all
         /// pending changes on screen, while success reloads before the confirmation.
         /// </summary>
-        private void Enregister()
+        private void Enregistrer()
         {
             using (var service = ServiceFactory.CreateService<IFluxAutoGestionService>())
             {
@@ -364,11 +364,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         /// </summary>
         private void Add()
         {
-            FluxAutoGestionMarqueFilterData _item = new FluxAutoGestionMarqueFilterData(IdMarqueGestion,
+            FluxAutoGestionMarqueFilterData item = new FluxAutoGestionMarqueFilterData(IdMarqueGestion,
                                                        new ObservableCollection<byte>(), new ObservableCollection<byte>(), new ObservableCollection<byte>());
 
-            List.Add(_item);
-            m_List_Modified.Add(_item); 
+            List.Add(item);
+            m_List_Modified.Add(item); 
         }
 
 
@@ -394,8 +394,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
 
         private bool CanAddCommand()
         {
-            bool bCanInclude = true;
-            return bCanInclude;  
+            return true;
         }
 
         public ICommand AnnulerCommand
@@ -422,7 +421,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             get
             {
                 if (m_EnregistrerCommand == null)
-                    m_EnregistrerCommand = new DelegateCommand(Enregister, CanEnregistrerCommand);
+                    m_EnregistrerCommand = new DelegateCommand(Enregistrer, CanEnregistrerCommand);
                 return m_EnregistrerCommand;
             }
         }

@@ -35,7 +35,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
         {
             // Only entity type 15 is accepted; any other type throws before the service is called
             // or any command is built.
-            if (entiteReference.IdTypeEntite != 15)
+            if (entiteReference.IdTypeEntite != Constants.Global.TypeEntite.IdLot)
                 throw new ArgumentException("Invalid TypeEntite " + entiteReference.IdTypeEntite + " for LotEditViewModel");
             m_ScanHeaderRefresh = scanHeaderRefresh;
             // Init must run before ActivateSynthese, which reads Data and selects the part bound
@@ -125,7 +125,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             var query = new IsuQuery() { IdLot = Data.IdLot };
             // The third argument is true only when the batch type id is 18; rows are sorted by
             // scan date, ascending.
-            MainContent = new IsuListWithVentilator(query, false, Data.Type.Id == 18, true,m_SortByDateScan);
+            MainContent = new IsuListWithVentilator(query, false, Data.Type.Id == Constants.Lot.Type.IdLotPanier, true,m_SortByDateScan);
             SetSelectedIndexTo(m_ActivateContenuLotCommand);
             m_ScanHeaderRefresh();
         }

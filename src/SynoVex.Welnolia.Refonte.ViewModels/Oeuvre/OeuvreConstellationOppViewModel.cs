@@ -64,7 +64,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
                 .Select(kv => new OeuvreConstellationOpp.LocalOppData { IdOpp = kv.Key, TitreDependant = kv.Value })
                 .ToList();
 
-            ((OeuvreConstellationOpp)m_OeuvreConstellationOpp).PrepareForUpdate();
+            m_OeuvreConstellationOpp.PrepareForUpdate();
 
             using (var oeuvreServiceHolder = ServiceFactory.CreateService<IOeuvreDomainService>())
             {
@@ -277,13 +277,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
             // "?".
             switch (target.Content.Data.IdType)
             {
-                case 1:
+                case Constants.Oeuvre.Type.IdPrinceps:
                     tag = "O-P";
                     break;
-                case 2:
+                case Constants.Oeuvre.Type.IdDerive:
                     tag = "O-D";
                     break;
-                case 3:
+                case Constants.Oeuvre.Type.IdSecondaire:
                     tag = "O-S";
                     break;
                 default:

@@ -187,13 +187,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
             // "?".
             switch ( target.Content.Data.IdType )
             {
-                case 1:
+                case Constants.Oeuvre.Type.IdPrinceps:
                     type = "O-P";
                     break;
-                case 2:
+                case Constants.Oeuvre.Type.IdDerive:
                     type = "O-D";
                     break;
-                case 3:
+                case Constants.Oeuvre.Type.IdSecondaire:
                     type = "O-S";
                     break;
                 default:
@@ -288,7 +288,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
                 HasUnlinkCommand = isCurrent;
                 if ( isCurrent )
                 {
-                    var genres = ((OeuvreTableData)InstanceData.Instance.Oeuvre).GenreList;
+                    var genres = InstanceData.Instance.Oeuvre.GenreList;
                     // No limit on the number of genre labels shown.
                     IdsGenreOeuvre = new CheckedIdListViewModelShort(cvm.m_OeuvreConstellationType.IdsGenreOeuvre, genres) {MaxContentLibelles = Int32.MaxValue};
                     // Any change to the checked genres marks the screen as changed.

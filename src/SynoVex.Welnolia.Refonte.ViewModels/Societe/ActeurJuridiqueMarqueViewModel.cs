@@ -166,7 +166,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 				m_VelralorCreationMarque = null;
 				// Single() throws unless exactly one returned reference has IdTypeEntite 7; that
 				// reference supplies the id of the new brand.
-				return new FicheChangedExtraInfo { Change = FicheChangedExtraInfo.ChangeType.AddedMarque, IdAddedMarque = ers.Where(er => er.IdTypeEntite == 7).Single().Id };
+				return new FicheChangedExtraInfo { Change = FicheChangedExtraInfo.ChangeType.AddedMarque, IdAddedMarque = ers.Where(er => er.IdTypeEntite == Constants.Global.TypeEntite.IdMarque).Single().Id };
 			}
 			else if (m_ActeurJuridiqueRachatMarque)
 			{
@@ -246,7 +246,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			// No brand is bought when the picker is cancelled or nothing is checked.
 			if (res != true || mpVM.List.CheckedListData == null)
 				return;
-			int idAd = ((EntiteReferenceLibelle)mpVM.List.CheckedListData).EntiteReference.Id;
+			int idAd = mpVM.List.CheckedListData.EntiteReference.Id;
 
 			RachatMarqueImpact rmi;
 			using (var proxy = ServiceFactory.CreateService<SynoVex.Welnolia.Refonte.ServiceContracts.IActeurJuridiqueDomainService>())

@@ -244,8 +244,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
             // of March.
             int j = (f + 28) - (31 * (i / 4));
 
-            DateTime datePaques = new DateTime(annee, i, j);
-            return datePaques;
+            return new DateTime(annee, i, j);
         }
 
         /// <summary>
@@ -254,13 +253,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
         /// </summary>
         private PlanningJourItemData getJourItem(DateTime pDateJour, PlanningJourBdd pPlanningJour)
         {
-            PlanningJourItemData _JourItem = new PlanningJourItemData();
+            PlanningJourItemData jourItem = new PlanningJourItemData();
 
             // A day already in the database keeps its stored id and its stored absences; only days
             // with no stored row are rebuilt from the current holiday, rest day and user settings.
             if (pPlanningJour != null) // Jour in BDD
             {
-                _JourItem = new PlanningJourItemData
+                jourItem = new PlanningJourItemData
                 {
                     Id = pPlanningJour.Id,
                     DateJour = pDateJour,
@@ -274,7 +273,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                 // collection default; inactive rows from the database are never shown.
                 if (pPlanningJour.PlanningUtilisateurs?.Where(u => u.Actif).Count() > 0)
                 {
-                    _JourItem.PlanningUtilisateurs = new ObservableCollection<PlanningJourUtilisateurItemData>(
+                    jourItem.PlanningUtilisateurs = new ObservableCollection<PlanningJourUtilisateurItemData>(
                             from u in pPlanningJour.PlanningUtilisateurs.Where(u => u.Actif)
                             select new PlanningJourUtilisateurItemData()
                             {
@@ -296,19 +295,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
             {
                 // FirstOrDefault on a projected int yields 0, not null, when no holiday matches,
                 // so the later tests use > 0 rather than a null check.
-                int? _IdJourFerie = lsSuiviProductionJoursFeries.Where(jf => jf.jour == pDateJour.Day
+                int? idJourFerie = lsSuiviProductionJoursFeries.Where(jf => jf.jour == pDateJour.Day
                                                                              && jf.mois == pDateJour.Month
                                                                              && jf.Coche == true).Select(j => j.Id).FirstOrDefault();
 
                 // The null-conditional makes this null when the rest-day list is not loaded; both
                 // 0 and null fail the > 0 tests below.
-                int? _IdReposHebdo = lsSuiviProductionJoursRepos?.Where(jr => jr.JourSemaine == (int)pDateJour.DayOfWeek && jr.Coche == true).Select(j => j.Id).FirstOrDefault();
+                int? idReposHebdo = lsSuiviProductionJoursRepos?.Where(jr => jr.JourSemaine == (int)pDateJour.DayOfWeek && jr.Coche == true).Select(j => j.Id).FirstOrDefault();
 
-                _JourItem = new PlanningJourItemData
+                jourItem = new PlanningJourItemData
                 {
                     DateJour = pDateJour,
-                    IdJourFerie = _IdJourFerie,
-                    IdReposHebdo = _IdReposHebdo,
+                    IdJourFerie = idJourFerie,
+                    IdReposHebdo = idReposHebdo,
                     JourFerie = "",
                     ReposHebdo = "",
 
@@ -319,17 +318,17 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                                 Actif = u.Actif,
                                 IdUtilisateur = u.Id,
                                 Utilisateur = GetUtilisateurNom(u.Id),
-                                AbsentMatin = _IdJourFerie > 0 || _IdReposHebdo > 0,
-                                AbsentMatin_IdRaison = _IdJourFerie > 0 ? 1 : (_IdReposHebdo > 0 ? 2 : (int?)null),
-                                AbsentApresMidi = _IdJourFerie > 0 || _IdReposHebdo > 0,
-                                AbsentApresMidi_IdRaison = _IdJourFerie > 0 ? 1 : (_IdReposHebdo > 0 ? 2 : (int?)null),
+                                AbsentMatin = idJourFerie > 0 || idReposHebdo > 0,
+                                AbsentMatin_IdRaison = idJourFerie > 0 ? 1 : (idReposHebdo > 0 ? 2 : null),
+                                AbsentApresMidi = idJourFerie > 0 || idReposHebdo > 0,
+                                AbsentApresMidi_IdRaison = idJourFerie > 0 ? 1 : (idReposHebdo > 0 ? 2 : null),
                                 UniteOeuvre_Capacite = u.UniteOeuvre,
                                 UniteOeuvre_Capacite_Calculee = u.UniteOeuvre,
                             }),
                 };
             }
 
-            return _JourItem;
+            return jourItem;
         }
 
         /// <summary>
@@ -363,9 +362,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                         DateTime dateJour = new DateTime(pDate.Year, pDate.Month, numeroJour);
                         // Jour in BDD ?
                         PlanningJourBdd jourBdd = PlanningMois.Where(pm => pm.DateJour == dateJour).SingleOrDefault();
-                        var _JourItem = new PlanningJourItemData();
-                        _JourItem = getJourItem(dateJour, jourBdd);
-                        lsSuiviProductionPlanningJour.Add(_JourItem);
+                        lsSuiviProductionPlanningJour.Add(getJourItem(dateJour, jourBdd));
                     }
 
                     // The initial snapshot holds clones, so later edits to the live items do not
@@ -425,20 +422,18 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
             }
 
             var dateJour = new DateTime(pDate.Year, pDate.Month, pDate.Day);
-            var _JourItem = new PlanningJourItemData();
-            _JourItem = getJourItem(dateJour, Planning);
+            var jourItem = getJourItem(dateJour, Planning);
 
             // Throws when the built day has no PlanningUtilisateurs, which can happen for a stored
             // day with no active users.
-            return new ObservableCollectionAndProperties<PlanningJourUtilisateurItemData>(_JourItem.PlanningUtilisateurs.OrderBy(u => u.Utilisateur));
+            return new ObservableCollectionAndProperties<PlanningJourUtilisateurItemData>(jourItem.PlanningUtilisateurs.OrderBy(u => u.Utilisateur));
         }
 
         public string GetUtilisateurNom(int id)
         {
             // Returns an empty string for an id missing from the user list, so names depend on
             // InitUtilisateurs having run first.
-            string Nom = lsSuiviProductionUtilisateur.Where(u => u.Id == id).FirstOrDefault()?.Nom ?? string.Empty;
-            return Nom;
+            return lsSuiviProductionUtilisateur.Where(u => u.Id == id).FirstOrDefault()?.Nom ?? string.Empty;
         }
 
         DateTime _SelectedMonthYear;
@@ -689,7 +684,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                             GenererPlanning(_SelectedMonthYear);
                         }
                         else
-                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour des Jours !", (string)null);
+                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour des Jours !", null);
                     }
                 );
         }
@@ -734,7 +729,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                             GenererPlanning(_SelectedMonthYear);
                         }
                         else
-                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour du planning !", (string)null);
+                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour du planning !", null);
                     }
                 );
         }
@@ -777,7 +772,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                             GenererPlanningDayHS(_SelectedDayHS);
                         }
                         else
-                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour des Heures Supp. !", (string)null);
+                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour des Heures Supp. !", null);
                     }
                 );
         }
@@ -822,7 +817,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                             GenererPlanningDayHHP(_SelectedDayHHP);
                         }
                         else
-                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour des Heures Hors production !", (string)null);
+                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour des Heures Hors production !", null);
                     }
                 );
         }
@@ -863,7 +858,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                     GenererPlanning(_SelectedMonthYear);
                 }
                 else
-                    UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour des Utilisateurs !", (string)null);
+                    UIVisualizerService.ShowError(MessageBoxReply.OK, "Attention, erreur lors de la mise à jour des Utilisateurs !", null);
             }
         }
         #endregion
@@ -904,15 +899,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
             {
                 // Easter is computed for the year being displayed, so the holiday list must be
                 // rebuilt whenever the year changes, as the SelectedMonthYear setter does.
-                DateTime mDateDuJourPaques = CalculerDatePaques(annee);
+                DateTime dateDuJourPaques = CalculerDatePaques(annee);
                 foreach (var jfbdd in suiviProductionService.Proxy.GetJoursFerie())
                 {
                     // JourFerieItemData - Id, Coche, Libelle, mois, jour, Paques
                     lsSuiviProductionJoursFeries.Add(new JourFerieItemData()
                     {
                         Id = jfbdd.Id,
-                        mois = jfbdd.Paques != null ? mDateDuJourPaques.AddDays((double)jfbdd.Paques).Month : jfbdd.mois,
-                        jour = jfbdd.Paques != null ? mDateDuJourPaques.AddDays((double)jfbdd.Paques).Day : jfbdd.jour,
+                        mois = jfbdd.Paques != null ? dateDuJourPaques.AddDays((double)jfbdd.Paques).Month : jfbdd.mois,
+                        jour = jfbdd.Paques != null ? dateDuJourPaques.AddDays((double)jfbdd.Paques).Day : jfbdd.jour,
                         Libelle = jfbdd.Libelle,
                         Coche = jfbdd.Coche,
                     });
@@ -1044,7 +1039,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                 UIVisualizerService.ShowInformation(MessageBoxReply.OK, "Data sauvegardés avec succès !", null);
             else
             {
-                UIVisualizerService.ShowError(MessageBoxReply.OK, string.Format("Data non sauvegardés, attention ! : {0}", ReturnVal), (string)null);
+                UIVisualizerService.ShowError(MessageBoxReply.OK, string.Format("Data non sauvegardés, attention ! : {0}", ReturnVal), null);
             }
         }
 
@@ -1086,10 +1081,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
                             UIVisualizerService.ShowInformation(MessageBoxReply.OK, "Fichier généré avec succès !", null);
                         }
                         else
-                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Erreur de génération de fichier !", (string)null);
+                            UIVisualizerService.ShowError(MessageBoxReply.OK, "Erreur de génération de fichier !", null);
                     }
                     else
-                        UIVisualizerService.ShowError(MessageBoxReply.OK, string.Format("Fichier non sauvegardé, vérification des plannings nécessaire {0}", ""), (string)null);
+                        UIVisualizerService.ShowError(MessageBoxReply.OK, string.Format("Fichier non sauvegardé, vérification des plannings nécessaire {0}", ""), null);
                 }
             );
         }
@@ -1164,11 +1159,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.SuiviProduction
         public string SaveDayDatas(DateTime pDateStart, int pDebutLigne, int? pIdUtilisateurFilter, Dictionary<string, string> pFusionFields, ServiceHolder<ISuiviProductionService> suiviProductionService,
             ICollection<TemplateFieldBdd> pReturnTemplateVal, TemplateSheet pTemplateSheet, string pTemplateExecutionSheet = "")
         {
-            string ReturnVal = string.Empty;
-
-            ReturnVal = suiviProductionService.Proxy.SaveExecutionSheetValues(pFusionFields, pDateStart, pReturnTemplateVal, pIdUtilisateurFilter, pTemplateSheet, pTemplateExecutionSheet);
-
-            return ReturnVal;
+            return suiviProductionService.Proxy.SaveExecutionSheetValues(pFusionFields, pDateStart, pReturnTemplateVal, pIdUtilisateurFilter, pTemplateSheet, pTemplateExecutionSheet);
         }
         #endregion
     }

@@ -31,7 +31,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
         private readonly ActeurJuridiqueExNihilo m_ActeurJuridiqueExNihilo;
         private readonly InstanceData m_InstanceData;
 
-        private ObvoLioDateViewModel m_DateDebut; // AXC-2963
+        private ObvoLioDateViewModel m_DateDebut;
 
         #region Acteur juridique
 
@@ -62,7 +62,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
         }
 
         /// <summary>
-        /// AXC-2963
+        /// The legal entity's start date.
         /// </summary>
         public ObvoLioDateViewModel DateDebut
         {
@@ -71,9 +71,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
             {
                 // The date handler is moved to the new date model so only the current one writes
                 // back into the record.
-                if (m_DateDebut != null) ((ObservableObject)m_DateDebut).PropertyChanged -= DateDebut_PropertyChanged;
+                if (m_DateDebut != null) m_DateDebut.PropertyChanged -= DateDebut_PropertyChanged;
                 m_DateDebut = value;
-                if (m_DateDebut != null) ((ObservableObject)m_DateDebut).PropertyChanged += DateDebut_PropertyChanged;
+                if (m_DateDebut != null) m_DateDebut.PropertyChanged += DateDebut_PropertyChanged;
                 OnPropertyChanged("DateDebut");
             }
         }
@@ -83,9 +83,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
             get { return m_IdentifiantNationalList; }
             private set
             {
-                if (m_IdentifiantNationalList != null) ((ObservableObject)m_IdentifiantNationalList).PropertyChanged -= IdentifiantNationalList_PropertyChanged;
+                if (m_IdentifiantNationalList != null) m_IdentifiantNationalList.PropertyChanged -= IdentifiantNationalList_PropertyChanged;
                 m_IdentifiantNationalList = value;
-                if (m_IdentifiantNationalList != null) ((ObservableObject)m_IdentifiantNationalList).PropertyChanged += IdentifiantNationalList_PropertyChanged;
+                if (m_IdentifiantNationalList != null) m_IdentifiantNationalList.PropertyChanged += IdentifiantNationalList_PropertyChanged;
                 OnPropertyChanged("IdentifiantNationalList");
             }
         }
@@ -135,7 +135,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
                     ActeurJuridiqueActivitéCommon["IdCategorieJuridique"],
                     ActeurJuridiqueActivitéCommon["IdFormeJuridique"],
 
-                    this["DateDebut"], // AXC-2963
+                    this["DateDebut"],
 
                     ActeurJuridiqueActivitéCommon["IdActivitePrincipale"],
                     ActeurJuridiqueActivitéCommon["IdActiviteEdition"],
@@ -199,12 +199,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Velralor
             ActeurJuridiqueActivitéCommon = new ActeurJuridiqueActivitéCommonViewModel(
                 acteurJuridiqueExNihilo,
                 m_InstanceData.ActeurJuridique,
-                ((GlobalTableData)(m_InstanceData.Global)).NationaliteList);
+                m_InstanceData.Global.NationaliteList);
 
             IdentifiantNationalList = new ActeurJuridiqueSignaletiqueViewModel.IdentifiantNationalListViewModel(acteurJuridiqueExNihilo.IdentifiantNationalList);
 
             // The date can be neither marked as uncertain nor set before the common era.
-            DateDebut = new ObvoLioDateViewModel(acteurJuridiqueExNihilo.DateDebut, null)   // AXC-2963
+            DateDebut = new ObvoLioDateViewModel(acteurJuridiqueExNihilo.DateDebut, null)
             {
                 CanBeUncertain = false,
                 CanBeBC = false
