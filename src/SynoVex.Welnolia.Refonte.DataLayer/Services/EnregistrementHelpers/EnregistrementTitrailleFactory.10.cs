@@ -1,6 +1,0 @@
-namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
-{
-    public partial class EnregistrementTitrailleFactory
-    {
-    }
-}
