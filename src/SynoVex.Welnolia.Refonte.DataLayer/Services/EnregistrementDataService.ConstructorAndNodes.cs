@@ -123,8 +123,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
         private HashSet<RechercheControleResultTree.OeuvreNode> FillOeuvreNodes(RefonteDataContext rdc, HashSet<int> originalIdsOeuvre, Dictionary<int, RechercheControleResultTree.OeuvreNode> idOeuvreToNode)
         {
-            MentionsCalculeesFactory mentionsCalculeesFactory = m_MentionsCalculeesFactory;
-            return FillOeuvreNodes(rdc, originalIdsOeuvre, idOeuvreToNode, mentionsCalculeesFactory);
+            return FillOeuvreNodes(rdc, originalIdsOeuvre, idOeuvreToNode, m_MentionsCalculeesFactory);
         }
 
         internal static HashSet<RechercheControleResultTree.OeuvreNode> FillOeuvreNodes(RefonteDataContext rdc, HashSet<int> originalIdsOeuvre, Dictionary<int, RechercheControleResultTree.OeuvreNode> idOeuvreToNode, MentionsCalculeesFactory mentionsCalculeesFactory)

@@ -92,7 +92,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			var prixList2 = prixList.Select(prix => new { Prix = prix, IdDevise = prix.Enregistrement_Distribution.Enregistrement_Marche.IdDevise }).ToList();
 			Dictionary<int, LocalPrixData> prixDataDict = prixList2.ToDictionary(prix => prix.Prix.Id, prix =>
 			{
-				LocalPrixData localPrixData = new LocalPrixData
+				return new LocalPrixData
 				{
 					Id = prix.Prix.Id,
 					IdTypePrix = prix.Prix.IdTypePrix,
@@ -100,7 +100,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					DateFin = prix.Prix.DateFin,
 					PrixHtTva = new List<LocalPrixHtTva>()
 				};
-				return localPrixData;
 			});
 			// prixList2 is ordered by distribution, then price type rank, so each distribution's
 			// PrixData list keeps that rank order.

@@ -240,9 +240,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 return null;
             }
             // A single pair is passed: the work id together with this record's id.
-            var r = oeuvreDataService.GetLocalData(new List<Tuple<int, int?>>() { Tuple.Create(idOeuvre.Value, (int?)enregistrement.IdEnregistrement) }, rdc)
+            return oeuvreDataService.GetLocalData(new List<Tuple<int, int?>>() { Tuple.Create(idOeuvre.Value, (int?)enregistrement.IdEnregistrement) }, rdc)
                 .FirstOrDefault();
-            return r;
         }
 
     }

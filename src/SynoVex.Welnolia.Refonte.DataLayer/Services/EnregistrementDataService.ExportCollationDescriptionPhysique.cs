@@ -200,8 +200,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 id => id,
                 id =>
                 {
-                    var data = new CollationExportData(id);
-                    return data;
+                    return new CollationExportData(id);
                 });
 
             // Fills the entries in place; every requested id is present in the result, whether or
@@ -364,8 +363,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 id => id,
                 id =>
                 {
-                    var data = new DescriptionPhysiqueExportData(id);
-                    return data;
+                    return new DescriptionPhysiqueExportData(id);
                 });
 
             FillDescriptionPhysiqueExportData(descriptionPhysiqueDataService, idEnregistrementToEnregistrementExportData, rdc, errorIds);

@@ -385,7 +385,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
             // The family joins run in SQL, then the comparison runs in memory after ToList. A
             // record without a category counts as family 1, and so does a contenu whose own and
             // linked categories are both missing.
-            var elementContenuList = startingQueryList.Select(ec => new { Enregistrement_ElementContenu = ec, IdFamille = (byte?)ec.Enregistrement_Fiche.DescriptionPhysique_Categorie.IdFamille ?? (byte)1, IdFamilleContenu = (byte?)ec.Enregistrement_Enregistrement.Fiche_Enregistrement.DescriptionPhysique_Categorie.IdFamille, IdFamilleContenuLie = (byte?)ec.Enregistrement_Enregistrement.Enregistrement_Fiche.DescriptionPhysique_Categorie.IdFamille })
+            return startingQueryList.Select(ec => new { Enregistrement_ElementContenu = ec, IdFamille = (byte?)ec.Enregistrement_Fiche.DescriptionPhysique_Categorie.IdFamille ?? (byte)1, IdFamilleContenu = (byte?)ec.Enregistrement_Enregistrement.Fiche_Enregistrement.DescriptionPhysique_Categorie.IdFamille, IdFamilleContenuLie = (byte?)ec.Enregistrement_Enregistrement.Enregistrement_Fiche.DescriptionPhysique_Categorie.IdFamille })
                                              .ToList()
                                              .Select(x => new { x, idFamilleOrFamilleContenu = x.IdFamilleContenu ?? x.IdFamilleContenuLie ?? (byte)1 })
                                              .Select(a => new { a, IsSameFamille = a.x.Enregistrement_ElementContenu.IdTypeElement == TypeElement.Enregistrement.GetId() && a.x.IdFamille == a.idFamilleOrFamilleContenu })
@@ -396,7 +396,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                                  IsSameFamille = a.IsSameFamille
                                              })
                                              .ToList();
-            return elementContenuList;
         }
 
         #endregion

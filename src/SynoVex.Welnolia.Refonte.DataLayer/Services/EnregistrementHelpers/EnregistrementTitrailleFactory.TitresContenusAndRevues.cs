@@ -110,8 +110,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
 
                 titreContenuNativeGrouper.AddTitreContenu(titreNorme, idTypeTitre, useMentionNative, mentionNativeInit);
             }
-            string result = titreContenuNativeGrouper.BuildTitraille(appendDots);
-            return result;
+            return titreContenuNativeGrouper.BuildTitraille(appendDots);
         }
 
         private string BuildTitresContenus(List<int> idsOc, int to, bool appendDots, 
@@ -167,8 +166,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                 }
             }
 
-            string titreStr = titreContenuNativeGrouper.BuildTitraille(appendDots);
-            return titreStr;
+            return titreContenuNativeGrouper.BuildTitraille(appendDots);
         }
 
         private List<int> TryGenerateForRevues(List<int> idsEnregistrement)
