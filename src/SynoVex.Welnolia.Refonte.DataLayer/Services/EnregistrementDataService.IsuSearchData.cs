@@ -66,9 +66,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					// The indexer throws if a lot id from ees is missing from Lot_Lot. Every IdLot
 					// is expected to exist.
 					var lot = lots[ld.IdLot.Value];
-					// IdType and IdCategorie are narrowed to byte. Values above 255 would wrap.
-					ld.IdTypeLot = (byte)lot.IdType;
-					ld.IdCategorieLot = (byte)lot.IdCategorie;
+					ld.IdTypeLot = lot.IdType;
+					ld.IdCategorieLot = lot.IdCategorie;
 					isr.rangTypeLot = lot.RangType;
 					if (lot.IdCarton != null)
 					{
@@ -201,7 +200,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			.Where(
 				ef =>
 				idsEnregistrement.Contains(ef.IdEnregistrement) &&
-				(int)ef.IdNiveauCompletude >= 1
+				ef.IdNiveauCompletude >= 1
 			)
 			.Select(ef => ef.IdEnregistrement));
 			// Only dialogues whose control action is still unresolved (no DateResolution) set

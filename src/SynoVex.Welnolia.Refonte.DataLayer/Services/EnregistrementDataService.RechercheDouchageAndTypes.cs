@@ -237,7 +237,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
       /// </summary>      
       public int Compare(IComparable x, IComparable y)
       {
-        return RaisonInaccessibilitéComparer.Instance.Compare((RaisonInaccessibilité)(object)x, (RaisonInaccessibilité)(object)y);
+        return RaisonInaccessibilitéComparer.Instance.Compare((RaisonInaccessibilité)x, (RaisonInaccessibilité)y);
       }
 
       public static readonly LocalRaisonInaccessibilitéComparer Instance = new LocalRaisonInaccessibilitéComparer();

@@ -43,10 +43,11 @@ public partial class EnregistrementDataService : Shared.TableData.Enregistrement
     private static readonly Func<RefonteDataContext, string, IQueryable<int>> m_Query_GetIdEnregistrementsFromEAN = CompiledQuery.Compile((RefonteDataContext rdc, string isbn) =>
         from i in rdc.Enregistrement_EAN where i.EAN.Equals(isbn) select i.IdEnregistrement);
     /// <summary>
-    /// The cast makes the element identifier non-nullable in the result.
+    /// Returns the record identifier of the barcode row with the given id; an unknown id yields an
+    /// empty sequence.
     /// </summary>
     private static readonly Func<RefonteDataContext, int, IQueryable<int>> m_Query_GetIdEnregistrementsFromIdEAN = CompiledQuery.Compile((RefonteDataContext rdc, int idIsbn) =>
-        from isbn in rdc.Enregistrement_EAN where isbn.Id == idIsbn select (int)isbn.IdEnregistrement);
+        from isbn in rdc.Enregistrement_EAN where isbn.Id == idIsbn select isbn.IdEnregistrement);
     /// <summary>
     /// Returns identifiers of records whose barcode equals the given value and that the distributor
     /// with this gencod distributes on the market of the given country.

@@ -210,7 +210,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Domain.Enregistrement
                     // stored, always with unit type 1.
                     rv.Unites.Add(new DescriptionPhysiqueData.NombreUnite
                     {
-                        Nombre = (int)edp.NbUnite.Value,
+                        Nombre = edp.NbUnite.Value,
                         Unite = 1
                     });
                 }
