@@ -89,8 +89,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			IOrderedQueryable<Enregistrement_Prix> prixList = rdc.Enregistrement_Prix.Where(prix => idsDistribution.Contains(prix.IdDistribution)).OrderBy(prix => prix.IdDistribution).ThenBy(prix => prix.Enregistrement_TypePrix.Rang);
 			// The currency is projected here with each price so that the marche navigation is
 			// resolved in the same database query instead of once per price.
-			var prixList2 = prixList.Select(prix => new { Prix = prix, IdDevise = prix.Enregistrement_Distribution.Enregistrement_Marche.IdDevise }).ToList();
-			Dictionary<int, LocalPrixData> prixDataDict = prixList2.ToDictionary(prix => prix.Prix.Id, prix =>
+			var prixDeviseList = prixList.Select(prix => new { Prix = prix, IdDevise = prix.Enregistrement_Distribution.Enregistrement_Marche.IdDevise }).ToList();
+			Dictionary<int, LocalPrixData> prixDataDict = prixDeviseList.ToDictionary(prix => prix.Prix.Id, prix =>
 			{
 				return new LocalPrixData
 				{
@@ -101,9 +101,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					PrixHtTva = new List<LocalPrixHtTva>()
 				};
 			});
-			// prixList2 is ordered by distribution, then price type rank, so each distribution's
+			// prixDeviseList is ordered by distribution, then price type rank, so each distribution's
 			// PrixData list keeps that rank order.
-			foreach (var grouping in prixList2)
+			foreach (var grouping in prixDeviseList)
 			{
 				Enregistrement_Prix prix = grouping.Prix;
 				LocalPrixData prixData = prixDataDict[grouping.Prix.Id];

@@ -27,12 +27,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             var eeDictionary = evenementDataLookup.SelectMany(g => g)
                                                   .ToDictionary(ed => ed.IdEvenement);
 
-            var liens1 = from eel in rdc.Enregistrement_EvenementLien
+            var liensSortants = from eel in rdc.Enregistrement_EvenementLien
                          where idsEnregistrement.Contains(eel.Enregistrement_Evenement.IdEnregistrement)
                          select new { eel.IdEvenement, IdEnregistrement = eel.IdEvenementLieEnregistrement_Evenement.IdEnregistrement, eel.Quand };
-            foreach (var ied in liens1)
+            foreach (var ied in liensSortants)
             {
-                // liens1 keeps only links whose owning event belongs to a requested record, so
+                // liensSortants keeps only links whose owning event belongs to a requested record, so
                 // IdEvenement is always a key here.
                 var ed = eeDictionary[ied.IdEvenement];
                 // The list stays null for events without links; callers count null as zero.
@@ -43,10 +43,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 ed.IdEnregistrementLiéQuandList.Add(Tuple.Create(ied.IdEnregistrement, ied.Quand));
             }
 
-            var liens2 = from eel in rdc.Enregistrement_EvenementLien
+            var liensEntrants = from eel in rdc.Enregistrement_EvenementLien
                          where idsEnregistrement.Contains(eel.IdEvenementLieEnregistrement_Evenement.IdEnregistrement)
                          select new { eel.IdEvenementLie, IdEnregistrement = eel.Enregistrement_Evenement.IdEnregistrement, eel.Quand };
-            foreach (var ied in liens2)
+            foreach (var ied in liensEntrants)
             {
                 // The mirror case: the linked event belongs to a requested record, so
                 // IdEvenementLie is a key, and the other side's record is recorded.
@@ -65,7 +65,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         {
             // Indexing an ILookup with an absent key yields an empty sequence, so a record with no
             // events gives an empty list.
-            var localEvenementDataLookup1 =
+            var evenementTypes =
                 from ed in GetEvenementDataLookup(new[] { idEnregistrement }, rdc)[idEnregistrement]
                 select new
                 {
@@ -73,8 +73,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     typeEvenementData = m_TypeEvenementDictionary[ed.TypeEvenement],
                 };
 
-            var localEvenementDataLookup2 =
-                from a in localEvenementDataLookup1
+            var evenementLocalDatas =
+                from a in evenementTypes
                 select new
                 {
                     a,
@@ -88,7 +88,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 };
 
             var localEvenementDataList =
-                from a in localEvenementDataLookup2
+                from a in evenementLocalDatas
                 orderby a.led.Quand descending, a.led.CodeCalipseTypeEvenement
                 select a.led;
 

@@ -26,39 +26,39 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
          {
             // Every id in the chunk gets an entry up front, so records missing a title, ISBN or
             // owner still appear in the result with those fields unset.
-            Dictionary<int, FondsListData> d = idChunk.ToDictionary((int id) => id, (int id) => new FondsListData());
+            Dictionary<int, FondsListData> fondsDict = idChunk.ToDictionary((int id) => id, (int id) => new FondsListData());
             EnregistrementTitrailleFactory titF = new EnregistrementTitrailleFactory(
                idChunk, false, m_MentionsCalculeesFactory, rdc, false) { NeedTitrailleNative = true };
             titF.Generate(false, false, false, false, false, false, false, false, false, false, false, false, false);
             foreach (var kvp in titF.TitrailleNative)
             {
                EntiteReference entity = EntiteReference.NewForEnregistrement(kvp.Key);
-               d[kvp.Key].EntiteReferenceLibelle = new EntiteReferenceLibelle(entity, kvp.Value.Item1);
+               fondsDict[kvp.Key].EntiteReferenceLibelle = new EntiteReferenceLibelle(entity, kvp.Value.Item1);
             }
             foreach (var kvp in GetISBN13Dictionary(idChunk, rdc))
             {
-               d[kvp.Key].ISBNISSNList = kvp.Value;
+               fondsDict[kvp.Key].ISBNISSNList = kvp.Value;
             }
             // Only records whose owning rights holder is set are queried, so entries without one
             // keep a null ActeurJuridiqueProprietaire.
-            var x = from ef in rdc.Enregistrement_Fiche
+            var proprietaireQuery = from ef in rdc.Enregistrement_Fiche
                     where idChunk.Contains(ef.IdEnregistrement)
                     where ef.IdActeurJuridiqueProprietaire != null
                     select new {ef.IdEnregistrement, IdActeurJuridiqueProprietaire = ef.IdActeurJuridiqueProprietaire.Value};
-            var y = x.ToList();
+            var proprietaires = proprietaireQuery.ToList();
             Dictionary<int, IdLibelle<int>> aj_lib_ref_act_list_dict = 
                ActeurJuridiqueDataService.GetAJLibelleReferenceActive(
-                  y.Select((x1) => x1.IdActeurJuridiqueProprietaire).ToList(), rdc)
+                  proprietaires.Select((proprietaire) => proprietaire.IdActeurJuridiqueProprietaire).ToList(), rdc)
                   .ToDictionary((kv) => kv.Key, (kv) => IdLibelle.New(kv.Key, kv.Value[0]));
-            foreach (var xi in y)
+            foreach (var proprietaire in proprietaires)
             {
                // The lookup throws if GetAJLibelleReferenceActive returned no entry for an owner
                // id, so every owner read above must have an active reference label.
-               d[xi.IdEnregistrement].ActeurJuridiqueProprietaire = aj_lib_ref_act_list_dict[xi.IdActeurJuridiqueProprietaire];
+               fondsDict[proprietaire.IdEnregistrement].ActeurJuridiqueProprietaire = aj_lib_ref_act_list_dict[proprietaire.IdActeurJuridiqueProprietaire];
             }
             // Results are appended chunk by chunk, so they follow chunk order, and within a chunk
             // the dictionary's enumeration order.
-            fLDs.AddRange(d.Values);
+            fLDs.AddRange(fondsDict.Values);
          }
          return fLDs;
       }

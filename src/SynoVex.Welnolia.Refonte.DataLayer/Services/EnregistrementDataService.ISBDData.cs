@@ -406,13 +406,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // One result is produced per chunk id, in chunk order.
                 foreach (var id in chunk)
                 {
-                    var result0 = new EnregistrementISBDData();
-                    result0.IdEnregistrement = id;
-                    result0.TitrailleDetails = titrailleFactory.TitrailleDetails[id];
-                    result0.ISBDZone6 = titrailleFactory.ISBDZone6[id];
-                    result0.ISBDZone7_10 = titrailleFactory.ISBDZone7_10[id];
-                    result0.Series = titrailleFactory.SerieDetails[id];
-                    result0.Auteurs = titrailleFactory.AccesAuteurs[id].ToArray();
+                    var isbdData = new EnregistrementISBDData();
+                    isbdData.IdEnregistrement = id;
+                    isbdData.TitrailleDetails = titrailleFactory.TitrailleDetails[id];
+                    isbdData.ISBDZone6 = titrailleFactory.ISBDZone6[id];
+                    isbdData.ISBDZone7_10 = titrailleFactory.ISBDZone7_10[id];
+                    isbdData.Series = titrailleFactory.SerieDetails[id];
+                    isbdData.Auteurs = titrailleFactory.AccesAuteurs[id].ToArray();
 
                     var data = new EnregistrementInfo();
                     // Everything that depends on the record row is filled only when the record was
@@ -449,7 +449,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         if (data.Fiche != null && data.Fiche.IdActeurJuridiqueOrigineContenu.HasValue)
                         {
                             var fournisseurAJ = ActeurJuridiqueDataService.GetAJLibelleReferenceActive(data.Fiche.IdActeurJuridiqueOrigineContenu.Value, rdc);
-                            result0.Fournisseur = fournisseurAJ[0];
+                            isbdData.Fournisseur = fournisseurAJ[0];
                         }
 
                         byte fournisseurId;
@@ -460,32 +460,32 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             var fournisseurOnix = systemeFournisseurById[fournisseurId];
                             if (!data.Fiche.IdActeurJuridiqueOrigineContenu.HasValue)
                             { 
-                                result0.Fournisseur = fournisseurOnix.Item1;
+                                isbdData.Fournisseur = fournisseurOnix.Item1;
                             }
-                            result0.LieuPublicationFournisseur = fournisseurOnix.Item2;
+                            isbdData.LieuPublicationFournisseur = fournisseurOnix.Item2;
                         }
 
-                        result0.LiaisonTitreFormeList = titleForm.ToArray();
-                        result0.LiaisonTitreFormeSortList = titleFormSort.ToArray();
-                        result0.HasControleAction = data.HasControleAction;
-                        result0.ElementsContenus = elementsContenus[id].ToArray();
-                        result0.Theme = data.Theme;
-                        result0.Genre = genre[id].ToArray();
-                        result0.Dewey = dewey[id].ToArray();
-                        result0.Public = publicId[id].ToArray();
+                        isbdData.LiaisonTitreFormeList = titleForm.ToArray();
+                        isbdData.LiaisonTitreFormeSortList = titleFormSort.ToArray();
+                        isbdData.HasControleAction = data.HasControleAction;
+                        isbdData.ElementsContenus = elementsContenus[id].ToArray();
+                        isbdData.Theme = data.Theme;
+                        isbdData.Genre = genre[id].ToArray();
+                        isbdData.Dewey = dewey[id].ToArray();
+                        isbdData.Public = publicId[id].ToArray();
                         // The single theme becomes a one-element array, or an empty array when
                         // there is none, and is combined with genres and publics to derive the LH
                         // Dewey ids.
-                        result0.IdsDeweyLH = indexationDataService.CalculateDeweyLH(data.Theme.HasValue ? new[] { data.Theme.Value } : new int[0], result0.Genre, result0.Public);
-                        result0.Lexiques = lexiques[id].ToArray();
-                        result0.IdCLIL_FEL = data.IdCLIL_FEL;
+                        isbdData.IdsDeweyLH = indexationDataService.CalculateDeweyLH(data.Theme.HasValue ? new[] { data.Theme.Value } : new int[0], isbdData.Genre, isbdData.Public);
+                        isbdData.Lexiques = lexiques[id].ToArray();
+                        isbdData.IdCLIL_FEL = data.IdCLIL_FEL;
                         // The same theme, as a list, feeds the CLIL and Thema derivations together
                         // with the computed LH Dewey ids.
                         var themes = new List<int>();
                         if (data.Theme.HasValue) themes.Add(data.Theme.Value);
-                        result0.IdsCLIL = indexationDataService.CalculateCLIL(themes, result0.Genre, result0.IdsDeweyLH, result0.Dewey, result0.Public, null);
-                        result0.Thema = indexationDataService.CalculateThema(themes, result0.Genre, result0.Dewey, result0.Public, null, null);
-                        result0.Notes = notes[id].ToArray();
+                        isbdData.IdsCLIL = indexationDataService.CalculateCLIL(themes, isbdData.Genre, isbdData.IdsDeweyLH, isbdData.Dewey, isbdData.Public, null);
+                        isbdData.Thema = indexationDataService.CalculateThema(themes, isbdData.Genre, isbdData.Dewey, isbdData.Public, null, null);
+                        isbdData.Notes = notes[id].ToArray();
 
 
 
@@ -510,30 +510,30 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         // headings.
                         if (lVedettes.Count > 0)
                         {
-                            result0.Vedettes = lVedettes.ToArray();
+                            isbdData.Vedettes = lVedettes.ToArray();
                         }
 
-                        result0.Eans = eans[id].Select(item => item.EanData).ToArray();
-                        result0.Isbn10s = isbns[id].ToArray();
+                        isbdData.Eans = eans[id].Select(item => item.EanData).ToArray();
+                        isbdData.Isbn10s = isbns[id].ToArray();
 
-                        result0.Isbn13s = isbns13[id].ToArray();
+                        isbdData.Isbn13s = isbns13[id].ToArray();
 
 
                         /* GLEXT117 - Informations supplémentaires */
 
                         if (fiche != null)
                         {
-                            CommonDataUtils.SetCreationMiseAJour(result0, fiche);
+                            CommonDataUtils.SetCreationMiseAJour(isbdData, fiche);
 
-                            result0.IdNiveauCompletude = fiche.IdNiveauCompletude;
-                            result0.LivreEnMain = fiche.LivreEnMain;
-                            result0.CNL = fiche.CNL;
-                            result0.Accessible = fiche.Accessibilite;
-                            result0.EmbargoResume = fiche.EmbargoResume;
-                            result0.DateLeveeEmbargoDiffusion = fiche.DateLeveeEmbargoDiffusion;
-                            result0.NumeroLH_AP = fiche.NumeroLH_AP;
-                            result0.NumeroLH_LDS = fiche.NumeroLH_LDS;
-                            result0.Resume = fiche.Resume;
+                            isbdData.IdNiveauCompletude = fiche.IdNiveauCompletude;
+                            isbdData.LivreEnMain = fiche.LivreEnMain;
+                            isbdData.CNL = fiche.CNL;
+                            isbdData.Accessible = fiche.Accessibilite;
+                            isbdData.EmbargoResume = fiche.EmbargoResume;
+                            isbdData.DateLeveeEmbargoDiffusion = fiche.DateLeveeEmbargoDiffusion;
+                            isbdData.NumeroLH_AP = fiche.NumeroLH_AP;
+                            isbdData.NumeroLH_LDS = fiche.NumeroLH_LDS;
+                            isbdData.Resume = fiche.Resume;
 
                             // Blank edition statements are skipped. MentionsEditions stays null
                             // when both are empty.
@@ -542,12 +542,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             if (!string.IsNullOrEmpty(fiche.MentionEdition2)) mentionEditions.Add(fiche.MentionEdition2);
 
                             if (mentionEditions.Count > 0)
-                                result0.MentionsEditions = mentionEditions.ToArray();
+                                isbdData.MentionsEditions = mentionEditions.ToArray();
 
 
                             // When the fiche has no category, category 1 is used to interpret the
                             // physical description.
-                            result0.DescriptionPhysiqueData = DescriptionPhysiqueUtils.FromLinq(descriptionPhysiqueDataService, fiche.IdCategorie.GetValueOrDefault((short)1), data.DescriptionPhysique);
+                            isbdData.DescriptionPhysiqueData = DescriptionPhysiqueUtils.FromLinq(descriptionPhysiqueDataService, fiche.IdCategorie.GetValueOrDefault((short)1), data.DescriptionPhysique);
 
                             // Brands follow the rank order of the editorial root. MarqueDataById
                             // holds every brand id loaded, so each id found is added.
@@ -565,23 +565,23 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                 // Marques stays null when nothing was added.
                                 if (marques.Count > 0)
                                 {
-                                    result0.Marques = marques.ToArray();
+                                    isbdData.Marques = marques.ToArray();
                                 }
                             }
 
-                            result0.ContenuCoffret = fiche.ContenuCoffret;
+                            isbdData.ContenuCoffret = fiche.ContenuCoffret;
 
                             // With a fiche, NoCalipse takes the box-set content into account.
-                            result0.NoCalipse = SynoVex.Welnolia.Refonte.Constants.Enregistrement.Enregistrement.NoCalipse(id, result0.ContenuCoffret);
-                            result0.PNB = data.PNB;
+                            isbdData.NoCalipse = SynoVex.Welnolia.Refonte.Constants.Enregistrement.Enregistrement.NoCalipse(id, isbdData.ContenuCoffret);
+                            isbdData.PNB = data.PNB;
                         }
                     }
                     // Without a fiche or a record row, NoCalipse is computed as for a non-box-set
                     // record.
-                    if (result0.NoCalipse == null)
-                        result0.NoCalipse = SynoVex.Welnolia.Refonte.Constants.Enregistrement.Enregistrement.NoCalipse(id, false);
+                    if (isbdData.NoCalipse == null)
+                        isbdData.NoCalipse = SynoVex.Welnolia.Refonte.Constants.Enregistrement.Enregistrement.NoCalipse(id, false);
 
-                    result.Add(result0);
+                    result.Add(isbdData);
                 }
             }
 

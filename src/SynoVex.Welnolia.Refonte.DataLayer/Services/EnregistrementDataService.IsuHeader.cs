@@ -104,11 +104,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // This looks up the fiche of the linked record, not of idIsu. SingleOrDefault throws
             // if the record has more than one fiche.
-            Enregistrement_Fiche fiche2 = rdc.Enregistrement_Fiche.SingleOrDefault(ee => ee.IdEnregistrement == idEnregistrement);
+            Enregistrement_Fiche ficheLiee = rdc.Enregistrement_Fiche.SingleOrDefault(ee => ee.IdEnregistrement == idEnregistrement);
 
-            if (fiche2 != null)
+            if (ficheLiee != null)
             {
-                var eanData = GetEanData(fiche2, rdc);
+                var eanData = GetEanData(ficheLiee, rdc);
                 // Only the first EAN of type "n" or "u" feeds price, currency, release date and
                 // availability. If there is none, those fields stay unset.
                 var ean = eanData.FirstOrDefault(o => o.Type == "n" || o.Type == "u");
@@ -132,16 +132,16 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         isuheaderData.IdDisponibilite = ean.MarcheData[0].DistributionData[0].IdDisponibilite;
                     }
                 }
-                isuheaderData.IdCategorie = fiche2.IdCategorie;
+                isuheaderData.IdCategorie = ficheLiee.IdCategorie;
                 // A record counts as a paperback when any of its genres has code GRPO000.
-                isuheaderData.IsPoche = fiche2.Enregistrement_LiaisonGenre.Any(g => g.Indexation_Genre.Code == "GRPO000");
-                isuheaderData.HasTableDesMatieres = fiche2.Enregistrement_EAN.Any(z => z.Enregistrement_TableDesMatieres.Any());
-                isuheaderData.Has4iereCouverture = fiche2.Enregistrement_EAN.Any(z => z.Enregistrement_Argumentaire.Any());
+                isuheaderData.IsPoche = ficheLiee.Enregistrement_LiaisonGenre.Any(g => g.Indexation_Genre.Code == "GRPO000");
+                isuheaderData.HasTableDesMatieres = ficheLiee.Enregistrement_EAN.Any(z => z.Enregistrement_TableDesMatieres.Any());
+                isuheaderData.Has4iereCouverture = ficheLiee.Enregistrement_EAN.Any(z => z.Enregistrement_Argumentaire.Any());
                 // This replaces the default true with the value the fiche computes.
-                isuheaderData.AccessibiliteCommerciale = fiche2.GetCalculatedAccessibiliteCommerciale();
-                isuheaderData.IdFormatFichier = GetIdFormatFichier(fiche2, rdc);
-                isuheaderData.EmbargoResume = fiche2.EmbargoResume;
-                isuheaderData.DateLeveeEmbargoDiffusion = fiche2.DateLeveeEmbargoDiffusion;
+                isuheaderData.AccessibiliteCommerciale = ficheLiee.GetCalculatedAccessibiliteCommerciale();
+                isuheaderData.IdFormatFichier = GetIdFormatFichier(ficheLiee, rdc);
+                isuheaderData.EmbargoResume = ficheLiee.EmbargoResume;
+                isuheaderData.DateLeveeEmbargoDiffusion = ficheLiee.DateLeveeEmbargoDiffusion;
 
                 //Controlradars
                 //set the RadarProcess warning flags
@@ -157,25 +157,25 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     var actions = rdc.ImportsDILICOM_MouvementArticle.Where(di => idsEan.Contains(di.IdEAN.Value))
                         .SelectMany(di => di.ImportsDILICOM_ControleAction).Select(dica => dica.Systeme_ControleAction)
                         .Where(ca => !ca.DateResolution.HasValue);
-                    var rastart = actions.Select(ca => m_ControleActionDataService.IsTypeControleActionBlocant(ca.IdType));
+                    var blocantQuery = actions.Select(ca => m_ControleActionDataService.IsTypeControleActionBlocant(ca.IdType));
 
                     // ToList runs the query. Each unresolved action gives one bool, true when its
                     // type is blocking, so the blocking and non-blocking flags can both become
                     // true.
-                    var listactions1 = rastart.ToList();
-                    isuheaderData.HasControleActionBloquant |= listactions1.Any(b => b);
-                    isuheaderData.HasControleActionNonBloquant |= listactions1.Any(b => !b);
+                    var blocants = blocantQuery.ToList();
+                    isuheaderData.HasControleActionBloquant |= blocants.Any(b => b);
+                    isuheaderData.HasControleActionNonBloquant |= blocants.Any(b => !b);
 
                     // This is the same check as above, for MAJCOM article imports instead of
                     // DILICOM stock movements. Flags only ever go from false to true.
-                    var actions2 = rdc.ImportsMAJCOM_Article.Where(ma => idsEan.Contains(ma.IdEAN.Value))
+                    var actionsMajcom = rdc.ImportsMAJCOM_Article.Where(ma => idsEan.Contains(ma.IdEAN.Value))
                         .SelectMany(ma => ma.ImportsMAJCOM_ControleAction).Select(dica => dica.Systeme_ControleAction)
                         .Where(ca => !ca.DateResolution.HasValue);
-                    var rastart2 = actions2.Select(ca => m_ControleActionDataService.IsTypeControleActionBlocant(ca.IdType));
+                    var blocantMajcomQuery = actionsMajcom.Select(ca => m_ControleActionDataService.IsTypeControleActionBlocant(ca.IdType));
 
-                    var listactions2 = rastart2.ToList();
-                    isuheaderData.HasControleActionBloquant |= listactions2.Any(b => b);
-                    isuheaderData.HasControleActionNonBloquant |= listactions2.Any(b => !b);
+                    var blocantsMajcom = blocantMajcomQuery.ToList();
+                    isuheaderData.HasControleActionBloquant |= blocantsMajcom.Any(b => b);
+                    isuheaderData.HasControleActionNonBloquant |= blocantsMajcom.Any(b => !b);
                 }
             }
             //set the FicheDialogue warning flags

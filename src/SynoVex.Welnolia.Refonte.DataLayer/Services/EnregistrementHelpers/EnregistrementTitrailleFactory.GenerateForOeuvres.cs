@@ -1223,7 +1223,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                 }
 
                                 int dummyTitlePrefix = 0;
-                                string tmp = BuildTitrailleContenuCalculee(idsOcPrioPlusOthers
+                                string titrailleContenus = BuildTitrailleContenuCalculee(idsOcPrioPlusOthers
                                                                                 , 0
                                                                                 , maxResult
                                                                                 , appendDots: false
@@ -1237,14 +1237,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                 {
                                     titrailleCalculeeSb.Append(isbdZone6Separator);
                                 }
-                                titrailleCalculeeSb.Append(tmp);
+                                titrailleCalculeeSb.Append(titrailleContenus);
                             }
 
                             if (TitrailleNative != null)
                             {
                                 // Unlike the other builds, this passes the real titlePrefix by
                                 // ref, so the contained titles may set the native prefix boundary.
-                                string tmp = BuildTitrailleContenuNative(idsOcPrioPlusOthers
+                                string titreNativeContenus = BuildTitrailleContenuNative(idsOcPrioPlusOthers
                                                                             , 0
                                                                             , maxResult
                                                                             , appendDots: false
@@ -1266,7 +1266,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                 {
                                     titlePrefix = titreNativeSb.Length;
                                 }
-                                titreNativeSb.Append(tmp);
+                                titreNativeSb.Append(titreNativeContenus);
                             }
 
                             if (ISBDZone7_4 != null)
@@ -1307,8 +1307,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
 
                         // The nested factory may be null here if no element has an ISU id; the
                         // list is then empty too.
-                        string tmp = GroupTitresContenus(idIsuContenuList, enregistrementsContenusSameFamilleTitrailleFactory, "Contient : ", 0, int.MaxValue);
-                        ISBDZone7_4.Add(idEnregistrement, tmp);
+                        string titresContenus = GroupTitresContenus(idIsuContenuList, enregistrementsContenusSameFamilleTitrailleFactory, "Contient : ", 0, int.MaxValue);
+                        ISBDZone7_4.Add(idEnregistrement, titresContenus);
                     }
 
                     if (ListTitre != null)
@@ -1345,12 +1345,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     if (TitrailleDetails != null)
                     {
                         //titraille des contenus de l'enregistrement, par idIsu
-                        IEnumerable<TitrailleDetails> tmp = elementContenuPerIdEnregistrement[idEnregistrement]
+                        IEnumerable<TitrailleDetails> titrailleDetailsContenus = elementContenuPerIdEnregistrement[idEnregistrement]
                                                                 .Where(ec => ec.IdIsuContenu.HasValue)
                                                                 .Select(ec => new { ec, idIsu = ec.IdIsuContenu.Value })
                                                                 .Select(a => enregistrementsContenusSameFamilleTitrailleFactory.TitrailleDetails[a.idIsu]);
 
-                        titrailleDetailTitreEnsemble.ElementContenuList = tmp.ToList();
+                        titrailleDetailTitreEnsemble.ElementContenuList = titrailleDetailsContenus.ToList();
 
                         TitrailleDetails.Add(idEnregistrement, titrailleDetailTitreEnsemble);
                     }

@@ -175,9 +175,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     m_RefonteDataContext.Enregistrement_Fiche
                                         .Where(ef => allIdsEnregistrement.Contains(ef.IdEnregistrement) && ef.DescriptionPhysique_Categorie != null)
                                         .Select(ef => new { ef.IdEnregistrement, ef.DescriptionPhysique_Categorie.IdFamille });
-                foreach (var foo in dpcForFamilyId)
+                foreach (var fiche in dpcForFamilyId)
                 {
-                    TitrailleDetails[foo.IdEnregistrement].IdFamille = foo.IdFamille;
+                    TitrailleDetails[fiche.IdEnregistrement].IdFamille = fiche.IdFamille;
                 }
                 /*Series*/
                 var lookupSeries = m_RefonteDataContext.Enregistrement_LiaisonSerie
