@@ -65,7 +65,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             //Get prix data from Enregistrement_Prix
             var ep = rdc.Enregistrement_Prix.Where(pr =>
                 pr.Enregistrement_Distribution.Enregistrement_Marche.Enregistrement_EAN.IdEnregistrement == idEnregistrement &&
-                pr.IdTypePrix == 2 &&
+                pr.IdTypePrix == Constants.Enregistrement.TypePrix.IdPrixVente &&
                 pr.Enregistrement_Distribution.Enregistrement_Marche.Enregistrement_EAN.Rang == 1)
                 .FirstOrDefault();
             // With no matching price row, IndicateurTVA7 and IndicateurTVA5_5 keep whatever values

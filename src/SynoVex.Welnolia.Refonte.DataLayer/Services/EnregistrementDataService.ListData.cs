@@ -50,7 +50,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         {
           // Only cache rows with IdStatut 1 count. Ids with no such row stay in idsRestants and
           // are rebuilt below.
-          var CachedDatas = rdc.Cache_Enregistrement.Where(celd => idsToDo.Contains(celd.IdEnregistrement) && celd.IdStatut == 1);
+          var CachedDatas = rdc.Cache_Enregistrement.Where(celd => idsToDo.Contains(celd.IdEnregistrement) && celd.IdStatut == Constants.Cache.Statut.IdValid);
           var mapIdEnregistrementToIdOeuvreCache = new Dictionary<int, int>();
           foreach (var cachedData in CachedDatas)
           {

@@ -131,7 +131,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // Any block below the 255 completeness level is flagged, but the other checks still
             // run.
-            if (blocTitreDetailsDataList.Any(btdd => btdd.IdNiveauCompletudeTitre != 255))
+            if (blocTitreDetailsDataList.Any(btdd => btdd.IdNiveauCompletudeTitre != Constants.Enregistrement.NiveauCompletudeTitre.IdComplet))
                 problemeCollection.Add(OeuvreProduitData.Probleme.TitreIncomplet);
 
             var btddr = blocTitreDetailsF[0];
@@ -145,7 +145,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         // In the work tree, category 2 is treated here as a work needing a series
                         // title: with no content title it flags a missing series title, and with
                         // exactly one it flags an empty ListTitre. Two or more raise nothing here.
-                        if (btddr.OeuvreTreeInfo.IdCategorie == 2)
+                        if (btddr.OeuvreTreeInfo.IdCategorie == Constants.Oeuvre.Categorie.IdOCT)
                         {
                             switch (countT)
                             {

@@ -117,7 +117,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
           // Only the first distribution of the market is examined; type 2 is the preferred price,
           // and any other price of that same distribution is the fallback below.
-          var prix = marchefr?.Enregistrement_Distribution.FirstOrDefault()?.Enregistrement_Prix.FirstOrDefault(p => p.IdTypePrix == 2);
+          var prix = marchefr?.Enregistrement_Distribution.FirstOrDefault()?.Enregistrement_Prix.FirstOrDefault(p => p.IdTypePrix == Constants.Enregistrement.TypePrix.IdPrixVente);
           if (prix == null && marchefr != null) // si il n'y a pas de prix pour le fichier LDS, prend pour le premier importé
           {
             prix = marchefr.Enregistrement_Distribution.FirstOrDefault()?.Enregistrement_Prix.FirstOrDefault();
@@ -178,7 +178,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 var distributeur = (from s in rdc.Societe_LibelleActeurJuridique
                                     where s.Societe_AppellationActeurJuridique.IdActeurJuridique == idDistributeur
                                     && s.Societe_AppellationActeurJuridique.DateFin.Length == 0
-                                    && s.Societe_TypeLibelle.Id == 1
+                                    && s.Societe_TypeLibelle.Id == Constants.Societe.TypeLibelle.IdReference
                                     select s.FormeLongue).FirstOrDefault();
                 douchageData.Distributeur = distributeur;
               }

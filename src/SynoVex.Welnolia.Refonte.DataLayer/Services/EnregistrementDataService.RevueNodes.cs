@@ -39,12 +39,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					&& els.Enregistrement_Fiche.Enregistrement_RacineEditoriale.Enregistrement_RacineEditorialeRevue != null
 					&& (
 						// L'enregistrement est rattaché à la série revue.
-						els.Serie_Serie.Serie_Fiche.IdCategorie == (byte)3
+						els.Serie_Serie.Serie_Fiche.IdCategorie == Constants.Serie.Categorie.IdRevue
 						||
 						(
 							// La série n'a pas de catégorie, mais la série ObvoLio liée est une série revue.
 							!els.Serie_Serie.Serie_Fiche.IdCategorie.HasValue
-							&& els.Serie_Serie.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie == 3
+							&& els.Serie_Serie.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie == Constants.Serie.Categorie.IdRevue
 						)
 					)
 					select new KeyValuePair<int, int>(els.IdEnregistrement, els.IdSerie);

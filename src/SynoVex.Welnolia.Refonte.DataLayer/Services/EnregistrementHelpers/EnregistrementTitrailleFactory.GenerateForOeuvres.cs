@@ -192,7 +192,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                                          .Serie_Fiche.IdCategorie ?? (byte?)els.Serie_Serie
                                                          .Serie_LiaisonObvoLio
                                                          .ObvoLio_Serie
-                                                         .IdCategorie ?? 0) == 6
+                                                         .IdCategorie ?? 0) == Constants.Serie.Categorie.IdPublicationPlusieursVolumes
                                          };
 
                 // Materialised once so the two lookups and the id list below do not each send the
@@ -362,7 +362,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     var result = oeuvreDict[idOc];
                     // Category 2 marks a collective title whose contained works supply the shown
                     // title.
-                    var isTitreCollectif = result.IdCategorie == 2;
+                    var isTitreCollectif = result.IdCategorie == Constants.Oeuvre.Categorie.IdOCT;
                     // Separator placed before the next title part; it becomes ", " after a
                     // numbering, so "Series. 3, Next title" rather than "Series. 3. Next title".
                     var isbdZone6Separator = ". ";
@@ -630,7 +630,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
 
                             // Category 2 series are skipped in ForLH mode before being marked
                             // processed, so the second loop can still add them to the details.
-                            if (ForLH && content.IdCategorie == 2)
+                            if (ForLH && content.IdCategorie == Constants.Serie.Categorie.IdSectionCatalogue)
                             {
                                 continue;
                             }

@@ -178,7 +178,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     // category wins, the linked ObvoLio series' category is used only when the local
                     // one is null, and a series with neither gets 0, so it is never PPV.
                     var liaisonSerieAndIsPpvList = enregistrementLiaisonSerieIQueryable
-                        .Select(els => new { els, IsPpv = ((int?)els.Serie_Serie.Serie_Fiche.IdCategorie ?? (int?)els.Serie_Serie.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie ?? 0) == 6 })
+                        .Select(els => new { els, IsPpv = ((int?)els.Serie_Serie.Serie_Fiche.IdCategorie ?? (int?)els.Serie_Serie.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie ?? 0) == Constants.Serie.Categorie.IdPublicationPlusieursVolumes })
                         .ToList();
                     idEnregistrementToLiaisonSerieAndIsPpvDictionary = liaisonSerieAndIsPpvList.ToLookup(x => x.els.IdEnregistrement, x => x.els);
                     idEnregistrementToLiaisonSerieAndIsPpvRevueDictionary = liaisonSerieAndIsPpvList.Where(x => x.IsPpv).ToLookup(x => x.els.IdEnregistrement, x => x.els);

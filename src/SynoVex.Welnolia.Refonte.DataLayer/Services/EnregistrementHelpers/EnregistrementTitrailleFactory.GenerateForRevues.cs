@@ -34,7 +34,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
             // category wins, and the other category is used only when the local one has no value.
             // Ordering by Rang fixes the order of the series titles in zone 1.
             var liaisons = m_RefonteDataContext.Enregistrement_LiaisonSerie
-                .Where(els => idsEnregistrement.Contains(els.IdEnregistrement) && (els.Serie_Serie.Serie_Fiche.IdCategorie == (byte)3 || !els.Serie_Serie.Serie_Fiche.IdCategorie.HasValue && els.Serie_Serie.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie == 3))
+                .Where(els => idsEnregistrement.Contains(els.IdEnregistrement) && (els.Serie_Serie.Serie_Fiche.IdCategorie == Constants.Serie.Categorie.IdRevue || !els.Serie_Serie.Serie_Fiche.IdCategorie.HasValue && els.Serie_Serie.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie == Constants.Serie.Categorie.IdRevue))
                 .OrderBy(els => els.IdEnregistrement)
                 .ThenBy(els => els.Rang)
                 .ToLookup(els => els.IdEnregistrement);
@@ -52,7 +52,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                  let idCategorie = els.Serie_Serie.Serie_Fiche.IdCategorie.HasValue
                                      ? els.Serie_Serie.Serie_Fiche.IdCategorie
                                      : (byte?)els.Serie_Serie.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie
-                                 where idsEnregistrement.Contains(els.IdEnregistrement) && (idCategorie == (byte)1 || idCategorie == (byte)2)
+                                 where idsEnregistrement.Contains(els.IdEnregistrement) && (idCategorie == Constants.Serie.Categorie.IdCollection || idCategorie == Constants.Serie.Categorie.IdSectionCatalogue)
                                  orderby els.IdEnregistrement, els.Rang
                                  select els).ToList();
                 detailsLookup = liaisons2.ToLookup(x => x.IdEnregistrement);
@@ -299,7 +299,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                         var localData = serieLocalDetails[serie.IdSerie];
                         // With ForLH, category 2 series are left out of zone 6 and the series
                         // details.
-                        if (ForLH && localData.IdCategorie == 2)
+                        if (ForLH && localData.IdCategorie == Constants.Serie.Categorie.IdSectionCatalogue)
                         {
                             continue;
                         }

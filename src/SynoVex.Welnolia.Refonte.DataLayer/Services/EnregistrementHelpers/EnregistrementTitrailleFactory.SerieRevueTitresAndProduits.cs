@@ -16,7 +16,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
         {
             var dict = idsSerie.ToDictionary(id => id, id => new SerieTitres());
             foreach (var serieTitre in 
-                     m_RefonteDataContext.Serie_Appellation.Where(sa => idsSerie.Contains(sa.IdSerie) && sa.IdTypeAppellation == 1).Select(sa => new { sa.IdSerie, sa.Titre }))
+                     m_RefonteDataContext.Serie_Appellation.Where(sa => idsSerie.Contains(sa.IdSerie) && sa.IdTypeAppellation == Constants.Serie.TypeAppellation.IdActif).Select(sa => new { sa.IdSerie, sa.Titre }))
             {
                 // Indexing cannot miss because the query only returns ids from idsSerie; a series
                 // with several type-1 appellations keeps the last one read.
