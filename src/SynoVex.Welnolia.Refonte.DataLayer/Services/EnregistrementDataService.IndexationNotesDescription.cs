@@ -181,7 +181,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // Only open sheets for the missing-summary type are attached, and only those with no
             // title rank.
-            resumeNotesData.FichesDialogueOuvertes = GetFichesDialogue(idEnregistrement, new short[] { 1033 /* Résumé manquant */ }, rdc);
+            resumeNotesData.FichesDialogueOuvertes = GetFichesDialogue(idEnregistrement, new short[] { TypeControleAction.FdCResume /* Résumé manquant */ }, rdc);
 
             // Writing languages are only filled when a fiche exists. Otherwise they keep their
             // prior value.

@@ -125,7 +125,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         }
 
         // Enregistrement_Fiche
-        var idsCategorieArticle = new byte[] { 2, 3 };
+        var idsCategorieArticle = new byte[] { Constants.Lot.Categorie.IdArticle, Constants.Lot.Categorie.IdArticlePanier };
         var queryEnregistrement_Fiche = from ef in rdc.Enregistrement_Fiche
                                         where idsToDo.Contains(ef.IdEnregistrement)
                                         select ef;

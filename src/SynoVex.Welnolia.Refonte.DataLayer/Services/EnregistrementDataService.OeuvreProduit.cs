@@ -81,7 +81,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // case, so it must be filled by the loop above before this call.
             oeuvreProduitData.ProblemeCollection =
                 GetProblemeCollection(oeuvreProduitData.Categorie, enregistrementTitrailleFactory.BlocTitreDetails[idIsu]).ToArray();
-            oeuvreProduitData._FichesDialogueList = GetFichesDialogue(idEnregistrement, new short[] {1042}, rdc);
+            oeuvreProduitData._FichesDialogueList = GetFichesDialogue(idEnregistrement, new short[] {Constants.Systeme.TypeControleAction.FdCProblemeOeuvre}, rdc);
 
             return oeuvreProduitData;
         }

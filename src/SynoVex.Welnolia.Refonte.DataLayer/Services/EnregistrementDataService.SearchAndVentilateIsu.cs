@@ -32,11 +32,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 throw new ArgumentException("a sort must be specified", "sort");
             }
 
-            // Only records whose batch has IdEtat 6 are kept, and batches of IdCategorie 4 are
+            // Only records whose batch is validated by CRED are kept, and import batches are
             // always left out, whatever the rights.
             IQueryable<Enregistrement_Enregistrement> req = rdc.Enregistrement_Enregistrement
-                .Where(ee => ee.Lot_Lot.IdEtat == 6
-                             && ee.Lot_Lot.IdCategorie != 4);
+                .Where(ee => ee.Lot_Lot.IdEtat == Constants.Lot.Etat.IdValideCRED
+                             && ee.Lot_Lot.IdCategorie != Constants.Lot.Categorie.IdImport);
 
             CustomPrincipal principal = CustomPrincipal.Current;
             // Rights are checked from widest to narrowest. "All" adds no filter, "Pole" needs

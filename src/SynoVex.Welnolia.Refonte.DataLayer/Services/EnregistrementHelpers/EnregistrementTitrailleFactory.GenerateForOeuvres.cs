@@ -481,7 +481,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                     ,
                                     MentionsLocales = mentionList
                                     ,
-                                    IdNiveauCompletudeTitre = 255
+                                    IdNiveauCompletudeTitre = Constants.Enregistrement.NiveauCompletudeTitre.IdComplet
                                 });
                             }
 
@@ -817,7 +817,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                                 ,
                                                 MentionsLocales = mentionsLocales
                                                 ,
-                                                IdNiveauCompletudeTitre = 255
+                                                IdNiveauCompletudeTitre = Constants.Enregistrement.NiveauCompletudeTitre.IdComplet
                                             });
                                         }
 
@@ -939,7 +939,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                         ,
                                         MentionsLocales = mentionsCalculees
                                         ,
-                                        IdNiveauCompletudeTitre = 255
+                                        IdNiveauCompletudeTitre = Constants.Enregistrement.NiveauCompletudeTitre.IdComplet
                                         ,
                                         Prioritaire = prioritaire
                                     });

@@ -363,7 +363,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                         IsProduit = true,
                         TitreLocal = titre,
                         MentionsLocales = null,
-                        IdNiveauCompletudeTitre = 255,
+                        IdNiveauCompletudeTitre = Constants.Enregistrement.NiveauCompletudeTitre.IdComplet,
                         Prioritaire = false
                     }
                 };

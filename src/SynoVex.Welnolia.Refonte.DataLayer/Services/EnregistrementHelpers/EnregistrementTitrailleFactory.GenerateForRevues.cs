@@ -135,7 +135,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                             IsProduit = false,
                             TitreLocal = serieTitre.Titre,
                             MentionsLocales = null,
-                            IdNiveauCompletudeTitre = 255
+                            IdNiveauCompletudeTitre = Constants.Enregistrement.NiveauCompletudeTitre.IdComplet
                         });
                     }
                 }
@@ -261,7 +261,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                         IsProduit = false,
                         TitreLocal = normSb.ToString(),
                         MentionsLocales = null,
-                        IdNiveauCompletudeTitre = 255
+                        IdNiveauCompletudeTitre = Constants.Enregistrement.NiveauCompletudeTitre.IdComplet
                     });
                 }
                 if (ListTitre != null)
