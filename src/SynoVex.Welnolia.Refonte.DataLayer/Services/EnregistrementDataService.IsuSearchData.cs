@@ -304,16 +304,16 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					idIndicateurAvancement = 1;
 					// Only ids with a non-null QuandValidationRED were kept in idsIsuBlocage, so
 					// ContainsKey means "validated".
-					var idsIsuBlocag = idsIsuBlocage.ContainsKey(idGroupe);
-					var idsEnregistrementLivlivreEnMain = false;
+					var groupeValide = idsIsuBlocage.ContainsKey(idGroupe);
+					var livreEnMain = false;
 					// TryGetValue sets the flag to false when the record has no fiche, so a
 					// missing fiche reads as not delivered.
-					idsEnregistrementLivreEnMain.TryGetValue(idEnregistrement, out idsEnregistrementLivlivreEnMain);
+					idsEnregistrementLivreEnMain.TryGetValue(idEnregistrement, out livreEnMain);
 					// Lot type 1 never reaches status 6. Only the other lot types can report
 					// "Livré en main".
 					if (kv.listData.IdTypeLot == 1)
 					{//Distribution : constat de blocage
-						if (!idsIsuBlocag)
+						if (!groupeValide)
 						{
 							idIndicateurAvancement = 4; //Prêt pour distribution
 						}
@@ -324,11 +324,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					}
 					else
 					{//Fournisseur
-						if (!idsIsuBlocag)
+						if (!groupeValide)
 						{
 							idIndicateurAvancement = 5; //Non Validé (distribution)
 						}
-						else if (idsEnregistrementLivlivreEnMain)
+						else if (livreEnMain)
 						{
 							idIndicateurAvancement = 6; //Livré en main
 						}
