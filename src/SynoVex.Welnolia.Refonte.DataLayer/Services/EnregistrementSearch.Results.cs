@@ -28,7 +28,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         #region Computed indexation
 
         /// <summary>A record's indexation, and what the data layer computes from it (as GetIndexationData does).</summary>
-        private class Ix
+        private class ComputedIndexation
         {
             public readonly List<int> Themes = new List<int>(), Genres = new List<int>(), Publics = new List<int>();
             public readonly List<LienDewey> Deweys = new List<LienDewey>();
@@ -41,13 +41,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             public LienThema Thema(IndexationTableData t) => m_Thema ?? (m_Thema = t.CalculateThema(Themes, Genres, Deweys, Publics));
         }
 
-        private Dictionary<int, Ix> LoadIx(IEnumerable<IQueryable<Fiche>> parts)
+        private Dictionary<int, ComputedIndexation> LoadComputedIndexations(IEnumerable<IQueryable<Fiche>> parts)
         {
-            var ix = new Dictionary<int, Ix>();
+            var ix = new Dictionary<int, ComputedIndexation>();
             foreach (var part in parts)
             {
                 foreach (var id in part.Select(f => f.IdEnregistrement))
-                    ix[id] = new Ix();
+                    ix[id] = new ComputedIndexation();
                 foreach (var t in part.Where(f => f.Enregistrement_LiaisonTheme != null).Select(f => new { f.IdEnregistrement, f.Enregistrement_LiaisonTheme.IdTheme }))
                     ix[t.IdEnregistrement].Themes.Add(t.IdTheme);
                 foreach (var g in part.SelectMany(f => f.Enregistrement_LiaisonGenre).OrderBy(l => l.Rang).Select(l => new { l.IdEnregistrement, l.IdGenre }))
@@ -64,9 +64,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             return ix;
         }
 
-        private HashSet<int> Keep(HashSet<int> ids, Func<Ix, bool> keep)
+        private HashSet<int> Keep(HashSet<int> ids, Func<ComputedIndexation, bool> keep)
         {
-            var ix = LoadIx(Parts(ids));
+            var ix = LoadComputedIndexations(Parts(ids));
             return new HashSet<int>(ids.Where(id => ix.TryGetValue(id, out var x) && keep(x)));
         }
 
@@ -80,20 +80,20 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         /// <summary>Dewey LH, computed CLIL, Thema and qualifiers: the records whose indexation gives them.</summary>
         private void ComputedCriteria(Criteria b, P p)
         {
-            var deweyLH = Picked(p.DeweyLH, s => Matching(T.DeweyLHList, s));
-            var clil = Picked(p.ClilCalculé, s => Matching(T.CLILList, s));
-            var thema = Picked(p.Thema, s => Matching(T.ThemaList, s));
-            var qualificatif = Picked(p.Qualificatif, s => Matching(T.QualificatifList, s));
+            var deweyLH = Picked(p.DeweyLH, s => Matching(IndexationTable.DeweyLHList, s));
+            var clil = Picked(p.ClilCalculé, s => Matching(IndexationTable.CLILList, s));
+            var thema = Picked(p.Thema, s => Matching(IndexationTable.ThemaList, s));
+            var qualificatif = Picked(p.Qualificatif, s => Matching(IndexationTable.QualificatifList, s));
             var must = p.MustHaveDeweyLH;
             if (deweyLH == null && clil == null && thema == null && qualificatif == null && must == null)
                 return;
             if (deweyLH != null || must == true)
             {
                 // A Dewey LH comes from a rule on the record's theme: only records with such a theme can have one.
-                var themes = T.DeweyLHCalculList.Where(r => deweyLH == null || deweyLH.Contains(r.IdDeweyLH)).Select(r => r.IdTheme).Distinct().ToList();
+                var themes = IndexationTable.DeweyLHCalculList.Where(r => deweyLH == null || deweyLH.Contains(r.IdDeweyLH)).Select(r => r.IdTheme).Distinct().ToList();
                 b.Add(f => f.Enregistrement_LiaisonTheme != null && themes.Contains(f.Enregistrement_LiaisonTheme.IdTheme));
             }
-            var t = T;
+            var t = IndexationTable;
             b.Step(ids => Keep(ids, x => (deweyLH == null || x.DeweyLH(t).Any(deweyLH.Contains))
                                          && (must == null || x.DeweyLH(t).Any() == must)
                                          && (clil == null || x.Clil(t).Any(clil.Contains))
@@ -104,11 +104,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         private static bool All<TId>(IList<TId> values, ICollection<TId> path, TId none) => path.All(v => Equals(v, none) ? values.Count == 0 : values.Contains(v));
 
         /// <summary>The ventilation path on the computed indexations, or null.</summary>
-        private Func<Ix, bool> ComputedVentilation(EnregistrementQuery q)
+        private Func<ComputedIndexation, bool> ComputedVentilation(EnregistrementQuery q)
         {
             if (q.VentilationIdDeweyLH.Count + q.VentilationIdClilCalculé.Count + q.VentilationIdThema.Count + q.VentilationIdQualificatif.Count == 0)
                 return null;
-            var t = T;
+            var t = IndexationTable;
             return x => All(x.DeweyLH(t), q.VentilationIdDeweyLH, (short)0) && All(x.Clil(t), q.VentilationIdClilCalculé, 0)
                         && All(x.Thema(t).IdsThema, q.VentilationIdThema, 0) && All(x.Thema(t).IdsQualificatif, q.VentilationIdQualificatif, 0);
         }
@@ -146,8 +146,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     .Where(x => x.n > 0).ToDictionary(x => x.r, x => x.n), orderBy),
                 LienDewey = Order(LiensDewey(parts), orderBy).Select(c => CountedId.New(ToLienDewey(c.Id), c.Count)).ToList(),
             };
-            var ix = LoadIx(parts).Values.ToList();
-            var t = T;
+            var ix = LoadComputedIndexations(parts).Values.ToList();
+            var t = IndexationTable;
             v.IdDeweyLH = Order(Count(ix, x => x.DeweyLH(t), (short)0), orderBy);
             v.IdClilCalculé = Order(Count(ix, x => x.Clil(t), 0), orderBy);
             v.IdThema = Order(Count(ix, x => x.Thema(t).IdsThema, 0), orderBy);
@@ -185,7 +185,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             return counts;
         }
 
-        private static Dictionary<TKey, int> Count<TKey>(IEnumerable<Ix> ix, Func<Ix, IList<TKey>> values, TKey none) =>
+        private static Dictionary<TKey, int> Count<TKey>(IEnumerable<ComputedIndexation> ix, Func<ComputedIndexation, IList<TKey>> values, TKey none) =>
             ix.SelectMany(x => values(x).Count == 0 ? new[] { none } : values(x).Distinct()).GroupBy(k => k).ToDictionary(g => g.Key, g => g.Count());
 
         private static Dictionary<string, int> LiensDewey(IEnumerable<IQueryable<Fiche>> parts) =>
@@ -260,15 +260,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             return ids.ToDictionary(k => k.Key, k => (object)(k.Value.HasValue && labels.TryGetValue(k.Value.Value, out var l) ? l : null));
         }
 
-        private SortKey Computed(Func<Ix, object> key) => K(f => f.IdEnregistrement, ids =>
+        private SortKey Computed(Func<ComputedIndexation, object> key) => K(f => f.IdEnregistrement, ids =>
         {
-            var ix = LoadIx(Parts(ids.Keys));
+            var ix = LoadComputedIndexations(Parts(ids.Keys));
             return ids.Keys.ToDictionary(id => id, id => ix.TryGetValue(id, out var x) ? key(x) : null);
         });
 
         private SortKey Key(OrderBy orderBy)
         {
-            var t = T;
+            var t = IndexationTable;
             var today = m_Today;
             switch (orderBy)
             {

@@ -61,7 +61,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             m_Source = source;
         }
 
-        private IndexationTableData T => m_Source.Indexation;
+        private IndexationTableData IndexationTable => m_Source.Indexation;
 
         /// <summary>The records found: a query on the table, or their ids when part of the search ran in memory.</summary>
         public class Selection
