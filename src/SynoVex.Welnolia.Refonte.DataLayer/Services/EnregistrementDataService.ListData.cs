@@ -538,9 +538,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         var queryEnregistrement_Fiche_for_ImageCouverture = from ef in rdc.Enregistrement_Fiche
                                                             where idsToDo.Contains(ef.IdEnregistrement)
                                                             select ef;
-        var queryEnregistrement_Fiche_for_ImageCouverture2 = from ee in queryEnregistrement_Fiche_for_ImageCouverture select new { ee, eans = ee.Enregistrement_EAN };
+        var queryEnregistrement_Fiche_and_EANs = from ee in queryEnregistrement_Fiche_for_ImageCouverture select new { ee, eans = ee.Enregistrement_EAN };
 
-        var listac = from item in queryEnregistrement_Fiche_for_ImageCouverture2
+        var couvertures = from item in queryEnregistrement_Fiche_and_EANs
                      select new
                      {
                        item.ee.IdEnregistrement,
@@ -567,7 +567,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                                  }).FirstOrDefault()
                      };
 
-        foreach (var i in listac)
+        foreach (var i in couvertures)
         {
           var id = i.IdEnregistrement;
           var enregistrementListData = result[id];

@@ -569,61 +569,60 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                             StringBuilder sB = new StringBuilder();
                             int idxDelim = 0;
                             // "Sn. Sq "
-                            string separator7_10 = null;
-                            string separator7_10_1 = null;
+                            string titresContenusRevue = null;
+                            string nextSeparator = null;
                             foreach (var r in ertList.Where(r => r.IdEnregistrement == idEnregistrement && r.IsContenu).OrderBy(r => r.Rang))
                             {
                                 int idRedactionTitre = r.Id;
                                 var titre = titreNormeDictionary[idRedactionTitre];
-                                // In spite of its name, separator7_10 builds the joined contents
-                                // titles of the issue, and separator7_10_1 holds the separator
-                                // that the next title needs. A null standardized title is joined
-                                // as an empty string.
-                                if (separator7_10 == null)
-                                    separator7_10 = titre;
+                                // titresContenusRevue joins the contents titles of the issue, and
+                                // nextSeparator holds the separator that the next title needs. A null
+                                // standardized title is joined as an empty string.
+                                if (titresContenusRevue == null)
+                                    titresContenusRevue = titre;
                                 else
-                                    separator7_10 = string.Concat(separator7_10, separator7_10_1, titre);
+                                    titresContenusRevue = string.Concat(titresContenusRevue, nextSeparator, titre);
 
                                 string numerotation = r.Numerotation;
                                 if (numerotation.Length == 0)
-                                    separator7_10_1 = ". ";
+                                    nextSeparator = ". ";
                                 else
                                 {
-                                    separator7_10 = string.Concat(separator7_10, ". ", numerotation);
-                                    separator7_10_1 = ", ";
+                                    titresContenusRevue = string.Concat(titresContenusRevue, ". ", numerotation);
+                                    nextSeparator = ", ";
                                 }
                             }
                             // An issue with no contents titles uses the empty placeholder.
-                            separator7_10 = separator7_10 ?? EMPTY_TITRE;
+                            titresContenusRevue = titresContenusRevue ?? EMPTY_TITRE;
 
                             // Single throws unless the issue has exactly one title of nature
                             // TitleRevue.
-                            var ertList1 =
+                            var ertTitreRevue =
                                 ertList.Single(
                                     r =>
                                         r.IdEnregistrement == idEnregistrement &&
                                         r.IdRedactionTitreNature == RedactionTitreNature.TitleRevue);
 
-                            var titreRevueDetails = TitreCalipseUtils.TitreRevueDetailsFromXml(ertList1.Titre);
+                            var titreRevueDetails = TitreCalipseUtils.TitreRevueDetailsFromXml(ertTitreRevue.Titre);
                             // When the issue is a principal-title case, the contents text goes to
                             // zone 7_10 as a special issue instead of into the title line.
                             if (!titreRevueDetails.IsTitrePrincipalCase)
-                                sB.Append(separator7_10);
+                                sB.Append(titresContenusRevue);
 
                             if (ISBDZone7_10 != null)
                             {
-                                var isbdZone7_10_1 = new StringBuilder();
+                                var isbdZone7_10Builder = new StringBuilder();
                                 if (titreRevueDetails.IsTitrePrincipalCase)
                                 {
                                     // The builder is always empty at this point, so the ". - "
                                     // prefix is never written.
-                                    if (isbdZone7_10_1.Length > 0)
-                                        isbdZone7_10_1.Append(". - ");
-                                    isbdZone7_10_1.AppendFormat("N° spécial: {0}", separator7_10);
+                                    if (isbdZone7_10Builder.Length > 0)
+                                        isbdZone7_10Builder.Append(". - ");
+                                    isbdZone7_10Builder.AppendFormat("N° spécial: {0}", titresContenusRevue);
                                 }
                                 // The indexer is used because a key written here can be written
                                 // again by the zone 7_10 loop below.
-                                ISBDZone7_10[idEnregistrement] = isbdZone7_10_1.ToString();
+                                ISBDZone7_10[idEnregistrement] = isbdZone7_10Builder.ToString();
                             }
 
                             if (idxDelim == 0) idxDelim = sB.Length;
@@ -636,7 +635,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                 && titreRevueDetails.GroupeDeTitresList.First().TitreDetails.Any()
                                 && !titreRevueDetails.GroupeDeTitresList.First().TitreDetails.First().IsEmpty())
 
-                                sB.Append(separator7_10_1);
+                                sB.Append(nextSeparator);
 
                             // TitreNorme can move idxDelim; if it stays 0, the delimiter falls
                             // back to the full length.

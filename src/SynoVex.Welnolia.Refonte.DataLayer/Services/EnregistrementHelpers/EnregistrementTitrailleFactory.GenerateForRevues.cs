@@ -48,15 +48,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
             // requested. Otherwise detailsLookup stays null and is never read.
             if (ISBDZone6 != null || SerieDetails != null)
             {
-                var liaisons2 = (from els in m_RefonteDataContext.Enregistrement_LiaisonSerie
+                var liaisonsCollections = (from els in m_RefonteDataContext.Enregistrement_LiaisonSerie
                                  let idCategorie = els.Serie_Serie.Serie_Fiche.IdCategorie.HasValue
                                      ? els.Serie_Serie.Serie_Fiche.IdCategorie
                                      : (byte?)els.Serie_Serie.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie
                                  where idsEnregistrement.Contains(els.IdEnregistrement) && (idCategorie == Constants.Serie.Categorie.IdCollection || idCategorie == Constants.Serie.Categorie.IdSectionCatalogue)
                                  orderby els.IdEnregistrement, els.Rang
                                  select els).ToList();
-                detailsLookup = liaisons2.ToLookup(x => x.IdEnregistrement);
-                serieLocalDetails = SerieDataService.GetLocalSerieData(liaisons2.Select(x => x.IdSerie).Distinct().ToList(), m_RefonteDataContext, NeedsSerieDetails);
+                detailsLookup = liaisonsCollections.ToLookup(x => x.IdEnregistrement);
+                serieLocalDetails = SerieDataService.GetLocalSerieData(liaisonsCollections.Select(x => x.IdSerie).Distinct().ToList(), m_RefonteDataContext, NeedsSerieDetails);
             }
             foreach (var kvp in idEnregistrementToRevueDictionary)
             {
