@@ -1082,7 +1082,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 info.DateLeveeEmbargoDiffusion = fiche.DateLeveeEmbargoDiffusion;
                 info.NumeroLH_AP = fiche.NumeroLH_AP;
                 info.NumeroLH_LDS = fiche.NumeroLH_LDS;
-                info.Precedents = Enregistrements.GetPredecentDictionary(idEnregistrement, rdc).TryGetValue(idEnregistrement, out var precedents)
+                info.Precedents = Enregistrements.GetPrecedentDictionary(idEnregistrement, rdc).TryGetValue(idEnregistrement, out var precedents)
                     ? precedents.Select(id => new InformationsCommerciales.LienEnregistrement(id)).ToList() : new List<InformationsCommerciales.LienEnregistrement>();
                 info.Suivants = Enregistrements.GetSuivantDictionary(idEnregistrement, rdc).TryGetValue(idEnregistrement, out var suivants)
                     ? suivants.Select(id => new InformationsCommerciales.LienEnregistrement(id)).ToList() : new List<InformationsCommerciales.LienEnregistrement>();

@@ -99,7 +99,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         /// Breadth-first walk backwards from idEnregistrement. Each key maps to its direct
         /// predecessors, and only records with at least one predecessor become keys.
         /// </summary>
-        public Dictionary<int, List<int>> GetPredecentDictionary(int idEnregistrement, RefonteDataContext rdc)
+        public Dictionary<int, List<int>> GetPrecedentDictionary(int idEnregistrement, RefonteDataContext rdc)
         {
             var eIdToPIds = new Dictionary<int, List<int>>();
             var preDone = new HashSet<int>();
@@ -162,7 +162,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
         private void FillPrecedentSuivantData(EnregistrementData enregistrementData, int idEnregistrement, RefonteDataContext rdc)
         {
-            var idToPrecedents = GetPredecentDictionary(idEnregistrement, rdc);
+            var idToPrecedents = GetPrecedentDictionary(idEnregistrement, rdc);
             var idToSuivants = GetSuivantDictionary(idEnregistrement, rdc);
             Dictionary<int, string> titrailleDictionary;
             // With no neighbours both builds return null before any title lookup, so no titles are
