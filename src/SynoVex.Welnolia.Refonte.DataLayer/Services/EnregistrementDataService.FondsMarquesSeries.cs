@@ -11,7 +11,6 @@ using SynoVex.Welnolia.Refonte.DataLayer.Linq;
 using SynoVex.Welnolia.Refonte.Shared.Factories;
 using SynoVex.Welnolia.Refonte.Shared.TableData;
 using SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers;
-using d = SynoVex.Welnolia.Refonte.Constants.Societe;
 
 namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 {
