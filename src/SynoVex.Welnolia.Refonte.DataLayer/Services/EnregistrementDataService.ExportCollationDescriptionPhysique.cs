@@ -93,7 +93,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         // In category 60, a digital work's units are exported as packs in the
                         // block below, so they are kept out of the plain unit list to avoid
                         // listing them twice.
-                        if ((pdd_ON == null) || (idCategorie != 60))
+                        if ((pdd_ON == null) || (idCategorie != Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueMultiformat))
                         {
                             foreach (var nu in descriptionPhysiqueData.Unites)
                             {
@@ -112,7 +112,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     {
                         data.m_IdFormatFichier = pdd_ON.IdFormatFichier;
 
-                        if (idCategorie == 60 && descriptionPhysiqueData.Unites != null)
+                        if (idCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueMultiformat && descriptionPhysiqueData.Unites != null)
                         {
                             // The explicit element type makes foreach cast each unit, so in
                             // category 60 every entry of Unites must be a NombreUnitePack or an

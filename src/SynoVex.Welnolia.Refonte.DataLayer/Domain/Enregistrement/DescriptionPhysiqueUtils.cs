@@ -188,7 +188,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Domain.Enregistrement
                     SerializationHelper.ConvertFromBinary<DescriptionPhysiqueData.PDD>(edp.Profil);
                 // Category 57 with a stored digital file profile is converted to a digital work
                 // profile, so that CheckValid finds the type it expects for that category.
-                if (idCategorie == 57 && rv.Profil.GetType() == typeof(DescriptionPhysiqueData.PDD_FichierNumerique)) 
+                if (idCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger && rv.Profil.GetType() == typeof(DescriptionPhysiqueData.PDD_FichierNumerique)) 
                     rv.Profil = new DescriptionPhysiqueData.PDD_OuvrageNumerique((DescriptionPhysiqueData.PDD_FichierNumerique)rv.Profil);
 
                 // Units are read only alongside a binary profile; an empty or missing blob gives
