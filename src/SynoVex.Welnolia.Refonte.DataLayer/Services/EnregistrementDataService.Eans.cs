@@ -64,10 +64,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				CodeDistributeur = distribution.CodeDistributeur,
 				PrixData = new List<LocalPrixData>()
 			});
-			// Type 4 or 5 depends only on whether the department's Visible flag is 0. Distinct
-			// relies on EntiteReference equality; if two distributions share a distributor but
-			// differ in that flag, the next ToDictionary throws on the duplicate Id.
-			List<EntiteReference> listEntitesReference = distributionList.Where(distribution => distribution.IdDistributeur.HasValue).Select(distribution => new EntiteReference(distribution.Societe_DepartementCommercial.Visible == 0 ? (byte)4 : (byte)5, distribution.IdDistributeur.Value)).Distinct().ToList();
+			// The entity type (legal actor or sales department) depends only on whether the
+			// department's Visible flag is 0. Distinct relies on EntiteReference equality; if two
+			// distributions share a distributor but differ in that flag, the next ToDictionary throws
+			// on the duplicate Id.
+			List<EntiteReference> listEntitesReference = distributionList.Where(distribution => distribution.IdDistributeur.HasValue).Select(distribution => new EntiteReference(distribution.Societe_DepartementCommercial.Visible == 0 ? Constants.Global.TypeEntite.IdActeurJuridique : Constants.Global.TypeEntite.IdDepartementCommercial, distribution.IdDistributeur.Value)).Distinct().ToList();
 			Dictionary<int, EntiteReference> dictEER = listEntitesReference.ToDictionary(item => item.Id);
 			Dictionary<int, string[]> dictDistributeur = ActeurJuridiqueDataService.GetDCLibelleReferenceActive(listEntitesReference.Select(i => i.Id).ToList(), rdc);
 			foreach (Enregistrement_Distribution distribution in distributionList)

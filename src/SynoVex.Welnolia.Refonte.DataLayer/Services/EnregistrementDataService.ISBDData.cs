@@ -545,9 +545,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                 isbdData.MentionsEditions = mentionEditions.ToArray();
 
 
-                            // When the fiche has no category, category 1 is used to interpret the
-                            // physical description.
-                            isbdData.DescriptionPhysiqueData = DescriptionPhysiqueUtils.FromLinq(descriptionPhysiqueDataService, fiche.IdCategorie.GetValueOrDefault((short)1), data.DescriptionPhysique);
+                            // When the fiche has no category, the book category is used to interpret
+                            // the physical description.
+                            isbdData.DescriptionPhysiqueData = DescriptionPhysiqueUtils.FromLinq(descriptionPhysiqueDataService, fiche.IdCategorie.GetValueOrDefault(Constants.DescriptionPhysique.Categorie.IdLivre), data.DescriptionPhysique);
 
                             // Brands follow the rank order of the editorial root. MarqueDataById
                             // holds every brand id loaded, so each id found is added.

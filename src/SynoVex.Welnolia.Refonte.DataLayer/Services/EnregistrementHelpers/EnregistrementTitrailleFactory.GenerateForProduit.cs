@@ -385,9 +385,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
             // The family joins run in SQL, then the comparison runs in memory after ToList. A
             // record without a category counts as family 1, and so does a contenu whose own and
             // linked categories are both missing.
-            return startingQueryList.Select(ec => new { Enregistrement_ElementContenu = ec, IdFamille = (byte?)ec.Enregistrement_Fiche.DescriptionPhysique_Categorie.IdFamille ?? (byte)1, IdFamilleContenu = (byte?)ec.Enregistrement_Enregistrement.Fiche_Enregistrement.DescriptionPhysique_Categorie.IdFamille, IdFamilleContenuLie = (byte?)ec.Enregistrement_Enregistrement.Enregistrement_Fiche.DescriptionPhysique_Categorie.IdFamille })
+            return startingQueryList.Select(ec => new { Enregistrement_ElementContenu = ec, IdFamille = (byte?)ec.Enregistrement_Fiche.DescriptionPhysique_Categorie.IdFamille ?? Constants.DescriptionPhysique.Famille.IdLivres, IdFamilleContenu = (byte?)ec.Enregistrement_Enregistrement.Fiche_Enregistrement.DescriptionPhysique_Categorie.IdFamille, IdFamilleContenuLie = (byte?)ec.Enregistrement_Enregistrement.Enregistrement_Fiche.DescriptionPhysique_Categorie.IdFamille })
                                              .ToList()
-                                             .Select(x => new { x, idFamilleOrFamilleContenu = x.IdFamilleContenu ?? x.IdFamilleContenuLie ?? (byte)1 })
+                                             .Select(x => new { x, idFamilleOrFamilleContenu = x.IdFamilleContenu ?? x.IdFamilleContenuLie ?? Constants.DescriptionPhysique.Famille.IdLivres })
                                              .Select(a => new { a, IsSameFamille = a.x.Enregistrement_ElementContenu.IdTypeElement == TypeElement.Enregistrement.GetId() && a.x.IdFamille == a.idFamilleOrFamilleContenu })
                                              .Select(a => new ElementContenu
                                              {
