@@ -893,20 +893,20 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                 bool prioritaire = false;
                                 Enregistrement_TitreMentionNumerotation titreMentionNumerotation;
 
-                                XElement xElTitre2 = null;
+                                XElement xElTitreContenu = null;
                                 if (titreMentionNumerotationPerIdOeuvre.TryGetValue(idOc2, out titreMentionNumerotation))
                                 {
-                                    xElTitre2 = titreMentionNumerotation.Titre;
+                                    xElTitreContenu = titreMentionNumerotation.Titre;
                                     idTypeTitre = titreMentionNumerotation.IdTypeTitre;
                                     nouveauGroupe = titreMentionNumerotation.NouveauGroupe;
                                     prioritaire = titreMentionNumerotation.TitreContenuPrioritaire;
                                 }
-                                if (xElTitre2 == null)
+                                if (xElTitreContenu == null)
                                 {
-                                    xElTitre2 = oeuvreDict[idOc2].Titre;
+                                    xElTitreContenu = oeuvreDict[idOc2].Titre;
                                 }
 
-                                TitreDetails titreDetails = TitreCalipseUtils.TitreDetailsFromXml(xElTitre2, true);
+                                TitreDetails titreDetails = TitreCalipseUtils.TitreDetailsFromXml(xElTitreContenu, true);
                                 // A title that cannot be parsed falls back to EMPTY_TITRE.
                                 string titreTmpLocal = titreDetails == null
                                                             ? EMPTY_TITRE
@@ -987,7 +987,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                 // title boundary.
                                 int dummyTitlePrefix = 0;
                                 // Covers all contained works, from 0 to Count.
-                                string isbdZone7_4_2 = BuildTitrailleContenuNative(
+                                string isbdZone7_4Contenus = BuildTitrailleContenuNative(
                                     idOc_idList
                                     , 0
                                     , idOc_idList.Count
@@ -997,23 +997,23 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                     , etmnPerIdOeuvre: titreMentionNumerotationPerIdOeuvre);
 
                                 ISBDZone7_4.Add(idEnregistrement
-                                                , "Contient : " + isbdZone7_4_2);
+                                                , "Contient : " + isbdZone7_4Contenus);
                             }
 
                             if (SearchTitres != null)
                             {
                                 foreach (int idOc_2 in idOc_idList)
                                 {
-                                    XElement xElTitre2 = null;
+                                    XElement xElTitreContenu = null;
                                     Enregistrement_TitreMentionNumerotation titreMentionNumerotation =
                                         titreMentionNumerotationPerIdOeuvre.ItemOrDefault(idOc_2);
                                     if (titreMentionNumerotation != null)
                                     {
-                                        xElTitre2 = titreMentionNumerotation.Titre;
+                                        xElTitreContenu = titreMentionNumerotation.Titre;
                                     }
-                                    if (xElTitre2 == null)
+                                    if (xElTitreContenu == null)
                                     {
-                                        xElTitre2 = oeuvreDict[idOc_2].Titre;
+                                        xElTitreContenu = oeuvreDict[idOc_2].Titre;
                                     }
 
                                     List<string> concatedTitreList;
@@ -1024,7 +1024,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                     List<string> enregistrementMentions;
                                     string dummyTitre;
                                     // Contained titles that cannot be parsed add no search terms.
-                                    if (TitreCalipseUtils.TitresFromTitreDetailsXml(xElTitre2
+                                    if (TitreCalipseUtils.TitresFromTitreDetailsXml(xElTitreContenu
                                                                                     , out dummyTitre
                                                                                     , ref dummyTitlePrefix
                                                                                     , out concatedTitreList
@@ -1276,7 +1276,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                     int dummyTitlePrefix = 0;
                                     // Zone 7.4 lists only the works past maxResult, those not
                                     // already in the shown title.
-                                    string isbdZone7_4_2 = BuildTitrailleContenuNative(idsOcPrioPlusOthers
+                                    string isbdZone7_4Contenus = BuildTitrailleContenuNative(idsOcPrioPlusOthers
                                                                                         , maxResult
                                                                                         , idOc_idList.Count
                                                                                         , appendDots: false
@@ -1285,7 +1285,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                                                                         , etmnPerIdOeuvre: titreMentionNumerotationPerIdOeuvre);
 
                                     ISBDZone7_4.Add(idEnregistrement
-                                                    , "Contient aussi : " + isbdZone7_4_2);
+                                                    , "Contient aussi : " + isbdZone7_4Contenus);
                                 }
                                 else
                                 {

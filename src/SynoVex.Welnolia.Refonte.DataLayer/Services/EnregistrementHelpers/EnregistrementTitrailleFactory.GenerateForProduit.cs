@@ -91,7 +91,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     titrailleDetails = new TitrailleDetails { Categorie = CategorieEnregistrement.Produit };
                 }
 
-                string titrailleContenusGrouped2;
+                string titrailleContenusGrouped;
 
                 var idsContenu = groupedElementContenus[idEnregistrement]
                     .Where(ec => ec.IdIsuContenu.HasValue)
@@ -118,7 +118,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     titrailleMentionLength = titreMentionLength;
 
                     //Titre et mention des contenus
-                    titrailleContenusGrouped2 = GroupTitresContenus(idsContenu, enregistrementsContenusSameFamilleTitrailleFactory, "Contient : ", 0, Int32.MaxValue);
+                    titrailleContenusGrouped = GroupTitresContenus(idsContenu, enregistrementsContenusSameFamilleTitrailleFactory, "Contient : ", 0, Int32.MaxValue);
                 }
                 else
                 {
@@ -164,7 +164,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     titraille = GroupTitresContenus(idsContenu, enregistrementsContenusSameFamilleTitrailleFactory, "", 0, 3);
                     // Contenus from the fourth onward, so this is empty when there are three or
                     // fewer.
-                    titrailleContenusGrouped2 = GroupTitresContenus(idsContenu, enregistrementsContenusSameFamilleTitrailleFactory, "Contient aussi : ", 3, Int32.MaxValue);
+                    titrailleContenusGrouped = GroupTitresContenus(idsContenu, enregistrementsContenusSameFamilleTitrailleFactory, "Contient aussi : ", 3, Int32.MaxValue);
                 }
 
                 if (titrailleDetails != null)
@@ -340,7 +340,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                 if (ISBDZone6 != null) ISBDZone6[idEnregistrement] = zone6.ToString();
                 if (SerieDetails != null) SerieDetails[idEnregistrement] = enregistrementSerieDatas;
 
-                if (ISBDZone7_4 != null) ISBDZone7_4[idEnregistrement] = titrailleContenusGrouped2;
+                if (ISBDZone7_4 != null) ISBDZone7_4[idEnregistrement] = titrailleContenusGrouped;
                 // Zone 7.10 is always written as an empty string for products, so consumers get a
                 // value rather than a missing key.
                 if (ISBDZone7_10 != null) ISBDZone7_10[idEnregistrement] = ""; //Rien pour le moment
