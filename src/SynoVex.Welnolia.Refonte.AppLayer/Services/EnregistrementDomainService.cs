@@ -1082,7 +1082,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 info.DateLeveeEmbargoDiffusion = fiche.DateLeveeEmbargoDiffusion;
                 info.NumeroLH_AP = fiche.NumeroLH_AP;
                 info.NumeroLH_LDS = fiche.NumeroLH_LDS;
-                info.Precedents = Enregistrements.GetPredecentDictionary(idEnregistrement, rdc).TryGetValue(idEnregistrement, out var precedents)
+                info.Precedents = Enregistrements.GetPrecedentDictionary(idEnregistrement, rdc).TryGetValue(idEnregistrement, out var precedents)
                     ? precedents.Select(id => new InformationsCommerciales.LienEnregistrement(id)).ToList() : new List<InformationsCommerciales.LienEnregistrement>();
                 info.Suivants = Enregistrements.GetSuivantDictionary(idEnregistrement, rdc).TryGetValue(idEnregistrement, out var suivants)
                     ? suivants.Select(id => new InformationsCommerciales.LienEnregistrement(id)).ToList() : new List<InformationsCommerciales.LienEnregistrement>();
@@ -1369,7 +1369,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 element.Description = ec.Description;
                 if (ec.IdEnregistrementContenu.HasValue)
                 {
-                    // A contained ISU stands for the record it is linked to (as EnregistrementDataService.28 reads it), or for its own.
+                    // A contained ISU stands for the record it is linked to (as EnregistrementDataService.ExportTitresMentions reads it), or for its own.
                     int idContenu = ec.Enregistrement_Enregistrement.IdEnregistrementLie ?? ec.IdEnregistrementContenu.Value;
                     var contenu = rdc.Enregistrement_Fiche.Where(f => f.IdEnregistrement == idContenu).Select(f => new { f.ContenuCoffret, Ean = f.Enregistrement_EAN.OrderBy(e => e.Rang).Select(e => e.EAN).FirstOrDefault() }).SingleOrDefault();
                     element._OnlyIsu = contenu == null;

@@ -91,7 +91,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     titrailleDetails = new TitrailleDetails { Categorie = CategorieEnregistrement.Produit };
                 }
 
-                string titrailleContenusGrouped2;
+                string titrailleContenusGrouped;
 
                 var idsContenu = groupedElementContenus[idEnregistrement]
                     .Where(ec => ec.IdIsuContenu.HasValue)
@@ -118,7 +118,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     titrailleMentionLength = titreMentionLength;
 
                     //Titre et mention des contenus
-                    titrailleContenusGrouped2 = GroupTitresContenus(idsContenu, enregistrementsContenusSameFamilleTitrailleFactory, "Contient : ", 0, Int32.MaxValue);
+                    titrailleContenusGrouped = GroupTitresContenus(idsContenu, enregistrementsContenusSameFamilleTitrailleFactory, "Contient : ", 0, Int32.MaxValue);
                 }
                 else
                 {
@@ -164,7 +164,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     titraille = GroupTitresContenus(idsContenu, enregistrementsContenusSameFamilleTitrailleFactory, "", 0, 3);
                     // Contenus from the fourth onward, so this is empty when there are three or
                     // fewer.
-                    titrailleContenusGrouped2 = GroupTitresContenus(idsContenu, enregistrementsContenusSameFamilleTitrailleFactory, "Contient aussi : ", 3, Int32.MaxValue);
+                    titrailleContenusGrouped = GroupTitresContenus(idsContenu, enregistrementsContenusSameFamilleTitrailleFactory, "Contient aussi : ", 3, Int32.MaxValue);
                 }
 
                 if (titrailleDetails != null)
@@ -340,7 +340,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                 if (ISBDZone6 != null) ISBDZone6[idEnregistrement] = zone6.ToString();
                 if (SerieDetails != null) SerieDetails[idEnregistrement] = enregistrementSerieDatas;
 
-                if (ISBDZone7_4 != null) ISBDZone7_4[idEnregistrement] = titrailleContenusGrouped2;
+                if (ISBDZone7_4 != null) ISBDZone7_4[idEnregistrement] = titrailleContenusGrouped;
                 // Zone 7.10 is always written as an empty string for products, so consumers get a
                 // value rather than a missing key.
                 if (ISBDZone7_10 != null) ISBDZone7_10[idEnregistrement] = ""; //Rien pour le moment
@@ -363,7 +363,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                         IsProduit = true,
                         TitreLocal = titre,
                         MentionsLocales = null,
-                        IdNiveauCompletudeTitre = 255,
+                        IdNiveauCompletudeTitre = Constants.Enregistrement.NiveauCompletudeTitre.IdComplet,
                         Prioritaire = false
                     }
                 };
@@ -385,9 +385,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
             // The family joins run in SQL, then the comparison runs in memory after ToList. A
             // record without a category counts as family 1, and so does a contenu whose own and
             // linked categories are both missing.
-            var elementContenuList = startingQueryList.Select(ec => new { Enregistrement_ElementContenu = ec, IdFamille = (byte?)ec.Enregistrement_Fiche.DescriptionPhysique_Categorie.IdFamille ?? (byte)1, IdFamilleContenu = (byte?)ec.Enregistrement_Enregistrement.Fiche_Enregistrement.DescriptionPhysique_Categorie.IdFamille, IdFamilleContenuLie = (byte?)ec.Enregistrement_Enregistrement.Enregistrement_Fiche.DescriptionPhysique_Categorie.IdFamille })
+            return startingQueryList.Select(ec => new { Enregistrement_ElementContenu = ec, IdFamille = (byte?)ec.Enregistrement_Fiche.DescriptionPhysique_Categorie.IdFamille ?? Constants.DescriptionPhysique.Famille.IdLivres, IdFamilleContenu = (byte?)ec.Enregistrement_Enregistrement.Fiche_Enregistrement.DescriptionPhysique_Categorie.IdFamille, IdFamilleContenuLie = (byte?)ec.Enregistrement_Enregistrement.Enregistrement_Fiche.DescriptionPhysique_Categorie.IdFamille })
                                              .ToList()
-                                             .Select(x => new { x, idFamilleOrFamilleContenu = x.IdFamilleContenu ?? x.IdFamilleContenuLie ?? (byte)1 })
+                                             .Select(x => new { x, idFamilleOrFamilleContenu = x.IdFamilleContenu ?? x.IdFamilleContenuLie ?? Constants.DescriptionPhysique.Famille.IdLivres })
                                              .Select(a => new { a, IsSameFamille = a.x.Enregistrement_ElementContenu.IdTypeElement == TypeElement.Enregistrement.GetId() && a.x.IdFamille == a.idFamilleOrFamilleContenu })
                                              .Select(a => new ElementContenu
                                              {
@@ -396,7 +396,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                                  IsSameFamille = a.IsSameFamille
                                              })
                                              .ToList();
-            return elementContenuList;
         }
 
         #endregion

@@ -50,7 +50,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         {
           // Only cache rows with IdStatut 1 count. Ids with no such row stay in idsRestants and
           // are rebuilt below.
-          var CachedDatas = rdc.Cache_Enregistrement.Where(celd => idsToDo.Contains(celd.IdEnregistrement) && celd.IdStatut == 1);
+          var CachedDatas = rdc.Cache_Enregistrement.Where(celd => idsToDo.Contains(celd.IdEnregistrement) && celd.IdStatut == Constants.Cache.Statut.IdValid);
           var mapIdEnregistrementToIdOeuvreCache = new Dictionary<int, int>();
           foreach (var cachedData in CachedDatas)
           {
@@ -125,7 +125,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         }
 
         // Enregistrement_Fiche
-        var idsCategorieArticle = new byte[] { 2, 3 };
+        var idsCategorieArticle = new byte[] { Constants.Lot.Categorie.IdArticle, Constants.Lot.Categorie.IdArticlePanier };
         var queryEnregistrement_Fiche = from ef in rdc.Enregistrement_Fiche
                                         where idsToDo.Contains(ef.IdEnregistrement)
                                         select ef;
@@ -538,9 +538,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         var queryEnregistrement_Fiche_for_ImageCouverture = from ef in rdc.Enregistrement_Fiche
                                                             where idsToDo.Contains(ef.IdEnregistrement)
                                                             select ef;
-        var queryEnregistrement_Fiche_for_ImageCouverture2 = from ee in queryEnregistrement_Fiche_for_ImageCouverture select new { ee, eans = ee.Enregistrement_EAN };
+        var queryEnregistrement_Fiche_and_EANs = from ee in queryEnregistrement_Fiche_for_ImageCouverture select new { ee, eans = ee.Enregistrement_EAN };
 
-        var listac = from item in queryEnregistrement_Fiche_for_ImageCouverture2
+        var couvertures = from item in queryEnregistrement_Fiche_and_EANs
                      select new
                      {
                        item.ee.IdEnregistrement,
@@ -567,7 +567,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                                  }).FirstOrDefault()
                      };
 
-        foreach (var i in listac)
+        foreach (var i in couvertures)
         {
           var id = i.IdEnregistrement;
           var enregistrementListData = result[id];

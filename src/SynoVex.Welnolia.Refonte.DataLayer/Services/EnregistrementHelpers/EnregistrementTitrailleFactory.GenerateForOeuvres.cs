@@ -192,7 +192,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                                          .Serie_Fiche.IdCategorie ?? (byte?)els.Serie_Serie
                                                          .Serie_LiaisonObvoLio
                                                          .ObvoLio_Serie
-                                                         .IdCategorie ?? 0) == 6
+                                                         .IdCategorie ?? 0) == Constants.Serie.Categorie.IdPublicationPlusieursVolumes
                                          };
 
                 // Materialised once so the two lookups and the id list below do not each send the
@@ -362,7 +362,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     var result = oeuvreDict[idOc];
                     // Category 2 marks a collective title whose contained works supply the shown
                     // title.
-                    var isTitreCollectif = result.IdCategorie == 2;
+                    var isTitreCollectif = result.IdCategorie == Constants.Oeuvre.Categorie.IdOCT;
                     // Separator placed before the next title part; it becomes ", " after a
                     // numbering, so "Series. 3, Next title" rather than "Series. 3. Next title".
                     var isbdZone6Separator = ". ";
@@ -481,7 +481,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                     ,
                                     MentionsLocales = mentionList
                                     ,
-                                    IdNiveauCompletudeTitre = 255
+                                    IdNiveauCompletudeTitre = Constants.Enregistrement.NiveauCompletudeTitre.IdComplet
                                 });
                             }
 
@@ -630,7 +630,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
 
                             // Category 2 series are skipped in ForLH mode before being marked
                             // processed, so the second loop can still add them to the details.
-                            if (ForLH && content.IdCategorie == 2)
+                            if (ForLH && content.IdCategorie == Constants.Serie.Categorie.IdSectionCatalogue)
                             {
                                 continue;
                             }
@@ -817,7 +817,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                                 ,
                                                 MentionsLocales = mentionsLocales
                                                 ,
-                                                IdNiveauCompletudeTitre = 255
+                                                IdNiveauCompletudeTitre = Constants.Enregistrement.NiveauCompletudeTitre.IdComplet
                                             });
                                         }
 
@@ -893,20 +893,20 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                 bool prioritaire = false;
                                 Enregistrement_TitreMentionNumerotation titreMentionNumerotation;
 
-                                XElement xElTitre2 = null;
+                                XElement xElTitreContenu = null;
                                 if (titreMentionNumerotationPerIdOeuvre.TryGetValue(idOc2, out titreMentionNumerotation))
                                 {
-                                    xElTitre2 = titreMentionNumerotation.Titre;
+                                    xElTitreContenu = titreMentionNumerotation.Titre;
                                     idTypeTitre = titreMentionNumerotation.IdTypeTitre;
                                     nouveauGroupe = titreMentionNumerotation.NouveauGroupe;
                                     prioritaire = titreMentionNumerotation.TitreContenuPrioritaire;
                                 }
-                                if (xElTitre2 == null)
+                                if (xElTitreContenu == null)
                                 {
-                                    xElTitre2 = oeuvreDict[idOc2].Titre;
+                                    xElTitreContenu = oeuvreDict[idOc2].Titre;
                                 }
 
-                                TitreDetails titreDetails = TitreCalipseUtils.TitreDetailsFromXml(xElTitre2, true);
+                                TitreDetails titreDetails = TitreCalipseUtils.TitreDetailsFromXml(xElTitreContenu, true);
                                 // A title that cannot be parsed falls back to EMPTY_TITRE.
                                 string titreTmpLocal = titreDetails == null
                                                             ? EMPTY_TITRE
@@ -939,7 +939,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                         ,
                                         MentionsLocales = mentionsCalculees
                                         ,
-                                        IdNiveauCompletudeTitre = 255
+                                        IdNiveauCompletudeTitre = Constants.Enregistrement.NiveauCompletudeTitre.IdComplet
                                         ,
                                         Prioritaire = prioritaire
                                     });
@@ -987,7 +987,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                 // title boundary.
                                 int dummyTitlePrefix = 0;
                                 // Covers all contained works, from 0 to Count.
-                                string isbdZone7_4_2 = BuildTitrailleContenuNative(
+                                string isbdZone7_4Contenus = BuildTitrailleContenuNative(
                                     idOc_idList
                                     , 0
                                     , idOc_idList.Count
@@ -997,23 +997,23 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                     , etmnPerIdOeuvre: titreMentionNumerotationPerIdOeuvre);
 
                                 ISBDZone7_4.Add(idEnregistrement
-                                                , "Contient : " + isbdZone7_4_2);
+                                                , "Contient : " + isbdZone7_4Contenus);
                             }
 
                             if (SearchTitres != null)
                             {
                                 foreach (int idOc_2 in idOc_idList)
                                 {
-                                    XElement xElTitre2 = null;
+                                    XElement xElTitreContenu = null;
                                     Enregistrement_TitreMentionNumerotation titreMentionNumerotation =
                                         titreMentionNumerotationPerIdOeuvre.ItemOrDefault(idOc_2);
                                     if (titreMentionNumerotation != null)
                                     {
-                                        xElTitre2 = titreMentionNumerotation.Titre;
+                                        xElTitreContenu = titreMentionNumerotation.Titre;
                                     }
-                                    if (xElTitre2 == null)
+                                    if (xElTitreContenu == null)
                                     {
-                                        xElTitre2 = oeuvreDict[idOc_2].Titre;
+                                        xElTitreContenu = oeuvreDict[idOc_2].Titre;
                                     }
 
                                     List<string> concatedTitreList;
@@ -1024,7 +1024,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                     List<string> enregistrementMentions;
                                     string dummyTitre;
                                     // Contained titles that cannot be parsed add no search terms.
-                                    if (TitreCalipseUtils.TitresFromTitreDetailsXml(xElTitre2
+                                    if (TitreCalipseUtils.TitresFromTitreDetailsXml(xElTitreContenu
                                                                                     , out dummyTitre
                                                                                     , ref dummyTitlePrefix
                                                                                     , out concatedTitreList
@@ -1223,7 +1223,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                 }
 
                                 int dummyTitlePrefix = 0;
-                                string tmp = BuildTitrailleContenuCalculee(idsOcPrioPlusOthers
+                                string titrailleContenus = BuildTitrailleContenuCalculee(idsOcPrioPlusOthers
                                                                                 , 0
                                                                                 , maxResult
                                                                                 , appendDots: false
@@ -1237,14 +1237,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                 {
                                     titrailleCalculeeSb.Append(isbdZone6Separator);
                                 }
-                                titrailleCalculeeSb.Append(tmp);
+                                titrailleCalculeeSb.Append(titrailleContenus);
                             }
 
                             if (TitrailleNative != null)
                             {
                                 // Unlike the other builds, this passes the real titlePrefix by
                                 // ref, so the contained titles may set the native prefix boundary.
-                                string tmp = BuildTitrailleContenuNative(idsOcPrioPlusOthers
+                                string titreNativeContenus = BuildTitrailleContenuNative(idsOcPrioPlusOthers
                                                                             , 0
                                                                             , maxResult
                                                                             , appendDots: false
@@ -1266,7 +1266,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                 {
                                     titlePrefix = titreNativeSb.Length;
                                 }
-                                titreNativeSb.Append(tmp);
+                                titreNativeSb.Append(titreNativeContenus);
                             }
 
                             if (ISBDZone7_4 != null)
@@ -1276,7 +1276,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                     int dummyTitlePrefix = 0;
                                     // Zone 7.4 lists only the works past maxResult, those not
                                     // already in the shown title.
-                                    string isbdZone7_4_2 = BuildTitrailleContenuNative(idsOcPrioPlusOthers
+                                    string isbdZone7_4Contenus = BuildTitrailleContenuNative(idsOcPrioPlusOthers
                                                                                         , maxResult
                                                                                         , idOc_idList.Count
                                                                                         , appendDots: false
@@ -1285,7 +1285,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                                                                         , etmnPerIdOeuvre: titreMentionNumerotationPerIdOeuvre);
 
                                     ISBDZone7_4.Add(idEnregistrement
-                                                    , "Contient aussi : " + isbdZone7_4_2);
+                                                    , "Contient aussi : " + isbdZone7_4Contenus);
                                 }
                                 else
                                 {
@@ -1307,8 +1307,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
 
                         // The nested factory may be null here if no element has an ISU id; the
                         // list is then empty too.
-                        string tmp = GroupTitresContenus(idIsuContenuList, enregistrementsContenusSameFamilleTitrailleFactory, "Contient : ", 0, int.MaxValue);
-                        ISBDZone7_4.Add(idEnregistrement, tmp);
+                        string titresContenus = GroupTitresContenus(idIsuContenuList, enregistrementsContenusSameFamilleTitrailleFactory, "Contient : ", 0, int.MaxValue);
+                        ISBDZone7_4.Add(idEnregistrement, titresContenus);
                     }
 
                     if (ListTitre != null)
@@ -1345,12 +1345,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     if (TitrailleDetails != null)
                     {
                         //titraille des contenus de l'enregistrement, par idIsu
-                        IEnumerable<TitrailleDetails> tmp = elementContenuPerIdEnregistrement[idEnregistrement]
+                        IEnumerable<TitrailleDetails> titrailleDetailsContenus = elementContenuPerIdEnregistrement[idEnregistrement]
                                                                 .Where(ec => ec.IdIsuContenu.HasValue)
                                                                 .Select(ec => new { ec, idIsu = ec.IdIsuContenu.Value })
                                                                 .Select(a => enregistrementsContenusSameFamilleTitrailleFactory.TitrailleDetails[a.idIsu]);
 
-                        titrailleDetailTitreEnsemble.ElementContenuList = tmp.ToList();
+                        titrailleDetailTitreEnsemble.ElementContenuList = titrailleDetailsContenus.ToList();
 
                         TitrailleDetails.Add(idEnregistrement, titrailleDetailTitreEnsemble);
                     }

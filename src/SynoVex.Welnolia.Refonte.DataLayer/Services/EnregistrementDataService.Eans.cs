@@ -64,10 +64,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				CodeDistributeur = distribution.CodeDistributeur,
 				PrixData = new List<LocalPrixData>()
 			});
-			// Type 4 or 5 depends only on whether the department's Visible flag is 0. Distinct
-			// relies on EntiteReference equality; if two distributions share a distributor but
-			// differ in that flag, the next ToDictionary throws on the duplicate Id.
-			List<EntiteReference> listEntitesReference = distributionList.Where(distribution => distribution.IdDistributeur.HasValue).Select(distribution => new EntiteReference(distribution.Societe_DepartementCommercial.Visible == 0 ? (byte)4 : (byte)5, distribution.IdDistributeur.Value)).Distinct().ToList();
+			// The entity type (legal actor or sales department) depends only on whether the
+			// department's Visible flag is 0. Distinct relies on EntiteReference equality; if two
+			// distributions share a distributor but differ in that flag, the next ToDictionary throws
+			// on the duplicate Id.
+			List<EntiteReference> listEntitesReference = distributionList.Where(distribution => distribution.IdDistributeur.HasValue).Select(distribution => new EntiteReference(distribution.Societe_DepartementCommercial.Visible == 0 ? Constants.Global.TypeEntite.IdActeurJuridique : Constants.Global.TypeEntite.IdDepartementCommercial, distribution.IdDistributeur.Value)).Distinct().ToList();
 			Dictionary<int, EntiteReference> dictEER = listEntitesReference.ToDictionary(item => item.Id);
 			Dictionary<int, string[]> dictDistributeur = ActeurJuridiqueDataService.GetDCLibelleReferenceActive(listEntitesReference.Select(i => i.Id).ToList(), rdc);
 			foreach (Enregistrement_Distribution distribution in distributionList)
@@ -89,10 +90,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			IOrderedQueryable<Enregistrement_Prix> prixList = rdc.Enregistrement_Prix.Where(prix => idsDistribution.Contains(prix.IdDistribution)).OrderBy(prix => prix.IdDistribution).ThenBy(prix => prix.Enregistrement_TypePrix.Rang);
 			// The currency is projected here with each price so that the marche navigation is
 			// resolved in the same database query instead of once per price.
-			var prixList2 = prixList.Select(prix => new { Prix = prix, IdDevise = prix.Enregistrement_Distribution.Enregistrement_Marche.IdDevise }).ToList();
-			Dictionary<int, LocalPrixData> prixDataDict = prixList2.ToDictionary(prix => prix.Prix.Id, prix =>
+			var prixDeviseList = prixList.Select(prix => new { Prix = prix, IdDevise = prix.Enregistrement_Distribution.Enregistrement_Marche.IdDevise }).ToList();
+			Dictionary<int, LocalPrixData> prixDataDict = prixDeviseList.ToDictionary(prix => prix.Prix.Id, prix =>
 			{
-				LocalPrixData localPrixData = new LocalPrixData
+				return new LocalPrixData
 				{
 					Id = prix.Prix.Id,
 					IdTypePrix = prix.Prix.IdTypePrix,
@@ -100,11 +101,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					DateFin = prix.Prix.DateFin,
 					PrixHtTva = new List<LocalPrixHtTva>()
 				};
-				return localPrixData;
 			});
-			// prixList2 is ordered by distribution, then price type rank, so each distribution's
+			// prixDeviseList is ordered by distribution, then price type rank, so each distribution's
 			// PrixData list keeps that rank order.
-			foreach (var grouping in prixList2)
+			foreach (var grouping in prixDeviseList)
 			{
 				Enregistrement_Prix prix = grouping.Prix;
 				LocalPrixData prixData = prixDataDict[grouping.Prix.Id];

@@ -34,7 +34,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
             // category wins, and the other category is used only when the local one has no value.
             // Ordering by Rang fixes the order of the series titles in zone 1.
             var liaisons = m_RefonteDataContext.Enregistrement_LiaisonSerie
-                .Where(els => idsEnregistrement.Contains(els.IdEnregistrement) && (els.Serie_Serie.Serie_Fiche.IdCategorie == (byte)3 || !els.Serie_Serie.Serie_Fiche.IdCategorie.HasValue && els.Serie_Serie.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie == 3))
+                .Where(els => idsEnregistrement.Contains(els.IdEnregistrement) && (els.Serie_Serie.Serie_Fiche.IdCategorie == Constants.Serie.Categorie.IdRevue || !els.Serie_Serie.Serie_Fiche.IdCategorie.HasValue && els.Serie_Serie.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie == Constants.Serie.Categorie.IdRevue))
                 .OrderBy(els => els.IdEnregistrement)
                 .ThenBy(els => els.Rang)
                 .ToLookup(els => els.IdEnregistrement);
@@ -48,15 +48,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
             // requested. Otherwise detailsLookup stays null and is never read.
             if (ISBDZone6 != null || SerieDetails != null)
             {
-                var liaisons2 = (from els in m_RefonteDataContext.Enregistrement_LiaisonSerie
+                var liaisonsCollections = (from els in m_RefonteDataContext.Enregistrement_LiaisonSerie
                                  let idCategorie = els.Serie_Serie.Serie_Fiche.IdCategorie.HasValue
                                      ? els.Serie_Serie.Serie_Fiche.IdCategorie
                                      : (byte?)els.Serie_Serie.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie
-                                 where idsEnregistrement.Contains(els.IdEnregistrement) && (idCategorie == (byte)1 || idCategorie == (byte)2)
+                                 where idsEnregistrement.Contains(els.IdEnregistrement) && (idCategorie == Constants.Serie.Categorie.IdCollection || idCategorie == Constants.Serie.Categorie.IdSectionCatalogue)
                                  orderby els.IdEnregistrement, els.Rang
                                  select els).ToList();
-                detailsLookup = liaisons2.ToLookup(x => x.IdEnregistrement);
-                serieLocalDetails = SerieDataService.GetLocalSerieData(liaisons2.Select(x => x.IdSerie).Distinct().ToList(), m_RefonteDataContext, NeedsSerieDetails);
+                detailsLookup = liaisonsCollections.ToLookup(x => x.IdEnregistrement);
+                serieLocalDetails = SerieDataService.GetLocalSerieData(liaisonsCollections.Select(x => x.IdSerie).Distinct().ToList(), m_RefonteDataContext, NeedsSerieDetails);
             }
             foreach (var kvp in idEnregistrementToRevueDictionary)
             {
@@ -135,7 +135,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                             IsProduit = false,
                             TitreLocal = serieTitre.Titre,
                             MentionsLocales = null,
-                            IdNiveauCompletudeTitre = 255
+                            IdNiveauCompletudeTitre = Constants.Enregistrement.NiveauCompletudeTitre.IdComplet
                         });
                     }
                 }
@@ -261,7 +261,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                         IsProduit = false,
                         TitreLocal = normSb.ToString(),
                         MentionsLocales = null,
-                        IdNiveauCompletudeTitre = 255
+                        IdNiveauCompletudeTitre = Constants.Enregistrement.NiveauCompletudeTitre.IdComplet
                     });
                 }
                 if (ListTitre != null)
@@ -299,7 +299,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                         var localData = serieLocalDetails[serie.IdSerie];
                         // With ForLH, category 2 series are left out of zone 6 and the series
                         // details.
-                        if (ForLH && localData.IdCategorie == 2)
+                        if (ForLH && localData.IdCategorie == Constants.Serie.Categorie.IdSectionCatalogue)
                         {
                             continue;
                         }
