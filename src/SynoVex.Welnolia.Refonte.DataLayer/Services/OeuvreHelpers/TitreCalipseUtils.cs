@@ -67,7 +67,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers
 					// lost on a later write.
 					if (isMainTitrePassed)
 					{
-						// If there is also a second Titre Principal, add it in the libelle field (separated by ' *** ') - Ticket #31159
+						// If there is also a second Titre Principal, add it in the libelle field (separated by ' *** ')
 						var sb = new StringBuilder(titreDetails.Titre.Libelle);
 						sb.Append(" *** ");
 
@@ -107,7 +107,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers
 				var t = SingleTitreToXml(titreParallele);
 				if (t != null)
 				{
-					t.SetAttributeValue("tpa", "1"); // #35149
+					t.SetAttributeValue("tpa", "1");
 					ts.Add(t);
 				}
 			}
