@@ -75,7 +75,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
             int multiplyer = 1;
             foreach (char c in IdNoticeObvoLio)
             {
-                checksum += ((int)c - '0') * multiplyer;
+                checksum += (c - '0') * multiplyer;
                 multiplyer += 1;
             }
             // The result is in 0..10, so it is always a single character once 10 maps to 'X'.

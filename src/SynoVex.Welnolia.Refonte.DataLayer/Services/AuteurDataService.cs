@@ -421,7 +421,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             CommonDataUtils.SetBlockGestionDataList(ad, m_PersonneDataService.m_BlockGestionList, rdc.Personne_Gestion, pg => pg.IdPersonne == idPersonne);
 
             ad.Ingres_au_cnonotice = p.Ingres_au_cnonotice;
-            ad.IdMatiere = p.Matiere_AutoritePersonne == null ? (int?)null : p.Matiere_AutoritePersonne.IdAutorite;
+            ad.IdMatiere = p.Matiere_AutoritePersonne == null ? null : p.Matiere_AutoritePersonne.IdAutorite;
             // ObvoLio
             var bnfp = (ObvoLio_Personne)null;
 
@@ -458,14 +458,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 {
                     switch (pf.IdTypeForme)
                     {
-                        case (byte)TypeForme.IdAutorite:
+                        case TypeForme.IdAutorite:
                             ad.FormeAutorite = pf.FormeNormee;
                             ad.FormeNominaleAutorite = pf.FormeNominale;
                             break;
-                        case (byte)TypeForme.IdRejetee:
+                        case TypeForme.IdRejetee:
                             ad.FormesRejetees.Add(pf.FormeNormee);
                             break;
-                        case (byte)TypeForme.IdParallele:
+                        case TypeForme.IdParallele:
                             ad.FormesParalleles.Add(pf.FormeNormee);
                             break;
                         default:
@@ -539,7 +539,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 switch (pf.IdTypeForme)
                 {
-                    case (byte)TypeForme.IdAutorite:
+                    case TypeForme.IdAutorite:
                         if (ad.FormeAutorite != null)
                         {
                             // When the ObvoLio notice already supplied an authorised form, the local
@@ -552,10 +552,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         ad.FormeAutorite = pf.FormeNormee;
                         ad.FormeNominaleAutorite = pf.FormeNominale;
                         break;
-                    case (byte)TypeForme.IdRejetee:
+                    case TypeForme.IdRejetee:
                         ad.FormesRejetees.Add(pf.FormeNormee);
                         break;
-                    case (byte)TypeForme.IdParallele:
+                    case TypeForme.IdParallele:
                         ad.FormesParalleles.Add(pf.FormeNormee);
                         break;
                     default:
@@ -604,13 +604,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 switch (pf.IdTypeForme)
                 {
-                    case (byte)TypeForme.IdAutorite:
+                    case TypeForme.IdAutorite:
                         adb.FormeAutorite = pf.FormeNormee;
                         break;
-                    case (byte)TypeForme.IdRejetee:
+                    case TypeForme.IdRejetee:
                         adb.FormesRejetees.Add(pf.FormeNormee);
                         break;
-                    case (byte)TypeForme.IdParallele:
+                    case TypeForme.IdParallele:
                         adb.FormesParalleles.Add(pf.FormeNormee);
                         break;
                     default:
@@ -646,7 +646,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             CommonDataUtils.SetBlockGestionDataList(ad, m_CollectiviteDataService.m_BlockGestionList, rdc.Collectivite_Gestion, cg => cg.IdCollectivite == idCollectivite);
 
             ad.Ingres_au_cnonotice = c.Ingres_au_cnonotice;
-            ad.IdMatiere = c.Matiere_AutoriteCollectivite == null ? (int?)null : c.Matiere_AutoriteCollectivite.IdAutorite;
+            ad.IdMatiere = c.Matiere_AutoriteCollectivite == null ? null : c.Matiere_AutoriteCollectivite.IdAutorite;
 
             byte? genre = null;
             // ObvoLio
@@ -685,14 +685,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 {
                     switch (cf.IdTypeForme)
                     {
-                        case (byte)TypeForme.IdAutorite:
+                        case TypeForme.IdAutorite:
                             ad.FormeAutorite = cf.FormeNormee;
                             ad.FormeNominaleAutorite = cf.FormeNominale;
                             break;
-                        case (byte)TypeForme.IdRejetee:
+                        case TypeForme.IdRejetee:
                             ad.FormesRejetees.Add(cf.FormeNormee);
                             break;
-                        case (byte)TypeForme.IdParallele:
+                        case TypeForme.IdParallele:
                             ad.FormesParalleles.Add(cf.FormeNormee);
                             break;
                         default:
@@ -752,7 +752,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 switch (cf.IdTypeForme)
                 {
-                    case (byte)TypeForme.IdAutorite:
+                    case TypeForme.IdAutorite:
                         if (ad.FormeAutorite != null)
                         {
                             // The local authorised form overrides the ObvoLio one in the same way as
@@ -763,10 +763,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         ad.FormeAutorite = cf.FormeNormee;
                         ad.FormeNominaleAutorite = cf.FormeNominale;
                         break;
-                    case (byte)TypeForme.IdRejetee:
+                    case TypeForme.IdRejetee:
                         ad.FormesRejetees.Add(cf.FormeNormee);
                         break;
-                    case (byte)TypeForme.IdParallele:
+                    case TypeForme.IdParallele:
                         ad.FormesParalleles.Add(cf.FormeNormee);
                         break;
                     default:
@@ -820,13 +820,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 switch (cf.IdTypeForme)
                 {
-                    case (byte)TypeForme.IdAutorite:
+                    case TypeForme.IdAutorite:
                         adb.FormeAutorite = cf.FormeNormee;
                         break;
-                    case (byte)TypeForme.IdRejetee:
+                    case TypeForme.IdRejetee:
                         adb.FormesRejetees.Add(cf.FormeNormee);
                         break;
-                    case (byte)TypeForme.IdParallele:
+                    case TypeForme.IdParallele:
                         adb.FormesParalleles.Add(cf.FormeNormee);
                         break;
                     default:
@@ -899,14 +899,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 {
                     switch (cf.IdTypeForme)
                     {
-                        case (byte)TypeForme.IdAutorite:
+                        case TypeForme.IdAutorite:
                             ad.FormeAutorite = cf.FormeNormee;
                             ad.FormeNominaleAutorite = cf.FormeNominale;
                             break;
-                        case (byte)TypeForme.IdRejetee:
+                        case TypeForme.IdRejetee:
                             ad.FormesRejetees.Add(cf.FormeNormee);
                             break;
-                        case (byte)TypeForme.IdParallele:
+                        case TypeForme.IdParallele:
                             ad.FormesParalleles.Add(cf.FormeNormee);
                             break;
                         default:
@@ -965,7 +965,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 switch (cf.IdTypeForme)
                 {
-                    case (byte)TypeForme.IdAutorite:
+                    case TypeForme.IdAutorite:
                         if (ad.FormeAutorite != null)
                         {
                             // The local authorised form overrides the ObvoLio one, and the ObvoLio form is
@@ -975,10 +975,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         ad.FormeAutorite = cf.FormeNormee;
                         ad.FormeNominaleAutorite = cf.FormeNominale;
                         break;
-                    case (byte)TypeForme.IdRejetee:
+                    case TypeForme.IdRejetee:
                         ad.FormesRejetees.Add(cf.FormeNormee);
                         break;
-                    case (byte)TypeForme.IdParallele:
+                    case TypeForme.IdParallele:
                         ad.FormesParalleles.Add(cf.FormeNormee);
                         break;
                     default:
@@ -1024,13 +1024,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 switch (cf.IdTypeForme)
                 {
-                    case (byte)TypeForme.IdAutorite:
+                    case TypeForme.IdAutorite:
                         adb.FormeAutorite = cf.FormeNormee;
                         break;
-                    case (byte)TypeForme.IdRejetee:
+                    case TypeForme.IdRejetee:
                         adb.FormesRejetees.Add(cf.FormeNormee);
                         break;
-                    case (byte)TypeForme.IdParallele:
+                    case TypeForme.IdParallele:
                         adb.FormesParalleles.Add(cf.FormeNormee);
                         break;
                     default:
@@ -1187,7 +1187,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                     new SearchFormes.Forme()
                                     {
                                         forme = ai.Libelle,
-                                        idTypeForme = (byte)TypeForme.IdAutorite,
+                                        idTypeForme = TypeForme.IdAutorite,
                                         source = Source.Welnolia
                                     }
                                 },
@@ -1343,7 +1343,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                         formeNormee = ai.Libelle,
                                         formeNormeeLight = ai.Libelle,
                                         formeNormeeTete = ai.Libelle,
-                                        idTypeForme = (byte)TypeForme.IdAutorite
+                                        idTypeForme = TypeForme.IdAutorite
                                     }
                                 }
                         };

@@ -294,7 +294,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				Fournisseur = (SynoVex.Welnolia.Refonte.Constants.Systeme.Fournisseur)dbBlob.IdFournisseur,
 				QuandEnvoi = dbBlob.QuandEnvoi,
 				Valise = dbBlob.ValiseFilename == null ? null : new IdLibelle<int?>(null, dbBlob.ValiseFilename),
-				Fichier = IdLibelle.New((int?)dbBlob.IdFichier, dbBlob.Filename),
+				Fichier = IdLibelle.New(dbBlob.IdFichier, dbBlob.Filename),
 				Ean = dbBlob.Ean,
 				TypeBlob = typeBlob,
 			};

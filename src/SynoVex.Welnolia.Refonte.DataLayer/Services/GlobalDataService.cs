@@ -127,7 +127,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 		public string IdLanguesToString(XElement idLangues)
 		{
 			// Passing false means an empty "l" element is treated like a null field.
-			return StringUtils.IdsToString(IdLanguesXmlToList(idLangues, false), (IDictionary<Int16, string>) langueDictionary, ", ");
+			return StringUtils.IdsToString(IdLanguesXmlToList(idLangues, false), langueDictionary, ", ");
 		}
 
 		/// <summary>
@@ -136,7 +136,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 		/// </summary>
 		public IList<String> IdLanguesToStrings(XElement idLangues)
 		{
-			return StringUtils.IdsToStrings(IdLanguesXmlToList(idLangues, false), (IDictionary<Int16, string>) langueDictionary);
+			return StringUtils.IdsToStrings(IdLanguesXmlToList(idLangues, false), langueDictionary);
 
 		}
 

@@ -456,7 +456,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 oc.OeuvresRegroupees.Add(new OeuvreConstellation.OeuvreConstellationWithRang { OeuvreConstellation = ocLie, Rang = olr.RangOeuvreLie });
                 // On the regrouping side, the rang is always 0; only the regrouped side carries
                 // RangOeuvreLie.
-                ocLie.OeuvresRegroupant.Add(new OeuvreConstellation.OeuvreConstellationWithRang { OeuvreConstellation = oc, Rang = (Int16)0 });
+                ocLie.OeuvresRegroupant.Add(new OeuvreConstellation.OeuvreConstellationWithRang { OeuvreConstellation = oc, Rang = 0 });
             }
 
             return oeuvreConstellationPerId[idOeuvre];

@@ -154,8 +154,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 // this list into SQL, and it must not include ids the cache already resolved.
                 idsToDo = idsRemaining.ToList();
             }
-            foreach (var data in rdc.Personne_Forme.Where(pf => idsToDo.Contains(pf.IdPersonne) && (byte)pf.IdTypeForme == 1)
-                        .OrderBy(pf => (byte)pf.IdTypeForme).ThenBy(pf => (byte)pf.RangForme)
+            foreach (var data in rdc.Personne_Forme.Where(pf => idsToDo.Contains(pf.IdPersonne) && pf.IdTypeForme == 1)
+                        .OrderBy(pf => pf.IdTypeForme).ThenBy(pf => pf.RangForme)
                         .Select(pf => new {
                             pf.IdPersonne, pf.Forme, pf.Subdivision,
                         })) {
@@ -169,7 +169,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 return formesXml;
             }
             idsToDo = idsRemaining.ToList();
-            foreach (var data in rdc.ObvoLio_PersonneForme.Where(bpf => idsToDo.Contains(bpf.ObvoLio_Personne.Personne_NoticeObvoLio.IdPersonne) && (byte)bpf.IdTypeForme == 1)
+            foreach (var data in rdc.ObvoLio_PersonneForme.Where(bpf => idsToDo.Contains(bpf.ObvoLio_Personne.Personne_NoticeObvoLio.IdPersonne) && bpf.IdTypeForme == 1)
                         .OrderBy(bpf => bpf.Id)
                         .Select(bpf => new {
                             bpf.ObvoLio_Personne.Personne_NoticeObvoLio.IdPersonne,
@@ -245,11 +245,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
             var allFormes = new HashSet<int>();
 
             foreach (var row in rdc.Personne_Forme.Where(forme => uniqueIdsPersonne.Contains(forme.IdPersonne))
-                                    .OrderBy(forme => forme.IdPersonne).ThenBy(forme => (byte)forme.IdTypeForme).ThenBy(forme => (byte)forme.RangForme)) {
+                                    .OrderBy(forme => forme.IdPersonne).ThenBy(forme => forme.IdTypeForme).ThenBy(forme => forme.RangForme)) {
                 int idPersonne = row.IdPersonne;
                 // Every row maps to a requested id, so the key lookup does not throw.
                 var searchFormes = formes[idPersonne];
-                byte idTypeForme = (byte)row.IdTypeForme;
+                byte idTypeForme = row.IdTypeForme;
                 if (idTypeForme == 1) {
                     if (allFormes.Contains(idPersonne)) {
                         idTypeForme = 2;
@@ -279,12 +279,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
             // Unless the data is for subject use, national-library forms with a subdivision are
             // left out.
             if (!forMatiere) obvolioFormeSearchables = obvolioFormeSearchables.Where(bpf => !bpf.ExisteSubdivision);
-            foreach (var row in obvolioFormeSearchables.OrderBy(bpf => bpf.IdNotice).ThenBy(bpf => (byte)bpf.IdTypeForme).ThenBy(bpf => bpf.Id)
+            foreach (var row in obvolioFormeSearchables.OrderBy(bpf => bpf.IdNotice).ThenBy(bpf => bpf.IdTypeForme).ThenBy(bpf => bpf.Id)
                                         .Select(bpf => new { bpf.ObvoLio_Personne.Personne_NoticeObvoLio.IdPersonne, ObvoLio_PersonneForme = bpf })) {
                 int idPersonne = row.IdPersonne;
                 var obvolioForme = row.ObvoLio_PersonneForme;
                 var searchFormes = formes[idPersonne];
-                byte idTypeForme = (byte)obvolioForme.IdTypeForme;
+                byte idTypeForme = obvolioForme.IdTypeForme;
                 if (idTypeForme == 1) {
                     if (allFormes.Contains(idPersonne)) {
                         idTypeForme = 2;
@@ -380,8 +380,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 if (pf.IdNationalite != null) {
                     // A second nationality of 0 means none, so the list holds one id.
                     listData.IdsNationalite = pf.IdNationalite2 != 0
-                        ? new[] { (int)pf.IdNationalite, pf.IdNationalite2 } as IList<int>
-                        : new[] { (int)pf.IdNationalite } as IList<int>;
+                        ? new[] { (int)pf.IdNationalite, pf.IdNationalite2 }
+                        : new[] { (int)pf.IdNationalite };
                 }
                 listData.DateDebutNaissance = DateUtils.Cleanup(pf.DateNaissance);
                 listData.DateFinMort = DateUtils.Cleanup(pf.DateMort);
@@ -406,7 +406,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 if (listData.IdEpoque == null) listData.IdEpoque = idEpoque;
                 if (listData.IdPeriodeHistorique == null) listData.IdPeriodeHistorique = idPeriodeHistorique;
                 if (listData.IdsNationalite == null) {
-                    listData.IdsNationalite = new[] { bnfp.IdNationalite } as IList<int>;
+                    listData.IdsNationalite = new[] { bnfp.IdNationalite };
                 }
                 if (string.IsNullOrEmpty(listData.DateDebutNaissance)) listData.DateDebutNaissance = DateUtils.Cleanup(bnfp.DateNaissance);
                 if (string.IsNullOrEmpty(listData.DateFinMort)) listData.DateFinMort = DateUtils.Cleanup(bnfp.DateMort);
@@ -418,11 +418,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
             // become empty.
             foreach (var idPersonne in idsPersonne) {
                 var listData = idPersonneToAuteurSearchData[idPersonne].listData;
-                if (listData.IdSexe == null) listData.IdSexe = (byte)0;
+                if (listData.IdSexe == null) listData.IdSexe = 0;
                 if (listData.IdPaysNaissance == null) listData.IdPaysNaissance = 0;
-                if (listData.IdProfession == null) listData.IdProfession = (short)0;
-                if (listData.IdEpoque == null) listData.IdEpoque = (byte)0;
-                if (listData.IdPeriodeHistorique == null) listData.IdPeriodeHistorique = (byte)0;
+                if (listData.IdProfession == null) listData.IdProfession = 0;
+                if (listData.IdEpoque == null) listData.IdEpoque = 0;
+                if (listData.IdPeriodeHistorique == null) listData.IdPeriodeHistorique = 0;
                 if (listData.IdsNationalite == null) listData.IdsNationalite = new int[0];
                 if (listData.DateDebutNaissance == null) listData.DateDebutNaissance = "";
                 if (listData.DateFinMort == null) listData.DateFinMort = "";
@@ -457,10 +457,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
             var allFormes = new HashSet<int>();
 
             foreach (var row in rdc.Personne_Forme.Where(forme => uniqueIdsPersonne.Contains(forme.IdPersonne))
-                                    .OrderBy(forme => forme.IdPersonne).ThenBy(forme => (byte)forme.IdTypeForme).ThenBy(forme => (byte)forme.RangForme)) {
+                                    .OrderBy(forme => forme.IdPersonne).ThenBy(forme => forme.IdTypeForme).ThenBy(forme => forme.RangForme)) {
                 int idPersonne = row.IdPersonne;
                 var searchFormes = formes[idPersonne];
-                byte idTypeForme = (byte)row.IdTypeForme;
+                byte idTypeForme = row.IdTypeForme;
                 if (idTypeForme == 1) {
                     if (allFormes.Contains(idPersonne)) {
                         idTypeForme = 2;
@@ -482,12 +482,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
 
             var obvolioFormeSearchables = rdc.ObvoLio_PersonneForme.Where(bpf => uniqueIdsPersonne.Contains(bpf.ObvoLio_Personne.Personne_NoticeObvoLio.IdPersonne));
             if (!forMatiere) obvolioFormeSearchables = obvolioFormeSearchables.Where(bpf => !bpf.ExisteSubdivision);
-            foreach (var row in obvolioFormeSearchables.OrderBy(bpf => bpf.IdNotice).ThenBy(bpf => (byte)bpf.IdTypeForme).ThenBy(bpf => bpf.Id)
+            foreach (var row in obvolioFormeSearchables.OrderBy(bpf => bpf.IdNotice).ThenBy(bpf => bpf.IdTypeForme).ThenBy(bpf => bpf.Id)
                                         .Select(bpf => new { bpf.ObvoLio_Personne.Personne_NoticeObvoLio.IdPersonne, ObvoLio_PersonneForme = bpf })) {
                 int idPersonne = row.IdPersonne;
                 var obvolioForme = row.ObvoLio_PersonneForme;
                 var searchFormes = formes[idPersonne];
-                byte idTypeForme = (byte)obvolioForme.IdTypeForme;
+                byte idTypeForme = obvolioForme.IdTypeForme;
                 if (idTypeForme == 1) {
                     if (allFormes.Contains(idPersonne)) {
                         idTypeForme = 2;
@@ -563,8 +563,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 listData.IdPeriodeHistorique = pf.IdPeriodeHistorique;
                 if (pf.IdNationalite != null) {
                     listData.IdsNationalite = pf.IdNationalite2 != 0
-                        ? new[] { (int)pf.IdNationalite, pf.IdNationalite2 } as IList<int>
-                        : new[] { (int)pf.IdNationalite } as IList<int>;
+                        ? new[] { (int)pf.IdNationalite, pf.IdNationalite2 }
+                        : new[] { (int)pf.IdNationalite };
                 }
                 listData.DateDebutNaissance = DateUtils.Cleanup(pf.DateNaissance);
                 listData.DateFinMort = DateUtils.Cleanup(pf.DateMort);
@@ -600,7 +600,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 if (listData.IdEpoque == null) listData.IdEpoque = idEpoque;
                 if (listData.IdPeriodeHistorique == null) listData.IdPeriodeHistorique = idPeriodeHistorique;
                 if (listData.IdsNationalite == null) {
-                    listData.IdsNationalite = new[] { bnfp.IdNationalite } as IList<int>;
+                    listData.IdsNationalite = new[] { bnfp.IdNationalite };
                 }
                 if (string.IsNullOrEmpty(listData.DateDebutNaissance)) listData.DateDebutNaissance = DateUtils.Cleanup(bnfp.DateNaissance);
                 if (string.IsNullOrEmpty(listData.DateFinMort)) listData.DateFinMort = DateUtils.Cleanup(bnfp.DateMort);
@@ -615,11 +615,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
             #endregion
             foreach (var idPersonne in idsPersonne) {
                 var listData = idPersonneToAuteurExportData[idPersonne].listData;
-                if (listData.IdSexe == null) listData.IdSexe = (byte)0;
+                if (listData.IdSexe == null) listData.IdSexe = 0;
                 if (listData.IdPaysNaissance == null) listData.IdPaysNaissance = 0;
-                if (listData.IdProfession == null) listData.IdProfession = (short)0;
-                if (listData.IdEpoque == null) listData.IdEpoque = (byte)0;
-                if (listData.IdPeriodeHistorique == null) listData.IdPeriodeHistorique = (byte)0;
+                if (listData.IdProfession == null) listData.IdProfession = 0;
+                if (listData.IdEpoque == null) listData.IdEpoque = 0;
+                if (listData.IdPeriodeHistorique == null) listData.IdPeriodeHistorique = 0;
                 if (listData.IdsNationalite == null) listData.IdsNationalite = new int[0];
                 if (listData.DateDebutNaissance == null) listData.DateDebutNaissance = "";
                 if (listData.DateFinMort == null) listData.DateFinMort = "";

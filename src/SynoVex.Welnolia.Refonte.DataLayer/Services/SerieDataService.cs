@@ -73,7 +73,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 IdObvoLio = serie.IdNoticeSerie,
                 TitreNorme = serie.TitreNorme(TitreFormat.Welnolia),
                 TitreCleNorme = serie.TitreCleNorme,
-                IdStatut = (byte?)serie.IdStatut,
+                IdStatut = serie.IdStatut,
                 IdPeriodicite = serie.IdPeriodicite,
                 IdTypeNumerotation = serie.IdTypeNumerotation,
                 Mentions = serie.Mentions(),
@@ -649,7 +649,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             CommonDataUtils.SetCreationMiseAJour(serieData, dbSerie);
             CommonDataUtils.SetGestionData(serieData, dbSerie, rdc.Serie_Historique, sh => sh.IdSerie == dbSerie.Id);
             CommonDataUtils.SetBlockGestionDataList(serieData, m_BlockGestionList, rdc.Serie_Gestion, sg => sg.IdSerie == dbSerie.Id);
-            ((CommonData)serieData).NoCalipse = dbSerie.NoSerie();
+            serieData.NoCalipse = dbSerie.NoSerie();
 
             Serie_Fiche serieFiche = dbSerie.Serie_Fiche;
             serieData.Ingres_co_cnonotice = dbSerie.Ingres_co_cnonotice;
@@ -774,7 +774,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 m_ContactDataService.GetLienContactData(
                     new EntiteReference(2, serieData.IdSerie), rdc);
             
-            ((CommonData)serieData).EntiteReferenceLibelle.Libelle = !string.IsNullOrEmpty(serieData.TitreCleNorme) ? serieData.TitreCleNorme : serieData.TitreNorme;
+            serieData.EntiteReferenceLibelle.Libelle = !string.IsNullOrEmpty(serieData.TitreCleNorme) ? serieData.TitreCleNorme : serieData.TitreNorme;
             serieData.IdsTheme = (from slt in dbSerie.Serie_LiaisonTheme
                                   orderby slt.IdTheme
                                   select new SynoVex.Welnolia.Refonte.DataContracts.IdCodeLibelle<int>(slt.IdTheme, 

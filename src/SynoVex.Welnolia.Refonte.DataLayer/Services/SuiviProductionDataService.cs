@@ -209,14 +209,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     Actif = pu.Actif,
                     AbsentMatin = pu.AbsentMatin,
                     AbsentApresMidi = pu.AbsentApresMidi,
-                    UniteOeuvre_Capacite = (int)pu.UniteOeuvre_Capacite,
-                    UniteOeuvre_Capacite_Calculee = (int)(pu.UniteOeuvre_Capacite_Calculee <= 0 ? CalculerUOCalculee(pu.UniteOeuvre_Capacite, pu.HeureHorsProduction_Decision) : pu.UniteOeuvre_Capacite_Calculee),
+                    UniteOeuvre_Capacite = pu.UniteOeuvre_Capacite,
+                    UniteOeuvre_Capacite_Calculee = pu.UniteOeuvre_Capacite_Calculee <= 0 ? CalculerUOCalculee(pu.UniteOeuvre_Capacite, pu.HeureHorsProduction_Decision) : pu.UniteOeuvre_Capacite_Calculee,
                     HeureHorsProduction_Decision = pu.HeureHorsProduction_Decision,
-                    HeureSup_Capacite = (int)(pu.HeureSup_Capacite ?? 0),
-                    HeureSup_DecisionAP = (int)(pu.HeureSup_DecisionAP ?? 0),
-                    HeureSup_ReelAP = (int)(pu.HeureSup_ReelAP ?? 0),
-                    HeureSup_DecisionLEM = (int)(pu.HeureSup_DecisionLEM ?? 0),
-                    HeureSup_ReelLEM = (int)(pu.HeureSup_ReelLEM ?? 0)
+                    HeureSup_Capacite = pu.HeureSup_Capacite ?? 0,
+                    HeureSup_DecisionAP = pu.HeureSup_DecisionAP ?? 0,
+                    HeureSup_ReelAP = pu.HeureSup_ReelAP ?? 0,
+                    HeureSup_DecisionLEM = pu.HeureSup_DecisionLEM ?? 0,
+                    HeureSup_ReelLEM = pu.HeureSup_ReelLEM ?? 0
                 }).ToList()
             }).ToList();
 
