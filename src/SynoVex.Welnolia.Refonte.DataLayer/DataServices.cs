@@ -156,19 +156,19 @@ namespace SynoVex.Welnolia.Refonte.DataLayer
         /// <returns></returns>
         public SocieteListData GetSocieteListData(EntiteReference entiteReference, RefonteDataContext rdc)
         {
-            // The cast values identify the entity kinds handled here. Any other type, including 2
-            // (series), throws here even though GetSocieteData accepts it.
+            // The case values identify the entity kinds handled here. Any other type, including
+            // series, throws here even though GetSocieteData accepts it.
             switch ((int)entiteReference.IdTypeEntite)
             {
-                case 4:
+                case Constants.Global.TypeEntite.IdActeurJuridique:
                     return ActeurJuridiqueDataService.GetActeurJuridiqueListData(entiteReference.Id, rdc);
-                case 5:
+                case Constants.Global.TypeEntite.IdDepartementCommercial:
                     return ActeurJuridiqueDataService.GetDepartementCommercialListData(entiteReference.Id, rdc);
-                case 6:
+                case Constants.Global.TypeEntite.IdDepartementEditorial:
                     return ActeurJuridiqueDataService.GetDepartementEditorialListData(entiteReference.Id, rdc);
-                case 7:
+                case Constants.Global.TypeEntite.IdMarque:
                     return MarqueDataService.GetMarqueListData(entiteReference.Id, rdc);
-                case 8:
+                case Constants.Global.TypeEntite.IdContact:
                     return ContactDataService.GetContactListData(entiteReference.Id, rdc);
                 default:
                     throw new NotImplementedException();
@@ -184,17 +184,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer
         {
             switch ((int)entiteReference.IdTypeEntite)
             {
-                case 4:
+                case Constants.Global.TypeEntite.IdActeurJuridique:
                     return ActeurJuridiqueDataService.GetActeurJuridiqueData(entiteReference.Id, rdc);
-                case 5:
+                case Constants.Global.TypeEntite.IdDepartementCommercial:
                     return ActeurJuridiqueDataService.GetDepartementCommercialData(entiteReference.Id, rdc);
-                case 6:
+                case Constants.Global.TypeEntite.IdDepartementEditorial:
                     return ActeurJuridiqueDataService.GetDepartementEditorialData(entiteReference.Id, rdc);
-                case 7:
+                case Constants.Global.TypeEntite.IdMarque:
                     return MarqueDataService.GetMarqueData(entiteReference.Id, rdc);
-                case 8:
+                case Constants.Global.TypeEntite.IdContact:
                     return ContactDataService.GetContactData(entiteReference.Id, rdc);
-                case 2:// serie
+                case Constants.Global.TypeEntite.IdSerie:
                     return SerieDataService.GetSerieData(entiteReference.Id, rdc);                
                 default:
                     throw new NotImplementedException();

@@ -216,21 +216,21 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
         {
             IDictionary<short, string> ret = new Dictionary<short, string>
             {
-                { (short)1, "signaletique" },
-                { (short)2, "informationsCommerciales" },
-                { (short)3, "descriptionPhysique" },
-                { (short)4, "titre" },
-                { (short)5, "redaction" },
-                { (short)6, "indexation" },
-                { (short)7, "resumeNotes" },
-                { (short)8, "elementsContenus" },
-                { (short)9, "gestion" },
-                { (short)10, "evenements" },
-                { (short)11, "commercialisation" },
-                { (short)12, "livreEnMainOui" },
-                { (short)13, "livreEnMainNon" },
-                { (short)14, "PodOui" },
-                { (short)15, "PodNon" }
+                { (short)Const.IdSignaletique, "signaletique" },
+                { (short)Const.IdInformationsCommerciales, "informationsCommerciales" },
+                { (short)Const.IdDescriptionPhysique, "descriptionPhysique" },
+                { (short)Const.IdTitre, "titre" },
+                { (short)Const.IdRedaction, "redaction" },
+                { (short)Const.IdIndexation, "indexation" },
+                { (short)Const.IdResumeNotes, "resumeNotes" },
+                { (short)Const.IdElementsContenus_obsolete, "elementsContenus" },
+                { (short)Const.IdGestion, "gestion" },
+                { (short)Const.IdEvenements, "evenements" },
+                { (short)Const.IdCommercialisation, "commercialisation" },
+                { (short)Const.IdLivreEnMainOui, "livreEnMainOui" },
+                { (short)Const.IdLivreEnMainNon, "livreEnMainNon" },
+                { (short)Const.IdPodOui, "PodOui" },
+                { (short)Const.IdPodNon, "PodNon" }
             };
             return ret;
         }

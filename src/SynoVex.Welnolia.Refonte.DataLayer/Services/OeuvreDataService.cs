@@ -1003,7 +1003,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 var idOeuvreMaitre = (from ooMaitre in rdc.Oeuvre_Oeuvre
                                       from oo in ooMaitre.Oeuvre_Oeuvre1
-                                      where oo.Id == idOeuvre && oo.IdCategorie == ooMaitre.IdCategorie && oo.IdType == 3
+                                      where oo.Id == idOeuvre && oo.IdCategorie == ooMaitre.IdCategorie && oo.IdType == Constants.Oeuvre.Type.IdSecondaire
                                       select (int?)ooMaitre.Id).SingleOrDefault();
                 if (!idOeuvreMaitre.HasValue)
                 {
@@ -1036,7 +1036,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             var idToIdMaitre = (from oo in tooIds
                                 let ooMaître = oo.IdOeuvreMaitreOeuvre_Oeuvre
-                                where oo.IdCategorie != Constants.Oeuvre.Categorie.IdOPP && oo.IdCategorie == ooMaître.IdCategorie && oo.IdType == 3
+                                where oo.IdCategorie != Constants.Oeuvre.Categorie.IdOPP && oo.IdCategorie == ooMaître.IdCategorie && oo.IdType == Constants.Oeuvre.Type.IdSecondaire
                                 select new { IdOeuvre = oo.Id, IdOeuvreMaitre = oo.IdOeuvreMaitre.Value })
                                .ToDictionary(oo => oo.IdOeuvre, oo => oo.IdOeuvreMaitre);
 

@@ -154,7 +154,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 // this list into SQL, and it must not include ids the cache already resolved.
                 idsToDo = idsRemaining.ToList();
             }
-            foreach (var data in rdc.Personne_Forme.Where(pf => idsToDo.Contains(pf.IdPersonne) && pf.IdTypeForme == 1)
+            foreach (var data in rdc.Personne_Forme.Where(pf => idsToDo.Contains(pf.IdPersonne) && pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                         .OrderBy(pf => pf.IdTypeForme).ThenBy(pf => pf.RangForme)
                         .Select(pf => new {
                             pf.IdPersonne, pf.Forme, pf.Subdivision,
@@ -169,7 +169,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 return formesXml;
             }
             idsToDo = idsRemaining.ToList();
-            foreach (var data in rdc.ObvoLio_PersonneForme.Where(bpf => idsToDo.Contains(bpf.ObvoLio_Personne.Personne_NoticeObvoLio.IdPersonne) && bpf.IdTypeForme == 1)
+            foreach (var data in rdc.ObvoLio_PersonneForme.Where(bpf => idsToDo.Contains(bpf.ObvoLio_Personne.Personne_NoticeObvoLio.IdPersonne) && bpf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
                         .OrderBy(bpf => bpf.Id)
                         .Select(bpf => new {
                             bpf.ObvoLio_Personne.Personne_NoticeObvoLio.IdPersonne,

@@ -30,22 +30,22 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
         public static SocieteConstellation GetSocieteConstellation(EntiteReference entiteReference, bool onlyHierarchique, bool includeMarques, RefonteDataContext rdc) {
             int idActeurJuridiqueConstellation;
             switch(entiteReference.IdTypeEntite) {
-                case 4:
+                case Constants.Global.TypeEntite.IdActeurJuridique:
                     idActeurJuridiqueConstellation = entiteReference.Id;
                 break;
 
                 // A département commercial is keyed by its acteur juridique id, so the reference
                 // id is used as is, like type 4.
-                case 5:
+                case Constants.Global.TypeEntite.IdDepartementCommercial:
                     idActeurJuridiqueConstellation = entiteReference.Id;
                 break;
 
-                case 6:
+                case Constants.Global.TypeEntite.IdDepartementEditorial:
                     // Single throws if the département éditorial or marque does not exist.
                     idActeurJuridiqueConstellation = rdc.Societe_DepartementEditorial.Single(sde => sde.Id == entiteReference.Id).IdActeurJuridique;
                 break;
 
-                case 7:
+                case Constants.Global.TypeEntite.IdMarque:
                     idActeurJuridiqueConstellation = rdc.Societe_Marque.Single(sm => sm.Id == entiteReference.Id).IdActeurJuridiqueProprietaire;
                 break;
 
@@ -184,10 +184,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
             switch(entiteReference.IdTypeEntite) {
                 // Single requires the requested node to be present exactly once in the built
                 // lists; otherwise it throws.
-                case 4: result.ActeurJuridiqueNodeList.Single(ajn => ajn.IdActeurJuridique == entiteReference.Id).IsMatch = true; break;
-                case 5: result.DepartementCommercialNodeList.Single(dcn => dcn.ActeurJuridiqueNode.IdActeurJuridique == entiteReference.Id).IsMatch = true; break;
-                case 6: result.DepartementEditorialNodeList.Single(den => den.IdDepartementEditorial == entiteReference.Id).IsMatch = true; break;
-                case 7: if(includeMarques) result.MarqueNodeList.Single(mn => mn.IdMarque == entiteReference.Id).IsMatch = true; break;
+                case Constants.Global.TypeEntite.IdActeurJuridique: result.ActeurJuridiqueNodeList.Single(ajn => ajn.IdActeurJuridique == entiteReference.Id).IsMatch = true; break;
+                case Constants.Global.TypeEntite.IdDepartementCommercial: result.DepartementCommercialNodeList.Single(dcn => dcn.ActeurJuridiqueNode.IdActeurJuridique == entiteReference.Id).IsMatch = true; break;
+                case Constants.Global.TypeEntite.IdDepartementEditorial: result.DepartementEditorialNodeList.Single(den => den.IdDepartementEditorial == entiteReference.Id).IsMatch = true; break;
+                case Constants.Global.TypeEntite.IdMarque: if(includeMarques) result.MarqueNodeList.Single(mn => mn.IdMarque == entiteReference.Id).IsMatch = true; break;
                 // Unreachable for valid input, since the first switch already rejects other types.
                 default: throw new InvalidOperationException();
             }

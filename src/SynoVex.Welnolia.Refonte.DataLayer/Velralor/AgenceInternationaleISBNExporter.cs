@@ -96,7 +96,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Velralor
         {
             // IdNormalisation 1 is the code set read as ISO 2 by WriteFields. ToDictionary throws
             // if one locality has two codes in that set.
-            var gclList = rdc.Global_CodeLocalite.Where(gcl => gcl.IdNormalisation == 1);
+            var gclList = rdc.Global_CodeLocalite.Where(gcl => gcl.IdNormalisation == Constants.Global.Normalisation.IdIso3166_1);
             m_IdLocaliteToIso2Dict = gclList.ToDictionary(gcl => gcl.IdLocalite, gcl => gcl.Code);
         }
 
@@ -167,19 +167,19 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Velralor
                 return;
 
             // Only the first entry of each type is used: 1 phone, 2 fax, 3 e-mail, 4 website.
-            var tc1 = dbTelecoordonneeList.FirstOrDefault(tc => tc.IdTypeTelecoordonnee == 1);
+            var tc1 = dbTelecoordonneeList.FirstOrDefault(tc => tc.IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdTelephone);
             if (tc1 != null)
                 marqueData.Adresse1Téléphone1 = tc1.Valeur;
 
-            var tc2 = dbTelecoordonneeList.FirstOrDefault(tc => tc.IdTypeTelecoordonnee == 2);
+            var tc2 = dbTelecoordonneeList.FirstOrDefault(tc => tc.IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdFax);
             if (tc2 != null)
                 marqueData.Adresse1Télécopieur1 = tc2.Valeur;
 
-            var tc3 = dbTelecoordonneeList.FirstOrDefault(tc => tc.IdTypeTelecoordonnee == 3);
+            var tc3 = dbTelecoordonneeList.FirstOrDefault(tc => tc.IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdEmail);
             if (tc3 != null)
                 marqueData.Adresse1Email1 = tc3.Valeur;
 
-            var tc4 = dbTelecoordonneeList.FirstOrDefault(tc => tc.IdTypeTelecoordonnee == 4);
+            var tc4 = dbTelecoordonneeList.FirstOrDefault(tc => tc.IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdInternet);
             if (tc4 != null)
                 marqueData.Adresse1Website1 = tc4.Valeur;
         }

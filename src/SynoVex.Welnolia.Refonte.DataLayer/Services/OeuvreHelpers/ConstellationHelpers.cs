@@ -22,7 +22,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers
             var idOeuvreOppToIdMaitreDict = rdc.Oeuvre_Oeuvre
                 .Where(oo => oo.IdOeuvreMaitre != null)
                 .Select(oo => new { oo, ooMaître = oo.IdOeuvreMaitreOeuvre_Oeuvre })
-                .Where(h => h.oo.IdCategorie == 3 && h.oo.IdCategorie == h.ooMaître.IdCategorie && h.oo.IdType == 3)
+                .Where(h => h.oo.IdCategorie == Constants.Oeuvre.Categorie.IdOPP && h.oo.IdCategorie == h.ooMaître.IdCategorie && h.oo.IdType == Constants.Oeuvre.Type.IdSecondaire)
                 .Select(h => new { IdOeuvre = h.oo.Id, IdOeuvreMaitre = h.oo.IdOeuvreMaitre.Value })
                 .ToDictionary(
                     oo => oo.IdOeuvre,
@@ -129,7 +129,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers
                 // Only category-3 works spread the search; other works on these recordings are not
                 // followed.
                 var oppDeIdOppProcheList = rdc.Enregistrement_TitreMentionNumerotation
-                    .Where(etmn => idEnregistrementList.Contains(etmn.IdEnregistrement) && etmn.Oeuvre_Oeuvre.IdCategorie == 3)
+                    .Where(etmn => idEnregistrementList.Contains(etmn.IdEnregistrement) && etmn.Oeuvre_Oeuvre.IdCategorie == Constants.Oeuvre.Categorie.IdOPP)
                     .Select(etmn => new { etmn.IdEnregistrement, etmn.IdOeuvre, etmn.RangOPP });
                 newIdOppList.Clear();
                 foreach (var etmn in oppDeIdOppProcheList)

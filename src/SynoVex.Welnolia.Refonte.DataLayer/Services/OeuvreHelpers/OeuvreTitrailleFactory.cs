@@ -152,7 +152,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers
                 var oeuvre = oeuvreDict[idOeuvre];
                 // Category 2 is handled as a linked periodical. It may have no title of its own
                 // and is then described by the works it contains.
-                bool isPerioLiee = (oeuvre.IdCategorie == 2);
+                bool isPerioLiee = (oeuvre.IdCategorie == Constants.Oeuvre.Categorie.IdOCT);
                 String sep = ". ";
 
                 foreach (var olr in olrs[idOeuvre])

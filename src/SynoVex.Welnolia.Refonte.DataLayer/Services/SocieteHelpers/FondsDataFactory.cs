@@ -134,7 +134,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
             // trouve toutes les séries associées aux marques de l'AJ
             var idSerieFromMarqueList =
                 (from slm in m_RefonteDataContext.Serie_LiaisonMarque
-                 where (slm.Serie_Serie.Serie_Fiche.IdCategorie == 1 || (slm.Serie_Serie.Serie_Fiche.IdCategorie == null && slm.Serie_Serie.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie == 1))
+                 where (slm.Serie_Serie.Serie_Fiche.IdCategorie == Categorie.IdCollection || (slm.Serie_Serie.Serie_Fiche.IdCategorie == null && slm.Serie_Serie.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie == Categorie.IdCollection))
                  && m_IdMarqueList.Contains(slm.IdMarque)
                  select new { slm.IdSerie, slm.IdMarque }).ToList();
 
@@ -278,7 +278,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
             // ajout des séries aux liaisons directes
             List<int> newIdSerieList =
                 (from ss in m_RefonteDataContext.Serie_Serie
-                 where (ss.Serie_Fiche.IdCategorie == 1 || (ss.Serie_Fiche.IdCategorie == null && ss.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie == 1))
+                 where (ss.Serie_Fiche.IdCategorie == Categorie.IdCollection || (ss.Serie_Fiche.IdCategorie == null && ss.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie == Categorie.IdCollection))
                  && ss.IdActeurJuridiqueProprietaire == m_IdActeurJuridique
                  && !m_IdSerieList.Contains(ss.Id)
                  select ss.Id).ToList();
