@@ -28,31 +28,31 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         {
             switch (idTypeControleAction)
             {
-                case 1040:
-                case 1042:
-                case 1043:
-                case 1177:
-                case 1178:
-                case 1179:
-                case 1181:
-                case 1182:
-                case 1183:
-                case 1184:
+                case Constants.Systeme.TypeControleAction.FdCProblemeAuteur:
+                case Constants.Systeme.TypeControleAction.FdCProblemeOeuvre:
+                case Constants.Systeme.TypeControleAction.FdCProblemeTitre:
+                case Constants.Systeme.TypeControleAction.FdCRevueProblemeSerie:
+                case Constants.Systeme.TypeControleAction.FdCRevueProblemeTitre:
+                case Constants.Systeme.TypeControleAction.FdCRevueProblemeAuteur:
+                case Constants.Systeme.TypeControleAction.FdCProblemeTitreForme:
+                case Constants.Systeme.TypeControleAction.FdCProblemeLienOeuvre:
+                case Constants.Systeme.TypeControleAction.FdCProblemeMentions:
+                case Constants.Systeme.TypeControleAction.FdCProblemeTitreEnsembleList:
                     return Const.IdRedaction;
-                case 1028:
-                case 1029:
-                case 1032:
-                case 1034:
-                case 1176:
+                case Constants.Systeme.TypeControleAction.FdCDewey:
+                case Constants.Systeme.TypeControleAction.FdCTheme:
+                case Constants.Systeme.TypeControleAction.FdCGenre:
+                case Constants.Systeme.TypeControleAction.FdCLexique:
+                case Constants.Systeme.TypeControleAction.FdCMatiere:
                     return Const.IdIndexation;
-                case 1015:
-                case 1025:
-                case 1026:
-                case 1037:
+                case Constants.Systeme.TypeControleAction.FdCMarqueEditorialeInconnue:
+                case Constants.Systeme.TypeControleAction.FdCEanDifferents:
+                case Constants.Systeme.TypeControleAction.FdCMentionEdition:
+                case Constants.Systeme.TypeControleAction.FdCSerie:
                     return Const.IdInformationsCommerciales;
-                case 1027:
+                case Constants.Systeme.TypeControleAction.FdCSupport:
                     return Const.IdDescriptionPhysique;
-                case 1033:
+                case Constants.Systeme.TypeControleAction.FdCResume:
                     return Const.IdResumeNotes;
                 default:
                     // The message names the rejected id and the parameter, so callers can tell an

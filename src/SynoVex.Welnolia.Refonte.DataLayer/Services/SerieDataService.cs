@@ -363,7 +363,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // one of them.
             var query = rdc.Serie_Appellation
                 .Where(appellation => allIds.Contains(appellation.IdSerie) &&
-                    appellation.IdTypeAppellation == 1)
+                    appellation.IdTypeAppellation == Constants.Serie.TypeAppellation.IdActif)
                 .Select(appellation => new LocalSerieData
                 {
                     IdSerie = appellation.IdSerie,
@@ -499,7 +499,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 var idsSerie = localSeriesDataList.Select(item => item.IdSerie).Distinct();
                 // Only author links with contribution code 55 are read here.
                 var qDirecteurs = rdc.Serie_LiaisonAuteur.Where(l => idsSerie.Contains(l.IdSerie) &&
-                    l.IdCodeContribution == 55);
+                    l.IdCodeContribution == Constants.Auteur.CodeContribution.S01);
                 var sDirecteurs = qDirecteurs.Select(l => new { l.IdSerie, l.IdAuteur }).ToList();
                 var dictFormesAutoritesNormees = AuteurDataService.GetFormesAutorites(sDirecteurs.Select(l => l.IdAuteur).Distinct().ToList(), false, rdc, false);
 
@@ -1095,7 +1095,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             var appellationQuery = from sf in rdc.Serie_Fiche
                                    join sa in rdc.Serie_Appellation on sf.IdSerie equals sa.IdSerie
-                                   where idsSerie.Contains(sf.IdSerie) && sa.IdTypeAppellation == 1
+                                   where idsSerie.Contains(sf.IdSerie) && sa.IdTypeAppellation == Constants.Serie.TypeAppellation.IdActif
                                    select new { sf.IdSerie, Serie_Appellation = sa};
             foreach (var sAppellationItem in appellationQuery)
             {
