@@ -301,8 +301,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
 			int[] idsCollectivite = idCollectiviteToAuteurSearchData.Keys.ToArray();
 
-			var query1 = rdc.Collectivite_Collectivite.Where(cc => idsCollectivite.Contains(cc.Id));
-			foreach (var cc in query1)
+			var collectivites = rdc.Collectivite_Collectivite.Where(cc => idsCollectivite.Contains(cc.Id));
+			foreach (var cc in collectivites)
 			{
 				int                           idc  = cc.Id;
 				AuteurSearchData              asd  = idCollectiviteToAuteurSearchData[idc];
@@ -323,8 +323,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				adsd.IdFournisseur            = cc.IdFournisseur.Value;
 			}
 
-			var query3 = rdc.Collectivite_Fiche.Where(cf => idsCollectivite.Contains(cf.IdCollectivite));
-			foreach (var cf in query3)
+			var fiches = rdc.Collectivite_Fiche.Where(cf => idsCollectivite.Contains(cf.IdCollectivite));
+			foreach (var cf in fiches)
 			{
 				int                  idc     = cf.IdCollectivite;
 				DataAuteur.AuteurListData2 adsd    = idCollectiviteToAuteurSearchData[idc].listData;
@@ -343,9 +343,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
 			// This block only fills gaps. A value already set from the local sheet is kept, and
 			// the dates count as missing when they are null or empty.
-			var query4 = rdc.ObvoLio_Collectivite.Where(bc => idsCollectivite.Contains(bc.Collectivite_NoticeObvoLio.IdCollectivite));
+			var obvolioCollectivites = rdc.ObvoLio_Collectivite.Where(bc => idsCollectivite.Contains(bc.Collectivite_NoticeObvoLio.IdCollectivite));
 			{
-				foreach (var obj in query4.Select(bc => new {bc.Collectivite_NoticeObvoLio.IdCollectivite, bc}))
+				foreach (var obj in obvolioCollectivites.Select(bc => new {bc.Collectivite_NoticeObvoLio.IdCollectivite, bc}))
 				{
 					int             idc = obj.IdCollectivite;
 					var             bc  = obj.bc;
@@ -552,14 +552,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			// The nationality ids from both sources are gathered first, so all their codes can be
 			// fetched in one query. Union also removes duplicates before they are passed to
 			// Contains.
-			var query2 = rdc.Collectivite_Fiche.Where(cf => idsCollectivite.Contains(cf.IdCollectivite) && cf.IdNationalite != null).Select(cf => cf.IdNationalite.Value);
-			var query3 = rdc.ObvoLio_Collectivite.Where(cf => idsCollectivite.Contains(cf.Collectivite_NoticeObvoLio.IdCollectivite)).Select(cf => cf.IdNationalite);
-			var query5 = rdc.Collectivite_Fiche.Where(cf => idsCollectivite.Contains(cf.IdCollectivite) && cf.IdNationalite2 != 0).Select(cf => cf.IdNationalite2);
-			int[] idsNationalite = query2.Union(query3).Union(query5).ToArray();
+			var nationalitesFiche = rdc.Collectivite_Fiche.Where(cf => idsCollectivite.Contains(cf.IdCollectivite) && cf.IdNationalite != null).Select(cf => cf.IdNationalite.Value);
+			var nationalitesObvoLio = rdc.ObvoLio_Collectivite.Where(cf => idsCollectivite.Contains(cf.Collectivite_NoticeObvoLio.IdCollectivite)).Select(cf => cf.IdNationalite);
+			var nationalites2Fiche = rdc.Collectivite_Fiche.Where(cf => idsCollectivite.Contains(cf.IdCollectivite) && cf.IdNationalite2 != 0).Select(cf => cf.IdNationalite2);
+			int[] idsNationalite = nationalitesFiche.Union(nationalitesObvoLio).Union(nationalites2Fiche).ToArray();
 			// Only codes with IdNormalisation 0 are kept. A nationality with no such code gets no
 			// code, and is not an error.
-			var query4 = rdc.Global_CodeLocalite.Where(glc => idsNationalite.Contains(glc.IdLocalite) && glc.IdNormalisation == 0);
-			var dNationalite = query4.Select(glc => new {glc.IdLocalite, glc.Code}).ToDictionary(g => g.IdLocalite, g => g.Code);
+			var codesLocalite = rdc.Global_CodeLocalite.Where(glc => idsNationalite.Contains(glc.IdLocalite) && glc.IdNormalisation == 0);
+			var dNationalite = codesLocalite.Select(glc => new {glc.IdLocalite, glc.Code}).ToDictionary(g => g.IdLocalite, g => g.Code);
 			// seenGenre holds the ids whose sheet gave a genre. This lets the ObvoLio loop tell a
 			// genre that was never set apart from one that was set.
 			HashSet<int> seenGenre = new HashSet<int>();
@@ -631,8 +631,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				}
 			}
 
-			var query1 = rdc.ObvoLio_Collectivite.Where(bc => idsCollectivite.Contains(bc.Collectivite_NoticeObvoLio.IdCollectivite));
-			foreach (var obj in query1.Select(bc => new {bc.Collectivite_NoticeObvoLio.IdCollectivite, bc}))
+			var obvolioCollectivites = rdc.ObvoLio_Collectivite.Where(bc => idsCollectivite.Contains(bc.Collectivite_NoticeObvoLio.IdCollectivite));
+			foreach (var obj in obvolioCollectivites.Select(bc => new {bc.Collectivite_NoticeObvoLio.IdCollectivite, bc}))
 			{
 				int                  idc = obj.IdCollectivite;
 				ObvoLio_Collectivite bc  = obj.bc;

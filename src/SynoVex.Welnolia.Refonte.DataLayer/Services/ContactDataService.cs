@@ -82,14 +82,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
          // look for the ids still unresolved.
          List<int> idsContactableList = idsContactable.ToList();
 
-         var q1 = rdc.Societe_ActeurJuridique.Where(saj => idsContactableList.Contains(saj.IdContactable.Value))
+         var acteursJuridiques = rdc.Societe_ActeurJuridique.Where(saj => idsContactableList.Contains(saj.IdContactable.Value))
                      .Select(saj => new
                                     {
                                        IdContactable = saj.IdContactable.Value,
                                        IdActeurJuridique = saj.Id
                                     });
 
-         foreach (var x in q1)
+         foreach (var x in acteursJuridiques)
          {
             idsContactableList.Remove(x.IdContactable);
             // Add throws if the same contactable turns up twice among the rows read here.
@@ -103,14 +103,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
          }
 
 
-         var q2 = rdc.Societe_DepartementCommercial.Where(sdc => idsContactableList.Contains(sdc.IdContactable.Value))
+         var departementsCommerciaux = rdc.Societe_DepartementCommercial.Where(sdc => idsContactableList.Contains(sdc.IdContactable.Value))
                      .Select(sdc => new
                                     {
                                        IdContactable = sdc.IdContactable.Value,
                                        IdActeurJuridique = sdc.IdActeurJuridique
                                     });
 
-         foreach (var x in q2)
+         foreach (var x in departementsCommerciaux)
          {
             idsContactableList.Remove(x.IdContactable);
             // A commercial department is referenced by its owning legal actor's id, not by its own
@@ -124,14 +124,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
          }
 
 
-         var q3 = rdc.Societe_DepartementEditorial.Where(sde => idsContactableList.Contains(sde.IdContactable.Value))
+         var departementsEditoriaux = rdc.Societe_DepartementEditorial.Where(sde => idsContactableList.Contains(sde.IdContactable.Value))
                      .Select(sde => new
                                     {
                                        IdContactable = sde.IdContactable.Value,
                                        IdDepartementEditorial = sde.Id
                                     });
 
-         foreach (var x in q3)
+         foreach (var x in departementsEditoriaux)
          {
             idsContactableList.Remove(x.IdContactable);
             result.Add(x.IdContactable, new EntiteReference(Constants.Global.TypeEntite.IdDepartementEditorial, x.IdDepartementEditorial));
@@ -143,14 +143,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
          }
 
 
-         var q4 = rdc.Societe_Marque.Where(sm => idsContactableList.Contains(sm.IdContactable.Value))
+         var marques = rdc.Societe_Marque.Where(sm => idsContactableList.Contains(sm.IdContactable.Value))
                      .Select(sm => new
                                    {
                                       IdContactable = sm.IdContactable.Value,
                                       IdMarque = sm.Id
                                    });
 
-         foreach (var x in q4)
+         foreach (var x in marques)
          {
             idsContactableList.Remove(x.IdContactable);
             result.Add(x.IdContactable, new EntiteReference(Constants.Global.TypeEntite.IdMarque, x.IdMarque));
@@ -162,14 +162,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
          }
 
 
-         var q5 = rdc.Serie_Serie.Where(ss => idsContactableList.Contains(ss.IdContactable.Value))
+         var series = rdc.Serie_Serie.Where(ss => idsContactableList.Contains(ss.IdContactable.Value))
                      .Select(ss => new
                                    {
                                       IdContactable = ss.IdContactable.Value,
                                       IdSerie = ss.Id
                                    });
 
-         foreach (var x in q5)
+         foreach (var x in series)
          {
             idsContactableList.Remove(x.IdContactable);
             result.Add(x.IdContactable, new EntiteReference(Constants.Global.TypeEntite.IdSerie, x.IdSerie));
@@ -254,7 +254,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
          // Links the contact points to (IdContactDe side), ordered by link-type rank. These are
          // flagged as not reversed.
-         var q6 = rdc.Contact_LienContact.Where(clc => clc.IdContactDe == idContact)
+         var liensContactDe = rdc.Contact_LienContact.Where(clc => clc.IdContactDe == idContact)
                      .OrderBy(clc => clc.Contact_TypeLienContact.Rang)
                      .Select(clc => new
                                     {
@@ -262,7 +262,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                        clc.Contact_Contact
                                     });
 
-         foreach (var x in q6)
+         foreach (var x in liensContactDe)
          {
             var idTypeLienContact = x.IdTypeLienContact;
             var contactLie = x.Contact_Contact;
@@ -277,7 +277,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
          // Links pointing at the contact (IdContactA side), also ordered by rank. These are
          // flagged as reversed, so the consumer can show the reciprocal link type.
-         var q7 = rdc.Contact_LienContact.Where(clc => clc.IdContactA == idContact)
+         var liensContactA = rdc.Contact_LienContact.Where(clc => clc.IdContactA == idContact)
                      .OrderBy(clc => clc.Contact_TypeLienContact.Rang)
                      .Select(clc => new
                                     {
@@ -285,7 +285,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                        clc.IdContactDeContact_Contact
                                     });
 
-         foreach (var x in q7)
+         foreach (var x in liensContactA)
          {
             var idTypeLienContact = x.IdTypeLienContact;
             var contactLie = x.IdContactDeContact_Contact;
@@ -302,22 +302,22 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
          // later receives the Contactable reference.
          var idToContactDataLien = new LookupUsingList<int, ContactData.Lien>();
 
-         var q8 = rdc.Contact_Lien.Where(cl => cl.IdContact == idContact);
+         var liens = rdc.Contact_Lien.Where(cl => cl.IdContact == idContact);
 
          var overallStatut = Statut.Inconnu;
 
-         foreach (var y in q8)
+         foreach (var y in liens)
          {
             int idLien = y.Id;
             var lien = new ContactData.Lien(idLien);
             lien.Fonction = GetFonctionIf(y.IdFonction);
 
             // Ordered by role rank, so the joined Roles string follows that rank.
-            var q9 = rdc.Contact_LienRole.Where(clr => clr.IdLien == idLien)
+            var idsRoleQuery = rdc.Contact_LienRole.Where(clr => clr.IdLien == idLien)
                         .OrderBy(clr => clr.Contact_Role.Rang)
                         .Select(clr => clr.IdRole);
 
-            var idsRole = q9.ToList();
+            var idsRole = idsRoleQuery.ToList();
 
             lien.Roles = StringUtils.IdsToString(idsRole, roleDictionary, ", ");
 
@@ -367,11 +367,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
          var ids = idToContactDataLien.Select(g => g.Key).ToList();
 
-         var q10 = rdc.Contact_Contactable.Where(contactable => ids.Contains(contactable.Id));
+         var contactables = rdc.Contact_Contactable.Where(contactable => ids.Contains(contactable.Id));
 
          var entiteReferences = new List<EntiteReferenceLibelle>();
 
-         foreach (var x in q10)
+         foreach (var x in contactables)
          {
             int idEntite;
 

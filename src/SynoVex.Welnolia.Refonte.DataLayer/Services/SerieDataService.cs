@@ -152,8 +152,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             Serie_Fiche serieFiche = serie.Serie_Fiche;
             serieData.Rapproche = serie.QuandRapprochement != null;
-            bool flag1;
-            bool flag2;
+            bool titreNormeFromObvoLio;
+            bool titreCleNormeFromObvoLio;
 
             if (serieFiche != null)
             {
@@ -183,10 +183,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 serieData.Marques = GetMarques(serie.Id, rdc);
             }
 
-            // flag1 and flag2 record whether the full title and the key title came from the
+            // titreNormeFromObvoLio and titreCleNormeFromObvoLio record whether the full title and the key title came from the
             // national library. Such titles are not prefixed with the parent titles.
-            flag1 = false;
-            flag2 = false;
+            titreNormeFromObvoLio = false;
+            titreCleNormeFromObvoLio = false;
             var serieObvoLio = m_Query_SerieObvoLio(rdc, serie.Id);
 
             if (serieObvoLio != null)
@@ -194,13 +194,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 if (string.IsNullOrEmpty(serieData.TitreCleNorme))
                 {
                     serieData.TitreCleNorme = serieObvoLio.TitreCleNorme;
-                    flag2 = true;
+                    titreCleNormeFromObvoLio = true;
                 }
 
                 if (string.IsNullOrEmpty(serieData.TitreNorme))
                 {
                     serieData.TitreNorme = serieObvoLio.TitreNorme;
-                    flag1 = true;
+                    titreNormeFromObvoLio = true;
                 }
 
                 if (serieData.ISSN == null)
@@ -226,17 +226,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // The parent titles are looked up whenever at least one of the two titles is still
             // local. For example, a parent "Folio" and a local title "Junior" give "Folio.
             // Junior".
-            if (!flag1 || !flag2)
+            if (!titreNormeFromObvoLio || !titreCleNormeFromObvoLio)
             {
                 //Recherche dans les titres parents
                 string[] parentTitres = GetTitreParents(serie.Id, rdc);
 
-                if ((!flag1) && (!string.IsNullOrEmpty(parentTitres[0])))
+                if ((!titreNormeFromObvoLio) && (!string.IsNullOrEmpty(parentTitres[0])))
                 {
                     serieData.TitreNorme = parentTitres[0] + ". " + serieData.TitreNorme;
                 }
 
-                if ((!flag2) && (!string.IsNullOrEmpty(parentTitres[1])))
+                if ((!titreCleNormeFromObvoLio) && (!string.IsNullOrEmpty(parentTitres[1])))
                 {
                     serieData.TitreCleNorme = parentTitres[1] + ". " + serieData.TitreCleNorme;
                 }
@@ -601,34 +601,34 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
 				// A title taken from the national library is used as it stands and gets no
 				// ancestor prefix. Only a local title is prefixed further.
-				bool flag1 = false, flag2 = false;
+				bool titreNormeFromObvoLio = false, titreCleNormeFromObvoLio = false;
 				if (serieObvoLio != null)
 				{
 					if (string.IsNullOrEmpty(s[0]))
 					{
 						s[0] = serieObvoLio.TitreNorme;
-						flag1 = true;
+						titreNormeFromObvoLio = true;
 					}
 
 					if (string.IsNullOrEmpty(s[1]))
 					{
 						s[1] = serieObvoLio.TitreCleNorme;
-						flag2 = true;
+						titreCleNormeFromObvoLio = true;
 					}
 				}
 
-				if ((!flag1 || !flag2) && visited.Add(idParent.Value))
+				if ((!titreNormeFromObvoLio || !titreCleNormeFromObvoLio) && visited.Add(idParent.Value))
 				{
 					//Recherche dans les titres parents
 					string[] parentTitres = GetTitreParents(idParent.Value, rdc, visited);
 
-					if ((!flag1) && (!string.IsNullOrEmpty(parentTitres[0])))
+					if ((!titreNormeFromObvoLio) && (!string.IsNullOrEmpty(parentTitres[0])))
 					{
 						// For example, a grandparent "A" and a parent "B" give "A. B".
 						s[0] = parentTitres[0] + ". " + s[0];
 					}
 
-					if ((!flag2) && (!string.IsNullOrEmpty(parentTitres[1])))
+					if ((!titreCleNormeFromObvoLio) && (!string.IsNullOrEmpty(parentTitres[1])))
 					{
 						s[1] = parentTitres[1] + ". " + s[1];
 					}
@@ -686,7 +686,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // A title found in the national library is used as it stands and is not prefixed with
             // the parent titles.
-            bool flag1 = false, flag2 = false; // pour savoir si on trouve un titre lors de la recherche dans ObvoLio
+            bool titreNormeFromObvoLio = false, titreCleNormeFromObvoLio = false; // pour savoir si on trouve un titre lors de la recherche dans ObvoLio
 
             var serieObvoLio = m_Query_SerieObvoLio(rdc, dbSerie.Id);
 
@@ -697,13 +697,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 if (string.IsNullOrEmpty(serieData.TitreNorme))
                 {
                     serieData.TitreNorme = serieObvoLio.TitreNorme;
-                    flag1 = true;
+                    titreNormeFromObvoLio = true;
                 }
 
                 if (string.IsNullOrEmpty(serieData.TitreCleNorme))
                 {
                     serieData.TitreCleNorme = serieObvoLio.TitreCleNorme;
-                    flag2 = true;
+                    titreCleNormeFromObvoLio = true;
                 }
 
                 if (string.IsNullOrEmpty(serieData.ISSN))
@@ -724,17 +724,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 serieData.MentionsObvoLio = serieObvoLio.Mentions;
             }
 
-            if (!flag1 || !flag2)
+            if (!titreNormeFromObvoLio || !titreCleNormeFromObvoLio)
             {
                 //Recherche dans les titres parents
                 string[] parentTitres = GetTitreParents(dbSerie.Id, rdc);
 
-                if ((!flag1) && (!string.IsNullOrEmpty(parentTitres[0])))
+                if ((!titreNormeFromObvoLio) && (!string.IsNullOrEmpty(parentTitres[0])))
                 {
                     serieData.TitreNorme = parentTitres[0] + ". " + serieData.TitreNorme;
                 }
 
-                if ((!flag2) && (!string.IsNullOrEmpty(parentTitres[1])))
+                if ((!titreCleNormeFromObvoLio) && (!string.IsNullOrEmpty(parentTitres[1])))
                 {
                     serieData.TitreCleNorme = parentTitres[1] + ". " + serieData.TitreCleNorme;
                 }

@@ -167,21 +167,21 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Velralor
                 return;
 
             // Only the first entry of each type is used: 1 phone, 2 fax, 3 e-mail, 4 website.
-            var tc1 = dbTelecoordonneeList.FirstOrDefault(tc => tc.IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdTelephone);
-            if (tc1 != null)
-                marqueData.Adresse1Téléphone1 = tc1.Valeur;
+            var telephone = dbTelecoordonneeList.FirstOrDefault(tc => tc.IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdTelephone);
+            if (telephone != null)
+                marqueData.Adresse1Téléphone1 = telephone.Valeur;
 
-            var tc2 = dbTelecoordonneeList.FirstOrDefault(tc => tc.IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdFax);
-            if (tc2 != null)
-                marqueData.Adresse1Télécopieur1 = tc2.Valeur;
+            var fax = dbTelecoordonneeList.FirstOrDefault(tc => tc.IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdFax);
+            if (fax != null)
+                marqueData.Adresse1Télécopieur1 = fax.Valeur;
 
-            var tc3 = dbTelecoordonneeList.FirstOrDefault(tc => tc.IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdEmail);
-            if (tc3 != null)
-                marqueData.Adresse1Email1 = tc3.Valeur;
+            var email = dbTelecoordonneeList.FirstOrDefault(tc => tc.IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdEmail);
+            if (email != null)
+                marqueData.Adresse1Email1 = email.Valeur;
 
-            var tc4 = dbTelecoordonneeList.FirstOrDefault(tc => tc.IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdInternet);
-            if (tc4 != null)
-                marqueData.Adresse1Website1 = tc4.Valeur;
+            var siteWeb = dbTelecoordonneeList.FirstOrDefault(tc => tc.IdTypeTelecoordonnee == Constants.MoyenDeLiaison.TypeTelecoordonnee.IdInternet);
+            if (siteWeb != null)
+                marqueData.Adresse1Website1 = siteWeb.Valeur;
         }
 
         private TextWriter m_TextWriter;
