@@ -592,33 +592,33 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 return null;
             }
-            var sdc2 = soso.sdc;
+            var dbDepartementCommercial = soso.sdc;
             var data = new DepartementCommercialData(idDepartementCommercial);
 
-            CommonDataUtils.SetCreationMiseAJour(data, sdc2);
+            CommonDataUtils.SetCreationMiseAJour(data, dbDepartementCommercial);
             CommonDataUtils.SetBlockGestionDataList(data, m_BlockGestionDepartementCommercialList, rdc.Societe_GestionDepartementCommercial, sgdc => sgdc.IdActeurJuridique == idActeurJuridique);
 
-            data.DateDebut = DateUtils.ToDisplayDateString(sdc2.DateDebut);
+            data.DateDebut = DateUtils.ToDisplayDateString(dbDepartementCommercial.DateDebut);
 
-            data.CnufDistributeur = sdc2.CnufDistributeur;
-            data.Predictible = sdc2.Predictible;
-            data.Commentaire = sdc2.Commentaire;
-            data.CommentaireEditorial = sdc2.CommentaireEditorial;
-            data.NoBtlf = sdc2.NoBtlf;
-            data.NoBtlf_New = sdc2.NoBtlf_New;
-            data.ActivitéDépartementCommercial = (ActivitéDépartementCommercial)sdc2.IdActiviteDepartementCommercial;
+            data.CnufDistributeur = dbDepartementCommercial.CnufDistributeur;
+            data.Predictible = dbDepartementCommercial.Predictible;
+            data.Commentaire = dbDepartementCommercial.Commentaire;
+            data.CommentaireEditorial = dbDepartementCommercial.CommentaireEditorial;
+            data.NoBtlf = dbDepartementCommercial.NoBtlf;
+            data.NoBtlf_New = dbDepartementCommercial.NoBtlf_New;
+            data.ActivitéDépartementCommercial = (ActivitéDépartementCommercial)dbDepartementCommercial.IdActiviteDepartementCommercial;
             data.Statut = CalculateStatutDepartementCommercial(soso.IdStatut, soso.HasLienCommercialisation);
 
-            data.NoCalipse = sdc2.NoCalipse();
-            data.Ingres_so_irefsocie = sdc2.Ingres_so_irefsocie;
+            data.NoCalipse = dbDepartementCommercial.NoCalipse();
+            data.Ingres_so_irefsocie = dbDepartementCommercial.Ingres_so_irefsocie;
 
-            data.MoyenDeLiaisonData = m_MoyenDeLiaisonDataService.GetMoyenDeLiaisonData(sdc2, rdc);
+            data.MoyenDeLiaisonData = m_MoyenDeLiaisonDataService.GetMoyenDeLiaisonData(dbDepartementCommercial, rdc);
             data.LienContactData = m_ContactDataService.GetLienContactData(EntiteReference.NewForDepartementCommercial(data.IdDepartementCommercial), rdc);
 
-            data.CommercialisationData = m_CommercialisationDataService.GetCommercialisationData(sdc2.IdActeurJuridique, rdc);
+            data.CommercialisationData = m_CommercialisationDataService.GetCommercialisationData(dbDepartementCommercial.IdActeurJuridique, rdc);
 
             // identité:
-            var id = sdc2.IdActeurJuridique;
+            var id = dbDepartementCommercial.IdActeurJuridique;
             // The label is read from the owning legal entity. A missing active label yields the
             // NoCalipse fallback rather than a missing key.
             var idToLibelleReference = GetAJLibelleReferenceActive(new List<int> {id}, rdc);
@@ -646,28 +646,28 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 return null;
             }
 
-            var sde2 = soso.sde;
+            var dbDepartementEditorial = soso.sde;
             var data = new DepartementEditorialData(idDepartementEditorial);
 
-            CommonDataUtils.SetCreationMiseAJour(data, sde2);
+            CommonDataUtils.SetCreationMiseAJour(data, dbDepartementEditorial);
             CommonDataUtils.SetBlockGestionDataList(data, m_BlockGestionDepartementEditorialList, rdc.Societe_GestionDepartementEditorial, sgde => sgde.IdDepartementEditorial == idDepartementEditorial);
 
-            data.DateDebut = DateUtils.ToDisplayDateString(sde2.DateDebut);
+            data.DateDebut = DateUtils.ToDisplayDateString(dbDepartementEditorial.DateDebut);
 
-            data.CnufEditeur = sde2.CnufEditeur;
-            data.Commentaire = sde2.Commentaire;
-            data.CommentaireEditorial = sde2.CommentaireEditorial;
+            data.CnufEditeur = dbDepartementEditorial.CnufEditeur;
+            data.Commentaire = dbDepartementEditorial.Commentaire;
+            data.CommentaireEditorial = dbDepartementEditorial.CommentaireEditorial;
 
-            data.NoCalipse = sde2.NoCalipse();
-            data.Ingres_so_irefsocie = sde2.Ingres_so_irefsocie;
+            data.NoCalipse = dbDepartementEditorial.NoCalipse();
+            data.Ingres_so_irefsocie = dbDepartementEditorial.Ingres_so_irefsocie;
 
-            data.MoyenDeLiaisonData = m_MoyenDeLiaisonDataService.GetMoyenDeLiaisonData(sde2, rdc);
+            data.MoyenDeLiaisonData = m_MoyenDeLiaisonDataService.GetMoyenDeLiaisonData(dbDepartementEditorial, rdc);
             data.LienContactData = m_ContactDataService.GetLienContactData(EntiteReference.NewForDepartementEditorial(data.IdDepartementEditorial), rdc);
 
-            data.CommercialisationParData = m_CommercialisationDataService.GetCommercialisationParData(sde2, rdc);
+            data.CommercialisationParData = m_CommercialisationDataService.GetCommercialisationParData(dbDepartementEditorial, rdc);
 
             // identité:
-            var id = sde2.IdActeurJuridique;
+            var id = dbDepartementEditorial.IdActeurJuridique;
             var idToLibelleReferenceAJ = GetAJLibelleReferenceActive(new List<int> { id }, rdc);
             var libelle = idToLibelleReferenceAJ[id][0];
             data.ActeurJuridique = new IdLibelle<int>(id, libelle);
