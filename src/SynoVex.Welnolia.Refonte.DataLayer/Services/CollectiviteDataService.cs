@@ -55,7 +55,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
       if (!skipCache)
       {
         var qCache = rdc.Cache_CollectiviteFormeAutorite.Where(ccfa => idList.Contains(ccfa.IdCollectivite) &&
-                                                                        ccfa.IdStatut == 1)
+                                                                        ccfa.IdStatut == (byte)Constants.Global.Statut.Actif)
                         .Select(ccfa => new {ccfa.IdCollectivite, ccfa.Code, ccfa.Forme, ccfa.Subdivision});
         foreach (var fo in qCache)
         {
@@ -558,7 +558,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			int[] idsNationalite = nationalitesFiche.Union(nationalitesObvoLio).Union(nationalites2Fiche).ToArray();
 			// Only codes with IdNormalisation 0 are kept. A nationality with no such code gets no
 			// code, and is not an error.
-			var codesLocalite = rdc.Global_CodeLocalite.Where(glc => idsNationalite.Contains(glc.IdLocalite) && glc.IdNormalisation == 0);
+			var codesLocalite = rdc.Global_CodeLocalite.Where(glc => idsNationalite.Contains(glc.IdLocalite) && glc.IdNormalisation == Constants.Global.Normalisation.IdWelnolia);
 			var dNationalite = codesLocalite.Select(glc => new {glc.IdLocalite, glc.Code}).ToDictionary(g => g.IdLocalite, g => g.Code);
 			// seenGenre holds the ids whose sheet gave a genre. This lets the ObvoLio loop tell a
 			// genre that was never set apart from one that was set.

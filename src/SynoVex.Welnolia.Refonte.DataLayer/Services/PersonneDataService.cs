@@ -139,7 +139,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
             }
             var idsToDo = idsRemaining.ToList();
             if (!skipCache) {
-                foreach (var data in rdc.Cache_PersonneFormeAutorite.Where(cpfa => idsToDo.Contains(cpfa.IdPersonne) && cpfa.IdStatut == 1)
+                foreach (var data in rdc.Cache_PersonneFormeAutorite.Where(cpfa => idsToDo.Contains(cpfa.IdPersonne) && cpfa.IdStatut == (byte)Constants.Global.Statut.Actif)
                         .Select(cpfa => new {
                             cpfa.IdPersonne, cpfa.Forme, cpfa.Subdivision, cpfa.Code,
                         })) {
@@ -530,7 +530,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
 
             // Only codes under normalisation 0 are kept. ToDictionary throws if one locality has
             // two such codes.
-            var codeCountryClaim = rdc.Global_CodeLocalite.Where(glc => idsNationalite.Contains(glc.IdLocalite) && glc.IdNormalisation == 0)
+            var codeCountryClaim = rdc.Global_CodeLocalite.Where(glc => idsNationalite.Contains(glc.IdLocalite) && glc.IdNormalisation == Constants.Global.Normalisation.IdWelnolia)
                 .Select(glc => new { glc.IdLocalite, glc.Code }).ToDictionary(g => g.IdLocalite, g => g.Code);
 
             #region Personne_Personne

@@ -451,7 +451,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 List<TemplateFieldBddValue> colBddVal = new List<TemplateFieldBddValue>();
 
                 // deux cas de figure où val_template_valeur est un requête SQL pure avec des champs en plus sélectionnés
-                if (bddvalue.TfIdTypeValeur == 2)
+                if (bddvalue.TfIdTypeValeur == (byte)Constants.SuiviProduction.TemplateFieldTypeValeur.SQL)
                 {
                     try
                     {
@@ -556,7 +556,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 foreach (TemplateFieldBdd template_field_execution_value in pTemplateExecutionValues)
                 {
                     string valeur = "";
-                    if (template_field_execution_value.IdTypeValeur == 2)
+                    if (template_field_execution_value.IdTypeValeur == (byte)Constants.SuiviProduction.TemplateFieldTypeValeur.SQL)
                     {
                         // le cast du requetes SQL est déjà géré à l'execution de la requête grâce à ExecuteQuery<TemplateBDDValue> de LINQ to SQL
                         valeur = template_field_execution_value.colBddVal.Where(bddval => bddval.datejour == pCurrentDate.Date && bddval.idutilisateur == pIdUtilisateurFilter).Select(bddval => bddval.valeur).FirstOrDefault();
