@@ -49,12 +49,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 		/// </summary>
 		static Lot_BlockGestion()
 		{
-			List<Const> tmp = new List<Const>();
-			tmp.Add(Nommage = new Const(1, "nommage", "Nommage"));
-			tmp.Add(Carton = new Const(2, "carton", "Carton"));
-			tmp.Add(Description = new Const(3, "description", "Description"));
-			tmp.Add(Gestion = new Const(4, "gestion", "Gestion"));
-			All = new System.Collections.ObjectModel.ReadOnlyCollection<Const>(tmp);
+			List<Const> blocks = new List<Const>();
+			blocks.Add(Nommage = new Const(1, "nommage", "Nommage"));
+			blocks.Add(Carton = new Const(2, "carton", "Carton"));
+			blocks.Add(Description = new Const(3, "description", "Description"));
+			blocks.Add(Gestion = new Const(4, "gestion", "Gestion"));
+			All = new System.Collections.ObjectModel.ReadOnlyCollection<Const>(blocks);
 		}
 
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);

@@ -292,10 +292,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         /// </summary>
         internal ActeurJuridiqueData GetActeurJuridiqueData(int idActeurJuridique, RefonteDataContext rdc)
         {
-            var aj = (from soso in rdc.Societe_ActeurJuridique
+            var aj = (from saj in rdc.Societe_ActeurJuridique
                       where
-                           soso.Id == idActeurJuridique
-                      select soso).SingleOrDefault();
+                           saj.Id == idActeurJuridique
+                      select saj).SingleOrDefault();
             if (aj == null)
             {
                 return null;
@@ -578,7 +578,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // departments with Visible != 0, which are the ones shown as separate entities.
             int idActeurJuridique = idDepartementCommercial;
 
-            var soso = ( from sdc in rdc.Societe_DepartementCommercial
+            var sdcRow = ( from sdc in rdc.Societe_DepartementCommercial
                          where sdc.IdActeurJuridique == idActeurJuridique
                          && sdc.Visible != 0
                          select new
@@ -588,11 +588,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                              IdStatut = (Statut)sdc.Societe_ActeurJuridique.IdStatut,
                              HasLienCommercialisation = sdc.Commercialisation_Lien.Any()
                          }).FirstOrDefault();
-            if (soso == null)
+            if (sdcRow == null)
             {
                 return null;
             }
-            var dbDepartementCommercial = soso.sdc;
+            var dbDepartementCommercial = sdcRow.sdc;
             var data = new DepartementCommercialData(idDepartementCommercial);
 
             CommonDataUtils.SetCreationMiseAJour(data, dbDepartementCommercial);
@@ -607,7 +607,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             data.NoBtlf = dbDepartementCommercial.NoBtlf;
             data.NoBtlf_New = dbDepartementCommercial.NoBtlf_New;
             data.ActivitéDépartementCommercial = (ActivitéDépartementCommercial)dbDepartementCommercial.IdActiviteDepartementCommercial;
-            data.Statut = CalculateStatutDepartementCommercial(soso.IdStatut, soso.HasLienCommercialisation);
+            data.Statut = CalculateStatutDepartementCommercial(sdcRow.IdStatut, sdcRow.HasLienCommercialisation);
 
             data.NoCalipse = dbDepartementCommercial.NoCalipse();
             data.Ingres_so_irefsocie = dbDepartementCommercial.Ingres_so_irefsocie;
@@ -635,18 +635,18 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         {
             // Wrapped in an anonymous projection. SingleOrDefault throws if the id matched more
             // than one row.
-            var soso = (from sde in rdc.Societe_DepartementEditorial
+            var sdeRow = (from sde in rdc.Societe_DepartementEditorial
                         where sde.Id == idDepartementEditorial
                         select new
                         {
                                sde
                         }).SingleOrDefault();
-            if (soso == null)
+            if (sdeRow == null)
             {
                 return null;
             }
 
-            var dbDepartementEditorial = soso.sde;
+            var dbDepartementEditorial = sdeRow.sde;
             var data = new DepartementEditorialData(idDepartementEditorial);
 
             CommonDataUtils.SetCreationMiseAJour(data, dbDepartementEditorial);
