@@ -214,7 +214,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
         /// </summary>
         public static IDictionary<short, string> GetKnownIdCodePairs()
         {
-            IDictionary<short, string> ret = new Dictionary<short, string>
+            return new Dictionary<short, string>
             {
                 { (short)Const.IdSignaletique, "signaletique" },
                 { (short)Const.IdInformationsCommerciales, "informationsCommerciales" },
@@ -232,7 +232,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
                 { (short)Const.IdPodOui, "PodOui" },
                 { (short)Const.IdPodNon, "PodNon" }
             };
-            return ret;
         }
 
         private void attach_Enregistrement_FicheDialogue(Enregistrement_FicheDialogue entity)

@@ -1082,7 +1082,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 }
             }
             EnregistrementDataService.FillOeuvreNodes(rdc, new HashSet<Int32>(new[] { idOpp }), oeuvreNodeDict, m_MentionsCalculeesFactory);
-            var oppData = new HierarchieOppData
+            return new HierarchieOppData
             {
                 PerOppListDataList = idEnregistrementsPerIdOppConstellationListLookup.Select(g => new HierarchieOppData.PerOppListData
                 {
@@ -1091,7 +1091,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 }).ToList(),
                 OeuvreNodeDict = oeuvreNodeDict
             };
-            return oppData;
         }
 
         #endregion

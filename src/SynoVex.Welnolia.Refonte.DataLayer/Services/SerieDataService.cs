@@ -95,7 +95,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         #region Methods
         public SynoVex.Welnolia.Refonte.DataContracts.Serie.TableData GetTableData()
         {
-            var DataContractsTableData = new SynoVex.Welnolia.Refonte.DataContracts.Serie.TableData
+            return new SynoVex.Welnolia.Refonte.DataContracts.Serie.TableData
             {
                 CategorieList = CategorieList,
                 PeriodiciteList = PeriodiciteList,
@@ -104,8 +104,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 TypeLiaisonInverseDictionary = TypeLiaisonInverseDictionary,
                 TypeAppellationList = TypeAppellationList
             };
-
-            return DataContractsTableData;
         }
 
         public short[] GetPeriodiciteSortedIds()

@@ -102,14 +102,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
             // run in memory rather than in SQL. Every acteur reached must have an entry in the
             // label lookup, or the indexer throws.
             result.ActeurJuridiqueNodeList = actJurList.Select(saj => new { saj.Id, saj.IdCategorieJuridique, saj.IdFormeJuridique }).ToList().Select(saj => {
-                var ajn = new SocieteConstellation.ActeurJuridiqueNode {
+                return new SocieteConstellation.ActeurJuridiqueNode {
                     IdActeurJuridique = saj.Id,
                     NoCalipse = Constants.Societe.ActeurJuridique.NoCalipse(saj.Id),
                     Libelle = libelles[saj.Id][0],
                     IdCategorieJuridique = saj.IdCategorieJuridique,
                     IdFormeJuridique = saj.IdFormeJuridique
                 };
-                return ajn;
             }).ToList();
             
             result.LienRelationnelList = liensRelationnelDict.Values.Select(slr => new LienRelationnel(slr.IdActeurJuridiqueParent, slr.IdActeurJuridiqueEnfant) {
@@ -127,11 +126,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
             // Hidden départements commerciaux (Visible == 0) are excluded, so a hidden one
             // requested as type 5 makes the final Single throw.
             result.DepartementCommercialNodeList = dcList.Select(sdc => new { sdc.IdActeurJuridique }).ToList().Select(sdc => {
-                var dcn = new SocieteConstellation.DepartementCommercialNode {
+                return new SocieteConstellation.DepartementCommercialNode {
                     ActeurJuridiqueNode = acteurJuridiqueNodeDict[sdc.IdActeurJuridique],
                     NoCalipse = Constants.Societe.DepartementCommercial.NoCalipse(sdc.IdActeurJuridique),
                 };
-                return dcn;
             }).ToList();
 
             // récupération des libellés des départements commerciaux
@@ -144,12 +142,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                                                               where idActeurJuridiqueList.Contains(sde.IdActeurJuridique) select sde;
             // Départements éditoriaux have no visibility filter, unlike commercial ones.
             result.DepartementEditorialNodeList = deList.Select(sde => new { sde.Id, sde.IdActeurJuridique }).ToList().Select(sde => {
-                var den = new SocieteConstellation.DepartementEditorialNode {
+                return new SocieteConstellation.DepartementEditorialNode {
                     ActeurJuridiqueNode = acteurJuridiqueNodeDict[sde.IdActeurJuridique],
                     NoCalipse = Constants.Societe.DepartementEditorial.NoCalipse(sde.Id),
                     IdDepartementEditorial = sde.Id
                 };
-                return den;
             }).ToList();
 
             // récupération des libellés des départements éditoriaux
@@ -165,13 +162,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 // Récupération de tous les marques
                 IQueryable<Societe_Marque> mkList = from sm in rdc.Societe_Marque where idActeurJuridiqueList.Contains(sm.IdActeurJuridiqueProprietaire) select sm;
                 result.MarqueNodeList = mkList.Select(sm => new { sm.Id, sm.IdActeurJuridiqueProprietaire, sm.IdDepartementEditorial }).ToList().Select(sm => {
-                    var mn = new SocieteConstellation.MarqueNode {
+                    return new SocieteConstellation.MarqueNode {
                         IdMarque = sm.Id,
                         NoCalipse = Constants.Societe.Marque.NoCalipse(sm.Id),
                         ActeurJuridiqueNode = acteurJuridiqueNodeDict[sm.IdActeurJuridiqueProprietaire],
                         DepartementEditorialNode = sm.IdDepartementEditorial == null ? null : departementEditorialeDict[(int)sm.IdDepartementEditorial]
                     };
-                    return mn;
                 }).ToList();
 
                 // récupération des libellés des marques

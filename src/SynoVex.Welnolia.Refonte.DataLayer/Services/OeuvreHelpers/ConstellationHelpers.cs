@@ -19,7 +19,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers
             {
                 throw new NotImplementedException();
             }
-            var idOeuvreOppToIdMaitreDict = rdc.Oeuvre_Oeuvre
+            return rdc.Oeuvre_Oeuvre
                 .Where(oo => oo.IdOeuvreMaitre != null)
                 .Select(oo => new { oo, ooMaître = oo.IdOeuvreMaitreOeuvre_Oeuvre })
                 .Where(h => h.oo.IdCategorie == Constants.Oeuvre.Categorie.IdOPP && h.oo.IdCategorie == h.ooMaître.IdCategorie && h.oo.IdType == Constants.Oeuvre.Type.IdSecondaire)
@@ -27,7 +27,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers
                 .ToDictionary(
                     oo => oo.IdOeuvre,
                     oo => oo.IdOeuvreMaitre);
-            return idOeuvreOppToIdMaitreDict;
         }
 
         public static Dictionary<int, int> GetIdOeuvreOppToIdConstellationDictionary(RefonteDataContext rdc, bool includeOeuvreDérivéeLinks = false)

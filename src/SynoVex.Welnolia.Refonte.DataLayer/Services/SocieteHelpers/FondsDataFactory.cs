@@ -560,7 +560,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
             // The actor's entry is guaranteed by the explicit add in BuildFondsSerieData.
             IdLibelle<int> acteurJuridiqueData = m_ActeurJuridiqueDictionary[m_IdActeurJuridique];
 
-            FondsActeurJuridiqueData fondsActeurJuridiqueData = new FondsActeurJuridiqueData()
+            return new FondsActeurJuridiqueData()
             {
                 FondsListData = new FondsListData()
                 {
@@ -572,7 +572,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
                 FondsSerieDataCollection = m_IdSerieDirectSet.Select(idSerie => m_FondsSerieDataDictionary[idSerie]).ToList(),
                 FondsEnregistrementDataCollection = m_IdEnregistrementDirectList.Select(idEnregistrement => m_FondsEnregistrementDataDictionary[idEnregistrement]).ToList()
             };
-            return fondsActeurJuridiqueData;
         }
 
         #endregion
