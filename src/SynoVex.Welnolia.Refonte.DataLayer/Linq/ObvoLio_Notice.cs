@@ -72,11 +72,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
             }
 
             int checksum = 0;
-            int multiplyer = 1;
+            int multiplier = 1;
             foreach (char c in IdNoticeObvoLio)
             {
-                checksum += (c - '0') * multiplyer;
-                multiplyer += 1;
+                checksum += (c - '0') * multiplier;
+                multiplier += 1;
             }
             // The result is in 0..10, so it is always a single character once 10 maps to 'X'.
             checksum %= 11;

@@ -486,12 +486,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
 			// Union merges the nationality ids from both sources, without duplicates, so a single
 			// query fetches every code needed below.
-			var idsNationNalite = (from cf in rdc.Congres_Fiche where idsCongres.Contains(cf.IdCongres) && cf.IdNationalite != null select cf.IdNationalite.Value).Union(
+			var idsNationalite = (from cf in rdc.Congres_Fiche where idsCongres.Contains(cf.IdCongres) && cf.IdNationalite != null select cf.IdNationalite.Value).Union(
 											    from cf in rdc.ObvoLio_Congres where idsCongres.Contains(cf.Congres_NoticeObvoLio.IdCongres) select cf.IdNationalite).Union(
 											    from cf in rdc.Congres_Fiche where idsCongres.Contains(cf.IdCongres) && cf.IdNationalite2 != 0 select cf.IdNationalite2).ToArray();
 
 			var idLocaliteToCode = (from glc in rdc.Global_CodeLocalite
-			                        where idsNationNalite.Contains(glc.IdLocalite) && glc.IdNormalisation == Normalisation.IdWelnolia
+			                        where idsNationalite.Contains(glc.IdLocalite) && glc.IdNormalisation == Normalisation.IdWelnolia
 			                        select new { glc.IdLocalite, glc.Code }).ToDictionary(g => g.IdLocalite, g => g.Code);
 
 			foreach (var x in from cc in rdc.Congres_Congres
