@@ -164,7 +164,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 				// Closed means IdEtat is 7 whatever the type, or IdEtat is 4 only when IdType is
 				// also 17. For example, state 4 with type 3 is still open. It reads the raw key
 				// columns, so it works without loading Lot_Etat or Lot_Type.
-				return IdEtat == 7 || (IdEtat == 4 && IdType == 17);
+				return IdEtat == Constants.Lot.Etat.IdValideRedacteur || (IdEtat == Constants.Lot.Etat.IdValideSCAN && IdType == Constants.Lot.Type.IdLotScanDirect);
 			}
 		}
 		

@@ -79,7 +79,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 		/// Same as FormeNormee but drops any qualifier whose code is 1; all other qualifier codes
 		/// are kept.
 		/// </summary>
-		public string FormeNormeeLight => GetFormeNormee(qualif => qualif != 1);
+		public string FormeNormeeLight => GetFormeNormee(qualif => qualif != Constants.Personne.TypeQualificatif.IdDate);
 
 		public string GetFormeNormee(Func<byte, bool> isValidQualificatif)
         {

@@ -831,7 +831,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 				// Any value other than 1 counts as data, and that includes null, because a lifted
 				// comparison of null with 1 is unequal. A record with no numbering type therefore
 				// always reports data.
-				if (IdTypeNumerotation != 1) { return true; }
+				if (IdTypeNumerotation != Constants.Serie.TypeNumerotation.IdNon) { return true; }
 
 				if (DateDebut != null) { return true; }
 
@@ -872,7 +872,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 			// SingleOrDefault gives null when no appellation has type 1, but throws
 			// InvalidOperationException when two or more do. At most one such appellation per
 			// record is therefore assumed. Enumerating the set may load it from the database.
-			get { return this.Serie_Appellation.Where(appellation => appellation.IdTypeAppellation == 1).SingleOrDefault(); }
+			get { return this.Serie_Appellation.Where(appellation => appellation.IdTypeAppellation == Constants.Serie.TypeAppellation.IdActif).SingleOrDefault(); }
 		}
 
 		/// <summary>
