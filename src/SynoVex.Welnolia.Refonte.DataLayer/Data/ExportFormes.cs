@@ -23,7 +23,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Data
         {
             foreach(var forme in exportFormes)
             {
-                if(forme.idTypeForme == 1)
+                if(forme.idTypeForme == Constants.Global.TypeForme.IdAutorite)
                 {
                     return forme;
                 }

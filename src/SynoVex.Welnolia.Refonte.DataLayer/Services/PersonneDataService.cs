@@ -202,8 +202,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
         }
 
         internal static bool IsValidQualificatifLH(byte qualificatif) {
-            return qualificatif != 1
-                && qualificatif != 4;
+            return qualificatif != Constants.Personne.TypeQualificatif.IdDate
+                && qualificatif != Constants.Personne.TypeQualificatif.IdProfession;
         }
         /// <summary>
         /// Each value holds three strings in fixed order: normalised form, the LivresHebdo form,
@@ -250,9 +250,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 // Every row maps to a requested id, so the key lookup does not throw.
                 var searchFormes = formes[idPersonne];
                 byte idTypeForme = row.IdTypeForme;
-                if (idTypeForme == 1) {
+                if (idTypeForme == Constants.Global.TypeForme.IdAutorite) {
                     if (allFormes.Contains(idPersonne)) {
-                        idTypeForme = 2;
+                        idTypeForme = Constants.Global.TypeForme.IdRejetee;
                     } else {
                         searchFormes.sourceFormeAutorité = Constants.Global.Source.Welnolia;
                         searchFormes.isComposite = row.ExisteSubdivision;
@@ -285,9 +285,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 var obvolioForme = row.ObvoLio_PersonneForme;
                 var searchFormes = formes[idPersonne];
                 byte idTypeForme = obvolioForme.IdTypeForme;
-                if (idTypeForme == 1) {
+                if (idTypeForme == Constants.Global.TypeForme.IdAutorite) {
                     if (allFormes.Contains(idPersonne)) {
-                        idTypeForme = 2;
+                        idTypeForme = Constants.Global.TypeForme.IdRejetee;
                     } else {
                         searchFormes.sourceFormeAutorité = Constants.Global.Source.ObvoLio;
                         searchFormes.isComposite = obvolioForme.ExisteSubdivision;
@@ -461,9 +461,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 int idPersonne = row.IdPersonne;
                 var searchFormes = formes[idPersonne];
                 byte idTypeForme = row.IdTypeForme;
-                if (idTypeForme == 1) {
+                if (idTypeForme == Constants.Global.TypeForme.IdAutorite) {
                     if (allFormes.Contains(idPersonne)) {
-                        idTypeForme = 2;
+                        idTypeForme = Constants.Global.TypeForme.IdRejetee;
                     } else {
                         allFormes.Add(idPersonne);
                     }
@@ -488,9 +488,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 var obvolioForme = row.ObvoLio_PersonneForme;
                 var searchFormes = formes[idPersonne];
                 byte idTypeForme = obvolioForme.IdTypeForme;
-                if (idTypeForme == 1) {
+                if (idTypeForme == Constants.Global.TypeForme.IdAutorite) {
                     if (allFormes.Contains(idPersonne)) {
-                        idTypeForme = 2;
+                        idTypeForme = Constants.Global.TypeForme.IdRejetee;
                     } else {
                         allFormes.Add(idPersonne);
                     }

@@ -72,7 +72,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.AuteurHelpers
 
         public static bool IsValidQualificatifLivresHebdo(byte qualificatif)
         {
-            return qualificatif != 1 && qualificatif != 4;
+            return qualificatif != Constants.Personne.TypeQualificatif.IdDate && qualificatif != Constants.Personne.TypeQualificatif.IdProfession;
         }
         
         /// <summary>
@@ -81,7 +81,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.AuteurHelpers
         /// </summary>
         public static bool IsValidQualificatifTitreDeForme(byte qualificatif)
         {
-            return qualificatif == 2 || qualificatif == 3 || qualificatif == 6 || qualificatif == 7;
+            return qualificatif == Constants.Personne.TypeQualificatif.IdTitreReligieux || qualificatif == Constants.Personne.TypeQualificatif.IdTitreNobiliaire || qualificatif == Constants.Personne.TypeQualificatif.IdPseudonyme || qualificatif == Constants.Personne.TypeQualificatif.IdPseudonymeCollectif;
         }
     }
 }

@@ -170,7 +170,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.FormeHelpers
                         {
                             // byte.Parse throws if the "n" attribute is missing, or if it is not
                             // an integer from 0 to 255.
-                            if (byte.Parse(i.Attribute("n").Value) == 3 | byte.Parse(i.Attribute("n").Value) == 2)
+                            if (byte.Parse(i.Attribute("n").Value) == Constants.Personne.TypeQualificatif.IdTitreNobiliaire | byte.Parse(i.Attribute("n").Value) == Constants.Personne.TypeQualificatif.IdTitreReligieux)
                             {
                                 // A qualifier of type 2 or 3 ending in a particle is moved in
                                 // front of the surname. Example: pr "Jean", qualifier "seigneur
