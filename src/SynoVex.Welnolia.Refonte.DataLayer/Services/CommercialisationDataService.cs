@@ -250,7 +250,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				if (idLocaliteExclude == idLocalite)
 					return false;
 			foreach (int idLocaliteInclude in lienCommercialisation.IdLocaliteInclude)
-				if ((idLocaliteInclude == idLocalite) || (implictModeEntier && (idLocaliteInclude == 395)))
+				if ((idLocaliteInclude == idLocalite) || (implictModeEntier && (idLocaliteInclude == Constants.Global.Localite.IdMondeEntier)))
 					return true;
 			return false;
 		}
