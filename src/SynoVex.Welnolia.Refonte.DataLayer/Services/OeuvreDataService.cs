@@ -456,7 +456,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 oc.OeuvresRegroupees.Add(new OeuvreConstellation.OeuvreConstellationWithRang { OeuvreConstellation = ocLie, Rang = olr.RangOeuvreLie });
                 // On the regrouping side, the rang is always 0; only the regrouped side carries
                 // RangOeuvreLie.
-                ocLie.OeuvresRegroupant.Add(new OeuvreConstellation.OeuvreConstellationWithRang { OeuvreConstellation = oc, Rang = (Int16)0 });
+                ocLie.OeuvresRegroupant.Add(new OeuvreConstellation.OeuvreConstellationWithRang { OeuvreConstellation = oc, Rang = 0 });
             }
 
             return oeuvreConstellationPerId[idOeuvre];
@@ -1003,7 +1003,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 var idOeuvreMaitre = (from ooMaitre in rdc.Oeuvre_Oeuvre
                                       from oo in ooMaitre.Oeuvre_Oeuvre1
-                                      where oo.Id == idOeuvre && oo.IdCategorie == ooMaitre.IdCategorie && oo.IdType == 3
+                                      where oo.Id == idOeuvre && oo.IdCategorie == ooMaitre.IdCategorie && oo.IdType == Constants.Oeuvre.Type.IdSecondaire
                                       select (int?)ooMaitre.Id).SingleOrDefault();
                 if (!idOeuvreMaitre.HasValue)
                 {
@@ -1036,7 +1036,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             var idToIdMaitre = (from oo in tooIds
                                 let ooMaître = oo.IdOeuvreMaitreOeuvre_Oeuvre
-                                where oo.IdCategorie != Constants.Oeuvre.Categorie.IdOPP && oo.IdCategorie == ooMaître.IdCategorie && oo.IdType == 3
+                                where oo.IdCategorie != Constants.Oeuvre.Categorie.IdOPP && oo.IdCategorie == ooMaître.IdCategorie && oo.IdType == Constants.Oeuvre.Type.IdSecondaire
                                 select new { IdOeuvre = oo.Id, IdOeuvreMaitre = oo.IdOeuvreMaitre.Value })
                                .ToDictionary(oo => oo.IdOeuvre, oo => oo.IdOeuvreMaitre);
 
@@ -1082,7 +1082,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 }
             }
             EnregistrementDataService.FillOeuvreNodes(rdc, new HashSet<Int32>(new[] { idOpp }), oeuvreNodeDict, m_MentionsCalculeesFactory);
-            var oppData = new HierarchieOppData
+            return new HierarchieOppData
             {
                 PerOppListDataList = idEnregistrementsPerIdOppConstellationListLookup.Select(g => new HierarchieOppData.PerOppListData
                 {
@@ -1091,7 +1091,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 }).ToList(),
                 OeuvreNodeDict = oeuvreNodeDict
             };
-            return oppData;
         }
 
         #endregion

@@ -73,7 +73,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 IdObvoLio = serie.IdNoticeSerie,
                 TitreNorme = serie.TitreNorme(TitreFormat.Welnolia),
                 TitreCleNorme = serie.TitreCleNorme,
-                IdStatut = (byte?)serie.IdStatut,
+                IdStatut = serie.IdStatut,
                 IdPeriodicite = serie.IdPeriodicite,
                 IdTypeNumerotation = serie.IdTypeNumerotation,
                 Mentions = serie.Mentions(),
@@ -95,7 +95,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         #region Methods
         public SynoVex.Welnolia.Refonte.DataContracts.Serie.TableData GetTableData()
         {
-            var DataContractsTableData = new SynoVex.Welnolia.Refonte.DataContracts.Serie.TableData
+            return new SynoVex.Welnolia.Refonte.DataContracts.Serie.TableData
             {
                 CategorieList = CategorieList,
                 PeriodiciteList = PeriodiciteList,
@@ -104,8 +104,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 TypeLiaisonInverseDictionary = TypeLiaisonInverseDictionary,
                 TypeAppellationList = TypeAppellationList
             };
-
-            return DataContractsTableData;
         }
 
         public short[] GetPeriodiciteSortedIds()
@@ -152,8 +150,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             Serie_Fiche serieFiche = serie.Serie_Fiche;
             serieData.Rapproche = serie.QuandRapprochement != null;
-            bool flag1;
-            bool flag2;
+            bool titreNormeFromObvoLio;
+            bool titreCleNormeFromObvoLio;
 
             if (serieFiche != null)
             {
@@ -183,10 +181,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 serieData.Marques = GetMarques(serie.Id, rdc);
             }
 
-            // flag1 and flag2 record whether the full title and the key title came from the
+            // titreNormeFromObvoLio and titreCleNormeFromObvoLio record whether the full title and the key title came from the
             // national library. Such titles are not prefixed with the parent titles.
-            flag1 = false;
-            flag2 = false;
+            titreNormeFromObvoLio = false;
+            titreCleNormeFromObvoLio = false;
             var serieObvoLio = m_Query_SerieObvoLio(rdc, serie.Id);
 
             if (serieObvoLio != null)
@@ -194,13 +192,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 if (string.IsNullOrEmpty(serieData.TitreCleNorme))
                 {
                     serieData.TitreCleNorme = serieObvoLio.TitreCleNorme;
-                    flag2 = true;
+                    titreCleNormeFromObvoLio = true;
                 }
 
                 if (string.IsNullOrEmpty(serieData.TitreNorme))
                 {
                     serieData.TitreNorme = serieObvoLio.TitreNorme;
-                    flag1 = true;
+                    titreNormeFromObvoLio = true;
                 }
 
                 if (serieData.ISSN == null)
@@ -226,17 +224,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // The parent titles are looked up whenever at least one of the two titles is still
             // local. For example, a parent "Folio" and a local title "Junior" give "Folio.
             // Junior".
-            if (!flag1 || !flag2)
+            if (!titreNormeFromObvoLio || !titreCleNormeFromObvoLio)
             {
                 //Recherche dans les titres parents
                 string[] parentTitres = GetTitreParents(serie.Id, rdc);
 
-                if ((!flag1) && (!string.IsNullOrEmpty(parentTitres[0])))
+                if ((!titreNormeFromObvoLio) && (!string.IsNullOrEmpty(parentTitres[0])))
                 {
                     serieData.TitreNorme = parentTitres[0] + ". " + serieData.TitreNorme;
                 }
 
-                if ((!flag2) && (!string.IsNullOrEmpty(parentTitres[1])))
+                if ((!titreCleNormeFromObvoLio) && (!string.IsNullOrEmpty(parentTitres[1])))
                 {
                     serieData.TitreCleNorme = parentTitres[1] + ". " + serieData.TitreCleNorme;
                 }
@@ -363,7 +361,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // one of them.
             var query = rdc.Serie_Appellation
                 .Where(appellation => allIds.Contains(appellation.IdSerie) &&
-                    appellation.IdTypeAppellation == 1)
+                    appellation.IdTypeAppellation == Constants.Serie.TypeAppellation.IdActif)
                 .Select(appellation => new LocalSerieData
                 {
                     IdSerie = appellation.IdSerie,
@@ -499,7 +497,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 var idsSerie = localSeriesDataList.Select(item => item.IdSerie).Distinct();
                 // Only author links with contribution code 55 are read here.
                 var qDirecteurs = rdc.Serie_LiaisonAuteur.Where(l => idsSerie.Contains(l.IdSerie) &&
-                    l.IdCodeContribution == 55);
+                    l.IdCodeContribution == Constants.Auteur.CodeContribution.S01);
                 var sDirecteurs = qDirecteurs.Select(l => new { l.IdSerie, l.IdAuteur }).ToList();
                 var dictFormesAutoritesNormees = AuteurDataService.GetFormesAutorites(sDirecteurs.Select(l => l.IdAuteur).Distinct().ToList(), false, rdc, false);
 
@@ -601,34 +599,34 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
 				// A title taken from the national library is used as it stands and gets no
 				// ancestor prefix. Only a local title is prefixed further.
-				bool flag1 = false, flag2 = false;
+				bool titreNormeFromObvoLio = false, titreCleNormeFromObvoLio = false;
 				if (serieObvoLio != null)
 				{
 					if (string.IsNullOrEmpty(s[0]))
 					{
 						s[0] = serieObvoLio.TitreNorme;
-						flag1 = true;
+						titreNormeFromObvoLio = true;
 					}
 
 					if (string.IsNullOrEmpty(s[1]))
 					{
 						s[1] = serieObvoLio.TitreCleNorme;
-						flag2 = true;
+						titreCleNormeFromObvoLio = true;
 					}
 				}
 
-				if ((!flag1 || !flag2) && visited.Add(idParent.Value))
+				if ((!titreNormeFromObvoLio || !titreCleNormeFromObvoLio) && visited.Add(idParent.Value))
 				{
 					//Recherche dans les titres parents
 					string[] parentTitres = GetTitreParents(idParent.Value, rdc, visited);
 
-					if ((!flag1) && (!string.IsNullOrEmpty(parentTitres[0])))
+					if ((!titreNormeFromObvoLio) && (!string.IsNullOrEmpty(parentTitres[0])))
 					{
 						// For example, a grandparent "A" and a parent "B" give "A. B".
 						s[0] = parentTitres[0] + ". " + s[0];
 					}
 
-					if ((!flag2) && (!string.IsNullOrEmpty(parentTitres[1])))
+					if ((!titreCleNormeFromObvoLio) && (!string.IsNullOrEmpty(parentTitres[1])))
 					{
 						s[1] = parentTitres[1] + ". " + s[1];
 					}
@@ -649,7 +647,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             CommonDataUtils.SetCreationMiseAJour(serieData, dbSerie);
             CommonDataUtils.SetGestionData(serieData, dbSerie, rdc.Serie_Historique, sh => sh.IdSerie == dbSerie.Id);
             CommonDataUtils.SetBlockGestionDataList(serieData, m_BlockGestionList, rdc.Serie_Gestion, sg => sg.IdSerie == dbSerie.Id);
-            ((CommonData)serieData).NoCalipse = dbSerie.NoSerie();
+            serieData.NoCalipse = dbSerie.NoSerie();
 
             Serie_Fiche serieFiche = dbSerie.Serie_Fiche;
             serieData.Ingres_co_cnonotice = dbSerie.Ingres_co_cnonotice;
@@ -686,7 +684,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // A title found in the national library is used as it stands and is not prefixed with
             // the parent titles.
-            bool flag1 = false, flag2 = false; // pour savoir si on trouve un titre lors de la recherche dans ObvoLio
+            bool titreNormeFromObvoLio = false, titreCleNormeFromObvoLio = false; // pour savoir si on trouve un titre lors de la recherche dans ObvoLio
 
             var serieObvoLio = m_Query_SerieObvoLio(rdc, dbSerie.Id);
 
@@ -697,13 +695,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 if (string.IsNullOrEmpty(serieData.TitreNorme))
                 {
                     serieData.TitreNorme = serieObvoLio.TitreNorme;
-                    flag1 = true;
+                    titreNormeFromObvoLio = true;
                 }
 
                 if (string.IsNullOrEmpty(serieData.TitreCleNorme))
                 {
                     serieData.TitreCleNorme = serieObvoLio.TitreCleNorme;
-                    flag2 = true;
+                    titreCleNormeFromObvoLio = true;
                 }
 
                 if (string.IsNullOrEmpty(serieData.ISSN))
@@ -724,17 +722,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 serieData.MentionsObvoLio = serieObvoLio.Mentions;
             }
 
-            if (!flag1 || !flag2)
+            if (!titreNormeFromObvoLio || !titreCleNormeFromObvoLio)
             {
                 //Recherche dans les titres parents
                 string[] parentTitres = GetTitreParents(dbSerie.Id, rdc);
 
-                if ((!flag1) && (!string.IsNullOrEmpty(parentTitres[0])))
+                if ((!titreNormeFromObvoLio) && (!string.IsNullOrEmpty(parentTitres[0])))
                 {
                     serieData.TitreNorme = parentTitres[0] + ". " + serieData.TitreNorme;
                 }
 
-                if ((!flag2) && (!string.IsNullOrEmpty(parentTitres[1])))
+                if ((!titreCleNormeFromObvoLio) && (!string.IsNullOrEmpty(parentTitres[1])))
                 {
                     serieData.TitreCleNorme = parentTitres[1] + ". " + serieData.TitreCleNorme;
                 }
@@ -774,7 +772,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 m_ContactDataService.GetLienContactData(
                     new EntiteReference(2, serieData.IdSerie), rdc);
             
-            ((CommonData)serieData).EntiteReferenceLibelle.Libelle = !string.IsNullOrEmpty(serieData.TitreCleNorme) ? serieData.TitreCleNorme : serieData.TitreNorme;
+            serieData.EntiteReferenceLibelle.Libelle = !string.IsNullOrEmpty(serieData.TitreCleNorme) ? serieData.TitreCleNorme : serieData.TitreNorme;
             serieData.IdsTheme = (from slt in dbSerie.Serie_LiaisonTheme
                                   orderby slt.IdTheme
                                   select new SynoVex.Welnolia.Refonte.DataContracts.IdCodeLibelle<int>(slt.IdTheme, 
@@ -1095,7 +1093,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             var appellationQuery = from sf in rdc.Serie_Fiche
                                    join sa in rdc.Serie_Appellation on sf.IdSerie equals sa.IdSerie
-                                   where idsSerie.Contains(sf.IdSerie) && sa.IdTypeAppellation == 1
+                                   where idsSerie.Contains(sf.IdSerie) && sa.IdTypeAppellation == Constants.Serie.TypeAppellation.IdActif
                                    select new { sf.IdSerie, Serie_Appellation = sa};
             foreach (var sAppellationItem in appellationQuery)
             {

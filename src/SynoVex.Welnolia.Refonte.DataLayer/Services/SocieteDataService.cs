@@ -30,22 +30,22 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
         public static SocieteConstellation GetSocieteConstellation(EntiteReference entiteReference, bool onlyHierarchique, bool includeMarques, RefonteDataContext rdc) {
             int idActeurJuridiqueConstellation;
             switch(entiteReference.IdTypeEntite) {
-                case 4:
+                case Constants.Global.TypeEntite.IdActeurJuridique:
                     idActeurJuridiqueConstellation = entiteReference.Id;
                 break;
 
                 // A département commercial is keyed by its acteur juridique id, so the reference
                 // id is used as is, like type 4.
-                case 5:
+                case Constants.Global.TypeEntite.IdDepartementCommercial:
                     idActeurJuridiqueConstellation = entiteReference.Id;
                 break;
 
-                case 6:
+                case Constants.Global.TypeEntite.IdDepartementEditorial:
                     // Single throws if the département éditorial or marque does not exist.
                     idActeurJuridiqueConstellation = rdc.Societe_DepartementEditorial.Single(sde => sde.Id == entiteReference.Id).IdActeurJuridique;
                 break;
 
-                case 7:
+                case Constants.Global.TypeEntite.IdMarque:
                     idActeurJuridiqueConstellation = rdc.Societe_Marque.Single(sm => sm.Id == entiteReference.Id).IdActeurJuridiqueProprietaire;
                 break;
 
@@ -102,14 +102,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
             // run in memory rather than in SQL. Every acteur reached must have an entry in the
             // label lookup, or the indexer throws.
             result.ActeurJuridiqueNodeList = actJurList.Select(saj => new { saj.Id, saj.IdCategorieJuridique, saj.IdFormeJuridique }).ToList().Select(saj => {
-                var ajn = new SocieteConstellation.ActeurJuridiqueNode {
+                return new SocieteConstellation.ActeurJuridiqueNode {
                     IdActeurJuridique = saj.Id,
                     NoCalipse = Constants.Societe.ActeurJuridique.NoCalipse(saj.Id),
                     Libelle = libelles[saj.Id][0],
                     IdCategorieJuridique = saj.IdCategorieJuridique,
                     IdFormeJuridique = saj.IdFormeJuridique
                 };
-                return ajn;
             }).ToList();
             
             result.LienRelationnelList = liensRelationnelDict.Values.Select(slr => new LienRelationnel(slr.IdActeurJuridiqueParent, slr.IdActeurJuridiqueEnfant) {
@@ -127,11 +126,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
             // Hidden départements commerciaux (Visible == 0) are excluded, so a hidden one
             // requested as type 5 makes the final Single throw.
             result.DepartementCommercialNodeList = dcList.Select(sdc => new { sdc.IdActeurJuridique }).ToList().Select(sdc => {
-                var dcn = new SocieteConstellation.DepartementCommercialNode {
+                return new SocieteConstellation.DepartementCommercialNode {
                     ActeurJuridiqueNode = acteurJuridiqueNodeDict[sdc.IdActeurJuridique],
                     NoCalipse = Constants.Societe.DepartementCommercial.NoCalipse(sdc.IdActeurJuridique),
                 };
-                return dcn;
             }).ToList();
 
             // récupération des libellés des départements commerciaux
@@ -144,12 +142,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                                                               where idActeurJuridiqueList.Contains(sde.IdActeurJuridique) select sde;
             // Départements éditoriaux have no visibility filter, unlike commercial ones.
             result.DepartementEditorialNodeList = deList.Select(sde => new { sde.Id, sde.IdActeurJuridique }).ToList().Select(sde => {
-                var den = new SocieteConstellation.DepartementEditorialNode {
+                return new SocieteConstellation.DepartementEditorialNode {
                     ActeurJuridiqueNode = acteurJuridiqueNodeDict[sde.IdActeurJuridique],
                     NoCalipse = Constants.Societe.DepartementEditorial.NoCalipse(sde.Id),
                     IdDepartementEditorial = sde.Id
                 };
-                return den;
             }).ToList();
 
             // récupération des libellés des départements éditoriaux
@@ -165,13 +162,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 // Récupération de tous les marques
                 IQueryable<Societe_Marque> mkList = from sm in rdc.Societe_Marque where idActeurJuridiqueList.Contains(sm.IdActeurJuridiqueProprietaire) select sm;
                 result.MarqueNodeList = mkList.Select(sm => new { sm.Id, sm.IdActeurJuridiqueProprietaire, sm.IdDepartementEditorial }).ToList().Select(sm => {
-                    var mn = new SocieteConstellation.MarqueNode {
+                    return new SocieteConstellation.MarqueNode {
                         IdMarque = sm.Id,
                         NoCalipse = Constants.Societe.Marque.NoCalipse(sm.Id),
                         ActeurJuridiqueNode = acteurJuridiqueNodeDict[sm.IdActeurJuridiqueProprietaire],
                         DepartementEditorialNode = sm.IdDepartementEditorial == null ? null : departementEditorialeDict[(int)sm.IdDepartementEditorial]
                     };
-                    return mn;
                 }).ToList();
 
                 // récupération des libellés des marques
@@ -184,10 +180,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
             switch(entiteReference.IdTypeEntite) {
                 // Single requires the requested node to be present exactly once in the built
                 // lists; otherwise it throws.
-                case 4: result.ActeurJuridiqueNodeList.Single(ajn => ajn.IdActeurJuridique == entiteReference.Id).IsMatch = true; break;
-                case 5: result.DepartementCommercialNodeList.Single(dcn => dcn.ActeurJuridiqueNode.IdActeurJuridique == entiteReference.Id).IsMatch = true; break;
-                case 6: result.DepartementEditorialNodeList.Single(den => den.IdDepartementEditorial == entiteReference.Id).IsMatch = true; break;
-                case 7: if(includeMarques) result.MarqueNodeList.Single(mn => mn.IdMarque == entiteReference.Id).IsMatch = true; break;
+                case Constants.Global.TypeEntite.IdActeurJuridique: result.ActeurJuridiqueNodeList.Single(ajn => ajn.IdActeurJuridique == entiteReference.Id).IsMatch = true; break;
+                case Constants.Global.TypeEntite.IdDepartementCommercial: result.DepartementCommercialNodeList.Single(dcn => dcn.ActeurJuridiqueNode.IdActeurJuridique == entiteReference.Id).IsMatch = true; break;
+                case Constants.Global.TypeEntite.IdDepartementEditorial: result.DepartementEditorialNodeList.Single(den => den.IdDepartementEditorial == entiteReference.Id).IsMatch = true; break;
+                case Constants.Global.TypeEntite.IdMarque: if(includeMarques) result.MarqueNodeList.Single(mn => mn.IdMarque == entiteReference.Id).IsMatch = true; break;
                 // Unreachable for valid input, since the first switch already rejects other types.
                 default: throw new InvalidOperationException();
             }

@@ -134,7 +134,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
             // trouve toutes les séries associées aux marques de l'AJ
             var idSerieFromMarqueList =
                 (from slm in m_RefonteDataContext.Serie_LiaisonMarque
-                 where (slm.Serie_Serie.Serie_Fiche.IdCategorie == (byte)1 || (slm.Serie_Serie.Serie_Fiche.IdCategorie == null && slm.Serie_Serie.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie == 1))
+                 where (slm.Serie_Serie.Serie_Fiche.IdCategorie == Categorie.IdCollection || (slm.Serie_Serie.Serie_Fiche.IdCategorie == null && slm.Serie_Serie.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie == Categorie.IdCollection))
                  && m_IdMarqueList.Contains(slm.IdMarque)
                  select new { slm.IdSerie, slm.IdMarque }).ToList();
 
@@ -278,7 +278,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
             // ajout des séries aux liaisons directes
             List<int> newIdSerieList =
                 (from ss in m_RefonteDataContext.Serie_Serie
-                 where (ss.Serie_Fiche.IdCategorie == (byte)1 || (ss.Serie_Fiche.IdCategorie == null && ss.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie == 1))
+                 where (ss.Serie_Fiche.IdCategorie == Categorie.IdCollection || (ss.Serie_Fiche.IdCategorie == null && ss.Serie_LiaisonObvoLio.ObvoLio_Serie.IdCategorie == Categorie.IdCollection))
                  && ss.IdActeurJuridiqueProprietaire == m_IdActeurJuridique
                  && !m_IdSerieList.Contains(ss.Id)
                  select ss.Id).ToList();
@@ -560,7 +560,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
             // The actor's entry is guaranteed by the explicit add in BuildFondsSerieData.
             IdLibelle<int> acteurJuridiqueData = m_ActeurJuridiqueDictionary[m_IdActeurJuridique];
 
-            FondsActeurJuridiqueData fondsActeurJuridiqueData = new FondsActeurJuridiqueData()
+            return new FondsActeurJuridiqueData()
             {
                 FondsListData = new FondsListData()
                 {
@@ -572,7 +572,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
                 FondsSerieDataCollection = m_IdSerieDirectSet.Select(idSerie => m_FondsSerieDataDictionary[idSerie]).ToList(),
                 FondsEnregistrementDataCollection = m_IdEnregistrementDirectList.Select(idEnregistrement => m_FondsEnregistrementDataDictionary[idEnregistrement]).ToList()
             };
-            return fondsActeurJuridiqueData;
         }
 
         #endregion
