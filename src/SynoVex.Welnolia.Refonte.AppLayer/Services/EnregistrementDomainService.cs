@@ -744,7 +744,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             return titre.IsOpp ? Constants.Oeuvre.Categorie.IdOPP : !titre.IsContenu && titres.Any(t => t.IsContenu) ? Constants.Oeuvre.Categorie.IdOCT : Constants.Oeuvre.Categorie.IdOS;
         }
 
-        /// <summary>A new work of the title, proposed by the user as 018's other creations are.</summary>
+        /// <summary>A new work of the title, proposed by the user as the services' other creations are.</summary>
         private static Oeuvre_Oeuvre NouvelleOeuvre(Enregistrement_RedactionTitre titre, byte idCategorie, RefonteDataContext rdc)
         {
             var oeuvre = new Oeuvre_Oeuvre
