@@ -6,7 +6,7 @@ using SynoVex.Welnolia.Refonte.UserInterface;
 using Xunit;
 
 // DesktopViewModel and LabelledValue derive from WPF types and don't load under Mono; the role check the menus rest on
-// (CustomPrincipal.ClientIsInRole) is tested with part 009.
+// (CustomPrincipal.ClientIsInRole) is tested in the Shared part's tests.
 public class UserInterfaceTests
 {
     static object Call(Type type, string name, params object[] args)
