@@ -1369,7 +1369,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 element.Description = ec.Description;
                 if (ec.IdEnregistrementContenu.HasValue)
                 {
-                    // A contained ISU stands for the record it is linked to (as EnregistrementDataService.28 reads it), or for its own.
+                    // A contained ISU stands for the record it is linked to (as EnregistrementDataService.FillTitresMentionsExportData reads it), or for its own.
                     int idContenu = ec.Enregistrement_Enregistrement.IdEnregistrementLie ?? ec.IdEnregistrementContenu.Value;
                     var contenu = rdc.Enregistrement_Fiche.Where(f => f.IdEnregistrement == idContenu).Select(f => new { f.ContenuCoffret, Ean = f.Enregistrement_EAN.OrderBy(e => e.Rang).Select(e => e.EAN).FirstOrDefault() }).SingleOrDefault();
                     element._OnlyIsu = contenu == null;
