@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
 using SynoVex.Welnolia.Refonte.UserInterface;
@@ -33,7 +32,7 @@ public class UserInterfaceTests
     public void ContributionKey_IgnoresLanguagesExceptForTranslations()
     {
         var util = typeof(ExceptionDiagnostics).Assembly.GetType("SynoVex.Welnolia.Refonte.UserInterface.Isu.Util.ResultTreeUtil");
-        Func<short, short[], object> key = (code, langues) => Call(util, "CreateCompareKey", code, (IList<short>)langues, 42);
+        Func<short, short[], object> key = (code, langues) => Call(util, "CreateCompareKey", code, langues, 42);
 
         Assert.Equal("3:42", key(3, new short[] { 1 }));
         Assert.Equal(key(3, new short[] { 1 }), key(3, new short[] { 2 }));
