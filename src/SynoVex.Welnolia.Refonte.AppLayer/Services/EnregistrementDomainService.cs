@@ -353,7 +353,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         {
             short rang = 0;
             rdc.UpdateDbRecords(series, liaisons, o => EnregistrementUtils.EncodeIdBlocTitre(TypeBlocTitre.Redaction, o.Id), l => l.IdBlocTitre,
-                () => new Enregistrement_RedactionTitre { IdEnregistrement = titre.IdEnregistrement, IdRedactionTitreNature = 1, IsOpp = true, IdNiveauCompletudeTitre = 255 },
+                () => new Enregistrement_RedactionTitre { IdEnregistrement = titre.IdEnregistrement, IdRedactionTitreNature = 1, IsOpp = true, IdNiveauCompletudeTitre = NiveauCompletudeTitre.IdComplet },
                 (o, l) =>
                 {
                     o.Rang = ++rang;
@@ -479,12 +479,12 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             if (produit)
                 return new List<Enregistrement_RedactionTitre> { new Enregistrement_RedactionTitre
                 {
-                    IdEnregistrement = fiche.IdEnregistrement, IdRedactionTitreNature = 1, Rang = 1, IdNiveauCompletudeTitre = 255, IsProduit = true, Numerotation = "",
+                    IdEnregistrement = fiche.IdEnregistrement, IdRedactionTitreNature = 1, Rang = 1, IdNiveauCompletudeTitre = NiveauCompletudeTitre.IdComplet, IsProduit = true, Numerotation = "",
                     Titre = titreProduit.Titre, TitreDependant = titreProduit.Significatif,
                 } };
             if (!revue)
                 return TitresOeuvres(fiche);
-            var titre = new Enregistrement_RedactionTitre { IdEnregistrement = fiche.IdEnregistrement, IdRedactionTitreNature = RedactionTitreNature.TitleRevue, Rang = 1, IdNiveauCompletudeTitre = 255, Numerotation = "", Titre = titreRevue.Titre };
+            var titre = new Enregistrement_RedactionTitre { IdEnregistrement = fiche.IdEnregistrement, IdRedactionTitreNature = RedactionTitreNature.TitleRevue, Rang = 1, IdNiveauCompletudeTitre = NiveauCompletudeTitre.IdComplet, Numerotation = "", Titre = titreRevue.Titre };
             short rang = 0;
             foreach (var l in titreRevue.Enregistrement_RacineEditorialeRevueLiaisonAuteur.OrderBy(l => l.Rang))
                 titre.Enregistrement_RedactionTitreLiaisonAuteur.Add(new Enregistrement_RedactionTitreLiaisonAuteur
@@ -494,7 +494,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             var titres = new List<Enregistrement_RedactionTitre> { titre };
             rang = 0;
             foreach (var l in fiche.Enregistrement_LiaisonSerie.Where(l => IsSerieRevue(l.Serie_Serie)).OrderBy(l => l.Rang))
-                titres.Add(new Enregistrement_RedactionTitre { IdEnregistrement = fiche.IdEnregistrement, IdRedactionTitreNature = 1, Rang = ++rang, IdNiveauCompletudeTitre = 255, IsOpp = true, IdSerieRevue = l.IdSerie, Numerotation = l.NumeroPartie });
+                titres.Add(new Enregistrement_RedactionTitre { IdEnregistrement = fiche.IdEnregistrement, IdRedactionTitreNature = 1, Rang = ++rang, IdNiveauCompletudeTitre = NiveauCompletudeTitre.IdComplet, IsOpp = true, IdSerieRevue = l.IdSerie, Numerotation = l.NumeroPartie });
             titre.IdSerieRevue = titres.Skip(1).Select(t => t.IdSerieRevue).FirstOrDefault();
             return titres;
         }
@@ -542,7 +542,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                 tmns.TryGetValue(oeuvre.Id, out tmn);
                 var titre = new Enregistrement_RedactionTitre
                 {
-                    IdEnregistrement = idEnregistrement, IdRedactionTitreNature = 1, Rang = (short)rang, IdNiveauCompletudeTitre = 255, IsOpp = opp, IsContenu = contenu,
+                    IdEnregistrement = idEnregistrement, IdRedactionTitreNature = 1, Rang = (short)rang, IdNiveauCompletudeTitre = NiveauCompletudeTitre.IdComplet, IsOpp = opp, IsContenu = contenu,
                     IdOeuvre = oeuvre.Id, MentionGlobaleOPP = oeuvre.MentionGlobaleOPP, Titre = tmn?.Titre ?? oeuvre.Titre, Mentions = tmn?.Mentions, Numerotation = tmn?.Numerotation ?? "",
                     IdTypeTitre = tmn?.IdTypeTitre ?? 0, NouveauGroupe = tmn?.NouveauGroupe ?? contenu, TitreContenuPrioritaire = tmn?.TitreContenuPrioritaire ?? false,
                 };
@@ -904,7 +904,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             titre.IdRedactionTitreNature = revue ? RedactionTitreNature.TitleRevue : (byte)1;
             titre.IsProduit = produit;
             if (revue || produit)
-                titre.IdNiveauCompletudeTitre = 255;
+                titre.IdNiveauCompletudeTitre = NiveauCompletudeTitre.IdComplet;
         }
 
         public void UnlinkEnregistrementLie(int idIsu, int version)
@@ -1507,15 +1507,15 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             else if (init.IdSerieRevue.HasValue)
             {
                 revue = true;
-                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = RedactionTitreNature.TitleRevue, Rang = 1, IdNiveauCompletudeTitre = 255, Numerotation = "", IdSerieRevue = init.IdSerieRevue });
-                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = 1, Rang = 1, IdNiveauCompletudeTitre = 255, IsOpp = true, Numerotation = "", IdSerieRevue = init.IdSerieRevue });
+                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = RedactionTitreNature.TitleRevue, Rang = 1, IdNiveauCompletudeTitre = NiveauCompletudeTitre.IdComplet, Numerotation = "", IdSerieRevue = init.IdSerieRevue });
+                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = 1, Rang = 1, IdNiveauCompletudeTitre = NiveauCompletudeTitre.IdComplet, IsOpp = true, Numerotation = "", IdSerieRevue = init.IdSerieRevue });
             }
             else if (init.IsNewOeuvre || init.IsNewRevue || init.IsNewProduit)
             {
                 revue = init.IsNewRevue;
                 produit = !revue && init.IsNewProduit;
                 // A periodical's or product's block sets no completeness level: its title starts complete, or GetProblemeCollection's TitreIncomplet never lets it be validated.
-                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = revue ? RedactionTitreNature.TitleRevue : (byte)1, Rang = 1, IdNiveauCompletudeTitre = revue || produit ? (byte)255 : (byte)0, Numerotation = "", IsProduit = produit });
+                titres.Add(new Enregistrement_RedactionTitre { IdRedactionTitreNature = revue ? RedactionTitreNature.TitleRevue : (byte)1, Rang = 1, IdNiveauCompletudeTitre = revue || produit ? NiveauCompletudeTitre.IdComplet : NiveauCompletudeTitre.IdNouveau, Numerotation = "", IsProduit = produit });
             }
             titres.ForEach(t => t.IdEnregistrement = id);
             SetKind(redaction, revue, produit);
