@@ -241,7 +241,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                     (dbT, id, rang) => { dbT.Rang = (byte)rang; return true; });
                 var deweys = (indexationData.Dewey ?? new List<LienDewey>()).GroupBy(DeweyKey).Select(g => g.First()).ToList();
                 rdc.Auteur_LiaisonDewey.DeleteAllOnSubmit(a.Auteur_LiaisonDewey.Where(d => !deweys.Any(x => DeweyKey(x).Equals(DeweyKey(d)))).ToList());
-                byte rang2 = 0;
+                byte rangDewey = 0;
                 foreach (var d in deweys)
                 {
                     var dbD = a.Auteur_LiaisonDewey.FirstOrDefault(x => DeweyKey(x).Equals(DeweyKey(d)));
@@ -250,7 +250,7 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
                         dbD = new Auteur_LiaisonDewey { Auteur_Auteur = a, IdDewey = d.IdDewey, IdNotationGeographique = d.IdNotationGeographique, OeuvreOuCritique = LienDeweyUtils.OCToDb(d.OeuvreOuCritique) };
                         rdc.Auteur_LiaisonDewey.InsertOnSubmit(dbD);
                     }
-                    dbD.Rang = ++rang2;
+                    dbD.Rang = ++rangDewey;
                     dbD.CodePaysLitterature = d.CodePaysLitterature;
                 }
                 TouchReservoir(a, rdc);

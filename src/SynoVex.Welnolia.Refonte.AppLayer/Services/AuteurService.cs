@@ -119,15 +119,15 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
 
         internal static Dictionary<int, AuteurDataService.FormeAutorite> FormesAutorites(IEnumerable<int> idsAuteur, RefonteDataContext rdc)
         {
-            var rv = new Dictionary<int, AuteurDataService.FormeAutorite>();
+            var formes = new Dictionary<int, AuteurDataService.FormeAutorite>();
             foreach (var chunk in MatiereService.Chunks(idsAuteur.Distinct()))
             {
                 foreach (var kv in AuteurDataService.GetFormesAutorites(chunk, true, rdc, false))
                 {
-                    rv[kv.Key] = kv.Value;
+                    formes[kv.Key] = kv.Value;
                 }
             }
-            return rv;
+            return formes;
         }
 
         private static List<Row> FindRows(AuteurQuery query, RefonteDataContext rdc)
@@ -340,8 +340,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             }
             if (g.CreationA.HasValue)
             {
-                var aa = g.CreationA.Value.Date.AddDays(1);
-                q = q.Where(a => a.Auteur_AuteurPersonne.Personne_Personne.QuandCreation < aa || a.Auteur_AuteurCollectivite.Collectivite_Collectivite.QuandCreation < aa || a.Auteur_AuteurCongres.Congres_Congres.QuandCreation < aa);
+                var avant = g.CreationA.Value.Date.AddDays(1);
+                q = q.Where(a => a.Auteur_AuteurPersonne.Personne_Personne.QuandCreation < avant || a.Auteur_AuteurCollectivite.Collectivite_Collectivite.QuandCreation < avant || a.Auteur_AuteurCongres.Congres_Congres.QuandCreation < avant);
             }
             if (g.MiseAJourDe.HasValue)
             {
@@ -350,8 +350,8 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
             }
             if (g.MiseAJourA.HasValue)
             {
-                var aa = g.MiseAJourA.Value.Date.AddDays(1);
-                q = q.Where(a => a.Auteur_AuteurPersonne.Personne_Personne.QuandMiseAJour < aa || a.Auteur_AuteurCollectivite.Collectivite_Collectivite.QuandMiseAJour < aa || a.Auteur_AuteurCongres.Congres_Congres.QuandMiseAJour < aa);
+                var avant = g.MiseAJourA.Value.Date.AddDays(1);
+                q = q.Where(a => a.Auteur_AuteurPersonne.Personne_Personne.QuandMiseAJour < avant || a.Auteur_AuteurCollectivite.Collectivite_Collectivite.QuandMiseAJour < avant || a.Auteur_AuteurCongres.Congres_Congres.QuandMiseAJour < avant);
             }
             return q;
         }
