@@ -167,10 +167,10 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         /// <summary>The explicit inheritance choices: true for an entity that takes the item, false for one that leaves it (a leave wins).</summary>
         public static Dictionary<EntiteReference, bool> Heritages(IEnumerable<EntiteReference> inclure, IEnumerable<EntiteReference> exclure)
         {
-            var rv = new Dictionary<EntiteReference, bool>();
-            foreach (var er in inclure ?? new EntiteReference[0]) rv[er] = true;
-            foreach (var er in exclure ?? new EntiteReference[0]) rv[er] = false;
-            return rv;
+            var heritages = new Dictionary<EntiteReference, bool>();
+            foreach (var er in inclure ?? new EntiteReference[0]) heritages[er] = true;
+            foreach (var er in exclure ?? new EntiteReference[0]) heritages[er] = false;
+            return heritages;
         }
 
         #endregion

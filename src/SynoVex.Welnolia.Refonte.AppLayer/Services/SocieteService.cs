@@ -348,13 +348,13 @@ namespace SynoVex.Welnolia.Refonte.AppLayer.Services
         /// <summary>The company entities (legal entities, departments, brands, contacts) that texts name by their Calipse number.</summary>
         public static List<EntiteReference> EntitesNommees(IEnumerable<string> textes)
         {
-            var rv = new List<EntiteReference>();
+            var entites = new List<EntiteReference>();
             foreach (Match m in textes.Where(t => t != null).SelectMany(t => s_NoCalipseSociete.Matches(t).Cast<Match>()))
             {
                 EntiteReference er;
-                if (EntiteReference.TryParse(m.Value, out er) && !rv.Contains(er)) rv.Add(er);
+                if (EntiteReference.TryParse(m.Value, out er) && !entites.Contains(er)) entites.Add(er);
             }
-            return rv;
+            return entites;
         }
 
         private static IQueryable<Societe_ActeurJuridique> FilterActeurJuridique(IQueryable<Societe_ActeurJuridique> q, List<byte> categories, List<short?> formes, List<int> nationalites, string identifiant, SocieteQuery query)
