@@ -1,12 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
 using SynoVex.Welnolia.Refonte.UserInterface;
 using Xunit;
 
 // DesktopViewModel and LabelledValue derive from WPF types and don't load under Mono; the role check the menus rest on
-// (CustomPrincipal.ClientIsInRole) is tested with part 009.
+// (CustomPrincipal.ClientIsInRole) is tested in the Shared part's tests.
 public class UserInterfaceTests
 {
     static object Call(Type type, string name, params object[] args)
@@ -33,7 +32,7 @@ public class UserInterfaceTests
     public void ContributionKey_IgnoresLanguagesExceptForTranslations()
     {
         var util = typeof(ExceptionDiagnostics).Assembly.GetType("SynoVex.Welnolia.Refonte.UserInterface.Isu.Util.ResultTreeUtil");
-        Func<short, short[], object> key = (code, langues) => Call(util, "CreateCompareKey", code, (IList<short>)langues, 42);
+        Func<short, short[], object> key = (code, langues) => Call(util, "CreateCompareKey", code, langues, 42);
 
         Assert.Equal("3:42", key(3, new short[] { 1 }));
         Assert.Equal(key(3, new short[] { 1 }), key(3, new short[] { 2 }));
