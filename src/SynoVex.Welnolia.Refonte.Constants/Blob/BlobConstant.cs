@@ -23,7 +23,7 @@ namespace SynoVex.Welnolia.Refonte.Constants.Blob
         TableDesMatièresSignalétique = 0x0E,
         // Placeholder category of a deleted blob (016 BlobDataService); value guessed.
         TechniqueDErreur = 0x0F,
-        // Cover-image categories read by 016 FluxAutoDataService.6/.7; values guessed.
+        // Cover-image categories read by the DataLayer's FluxAutoDataService.EnregistrementsDescriptionPapier/.EnregistrementsDescription; values guessed.
         Grand = 0x10,
         Moyen = 0x11,
         CATEGORIE_NUMERISATION = 0x12,

@@ -36,7 +36,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                                             fxa;
             }
 
-            // Columns as in the newer copy (FluxAutoDataService.16 GetFluxAutoGestionFournisseurData).
+            // Columns as in the newer copy (FluxAutoDataService.OtherSchema GetFluxAutoGestionFournisseurData).
             var fxColl = from fxa in
                             col_FluxAutoGestionFournisseurDatas
                          select

@@ -126,7 +126,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             listFluxAutoGestionMarqueData = listFluxAuto_MarquesGestion.Select(MGest =>
             {
-                // Members as in the newer copy (FluxAutoDataService.16 GetFluxAutoGestionMarqueDatas).
+                // Members as in the newer copy (FluxAutoDataService.OtherSchema GetFluxAutoGestionMarqueDatas).
                 FluxAutoGestionMarqueData pFluxAutoGestionMarqueData = new FluxAutoGestionMarqueData(MGest.Id);
 
                 var fournisseur = libellesFournisseursRestantsDict.FirstOrDefault(f => f.Id == MGest.IdFournisseur);
