@@ -65,8 +65,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 {
                     var marqueBddFilter = pFluxAutoGestionMarqueDataFilter.MarqueBdd.ToLower();
 
-                    var tmpDictLibelleMarqueData = MarqueDataService.GetLibelleReferenceActive(new Collection<Int32>(listFluxAuto_MarquesGestion.Where(m => m.MarqueId != null).Select(m => (m.MarqueId ?? 0)).Distinct().ToList()), rdc);
-                    var dicMarques = tmpDictLibelleMarqueData.ToDictionary(kvp => kvp.Key, kvp =>
+                    var libellesMarques = MarqueDataService.GetLibelleReferenceActive(new Collection<Int32>(listFluxAuto_MarquesGestion.Where(m => m.MarqueId != null).Select(m => (m.MarqueId ?? 0)).Distinct().ToList()), rdc);
+                    var dicMarques = libellesMarques.ToDictionary(kvp => kvp.Key, kvp =>
                     {
                         // Only the first active label is compared, lowercased to match the
                         // lowercased filter. A null or empty label array gives an empty string,
@@ -184,28 +184,28 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             FluxAutoData pFluxAutoData = new FluxAutoData(idFichier);
 
-            var tmpFluxAutoListData = GetFluxAutoSearchData(new List<FluxAuto_Fichier>() { fluxAutoFichier }, rdc)[idFichier].listData;
+            var fluxAutoListData = GetFluxAutoSearchData(new List<FluxAuto_Fichier>() { fluxAutoFichier }, rdc)[idFichier].listData;
 
-            pFluxAutoData.NomFichier = tmpFluxAutoListData.NomFichier;
-            pFluxAutoData.IdFournisseur = tmpFluxAutoListData.IdFournisseur;
-            pFluxAutoData.NomFournisseur = tmpFluxAutoListData.NomFournisseur;
+            pFluxAutoData.NomFichier = fluxAutoListData.NomFichier;
+            pFluxAutoData.IdFournisseur = fluxAutoListData.IdFournisseur;
+            pFluxAutoData.NomFournisseur = fluxAutoListData.NomFournisseur;
 
-            pFluxAutoData.NbEAN = tmpFluxAutoListData.NbEAN;
-            pFluxAutoData.NbEANHorsFiltre = tmpFluxAutoListData.NbEANHorsFiltre;
-            pFluxAutoData.NbEANNouveau = tmpFluxAutoListData.NbEANNouveau;
-            pFluxAutoData.NbEANMaj = tmpFluxAutoListData.NbEANMaj;
-            pFluxAutoData.NbEANRejet = tmpFluxAutoListData.NbEANRejet;
-            pFluxAutoData.IdsLot = tmpFluxAutoListData.IdsLot;
-            pFluxAutoData.IdsEnregistrements = tmpFluxAutoListData.IdsEnregistrements;
-            pFluxAutoData.QuandLivraison = tmpFluxAutoListData.QuandLivraison;
-            pFluxAutoData.QuandImport = tmpFluxAutoListData.QuandImport;
-            pFluxAutoData.QuandFinImport = tmpFluxAutoListData.QuandFinImport;
-            pFluxAutoData.NbEANSupprimesTrouve = tmpFluxAutoListData.NbEANSupprimesTrouve;
-            pFluxAutoData.NbEANSupprimesNonTrouve = tmpFluxAutoListData.NbEANSupprimesNonTrouve;
-            pFluxAutoData.NbMarquesInconnue = tmpFluxAutoListData.NbMarquesInconnue;
-            pFluxAutoData.NbMarquesNonActives = tmpFluxAutoListData.NbMarquesNonActives;
+            pFluxAutoData.NbEAN = fluxAutoListData.NbEAN;
+            pFluxAutoData.NbEANHorsFiltre = fluxAutoListData.NbEANHorsFiltre;
+            pFluxAutoData.NbEANNouveau = fluxAutoListData.NbEANNouveau;
+            pFluxAutoData.NbEANMaj = fluxAutoListData.NbEANMaj;
+            pFluxAutoData.NbEANRejet = fluxAutoListData.NbEANRejet;
+            pFluxAutoData.IdsLot = fluxAutoListData.IdsLot;
+            pFluxAutoData.IdsEnregistrements = fluxAutoListData.IdsEnregistrements;
+            pFluxAutoData.QuandLivraison = fluxAutoListData.QuandLivraison;
+            pFluxAutoData.QuandImport = fluxAutoListData.QuandImport;
+            pFluxAutoData.QuandFinImport = fluxAutoListData.QuandFinImport;
+            pFluxAutoData.NbEANSupprimesTrouve = fluxAutoListData.NbEANSupprimesTrouve;
+            pFluxAutoData.NbEANSupprimesNonTrouve = fluxAutoListData.NbEANSupprimesNonTrouve;
+            pFluxAutoData.NbMarquesInconnue = fluxAutoListData.NbMarquesInconnue;
+            pFluxAutoData.NbMarquesNonActives = fluxAutoListData.NbMarquesNonActives;
 
-            pFluxAutoData.NbEANWelnolia = tmpFluxAutoListData.NbEANWelnolia;
+            pFluxAutoData.NbEANWelnolia = fluxAutoListData.NbEANWelnolia;
 
             return pFluxAutoData;
         }
@@ -218,28 +218,28 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             FluxAutoPapierData pFluxAutoPapierData = new FluxAutoPapierData(idFichier);
 
-            FluxAutoListData tmpFluxAutoListData = GetFluxAutoPapierSearchData(new List<FluxAuto_Fichier>() { fluxAutoFichier }, rdc)[idFichier].listData;
+            FluxAutoListData fluxAutoListData = GetFluxAutoPapierSearchData(new List<FluxAuto_Fichier>() { fluxAutoFichier }, rdc)[idFichier].listData;
 
-            pFluxAutoPapierData.NomFichier = tmpFluxAutoListData.NomFichier;
-            pFluxAutoPapierData.IdFournisseur = tmpFluxAutoListData.IdFournisseur;
-            pFluxAutoPapierData.NomFournisseur = tmpFluxAutoListData.NomFournisseur;
+            pFluxAutoPapierData.NomFichier = fluxAutoListData.NomFichier;
+            pFluxAutoPapierData.IdFournisseur = fluxAutoListData.IdFournisseur;
+            pFluxAutoPapierData.NomFournisseur = fluxAutoListData.NomFournisseur;
 
-            pFluxAutoPapierData.NbEAN = tmpFluxAutoListData.NbEAN;
-            pFluxAutoPapierData.NbEANHorsFiltre = tmpFluxAutoListData.NbEANHorsFiltre;
-            pFluxAutoPapierData.NbEANNouveau = tmpFluxAutoListData.NbEANNouveau;
-            pFluxAutoPapierData.NbEANMaj = tmpFluxAutoListData.NbEANMaj;
-            pFluxAutoPapierData.NbEANRejet = tmpFluxAutoListData.NbEANRejet;
-            pFluxAutoPapierData.IdsLot = tmpFluxAutoListData.IdsLot;
-            pFluxAutoPapierData.IdsEnregistrements = tmpFluxAutoListData.IdsEnregistrements;
-            pFluxAutoPapierData.QuandLivraison = tmpFluxAutoListData.QuandLivraison;
-            pFluxAutoPapierData.QuandImport = tmpFluxAutoListData.QuandImport;
-            pFluxAutoPapierData.QuandFinImport = tmpFluxAutoListData.QuandFinImport;
-            pFluxAutoPapierData.NbEANSupprimesTrouve = tmpFluxAutoListData.NbEANSupprimesTrouve;
-            pFluxAutoPapierData.NbEANSupprimesNonTrouve = tmpFluxAutoListData.NbEANSupprimesNonTrouve;
-            pFluxAutoPapierData.NbMarquesInconnue = tmpFluxAutoListData.NbMarquesInconnue;
-            pFluxAutoPapierData.NbMarquesNonActives = tmpFluxAutoListData.NbMarquesNonActives;
+            pFluxAutoPapierData.NbEAN = fluxAutoListData.NbEAN;
+            pFluxAutoPapierData.NbEANHorsFiltre = fluxAutoListData.NbEANHorsFiltre;
+            pFluxAutoPapierData.NbEANNouveau = fluxAutoListData.NbEANNouveau;
+            pFluxAutoPapierData.NbEANMaj = fluxAutoListData.NbEANMaj;
+            pFluxAutoPapierData.NbEANRejet = fluxAutoListData.NbEANRejet;
+            pFluxAutoPapierData.IdsLot = fluxAutoListData.IdsLot;
+            pFluxAutoPapierData.IdsEnregistrements = fluxAutoListData.IdsEnregistrements;
+            pFluxAutoPapierData.QuandLivraison = fluxAutoListData.QuandLivraison;
+            pFluxAutoPapierData.QuandImport = fluxAutoListData.QuandImport;
+            pFluxAutoPapierData.QuandFinImport = fluxAutoListData.QuandFinImport;
+            pFluxAutoPapierData.NbEANSupprimesTrouve = fluxAutoListData.NbEANSupprimesTrouve;
+            pFluxAutoPapierData.NbEANSupprimesNonTrouve = fluxAutoListData.NbEANSupprimesNonTrouve;
+            pFluxAutoPapierData.NbMarquesInconnue = fluxAutoListData.NbMarquesInconnue;
+            pFluxAutoPapierData.NbMarquesNonActives = fluxAutoListData.NbMarquesNonActives;
 
-            pFluxAutoPapierData.NbEANWelnolia = tmpFluxAutoListData.NbEANWelnolia;
+            pFluxAutoPapierData.NbEANWelnolia = fluxAutoListData.NbEANWelnolia;
 
             return pFluxAutoPapierData;
         }
@@ -254,22 +254,22 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             FluxAutoSocieteData pFluxAutoSocieteData = new FluxAutoSocieteData(idFichier);
 
-            FluxAutoSocieteListData tmpFluxAutoSocieteListData = GetFluxAutoSocieteSearchData(new List<FluxAuto_Fichier>() { fluxAutoFichier }, rdc)[idFichier].listData;
+            FluxAutoSocieteListData fluxAutoSocieteListData = GetFluxAutoSocieteSearchData(new List<FluxAuto_Fichier>() { fluxAutoFichier }, rdc)[idFichier].listData;
 
-            pFluxAutoSocieteData.NomFichier = tmpFluxAutoSocieteListData.NomFichier;
-            pFluxAutoSocieteData.IdFournisseur = tmpFluxAutoSocieteListData.IdFournisseur;
-            pFluxAutoSocieteData.NomFournisseur = tmpFluxAutoSocieteListData.NomFournisseur;
+            pFluxAutoSocieteData.NomFichier = fluxAutoSocieteListData.NomFichier;
+            pFluxAutoSocieteData.IdFournisseur = fluxAutoSocieteListData.IdFournisseur;
+            pFluxAutoSocieteData.NomFournisseur = fluxAutoSocieteListData.NomFournisseur;
 
-            pFluxAutoSocieteData.NbFiches = tmpFluxAutoSocieteListData.NbFiches;
-            pFluxAutoSocieteData.NbFichesCreations = tmpFluxAutoSocieteListData.NbFichesCreations;
-            pFluxAutoSocieteData.NbFichesMaj = tmpFluxAutoSocieteListData.NbFichesMaj;
-            pFluxAutoSocieteData.NbFichesRejet = tmpFluxAutoSocieteListData.NbFichesRejet;
-            pFluxAutoSocieteData.NbFichesSuppressionsTrouvees = tmpFluxAutoSocieteListData.NbFichesSuppressionsTrouvees;
-            pFluxAutoSocieteData.NbFichesSuppressionsNonTrouvees = tmpFluxAutoSocieteListData.NbFichesSuppressionsNonTrouvees;
-            pFluxAutoSocieteData.IdsExterne = tmpFluxAutoSocieteListData.IdsExterne;
-            pFluxAutoSocieteData.QuandLivraison = tmpFluxAutoSocieteListData.QuandLivraison;
-            pFluxAutoSocieteData.QuandImport = tmpFluxAutoSocieteListData.QuandImport;
-            pFluxAutoSocieteData.QuandFinImport = tmpFluxAutoSocieteListData.QuandFinImport;
+            pFluxAutoSocieteData.NbFiches = fluxAutoSocieteListData.NbFiches;
+            pFluxAutoSocieteData.NbFichesCreations = fluxAutoSocieteListData.NbFichesCreations;
+            pFluxAutoSocieteData.NbFichesMaj = fluxAutoSocieteListData.NbFichesMaj;
+            pFluxAutoSocieteData.NbFichesRejet = fluxAutoSocieteListData.NbFichesRejet;
+            pFluxAutoSocieteData.NbFichesSuppressionsTrouvees = fluxAutoSocieteListData.NbFichesSuppressionsTrouvees;
+            pFluxAutoSocieteData.NbFichesSuppressionsNonTrouvees = fluxAutoSocieteListData.NbFichesSuppressionsNonTrouvees;
+            pFluxAutoSocieteData.IdsExterne = fluxAutoSocieteListData.IdsExterne;
+            pFluxAutoSocieteData.QuandLivraison = fluxAutoSocieteListData.QuandLivraison;
+            pFluxAutoSocieteData.QuandImport = fluxAutoSocieteListData.QuandImport;
+            pFluxAutoSocieteData.QuandFinImport = fluxAutoSocieteListData.QuandFinImport;
 
             return pFluxAutoSocieteData;
         }

@@ -121,7 +121,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				idsFluxAuto = fieldQuery.Skip(from).Take(count).ToList();
 			}
 
-			// The dictionary is rebuilt on every call and is read through fxl when results are
+			// The dictionary is rebuilt on every call and is read through GetLoadedSocieteSearchData when results are
 			// projected, so it must be filled before the Select below.
 			FluxAutoSocieteSearchDataDictionary = new Dictionary<int, FluxAutoSocieteSearchData>();
 			// Files are sent in groups of 256 to keep each count query bounded, e.g. 600 files
@@ -135,7 +135,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 		        	FluxAutoSocieteSearchDataDictionary.Add(keyValuePair.Key, keyValuePair.Value);
 		        }
 			}
-            var results = idsFluxAuto.Select(fxl).ToList();
+            var results = idsFluxAuto.Select(GetLoadedSocieteSearchData).ToList();
 
             //apply the resource sorts if any
             if (doResourceSort)

@@ -8,6 +8,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         /// <summary>Company search data of the files of the current SearchAndVentilateFluxAutoSociete call, by file id.</summary>
         private Dictionary<int, FluxAutoSocieteSearchData> FluxAutoSocieteSearchDataDictionary;
 
-        private FluxAutoSocieteSearchData fxl(FluxAuto_Fichier fichier) => FluxAutoSocieteSearchDataDictionary[fichier.Id];
+        private FluxAutoSocieteSearchData GetLoadedSocieteSearchData(FluxAuto_Fichier fichier) => FluxAutoSocieteSearchDataDictionary[fichier.Id];
     }
 }

@@ -52,10 +52,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			{
 				// One round trip fetches every requested row; HasEnregistrements is true when the
 				// subject is used by a record or by any of the five other link relations.
-				var a = (from mm in rdc.Matiere_Autorite
+				var autorites = (from mm in rdc.Matiere_Autorite
 						where uniqueIdsMatiere.Contains(mm.Id)
 						select new { mm.Id, mm.IdCategorie, mm.HasGenreForme, mm.IdTypeEmploi, mm.IdTypeSubGeo, mm.RenvoiEquivalence, mm.RenvoiOrientation, HasEnregistrements = mm.Enregistrement_LiaisonMatiere.Any() | mm.LiaisonMatiere_Matiere2.Any() | mm.LiaisonMatiere_Matiere3.Any() | mm.LiaisonMatiere_Matiere4.Any() | mm.LiaisonMatiere_Matiere5.Any() | mm.LiaisonMatiere_Matiere6.Any() }).ToArray();
-				foreach (var mm in a)
+				foreach (var mm in autorites)
 				{
 					var matiereSearchData = returnObj[mm.Id];
 					matiereSearchData.hasEnregistrements = mm.HasEnregistrements;
@@ -75,39 +75,39 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				{
 					// Each category is filled only for its own ids; a subject whose category
 					// matches none of these keeps only the common fields.
-					var ids = a.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdNomPersonne).Select(mm => mm.Id).ToArray();
+					var ids = autorites.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdNomPersonne).Select(mm => mm.Id).ToArray();
 					FillMatiereSearchDataPP(returnObj, ids, forSearchEngine, rdc);
 				}
 				{
-					var ids = a.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdCollectivite).Select(mm => mm.Id).ToArray();
+					var ids = autorites.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdCollectivite).Select(mm => mm.Id).ToArray();
 					FillMatiereSearchDataCL(returnObj, ids, forSearchEngine, rdc);
 				}
 				{
-					var ids = a.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdOeuvre).Select(mm => mm.Id).ToArray();
+					var ids = autorites.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdOeuvre).Select(mm => mm.Id).ToArray();
 					FillMatiereSearchDataOEU(returnObj, ids, forSearchEngine, rdc);
 				}
 				{
-					var ids = a.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdSerie).Select(mm => mm.Id).ToArray();
+					var ids = autorites.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdSerie).Select(mm => mm.Id).ToArray();
 					FillMatiereSearchDataSER(returnObj, ids, forSearchEngine, rdc);
 				}
 				{
-					var ids = a.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdNomGeographique).Select(mm => mm.Id).ToArray();
+					var ids = autorites.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdNomGeographique).Select(mm => mm.Id).ToArray();
 					FillMatiereSearchDataGEO(returnObj, ids, forSearchEngine, rdc);
 				}
 				{
-					var ids = a.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdNomCommun).Select(mm => mm.Id).ToArray();
+					var ids = autorites.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdNomCommun).Select(mm => mm.Id).ToArray();
 					FillMatiereSearchDataNC(returnObj, ids, forSearchEngine, rdc);
 				}
 				{
-					var ids = a.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdGenreForme).Select(mm => mm.Id).ToArray();
+					var ids = autorites.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdGenreForme).Select(mm => mm.Id).ToArray();
 					FillMatiereSearchDataGF(returnObj, ids, forSearchEngine, rdc);
 				}
 				{
-					var ids = a.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdChronologique).Select(mm => mm.Id).ToArray();
+					var ids = autorites.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdChronologique).Select(mm => mm.Id).ToArray();
 					FillMatiereSearchDataCHR(returnObj, ids, forSearchEngine, rdc);
 				}
 
-				foreach (var mm in a)
+				foreach (var mm in autorites)
 				{
 					var listData = returnObj[mm.Id].listData;
 					// A subject that is a cross-reference (orientation or equivalence) keeps no

@@ -229,14 +229,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 
                     var prix = new DataContracts.Data.ImportONIX.ONIXData.ONIXPrixData();
                     prix.IdTypePrix = 2;
-                    string s1 = (string)xPrixVenteTTC.XPathSelectElement("PriceAmount");
-                    if (s1 == null)
-                        s1 = "0";
-                    decimal d1 = 0;
+                    string priceAmount = (string)xPrixVenteTTC.XPathSelectElement("PriceAmount");
+                    if (priceAmount == null)
+                        priceAmount = "0";
+                    decimal prixTTC = 0;
                     // A failed parse leaves 0, which the completeness test treats as a missing
                     // price (code 6).
-                    Decimal.TryParse(s1, System.Globalization.NumberStyles.Currency, System.Globalization.CultureInfo.CreateSpecificCulture("en"), out d1);
-                    prix.PrixTTC = d1;
+                    Decimal.TryParse(priceAmount, System.Globalization.NumberStyles.Currency, System.Globalization.CultureInfo.CreateSpecificCulture("en"), out prixTTC);
+                    prix.PrixTTC = prixTTC;
                     prix.PrixDateDebut = Conversion.Liste67_55_Date((string)xPrixVenteTTC.XPathSelectElement("PriceDate[PriceDateRole='14']/Date"));
                     prix.PrixDateFin = Conversion.Liste67_55_Date((string)xPrixVenteTTC.XPathSelectElement("PriceDate[PriceDateRole='15']/Date"));
                     marche.Prix.Add(prix);
@@ -247,12 +247,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 {
                     var prix = new DataContracts.Data.ImportONIX.ONIXData.ONIXPrixData();
                     prix.IdTypePrix = 3;
-                    string s2 = (string)xPrixVenteTTCIntegral.XPathSelectElement("PriceAmount");
-                    if (s2 == null)
-                        s2 = "0";
-                    decimal d2 = 0;
-                    Decimal.TryParse(s2, System.Globalization.NumberStyles.Currency, System.Globalization.CultureInfo.CreateSpecificCulture("en"), out d2);
-                    prix.PrixTTC = d2;
+                    string priceAmount = (string)xPrixVenteTTCIntegral.XPathSelectElement("PriceAmount");
+                    if (priceAmount == null)
+                        priceAmount = "0";
+                    decimal prixTTC = 0;
+                    Decimal.TryParse(priceAmount, System.Globalization.NumberStyles.Currency, System.Globalization.CultureInfo.CreateSpecificCulture("en"), out prixTTC);
+                    prix.PrixTTC = prixTTC;
                     prix.PrixDateDebut = Conversion.Liste67_55_Date((string)xPrixVenteTTCIntegral.XPathSelectElement("PriceDate[PriceDateRole='14']/Date"));
                     prix.PrixDateFin = Conversion.Liste67_55_Date((string)xPrixVenteTTCIntegral.XPathSelectElement("PriceDate[PriceDateRole='15']/Date"));
                     marche.Prix.Add(prix);

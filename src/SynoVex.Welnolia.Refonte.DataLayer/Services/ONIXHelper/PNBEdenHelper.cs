@@ -228,10 +228,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 result.Usages.Add(usage);
                 usage.Utilisation = Conversion.Liste145((string)xEpubUsageConstraint.Element("EpubUsageType") ?? string.Empty);
                 usage.Limitation = Conversion.Liste146((string)xEpubUsageConstraint.Element("EpubUsageStatus") ?? string.Empty);
-                int tmpInt;
-                if (Int32.TryParse((string)xEpubUsageConstraint.XPathSelectElement("EpubUsageLimit/Quantity") ?? string.Empty, out tmpInt))
+                int quantite;
+                if (Int32.TryParse((string)xEpubUsageConstraint.XPathSelectElement("EpubUsageLimit/Quantity") ?? string.Empty, out quantite))
                 {
-                    usage.Quantité = tmpInt;
+                    usage.Quantité = quantite;
                 }
                 usage.Unité = Conversion.Liste147((string)xEpubUsageConstraint.XPathSelectElement("EpubUsageLimit/EpubUsageUnit") ?? string.Empty);
             }
@@ -284,12 +284,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 
                         ONIXData.ONIXPrixData prix = new ONIXData.ONIXPrixData();
                         prix.IdTypePrix = 2;
-                        string x = (string)xPrice.XPathSelectElement("PriceAmount") ?? "0"; //Le x sera à "0" s'il n'y a pas de prix pour ce marché
-                        decimal d = 0;
-                        // Parsed with en-US rules, so "12.99" reads as 12.99. On failure d is left
+                        string priceAmount = (string)xPrice.XPathSelectElement("PriceAmount") ?? "0"; //Le priceAmount sera à "0" s'il n'y a pas de prix pour ce marché
+                        decimal prixTTC = 0;
+                        // Parsed with en-US rules, so "12.99" reads as 12.99. On failure prixTTC is left
                         // at 0, and TestCompletude then flags it as a missing price (6).
-                        decimal.TryParse(x, NumberStyles.Currency, CultureInfo.GetCultureInfo("en-us"), out d);
-                        prix.PrixTTC = d;
+                        decimal.TryParse(priceAmount, NumberStyles.Currency, CultureInfo.GetCultureInfo("en-us"), out prixTTC);
+                        prix.PrixTTC = prixTTC;
                         prix.TVA = null;
                         prix.PrixDateDebut = null;
                         prix.PrixDateFin = null;
