@@ -186,7 +186,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // throws instead of returning null.
                 switch (matiereAutorite.IdCategorie)
                 {
-                    case 2:
+                    case Constants.Matiere.Categorie.IdNomPersonne:
                         // Only the linked heading and its record are checked for null; the
                         // category link itself is read directly.
                         var personne = matiereAutorite.Matiere_AutoritePersonne.Personne_Personne;
@@ -196,7 +196,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         }
 
                         break;
-                    case 3:
+                    case Constants.Matiere.Categorie.IdCollectivite:
                         var collectivite = matiereAutorite.Matiere_AutoriteCollectivite.Collectivite_Collectivite;
                         if (collectivite != null && collectivite.Collectivite_NoticeObvoLio != null)
                         {
@@ -204,7 +204,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         }
 
                         break;
-                    case 5:
+                    case Constants.Matiere.Categorie.IdChronologique:
                         var chronologique = matiereAutorite.Matiere_AutoriteChronologique.Matiere_Chronologique;
                         if (chronologique != null && chronologique.Matiere_ChronologiqueNoticeObvoLio != null)
                         {
@@ -212,7 +212,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         }
 
                         break;
-                    case 4:
+                    case Constants.Matiere.Categorie.IdNomGeographique:
                         var geographique = matiereAutorite.Matiere_AutoriteGeographique.Matiere_Geographique;
                         if (geographique != null && geographique.Matiere_GeographiqueNoticeObvoLio != null)
                         {
@@ -220,7 +220,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         }
 
                         break;
-                    case 1:
+                    case Constants.Matiere.Categorie.IdNomCommun:
                         var matiereNomCommun = matiereAutorite.Matiere_AutoriteNomCommun.Matiere_NomCommun;
                         if (matiereNomCommun != null && matiereNomCommun.Matiere_NomCommunNoticeObvoLio != null)
                         {
@@ -228,7 +228,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         }
 
                         break;
-                    case 8:
+                    case Constants.Matiere.Categorie.IdGenreForme:
                         var matiereGenreForme = matiereAutorite.Matiere_AutoriteGenreForme.Matiere_GenreForme;
                         if (matiereGenreForme != null && matiereGenreForme.Matiere_GenreFormeNoticeObvoLio != null)
                         {
@@ -236,14 +236,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         }
 
                         break;
-                    case 6:
+                    case Constants.Matiere.Categorie.IdOeuvre:
                         var matiereOeuvre = matiereAutorite.Matiere_AutoriteOeuvre.Matiere_Oeuvre;
                         if (matiereOeuvre != null && matiereOeuvre.Matiere_OeuvreNoticeObvoLio != null)
                         {
                             idNoticeObvoLio = matiereOeuvre.Matiere_OeuvreNoticeObvoLio.IdNotice;
                         }
                         break;
-                    case 7:
+                    case Constants.Matiere.Categorie.IdSerie:
                         var matiereSerie = matiereAutorite.Matiere_AutoriteSerie.Matiere_Serie;
                         if (matiereSerie != null && matiereSerie.Matiere_SerieNoticeObvoLio != null)
                         {

@@ -171,10 +171,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 mcfg => mcfg.ToArray()
             );
 
-			// The value 16 is passed as is to the shared filler, which also receives the accessors
+			// The chronology entity type is passed to the shared filler, which also receives the accessors
 			// it uses to read chronology forms.
 			FillMatiereSearchDataCommon(
-			    (byte)16,
+			    Constants.Global.TypeEntite.IdMatiereChrono,
 			    idChronologiqueToMatiereSearchData,
 			    forSearchEngine,
 			    idToMatierechronologiqueForme,

@@ -220,51 +220,51 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // FILL: PP
             {
-                // IdCategorie 2 is handled as PP (person) and 3 as CL (collectivité). The other
+                // IdNomPersonne is handled as PP (person) and IdCollectivite as CL (collectivité). The other
                 // fill methods take their own category codes.
-                var idsMatierePP = queryFinal1.Where(mm => mm.IdCategorie == 2).Select(mm => mm.Id).ToArray();
+                var idsMatierePP = queryFinal1.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdNomPersonne).Select(mm => mm.Id).ToArray();
                 FillMatiereExportDataPP(idToMatiereExportData, idsMatierePP, rdc);
             }
 
             // FILL: CL
             {
-                var idsMatiereCL = queryFinal1.Where(mm => mm.IdCategorie == 3).Select(mm => mm.Id).ToArray();
+                var idsMatiereCL = queryFinal1.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdCollectivite).Select(mm => mm.Id).ToArray();
                 FillMatiereExportDataCL(idToMatiereExportData, idsMatiereCL, rdc);
             }
 
             // FILL: OEU
             {
-                var idsMatiereOEU = queryFinal1.Where(mm => mm.IdCategorie == 6).Select(mm => mm.Id).ToArray();
+                var idsMatiereOEU = queryFinal1.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdOeuvre).Select(mm => mm.Id).ToArray();
                 FillMatiereExportDataOEU(idToMatiereExportData, idsMatiereOEU, rdc);
             }
 
             // FILL: SER
             {
-                var idsMatiereSER = queryFinal1.Where(mm => mm.IdCategorie == 7).Select(mm => mm.Id).ToArray();
+                var idsMatiereSER = queryFinal1.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdSerie).Select(mm => mm.Id).ToArray();
                 FillMatiereExportDataSER(idToMatiereExportData, idsMatiereSER, rdc);
             }
 
             // FILL: GEO
             {
-                var idsMatiereGEO = queryFinal1.Where(mm => mm.IdCategorie == 4).Select(mm => mm.Id).ToArray();
+                var idsMatiereGEO = queryFinal1.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdNomGeographique).Select(mm => mm.Id).ToArray();
                 FillMatiereExportDataGEO(idToMatiereExportData, idsMatiereGEO, rdc);
             }
 
             // FILL: NC
             {
-                var idsMatiereNC = queryFinal1.Where(mm => mm.IdCategorie == 1).Select(mm => mm.Id).ToArray();
+                var idsMatiereNC = queryFinal1.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdNomCommun).Select(mm => mm.Id).ToArray();
                 FillMatiereExportDataNC(idToMatiereExportData, idsMatiereNC, rdc);
             }
 
             // FILL: GF
             {
-                var idsMatiereGF = queryFinal1.Where(mm => mm.IdCategorie == 8).Select(mm => mm.Id).ToArray();
+                var idsMatiereGF = queryFinal1.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdGenreForme).Select(mm => mm.Id).ToArray();
                 FillMatiereExportDataGF(idToMatiereExportData, idsMatiereGF, rdc);
             }
 
             // FILL: CHR
             {
-                var idsMatiereCHR = queryFinal1.Where(mm => mm.IdCategorie == 5).Select(mm => mm.Id).ToArray();
+                var idsMatiereCHR = queryFinal1.Where(mm => mm.IdCategorie == Constants.Matiere.Categorie.IdChronologique).Select(mm => mm.Id).ToArray();
                 FillMatiereExportDataCHR(idToMatiereExportData, idsMatiereCHR, rdc);
             }
 

@@ -118,12 +118,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			#endregion
 
 			#region Execute algorithm
-			// The literal 17 is passed through unchanged, and its meaning belongs to
+			// The geographic entity type is passed through unchanged to
 			// FillMatiereSearchDataCommon; the lambdas tell that shared routine how to read ids,
 			// form types, subdivisions, normalized forms and sort order from a
 			// Matiere_GeographiqueForme.
 			FillMatiereSearchDataCommon(
-				17,
+				Constants.Global.TypeEntite.IdMatiereGeo,
 				idGeographiqueToMatiereSearchData,
 				forSearchEngine,
 				idGeographiqueToFormes,

@@ -64,10 +64,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
             .ToArray()
             .GroupBy(x => x.IdGenreForme, x => x.ObvoLio_MatiereForme)
             .ToDictionary(bmfg => bmfg.Key, bmfg => bmfg.ToArray());
-         // The value 36 is passed to the shared filler as the first argument. The lambdas tell it
+         // The genre/form entity type is passed to the shared filler as the first argument. The lambdas tell it
          // how to read ids, form types, subdivision flags, normalised forms and form order from
          // genre/form rows.
-         FillMatiereSearchDataCommon(36, idGenreFormeToAutoriteMatiere_GF, forSearchEngine, matiere_GenreFormeFormesGrouped, obvolio_MatiereFormesGrouped, idGenreFormeToNoticeObvoLio, noticeObvoLioToTypeEmploiRameau, noticeObvoLioToSubGeo, noticeObvoLioToHasGenreForme, noticeObvoLioToRenvoiEquivalence, noticeObvoLioToRenvoiOrientation, noticeObvoLioToARK,
+         FillMatiereSearchDataCommon(Constants.Global.TypeEntite.IdMatiereGenreForme, idGenreFormeToAutoriteMatiere_GF, forSearchEngine, matiere_GenreFormeFormesGrouped, obvolio_MatiereFormesGrouped, idGenreFormeToNoticeObvoLio, noticeObvoLioToTypeEmploiRameau, noticeObvoLioToSubGeo, noticeObvoLioToHasGenreForme, noticeObvoLioToRenvoiEquivalence, noticeObvoLioToRenvoiOrientation, noticeObvoLioToARK,
             id => Constants.Matiere.GenreForme.NoCalipseMatiere(id),
             mngf => mngf.Id,
             mngf => mngf.IdTypeForme,

@@ -120,7 +120,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 var matiereDataPP = kvp.Value.listData;
 
                 matiereDataPP.NoCalipse = matierePPcalipse;
-                matiereDataPP.EntiteReferenceOrigin = new EntiteReference(11, matierePP);
+                matiereDataPP.EntiteReferenceOrigin = new EntiteReference(Constants.Global.TypeEntite.IdPersonnePhysique, matierePP);
                 if (idPPToGbnf.TryGetValue(matierePP, out string idNoticeObvoLio))
                 {
                     matiereDataPP.IdNoticeObvoLio = idNoticeObvoLio;

@@ -132,7 +132,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // Number and origin are set for every series, including those without a notice or
                 // forms.
                 matiereData.NoCalipse = Constants.Matiere.Serie.NoCalipseMatiere(idSerieMatiere);
-                matiereData.EntiteReferenceOrigin = new DataContracts.Data.EntiteReference(20, idSerieMatiere);
+                matiereData.EntiteReferenceOrigin = new DataContracts.Data.EntiteReference(Constants.Global.TypeEntite.IdMatiereSerie, idSerieMatiere);
 
                 string idNoticeObvoLio;
                 // Notice values only fill fields still null, so values already set by
