@@ -20,7 +20,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             //on récupère tous les mouvements en attendant de les compter
             //on ne prend pas les mouvements de fusion (donc l'id etat fusion 1)
-            var groupes = rdc.ObvoLio_Mouvement.Where(m => idsFichier.Contains(m.IdFichier) && m.IdEtat != 1).GroupBy(m => m.IdFichier);
+            var groupes = rdc.ObvoLio_Mouvement.Where(m => idsFichier.Contains(m.IdFichier) && m.IdEtat != EtatMouvement.Erreur).GroupBy(m => m.IdFichier);
             // The grouping and all counts run as one SQL query when the dictionary is built below;
             // each count is a conditional count per file, so a movement can add to several counts
             // (type, new/existing, pending, deleted).
@@ -29,17 +29,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 gr.Key,
                 Counts = new ImportCount
                 {
-                    Personne = gr.Count(g => g.IdTypeEntite == 1),
-                    Collectivite = gr.Count(g => g.IdTypeEntite == 2),
-                    Congres = gr.Count(g => g.IdTypeEntite == 3),
-                    Geographique = gr.Count(g => g.IdTypeEntite == 4),
-                    Chronologique = gr.Count(g => g.IdTypeEntite == 5),
-                    NomCommun = gr.Count(g => g.IdTypeEntite == 6),
-                    GenreForme = gr.Count(g => g.IdTypeEntite == 9),
-                    Serie = gr.Count(g => g.IdTypeEntite == 7),
-                    Oeuvre = gr.Count(g => g.IdTypeEntite == 8),
-                    Bibliographique = gr.Count(g => g.IdTypeEntite == 20),
-                    PubliEnSerie = gr.Count(g => g.IdTypeEntite == 21),
+                    Personne = gr.Count(g => g.IdTypeEntite == TypeEntite.Personne),
+                    Collectivite = gr.Count(g => g.IdTypeEntite == TypeEntite.Collectivité),
+                    Congres = gr.Count(g => g.IdTypeEntite == TypeEntite.Congrès),
+                    Geographique = gr.Count(g => g.IdTypeEntite == TypeEntite.Géographique),
+                    Chronologique = gr.Count(g => g.IdTypeEntite == TypeEntite.Chronologique),
+                    NomCommun = gr.Count(g => g.IdTypeEntite == TypeEntite.NomCommun),
+                    GenreForme = gr.Count(g => g.IdTypeEntite == TypeEntite.GenreForme),
+                    Serie = gr.Count(g => g.IdTypeEntite == TypeEntite.Série),
+                    Oeuvre = gr.Count(g => g.IdTypeEntite == TypeEntite.Oeuvre),
+                    Bibliographique = gr.Count(g => g.IdTypeEntite == TypeEntite.Bibliographique),
+                    PubliEnSerie = gr.Count(g => g.IdTypeEntite == TypeEntite.PubliEnSérie),
                     Nouveau = gr.Count(g => g.Maj == false),
                     Existant = gr.Count(g => g.Maj == true),
                     EnAttente = gr.Count(g => EtatMouvement.EnAttenteList.Contains(g.IdEtat)),

@@ -73,8 +73,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         IdTypeEntite = fom.IdTypeEntite,
                         IdEtat = fom.IdEtat,
                         Suppression = fom.Suppression,
-                        AuteurReference = idsNoticeToIdAuteur.ContainsKey(fom.IdNotice) ? new DataContracts.Data.EntiteReference(1, idsNoticeToIdAuteur[fom.IdNotice]) : null,
-                        MatiereReference = idsNoticeToIdMatiere.ContainsKey(fom.IdNotice) ? new DataContracts.Data.EntiteReference(14, idsNoticeToIdMatiere[fom.IdNotice]) : null,
+                        AuteurReference = idsNoticeToIdAuteur.ContainsKey(fom.IdNotice) ? new DataContracts.Data.EntiteReference(Constants.Global.TypeEntite.IdAuteur, idsNoticeToIdAuteur[fom.IdNotice]) : null,
+                        MatiereReference = idsNoticeToIdMatiere.ContainsKey(fom.IdNotice) ? new DataContracts.Data.EntiteReference(Constants.Global.TypeEntite.IdMatiereAutorite, idsNoticeToIdMatiere[fom.IdNotice]) : null,
                         N039 = fom.N039
                     }
                 };

@@ -60,8 +60,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     IdNotice = initialUnimarc.Id,
                     QuandImport = new DateTime(2010,06,01),
                     QuandTraitement = new DateTime(2010, 06, 01),
-                    IdTypeEntite = 0,
-                    IdEtat = 3,
+                    IdTypeEntite = Constants.ObvoLio.TypeEntite.Indéterminé,
+                    IdEtat = Constants.ObvoLio.EtatMouvement.Traité,
                     Suppression = false,
                     Unimarc = new ObvoLioUnimarcHelper(initialUnimarc.Unimarc).ToText(),
                     N039 = false

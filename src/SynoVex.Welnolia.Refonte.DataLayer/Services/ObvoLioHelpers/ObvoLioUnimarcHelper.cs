@@ -121,7 +121,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
         /// <returns></returns>
         private byte GetIdTypeEntite()
         {
-            byte output = 0;
+            byte output = TypeEntite.Indéterminé;
 
             string s = m_Reader.GetApplicationCodes();
             // Both s[0] and s[1] are indexed, so the application codes must hold at least two
@@ -135,11 +135,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
             {
                 if (m_Reader.GetTagCounts(200) != 0)
                 {
-                    output = 1;
+                    output = TypeEntite.Personne;
                 }
                 else if (m_Reader.GetTagCounts(210) != 0)
                 {
-                    output = 2;
+                    output = TypeEntite.Collectivité;
 
                     IEnumerable<ZoneInfo> zones = m_Reader.GetSubZones(210, 0);
                     string b = string.Empty;
@@ -148,7 +148,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
                     {
                         if (zone.Name == 'd' || zone.Name == 'e' || zone.Name == 'f')
                         {
-                            output = 3;
+                            output = TypeEntite.Congrès;
                             break;
                         }
                         else if (zone.Name == 'b')
@@ -160,7 +160,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
                     // A corporate name (2) is promoted to a meeting (3) when its $b starts with
                     // one of the words agreed with the ObvoLio, even without $d, $e or $f. The test is
                     // case-sensitive, so "conférence" does not match.
-                    if (output == 2 && b != string.Empty)
+                    if (output == TypeEntite.Collectivité && b != string.Empty)
                     {
                         // Exception agrée par la ObvoLio sur les types d'entité suivant valeurs en $b
                         if (b.StartsWith("Conférence") ||
@@ -181,30 +181,30 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
                             b.StartsWith("Foire")
                             )
                         {
-                            output = 3;
+                            output = TypeEntite.Congrès;
                         }
                     }
 
                     // Whatever triggered it, a meeting is kept only if position 0 of 106$a is '1'.
                     // Otherwise it falls back to corporate name. A missing 106 pads to spaces and
                     // therefore always falls back.
-                    if ((output == 3) &&
+                    if ((output == TypeEntite.Congrès) &&
                         (m_Reader.GetNRSubZone(106, ' ', ' ', 'a').PadRight(3, ' ')[0] != '1'))
                     {
-                        output = 2;
+                        output = TypeEntite.Collectivité;
                     }
                 }
                 else if (m_Reader.GetTagCounts(215) != 0)
                 {
-                    output = 4;
+                    output = TypeEntite.Géographique;
                 }
                 else if (m_Reader.GetTagCounts(220) != 0)
                 {
-                    output = 1;
+                    output = TypeEntite.Personne;
                 }
                 else if (m_Reader.GetTagCounts(230) != 0)
                 {
-                    output = 8;
+                    output = TypeEntite.Oeuvre;
                     // A uniform title defaults to 8. It becomes 7 only when one $n starts with
                     // "périodique" or "collection", matched case-sensitively.
                     foreach (ZoneInfo z in m_Reader.GetSubZones(230, 0))
@@ -213,7 +213,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
                         {
                             if (z.Value.StartsWith("périodique") || z.Value.StartsWith("collection"))
                             {
-                                output = 7;
+                                output = TypeEntite.Série;
                                 break;
                             }
                         }
@@ -221,7 +221,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
                 }
                 else if (m_Reader.GetTagCounts(240) != 0)
                 {
-                    output = 8;
+                    output = TypeEntite.Oeuvre;
                 }
                 else if (m_Reader.GetTagCounts(250) != 0)
                 {
@@ -248,7 +248,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
                         }
                     }
 
-                    output = again ? (byte)5 : (byte)6;
+                    output = again ? TypeEntite.Chronologique : TypeEntite.NomCommun;
                 }
                 else if (m_Reader.GetTagCounts(280) != 0)
                 {
@@ -272,16 +272,16 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
                         }
                     }
 
-                    output = again ? (byte)5 : (byte)9;
+                    output = again ? TypeEntite.Chronologique : TypeEntite.GenreForme;
                 }
             }
             else if (c == 'a' && s[1] == 'm')
             {
-                output = 20;
+                output = TypeEntite.Bibliographique;
             }
             else if (c == 'a' && s[1] == 's')
             {
-                output = 21;
+                output = TypeEntite.PubliEnSérie;
             }
             return output;
         }
@@ -445,7 +445,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
             }
 
             // Sex is read from 120 only for type 1. Every other type gets 0.
-            if (m_ObvoLioData.EntiteInfo.IdTypeEntite == 1)
+            if (m_ObvoLioData.EntiteInfo.IdTypeEntite == TypeEntite.Personne)
             {
                 m_ObvoLioData.IdSexe = ConvertSexe(m_Reader.GetNRSubZone(120, ' ', ' ', 'a').Trim());
             }
@@ -492,7 +492,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
             }
 
             //  Le genre
-            if (m_ObvoLioData.EntiteInfo.IdTypeEntite == 2)
+            if (m_ObvoLioData.EntiteInfo.IdTypeEntite == TypeEntite.Collectivité)
             {
                 // The variable zone100 is reused here for 150$a. Genre 1 for a corporate name
                 // needs one of the exact single letters a to e.
@@ -506,7 +506,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
                     m_ObvoLioData.IdGenre = 0;
                 }
             }
-            else if (m_ObvoLioData.EntiteInfo.IdTypeEntite == 3)
+            else if (m_ObvoLioData.EntiteInfo.IdTypeEntite == TypeEntite.Congrès)
             {
                 // Meetings get genre 1 when 210 $b is present and 2 otherwise. For a meeting
                 // promoted on $d, $e or $f alone, that means 2.
