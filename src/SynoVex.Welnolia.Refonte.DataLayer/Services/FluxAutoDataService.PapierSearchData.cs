@@ -78,15 +78,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         lstMouvements = new List<MouvementInfo>();
                     }
 
-                    nbEANNouveau = lstMouvements.Count(m => m.IdEtat == 101);
-                    nbEANMaj = lstMouvements.Count(m => m.IdEtat == 102);
+                    nbEANNouveau = lstMouvements.Count(m => m.IdEtat == (byte)FluxAutoEtatMouvement.EtatMouvement.Creation);
+                    nbEANMaj = lstMouvements.Count(m => m.IdEtat == (byte)FluxAutoEtatMouvement.EtatMouvement.Maj);
                     // A state listed among the rejected ones is counted here as well as by any
                     // exact state test below that matches it.
                     nbEANRejet = lstMouvements.Count(m => etatsRejet.Contains((short)m.IdEtat));
-                    nbEANSupprimeTrouve = lstMouvements.Count(m => m.IdEtat == 103);
-                    nbEANSupprimeNonTrouve = lstMouvements.Count(m => m.IdEtat == 104);
-                    nbMarqueNonActives = lstMouvements.Count(m => m.IdEtat == 12);
-                    nbEANWelnolia = lstMouvements.Count(m => m.IdEtat == 11);
+                    nbEANSupprimeTrouve = lstMouvements.Count(m => m.IdEtat == (byte)FluxAutoEtatMouvement.EtatMouvement.SuppressionTrouve);
+                    nbEANSupprimeNonTrouve = lstMouvements.Count(m => m.IdEtat == (byte)FluxAutoEtatMouvement.EtatMouvement.SuppressionNonTrouve);
+                    nbMarqueNonActives = lstMouvements.Count(m => m.IdEtat == (byte)FluxAutoEtatMouvement.EtatMouvement.MarqueNonActive);
+                    nbEANWelnolia = lstMouvements.Count(m => m.IdEtat == (byte)FluxAutoEtatMouvement.EtatMouvement.EanSourceWelnolia);
 
                     idsEnregistrements = lstMouvements.Where(m => m.IdEnregistrement.HasValue).Select(m => m.IdEnregistrement.Value).Distinct().ToList();
 
@@ -101,8 +101,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
                     // Out-of-filter codes and unknown brands come from the waiting movements, not
                     // from the paper movements.
-                    nbEANHorsFiltre = lstAttentes.Count(a => a.IdEtat == 21);
-                    nbMarqueInconnue = lstAttentes.Count(a => a.IdEtat == 6);
+                    nbEANHorsFiltre = lstAttentes.Count(a => a.IdEtat == (byte)FluxAutoEtatMouvement.EtatMouvement.FiltreSansCorrespondances);
+                    nbMarqueInconnue = lstAttentes.Count(a => a.IdEtat == (byte)FluxAutoEtatMouvement.EtatMouvement.MarqueInconnue);
                 }
 
                 // The supplier name is read with one query per file; it is null when the supplier

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SynoVex.Welnolia.Refonte.Constants.ImportsFichiers;
 using SynoVex.Welnolia.Refonte.Constants.Systeme;
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX;
@@ -20,22 +21,23 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         {
             var idsFichier = fos.Select(f => f.IdFichier).ToList();
             var fichiersDict = rdc.ImportsFichiers_Fichier.Where(f => idsFichier.Contains(f.Id)).Select(f => f).ToDictionary(f => f.Id, f => f);
-            // Counts only movements whose IdEtat is neither 0 nor 10. Item3 to Item5 count preview
-            // states 2, 3 and 5, and Item6 counts movements not in state 8 or 9.
+            // Counts only movements neither NonTraité nor Invalide. Item3 to Item5 count preview
+            // states Téléchargé, MisAJour and Suppression, and Item6 counts movements neither
+            // Traité nor Abandonné.
             var mouvCounts = rdc.ImportsFichiers_FichierONIXMouvement
                 .Where(fom => idsFichier.Contains(fom.IdFichier)
-                    && fom.IdEtat != 0
-                    && fom.IdEtat != 10)
+                    && fom.IdEtat != FichierONIXEtatMouvement.NonTraité
+                    && fom.IdEtat != FichierONIXEtatMouvement.Invalide)
                 .GroupBy(fom => fom.IdFichier)
                 .Select(gr => new
                 {
                     Key = gr.Key,
                     Counts = Tuple.Create(gr.Count(),
                     gr.Count(g => g.NonVisible),
-                    gr.Count(g => g.ImportsFichiers_Feuilletage.IdEtat == 2),
-                    gr.Count(g => g.ImportsFichiers_Feuilletage.IdEtat == 3),
-                    gr.Count(g => g.ImportsFichiers_Feuilletage.IdEtat == 5),
-                    gr.Count(g => g.IdEtat != 8 && g.IdEtat != 9))
+                    gr.Count(g => g.ImportsFichiers_Feuilletage.IdEtat == FeuilletageEtat.Téléchargé),
+                    gr.Count(g => g.ImportsFichiers_Feuilletage.IdEtat == FeuilletageEtat.MisAJour),
+                    gr.Count(g => g.ImportsFichiers_Feuilletage.IdEtat == FeuilletageEtat.Suppression),
+                    gr.Count(g => g.IdEtat != FichierONIXEtatMouvement.Traité && g.IdEtat != FichierONIXEtatMouvement.Abandonné))
                 })
                 .ToDictionary(c => c.Key, c => c.Counts);
             foreach (var f in idsFichier)
