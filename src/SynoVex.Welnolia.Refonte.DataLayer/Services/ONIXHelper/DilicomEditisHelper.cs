@@ -252,7 +252,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                     if (marche.IdDisponibilite != null)
                     {
                         ONIXData.ONIXPrixData prix = new ONIXData.ONIXPrixData();
-                        prix.IdTypePrix = 2; //TTC
+                        prix.IdTypePrix = Constants.Enregistrement.TypePrix.IdPrixVente; //TTC
                         decimal pt;
                         // Parsed with the invariant "en-us" format, so "12.99" reads as 12.99
                         // whatever the server culture is. If parsing fails, pt is 0, which

@@ -217,7 +217,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                     Disponibilite? disp = Conversion.Liste54_65_Dispo( (string)xSupply.XPathSelectElement( "SupplyDetail/ProductAvailability" ), false );//liste 54 ou 65 ???
                     marche.IdDisponibilite = disp?.GetId();
                     ONIXData.ONIXPrixData prix = new ONIXData.ONIXPrixData();
-                    prix.IdTypePrix = 2;//prix public, bien que finalement le prix soit celui donné par le distributeur
+                    prix.IdTypePrix = TypePrix.IdPrixVente;//prix public, bien que finalement le prix soit celui donné par le distributeur
                     decimal prixTTC = 0;
                     // Amounts are parsed with the en-us culture so "12.99" reads as 12.99 whatever
                     // the server culture; an unparsable amount leaves 0, which TestCompletude then

@@ -275,7 +275,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                         marcheData.IdDisponibilite = Conversion.Liste54_65_Dispo((string)xProductSupply.XPathSelectElement("SupplyDetail/ProductAvailability"), false)?.GetId();
 
                         ONIXData.ONIXPrixData prixData = new ONIXData.ONIXPrixData(); //Prix Welnolia
-                        prixData.IdTypePrix = 2; //Net Editeur
+                        prixData.IdTypePrix = Constants.Enregistrement.TypePrix.IdPrixVente; //Net Editeur
 
                         // Amounts and rates are parsed with the en-us culture, so the decimal
                         // point is "."; "12.99" gives 12.99. A missing or unparsable value gives

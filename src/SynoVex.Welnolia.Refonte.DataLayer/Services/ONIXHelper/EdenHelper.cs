@@ -287,7 +287,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                                 var d = Conversion.Liste54_65_Dispo((string)xSupDet.XPathSelectElement("ProductAvailability"), dateParution);
                                 marche.IdDisponibilite = d == null ? (byte?)null : d.Value.GetId();
 
-                                var prix = new ONIXData.ONIXPrixData { IdTypePrix = 2 };
+                                var prix = new ONIXData.ONIXPrixData { IdTypePrix = Constants.Enregistrement.TypePrix.IdPrixVente };
                                 var priceAmount = (string)xPrice.XPathSelectElement("PriceAmount") ?? "0";
                                 decimal prixTTC;
                                 //Gère le cas des prix qui terminent par un , et non un .
@@ -322,7 +322,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                             var d = Conversion.Liste54_65_Dispo((string)xSupDet.XPathSelectElement("ProductAvailability"), dateParution);
                             marche.IdDisponibilite = d == null ? (byte?)null : d.Value.GetId();
 
-                            var prix = new ONIXData.ONIXPrixData { IdTypePrix = 2 };
+                            var prix = new ONIXData.ONIXPrixData { IdTypePrix = Constants.Enregistrement.TypePrix.IdPrixVente };
                             var priceAmount = (string)xPrice.XPathSelectElement("PriceAmount") ?? "0";
                             decimal prixTTC;
                             //Gère le cas des prix qui terminent par un , et non un .

@@ -228,7 +228,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                     marche.IdDevise = Conversion.Liste96_Devises((string)xPrixVenteTTC.XPathSelectElement("CurrencyCode"), code2IdDeviceDictionary);
 
                     var prix = new DataContracts.Data.ImportONIX.ONIXData.ONIXPrixData();
-                    prix.IdTypePrix = 2;
+                    prix.IdTypePrix = TypePrix.IdPrixVente;
                     string priceAmount = (string)xPrixVenteTTC.XPathSelectElement("PriceAmount");
                     if (priceAmount == null)
                         priceAmount = "0";

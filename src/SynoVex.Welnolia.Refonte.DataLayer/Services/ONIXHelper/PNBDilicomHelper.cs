@@ -218,7 +218,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                         md.DateParution = Conversion.DateCourte((string)xProduct.XPathSelectElement("PublishingDetail/PublishingDate[PublishingDateRole='01']/Date"));
                         md.IdDisponibilite = Conversion.Liste54_65_Dispo((string)xps.XPathSelectElement("SupplyDetail/ProductAvailability"), false)?.GetId();
                         var prix = new ONIXData.ONIXPrixData();
-                        prix.IdTypePrix = 2;
+                        prix.IdTypePrix = Constants.Enregistrement.TypePrix.IdPrixVente;
                         // The amount is parsed with en-us rules, so "12.99" is read as 12.99. An
                         // unparsable or missing amount becomes zero, which TestCompletude later
                         // rejects.

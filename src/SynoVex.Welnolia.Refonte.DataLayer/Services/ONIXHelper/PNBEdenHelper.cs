@@ -283,7 +283,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                         marche.IdDisponibilite = disponibilite.HasValue ? (byte?)disponibilite.Value.GetId() : null;
 
                         ONIXData.ONIXPrixData prix = new ONIXData.ONIXPrixData();
-                        prix.IdTypePrix = 2;
+                        prix.IdTypePrix = TypePrix.IdPrixVente;
                         string priceAmount = (string)xPrice.XPathSelectElement("PriceAmount") ?? "0"; //Le priceAmount sera à "0" s'il n'y a pas de prix pour ce marché
                         decimal prixTTC = 0;
                         // Parsed with en-US rules, so "12.99" reads as 12.99. On failure prixTTC is left

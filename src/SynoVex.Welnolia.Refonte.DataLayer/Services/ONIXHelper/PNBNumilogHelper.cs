@@ -281,7 +281,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 						var prix = new ONIXData.ONIXPrixData();
 						// Every market price from this feed gets price type 2. VAT and validity
 						// dates are left empty.
-						prix.IdTypePrix = 0x02;
+						prix.IdTypePrix = TypePrix.IdPrixVente;
 						decimal result;
 						// Amounts are read with en-US separators, so "9.99" means nine and
 						// ninety-nine hundredths. An unparseable amount leaves 0, which

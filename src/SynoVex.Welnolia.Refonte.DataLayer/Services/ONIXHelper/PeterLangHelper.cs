@@ -213,7 +213,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                     marketData.IdDevise = Conversion.Liste96_Devises((string) priceXML.XPathSelectElement("CurrencyCode"),
                         code2IdDeviceDictionary);
                     var priceData = new ONIXData.ONIXPrixData();
-                    priceData.IdTypePrix = (byte) 2; // List58 Publisher's Retail Price (RRP)                   
+                    priceData.IdTypePrix = Constants.Enregistrement.TypePrix.IdPrixVente; // List58 Publisher's Retail Price (RRP)                   
                     string priceStr = (string)priceXML.XPathSelectElement("PriceAmount");
                     if (priceStr == null) priceStr = "0";
                     decimal price =0;
