@@ -52,12 +52,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                     !E_RED.Enregistrement_Enregistrement.ImportsFichiers_FichierCouvertures.Any() &&
                                     !E_RED.Enregistrement_Enregistrement.ImportsFichiers_FichierTextes.Any() &&
                                     (E_RED.Enregistrement_Enregistrement.Enregistrement_Fiche == null ||
-                                    ((int)E_RED.Enregistrement_Enregistrement.Enregistrement_Fiche.IdEtat ==
-                                     (int)Etat.Propose.GetId()))),
+                                    (E_RED.Enregistrement_Enregistrement.Enregistrement_Fiche.IdEtat ==
+                                     Etat.Propose.GetId()))),
                     CouvertureViaEan = (from bi in rdc.Blob_Image
                         where
-                        bi.Ean == E_RED.EanNatif && (bi.IdTypeBlob == (int)TypeBlob.Couverture.GetId()) &&
-                        (bi.IdCategorie == (int)CategorieBlob.Grand.GetId() || bi.IdCategorie == (int)CategorieBlob.Moyen.GetId())
+                        bi.Ean == E_RED.EanNatif && (bi.IdTypeBlob == TypeBlob.Couverture.GetId()) &&
+                        (bi.IdCategorie == CategorieBlob.Grand.GetId() || bi.IdCategorie == CategorieBlob.Moyen.GetId())
                         select bi)
                         .OrderByDescending(bi => bi.Id)
                         .Select(bi => new CouvertureData

@@ -54,12 +54,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                  !E_RED.Enregistrement_Enregistrement.ImportsFichiers_FichierCouvertures.Any() &&
                                  !E_RED.Enregistrement_Enregistrement.ImportsFichiers_FichierTextes.Any() &&
                                  (E_RED.Enregistrement_Enregistrement.Enregistrement_Fiche == null
-                                 || E_RED.Enregistrement_Enregistrement.Enregistrement_Fiche.IdEtat == (int)Etat.Propose.GetId()),
+                                 || E_RED.Enregistrement_Enregistrement.Enregistrement_Fiche.IdEtat == Etat.Propose.GetId()),
                            CouvertureViaEan = (from bi in rdc.Blob_Image
                                                where bi.Ean == E_RED.EanNatif
-                                               && bi.IdTypeBlob == (int)TypeBlob.Couverture.GetId()
-                                               && (bi.IdCategorie == (int)CategorieBlob.CATEGORIE_NUMERISATION.GetId()
-                                                || bi.IdCategorie == (int)CategorieBlob.CATEGORIE_PAPIER.GetId())
+                                               && bi.IdTypeBlob == TypeBlob.Couverture.GetId()
+                                               && (bi.IdCategorie == CategorieBlob.CATEGORIE_NUMERISATION.GetId()
+                                                || bi.IdCategorie == CategorieBlob.CATEGORIE_PAPIER.GetId())
                                                orderby bi.Id descending
                                                select new CouvertureData
                                                {

@@ -69,7 +69,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					// The subject's own category is seeded first, so the per-category fills can
 					// add subdivision categories after it.
 					data.IdCategorieSubDiv.Add(data.IdCategorie);
-					data.IdFournisseur = (byte)1;
+					data.IdFournisseur = 1;
 				}
 
 				{

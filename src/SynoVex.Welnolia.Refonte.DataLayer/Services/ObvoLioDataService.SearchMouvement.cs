@@ -30,7 +30,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // Finished movements, in the Traité and Erreur (abandoned on errors) states, never appear
             // in results or facet counts; EtatMouvement declares no Importé or Sauvé state. The
             // descending Id order here is replaced by the ordering chosen below.
-            IQueryable<ObvoLio_Mouvement> fachesOriginales = rdc.ObvoLio_Mouvement.Where(fo => fo.IdEtat != (int)Constants.ObvoLio.EtatMouvement.Traité && fo.IdEtat != (int)Constants.ObvoLio.EtatMouvement.Erreur).OrderByDescending(fo => fo.Id);
+            IQueryable<ObvoLio_Mouvement> fachesOriginales = rdc.ObvoLio_Mouvement.Where(fo => fo.IdEtat != Constants.ObvoLio.EtatMouvement.Traité && fo.IdEtat != Constants.ObvoLio.EtatMouvement.Erreur).OrderByDescending(fo => fo.Id);
             if (query.IdMouvement != null)
             {
                 fachesOriginales = fachesOriginales.Where(f => f.Id == query.IdMouvement.Value);
