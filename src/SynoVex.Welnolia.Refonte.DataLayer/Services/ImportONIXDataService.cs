@@ -16,8 +16,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
     {
         public TableData GetTableData()
         {
-            var tableData = new TableData { EtatMouvementList = EtatMouvementList, TypeRejetList = TypeRejetList };
-            return tableData;
+            return new TableData { EtatMouvementList = EtatMouvementList, TypeRejetList = TypeRejetList };
         }
 
         public ONIXData GetMouvementONIXData(int idMouvement, RefonteDataContext rdc, bool withXML = true)
