@@ -16,7 +16,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
         /// <summary>
         /// Builds one result per basket, keyed by basket id; duplicate ids in the input make
         /// ToDictionary throw. Every entry read later must map to one of these baskets or the
-        /// indexer on line 65 throws.
+        /// pdm indexer in the loop below throws.
         /// </summary>
         internal Dictionary<int, PanierSearchData> GetPanierSearchData(List<Lot_Panier> pas, RefonteDataContext rdc, bool forScanneriste = false) {
             Dictionary<int, PanierSearchData> pdm = pas.ToDictionary(pa => pa.Id, pa => new PanierSearchData() {

@@ -65,7 +65,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             }).ToList();
             Dictionary<int, string> gbnfsDIdNcToIdNotice = gbnfsL.ToDictionary(item => item.IdNomCommun, item => item.IdNotice);
             // Keyed by notice id, so ToDictionary throws if two common nouns share one notice;
-            // likewise line 61 throws if a common noun has two notice links.
+            // likewise the dictionary above throws if a common noun has two notice links.
             Dictionary<string, byte?> gbnfsDIdNoticeToTypeEmploi = gbnfsL.ToDictionary(item => item.IdNotice, item => TypeEmploi.Parse(item.TypeEmploiRameau));
             Dictionary<string, byte?> gbnfsDIdNoticeToTypeSubGeo = gbnfsL.ToDictionary(item => item.IdNotice, item => TypeSubGeo.Parse(item.SubGeo));
             Dictionary<string, byte?> gbnfsDIdNoticeToFormeGenre = gbnfsL.ToDictionary(item => item.IdNotice, item => item.HasGenreForme);
