@@ -78,14 +78,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             ventilator.Fournisseur = baseQuery
                 .GroupBy(fo => fo.IdMouvementImportsFichiers_FichierONIXMouvement.ImportsFichiers_FichierONIX.ImportsFichiers_Fichier.IdFournisseur)
                 .Select(perFournisseur => new { perFournisseur, countedId = new CountedId<Fournisseur> { Id = (Fournisseur)perFournisseur.Key, Count = perFournisseur.Count() } })
-                .OrderByDescending(h__TransparentIdentifier0 => h__TransparentIdentifier0.countedId.Count)
-                .Select(h__TransparentIdentifier0 => h__TransparentIdentifier0.countedId)
+                .OrderByDescending(counted => counted.countedId.Count)
+                .Select(counted => counted.countedId)
                 .ToList();
             ventilator.Marque = baseQuery
                 .GroupBy(fo => fo.ImportsFichiers_FichierONIXMouvement.Marque)
                 .Select(perMarque => new { perMarque, countedId = new CountedId<string> { Id = perMarque.Key, Count = perMarque.Count() } })
-                .OrderByDescending(h__TransparentIdentifier0 => h__TransparentIdentifier0.countedId.Count)
-                .Select(h__TransparentIdentifier0 => h__TransparentIdentifier0.countedId)
+                .OrderByDescending(counted => counted.countedId.Count)
+                .Select(counted => counted.countedId)
                 .ToList();
             // Rows without a format are left out of this count, so the format counts can add up to
             // less than totalCount. The supplier and brand groupings keep every row.
@@ -93,8 +93,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 .Where(fo => fo.ImportsFichiers_FichierONIXMouvement.IdFormatFichier != null)
                 .GroupBy(fo => fo.ImportsFichiers_FichierONIXMouvement.IdFormatFichier.Value)
                 .Select(perFormat => new { perFormat, countedId = new CountedId<short> { Id = perFormat.Key, Count = perFormat.Count() } })
-                .OrderByDescending(h__TransparentIdentifier0 => h__TransparentIdentifier0.countedId.Count)
-                .Select(h__TransparentIdentifier0 => h__TransparentIdentifier0.countedId)
+                .OrderByDescending(counted => counted.countedId.Count)
+                .Select(counted => counted.countedId)
                 .ToList();
             #endregion
 
