@@ -267,19 +267,19 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // Totals count records, not lots: three lots holding 2, 0 and 5 records give 7. The
             // per-lot counts are summed in memory after ToList.
-            var ventilator1 = new LotVentilator(data.Select(l => l.Enregistrement_Enregistrement.Count()).ToList().Sum());
+            var ventilator = new LotVentilator(data.Select(l => l.Enregistrement_Enregistrement.Count()).ToList().Sum());
 
             // Each facet groups the same filtered lots and weights a group by its record count, so
             // a facet bucket can be large even when it holds a single lot. Buckets are listed
             // largest first.
-            ventilator1.IdType = data.GroupBy(lsd => lsd.IdType)
+            ventilator.IdType = data.GroupBy(lsd => lsd.IdType)
                 .Select(perIdType => new {perIdType, countedId = new CountedId<byte>
                 {
                     Id = perIdType.Key, Count = perIdType.Sum(l => l.Enregistrement_Enregistrement.Count())
                 }}).OrderByDescending(x => x.countedId.Count).Select(x => x.countedId)
                     .ToList();
 
-            ventilator1.IdEtat = data.GroupBy(lsd => lsd.IdEtat)
+            ventilator.IdEtat = data.GroupBy(lsd => lsd.IdEtat)
                 .Select(perIdEtat => new {perIdEtat, countedId = new CountedId<byte>
                 {
                     Id = perIdEtat.Key,
@@ -288,7 +288,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     .ToList();
 
             // Ventilation by Panier
-            ventilator1.IdPanier = data.Where(lsd => lsd.IdPanier.HasValue)
+            ventilator.IdPanier = data.Where(lsd => lsd.IdPanier.HasValue)
                 .GroupBy(lsd => lsd.IdPanier.Value)
                 .Select(perIdPanier => new { perIdPanier, countedId = new CountedId<int>
                 {
@@ -297,7 +297,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 } }).OrderByDescending(x => x.countedId.Count).Select(x => x.countedId)
                     .ToList();
 
-            ventilator1.IdUtilisateurCreation = data.GroupBy(lsd => lsd.IdUtilisateurCreation)
+            ventilator.IdUtilisateurCreation = data.GroupBy(lsd => lsd.IdUtilisateurCreation)
                 .Select(perCre => new { perCre, countedId = new CountedId<int>
                 {
                     Id = perCre.Key,
@@ -308,7 +308,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // Lots without an editorial pole form a null-key bucket here; selecting it sends back
             // 0, which the filter above maps to lots whose pole is empty.
-            ventilator1.IdPoleRedaction = data.GroupBy(lsd => lsd.IdPoleRedacteur)
+            ventilator.IdPoleRedaction = data.GroupBy(lsd => lsd.IdPoleRedacteur)
                 .Select(perRedacteur => new { perRedacteur, countedId = new CountedId<short?>
                 {
                     Id = perRedacteur.Key,
@@ -319,7 +319,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // Lots with no planned delivery date are left out of this facet. Dates are cut to the
             // day so times on the same day share a bucket, and the buckets list the latest date
             // first, then by count.
-            ventilator1.DateLivraisonPrevue = data.Where(lsd => lsd.DateLivraisonPrevue.HasValue).GroupBy(
+            ventilator.DateLivraisonPrevue = data.Where(lsd => lsd.DateLivraisonPrevue.HasValue).GroupBy(
                 lsd =>
                     new DateTime(lsd.DateLivraisonPrevue.Value.Year, lsd.DateLivraisonPrevue.Value.Month,
                         lsd.DateLivraisonPrevue.Value.Day))
@@ -329,8 +329,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     Count = perQuandLivraisonPrevu.Sum(l => l.Enregistrement_Enregistrement.Count())
                 } }).OrderByDescending(x => x.perQuandLivraisonPrevu.Key).ThenByDescending(x => x.countedId.Count)
                 .Select(x => x.countedId).ToList();
-
-            var result = ventilator1;
 
             bool customProcess = false;
             IOrderedQueryable<Lot_Lot> orderedData = null;
@@ -495,7 +493,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 ResultList =
                     new ResultList<LotListData>(lotSearchData.Select(lsd => lsd.listData).ToList())
                     {From = from, TotalCount = totalCount},
-                Ventilator = result
+                Ventilator = ventilator
             };
         }
     }
