@@ -57,10 +57,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             }
             // This total is taken after every filter but before paging. It becomes both TotalCount
             // and the base of the ventilation.
-            var count2 = fichiers.Count();
+            var totalCount = fichiers.Count();
             // Files are counted per supplier over the whole filtered set, not over the page.
             // Suppliers with the most files come first, for example 12 files, then 5, then 1.
-            var fac = new FluxAutoVentilateur(count2)
+            var fac = new FluxAutoVentilateur(totalCount)
             {
                 Fournisseur = fichiers.GroupBy(fo => fo.IdFournisseur).Select(perFournisseur => new
                 {
@@ -188,7 +188,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             }
             // From reflects the request and TotalCount the unpaged total, so the caller can
             // compute pages. The ventilation always covers every filtered file.
-            return new VentilatedResultList<FluxAutoListData, FluxAutoVentilateur> { ResultList = new ResultList<FluxAutoListData>(listData.Select(osd => osd.listData).ToList()) { From = from, TotalCount = count2 }, Ventilator = fac };
+            return new VentilatedResultList<FluxAutoListData, FluxAutoVentilateur> { ResultList = new ResultList<FluxAutoListData>(listData.Select(osd => osd.listData).ToList()) { From = from, TotalCount = totalCount }, Ventilator = fac };
         }
         #endregion
         #endregion
