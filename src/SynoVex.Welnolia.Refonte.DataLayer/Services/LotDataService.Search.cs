@@ -33,8 +33,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             }
 
             // Base query to retrieve main results
-            var data = rdc.Lot_Lot.OrderByDescending(ll => ll.Id).Where(l => l.IdCategorie != 4)
-                .Where(l => l.IdType != 18 || (l.IdType == 18 && l.Lot_Panier.IdUtilisateurValidationEnvois != null));
+            var data = rdc.Lot_Lot.OrderByDescending(ll => ll.Id).Where(l => l.IdCategorie != Constants.Lot.Categorie.IdImport)
+                .Where(l => l.IdType != Constants.Lot.Type.IdLotPanier || (l.IdType == Constants.Lot.Type.IdLotPanier && l.Lot_Panier.IdUtilisateurValidationEnvois != null));
 
             // List of pole/profil accessible for a given user (manage roles filtering)
             var poleProfil = (from u in rdc.Systeme_Utilisateur
@@ -122,10 +122,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // List only own lots
                 if (principal.IsInRole("Lot.List.Own"))
                 {
-                    // Type 18 lots stay visible to everyone holding Own, whoever created them.
+                    // IdLotPanier lots stay visible to everyone holding Own, whoever created them.
                     data = data.Where(
                         l =>
-                            (l.IdUtilisateurCreation == query.IdUtilisateur || l.IdType == 18)
+                            (l.IdUtilisateurCreation == query.IdUtilisateur || l.IdType == Constants.Lot.Type.IdLotPanier)
                     );
                 }
 
