@@ -99,7 +99,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             {
                 // State 10 marks a movement rejected for lacking a digital EAN; that is the only
                 // check made here, productInfo is not looked at.
-                mouvement.IdEtat = 10; //note : pas de ean numerique
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide; //note : pas de ean numerique
                 return false;
             }
             return true;

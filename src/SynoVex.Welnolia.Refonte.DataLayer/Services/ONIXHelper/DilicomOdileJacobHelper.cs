@@ -113,7 +113,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             if (string.IsNullOrEmpty(mouvement.EANNumerique))
             {
                 // Movements with no digital EAN are put in state 10 and rejected.
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
             return true;

@@ -88,7 +88,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // Only a missing digital EAN rejects the movement, with state 10 set on it.
             if (string.IsNullOrEmpty(mouvement.EANNumerique))
             {
-                mouvement.IdEtat = 10; //Erreur fichier
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide; //Erreur fichier
                 return false;
             }
             return true;

@@ -85,7 +85,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
         {
             if (string.IsNullOrEmpty(mouvement.EANNumerique))
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
             // Only records whose product form feature description is exactly "PNBONLINE04" belong
@@ -93,14 +93,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // 10.
             if ((string)mouvement.XML2.Element("DescriptiveDetail")?.XPathSelectElement("ProductFormFeature/ProductFormFeatureDescription") != "PNBONLINE04")
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
             // Only notification type 2 is accepted. LoadONIXProductInfo stores 0 when the value is
             // missing or unparsable, so such records are rejected too.
             if (productInfo.NotificationType != 2)
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
             return true;

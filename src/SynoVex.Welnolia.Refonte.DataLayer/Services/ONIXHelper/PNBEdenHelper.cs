@@ -94,14 +94,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // Each rejection sets IdEtat to 10 and stops at the first failing check.
             if (string.IsNullOrEmpty(mouvement.EANNumerique))
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
 
             //Mauvais préfixe
             if (!productInfo.Reference.StartsWith("EDEN"))
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
 
@@ -110,14 +110,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             string productPrefix = (string)mouvement.XML2.XPathSelectElement("DescriptiveDetail/ProductFormFeature/ProductFormFeatureDescription") ?? string.Empty;
             if (productPrefix != "PNBONLINE04") //EDEN utilise un nouveau code qui n'existe pas encore dans les tableaux national EDEN --> 20140519131511
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
 
             //Type de notification
             if (productInfo.NotificationType != 02 && productInfo.NotificationType != 03)
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
 

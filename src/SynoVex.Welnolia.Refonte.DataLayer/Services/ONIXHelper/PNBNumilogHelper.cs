@@ -89,7 +89,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 		{
 			if (String.IsNullOrEmpty(mouvement.EANNumerique))
 			{
-				mouvement.IdEtat = 10;
+				mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
 				return false;
 			}
 
@@ -98,7 +98,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 			//	et des références avec la forem "PRODUCT_ID_<xxxx>"
 			if (!productInfo.Reference.StartsWith("PRODUCT_ID"))
 			{
-				mouvement.IdEtat = 10;
+				mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
 				return false;
 			}
 
@@ -108,7 +108,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 			//	et sont notifiés comme rejetés fatal.
 			if (productInfo.NotificationType != 02 && productInfo.NotificationType != 03)
 			{
-				mouvement.IdEtat = 10;
+				mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
 				return false;
 			}
 			return true;

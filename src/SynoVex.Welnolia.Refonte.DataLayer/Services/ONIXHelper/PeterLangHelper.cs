@@ -89,7 +89,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // checked later in TestCompletude.
             if (string.IsNullOrEmpty(mouvement.EANNumerique))
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
             return true;
