@@ -349,7 +349,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
         {
             // Order matters: the first failing check sets the returned code, and 0 means complete.
             // Category 57 without a recognised file format is checked before anything else.
-            if (onixData.ProductInfo.IdCategorie == 57 && onixData.ProductInfo.IdFormatFichier == null)
+            if (onixData.ProductInfo.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger && onixData.ProductInfo.IdFormatFichier == null)
                 return 8;
 
             if (onixData.Marches.Count == 0)

@@ -357,7 +357,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             //Vérification avant insertion/update effectif d'un produit
             //renvoie 0 si tout est ok sinon un code indiquant une erreur
             //IdFormatFichier obligatoire pour la catégorie 57
-            if (onixData.ProductInfo.IdCategorie == 57 && !onixData.ProductInfo.IdFormatFichier.HasValue)
+            if (onixData.ProductInfo.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger && !onixData.ProductInfo.IdFormatFichier.HasValue)
             {
                 return 8;
             }

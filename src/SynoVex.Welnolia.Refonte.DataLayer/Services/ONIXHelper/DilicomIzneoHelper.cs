@@ -206,7 +206,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                     {
                         // "WORLD" bypasses the locality dictionary and is mapped straight to
                         // country id 74.
-                        marche.IdPays = 74;
+                        marche.IdPays = Constants.Global.Localite.IdFrance;
                     }
                     else
                     {
@@ -245,7 +245,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // Category 59 is the only category allowed to have no file format; every other
             // category with a null IdFormatFichier fails with code 8 before markets are even
             // looked at.
-            if(onixData.ProductInfo.IdCategorie != 59 && onixData.ProductInfo.IdFormatFichier == null)  //format obligatoire sauf pour la categorie 59
+            if(onixData.ProductInfo.IdCategorie != Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueEnLigne && onixData.ProductInfo.IdFormatFichier == null)  //format obligatoire sauf pour la categorie 59
             {
                 return 8;
             }

@@ -430,7 +430,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // The order of these checks sets which code is returned: the first failing rule wins,
             // and 0 means complete. Category 57 without a resolved file format returns 8 before
             // any market is looked at.
-            if (onixData.ProductInfo.IdCategorie == 57 && onixData.ProductInfo.IdFormatFichier == null) return 8;
+            if (onixData.ProductInfo.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger && onixData.ProductInfo.IdFormatFichier == null) return 8;
 
             // A product with no market returns 1, which happens when no type 42 price or no known
             // country was found.

@@ -239,7 +239,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
         {
             // For category 57, a file format must have been resolved, otherwise code 8 is
             // returned.
-            if (onixData.ProductInfo.IdCategorie == 57)
+            if (onixData.ProductInfo.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger)
             {
                 if (onixData.ProductInfo.IdFormatFichier == null)
                 {

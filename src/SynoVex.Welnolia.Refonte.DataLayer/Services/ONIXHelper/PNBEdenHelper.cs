@@ -420,7 +420,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
         {
             // The checks run in a fixed order and the first failure wins, so a record with several
             // gaps reports only the earliest code (format 8, then usages 9, then markets 1 to 6).
-            if (onixData.ProductInfo.IdCategorie == 57 && onixData.ProductInfo.IdFormatFichier == null)
+            if (onixData.ProductInfo.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger && onixData.ProductInfo.IdFormatFichier == null)
             {
                 return 8;
             }

@@ -333,7 +333,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // Completeness checks run in a fixed order and return the first failure only, so a
             // product with several gaps reports just the earliest one: file format, then usage,
             // then markets.
-            if (onixData.ProductInfo.IdCategorie == 57 && onixData.ProductInfo.IdFormatFichier == null)
+            if (onixData.ProductInfo.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger && onixData.ProductInfo.IdFormatFichier == null)
                 return FichierONIXTypeRejet.PasDeFormat; // ===> format de fichier
 
             // At least one copy or print constraint must be present; a product with neither is

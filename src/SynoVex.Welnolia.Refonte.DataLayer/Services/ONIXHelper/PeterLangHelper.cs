@@ -203,7 +203,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                     // localité dictionary.
                     if (region=="WORLD")
                     {
-                        marketData.IdPays = 74;
+                        marketData.IdPays = Constants.Global.Localite.IdFrance;
                     }
                     else
                     {
