@@ -397,7 +397,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 			// Quand ca sera le cas, il faudra ajuster le contrôle en conséquence
 
 			//	CP-1567 : exception sur la catégorie 57 (facultatif)
-			if ((int?)onixData.ProductInfo.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger && onixData.ProductInfo.IdFormatFichier == null) return 8;
+			if (onixData.ProductInfo.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger && onixData.ProductInfo.IdFormatFichier == null) return 8;
 			//	CP-1472 : On a des usages avec "Set out in user edition" (6)
 			if (!onixData.Usages.Any(u => (int?)u.Utilisation == 4) && !onixData.Usages.Any(u => (int?)u.Utilisation == 6)) return 9;
 
