@@ -105,11 +105,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     {
                         var idTypeForme = formeWelnoliaToIdTypeForme(matiereForme);
 
-                        if (idTypeForme == 1)
+                        if (idTypeForme == Constants.Global.TypeForme.IdAutorite)
                         {
                             if (printed)
                             {
-                                idTypeForme = 2;
+                                idTypeForme = Constants.Global.TypeForme.IdRejetee;
                             }
                             else
                             {
@@ -138,11 +138,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     {
                         var idTypeForme = matiereForme.IdTypeForme;
 
-                        if (idTypeForme == 1)
+                        if (idTypeForme == Constants.Global.TypeForme.IdAutorite)
                         {
                             if (printed)
                             {
-                                idTypeForme = 2;
+                                idTypeForme = Constants.Global.TypeForme.IdRejetee;
                             }
                             else
                             {

@@ -91,10 +91,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         // Type 1 is kept only for the first such entry across both sources; every
                         // later type-1 entry, local or library, is exported as type 2, so a series
                         // has at most one type-1 forme.
-                        if (idTypeForme == 1)
+                        if (idTypeForme == Constants.Global.TypeForme.IdAutorite)
                         {
                             if (hasForme)
-                                idTypeForme = 2;
+                                idTypeForme = Constants.Global.TypeForme.IdRejetee;
                             else
                                 hasForme = true;
                         }
@@ -117,10 +117,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     foreach (var obvolioTitreForme in obvolioFormesTeteDIdDOfSerie)
                     {
                         byte idTypeForme = obvolioTitreForme.IdTypeForme;
-                        if (idTypeForme == 1)
+                        if (idTypeForme == Constants.Global.TypeForme.IdAutorite)
                         {
                             if (hasForme)
-                                idTypeForme = 2;
+                                idTypeForme = Constants.Global.TypeForme.IdRejetee;
                             else
                                 hasForme = true;
                         }

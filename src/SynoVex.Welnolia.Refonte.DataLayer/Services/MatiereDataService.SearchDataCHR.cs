@@ -132,8 +132,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			// the local side and on the notice side.
 			if(!forSearchEngine)
 			{
-				mcfs = mcfs.Where(mcf => mcf.IdTypeForme == 1);
-				bmfs = bmfs.Where(bmf => bmf.IdTypeForme == 1);
+				mcfs = mcfs.Where(mcf => mcf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
+				bmfs = bmfs.Where(bmf => bmf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
 			}
 			
 			var hierarchicForms1 = mcfs.Select(

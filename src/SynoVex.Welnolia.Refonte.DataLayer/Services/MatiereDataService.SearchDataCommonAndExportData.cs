@@ -108,11 +108,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             // precedence. Example: Welnolia has no type-1 form and ObvoLio has two, so
                             // the first ObvoLio one is the authority and the second is listed as type
                             // 2.
-                            if (idTypeForme == 1)
+                            if (idTypeForme == Constants.Global.TypeForme.IdAutorite)
                             {
                                 if (isFormeAutoriteSet)
                                 {
-                                    idTypeForme = 2;
+                                    idTypeForme = Constants.Global.TypeForme.IdRejetee;
                                 }
                                 else
                                 {
@@ -142,11 +142,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         foreach (ObvoLio_MatiereForme f in formesObvoLio)
                         {
                             byte idTypeForme = f.IdTypeForme;
-                            if (idTypeForme == 1)
+                            if (idTypeForme == Constants.Global.TypeForme.IdAutorite)
                             {
                                 if (isFormeAutoriteSet)
                                 {
-                                    idTypeForme = 2;
+                                    idTypeForme = Constants.Global.TypeForme.IdRejetee;
                                 }
                                 else
                                 {

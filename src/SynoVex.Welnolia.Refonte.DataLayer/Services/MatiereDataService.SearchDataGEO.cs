@@ -96,8 +96,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			{
 				// For the editor only the form type 1 is kept, on both the local and the national
 				// library side; the search engine keeps every type.
-				queryMatiere_GeographiqueForme = queryMatiere_GeographiqueForme.Where(mgf => mgf.IdTypeForme == 1);
-				queryObvoLio_MatiereForme = queryObvoLio_MatiereForme.Where(bmf => bmf.IdTypeForme == 1);
+				queryMatiere_GeographiqueForme = queryMatiere_GeographiqueForme.Where(mgf => mgf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
+				queryObvoLio_MatiereForme = queryObvoLio_MatiereForme.Where(bmf => bmf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
 			}
 			var matiere_GeographiqueForme = (
 				from mgf in queryMatiere_GeographiqueForme

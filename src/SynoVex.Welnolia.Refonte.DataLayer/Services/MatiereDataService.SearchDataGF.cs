@@ -49,8 +49,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
          // Outside the search engine only forms of type 1 are loaded. The index gets every form
          // type.
          if (forSearchEngine == false) {
-            matiere_GenreFormeFormes = matiere_GenreFormeFormes.Where(mncf => mncf.IdTypeForme == 1);
-            obvolio_MatiereFormes = obvolio_MatiereFormes.Where(bmf => bmf.IdTypeForme == 1);
+            matiere_GenreFormeFormes = matiere_GenreFormeFormes.Where(mncf => mncf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
+            obvolio_MatiereFormes = obvolio_MatiereFormes.Where(bmf => bmf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
          }
          // ToArray brings the rows into memory first, so the grouping runs in LINQ to Objects and
          // not in SQL.

@@ -83,8 +83,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // so the filter applies to both form sources alike.
             if (!forSearchEngine)
             {
-                mncfs = mncfs.Where(mncf => mncf.IdTypeForme == 1);
-                bmcfs = bmcfs.Where(bmf => bmf.IdTypeForme == 1);
+                mncfs = mncfs.Where(mncf => mncf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
+                bmcfs = bmcfs.Where(bmf => bmf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
             }
             // Forms are materialised here in one query per source, so the grouping below runs in
             // memory rather than loading forms per noun.

@@ -72,8 +72,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
       // A display label only needs forms of type 1, so the other types are filtered out in the
       // database instead of being loaded.
       if (!forSearchEngine) {
-        formesDeterminantesQuery = from mgf in formesDeterminantesQuery where mgf.IdTypeForme == 1 select mgf;
-        formesDeterminantesObvoLioQuery = from bmf in formesDeterminantesObvoLioQuery where bmf.IdTypeForme == 1 select bmf;
+        formesDeterminantesQuery = from mgf in formesDeterminantesQuery where mgf.IdTypeForme == Constants.Global.TypeForme.IdAutorite select mgf;
+        formesDeterminantesObvoLioQuery = from bmf in formesDeterminantesObvoLioQuery where bmf.IdTypeForme == Constants.Global.TypeForme.IdAutorite select bmf;
       }
 
       var formesDeterminantesQueryResult = (from mgf in formesDeterminantesQuery select new { mgf.IdOeuvre, Matiere_OeuvreForme = mgf }).ToArray();
@@ -133,9 +133,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
               // Only the first form of type 1 becomes the authority form that drives the source,
               // the composite flag and sorting. Any later type 1 form is stored as type 2, so an
               // entry never has two authority forms.
-              if (idTypeForme == 1) {
+              if (idTypeForme == Constants.Global.TypeForme.IdAutorite) {
                 if (exists1) {
-                  idTypeForme = 2;
+                  idTypeForme = Constants.Global.TypeForme.IdRejetee;
                 } else {
                   searchFormes.sourceFormeAutorité = Constants.Global.Source.Welnolia;
                   searchFormes.isComposite = gmft.ExisteSubdivision;
@@ -157,9 +157,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
           if (obvolioFormes != null) {
             foreach (var bmft in obvolioFormes) {
               byte idTypeForme = bmft.IdTypeForme;
-              if (idTypeForme == 1) {
+              if (idTypeForme == Constants.Global.TypeForme.IdAutorite) {
                 if (exists1) {
-                  idTypeForme = 2;
+                  idTypeForme = Constants.Global.TypeForme.IdRejetee;
                 } else {
                   searchFormes.sourceFormeAutorité = Constants.Global.Source.ObvoLio;
                   searchFormes.isComposite = bmft.ExisteSubdivision;

@@ -98,7 +98,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // IdTypeEntite is set, and no usage is computed.
                 if (obvolioPersonne != null)
                 {
-                    usage.AutoriteWelnolia = rdc.Personne_Forme.Any(f => f.IdPersonne == obvolioPersonne.Id && f.IdTypeForme == 1);
+                    usage.AutoriteWelnolia = rdc.Personne_Forme.Any(f => f.IdPersonne == obvolioPersonne.Id && f.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
 
                     auteurWelnolia = obvolioPersonne.Auteur_AuteurPersonne?.Auteur_Auteur;
                     autoriteWelnolia = obvolioPersonne.Matiere_AutoritePersonne?.Matiere_Autorite;
@@ -120,7 +120,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     var obvolioCollectivite = collectivite.Collectivite_NoticeObvoLio?.Collectivite_Collectivite;
                     if (obvolioCollectivite != null)
                     {
-                        usage.AutoriteWelnolia = rdc.Collectivite_Forme.Any(f => f.IdCollectivite == obvolioCollectivite.Id && f.IdTypeForme == 1);
+                        usage.AutoriteWelnolia = rdc.Collectivite_Forme.Any(f => f.IdCollectivite == obvolioCollectivite.Id && f.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
 
                         auteurWelnolia = obvolioCollectivite.Auteur_AuteurCollectivite?.Auteur_Auteur;
                         autoriteWelnolia = obvolioCollectivite.Matiere_AutoriteCollectivite?.Matiere_Autorite;
@@ -140,7 +140,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                         var obvolioCongres = congres.Congres_NoticeObvoLio?.Congres_Congres;
                         if (obvolioCongres != null)
                         {
-                            usage.AutoriteWelnolia = rdc.Congres_Forme.Any(f => f.IdCongres == obvolioCongres.Id && f.IdTypeForme == 1);
+                            usage.AutoriteWelnolia = rdc.Congres_Forme.Any(f => f.IdCongres == obvolioCongres.Id && f.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
 
                             // Congresses set only the author link. autoriteWelnolia stays null, so
                             // UtilisationAutorite remains false and IdEmploiMatiere becomes 1.
@@ -162,7 +162,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
                                 var obvolioChronologique = matiere.Matiere_ChronologiqueNoticeObvoLio.Matiere_Chronologique;
                                 autoriteWelnolia = obvolioChronologique.Matiere_AutoriteChronologique.Matiere_Autorite;
-                                usage.AutoriteWelnolia = obvolioChronologique.Matiere_ChronologiqueForme.Any(f => f.IdTypeForme == 1);
+                                usage.AutoriteWelnolia = obvolioChronologique.Matiere_ChronologiqueForme.Any(f => f.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
                                 usage.EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdMatiereChrono, obvolioChronologique.Id);
                             }
                             else if (matiere.Matiere_GeographiqueNoticeObvoLio != null)
@@ -171,7 +171,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
                                 var obvolioGeographique = matiere.Matiere_GeographiqueNoticeObvoLio.Matiere_Geographique;
                                 autoriteWelnolia = obvolioGeographique.Matiere_AutoriteGeographique.Matiere_Autorite;
-                                usage.AutoriteWelnolia = obvolioGeographique.Matiere_GeographiqueForme.Any(f => f.IdTypeForme == 1);
+                                usage.AutoriteWelnolia = obvolioGeographique.Matiere_GeographiqueForme.Any(f => f.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
                                 usage.EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdMatiereGeo, obvolioGeographique.Id);
                             }
                             else if (matiere.Matiere_NomCommunNoticeObvoLio != null)
@@ -180,7 +180,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
                                 var obvolioNomCommun = matiere.Matiere_NomCommunNoticeObvoLio.Matiere_NomCommun;
                                 autoriteWelnolia = obvolioNomCommun.Matiere_AutoriteNomCommun.Matiere_Autorite;
-                                usage.AutoriteWelnolia = obvolioNomCommun.Matiere_NomCommunForme.Any(f => f.IdTypeForme == 1);
+                                usage.AutoriteWelnolia = obvolioNomCommun.Matiere_NomCommunForme.Any(f => f.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
                                 usage.EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdMatiereNomCommun, obvolioNomCommun.Id);
                             }
                             else if (matiere.Matiere_GenreFormeNoticeObvoLio != null)
@@ -189,7 +189,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
                                 var obvolioNomCommun = matiere.Matiere_GenreFormeNoticeObvoLio.Matiere_GenreForme;
                                 autoriteWelnolia = obvolioNomCommun.Matiere_AutoriteGenreForme.Matiere_Autorite;
-                                usage.AutoriteWelnolia = obvolioNomCommun.Matiere_GenreFormeForme.Any(f => f.IdTypeForme == 1);
+                                usage.AutoriteWelnolia = obvolioNomCommun.Matiere_GenreFormeForme.Any(f => f.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
                                 usage.EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdMatiereGenreForme, obvolioNomCommun.Id);
                             }
                             else
@@ -213,7 +213,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                 {
                                     autoriteWelnolia = obvolioOeuvre?.Matiere_AutoriteOeuvre.Matiere_Autorite;
                                     usage.AutoriteWelnolia =
-                                        obvolioOeuvre.Matiere_OeuvreForme.Any(f => f.IdTypeForme == 1);
+                                        obvolioOeuvre.Matiere_OeuvreForme.Any(f => f.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
                                     usage.EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdMatiereOeuvre, obvolioOeuvre.Id);
                                 }
                             }
@@ -229,7 +229,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                                     {
                                         autoriteWelnolia = obvolioSerie.Matiere_AutoriteSerie.Matiere_Autorite;
                                         usage.AutoriteWelnolia =
-                                            obvolioSerie.Matiere_SerieForme.Any(f => f.IdTypeForme == 1);
+                                            obvolioSerie.Matiere_SerieForme.Any(f => f.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
                                         usage.EntiteReference = new EntiteReference(Constants.Global.TypeEntite.IdMatiereSerie, obvolioSerie.Id);
                                     }
                                 }

@@ -749,15 +749,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
                         obvolioData.Formes.Add(formeData);
 
                         // Gestion des formes à adapter
-                        if (formeData.IdTypeForme == 1 && HasMajusculeAccentuee(forme) && !HasDiacritique(forme))
+                        if (formeData.IdTypeForme == Constants.Global.TypeForme.IdAutorite && HasMajusculeAccentuee(forme) && !HasDiacritique(forme))
                         {
                             // Adapter la forme autorisée en forme sans majuscule accentuée
 
-                            formeData.IdTypeForme = 2;
+                            formeData.IdTypeForme = Constants.Global.TypeForme.IdRejetee;
 
                             ObvoLioFormeData forme0 = new ObvoLioFormeData();
 
-                            forme0.IdTypeForme = 1;
+                            forme0.IdTypeForme = Constants.Global.TypeForme.IdAutorite;
                             forme0.Code = sub;
                             forme0.Forme = RemoveMajusculeAccentuee(forme);
                             // The adapted copy shares the same subdivision element instance as the
@@ -950,7 +950,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
             // Detecte si la modification de la forme du libellé doit phériper sur les formes rejetées
             if (oldAutorite != null)
             {
-                var forme = data.Formes.FirstOrDefault(f => f.IdTypeForme == 1);
+                var forme = data.Formes.FirstOrDefault(f => f.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
                 if (forme != null)
                 {
                     // Exécuter uniquement si la forme en autorité n'a pas été modifié
@@ -967,11 +967,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
                         if (HasDiacritique(forme.Forme) && !HasDiacritique(oldAutorite.Forme))
                         {
                             // Adapter la forme auttorisée en forme avec diacritique
-                            forme.IdTypeForme = 2;
+                            forme.IdTypeForme = Constants.Global.TypeForme.IdRejetee;
 
                             ObvoLioFormeData formeAdapter = new ObvoLioFormeData();
 
-                            formeAdapter.IdTypeForme = 1;
+                            formeAdapter.IdTypeForme = Constants.Global.TypeForme.IdAutorite;
                             formeAdapter.Code = oldAutorite.Code;
                             formeAdapter.Forme = oldAutorite.Forme;
                             formeAdapter.Subdivision = oldAutorite.Subdivision;
@@ -1037,7 +1037,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
             // Detecte si la modification de la forme du libellé doit phériper sur les formes rejetées
             if (oldAutorite != null)
             {
-                var forme = data.Formes.FirstOrDefault(f => f.IdTypeForme == 1);
+                var forme = data.Formes.FirstOrDefault(f => f.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
                 if (forme != null)
                 {
                     // Exécuter uniquement si la forme en autorité n'a pas été modifié
@@ -1050,11 +1050,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
                         if (HasDiacritique(forme.Forme) && !HasDiacritique(oldAutorite.Forme))
                         {
                             // Adapter la forme auttorisée en forme avec diacritique
-                            forme.IdTypeForme = 2;
+                            forme.IdTypeForme = Constants.Global.TypeForme.IdRejetee;
 
                             ObvoLioFormeData formeAdapter = new ObvoLioFormeData();
 
-                            formeAdapter.IdTypeForme = 1;
+                            formeAdapter.IdTypeForme = Constants.Global.TypeForme.IdAutorite;
                             formeAdapter.Code = oldAutorite.Code;
                             formeAdapter.Forme = oldAutorite.Forme;
                             formeAdapter.Subdivision = oldAutorite.Subdivision;
@@ -1118,7 +1118,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
             // Detecte si la modification de la forme du libellé doit phériper sur les formes rejetées
             if (oldAutorite != null)
             {
-                var forme = data.Formes.FirstOrDefault(f => f.IdTypeForme == 1);
+                var forme = data.Formes.FirstOrDefault(f => f.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
                 if (forme != null)
                 {
                     // Exécuter uniquement si la forme en autorité n'a pas été modifié
@@ -1131,11 +1131,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
                         if (HasDiacritique(forme.Forme) && !HasDiacritique(oldAutorite.Forme))
                         {
                             // Adapter la forme auttorisée en forme avec diacritique
-                            forme.IdTypeForme = 2;
+                            forme.IdTypeForme = Constants.Global.TypeForme.IdRejetee;
 
                             ObvoLioFormeData formeAdapter = new ObvoLioFormeData();
 
-                            formeAdapter.IdTypeForme = 1;
+                            formeAdapter.IdTypeForme = Constants.Global.TypeForme.IdAutorite;
                             formeAdapter.Code = oldAutorite.Code;
                             formeAdapter.Forme = oldAutorite.Forme;
                             formeAdapter.Subdivision = oldAutorite.Subdivision;
@@ -1193,7 +1193,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
             // Detecte si la modification de la forme du libellé doit phériper sur les formes rejetées
             if (oldAutorite != null)
             {
-                var forme = data.Formes.FirstOrDefault(f => f.IdTypeForme == 1);
+                var forme = data.Formes.FirstOrDefault(f => f.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
                 if (forme != null)
                 {
                     // Exécuter uniquement si la forme en autorité n'a pas été modifié
@@ -1206,11 +1206,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
                         if (HasDiacritique(forme.Forme) && !HasDiacritique(oldAutorite.Forme))
                         {
                             // Adapter la forme auttorisée en forme avec diacritique
-                            forme.IdTypeForme = 2;
+                            forme.IdTypeForme = Constants.Global.TypeForme.IdRejetee;
 
                             ObvoLioFormeData formeAdapter = new ObvoLioFormeData();
 
-                            formeAdapter.IdTypeForme = 1;
+                            formeAdapter.IdTypeForme = Constants.Global.TypeForme.IdAutorite;
                             formeAdapter.Code = oldAutorite.Code;
                             formeAdapter.Forme = oldAutorite.Forme;
                             formeAdapter.Subdivision = oldAutorite.Subdivision;
@@ -1264,7 +1264,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
             // Detecte si la modification de la forme du libellé doit phériper sur les formes rejetées
             if (oldAutorite != null)
             {
-                var forme = data.Formes.FirstOrDefault(f => f.IdTypeForme == 1);
+                var forme = data.Formes.FirstOrDefault(f => f.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
                 if (forme != null)
                 {
                     // Exécuter uniquement si la forme en autorité n'a pas été modifié
@@ -1277,11 +1277,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
                         if (HasDiacritique(forme.Forme) && !HasDiacritique(oldAutorite.Forme))
                         {
                             // Adapter la forme auttorisée en forme avec diacritique
-                            forme.IdTypeForme = 2;
+                            forme.IdTypeForme = Constants.Global.TypeForme.IdRejetee;
 
                             ObvoLioFormeData formeAdapter = new ObvoLioFormeData();
 
-                            formeAdapter.IdTypeForme = 1;
+                            formeAdapter.IdTypeForme = Constants.Global.TypeForme.IdAutorite;
                             formeAdapter.Code = oldAutorite.Code;
                             formeAdapter.Forme = oldAutorite.Forme;
                             formeAdapter.Subdivision = oldAutorite.Subdivision;
@@ -1335,7 +1335,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
             // Detecte si la modification de la forme du libellé doit phériper sur les formes rejetées
             if (oldAutorite != null)
             {
-                var forme = data.Formes.FirstOrDefault(f => f.IdTypeForme == 1);
+                var forme = data.Formes.FirstOrDefault(f => f.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
                 if (forme != null)
                 {
                     // Exécuter uniquement si la forme en autorité n'a pas été modifié
@@ -1348,11 +1348,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ObvoLioHelpers
                         if (HasDiacritique(forme.Forme) && !HasDiacritique(oldAutorite.Forme))
                         {
                             // Adapter la forme auttorisée en forme avec diacritique
-                            forme.IdTypeForme = 2;
+                            forme.IdTypeForme = Constants.Global.TypeForme.IdRejetee;
 
                             ObvoLioFormeData formeAdapter = new ObvoLioFormeData();
 
-                            formeAdapter.IdTypeForme = 1;
+                            formeAdapter.IdTypeForme = Constants.Global.TypeForme.IdAutorite;
                             formeAdapter.Code = oldAutorite.Code;
                             formeAdapter.Forme = oldAutorite.Forme;
                             formeAdapter.Subdivision = oldAutorite.Subdivision;
