@@ -274,17 +274,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // authority, 2 with a subject authority but no author, and 0 with both.
             if (autoriteWelnolia == null)
             {
-                usage.IdEmploiMatiere = 1;
+                usage.IdEmploiMatiere = NoticeObvoLioEntete.EmploiMatiereFlag.SansMatière;
             }
             else
             {
                 if (auteurWelnolia == null)
                 {
-                    usage.IdEmploiMatiere = 2;
+                    usage.IdEmploiMatiere = NoticeObvoLioEntete.EmploiMatiereFlag.SansAuteur;
                 }
                 else
                 {
-                    usage.IdEmploiMatiere = 0;
+                    usage.IdEmploiMatiere = NoticeObvoLioEntete.EmploiMatiereFlag.OK;
                 }
             }
 
