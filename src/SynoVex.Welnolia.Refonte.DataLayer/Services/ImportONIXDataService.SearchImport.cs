@@ -73,9 +73,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			};
 
 			// True means sorting and paging are deferred to the in-memory statistics below, and
-			// query2 stays null.
+			// orderedQuery stays null.
 			var sorted = false;
-			IOrderedQueryable<ImportsFichiers_FichierONIX> query2 = null;
+			IOrderedQueryable<ImportsFichiers_FichierONIX> orderedQuery = null;
 			var descend = sort[0].Descending;
 			// For IdFichier the requested direction is inverted before it is applied. The
 			// statistic sorts below use sort[0].Descending as given.
@@ -84,27 +84,27 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			switch(sort[0].Sort)
 			{
 				case ImportOrderBy.IdFichier:
-					query2 = descend
+					orderedQuery = descend
 							? ieImportVersFournisseurs.OrderByDescending(lsd => lsd.IdFichier)
 							: ieImportVersFournisseurs.OrderBy(lsd => lsd.IdFichier);
 					break;
 				case ImportOrderBy.Fournisseur:
-					query2 = descend
+					orderedQuery = descend
 							 ? ieImportVersFournisseurs.OrderByDescending(lsd => lsd.ImportsFichiers_Fichier.Systeme_Fournisseur.Libelle)
 							 : ieImportVersFournisseurs.OrderBy(lsd => lsd.ImportsFichiers_Fichier.Systeme_Fournisseur.Libelle);
 					break;
 				case ImportOrderBy.NomFichier:
-					query2 = descend
+					orderedQuery = descend
 							? ieImportVersFournisseurs.OrderByDescending(lsd => lsd.ImportsFichiers_Fichier.Nom)
 							: ieImportVersFournisseurs.OrderBy(lsd => lsd.ImportsFichiers_Fichier.Nom);
 					break;
 				case ImportOrderBy.QuandLivraison:
-					query2 = descend
+					orderedQuery = descend
 							? ieImportVersFournisseurs.OrderByDescending(lsd => lsd.ImportsFichiers_Fichier.QuandLivraison)
 							: ieImportVersFournisseurs.OrderBy(lsd => lsd.ImportsFichiers_Fichier.QuandLivraison);
 					break;
 				case ImportOrderBy.QuandImport:
-					query2 = descend
+					orderedQuery = descend
 							? ieImportVersFournisseurs.OrderByDescending(lsd => lsd.ImportsFichiers_Fichier.QuandImport)
 							: ieImportVersFournisseurs.OrderBy(lsd => lsd.ImportsFichiers_Fichier.QuandImport);
 					break;
@@ -127,7 +127,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			// `count` rows starting at `from`.
 			var importsFichiersCollection = sorted
 						   ? ieImportVersFournisseurs.ToList()
-						   : query2.Skip(from).Take(count).ToList();
+						   : orderedQuery.Skip(from).Take(count).ToList();
 
 			var importSearchDataDictionary = new Dictionary<int, ImportSearchData>();
 			// Statistics are fetched 256 files per call to GetImportSearchData. Dictionary.Add

@@ -121,7 +121,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
         var obvolioFormes = idOeuvreToObvoLioFormes.ItemOrDefault(idOeuvre);
 
         if (forSearchEngine) {
-          var exists1 = false;
+          var isFormeAutoriteSet = false;
           SearchFormes searchFormes = new SearchFormes();
 
           // Local forms run before ObvoLio forms, so a local type 1 form always takes precedence over
@@ -134,13 +134,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
               // the composite flag and sorting. Any later type 1 form is stored as type 2, so an
               // entry never has two authority forms.
               if (idTypeForme == Constants.Global.TypeForme.IdAutorite) {
-                if (exists1) {
+                if (isFormeAutoriteSet) {
                   idTypeForme = Constants.Global.TypeForme.IdRejetee;
                 } else {
                   searchFormes.sourceFormeAutorité = Constants.Global.Source.Welnolia;
                   searchFormes.isComposite = gmft.ExisteSubdivision;
                   searchFormes.sortFormes = new string[1] { gmft.GetFormeNormee() };
-                  exists1 = true;
+                  isFormeAutoriteSet = true;
                 }
               }
 
@@ -158,13 +158,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
             foreach (var bmft in obvolioFormes) {
               byte idTypeForme = bmft.IdTypeForme;
               if (idTypeForme == Constants.Global.TypeForme.IdAutorite) {
-                if (exists1) {
+                if (isFormeAutoriteSet) {
                   idTypeForme = Constants.Global.TypeForme.IdRejetee;
                 } else {
                   searchFormes.sourceFormeAutorité = Constants.Global.Source.ObvoLio;
                   searchFormes.isComposite = bmft.ExisteSubdivision;
                   searchFormes.sortFormes = ObvoLioFormeUtils.SortFormesFromObvoLioFormeXml(bmft.Code, bmft.Forme, bmft.Subdivision);
-                  exists1 = true;
+                  isFormeAutoriteSet = true;
                 }
               }
 
