@@ -144,11 +144,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             if (needToOrderOnClient)
             {
                 IOrderedEnumerable<FluxAutoSearchData> orderedEnumerable = null;
-                var sp1 = sort[0];
                 // The direction is used as given here. The inversion applied earlier only affects
                 // sorting by Id.
-                var descending = sp1.Descending;
-                switch (sp1.Sort)
+                var descending = sp.Descending;
+                switch (sp.Sort)
                 {
                     case FluxAutoOrderBy.NbEAN:
                         orderedEnumerable = descending ? listData.OrderByDescending(lsd => lsd.listData.NbEAN) : listData.OrderBy(lsd => lsd.listData.NbEAN);
