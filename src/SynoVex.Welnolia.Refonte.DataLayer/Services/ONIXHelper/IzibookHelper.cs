@@ -30,7 +30,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // This feed carries no sender identifier or contact details, so those fields are set
             // to empty rather than left null.
             info.SenderIdentifier = string.Empty;
-            info.IdDistributeur = (int)Organisations.Izibook;
+            info.IdDistributeur = Organisations.Izibook;
             info.SenderName = (string)onix.XPathSelectElement("Header/Sender/SenderName") ?? string.Empty;
             info.ContactName = string.Empty;
             info.EmailAddress = string.Empty;
