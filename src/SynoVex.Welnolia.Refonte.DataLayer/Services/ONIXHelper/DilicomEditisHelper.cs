@@ -98,7 +98,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
         {
             if (string.IsNullOrEmpty(mouvement.EANNumerique))
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
 
@@ -106,7 +106,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // empty and is rejected, with state 10 just like a missing digital EAN.
             if (((string)mouvement.XML2.XPathSelectElement("DescriptiveDetail/ProductComposition") ?? string.Empty) != "00")
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
 
@@ -252,7 +252,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                     if (marche.IdDisponibilite != null)
                     {
                         ONIXData.ONIXPrixData prix = new ONIXData.ONIXPrixData();
-                        prix.IdTypePrix = 2; //TTC
+                        prix.IdTypePrix = Constants.Enregistrement.TypePrix.IdPrixVente; //TTC
                         decimal pt;
                         // Parsed with the invariant "en-us" format, so "12.99" reads as 12.99
                         // whatever the server culture is. If parsing fails, pt is 0, which
@@ -349,7 +349,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
         {
             // Order matters: the first failing check sets the returned code, and 0 means complete.
             // Category 57 without a recognised file format is checked before anything else.
-            if (onixData.ProductInfo.IdCategorie == 57 && onixData.ProductInfo.IdFormatFichier == null)
+            if (onixData.ProductInfo.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger && onixData.ProductInfo.IdFormatFichier == null)
                 return 8;
 
             if (onixData.Marches.Count == 0)

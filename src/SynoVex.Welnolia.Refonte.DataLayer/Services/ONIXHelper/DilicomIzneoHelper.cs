@@ -99,7 +99,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             {
                 // State 10 marks a movement rejected for lacking a digital EAN; that is the only
                 // check made here, productInfo is not looked at.
-                mouvement.IdEtat = 10; //note : pas de ean numerique
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide; //note : pas de ean numerique
                 return false;
             }
             return true;
@@ -206,7 +206,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                     {
                         // "WORLD" bypasses the locality dictionary and is mapped straight to
                         // country id 74.
-                        marche.IdPays = 74;
+                        marche.IdPays = Constants.Global.Localite.IdFrance;
                     }
                     else
                     {
@@ -217,7 +217,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                     Disponibilite? disp = Conversion.Liste54_65_Dispo( (string)xSupply.XPathSelectElement( "SupplyDetail/ProductAvailability" ), false );//liste 54 ou 65 ???
                     marche.IdDisponibilite = disp?.GetId();
                     ONIXData.ONIXPrixData prix = new ONIXData.ONIXPrixData();
-                    prix.IdTypePrix = 2;//prix public, bien que finalement le prix soit celui donné par le distributeur
+                    prix.IdTypePrix = TypePrix.IdPrixVente;//prix public, bien que finalement le prix soit celui donné par le distributeur
                     decimal prixTTC = 0;
                     // Amounts are parsed with the en-us culture so "12.99" reads as 12.99 whatever
                     // the server culture; an unparsable amount leaves 0, which TestCompletude then
@@ -245,7 +245,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // Category 59 is the only category allowed to have no file format; every other
             // category with a null IdFormatFichier fails with code 8 before markets are even
             // looked at.
-            if(onixData.ProductInfo.IdCategorie != 59 && onixData.ProductInfo.IdFormatFichier == null)  //format obligatoire sauf pour la categorie 59
+            if(onixData.ProductInfo.IdCategorie != Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueEnLigne && onixData.ProductInfo.IdFormatFichier == null)  //format obligatoire sauf pour la categorie 59
             {
                 return 8;
             }

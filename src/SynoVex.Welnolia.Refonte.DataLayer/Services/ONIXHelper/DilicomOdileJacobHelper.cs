@@ -113,7 +113,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             if (string.IsNullOrEmpty(mouvement.EANNumerique))
             {
                 // Movements with no digital EAN are put in state 10 and rejected.
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
             return true;
@@ -275,7 +275,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                         marcheData.IdDisponibilite = Conversion.Liste54_65_Dispo((string)xProductSupply.XPathSelectElement("SupplyDetail/ProductAvailability"), false)?.GetId();
 
                         ONIXData.ONIXPrixData prixData = new ONIXData.ONIXPrixData(); //Prix Welnolia
-                        prixData.IdTypePrix = 2; //Net Editeur
+                        prixData.IdTypePrix = Constants.Enregistrement.TypePrix.IdPrixVente; //Net Editeur
 
                         // Amounts and rates are parsed with the en-us culture, so the decimal
                         // point is "."; "12.99" gives 12.99. A missing or unparsable value gives
@@ -430,7 +430,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // The order of these checks sets which code is returned: the first failing rule wins,
             // and 0 means complete. Category 57 without a resolved file format returns 8 before
             // any market is looked at.
-            if (onixData.ProductInfo.IdCategorie == 57 && onixData.ProductInfo.IdFormatFichier == null) return 8;
+            if (onixData.ProductInfo.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger && onixData.ProductInfo.IdFormatFichier == null) return 8;
 
             // A product with no market returns 1, which happens when no type 42 price or no known
             // country was found.

@@ -85,7 +85,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
         {
             if (string.IsNullOrEmpty(mouvement.EANNumerique))
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
             // Only records whose product form feature description is exactly "PNBONLINE04" belong
@@ -93,14 +93,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // 10.
             if ((string)mouvement.XML2.Element("DescriptiveDetail")?.XPathSelectElement("ProductFormFeature/ProductFormFeatureDescription") != "PNBONLINE04")
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
             // Only notification type 2 is accepted. LoadONIXProductInfo stores 0 when the value is
             // missing or unparsable, so such records are rejected too.
             if (productInfo.NotificationType != 2)
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
             return true;
@@ -218,7 +218,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                         md.DateParution = Conversion.DateCourte((string)xProduct.XPathSelectElement("PublishingDetail/PublishingDate[PublishingDateRole='01']/Date"));
                         md.IdDisponibilite = Conversion.Liste54_65_Dispo((string)xps.XPathSelectElement("SupplyDetail/ProductAvailability"), false)?.GetId();
                         var prix = new ONIXData.ONIXPrixData();
-                        prix.IdTypePrix = 2;
+                        prix.IdTypePrix = Constants.Enregistrement.TypePrix.IdPrixVente;
                         // The amount is parsed with en-us rules, so "12.99" is read as 12.99. An
                         // unparsable or missing amount becomes zero, which TestCompletude later
                         // rejects.
@@ -239,7 +239,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
         {
             // For category 57, a file format must have been resolved, otherwise code 8 is
             // returned.
-            if (onixData.ProductInfo.IdCategorie == 57)
+            if (onixData.ProductInfo.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger)
             {
                 if (onixData.ProductInfo.IdFormatFichier == null)
                 {

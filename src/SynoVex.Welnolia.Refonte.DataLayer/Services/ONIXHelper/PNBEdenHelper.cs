@@ -94,14 +94,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             // Each rejection sets IdEtat to 10 and stops at the first failing check.
             if (string.IsNullOrEmpty(mouvement.EANNumerique))
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
 
             //Mauvais préfixe
             if (!productInfo.Reference.StartsWith("EDEN"))
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
 
@@ -110,14 +110,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             string productPrefix = (string)mouvement.XML2.XPathSelectElement("DescriptiveDetail/ProductFormFeature/ProductFormFeatureDescription") ?? string.Empty;
             if (productPrefix != "PNBONLINE04") //EDEN utilise un nouveau code qui n'existe pas encore dans les tableaux national EDEN --> 20140519131511
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
 
             //Type de notification
             if (productInfo.NotificationType != 02 && productInfo.NotificationType != 03)
             {
-                mouvement.IdEtat = 10;
+                mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
                 return false;
             }
 
@@ -228,10 +228,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 result.Usages.Add(usage);
                 usage.Utilisation = Conversion.Liste145((string)xEpubUsageConstraint.Element("EpubUsageType") ?? string.Empty);
                 usage.Limitation = Conversion.Liste146((string)xEpubUsageConstraint.Element("EpubUsageStatus") ?? string.Empty);
-                int tmpInt;
-                if (Int32.TryParse((string)xEpubUsageConstraint.XPathSelectElement("EpubUsageLimit/Quantity") ?? string.Empty, out tmpInt))
+                int quantite;
+                if (Int32.TryParse((string)xEpubUsageConstraint.XPathSelectElement("EpubUsageLimit/Quantity") ?? string.Empty, out quantite))
                 {
-                    usage.Quantité = tmpInt;
+                    usage.Quantité = quantite;
                 }
                 usage.Unité = Conversion.Liste147((string)xEpubUsageConstraint.XPathSelectElement("EpubUsageLimit/EpubUsageUnit") ?? string.Empty);
             }
@@ -283,13 +283,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                         marche.IdDisponibilite = disponibilite.HasValue ? (byte?)disponibilite.Value.GetId() : null;
 
                         ONIXData.ONIXPrixData prix = new ONIXData.ONIXPrixData();
-                        prix.IdTypePrix = 2;
-                        string x = (string)xPrice.XPathSelectElement("PriceAmount") ?? "0"; //Le x sera à "0" s'il n'y a pas de prix pour ce marché
-                        decimal d = 0;
-                        // Parsed with en-US rules, so "12.99" reads as 12.99. On failure d is left
+                        prix.IdTypePrix = TypePrix.IdPrixVente;
+                        string priceAmount = (string)xPrice.XPathSelectElement("PriceAmount") ?? "0"; //Le priceAmount sera à "0" s'il n'y a pas de prix pour ce marché
+                        decimal prixTTC = 0;
+                        // Parsed with en-US rules, so "12.99" reads as 12.99. On failure prixTTC is left
                         // at 0, and TestCompletude then flags it as a missing price (6).
-                        decimal.TryParse(x, NumberStyles.Currency, CultureInfo.GetCultureInfo("en-us"), out d);
-                        prix.PrixTTC = d;
+                        decimal.TryParse(priceAmount, NumberStyles.Currency, CultureInfo.GetCultureInfo("en-us"), out prixTTC);
+                        prix.PrixTTC = prixTTC;
                         prix.TVA = null;
                         prix.PrixDateDebut = null;
                         prix.PrixDateFin = null;
@@ -420,7 +420,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
         {
             // The checks run in a fixed order and the first failure wins, so a record with several
             // gaps reports only the earliest code (format 8, then usages 9, then markets 1 to 6).
-            if (onixData.ProductInfo.IdCategorie == 57 && onixData.ProductInfo.IdFormatFichier == null)
+            if (onixData.ProductInfo.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger && onixData.ProductInfo.IdFormatFichier == null)
             {
                 return 8;
             }

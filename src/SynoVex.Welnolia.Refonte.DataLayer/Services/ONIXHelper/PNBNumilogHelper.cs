@@ -89,7 +89,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 		{
 			if (String.IsNullOrEmpty(mouvement.EANNumerique))
 			{
-				mouvement.IdEtat = 10;
+				mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
 				return false;
 			}
 
@@ -98,7 +98,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 			//	et des références avec la forem "PRODUCT_ID_<xxxx>"
 			if (!productInfo.Reference.StartsWith("PRODUCT_ID"))
 			{
-				mouvement.IdEtat = 10;
+				mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
 				return false;
 			}
 
@@ -108,7 +108,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 			//	et sont notifiés comme rejetés fatal.
 			if (productInfo.NotificationType != 02 && productInfo.NotificationType != 03)
 			{
-				mouvement.IdEtat = 10;
+				mouvement.IdEtat = Constants.ImportsFichiers.FichierONIXEtatMouvement.Invalide;
 				return false;
 			}
 			return true;
@@ -281,7 +281,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 						var prix = new ONIXData.ONIXPrixData();
 						// Every market price from this feed gets price type 2. VAT and validity
 						// dates are left empty.
-						prix.IdTypePrix = 0x02;
+						prix.IdTypePrix = TypePrix.IdPrixVente;
 						decimal result;
 						// Amounts are read with en-US separators, so "9.99" means nine and
 						// ninety-nine hundredths. An unparseable amount leaves 0, which
@@ -397,7 +397,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 			// Quand ca sera le cas, il faudra ajuster le contrôle en conséquence
 
 			//	CP-1567 : exception sur la catégorie 57 (facultatif)
-			if ((int?)onixData.ProductInfo.IdCategorie == 57 && onixData.ProductInfo.IdFormatFichier == null) return 8;
+			if (onixData.ProductInfo.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger && onixData.ProductInfo.IdFormatFichier == null) return 8;
 			//	CP-1472 : On a des usages avec "Set out in user edition" (6)
 			if (!onixData.Usages.Any(u => (int?)u.Utilisation == 4) && !onixData.Usages.Any(u => (int?)u.Utilisation == 6)) return 9;
 

@@ -132,8 +132,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			// the local side and on the notice side.
 			if(!forSearchEngine)
 			{
-				mcfs = mcfs.Where(mcf => mcf.IdTypeForme == 1);
-				bmfs = bmfs.Where(bmf => bmf.IdTypeForme == 1);
+				mcfs = mcfs.Where(mcf => mcf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
+				bmfs = bmfs.Where(bmf => bmf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
 			}
 			
 			var hierarchicForms1 = mcfs.Select(
@@ -171,10 +171,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 mcfg => mcfg.ToArray()
             );
 
-			// The value 16 is passed as is to the shared filler, which also receives the accessors
+			// The chronology entity type is passed to the shared filler, which also receives the accessors
 			// it uses to read chronology forms.
 			FillMatiereSearchDataCommon(
-			    (byte)16,
+			    Constants.Global.TypeEntite.IdMatiereChrono,
 			    idChronologiqueToMatiereSearchData,
 			    forSearchEngine,
 			    idToMatierechronologiqueForme,

@@ -96,8 +96,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			{
 				// For the editor only the form type 1 is kept, on both the local and the national
 				// library side; the search engine keeps every type.
-				queryMatiere_GeographiqueForme = queryMatiere_GeographiqueForme.Where(mgf => mgf.IdTypeForme == 1);
-				queryObvoLio_MatiereForme = queryObvoLio_MatiereForme.Where(bmf => bmf.IdTypeForme == 1);
+				queryMatiere_GeographiqueForme = queryMatiere_GeographiqueForme.Where(mgf => mgf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
+				queryObvoLio_MatiereForme = queryObvoLio_MatiereForme.Where(bmf => bmf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
 			}
 			var matiere_GeographiqueForme = (
 				from mgf in queryMatiere_GeographiqueForme
@@ -118,12 +118,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			#endregion
 
 			#region Execute algorithm
-			// The literal 17 is passed through unchanged, and its meaning belongs to
+			// The geographic entity type is passed through unchanged to
 			// FillMatiereSearchDataCommon; the lambdas tell that shared routine how to read ids,
 			// form types, subdivisions, normalized forms and sort order from a
 			// Matiere_GeographiqueForme.
 			FillMatiereSearchDataCommon(
-				17,
+				Constants.Global.TypeEntite.IdMatiereGeo,
 				idGeographiqueToMatiereSearchData,
 				forSearchEngine,
 				idGeographiqueToFormes,

@@ -49,8 +49,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
          // Outside the search engine only forms of type 1 are loaded. The index gets every form
          // type.
          if (forSearchEngine == false) {
-            matiere_GenreFormeFormes = matiere_GenreFormeFormes.Where(mncf => mncf.IdTypeForme == 1);
-            obvolio_MatiereFormes = obvolio_MatiereFormes.Where(bmf => bmf.IdTypeForme == 1);
+            matiere_GenreFormeFormes = matiere_GenreFormeFormes.Where(mncf => mncf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
+            obvolio_MatiereFormes = obvolio_MatiereFormes.Where(bmf => bmf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
          }
          // ToArray brings the rows into memory first, so the grouping runs in LINQ to Objects and
          // not in SQL.
@@ -64,10 +64,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
             .ToArray()
             .GroupBy(x => x.IdGenreForme, x => x.ObvoLio_MatiereForme)
             .ToDictionary(bmfg => bmfg.Key, bmfg => bmfg.ToArray());
-         // The value 36 is passed to the shared filler as the first argument. The lambdas tell it
+         // The genre/form entity type is passed to the shared filler as the first argument. The lambdas tell it
          // how to read ids, form types, subdivision flags, normalised forms and form order from
          // genre/form rows.
-         FillMatiereSearchDataCommon(36, idGenreFormeToAutoriteMatiere_GF, forSearchEngine, matiere_GenreFormeFormesGrouped, obvolio_MatiereFormesGrouped, idGenreFormeToNoticeObvoLio, noticeObvoLioToTypeEmploiRameau, noticeObvoLioToSubGeo, noticeObvoLioToHasGenreForme, noticeObvoLioToRenvoiEquivalence, noticeObvoLioToRenvoiOrientation, noticeObvoLioToARK,
+         FillMatiereSearchDataCommon(Constants.Global.TypeEntite.IdMatiereGenreForme, idGenreFormeToAutoriteMatiere_GF, forSearchEngine, matiere_GenreFormeFormesGrouped, obvolio_MatiereFormesGrouped, idGenreFormeToNoticeObvoLio, noticeObvoLioToTypeEmploiRameau, noticeObvoLioToSubGeo, noticeObvoLioToHasGenreForme, noticeObvoLioToRenvoiEquivalence, noticeObvoLioToRenvoiOrientation, noticeObvoLioToARK,
             id => Constants.Matiere.GenreForme.NoCalipseMatiere(id),
             mngf => mngf.Id,
             mngf => mngf.IdTypeForme,

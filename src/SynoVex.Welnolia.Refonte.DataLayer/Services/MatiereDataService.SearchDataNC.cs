@@ -65,7 +65,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             }).ToList();
             Dictionary<int, string> gbnfsDIdNcToIdNotice = gbnfsL.ToDictionary(item => item.IdNomCommun, item => item.IdNotice);
             // Keyed by notice id, so ToDictionary throws if two common nouns share one notice;
-            // likewise line 61 throws if a common noun has two notice links.
+            // likewise the dictionary above throws if a common noun has two notice links.
             Dictionary<string, byte?> gbnfsDIdNoticeToTypeEmploi = gbnfsL.ToDictionary(item => item.IdNotice, item => TypeEmploi.Parse(item.TypeEmploiRameau));
             Dictionary<string, byte?> gbnfsDIdNoticeToTypeSubGeo = gbnfsL.ToDictionary(item => item.IdNotice, item => TypeSubGeo.Parse(item.SubGeo));
             Dictionary<string, byte?> gbnfsDIdNoticeToFormeGenre = gbnfsL.ToDictionary(item => item.IdNotice, item => item.HasGenreForme);
@@ -83,8 +83,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // so the filter applies to both form sources alike.
             if (!forSearchEngine)
             {
-                mncfs = mncfs.Where(mncf => mncf.IdTypeForme == 1);
-                bmcfs = bmcfs.Where(bmf => bmf.IdTypeForme == 1);
+                mncfs = mncfs.Where(mncf => mncf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
+                bmcfs = bmcfs.Where(bmf => bmf.IdTypeForme == Constants.Global.TypeForme.IdAutorite);
             }
             // Forms are materialised here in one query per source, so the grouping below runs in
             // memory rather than loading forms per noun.
