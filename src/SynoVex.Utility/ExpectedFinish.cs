@@ -105,7 +105,7 @@ namespace SynoVex.Utility
 				return null;
 			}
 
-			double fraction = ((double)doneCount / (double)this.TotalCount);
+			double fraction = ((double)doneCount / this.TotalCount);
 			// A count lower than the last one restarts the measurement, so the elapsed rate is not
 			// mixed across runs.
 			if (m_StartCount == -1 || doneCount < m_PreviousCount)
@@ -127,7 +127,7 @@ namespace SynoVex.Utility
 			var diff = DateTime.Now - m_StartTime.Value;
 			// Scales elapsed time by total over done. Example: start at 0, 250 of 1000 done after
 			// 10 minutes gives a finish 40 minutes after the start time.
-			long ticksRemaining = (long)(((double)diff.Ticks) * ((double)totalCount) / doneCount);
+			long ticksRemaining = (long)(((double)diff.Ticks) * totalCount / doneCount);
 			return new Tuple<DateTime?, double>(this.m_StartTime.Value.AddTicks(ticksRemaining), fraction);
 		}
 
