@@ -35,7 +35,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Auteur{
 							node.Text = $"Catégorie: {ClientLayer.InstanceData.Instance.Auteur.GetCategorie((byte)path.Id)}";
 							break;
 						case VentilationType.IdCodeContribution:
-							node.Text = $"Contribution: {((CodeLibelleData<Int16, IdCodeLibelleAbbrev<Int16>>)ClientLayer.InstanceData.Instance.Auteur.CodeContribution).GetCodeLibelle((Int16)path.Id)}";
+							node.Text = $"Contribution: {ClientLayer.InstanceData.Instance.Auteur.CodeContribution.GetCodeLibelle((Int16)path.Id)}";
 							break;
 						case VentilationType.IdGenreCollectivite:
 							node.Text = $"Genre de collectivité: {ClientLayer.InstanceData.Instance.Collectivite.GetGenre((byte)path.Id)}";
@@ -192,7 +192,7 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.Auteur{
 					var codeContributionRoot = new VentilateurNode<VentilationType>{Text = ventilator.IdCodeContribution.Count>1 ? $"{ventilator.IdCodeContribution.Count} Contributions" : "1 Contribution", NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdCodeContribution}};
 					existingIdLangueRoot.Add(codeContributionRoot);
 					foreach (var codeContribution in ventilator.IdCodeContribution){
-						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdCodeContribution, Id = codeContribution.Id}, Count = codeContribution.Count, Text = $"{((CodeLibelleData<Int16, IdCodeLibelleAbbrev<Int16>>)ClientLayer.InstanceData.Instance.Auteur.CodeContribution).GetCodeLibelle(codeContribution.Id)} ({codeContribution.Count})", HasEffect = codeContribution.Count < ventilator.TotalCount};
+						var node = new VentilateurNode<VentilationType>{NodeId = new VentilateurNodeId<VentilationType> {VentilationType = VentilationType.IdCodeContribution, Id = codeContribution.Id}, Count = codeContribution.Count, Text = $"{ClientLayer.InstanceData.Instance.Auteur.CodeContribution.GetCodeLibelle(codeContribution.Id)} ({codeContribution.Count})", HasEffect = codeContribution.Count < ventilator.TotalCount};
 						codeContributionRoot.Add(node);
 					}
 				}
