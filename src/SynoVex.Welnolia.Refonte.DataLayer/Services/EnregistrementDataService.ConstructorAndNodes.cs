@@ -32,43 +32,40 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 case IsuOrderBy.QuandLivraisonPrevu:
                     return (isd =>
-                        (IComparable)
                             isd.listData.QuandLivraisonPrevu);
                 case IsuOrderBy.IdIsu:
-                    // Casts listData to EntiteReferenceLibelle; this throws InvalidCastException
-                    // for any other record type.
-                    return (isd => (IComparable)((EntiteReferenceLibelle)isd.listData).EntiteReference.Id);
+                    return (isd => isd.listData.EntiteReference.Id);
                 case IsuOrderBy.IdLot:
-                    return (isd => (IComparable)isd.listData.IdLot);
+                    return (isd => isd.listData.IdLot);
                 case IsuOrderBy.TypeLot:
-                    return (isd => (IComparable)isd.rangTypeLot);
+                    return (isd => isd.rangTypeLot);
                 case IsuOrderBy.Carton:
-                    return (isd => (IComparable)(isd.listData.Carton != null ? isd.listData.Carton.Id : 0));
+                    return (isd => isd.listData.Carton != null ? isd.listData.Carton.Id : 0);
                 case IsuOrderBy.Emetteur:
-                    return (isd => (IComparable)isd.listData.Emetteur);
+                    return (isd => isd.listData.Emetteur);
                 case IsuOrderBy.Pole:
-                    return (isd => (IComparable)
+                    return (isd =>
                         (isd.listData.Pole != null ? isd.listData.Pole.Libelle : string.Empty));
                 case IsuOrderBy.Titre:
-                    return (ids => (IComparable)ids.titreSort);
+                    return (ids => ids.titreSort);
                 case IsuOrderBy.Marque:
-                    return (isd => (IComparable)isd.marqueClassement);
+                    return (isd => isd.marqueClassement);
                 case IsuOrderBy.Etat:
-                    return (isd => (IComparable)isd.listData.IdEtat);
+                    return (isd => isd.listData.IdEtat);
                 case IsuOrderBy.UtilisateurCreationLot:
-                    return (isd => (IComparable)isd.listData.UtilisateurCreationLot.Libelle);
+                    return (isd => isd.listData.UtilisateurCreationLot.Libelle);
                 case IsuOrderBy.UtilisateurRedacteur:
-                    return (isd => (IComparable)
+                    return (isd =>
                         (isd.listData.UtilisateurRedacteur != null
                             ? isd.listData.UtilisateurRedacteur.Libelle
                             : string.Empty));
                 case IsuOrderBy.EanNatif:
-                    return (isd => (IComparable)
+                    return (isd =>
                         isd.listData.EanNatif);
                 case IsuOrderBy.IdEnregistrement:
-                    return (isd => (IComparable)isd.listData.IdEnregistrement);
+                    return (isd => isd.listData.IdEnregistrement);
                 case IsuOrderBy.RaisonInaccessibilité:
-                    return (isd => (IComparable)isd.listData.RaisonInaccessibilité);
+                    return (isd => isd.listData.RaisonInaccessibilité);
                 default:
                     throw new NotSupportedException();
             }

@@ -181,7 +181,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				// throws.
 				var titre = titrailleReq.TitrailleNative[idIsu].Item1;
 				isr.titreSort = titre;
-				((EntiteReferenceLibelle)isr.listData).Libelle = titre;
+				isr.listData.Libelle = titre;
 			}
 
 			//HasEvenement, HasFicheDialogue, HasControleActionBloquant 
@@ -287,7 +287,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			//Ajout des listData à chaque isr
 			foreach (var kv in isrs.Values)
 			{
-				var idGroupe = ((EntiteReferenceLibelle)kv.listData).EntiteReference.Id;
+				var idGroupe = kv.listData.EntiteReference.Id;
 				var idEnregistrement = kv.listData.IdEnregistrement;
 				//Avancement : la facture prime sur la validation
 				byte idIndicateurAvancement;

@@ -95,7 +95,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
           // The indexer throws if the factory produced no title for an id. A missing author entry
           // is allowed: TryGetValue leaves localAuteurs null.
           enrListData.Titre = m_EnregistrementTitrailleFactory.ListTitre[idEnregistrement];
-          ((EntiteReferenceLibelle)enrListData).Libelle = enrListData.Titre;
+          enrListData.Libelle = enrListData.Titre;
 
           List<EnregistrementData.LocalAuteurData> localAuteurs;
           m_EnregistrementTitrailleFactory.AccesAuteurs.TryGetValue(idEnregistrement, out localAuteurs);
@@ -434,7 +434,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
           var clil = tpl.Item3;
           // A record with no CLIL value keeps IdClilFel unchanged.
           if (clil != null)
-            result[idEnregistrement].IdClilFel = ((IdLibelle<int>)clil).Id;
+            result[idEnregistrement].IdClilFel = clil.Id;
         }
 
         {
