@@ -170,7 +170,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // The availability and file-format values are cast to int? so they compare with
                 // the nullable int in the query. Records with a null value never match a filter
                 // value.
-                filteredResultList = filteredResultList.Where(l => (int?)l.IdDisponibilite == query.VentilationIdDisponibilite);
+                filteredResultList = filteredResultList.Where(l => l.IdDisponibilite == query.VentilationIdDisponibilite);
             }
             // Case ventilation date parutiondisp
             if (query.VentilationDateParution != null)
@@ -192,7 +192,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // Case ventilation Id format fichier
             if (query.VentilationIdFormatFichier != null)
             {
-                filteredResultList = filteredResultList.Where(l => (int?)l.IdFormatFichier == query.VentilationIdFormatFichier);
+                filteredResultList = filteredResultList.Where(l => l.IdFormatFichier == query.VentilationIdFormatFichier);
             }
             // Case ventilation distributeur
             if (query.VentilationDistributeur != null)
@@ -237,12 +237,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             // Records with no batch are grouped under null and reported with id 0. This is the
             // value the filter at the top of the method treats as "no batch".
-            ventilator.IdLot = resultList.GroupBy(item => item.IdLot).Select(grp => new { grp, countedId = CountedId.New(grp.Key ?? 0, grp.Count()) }).OrderByDescending(a => a.countedId.Count).Select(a => (CountedId<int>)a.countedId).ToList();
-            ventilator.IdDisponibilite = resultList.Where(item => item.IdDisponibilite != null).GroupBy(item => item.IdDisponibilite).Select(grp => new { grp, countedId = CountedId.New(grp.Key.Value, grp.Count()) }).OrderByDescending(a => a.countedId.Count).Select(a => (CountedId<byte>)a.countedId).ToList();
+            ventilator.IdLot = resultList.GroupBy(item => item.IdLot).Select(grp => new { grp, countedId = CountedId.New(grp.Key ?? 0, grp.Count()) }).OrderByDescending(a => a.countedId.Count).Select(a => a.countedId).ToList();
+            ventilator.IdDisponibilite = resultList.Where(item => item.IdDisponibilite != null).GroupBy(item => item.IdDisponibilite).Select(grp => new { grp, countedId = CountedId.New(grp.Key.Value, grp.Count()) }).OrderByDescending(a => a.countedId.Count).Select(a => a.countedId).ToList();
             // Brand facets carry an empty label. Only the id is filled here.
-            ventilator.IdMarque = resultList.Where(item => item.IdMarque != null).GroupBy(item => item.IdMarque).Select(grp => new { grp, countedId = CountedId.New(new IdLibelle<int>(grp.Key.Value, ""), grp.Count()) }).OrderByDescending(a => a.countedId.Count).Select(a => (CountedId<IdLibelle<int>>)a.countedId).ToList();
-            ventilator.DateParution = resultList.GroupBy(item => item.DatesParution).Select(grp => new { grp, countedId = CountedId.New(grp.Key, grp.Count()) }).OrderByDescending(a => a.countedId.Count).Select(a => (CountedId<string>)a.countedId).ToList();
-            ventilator.Distributeur = resultList.GroupBy(item => item.Distributeurs).Select(grp => new { grp, countedId = CountedId.New(grp.Key, grp.Count()) }).OrderByDescending(a => a.countedId.Count).Select(a => (CountedId<string>)a.countedId).ToList();
+            ventilator.IdMarque = resultList.Where(item => item.IdMarque != null).GroupBy(item => item.IdMarque).Select(grp => new { grp, countedId = CountedId.New(new IdLibelle<int>(grp.Key.Value, ""), grp.Count()) }).OrderByDescending(a => a.countedId.Count).Select(a => a.countedId).ToList();
+            ventilator.DateParution = resultList.GroupBy(item => item.DatesParution).Select(grp => new { grp, countedId = CountedId.New(grp.Key, grp.Count()) }).OrderByDescending(a => a.countedId.Count).Select(a => a.countedId).ToList();
+            ventilator.Distributeur = resultList.GroupBy(item => item.Distributeurs).Select(grp => new { grp, countedId = CountedId.New(grp.Key, grp.Count()) }).OrderByDescending(a => a.countedId.Count).Select(a => a.countedId).ToList();
             // A reason is counted in every record whose flags contain it, so one record can add to
             // several reasons and the counts can total more than totalCount. Inconnu is counted
             // only on exact equality, the same rule the filter uses. Reasons with a count of zero

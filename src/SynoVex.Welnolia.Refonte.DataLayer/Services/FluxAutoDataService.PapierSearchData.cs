@@ -82,7 +82,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     nbEANMaj = lstMouvements.Count(m => m.IdEtat == (byte)FluxAutoEtatMouvement.EtatMouvement.Maj);
                     // A state listed among the rejected ones is counted here as well as by any
                     // exact state test below that matches it.
-                    nbEANRejet = lstMouvements.Count(m => etatsRejet.Contains((short)m.IdEtat));
+                    nbEANRejet = lstMouvements.Count(m => etatsRejet.Contains(m.IdEtat));
                     nbEANSupprimeTrouve = lstMouvements.Count(m => m.IdEtat == (byte)FluxAutoEtatMouvement.EtatMouvement.SuppressionTrouve);
                     nbEANSupprimeNonTrouve = lstMouvements.Count(m => m.IdEtat == (byte)FluxAutoEtatMouvement.EtatMouvement.SuppressionNonTrouve);
                     nbMarqueNonActives = lstMouvements.Count(m => m.IdEtat == (byte)FluxAutoEtatMouvement.EtatMouvement.MarqueNonActive);

@@ -134,7 +134,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     // One movement adds to the rejection count whatever rejected state it holds. A
                     // state counted on another line can also be counted here if it is in the
                     // rejected list.
-                    countRejet = lm.Count(m => etatsRejet.Contains((short)m.IdEtat));
+                    countRejet = lm.Count(m => etatsRejet.Contains(m.IdEtat));
                     countSupprimeTrouve = lm.Count(m => m.IdEtat == (int)EtatMouvement.SuppressionTrouve);
                     countSupprimeNonTrouve = lm.Count(m => m.IdEtat == (int)EtatMouvement.SuppressionNonTrouve);
                     countMarqueNonActivePaye = lm.Count(m => m.IdEtat == (int)EtatMouvement.MarqueNonActive);

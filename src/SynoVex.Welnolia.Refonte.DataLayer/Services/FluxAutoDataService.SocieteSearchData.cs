@@ -80,7 +80,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
                     nbCreations = mvtsSoc.Count(m => m.IdEtat == (short)FluxAutoEtatMouvement.EtatMouvement.Creation);
                     nbMaj = mvtsSoc.Count(m => m.IdEtat == (short)FluxAutoEtatMouvement.EtatMouvement.Maj);
-                    nbRejet = mvtsSoc.Count(m => etatsRejet.Contains((short)m.IdEtat));
+                    nbRejet = mvtsSoc.Count(m => etatsRejet.Contains(m.IdEtat));
                     nbSuppressionsTrouvees = mvtsSoc.Count(m => m.IdEtat == (short)FluxAutoEtatMouvement.EtatMouvement.SuppressionTrouve);
                     nbSuppressionsNonTrouvees = mvtsSoc.Count(m => m.IdEtat == (short)FluxAutoEtatMouvement.EtatMouvement.SuppressionNonTrouve);
 
