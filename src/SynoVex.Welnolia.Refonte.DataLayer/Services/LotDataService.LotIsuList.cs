@@ -42,7 +42,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					HasCouverture = e.HasCouverture ?? false,
 					HasCommunication = e.HasCommunication ?? false,
 					IdUtilisateurCreation = e.IdUtilisateurCreation,
-					IdFlux = e.IdFlux ?? (byte)0,
+					IdFlux = e.IdFlux ?? 0,
 					FicheOuLienSupprime = e.Enregistrement_Enregistrement.FicheSupprime || e.Enregistrement_Enregistrement.EnregistrementLieSupprime,
 					QuandScan = e.QuandScan,
 					HasFiche = e.Enregistrement_Enregistrement.Fiche_Enregistrement != null,

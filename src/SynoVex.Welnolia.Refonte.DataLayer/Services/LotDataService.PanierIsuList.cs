@@ -59,7 +59,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 HasCouverture = p.Enregistrement_Redaction.HasCouverture ?? false,
                 HasCommunication = p.Enregistrement_Redaction.HasCommunication ?? false,
                 IdUtilisateurCreation = p.Enregistrement_Redaction.IdUtilisateurCreation,
-                IdFlux = p.Enregistrement_Redaction.IdFlux ?? (byte)0,
+                IdFlux = p.Enregistrement_Redaction.IdFlux ?? 0,
                 FicheOuLienSupprime = p.FicheSupprime || p.EnregistrementLieSupprime,
                 QuandScan = p.Enregistrement_Redaction.QuandScan,
                 HasFiche = p.Fiche_Enregistrement != null,
@@ -93,7 +93,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // HaveDescription is set before the role filter, so it stays true when the basket
             // holds records but none belong to the current user and Isus ends up empty.
             panierDescription.HaveDescription = queryDescription.Count > 0;
-            var principal = (CustomPrincipal)CustomPrincipal.Current;
+            var principal = CustomPrincipal.Current;
             //If not administrator, keep only the isus created by the current user
             if (!principal.IsInRole("Panier.Description.All"))
             {
