@@ -122,7 +122,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             formeNormeeTete = ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(obvolioOeuvreFormes.Code, obvolioOeuvreFormes.Forme, null),
                             forme = obvolioOeuvreFormes.Forme,
                             subdivision = obvolioOeuvreFormes.Subdivision,
-                            obvolioCode = (byte)obvolioOeuvreFormes.Code
+                            obvolioCode = obvolioOeuvreFormes.Code
                         };
                         exportFormes.exportFormes.Add(forme);
                     }

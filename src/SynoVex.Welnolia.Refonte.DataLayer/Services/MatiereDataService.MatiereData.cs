@@ -515,10 +515,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // national library link. This step must stay after the category branch, or the linked
             // values would overwrite them.
             if (matiere.IdTypeEmploi != null)
-                data.IdTypeEmploi = (byte?)matiere.IdTypeEmploi;
+                data.IdTypeEmploi = matiere.IdTypeEmploi;
 
             if (matiere.IdTypeSubGeo != null)
-                data.IdTypeSubGeo = (byte?)matiere.IdTypeSubGeo;
+                data.IdTypeSubGeo = matiere.IdTypeSubGeo;
 
             // Supérieurs
             if (matiere.RenvoiOrientation.HasValue)

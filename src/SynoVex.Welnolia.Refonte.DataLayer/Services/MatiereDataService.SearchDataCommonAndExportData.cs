@@ -179,16 +179,16 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     // filled on this path.
                     if (formesWelnolia != null && formesWelnolia.Length != 0)
                     {
-                        ((EntiteReferenceLibelle)mld).Libelle = formeWelnoliaToFormeNormee(formesWelnolia[0]);
+                        mld.Libelle = formeWelnoliaToFormeNormee(formesWelnolia[0]);
                     }
                     else if (formesObvoLio != null && formesObvoLio.Length != 0)
                     {
                         ObvoLio_MatiereForme f = formesObvoLio[0];
-                        ((EntiteReferenceLibelle)mld).Libelle = ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(f.Code, f.Forme, f.Subdivision, false);
+                        mld.Libelle = ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(f.Code, f.Forme, f.Subdivision, false);
                     }
                     else
                     {
-                        ((EntiteReferenceLibelle)mld).Libelle = "«" + mld.NoCalipse + "»";
+                        mld.Libelle = "«" + mld.NoCalipse + "»";
                     }
                 }
             }

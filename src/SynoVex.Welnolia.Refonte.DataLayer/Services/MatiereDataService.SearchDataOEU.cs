@@ -184,13 +184,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
           // the NoCalipse number in guillemets, so the label is never left unset.
           if (matiereFormes != null && matiereFormes.Length > 0) {
             // FormeNormee
-            ((EntiteReferenceLibelle)listData).Libelle = matiereFormes[0].GetFormeNormee();
+            listData.Libelle = matiereFormes[0].GetFormeNormee();
           } else if (obvolioFormes != null && obvolioFormes.Length > 0) {
             // FormeNormee
             var bmft = obvolioFormes[0];
-            ((EntiteReferenceLibelle)listData).Libelle = ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(bmft.Code, bmft.Forme, bmft.Subdivision);
+            listData.Libelle = ObvoLioFormeUtils.FormeNormeeFromObvoLioFormeXml(bmft.Code, bmft.Forme, bmft.Subdivision);
           } else {
-            ((EntiteReferenceLibelle)listData).Libelle = $"«{listData.NoCalipse}»";
+            listData.Libelle = $"«{listData.NoCalipse}»";
           }
         }
       }

@@ -176,7 +176,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     var idPPMatiere = kvp.Key;
                     var formeMatiere = kvp.Value;
 
-                    ((EntiteReferenceLibelle)idMatierePPToPP[idPPMatiere].listData).Libelle = formeMatiere;
+                    idMatierePPToPP[idPPMatiere].listData.Libelle = formeMatiere;
                 }
             }
         }
