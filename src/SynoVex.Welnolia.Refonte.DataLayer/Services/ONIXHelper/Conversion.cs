@@ -187,10 +187,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
         public static short? Liste175(IList<string> codes, Dictionary<string, short> dict, short? idCategorie)
         {
             // Récupération des genres des eBooks 
-            if (idCategorie.HasValue && (Int32?) idCategorie == 60)
+            if (idCategorie.HasValue && idCategorie == 60)
                 return 39;
 
-            if (idCategorie.HasValue && (Int32?) idCategorie == 59)
+            if (idCategorie.HasValue && idCategorie == 59)
                 return 38;
 
             if (codes == null || codes.Count == 0)

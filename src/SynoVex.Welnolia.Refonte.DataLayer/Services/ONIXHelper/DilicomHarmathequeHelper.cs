@@ -246,7 +246,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                         marcheData.IdDevise = Conversion.Liste96_Devises((string)xPrice.XPathSelectElement("CurrencyCode"), code2IdDeviceDictionary);
 
                         marcheData.DateParution = Conversion.DateCourte((string)xProduct.XPathSelectElement("PublishingDetail/PublishingDate[PublishingDateRole='01']/Date"));
-                        marcheData.IdDisponibilite = (byte?)Conversion.Liste54_65_Dispo((string)xProductSupply.XPathSelectElement("SupplyDetail/ProductAvailability"), false)?.GetId();
+                        marcheData.IdDisponibilite = Conversion.Liste54_65_Dispo((string)xProductSupply.XPathSelectElement("SupplyDetail/ProductAvailability"), false)?.GetId();
 
                         var prix = new ONIXData.ONIXPrixData();
                         prix.IdTypePrix = TypePrix.IdPrixVente;
@@ -340,14 +340,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                 access = new ONIXData.ONIXAccessData();
                 access.CodeONIX = codeONIX;
 
-                access.IdGroupe = (int)rdc.DescriptionPhysique_AccessLibelle.Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.IdGroupe).SingleOrDefault();
-                access.IdLibelle = (int)rdc.DescriptionPhysique_AccessLibelle.Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.Id).SingleOrDefault();
+                access.IdGroupe = rdc.DescriptionPhysique_AccessLibelle.Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.IdGroupe).SingleOrDefault();
+                access.IdLibelle = rdc.DescriptionPhysique_AccessLibelle.Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.Id).SingleOrDefault();
                 access.Libelle = rdc.DescriptionPhysique_AccessLibelle.Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.Libelle).SingleOrDefault();
-                access.RangLibelle = (int)rdc.DescriptionPhysique_AccessLibelle.Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.Rang).SingleOrDefault();
+                access.RangLibelle = rdc.DescriptionPhysique_AccessLibelle.Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.Rang).SingleOrDefault();
 
                 // Takes IdGroupe from the lookup above, so this must run after it.
                 access.LibelleGroupe = rdc.DescriptionPhysique_AccessGroupe.Where(x => x.Id == access.IdGroupe).Select(x => x.LibelleGroupe).SingleOrDefault();
-                access.RangGroupe =  (int)rdc.DescriptionPhysique_AccessGroupe.Where(x => x.Id == access.IdGroupe).Select(x => x.Rang).SingleOrDefault();
+                access.RangGroupe =  rdc.DescriptionPhysique_AccessGroupe.Where(x => x.Id == access.IdGroupe).Select(x => x.Rang).SingleOrDefault();
             }
             return access;
         }

@@ -412,17 +412,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             {
                 var access = new ONIXData.ONIXAccessData();
                 access.CodeONIX = codeONIX;
-                access.IdGroupe = (int)rdc.DescriptionPhysique_AccessLibelle
+                access.IdGroupe = rdc.DescriptionPhysique_AccessLibelle
                     .Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.IdGroupe).SingleOrDefault();
-                access.IdLibelle = (int)rdc.DescriptionPhysique_AccessLibelle
+                access.IdLibelle = rdc.DescriptionPhysique_AccessLibelle
                     .Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.Id).SingleOrDefault();
                 access.Libelle = rdc.DescriptionPhysique_AccessLibelle
                     .Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.Libelle).SingleOrDefault();
-                access.RangLibelle = (int)rdc.DescriptionPhysique_AccessLibelle
+                access.RangLibelle = rdc.DescriptionPhysique_AccessLibelle
                     .Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.Rang).SingleOrDefault();
                 access.LibelleGroupe = rdc.DescriptionPhysique_AccessGroupe
                     .Where(x => x.Id == access.IdGroupe).Select(x => x.LibelleGroupe).SingleOrDefault();
-                access.RangGroupe = (int)rdc.DescriptionPhysique_AccessGroupe
+                access.RangGroupe = rdc.DescriptionPhysique_AccessGroupe
                     .Where(x => x.Id == access.IdGroupe).Select(x => x.Rang).SingleOrDefault();
                 return access;
             }

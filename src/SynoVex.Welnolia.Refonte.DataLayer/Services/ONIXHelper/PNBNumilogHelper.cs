@@ -399,15 +399,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
 			//	CP-1567 : exception sur la catégorie 57 (facultatif)
 			if (onixData.ProductInfo.IdCategorie == Constants.DescriptionPhysique.Categorie.IdFichierNumeriqueATelecharger && onixData.ProductInfo.IdFormatFichier == null) return 8;
 			//	CP-1472 : On a des usages avec "Set out in user edition" (6)
-			if (!onixData.Usages.Any(u => (int?)u.Utilisation == 4) && !onixData.Usages.Any(u => (int?)u.Utilisation == 6)) return 9;
+			if (!onixData.Usages.Any(u => u.Utilisation == 4) && !onixData.Usages.Any(u => u.Utilisation == 6)) return 9;
 
 			// 6 - Units
 			if (onixData.Usages.Any(
-				u => ((int?)u.Utilisation == 6 || (int?)u.Utilisation == 4) && u.Limitation == null)) return 9;
+				u => (u.Utilisation == 6 || u.Utilisation == 4) && u.Limitation == null)) return 9;
 
 			// 1 - Loan (Utilisation)
 			// 2 - units unspecified (limitation)
-			if (onixData.Usages.Any(u => ((int?)u.Utilisation == 6 || (int?)u.Utilisation == 4) && (int?)u.Limitation == 2 && (u.Quantité == null || u.Unité == null)))
+			if (onixData.Usages.Any(u => (u.Utilisation == 6 || u.Utilisation == 4) && u.Limitation == 2 && (u.Quantité == null || u.Unité == null)))
 				return 9;
 
 			if (onixData.Marches.Count == 0) return 1;

@@ -298,15 +298,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
             {
                 var onix = new ONIXData.ONIXAccessData();
                 onix.CodeONIX = codeONIX;
-                onix.IdGroupe = (int)rdc.DescriptionPhysique_AccessLibelle.Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.IdGroupe).SingleOrDefault();
-                onix.IdLibelle = (int)rdc.DescriptionPhysique_AccessLibelle.Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.Id).SingleOrDefault();
+                onix.IdGroupe = rdc.DescriptionPhysique_AccessLibelle.Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.IdGroupe).SingleOrDefault();
+                onix.IdLibelle = rdc.DescriptionPhysique_AccessLibelle.Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.Id).SingleOrDefault();
                 onix.Libelle = rdc.DescriptionPhysique_AccessLibelle.Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.Libelle).SingleOrDefault();
-                onix.RangLibelle = (int)rdc.DescriptionPhysique_AccessLibelle.Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.Rang).SingleOrDefault();
+                onix.RangLibelle = rdc.DescriptionPhysique_AccessLibelle.Where(x => x.ListeONIX == listeONIX && x.CodeONIX == codeONIX).Select(x => x.Rang).SingleOrDefault();
                 // The group label and rank are looked up from the IdGroupe set just above, so that
                 // assignment must come first.
                 var onixData = onix;
                 onixData.LibelleGroupe = rdc.DescriptionPhysique_AccessGroupe.Where(x => x.Id == onixData.IdGroupe).Select(x => x.LibelleGroupe).SingleOrDefault();
-                onixData.RangGroupe = (int)rdc.DescriptionPhysique_AccessGroupe.Where(x => x.Id == onixData.IdGroupe).Select(x => x.Rang).SingleOrDefault();
+                onixData.RangGroupe = rdc.DescriptionPhysique_AccessGroupe.Where(x => x.Id == onixData.IdGroupe).Select(x => x.Rang).SingleOrDefault();
                 return onixData;
             }
             else
