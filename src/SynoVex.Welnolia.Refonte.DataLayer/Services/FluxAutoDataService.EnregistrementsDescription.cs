@@ -22,7 +22,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // The group join on Enregistrement_Redaction with DefaultIfEmpty() lets a movement with no
             // redaction row still give one item, so E_RED can be null and every field read from it
             // needs a fallback.
-            var data = (from FA_MVT in rdc.FluxAuto_FluxAutoMouvement
+            return (from FA_MVT in rdc.FluxAuto_FluxAutoMouvement
                 join E_RED in rdc.Enregistrement_Redaction on FA_MVT.IdEnregistrement equals
                     (int?)E_RED.IdEnregistrement into redactions
                 from E_RED in redactions.DefaultIfEmpty()
@@ -67,8 +67,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             QuandEnvoi = bi.QuandEnvoi
                         }).FirstOrDefault()
                 }).ToList();
-
-            return data;
         }
     }
 }

@@ -83,7 +83,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			});
 
 			// ToDictionary throws if two deletions share the same IdMouvement.
-			Dictionary<int, SuppressionSearchData> dict = foms.ToDictionary(fom => fom.IdMouvement, fom =>
+			return foms.ToDictionary(fom => fom.IdMouvement, fom =>
 			{
 				// This throws KeyNotFoundException if the previous movement row was not returned
 				// by the query above.
@@ -112,8 +112,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 					}
 				};
 			});
-
-			return dict;
 		}
 
 		/// <summary>

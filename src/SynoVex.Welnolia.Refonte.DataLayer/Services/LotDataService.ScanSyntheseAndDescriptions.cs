@@ -145,12 +145,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 				// Only the first linked price row is used; with none, Prix stays null.
 				var tarif = mouvementArticle.ImportsDILICOM_Tarif.FirstOrDefault();
 
-				var data = new DescriptionDilicomData
+				return new DescriptionDilicomData
 				{
 					DateParution = article.DateParution.ToDisplayDate(),
 					Prix = tarif != null ? tarif.PrixTTC.ToString() : null,
 				};
-				return data;
 			}
 			// Returns null when the barcode has no movement other than "S".
 			return null;

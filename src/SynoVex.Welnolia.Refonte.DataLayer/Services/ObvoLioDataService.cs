@@ -280,7 +280,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 importSearchDataOrdered = iosd.Skip(from).Take(count).ToList();
             }
 
-            var importList = new VentilatedResultList<ImportListData, ImportVentilateur>
+            return new VentilatedResultList<ImportListData, ImportVentilateur>
             {
                 ResultList = new ResultList<ImportListData>(importSearchDataOrdered.Select(osd => osd.listData).ToList())
                 {
@@ -289,7 +289,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 },
                 Ventilator = ventilator
             };
-            return importList;
         }
 	}
 }

@@ -194,7 +194,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             else
                 planningJourBdds = rdc.SuiviProduction_Planning_Jour.Where(pj => pj.DateJour.Month == pMois && pj.DateJour.Year == pAnnee).AsEnumerable();
 
-            var planningJourBdd = planningJourBdds.Select(pj => new PlanningJourBdd
+            return planningJourBdds.Select(pj => new PlanningJourBdd
             {
                 Id = pj.Id,
                 DateJour = pj.DateJour,
@@ -219,8 +219,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     HeureSup_ReelLEM = pu.HeureSup_ReelLEM ?? 0
                 }).ToList()
             }).ToList();
-
-            return planningJourBdd;
         }
 
         private int CalculerUOCalculee(decimal capacite, decimal heuresHorsProd)
@@ -675,14 +673,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         /// <returns></returns>
         public SuiviProductionFichierData GetSuiviProductionFichierDuJour(Linq.RefonteDataContext rdc)
         {
-            SuiviProductionFichierData resultatFichierData = rdc.SuiviProduction_Fichiers.Where(sf => sf.DateCreation.Date == DateTime.Now.Date && sf.Temporaire == true).Select(sf => new SuiviProductionFichierData()
+            return rdc.SuiviProduction_Fichiers.Where(sf => sf.DateCreation.Date == DateTime.Now.Date && sf.Temporaire == true).Select(sf => new SuiviProductionFichierData()
             {
                 nom = sf.Nom,
                 data = sf.Data.ToArray(),
                 dateCreation = sf.DateCreation,
                 dateMiseAjour = sf.DateMiseAJour
             }).FirstOrDefault();
-            return resultatFichierData;
         }
 
         /// <summary>
@@ -692,14 +689,13 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
         /// <returns></returns>
         public ICollection<SuiviProductionFichierData> GetAllSuiviProductionFichiers(Linq.RefonteDataContext rdc)
         {
-            ICollection<SuiviProductionFichierData> resultatListeFichierData = rdc.SuiviProduction_Fichiers.OrderByDescending(spf=>spf.Id).Take(10).Where(sf => sf.Temporaire == false).Select(sf => new SuiviProductionFichierData()
+            return rdc.SuiviProduction_Fichiers.OrderByDescending(spf=>spf.Id).Take(10).Where(sf => sf.Temporaire == false).Select(sf => new SuiviProductionFichierData()
             {
                 nom = sf.Nom,
                 data = sf.Data.ToArray(),
                 dateCreation = sf.DateCreation,
                 dateMiseAjour = sf.DateMiseAJour
             }).ToList();
-            return resultatListeFichierData;
         }
     }
 }

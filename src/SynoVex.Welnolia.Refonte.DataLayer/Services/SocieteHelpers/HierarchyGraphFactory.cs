@@ -39,26 +39,22 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 		/// </summary>
 		protected IEnumerable<HierarchyGraphNode<TNodePayload>> GetAllNodesWithPayload()
 		{
-			var r = m_HierarchyGraph.AJNodeDictionary.Values.Where(n => n.Payload != null)
+			return m_HierarchyGraph.AJNodeDictionary.Values.Where(n => n.Payload != null)
 				.Concat(m_HierarchyGraph.DCNodeDictionary.Values.Where(n => n.Payload != null))
 				.Concat(m_HierarchyGraph.DENodeDictionary.Values.Where(n => n.Payload != null))
 				.Concat(m_HierarchyGraph.MNodeDictionary.Values.Where(n => n.Payload != null))
 				.Concat(m_HierarchyGraph.SNodeDictionary.Values.Where(n => n.Payload != null))
 				.Concat(m_HierarchyGraph.ENodeDictionary.Values.Where(n => n.Payload != null));
-
-			return r;
 		}
 
 		protected IEnumerable<TNodePayload> GetAllNodePayloads()
 		{
-			var r = m_HierarchyGraph.AJNodeDictionary.Values.Where(n => n.Payload != null).Select(n => n.Payload)
+			return m_HierarchyGraph.AJNodeDictionary.Values.Where(n => n.Payload != null).Select(n => n.Payload)
 				.Concat(m_HierarchyGraph.DCNodeDictionary.Values.Where(n => n.Payload != null).Select(n => n.Payload))
 				.Concat(m_HierarchyGraph.DENodeDictionary.Values.Where(n => n.Payload != null).Select(n => n.Payload))
 				.Concat(m_HierarchyGraph.MNodeDictionary.Values.Where(n => n.Payload != null).Select(n => n.Payload))
 				.Concat(m_HierarchyGraph.SNodeDictionary.Values.Where(n => n.Payload != null).Select(n => n.Payload))
 				.Concat(m_HierarchyGraph.ENodeDictionary.Values.Where(n => n.Payload != null).Select(n => n.Payload));
-
-			return r;
 		}
 
 		public HierarchyGraphFactory(EntiteDataService entiteDataService, RefonteDataContext refonteDataContext, EntiteReference entiteReference, Depth downTo)
