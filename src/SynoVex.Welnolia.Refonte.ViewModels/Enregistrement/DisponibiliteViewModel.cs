@@ -25,10 +25,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             }
             set
             {
-                // Compared as int? so that null versus a value counts as a change. Every derived
+                // Null versus a value counts as a change. Every derived
                 // icon flag and the tooltip are re-notified because they all depend on this one
                 // id.
-                if ((int?)value != (int?)m_IdDisponibilite)
+                if (value != m_IdDisponibilite)
                 {
                     m_IdDisponibilite = value;
                     OnPropertyChanged("IdDisponibilite");
@@ -51,7 +51,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             get
             {
                 if (m_IdDisponibilite.HasValue)
-                    return (int?)IdDisponibilite == Disponibilite.Disponible.GetId();
+                    return IdDisponibilite == Disponibilite.Disponible.GetId();
                 else
                     return false;
             }
@@ -61,7 +61,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             get
             {
                 if (m_IdDisponibilite.HasValue)
-                    return (int?)IdDisponibilite == Disponibilite.AParaitre.GetId();
+                    return IdDisponibilite == Disponibilite.AParaitre.GetId();
                 else
                     return false;
             }
@@ -72,7 +72,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 // Jaune shares the orange icon. There is no separate yellow icon.
                 if (m_IdDisponibilite.HasValue)
-                    return (int?)IdDisponibilite == Disponibilite.Reimpression.GetId() || (int?)IdDisponibilite == Disponibilite.Manque.GetId();
+                    return IdDisponibilite == Disponibilite.Reimpression.GetId() || IdDisponibilite == Disponibilite.Manque.GetId();
                 else
                     return false;
             }
@@ -83,7 +83,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             {
                 // Rouge, Mauve, Fuchsia and Violet all share the red icon.
                 if (m_IdDisponibilite.HasValue)
-                    return (int?)IdDisponibilite == Disponibilite.Epuise.GetId() || (int?)IdDisponibilite == Disponibilite.Arret.GetId() || (int?)IdDisponibilite == Disponibilite.NeSeraPlusDistribue.GetId() || (int?)IdDisponibilite == Disponibilite.AReparaitre.GetId();
+                    return IdDisponibilite == Disponibilite.Epuise.GetId() || IdDisponibilite == Disponibilite.Arret.GetId() || IdDisponibilite == Disponibilite.NeSeraPlusDistribue.GetId() || IdDisponibilite == Disponibilite.AReparaitre.GetId();
                 else
                     return false;
             }
@@ -93,7 +93,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             get
             {
                 if (m_IdDisponibilite.HasValue)
-                    return (int?)IdDisponibilite == Disponibilite.ParutionAnnulée.GetId();
+                    return IdDisponibilite == Disponibilite.ParutionAnnulée.GetId();
                 else
                     return false;
             }

@@ -420,7 +420,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 }
                 else
                 {
-                    data = data.Where(l => (int?)l.IdFlux == query.VentilationIdFlux);
+                    data = data.Where(l => l.IdFlux == query.VentilationIdFlux);
                 }
             }
             if (query.VentilationMarque != null)
@@ -432,19 +432,19 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             if (query.VentilationDateParution != null)
                 data = data.Where(l => l.DateParution == query.VentilationDateParution);
             if (query.VentilationIdDisponibilité != null)
-                data = data.Where(l => (int?)l.IdDisponibilité == (int?)query.VentilationIdDisponibilité);
+                data = data.Where(l => l.IdDisponibilité == query.VentilationIdDisponibilité);
             if (query.VentilationCollection != null)
                 data = data.Where(l => l.Collection == query.VentilationCollection);
             if (query.VentilationIdNiveauComplétude != null)
             {
 				// valeur à 255 pour filtrer les null
-                if((int?)query.VentilationIdNiveauComplétude == 255)
+                if(query.VentilationIdNiveauComplétude == 255)
                 {
                     data = data.Where(l=> l.IdNiveauComplétude == null);
                 }
                 else
                 {
-                    data = data.Where(l => (int?)l.IdNiveauComplétude == (int?)query.VentilationIdNiveauComplétude);
+                    data = data.Where(l => l.IdNiveauComplétude == query.VentilationIdNiveauComplétude);
                 }
             }
             if (query.VentilationLotOuvert != null)
@@ -458,7 +458,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             if (query.VentilationTDM != null)
                 data = data.Where(l => l.TDM == query.VentilationTDM);
             if (query.VentilationIdUtilisateurCRE != null)
-                data = data.Where(l => (int?)l.IdUtilisateurCRE == (int?)query.VentilationIdUtilisateurCRE);
+                data = data.Where(l => l.IdUtilisateurCRE == query.VentilationIdUtilisateurCRE);
 			
             // The count and every facet are computed on the data after all active filters. Each
             // facet's counts therefore reflect the other selected facets. For example, choosing

@@ -62,7 +62,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Isu
           case VentilationType.IdIndicateurAvancement:
             // The id is boxed as a byte, so it has to be unboxed as byte before it can be widened
             // to int.
-            clonedQuery.VentilationIdIndicateurAvancement = (int)(byte)nodeId.Id;
+            clonedQuery.VentilationIdIndicateurAvancement = (byte)nodeId.Id;
             break;
           case VentilationType.RaisonInaccessibilité:
             // Accessibility reasons are added to a collection, not assigned, so repeated levels
