@@ -625,7 +625,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             // Paging happens after sorting. A "from" past the end yields an empty page while
             // TotalCount still gives the full filtered size. For example, 250 rows with from = 200
             // and count = 100 gives 50 rows with TotalCount 250.
-            VentilatedResultList<RechercheDouchageListData, RechercheDouchageVentilator> vrl = new VentilatedResultList<RechercheDouchageListData, RechercheDouchageVentilator>
+            return new VentilatedResultList<RechercheDouchageListData, RechercheDouchageVentilator>
             {
                 ResultList = new ResultList<RechercheDouchageListData>(orderedData.Skip(from).Take(count).ToList())
                 {
@@ -634,7 +634,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 },
                 Ventilator = Ventilator
             };
-            return vrl;
         }
 
         public void AddItems(IList<RechercheDouchageListData> items)

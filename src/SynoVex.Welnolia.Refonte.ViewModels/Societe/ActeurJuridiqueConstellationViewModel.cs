@@ -673,14 +673,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
             {
                 // Copies the values into a new object with the chosen ids, so the dialog's draft
                 // is never added to the set itself.
-                LienRelationnel lienRelationnel = new LienRelationnel(IdActeurJuridiqueParent, IdActeurJuridiqueEnfant)
+                return new LienRelationnel(IdActeurJuridiqueParent, IdActeurJuridiqueEnfant)
                 {
                     IsHierarchique = LienRelationnel.IsHierarchique,
                     IsCapitalistique = LienRelationnel.IsCapitalistique,
                     Taux = LienRelationnel.m_LienRelationnel.Taux,
                     DateDebut = LienRelationnel.m_LienRelationnel.DateDebut
                 };
-                return lienRelationnel;
             }
             #region IDataErrorInfo
 
