@@ -744,10 +744,10 @@ namespace SynoVex.Welnolia.Refonte.Shared.Factories
 			}
 			else if (titrailleDetailsZone7_4.ElementContenuList != null)
 			{
-				var titrailleDetailsZon1Liste = titrailleDetailsZone7_4.ElementContenuList.Select(ec => TitrailleFactory.GenerateTitrailleDetailsZone1(ec));
+				var titrailleDetailsZone1Liste = titrailleDetailsZone7_4.ElementContenuList.Select(ec => TitrailleFactory.GenerateTitrailleDetailsZone1(ec));
 				// No physical description is passed here, so no description is inserted into the
 				// elements.
-				GroupElementsContenus(sb, titrailleDetailsZon1Liste);
+				GroupElementsContenus(sb, titrailleDetailsZone1Liste);
 			}
 
 			return sb.ToString();

@@ -333,7 +333,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     int titlePrefix = 0;
 
                     // For ISBDZone6
-                    var isbdZonne6Sb = new StringBuilder();
+                    var isbdZone6Sb = new StringBuilder();
 
                     // For SerieDetails
                     var seriesDetailList = new List<EnregistrementSerieData>();
@@ -571,17 +571,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                 // in the shown title.
                                 searchTitres.Add(titreLocal);
 
-                                if (isbdZonne6Sb.Length != 0)
+                                if (isbdZone6Sb.Length != 0)
                                 {
-                                    isbdZonne6Sb.Append(prefixZone6);
+                                    isbdZone6Sb.Append(prefixZone6);
                                 }
-                                isbdZonne6Sb.Append(titreLocal);
+                                isbdZone6Sb.Append(titreLocal);
 
                                 if (!mentionGlobaleOPP)
                                 {
                                     if (mentionList.Count != 0)
                                     {
-                                        isbdZonne6Sb.Append(" / ")
+                                        isbdZone6Sb.Append(" / ")
                                                     .Append(MentionsCalculeesFactory.MentionsToString(mentionList));
                                     }
                                 }
@@ -593,7 +593,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                     if (numerotation.Length != 0)
                                     {
                                         searchTitres.Add(numerotation);
-                                        isbdZonne6Sb.Append(" ; ")
+                                        isbdZone6Sb.Append(" ; ")
                                                     .Append(numerotation);
                                     }
                                     prefixZone6 = ") (";
@@ -603,7 +603,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                     if (numerotation.Length != 0)
                                     {
                                         searchTitres.Add(numerotation);
-                                        isbdZonne6Sb.Append(". ")
+                                        isbdZone6Sb.Append(". ")
                                                     .Append(numerotation);
                                         prefixZone6 = ", ";
                                     }
@@ -646,11 +646,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
 
                             searchTitres.Add(numeroSerieString);
 
-                            if (isbdZonne6Sb.Length != 0)
+                            if (isbdZone6Sb.Length != 0)
                             {
-                                isbdZonne6Sb.Append(prefixZone6);
+                                isbdZone6Sb.Append(prefixZone6);
                             }
-                            isbdZonne6Sb.Append(numeroSerieString);
+                            isbdZone6Sb.Append(numeroSerieString);
 
                             if (IsbdZone6BracketSeparator)
                             {
@@ -1358,7 +1358,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                     //Mise à disposition de la variable créée pour ISBD
                     if (ISBDZone6 != null)
                     {
-                        ISBDZone6.Add(idEnregistrement, isbdZonne6Sb.ToString());
+                        ISBDZone6.Add(idEnregistrement, isbdZone6Sb.ToString());
                     }
 
                     if (SerieDetails != null)
