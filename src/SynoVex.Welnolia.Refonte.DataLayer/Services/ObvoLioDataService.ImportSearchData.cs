@@ -20,7 +20,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 
             //on récupère tous les mouvements en attendant de les compter
             //on ne prend pas les mouvements de fusion (donc l'id etat fusion 1)
-            var groupes = rdc.ObvoLio_Mouvement.Where(m => idsFichier.Contains(m.IdFichier) && m.IdEtat != EtatMouvement.Erreur).GroupBy(m => m.IdFichier);
+            var groupes = rdc.ObvoLio_Mouvement.Where(m => idsFichier.Contains(m.IdFichier) && m.IdEtat != 1).GroupBy(m => m.IdFichier);
             // The grouping and all counts run as one SQL query when the dictionary is built below;
             // each count is a conditional count per file, so a movement can add to several counts
             // (type, new/existing, pending, deleted).
