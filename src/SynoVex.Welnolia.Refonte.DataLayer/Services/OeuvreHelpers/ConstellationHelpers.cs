@@ -93,7 +93,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.OeuvreHelpers
                     // constellation id; the lookup then adds the members that point to it.
                     if (!idOppToIdConstellation.TryGetValue(idOpp1, out idOppConstellation))
                     {
-                        constellationalIdOppList.Add(idOpp1);
                         idOppConstellation = idOpp1;
                     }
                     constellationalIdOppList.Add(idOppConstellation);
