@@ -565,22 +565,16 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.SocieteHelpers
 					AddParentsFromDE(parentEntiteReference);
 
 				AddEdge(parentEntiteReference, marqueEntiteReference, false);
-
-				// The owning acteur juridique is added as an ancestor if it is not yet a node, and
-				// linked to the marque through an ownership edge.
-				var ajEntiteReference = EntiteReference.NewForActeurJuridique(marque.IdActeurJuridiqueProprietaire);
-				if (AddAncestorNode(ajEntiteReference))
-					AddParentsFromAJ(ajEntiteReference);
-				AddEdge(ajEntiteReference, marqueEntiteReference, true);
 			}
-			else
-			{
-				var parentEntiteReference = EntiteReference.NewForActeurJuridique(marque.IdActeurJuridiqueProprietaire);
-				if (AddAncestorNode(parentEntiteReference))
-					AddParentsFromAJ(parentEntiteReference);
 
-				AddEdge(parentEntiteReference, marqueEntiteReference, true);
-			}
+			// The owning acteur juridique is added as an ancestor if it is not yet a node, and
+			// linked to the marque through an ownership edge, whether or not the marque has a
+			// departement editorial.
+			var ajEntiteReference = EntiteReference.NewForActeurJuridique(marque.IdActeurJuridiqueProprietaire);
+			if (AddAncestorNode(ajEntiteReference))
+				AddParentsFromAJ(ajEntiteReference);
+
+			AddEdge(ajEntiteReference, marqueEntiteReference, true);
 		}
 
 		private void AddParentsFromS(EntiteReference serieEntiteReference)
