@@ -22,8 +22,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         public ResumeFournisseurViewModel(ResumeFournisseurData data)
         {
             m_Model = data;
-            // Assumes InstanceData.Systeme is a SystemeTableData; any other type makes the cast
-            // throw.
             Title = string.Format("Résumé {0}", SynoVex.Welnolia.Refonte.ClientLayer.InstanceData.Instance.Systeme.Fournisseur.GetLibelle(data.IdFournisseur));
         }
 

@@ -210,8 +210,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 int counter = 0;
                 foreach (var it in enregistrementList.List)
                 {
-                    // The cast requires each row's Data to be a CommonLineViewModel of
-                    // EnregistrementListData; any other type throws.
                     m_SummaryList.Add(it.Data);
                     if(++counter >= maxItems) break;
                 }

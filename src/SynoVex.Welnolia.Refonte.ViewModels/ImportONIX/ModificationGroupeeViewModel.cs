@@ -43,7 +43,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.ImportONIX
 
         public override void Modify(CommonLineViewModel<MouvementListData> item)
         {
-            // The item content must be an EntiteReferenceLibelle, or this cast throws.
             m_IdsMouvement.Add(item.Content.EntiteReference.Id);
         }
 

@@ -43,8 +43,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Lot
             get { return m_Model.IdPoleRedacteur; }
             set
             {
-                // Both sides are cast to int? so that null equals null. Setting the same value
-                // again raises no change notification.
+                // Null equals null, so setting the same value again, null included, raises no
+                // change notification.
                 if (IdPoleRedacteur != value)
                 {
                     m_Model.IdPoleRedacteur = value;
