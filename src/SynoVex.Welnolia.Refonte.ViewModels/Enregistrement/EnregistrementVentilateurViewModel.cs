@@ -671,7 +671,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 #region ID SuiviPar
 						// One user-service holder is shared by every SuiviPar label, which means
 						// one GetUtilisateurInfo call per listed user.
-						using (ServiceHolder<IUtilisateurService> UtilisateurService = ServiceFactory.CreateService<IUtilisateurService>())
+						using (ServiceHolder<IUtilisateurService> utilisateurService = ServiceFactory.CreateService<IUtilisateurService>())
 						resultsBag.Add(CreateVentilateurNode
 						(
 							m_Command,
@@ -685,7 +685,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 								string SuiviPar = "";
 								// The formatter runs once per counted user id and calls the
 								// service each time.
-								SuiviPar = UtilisateurService.Proxy.GetUtilisateurInfo(suivipar.Id).FullName;
+								SuiviPar = utilisateurService.Proxy.GetUtilisateurInfo(suivipar.Id).FullName;
 								if (String.IsNullOrEmpty(SuiviPar))
 									SuiviPar = "«Aucun SP»";
 
