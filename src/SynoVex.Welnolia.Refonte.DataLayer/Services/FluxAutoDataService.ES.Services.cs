@@ -167,9 +167,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // Case ventilation Id disponibilité
             if (query.VentilationIdDisponibilite != null)
             {
-                // The availability and file-format values are cast to int? so they compare with
-                // the nullable int in the query. Records with a null value never match a filter
-                // value.
+                // The availability and file-format values are lifted to int? to compare with the
+                // nullable int in the query. Records with a null value never match a filter value.
                 filteredResultList = filteredResultList.Where(l => l.IdDisponibilite == query.VentilationIdDisponibilite);
             }
             // Case ventilation date parutiondisp
