@@ -78,9 +78,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                 // element, or whose first one has no "tg" attribute, is not a special issue.
                 bool isSpecialEdition =
                     revue.Titre != null &&
-                    revue.Titre.Elements("g").Any() &&
-                    revue.Titre.Elements("g").First().Attribute("tg") != null &&
-                    revue.Titre.Elements("g").First().Attribute("tg").Value.StartsWith("TP");
+                    revue.Titre.Elements("g").FirstOrDefault()?.Attribute("tg")?.Value.StartsWith("TP") == true;
                 // An ILookup indexer returns an empty sequence for an unknown key, so a record
                 // with no category 1 or 2 links produces an empty zone 6.
                 var details = ISBDZone6 != null || SerieDetails != null ? detailsLookup[idEnregistrement] : null;
