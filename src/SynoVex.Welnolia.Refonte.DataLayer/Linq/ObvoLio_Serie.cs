@@ -160,9 +160,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Linq
 		{
 			var list = new List<string>();
 
-			if (this.Titre != null && this.Titre.Element("t") != null)
+			var titreM = this.Titre == null ? null : this.Titre.Element("t");
+			if (titreM != null)
 			{
-				var titreM = this.Titre.Element("t");
 				var mentionOrdre = titreM.Element("f");
 				if (mentionOrdre != null)
 					list.Add(mentionOrdre.Value);
