@@ -29,8 +29,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // database.
             IQueryable<FluxAuto_MarquesGestion> query = rdc.FluxAuto_MarquesGestion;
 
-            IList<FluxAuto_MarquesGestion> listFluxAuto_MarquesGestion = new List<FluxAuto_MarquesGestion>();
-
             // Without a filter object every rule is returned, newest first.
             if (pFluxAutoGestionMarqueDataFilter != null)
             {
@@ -54,11 +52,14 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 // one linked filter, and false keeps rules with none.
                 if (pFluxAutoGestionMarqueDataFilter.FiltresEnabled)
                     query = query.Where(MGest => (MGest.FluxAuto_MarquesGestionFilter.Any() == pFluxAutoGestionMarqueDataFilter.Filtres));
+            }
 
-                // The query is materialised here because the MarqueBdd filter needs labels from
-                // MarqueDataService, which cannot be applied in the SQL query.
-                listFluxAuto_MarquesGestion = query.ToList();
+            // The query is materialised here because the MarqueBdd filter needs labels from
+            // MarqueDataService, which cannot be applied in the SQL query.
+            IList<FluxAuto_MarquesGestion> listFluxAuto_MarquesGestion = query.ToList();
 
+            if (pFluxAutoGestionMarqueDataFilter != null)
+            {
                 // This filter runs in memory on the already filtered rows. Rows without a
                 // MarqueId, or whose brand has no active label, are always dropped when it is set.
                 if (pFluxAutoGestionMarqueDataFilter.MarqueBdd != null && pFluxAutoGestionMarqueDataFilter.MarqueBdd != string.Empty)
@@ -89,8 +90,6 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     }).ToList();
                 }
             }
-            else
-                listFluxAuto_MarquesGestion = query.ToList();
 
             // Sorting happens after every filter, so Limit below keeps the newest rows by
             // DateCreation. Moving the Take ahead of this sort would keep an arbitrary subset.
