@@ -24,8 +24,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             // Every movement of the file yields one row. The cover lookup is a correlated subquery
             // per row, not a separate round trip.
             var data = from FA_MVT in rdc.FluxAuto_FluxAutoPapierMouvement
-                       join RED in rdc.Enregistrement_Redaction on FA_MVT.IdEnregistrement equals RED.IdEnregistrement into E_REDs
-                       from E_RED in E_REDs.DefaultIfEmpty()
+                       join E_RED in rdc.Enregistrement_Redaction on FA_MVT.IdEnregistrement equals E_RED.IdEnregistrement into redactions
+                       from E_RED in redactions.DefaultIfEmpty()
                        where FA_MVT.IdFichier == idFichier
                        select new DescriptionListData
                        {
