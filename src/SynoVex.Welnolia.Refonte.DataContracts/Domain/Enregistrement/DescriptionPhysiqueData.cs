@@ -694,22 +694,20 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement
             {
                 // Scalars are copied by value and the lists are rebuilt item by item below, so
                 // editing the clone's conditions or accessibility entries never changes the
-                // source.
-                PDD_OuvrageNumerique result = new PDD_OuvrageNumerique
-                {
-                    AdresseUrl = AdresseUrl,
-                    IdFormatFichier = IdFormatFichier,
-                    PoidsMoDecimal = PoidsMoDecimal,
-                    Plateforme = Plateforme,
-                    ModeAcces = ModeAcces,
-                    IdCaracteristique = IdCaracteristique,
-                    Pagination = Pagination,
-                    Duree = Duree,
-                    Description = Description,
-                    IdProtection = IdProtection,
-                    IdLiseuse = IdLiseuse,
-                    IsAccessible = IsAccessible,
-                };
+                // source. New gives the clone the source's runtime type, online or not.
+                PDD_OuvrageNumerique result = (PDD_OuvrageNumerique)New();
+                result.AdresseUrl = AdresseUrl;
+                result.IdFormatFichier = IdFormatFichier;
+                result.PoidsMoDecimal = PoidsMoDecimal;
+                result.Plateforme = Plateforme;
+                result.ModeAcces = ModeAcces;
+                result.IdCaracteristique = IdCaracteristique;
+                result.Pagination = Pagination;
+                result.Duree = Duree;
+                result.Description = Description;
+                result.IdProtection = IdProtection;
+                result.IdLiseuse = IdLiseuse;
+                result.IsAccessible = IsAccessible;
                 // When the source list is null the clone keeps the empty list from the constructor
                 // instead of copying the null.
                 if (ConditionsRequises != null)
@@ -758,42 +756,6 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Domain.Enregistrement
             public override PDD New()
             {
                 return new PDD_OuvrageNumeriqueEnLigne();
-            }
-
-            /// <summary>
-            /// Clone overrides the base one so the result keeps the online runtime type.
-            /// </summary>
-            public override PDD Clone()
-            {
-                // Copies the same members as the base Clone, rebuilding each list item by item.
-                PDD_OuvrageNumeriqueEnLigne result = new PDD_OuvrageNumeriqueEnLigne
-                {
-                    AdresseUrl = AdresseUrl,
-                    IdFormatFichier = IdFormatFichier,
-                    PoidsMoDecimal = PoidsMoDecimal,
-                    Plateforme = Plateforme,
-                    ModeAcces = ModeAcces,
-                    IdCaracteristique = IdCaracteristique,
-                    Pagination = Pagination,
-                    Duree = Duree,
-                    Description = Description,
-                    IdProtection = IdProtection,
-                    IdLiseuse = IdLiseuse,
-                    IsAccessible = IsAccessible,
-                };
-                if (ConditionsRequises != null)
-                {
-                    result.ConditionsRequises = ConditionsRequises.Select(
-                        u => new ConditionRequise(u)
-                        ).ToList();
-                }
-                if (Accessibilites != null)
-                {
-                    result.Accessibilites = Accessibilites.Select(
-                        u => new Accessibilite(u)
-                        ).ToList();
-                }
-                return result;
             }
         }
 
