@@ -154,21 +154,11 @@ namespace SynoVex.Welnolia.Refonte.UIControls
             {
                 LocalValueEntry entry = lve.Current;
                 // IsDataBound is also true for MultiBinding and PriorityBinding, which have no
-                // single BindingExpression, so the expression base is used to cover them too.
+                // single BindingExpression, so the expression base is used to cover them too; it
+                // is never null for a data-bound property.
                 if (BindingOperations.IsDataBound(target, entry.Property))
                 {
-                    DependencyProperty dp = entry.Property;
-                    var expression = BindingOperations.GetBindingExpressionBase(target, dp);
-                    if (expression == null)
-                    {
-                        object value = target.GetValue(dp);
-                        target.SetValue(dp, null);
-                        target.SetValue(dp, value);
-                    }
-                    else
-                    {
-                        expression.UpdateSource();
-                    }
+                    BindingOperations.GetBindingExpressionBase(target, entry.Property).UpdateSource();
                 }
             }
             UpdateChildrenBindingSources(target);
