@@ -64,7 +64,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.ImportMiniNotice
         /// </summary>
         public bool IsEqual(MiniNoticeProductInfo compare)
         {
-            // The short? casts to int? keep null semantics: two nulls match, null versus a value
+            // The short? ids compare with null semantics: two nulls match, null versus a value
             // does not.
             if (EANNumerique == compare.EANNumerique && EANPapier == compare.EANPapier && Reference == compare.Reference && Marque == compare.Marque
                 && IdCategorie == compare.IdCategorie && IdFormatFichier == compare.IdFormatFichier

@@ -387,7 +387,7 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.ImportONIX
             public byte? Unité { get; set; }
 
             /// <summary>
-            /// The byte? casts to int? keep null handling: two nulls are equal, null versus 0 is
+            /// The byte? fields compare with null handling: two nulls are equal, null versus 0 is
             /// not.
             /// </summary>
             public bool IsEqual(ONIXUsageData compare)
