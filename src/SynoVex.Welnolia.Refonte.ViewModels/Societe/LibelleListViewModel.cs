@@ -1,5 +1,6 @@
 using SynoVex.Welnolia.Refonte.DataContracts;
 using SynoVex.Welnolia.Refonte.DataContracts.Domain.Societe;
+using SynoVex.Utility;
 
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -94,9 +95,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
 			// The local copy is sorted by type and then by long form for display.
 			// m_LibelleList is refilled in that order so that it matches the item indices.
 			libelleList = libelleList.OrderBy(libelle => libelle.IdTypeLibelle).ThenBy(libelle => libelle.FormeLongue).ToList();
-			m_LibelleList.Clear();
-			foreach (var libelle in libelleList)
-				m_LibelleList.Add(libelle);
+			libelleList.AssignTo(m_LibelleList);
 			foreach (var libelle in libelleList)
 			{
 				var libelleViewModel = new LibelleViewModel(libelle, m_TypeLibelleList, m_LocalitePaysList, forMarque);
