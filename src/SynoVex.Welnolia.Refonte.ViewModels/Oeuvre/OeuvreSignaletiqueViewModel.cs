@@ -481,8 +481,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 				get { return Model.Nom; }
 				set
 				{
-					// A null name is stored as an empty string, which the Nom check at 542 treats
-					// as no name.
+					// A null name is stored as an empty string, which the Nom check in the indexer
+					// below treats as no name.
 					string lValue = value ?? String.Empty;
 					if(lValue != Model.Nom)
 					{
