@@ -148,8 +148,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
 			}
 
 			/// <summary>
-			/// Names come from the shared reference table, so the cast assumes
-			/// InstanceData.Instance.Matiere is a MatiereTableData.
+			/// Names come from the shared reference table.
 			/// </summary>
 			public string Categorie { get { return ClientLayer.InstanceData.Instance.Matiere.GetCategorie(Content.IdCategorie); } }
 

@@ -149,8 +149,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Oeuvre
 
 		private void UpdateTitleAndTooltip()
 		{
-			// The cast to CommonData exposes NoCalipse. The title reads, for example, "Oeuvre
-			// 12345".
+			// The title reads, for example, "Oeuvre 12345".
 			Title = string.Format("Oeuvre {0}", m_SyntheseViewModel.Data.NoCalipse);
 			ToolTip = m_SyntheseViewModel.Header.TitrailleCalculee;
 		}

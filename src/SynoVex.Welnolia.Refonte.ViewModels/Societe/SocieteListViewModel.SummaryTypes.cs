@@ -45,7 +45,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Societe
         {
             get
             { 
-                // The global table instance must be a GlobalTableData, otherwise the cast throws.
                 return ClientLayer.InstanceData.Instance.Global.GetLocaliteIf(Content.IdNationalite); 
             }
         }
