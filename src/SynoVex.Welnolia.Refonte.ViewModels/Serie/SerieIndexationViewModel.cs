@@ -450,9 +450,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 				{
 					return m_LienDewey;
 				}
-				// Copies the fields through the properties instead of replacing m_LienDewey. The
-				// instance held in m_Model.Dewey stays the same one, and each change raises its
-				// own notifications.
+				// Copies the fields instead of replacing m_LienDewey. The instance held in
+				// m_Model.Dewey stays the same one. CodePaysLitterature is copied as stored, with
+				// its notifications raised here, since the old country may not apply to the new
+				// code; the other fields go through their properties, which raise their own.
 				set
 				{
 					m_LienDewey.CodePaysLitterature = value.CodePaysLitterature;
