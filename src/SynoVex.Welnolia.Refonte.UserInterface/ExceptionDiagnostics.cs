@@ -124,7 +124,7 @@ namespace SynoVex.Welnolia.Refonte.UserInterface
 					// CodeBase and are labelled instead.
 					codeBase = assemblyInfo.GlobalAssemblyCache ? String.Empty : assemblyInfo.CodeBase;
 				}
-				catch (NotImplementedException)
+				catch (NotSupportedException)
 				{
 					codeBase = "(dynamic assembly)";
 				}

@@ -29,6 +29,16 @@ public class UserInterfaceTests
     }
 
     [Fact]
+    public void AssemblyList_LabelsADynamicAssembly()
+    {
+        var dynamicAssembly = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("RapportDynamique"), System.Reflection.Emit.AssemblyBuilderAccess.Run);
+        var sb = new StringBuilder();
+        Call(typeof(ExceptionDiagnostics), "GetAssemblies", sb);
+
+        Assert.Contains(dynamicAssembly.FullName + "\t" + dynamicAssembly.ImageRuntimeVersion + "\t(dynamic assembly)", sb.ToString());
+    }
+
+    [Fact]
     public void ContributionKey_IgnoresLanguagesExceptForTranslations()
     {
         var util = typeof(ExceptionDiagnostics).Assembly.GetType("SynoVex.Welnolia.Refonte.UserInterface.Isu.Util.ResultTreeUtil");
