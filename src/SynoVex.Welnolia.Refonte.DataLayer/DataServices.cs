@@ -241,11 +241,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer
             ImportONIXDataService.ReloadAll(rdc);
             ObvoLioDataService.ReloadAll(rdc);
 
-            //Mise à jour de la version de données en mémoire.
-            m_LastTableCloseUpdateId = lastTableCloseUpdateId;
             // After a full reload every table is stamped with the same version, so any client
             // older than it receives every table.
             m_LastTableCloseUpdateIdDict = EnumUtils.GetValues<TableClose>().ToDictionary(tc => tc, tc => lastTableCloseUpdateId);
+            //Mise à jour de la version de données en mémoire.
+            m_LastTableCloseUpdateId = lastTableCloseUpdateId;
         }
 
         /// <summary>
@@ -302,8 +302,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer
                 }
             }
             //Mise à jour de la version de données en mémoire.
-            m_LastTableCloseUpdateId = lastTableCloseUpdateId;
+            // The dictionary is swapped in before the id, so a GetTableDataUpdates that reads the
+            // new id also reads the dictionary that stamps the changed tables with it.
             m_LastTableCloseUpdateIdDict = tableCloseUpdateIdDict;
+            m_LastTableCloseUpdateId = lastTableCloseUpdateId;
         }
 
         /// <summary>Retourne la version de comparaison des données clos en cache à l'instant T. 
@@ -323,9 +325,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer
         /// <param name="sinceVersion">si null, retourne l'intégralité des tables closes</param>
         public TableDataUpdate GetTableDataUpdates(int? sinceVersion)
         {
-            // Both cached fields are read once into locals, so a concurrent CheckTableCloseUpdate
-            // cannot mix one version's number with another version's dictionary partway through
-            // the loop.
+            // Both cached fields are read once into locals, the id first: the writers swap the
+            // dictionary in before the id, so the dictionary read below is at least as new as
+            // this id, and a table changed up to this version is never left out.
             var lastTableCloseUpdateId = m_LastTableCloseUpdateId;
             // A null sinceVersion makes this comparison false, so a null request always goes on to
             // build a full result. A client already at or past the cached version gets null,
