@@ -243,8 +243,8 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
 
             #region Résumé
 
-            // A summary is written only in ISBD_LH format. The notes are appended only when there
-            // is already summary text, so notes alone are never written.
+            // A summary is written only in ISBD_LH format. The notes follow the summary text, or
+            // stand alone when there is none.
             if (!formatCollection)
             {
                 var description = new StringBuilder();
@@ -254,13 +254,17 @@ namespace SynoVex.Welnolia.Refonte.ClientLayer.LivresHebdo
                     description.Append(enregistrement.Resume.Trim());
 
                 var notes = LDSLDMExportFormatter.GenerateNotes(enregistrement, m_ExportMode.TypeNoteSet);
-                if (!string.IsNullOrWhiteSpace(notes) && description.Length > 0)
+                if (!string.IsNullOrWhiteSpace(notes))
                 {
                     // Joins the two with a full stop, e.g. "Un roman" and "Trad." become "Un
                     // roman. - Trad.".
-                    if (description[description.Length - 1] != '.')
-                        description.Append('.');
-                    description.Append(" - ").Append(notes);
+                    if (description.Length > 0)
+                    {
+                        if (description[description.Length - 1] != '.')
+                            description.Append('.');
+                        description.Append(" - ");
+                    }
+                    description.Append(notes);
                 }
 
                 if (description.Length > 0)
