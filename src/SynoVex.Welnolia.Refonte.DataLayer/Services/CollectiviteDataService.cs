@@ -75,11 +75,12 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
       }
 
 		  // Only FN rows are selected, so ordering by IdTypeForme has no effect. Ordering by
-		  // RangForme means that when an id has several FN rows, the one with the highest
-		  // RangForme is the last written and is kept.
+		  // descending RangForme means that when an id has several FN rows, the one with the
+		  // lowest RangForme, the authority form of GetSearchFormes, is the last written and is
+		  // kept.
 		  var queryCollectiviteForme = rdc.Collectivite_Forme.Where(cf => idList.Contains(cf.IdCollectivite) &&
 		                                                                  cf.IdTypeForme == Gld.TypeForme.IdAutorite)
-		                                  .OrderBy(cf => cf.IdTypeForme).ThenBy(cf => cf.RangForme);
+		                                  .OrderBy(cf => cf.IdTypeForme).ThenByDescending(cf => cf.RangForme);
 
       foreach (var fo in queryCollectiviteForme.Select(cf => new {cf.IdCollectivite, cf.Forme, cf.Subdivision}))
       {

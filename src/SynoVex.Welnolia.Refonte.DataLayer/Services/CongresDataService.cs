@@ -81,11 +81,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
 			}
 
 			// The IdTypeForme ordering is a no-op because the filter keeps only Pack; RangForme
-			// decides, and since each later row overwrites the entry, the form with the highest
-			// RangForme is the one that survives.
+			// decides, and since each later row overwrites the entry, the descending order leaves
+			// the form with the lowest RangForme, the authority form of GetSearchFormes.
 			var congreses = rdc.Congres_Forme.Where(cf => idsToDo.Contains(cf.IdCongres) && cf.IdTypeForme == TypeForme.IdAutorite)
 			                  .OrderBy(cf => cf.IdTypeForme)
-			                  .ThenBy(cf => cf.RangForme)
+			                  .ThenByDescending(cf => cf.RangForme)
 			                  .Select(cf => new { cf.IdCongres, cf.Forme });
 			foreach (var x in congreses)
 			{

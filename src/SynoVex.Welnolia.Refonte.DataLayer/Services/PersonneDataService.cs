@@ -155,14 +155,15 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services {
                 idsToDo = idsRemaining.ToList();
             }
             foreach (var data in rdc.Personne_Forme.Where(pf => idsToDo.Contains(pf.IdPersonne) && pf.IdTypeForme == Constants.Global.TypeForme.IdAutorite)
-                        .OrderBy(pf => pf.IdTypeForme).ThenBy(pf => pf.RangForme)
+                        .OrderBy(pf => pf.IdTypeForme).ThenByDescending(pf => pf.RangForme)
                         .Select(pf => new {
                             pf.IdPersonne, pf.Forme, pf.Subdivision,
                         })) {
                 int idPersonne = data.IdPersonne;
                 idsRemaining.Remove(idPersonne);
-                // Rows are ordered by rank and each one overwrites the last, so when a person has
-                // several type-1 forms the highest rank wins. Local forms carry no code.
+                // Rows are ordered by descending rank and each one overwrites the last, so when a
+                // person has several type-1 forms the lowest rank, the authority form of
+                // GetSearchFormes, wins. Local forms carry no code.
                 formesXml[idPersonne] = new PersonneFormeXml(data.Forme, data.Subdivision, null);
             }
             if (idsRemaining.Count == 0) {
