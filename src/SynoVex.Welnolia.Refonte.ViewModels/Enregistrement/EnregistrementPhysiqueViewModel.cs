@@ -259,12 +259,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                     }
                 }
 
-                // Cancel clears the message, which lets the save below go ahead; OK keeps it, so
+                // OK clears the message, which lets the save below go ahead; Cancel keeps it, so
                 // nothing is saved. The update runs only when the message is empty.
                 if (!string.IsNullOrEmpty(alertMessageBox) &&
                     UIVisualizerService.Show(MessageBoxKind.Warning,
                         MessageBoxReply.OKCancel, alertMessageBox, "Revue") ==
-                    MessageBoxReply.Cancel)
+                    MessageBoxReply.OK)
                 {
                     alertMessageBox = string.Empty;
                 }
