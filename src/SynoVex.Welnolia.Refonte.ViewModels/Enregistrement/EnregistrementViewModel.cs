@@ -89,11 +89,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
     {
       string makeCreatedWindowType = create ? "WindowView" : null;
       WindowViewModel win = UIVisualizerService.GetNamedWindow(s_CouvertureEnregistrementWindowName, makeCreatedWindowType);
-      if (win == null)
+      if (win == null || m_Data == null)
         return;
 
-      // Used only when the window exists, so m_Data is assumed non-null here. This is also reached
-      // from Reload after deletion.
+      // Used only when the window exists; an open window is left as it is while no header is
+      // loaded, as after a deletion or a failed first load reached from Reload.
       win.Title = m_Data.NoCalipse + ": " + m_Data.TitrailleNative;
       if (CanShowInExtraWindow())
       {
@@ -117,7 +117,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
     {
       string makeCreatedWindowType = create ? "WindowView" : null;
       WindowViewModel win = UIVisualizerService.GetNamedWindow(s_ONIXEnregistrementWindowName, makeCreatedWindowType, 600, 600);
-      if (win == null)
+      if (win == null || m_Data == null)
         return;
 
       win.Title = m_Data.NoCalipse + ": " + m_Data.TitrailleNative;
@@ -140,7 +140,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
     {
         string makeCreatedWindowType = create ? "WindowView" : null;
         WindowViewModel win = UIVisualizerService.GetNamedWindow(s_FeuilletageEnregistrementWindowName, makeCreatedWindowType, 1024, 800);
-        if (win == null)
+        if (win == null || m_Data == null)
             return;
 
         win.Title = m_Data.NoCalipse + ": " + m_Data.TitrailleNative;
@@ -373,21 +373,21 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         catch
         {
           // Any failure, including one inside the parallel loads, only sets LoadError. The
-          // previous Data stays in place and UpdateDerivedProperties still runs.
+          // previous Data, if any, stays in place and UpdateDerivedProperties still runs.
           LoadError = true;
         }
         sw.Stop();
 
-        // This also runs after a failed load. It returns early only when the record is deleted, so
-        // it works from whatever m_Data holds at that point.
+        // This also runs after a failed load. It returns early when the record is deleted or no
+        // header has loaded yet, so otherwise it works from whatever m_Data holds at that point.
         UpdateDerivedProperties();
 
         if (Debugger.IsAttached)
           Console.WriteLine("EnregistrementViewModel: " + sw.Elapsed);
       }
 
-      // The extra windows are refreshed even when the record is deleted. Passing create false
-      // updates a window that is already open and never opens a new one.
+      // The extra windows are refreshed even when the record is deleted, which leaves them as they
+      // are. Passing create false updates a window that is already open and never opens a new one.
       IUIVisualizerService vv = ServiceProvider.Resolve<IUIVisualizerService>();
       vv.ApplicationDispatcherBeginInvoke(new Action(() => ShowInExtraWindow(false)), DispatcherPriority.Normal);
       vv.ApplicationDispatcherBeginInvoke(new Action(() => ShowONIXInExtraWindow(false)), DispatcherPriority.Normal);
@@ -494,7 +494,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
 
     private void UpdateDerivedProperties()
     {
-      if (IsDeleted)
+      if (IsDeleted || m_Data == null)
         return;
 
       m_DisponibiliteVM.IdDisponibilite = m_Data.IdDisponibilite;
