@@ -35,13 +35,13 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         #region Constructor(s)
 
         /// <summary>
-        /// On a record already deleted the constructor stops early: OeuvreData, AccesAuteurs, the
-        /// IsDeleted observer and the type labels stay unset, so the FD_ getters would then fail on
-        /// the null label list.
+        /// On a record already deleted the constructor stops early, after the type labels are set:
+        /// OeuvreData, AccesAuteurs and the IsDeleted observer stay unset.
         /// </summary>
         public EnregistrementSyntheseViewModel(EnregistrementViewModel model)
         {
             Model = model;
+            m_TypesControleActionFicheDialogue = InstanceData.Instance.ControleAction.TypeControleActionFicheDialogue;
 
             if (model.IsDeleted)
                 return;
@@ -65,8 +65,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             // deleted elsewhere.
             m_EnregistrementViewModelObserver = PropertyObserver.New(Model);
             m_EnregistrementViewModelObserver.RegisterHandler(x => x.IsDeleted, Model_IsDeletedChanged);
-
-            m_TypesControleActionFicheDialogue = InstanceData.Instance.ControleAction.TypeControleActionFicheDialogue;
         }
 
         public IList<IdCodeLibelle<short>> TypeControleActionList
