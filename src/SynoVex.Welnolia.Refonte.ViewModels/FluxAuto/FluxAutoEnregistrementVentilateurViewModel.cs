@@ -35,7 +35,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
                     // A later Lot step in the path overwrites an earlier one, since only one lot
                     // id is kept.
                     case VentilationType.IdLot:
-                        result.IdLot = (int)item.Id;
+                        result.VentilationIdLot = (int)item.Id;
                         break;
                     // Access reasons accumulate, so each step of this type adds one more reason to
                     // the filter.
