@@ -1103,7 +1103,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             /// </summary>
             static GestionSection()
             {
-                m_CategorieLotWithUndefined = new List<IdCodeLibelle<byte>>(InstanceData.Instance.Lot.Categorie.List);
+                m_CategorieLotWithUndefined = new List<IdCodeLibelle<byte>>();
                 // 255 is the "no restriction" entry, and the IdCategorieLot getter returns 255
                 // when the query holds null.
                 m_CategorieLotWithUndefined.Add(new IdCodeLibelle<byte>(255, string.Empty, "Aucune restriction"));
