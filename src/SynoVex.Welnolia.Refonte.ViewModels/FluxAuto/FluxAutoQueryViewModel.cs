@@ -264,6 +264,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
         {
             Fichier = string.Empty;
             FournisseurCollection.Clear();
+            // Both collections wrap the query's supplier ids: the second one is cleared before the
+            // default is checked, as clearing it after would remove the default too. This throws
+            // if the constructor left m_FournisseurCollection null, that is, when the query had no
+            // supplier collection.
+            m_FournisseurCollection.Clear();
             MinQuandImport = DateTime.Now.Date.AddDays(-1);
             MaxQuandImport = DateTime.Now.Date.AddDays(1);
             EAN = string.Empty;
@@ -271,9 +276,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
             // After the clear, only sansFournisseur is checked in FournisseurCollection.
             var list = new Collection<Fournisseur> { Fournisseur.sansFournisseur };
             FournisseurCollection.SetCheckedIds(list);
-            // This throws if the constructor left m_FournisseurCollection null, that is, when the
-            // query had no supplier collection.
-            m_FournisseurCollection.Clear();
         }
 
         /// <summary>

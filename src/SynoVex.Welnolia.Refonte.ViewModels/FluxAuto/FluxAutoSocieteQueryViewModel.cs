@@ -222,6 +222,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
     {
       Fichier = string.Empty;
       FournisseurCollection.Clear();
+      // Both collections wrap the query's supplier ids: the second one is cleared before the
+      // default is checked, as clearing it after would remove the default too.
+      m_FournisseurCollection.Clear();
       MinQuandImport = DateTime.Now.Date.AddDays(-1); //Today - 1
       MaxQuandImport = DateTime.Now.Date.AddDays(1); //Today + 1    
       IdExterne = string.Empty;
@@ -229,9 +232,6 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.FluxAuto
       Collection<Fournisseur> TheWelnoliaCollection = new Collection<Fournisseur>();
       TheWelnoliaCollection.Add(Fournisseur.Welnolia);
       this.FournisseurCollection.SetCheckedIds(TheWelnoliaCollection);
-      // Clearing the second collection after the checks means the pre-checked supplier set in the
-      // constructor does not survive a reset.
-      m_FournisseurCollection.Clear();
 
     }
 
