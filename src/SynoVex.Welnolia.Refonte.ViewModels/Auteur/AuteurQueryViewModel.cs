@@ -493,17 +493,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur {
   IdSexe=Undefined.GetSingleValue ( query.IdSexe );
   IdTypeNom=Undefined.GetSingleValue ( query.IdTypeNom );
   HasEnregistrements=query.HasEnregistrements;
-  // The checked levels are read from Model, not from query, so they follow the saved query only if
-  // Model is that query.
-  NiveauLiaisonObvoLioCollection.SetCheckedIds ( Model.NiveauLiaisonObvoLioSet );
+  NiveauLiaisonObvoLioCollection.SetCheckedIds ( query.NiveauLiaisonObvoLioSet );
   LimiterPatronyme=query.LimiterPatronyme;
   LimiterNomDirect=query.LimiterNomDirect;
   NoCalipse=query.NoCalipse;
   NonRapproche=query.NonRapproche;
   Rapproche=query.Rapproche;
-  // FluxAuto is not reloaded here, so it keeps its current state instead of taking the saved one.
   SourceObvoLio=query.IdSource.Contains ( Constants.Extensions.GlobalExtensions.GetId ( Constants.Global.Source.ObvoLio ) );
   SourceWelnolia=query.IdSource.Contains ( Constants.Extensions.GlobalExtensions.GetId ( Constants.Global.Source.Welnolia ) );
+  SourceFluxAuto=query.IdSource.Contains ( Constants.Extensions.GlobalExtensions.GetId ( Constants.Global.Source.FluxAuto ) );
   SourceFormeAutoritéBnF=query.SourceFormeAutoritéCollection.Contains ( Constants.Global.Source.ObvoLio );
   SourceFormeAutoritéWelnolia=query.SourceFormeAutoritéCollection.Contains ( Constants.Global.Source.Welnolia );
   TypeFormeAutorite=query.IdTypeForme.Contains ( 1 );
