@@ -79,6 +79,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
             Gestion.ReinitInternal();
             Produit.ReinitInternal();
             Couverture.ReinitInternal();
+            // The lot category is cleared here because GestionSection.ReinitInternal() does not
+            // clear it; 255 is the "no restriction" entry.
+            Gestion.IdCategorieLot = 255;
         }
 
         /// <summary>
