@@ -70,6 +70,14 @@ public class SearchQueryTests
         Assert.Equal(12, ((SynoVex.Welnolia.Refonte.Search.ImportONIX.MouvementQuery)query.Clone()).IdLot);
     }
 
+    [Fact]
+    public void Clone_KeepsTheAndOfARecordQuery()
+    {
+        var query = new EnregistrementQuery { AndAllParameters = true };
+
+        Assert.True(((EnregistrementQuery)query.Clone()).AndAllParameters);
+    }
+
     [Theory]
     [InlineData(1, 2, 1, 2, true)]
     [InlineData(null, 2, null, 2, true)]

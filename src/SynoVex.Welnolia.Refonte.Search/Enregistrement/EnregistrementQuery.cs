@@ -50,6 +50,7 @@ namespace SynoVex.Welnolia.Refonte.Search.Enregistrement
                 foreach (QueryParameters parameters in query.Parameters)
                     this.Parameters.Add(new QueryParameters(parameters));
             }
+            this.AndAllParameters = query.AndAllParameters;
 
             // Unlike Parameters, these sets are copied without a null check, so the source query
             // must have them, as any instance built by a constructor does.
