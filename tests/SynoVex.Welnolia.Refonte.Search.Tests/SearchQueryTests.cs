@@ -78,6 +78,12 @@ public class SearchQueryTests
         Assert.True(((EnregistrementQuery)query.Clone()).AndAllParameters);
     }
 
+    [Fact]
+    public void RejectionBreakdown_StartsWithAnEmptyBrandList()
+    {
+        new SynoVex.Welnolia.Refonte.Search.ImportONIX.RejetVentilateur().Marque.Add(SynoVex.Welnolia.Refonte.DataContracts.CountedId.New("Folio", 2));
+    }
+
     [Theory]
     [InlineData(1, 2, 1, 2, true)]
     [InlineData(null, 2, null, 2, true)]

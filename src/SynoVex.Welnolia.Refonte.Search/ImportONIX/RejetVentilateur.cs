@@ -13,7 +13,7 @@ namespace SynoVex.Welnolia.Refonte.Search.ImportONIX
     {
 
         /// <summary>
-        /// Starts every category as an empty list except Marque, which stays null here.
+        /// Starts every category as an empty list.
         /// Deserialization does not run this constructor, so received instances carry only what was
         /// sent.
         /// </summary>
@@ -22,6 +22,7 @@ namespace SynoVex.Welnolia.Refonte.Search.ImportONIX
             this.Fournisseur = new List<CountedId<Constants.Systeme.Fournisseur>>();
             this.Etat = new List<CountedId<byte>>();
             this.Fichier = new List<CountedId<int>>();
+            this.Marque = new List<CountedId<string>>();
             this.Format = new List<CountedId<short>>();
             this.PNB = new List<CountedId<bool>>();
             this.IdLot = new List<CountedId<int>>();
