@@ -84,6 +84,18 @@ public class SearchQueryTests
         new SynoVex.Welnolia.Refonte.Search.ImportONIX.RejetVentilateur().Marque.Add(SynoVex.Welnolia.Refonte.DataContracts.CountedId.New("Folio", 2));
     }
 
+    [Fact]
+    public void Clone_KeepsTheManagementCriteriaOfPortfolioAndControlQueries()
+    {
+        var portefeuille = new SynoVex.Welnolia.Refonte.Search.Portefeuille.PortefeuilleQuery();
+        var controle = new SynoVex.Welnolia.Refonte.Search.ControleAction.ControleActionQuery();
+        portefeuille.Gestion.EtatCollection.Add(Etat.Valide);
+        controle.Gestion.EtatCollection.Add(Etat.Valide);
+
+        Assert.Equal(new[] { Etat.Valide }, ((QueryBase)portefeuille.Clone()).Gestion.EtatCollection);
+        Assert.Equal(new[] { Etat.Valide }, ((QueryBase)controle.Clone()).Gestion.EtatCollection);
+    }
+
     [Theory]
     [InlineData(1, 2, 1, 2, true)]
     [InlineData(null, 2, null, 2, true)]

@@ -23,10 +23,10 @@ namespace SynoVex.Welnolia.Refonte.Search.ControleAction
         }
 
         /// <summary>
-        /// Copy constructor used by Clone. It does not chain to the base copy constructor, so any
-        /// state held in QueryBase is not carried over to the copy.
+        /// Copy constructor used by Clone. It chains to the base copy constructor, so the
+        /// management criteria held in QueryBase are carried over to the copy.
         /// </summary>
-        public ControleActionQuery(ControleActionQuery other)
+        public ControleActionQuery(ControleActionQuery other) : base(other)
         {
             // Each filter set is rebuilt from the source, so adding to or removing from the clone
             // never changes the query it was copied from.

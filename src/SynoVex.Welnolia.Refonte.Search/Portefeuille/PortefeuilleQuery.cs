@@ -21,10 +21,10 @@ namespace SynoVex.Welnolia.Refonte.Search.Portefeuille
         }
 
         /// <summary>
-        /// The copy calls the base default constructor, not a base copy, so base criteria do not go
-        /// into the clone. Each set is rebuilt so edits to one do not reach the other.
+        /// The copy goes through the base copy, so the management criteria go into the clone.
+        /// Each set is rebuilt so edits to one do not reach the other.
         /// </summary>
-        public PortefeuilleQuery(PortefeuilleQuery other)
+        public PortefeuilleQuery(PortefeuilleQuery other) : base(other)
         {
             this.Rapide = other.Rapide;
             this.IdUtilisateurSuiviPar = new HashSet<int?>(other.IdUtilisateurSuiviPar);
