@@ -797,7 +797,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                          select new { p.IdDewey, p.IdNotationGeographique, OC = p.OeuvreOuCritique }).AsEnumerable()
                          .Select(p => new SynoVex.Welnolia.Refonte.DataContracts.IdCodeLibelle<int>(
                          p.IdDewey,
-                         m_IndexationDataService.GetDeweyIndiceNgOcCode(p.IdDewey, p.IdNotationGeographique, LienDewey.OC.NonSpecifie),
+                         m_IndexationDataService.GetDeweyIndiceNgOcCode(p.IdDewey, p.IdNotationGeographique, LienDeweyHelpers.LienDeweyUtils.OCFromDb(p.OC)),
                          m_IndexationDataService.GetDeweyIndiceNgLibelle(p.IdDewey, p.IdNotationGeographique)));
             serieData.IdsDewey = query.ToList();
             return serieData;

@@ -308,7 +308,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 				{
                     // Shown as an optional country code, then the Dewey index with its geographic
                     // notation, then " - " and the label.
-                    string deweyCode = InstanceData.Instance.Indexation.GetDeweyIndiceNgOcCode(IdDewey, IdNotationGeographique, LienDewey.OC.NonSpecifie);
+                    string deweyCode = InstanceData.Instance.Indexation.GetDeweyIndiceNgOcCode(IdDewey, IdNotationGeographique, m_LienDewey.OeuvreOuCritique);
                     string libelle = InstanceData.Instance.Indexation.GetDeweyIndiceNgLibelle(IdDewey, IdNotationGeographique);
 					var sb = new StringBuilder();
 					if (!string.IsNullOrEmpty(m_LienDewey.CodePaysLitterature))

@@ -540,7 +540,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 			{
 				get
 				{
-					var code = InstanceData.Instance.Indexation.GetDeweyIndiceNgOcCode(IdDewey, IdNotationGeographique, LienDewey.OC.NonSpecifie);
+					var code = InstanceData.Instance.Indexation.GetDeweyIndiceNgOcCode(IdDewey, IdNotationGeographique, OeuvreOuCritique);
 					var libelle = InstanceData.Instance.Indexation.GetDeweyIndiceNgLibelle(IdDewey, IdNotationGeographique);
 					var sb = new StringBuilder();
 					// The country code prefixes the label only when one is set. For example, "C
