@@ -254,6 +254,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur
 					// than swapping the object, so the instance held in m_Model.Dewey stays the
 					// same.
 					m_LienDewey.CodePaysLitterature = value.CodePaysLitterature;
+					m_LienDewey.OeuvreOuCritique = value.OeuvreOuCritique;
 					IdDewey = value.IdDewey;
 					IdNotationGeographique = value.IdNotationGeographique;
 					OnPropertyChanged("CodePaysLitterature");
