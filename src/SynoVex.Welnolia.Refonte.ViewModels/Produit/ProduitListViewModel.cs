@@ -144,8 +144,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Produit
 		{
             ProduitSettingsViewModel produitSettings= item.Settings;
 
-            // Settings are edited in place, so a cancelled dialog may still leave edited values on
-            // the line; only OK sends them to the server.
+            // Settings are edited in place; a cancelled dialog puts the values saved by BeginEdit
+            // back through CancelEdit, and only OK sends them to the server.
             if (EditDialogViewModel.ExecuteDialog("ProduitLine", produitSettings, String.Format("Edition du produit {0}", item.Settings.Nom)) == true)
 	        {
 	            // IsEditing blocks edit, delete and sheet commands on this line until the
