@@ -106,12 +106,11 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                             req = req.Where(Enregistrement_Fiche.CalculateAccessibiliteIsuNowExpression);
                             break;
                         case RaisonInaccessibilité.NonValidé:
-                            // Three queries are joined with Concat, not Union, so duplicates are
-                            // kept. A record with both a Fiche_Enregistrement and an
-                            // Enregistrement_Fiche can come back from both of the last two
-                            // branches.
-                            req = req.Where(ee => ee.Fiche_Enregistrement == null && ee.Enregistrement_Fiche == null).Concat(
-                                req.Where(ee => ee.Fiche_Enregistrement != null && ee.Fiche_Enregistrement.IdEtat != Etat.Valide.GetId())).Concat(req.Where(ee => ee.Enregistrement_Fiche != null && ee.Enregistrement_Fiche.IdEtat != Etat.Valide.GetId()));
+                            // Three queries are joined with Union, so a record with both a
+                            // Fiche_Enregistrement and an Enregistrement_Fiche that matches both
+                            // of the last two branches comes back only once.
+                            req = req.Where(ee => ee.Fiche_Enregistrement == null && ee.Enregistrement_Fiche == null).Union(
+                                req.Where(ee => ee.Fiche_Enregistrement != null && ee.Fiche_Enregistrement.IdEtat != Etat.Valide.GetId())).Union(req.Where(ee => ee.Enregistrement_Fiche != null && ee.Enregistrement_Fiche.IdEtat != Etat.Valide.GetId()));
                             break;
                         case RaisonInaccessibilité.ParutionAnnulée:
                             req = req.Where(ee => ee.Fiche_Enregistrement.ParutionAnnulee || ee.Enregistrement_Fiche.ParutionAnnulee);
@@ -148,8 +147,8 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
             {
                 foreach (KeyValuePair<int, IsuSearchData> kvp in GetIsuSearchData(ees500, rdc))
                 {
-                    // Add throws if a key appears twice, so a record returned by more than one
-                    // Concat branch above fails here.
+                    // Add throws if a key appears twice; the query above returns each record
+                    // once.
                     isdDico.Add(kvp.Key, kvp.Value);
                 }
             }
