@@ -620,8 +620,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                         isbdZone7_10Builder.Append(". - ");
                                     isbdZone7_10Builder.AppendFormat("N° spécial: {0}", titresContenusRevue);
                                 }
-                                // The indexer is used because a key written here can be written
-                                // again by the zone 7_10 loop below.
+                                // The zone 7_10 loop below skips issues, so this value is kept.
                                 ISBDZone7_10[idEnregistrement] = isbdZone7_10Builder.ToString();
                             }
 
@@ -705,22 +704,22 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
 
 
                 // This runs after the main loop and overwrites any zone 7_10 text written by the
-                // issue or product branches.
+                // product branch; issues keep the special-issue text written in their branch.
                 if (ISBDZone7_10 != null)
                 {
                     if (null == SerieDetails)
                     {
-                        foreach (int idEnregistrement in idsEnregistrement)
+                        foreach (int idEnregistrement in idsEnregistrement.Where(id => !IdsRevue.Contains(id)))
                         {
                             ISBDZone7_10[idEnregistrement] = "";
                         }
                     }
                     else
                     {
-                        foreach (int idEnregistrement in idsEnregistrement)
+                        foreach (int idEnregistrement in idsEnregistrement.Where(id => !IdsRevue.Contains(id)))
                         {
                             // GetCollectionsPrincipales is used only when SerieDetails was
-                            // requested; otherwise every record gets "".
+                            // requested; otherwise every record but an issue gets "".
                             ISBDZone7_10[idEnregistrement] = GetCollectionsPrincipales(idEnregistrement);
                         }
                     }
