@@ -164,6 +164,15 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Tests
         }
 
         [Fact]
+        public void A_subject_row_without_an_origin_can_be_copied()
+        {
+            var copy = new Data.Matiere.MatiereListData(new Data.Matiere.MatiereListData(5) { NoCalipse = "M5" });
+
+            Assert.Null(copy.EntiteReferenceOrigin);
+            Assert.Equal("M5", copy.NoCalipse);
+        }
+
+        [Fact]
         public void An_online_digital_work_profile_cloned_from_a_template_keeps_its_accessibility()
         {
             var profil = new DescriptionPhysiqueData.PDD_OuvrageNumeriqueEnLigne { AdresseUrl = "https://example.org/livre", IsAccessible = true };

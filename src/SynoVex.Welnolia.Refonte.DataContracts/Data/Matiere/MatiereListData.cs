@@ -70,14 +70,14 @@ namespace SynoVex.Welnolia.Refonte.DataContracts.Data.Matiere
         }
 
         /// <summary>
-        /// Copy constructor. It throws NullReferenceException if the source has a null
-        /// EntiteReferenceOrigin or IdCategorieSubDiv.
+        /// Copy constructor. A null EntiteReferenceOrigin stays null; a null IdCategorieSubDiv
+        /// throws ArgumentNullException.
         /// </summary>
         public MatiereListData(MatiereListData other) : base(other.EntiteReference, other.Libelle)
         {
             // A new reference and a new list are built here so that changes to the copy do not
             // reach the source.
-            EntiteReferenceOrigin = new EntiteReference(other.EntiteReferenceOrigin.IdTypeEntite, other.EntiteReferenceOrigin.Id);
+            EntiteReferenceOrigin = other.EntiteReferenceOrigin == null ? null : new EntiteReference(other.EntiteReferenceOrigin.IdTypeEntite, other.EntiteReferenceOrigin.Id);
             NoCalipse = other.NoCalipse;
             IdNoticeObvoLio = other.IdNoticeObvoLio;
             ISNI = other.ISNI;
