@@ -120,7 +120,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     IdsEnregistrements = idsEnregistrements,
                     QuandLivraison = fichiersDict[fo.Id].QuandLivraison,
                     QuandImport = fichiersDict[fo.Id].QuandImport,
-                    QuandFinImport = fichiersDict[fo.Id].QuandLivraison,
+                    QuandFinImport = fo.FluxAuto_FluxAuto?.QuandFinImport,
                     NbEANSupprimesTrouve = nbEANSupprimeTrouve,
                     NbEANSupprimesNonTrouve = nbEANSupprimeNonTrouve,
                     NbMarquesInconnue = nbMarqueInconnue,

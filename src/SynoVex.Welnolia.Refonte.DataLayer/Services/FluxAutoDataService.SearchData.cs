@@ -174,7 +174,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     IdsEnregistrements = idsEnregistrement,
                     QuandLivraison = fichier.QuandLivraison,
                     QuandImport = fichier.QuandImport,
-                    QuandFinImport = fichier.QuandLivraison,
+                    QuandFinImport = fo.FluxAuto_FluxAuto?.QuandFinImport,
                     NbEANSupprimesTrouve = countSupprimeTrouve,
                     NbEANSupprimesNonTrouve = countSupprimeNonTrouve,
                     NbMarquesInconnue = countMarqueInconnue,

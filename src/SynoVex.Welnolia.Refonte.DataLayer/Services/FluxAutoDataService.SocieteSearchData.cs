@@ -107,7 +107,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                     IdsExterne = strListExt,
                     QuandLivraison = fichier.QuandLivraison,
                     QuandImport = fichier.QuandImport,
-                    QuandFinImport = fichier.QuandLivraison
+                    QuandFinImport = fo.FluxAuto_FluxAuto?.QuandFinImport
                 };
 
                 // If fos lists the same id twice, the last entry overwrites the earlier one in the
