@@ -336,8 +336,9 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.ONIXHelper
                     return 4;
                 if (!marche.IdDisponibilite.HasValue)
                     return 5;
-                // Reads only the first price of each market; a market built without a PriceType 01
-                // price has an empty Prix list, so indexing it fails instead of returning a code.
+                // Reads only the first price of each market. A market built without a PriceType 01
+                // price has an empty Prix list, but LoadONIX also leaves its country unset, so
+                // check 2 returns before this index is read.
                 if (marche.Prix[0].PrixHTC == 0.00m)
                     return 6;
             }
