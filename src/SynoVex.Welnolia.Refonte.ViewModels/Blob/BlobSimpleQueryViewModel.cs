@@ -91,6 +91,10 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Blob
             {
                 m_Isu = SynoVex.Welnolia.Refonte.Constants.Lot.Isu.NoCalipse(m_Query.IdIsu.Value);
             }
+            if (m_Query.IdEnregistrement != null)
+            {
+                m_Enregistrement = SynoVex.Welnolia.Refonte.Constants.Enregistrement.Enregistrement.NoCalipse(m_Query.IdEnregistrement.Value, false);
+            }
 
             MarquePicker = new MarquePickerBoxViewModel(m_Query.Marque);
 
