@@ -79,6 +79,15 @@ public class SearchQueryTests
     }
 
     [Fact]
+    public void RecordQuery_SavedWithoutSuiviPar_ComesBackWithAnEmptySuiviParSet()
+    {
+        var parameters = new EnregistrementQuery.QueryParameters();
+        typeof(EnregistrementQuery.QueryParameters).GetProperty("IdUtilisateurSuiviPar").SetValue(parameters, null);
+
+        Assert.Empty(RoundTrip(parameters).IdUtilisateurSuiviPar);
+    }
+
+    [Fact]
     public void RejectionBreakdown_StartsWithAnEmptyBrandList()
     {
         new SynoVex.Welnolia.Refonte.Search.ImportONIX.RejetVentilateur().Marque.Add(SynoVex.Welnolia.Refonte.DataContracts.CountedId.New("Folio", 2));

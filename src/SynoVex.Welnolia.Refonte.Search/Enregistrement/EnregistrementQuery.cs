@@ -592,6 +592,10 @@ namespace SynoVex.Welnolia.Refonte.Search.Enregistrement
                     IdFormatFeuilletage = new HashSet<short>();
                 if (StatutFeuilletage == null)
                     StatutFeuilletage = new HashSet<byte>();
+                // The search form builds its "suivi par" list only on a set, and its blank reset
+                // clears that list.
+                if (IdUtilisateurSuiviPar == null)
+                    IdUtilisateurSuiviPar = new HashSet<int>();
             }
 
             /// <summary>
