@@ -88,6 +88,17 @@ public class SearchQueryTests
     }
 
     [Fact]
+    public void RecordQuery_SavedWithoutSourceOrSupplier_ComesBackWithEmptySets()
+    {
+        var parameters = new EnregistrementQuery.QueryParameters { SourceCollection = null, FournisseurCollection = null };
+
+        var received = RoundTrip(parameters);
+
+        Assert.Empty(received.SourceCollection);
+        Assert.Empty(received.FournisseurCollection);
+    }
+
+    [Fact]
     public void RejectionBreakdown_StartsWithAnEmptyBrandList()
     {
         new SynoVex.Welnolia.Refonte.Search.ImportONIX.RejetVentilateur().Marque.Add(SynoVex.Welnolia.Refonte.DataContracts.CountedId.New("Folio", 2));

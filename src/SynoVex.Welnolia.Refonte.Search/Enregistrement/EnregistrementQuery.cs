@@ -596,6 +596,12 @@ namespace SynoVex.Welnolia.Refonte.Search.Enregistrement
                 // clears that list.
                 if (IdUtilisateurSuiviPar == null)
                     IdUtilisateurSuiviPar = new HashSet<int>();
+                // The search forms likewise build their source and supplier filters only on a set,
+                // and their blank reset and visibility read those filters.
+                if (SourceCollection == null)
+                    SourceCollection = new HashSet<Refonte.Constants.Global.Source>();
+                if (FournisseurCollection == null)
+                    FournisseurCollection = new HashSet<Fournisseur>();
             }
 
             /// <summary>
