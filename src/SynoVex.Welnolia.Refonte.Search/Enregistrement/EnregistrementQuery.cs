@@ -360,9 +360,8 @@ namespace SynoVex.Welnolia.Refonte.Search.Enregistrement
                 IdFormatFeuilletage = new HashSet<short>(original.IdFormatFeuilletage);
                 StatutFeuilletage = new HashSet<byte>(original.StatutFeuilletage);
 
-                // When the original's set is null the copy keeps the new, empty default rather
-                // than null. The same happens for SourceCollection and FournisseurCollection
-                // below.
+                // This set, like SourceCollection and FournisseurCollection below, is copied only
+                // when the original holds one; OnDeserialized gives a stored query all three.
                 if (original.IdUtilisateurSuiviPar != null)
                     IdUtilisateurSuiviPar = new HashSet<int>(original.IdUtilisateurSuiviPar);
 
