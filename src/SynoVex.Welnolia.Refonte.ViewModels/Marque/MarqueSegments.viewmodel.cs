@@ -84,8 +84,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
         }
 
         /// <summary>
-        /// Service errors are shown to the user and swallowed; the same UpdatedSegment result is
-        /// returned whether or not the save went through.
+        /// Service errors reach the base Save (a conflict after its own message), so a failed save
+        /// keeps the edits and is not reported as UpdatedSegment.
         /// </summary>
         protected override EventArgs SaveImplementation()
         {
@@ -99,11 +99,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Marque
 			catch (ConflictingChangeException exception)
 			{
 				UIVisualizerService.Show(MessageBoxKind.Error, MessageBoxReply.OK, exception.Message, "Attribution d'un segment");
-			}
-
-			catch (Exception exception)
-			{
-				ExceptionDialogViewModel.ShowDialog(exception);
+				throw;
 			}
 
 			return result;
