@@ -209,16 +209,15 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
 		#region Nested Types
 
 		/// <summary>
-		/// BeginEdit, CancelEdit and EndEdit may nest: only the outermost BeginEdit takes a
-		/// snapshot and only the matching last CancelEdit restores it.
+		/// BeginEdit, CancelEdit and EndEdit may nest: each BeginEdit takes a snapshot and its
+		/// matching CancelEdit restores it, so a cancelled inner edit undoes only its own changes.
 		/// </summary>
 		public class QueryViewModel : MulticritereQueryViewModel, System.ComponentModel.IEditableObject
 		{
 			#region private attributes
 			private readonly int? m_Id;
 
-			private EnregistrementQuery m_BackupQuery;
-			private int m_EditModeCount;
+			private readonly Stack<EnregistrementQuery> m_BackupQuery = new Stack<EnregistrementQuery>();
 			#endregion
 
 			#region The code
@@ -237,23 +236,17 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.LivresHebdo
 
 			public void BeginEdit()
 			{
-				if (m_EditModeCount++ == 0)
-				{
-					m_BackupQuery = (EnregistrementQuery)Model.Clone();
-				}
+				m_BackupQuery.Push((EnregistrementQuery)Model.Clone());
 			}
 
 			public void CancelEdit()
 			{
-				if (--m_EditModeCount == 0)
-				{
-					Reinit(m_BackupQuery);
-				}
+				Reinit(m_BackupQuery.Pop());
 			}
 
 			public void EndEdit()
 			{
-				--m_EditModeCount;
+				m_BackupQuery.Pop();
 			}
 			#endregion
 			#endregion
