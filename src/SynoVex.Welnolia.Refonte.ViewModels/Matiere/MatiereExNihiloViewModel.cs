@@ -90,6 +90,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
                     case Constants.Matiere.Categorie.IdGenreForme: m_FormeGenreFormeVM = new FormeGenreFormeViewModel(forme); break;
                 }
             }
+            // The stored usage and subdivision replace the category defaults set above, so a save
+            // sends them back unchanged; a value not stored keeps its default.
+            MatiereListData fiche = MatiereData;
+            IdTypeEmploi = fiche.IdTypeEmploi ?? IdTypeEmploi;
+            IdTypeSubdivGeo = fiche.IdTypeSubGeo ?? IdTypeSubdivGeo;
         }
 
         public int? IdMatiere
@@ -181,7 +186,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Matiere
         public String TypeSubdivGeo { get { return InstanceData.Instance.Matiere.GetTypeSubGeo(IdTypeSubdivGeo.Value); } }
         /// <summary>
         /// Usage and subdivision are editable only for common noun and genre/form subjects; other
-        /// categories keep the defaults below.
+        /// categories keep the defaults below, or an existing subject's stored values.
         /// </summary>
         public Boolean IsEnabledTypeEmploiAndSubdivGeo { get { return IdCategorie == Constants.Matiere.Categorie.IdNomCommun || IdCategorie == Constants.Matiere.Categorie.IdGenreForme; } }
         /// <summary>
