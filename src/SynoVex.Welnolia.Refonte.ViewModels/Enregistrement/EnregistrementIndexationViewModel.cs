@@ -969,7 +969,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
                 {
                     // An edit that would duplicate an existing link is silently dropped. The
                     // picker's selection is also compared against the item's own current values.
-                    if (!Exists(viewModel.CheckedItem))
+                    if (viewModel.CheckedItem != null && !Exists(viewModel.CheckedItem))
                     {
                         item.LienDewey = viewModel.CheckedItem;
                         m_ParentViewModel.ReevaluateDeweyGenrePublicDeweyLH();

@@ -945,7 +945,7 @@ public class OeuvreIndexationViewModel : FichePartWithSaveCommandToolTipBase
 			{
                 // Exists also compares against the item being edited. Re-picking the same class
                 // and notation with only a different OeuvreOuCritique is therefore refused.
-                if (!Exists(viewModel.CheckedItem))
+                if (viewModel.CheckedItem != null && !Exists(viewModel.CheckedItem))
                 {
                     item.LienDewey = viewModel.CheckedItem;
                     m_ParentViewModel.ReevaluateAll();

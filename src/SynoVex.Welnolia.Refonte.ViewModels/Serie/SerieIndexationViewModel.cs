@@ -666,7 +666,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Serie
 			protected override void Edit(LienDeweyViewModel item)
 			{
 				var picker = new DeweyPickerViewModel(null, true, true, null, false, false, null);
-				if (picker.ExecuteDialog(ViewNames.DeweyPicker, DialogChildWindowNames.DialogWindow, "Edition de la Dewey", null, -1) == true && !Exists(picker.CheckedItem))
+				if (picker.ExecuteDialog(ViewNames.DeweyPicker, DialogChildWindowNames.DialogWindow, "Edition de la Dewey", null, -1) == true && picker.CheckedItem != null && !Exists(picker.CheckedItem))
 				{
 					item.LienDewey = picker.CheckedItem;
 				}
