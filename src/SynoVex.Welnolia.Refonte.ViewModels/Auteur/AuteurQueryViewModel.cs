@@ -45,8 +45,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur {
     // ReinitInternal() repeats this default.
     PreferredFournisseur.Add ( Fournisseur.Welnolia );
     // The supplier collection is built only when the query has one. Otherwise
-    // m_FournisseurCollection stays null, which GetSearchExpressionText tolerates but both
-    // ReinitInternal overloads do not.
+    // m_FournisseurCollection stays null, which GetSearchExpressionText and both ReinitInternal
+    // overloads skip.
     if ( query.FournisseurCollection!=null )
     {
      m_FournisseurCollection=new CheckedIdCollectionViewModel<Fournisseur> ( query.FournisseurCollection,FF,false );
@@ -460,12 +460,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur {
    TypeFormeAutorite=false;
    TypeFormeParallele=false;
    TypeFormeRejetee=false;
-   // m_FournisseurCollection is null when the query had no supplier collection at construction, so
-   // this call then throws.
-   m_FournisseurCollection.Clear ();
+   // m_FournisseurCollection is null when the query had no supplier collection at construction;
+   // such a form has no supplier default to put back.
+   if ( m_FournisseurCollection!=null ) m_FournisseurCollection.Clear ();
    Collection<Fournisseur> PreferredFournisseur=new Collection<Fournisseur> ();
    PreferredFournisseur.Add ( Fournisseur.Welnolia );
-   m_FournisseurCollection.SetCheckedIds ( PreferredFournisseur );
+   if ( m_FournisseurCollection!=null ) m_FournisseurCollection.SetCheckedIds ( PreferredFournisseur );
   }
   /// <summary>
   /// Copies a saved query into the form through the property setters, so each change raises its
@@ -514,7 +514,8 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur {
   Model.IdCongres=query.IdCongres;
   Model.IdPersonne=query.IdPersonne;
   Model.LimiterPatronyme=query.LimiterPatronyme;
-  if ( query.FournisseurCollection!=null ) m_FournisseurCollection.SetCheckedIds ( query.FournisseurCollection );
+  // A form built without a supplier collection has nowhere to show the saved suppliers and skips them.
+  if ( query.FournisseurCollection!=null&&m_FournisseurCollection!=null ) m_FournisseurCollection.SetCheckedIds ( query.FournisseurCollection );
   }
  }
 }
