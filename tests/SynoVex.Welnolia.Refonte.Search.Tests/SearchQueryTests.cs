@@ -79,21 +79,14 @@ public class SearchQueryTests
     }
 
     [Fact]
-    public void RecordQuery_SavedWithoutSuiviPar_ComesBackWithAnEmptySuiviParSet()
-    {
-        var parameters = new EnregistrementQuery.QueryParameters();
-        typeof(EnregistrementQuery.QueryParameters).GetProperty("IdUtilisateurSuiviPar").SetValue(parameters, null);
-
-        Assert.Empty(RoundTrip(parameters).IdUtilisateurSuiviPar);
-    }
-
-    [Fact]
-    public void RecordQuery_SavedWithoutSourceOrSupplier_ComesBackWithEmptySets()
+    public void RecordQuery_SavedWithoutSuiviParSourceOrSupplier_ComesBackWithEmptySets()
     {
         var parameters = new EnregistrementQuery.QueryParameters { SourceCollection = null, FournisseurCollection = null };
+        typeof(EnregistrementQuery.QueryParameters).GetProperty("IdUtilisateurSuiviPar").SetValue(parameters, null);
 
         var received = RoundTrip(parameters);
 
+        Assert.Empty(received.IdUtilisateurSuiviPar);
         Assert.Empty(received.SourceCollection);
         Assert.Empty(received.FournisseurCollection);
     }

@@ -591,12 +591,10 @@ namespace SynoVex.Welnolia.Refonte.Search.Enregistrement
                     IdFormatFeuilletage = new HashSet<short>();
                 if (StatutFeuilletage == null)
                     StatutFeuilletage = new HashSet<byte>();
-                // The search form builds its "suivi par" list only on a set, and its blank reset
-                // clears that list.
+                // The search forms build their "suivi par" list and their source and supplier
+                // filters only on a set, and their blank reset and visibility read them.
                 if (IdUtilisateurSuiviPar == null)
                     IdUtilisateurSuiviPar = new HashSet<int>();
-                // The search forms likewise build their source and supplier filters only on a set,
-                // and their blank reset and visibility read those filters.
                 if (SourceCollection == null)
                     SourceCollection = new HashSet<Refonte.Constants.Global.Source>();
                 if (FournisseurCollection == null)
