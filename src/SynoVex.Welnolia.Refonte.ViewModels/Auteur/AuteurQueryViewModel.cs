@@ -462,10 +462,11 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Auteur {
    TypeFormeRejetee=false;
    // m_FournisseurCollection is null when the query had no supplier collection at construction;
    // such a form has no supplier default to put back.
-   if ( m_FournisseurCollection!=null ) m_FournisseurCollection.Clear ();
+   if ( m_FournisseurCollection==null ) return;
+   m_FournisseurCollection.Clear ();
    Collection<Fournisseur> PreferredFournisseur=new Collection<Fournisseur> ();
    PreferredFournisseur.Add ( Fournisseur.Welnolia );
-   if ( m_FournisseurCollection!=null ) m_FournisseurCollection.SetCheckedIds ( PreferredFournisseur );
+   m_FournisseurCollection.SetCheckedIds ( PreferredFournisseur );
   }
   /// <summary>
   /// Copies a saved query into the form through the property setters, so each change raises its
