@@ -707,16 +707,17 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                 // product branch; issues keep the special-issue text written in their branch.
                 if (ISBDZone7_10 != null)
                 {
+                    var idsHorsRevue = idsEnregistrement.Where(id => !IdsRevue.Contains(id));
                     if (null == SerieDetails)
                     {
-                        foreach (int idEnregistrement in idsEnregistrement.Where(id => !IdsRevue.Contains(id)))
+                        foreach (int idEnregistrement in idsHorsRevue)
                         {
                             ISBDZone7_10[idEnregistrement] = "";
                         }
                     }
                     else
                     {
-                        foreach (int idEnregistrement in idsEnregistrement.Where(id => !IdsRevue.Contains(id)))
+                        foreach (int idEnregistrement in idsHorsRevue)
                         {
                             // GetCollectionsPrincipales is used only when SerieDetails was
                             // requested; otherwise every record but an issue gets "".
