@@ -479,11 +479,10 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services.EnregistrementHelpers
                                     }
                                     else
                                     {
-                                        // The dependent titles come first, then every contents
-                                        // title again, so a dependent contents title appears twice
-                                        // in rgToShow and can push hasMore true.
+                                        // The dependent titles come first, then the other contents
+                                        // titles, each title once.
                                         rgToShow = redactionGroupe.Where(r => r.TitreDependant || r.IsContenu == false)
-                                        .Concat(redactionGroupe.Where(r => r.IsContenu))
+                                        .Concat(redactionGroupe.Where(r => r.IsContenu && !r.TitreDependant))
                                         .ToList();
                                         if (maxCount > 3) maxCount = 3;
                                     }
