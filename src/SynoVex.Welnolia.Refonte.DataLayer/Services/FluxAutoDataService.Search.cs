@@ -53,7 +53,7 @@ namespace SynoVex.Welnolia.Refonte.DataLayer.Services
                 else if (query.RechercheEANNumerique)
                     fichiers = fichiers.Where(f => f.FluxAuto_FluxAuto.FluxAuto_FluxAutoMouvement.Any(m => m.EAN ==query.EAN));
                 else if (query.RechercheEANPapier)
-                    fichiers = fichiers.Where(f => f.FluxAuto_FluxAuto.FluxAuto_FluxAutoMouvement.Any(m => m.EAN == query.EAN));
+                    fichiers = fichiers.Where(f => f.FluxAuto_FluxAuto.FluxAuto_FluxAutoPapierMouvement.Any(m => m.EAN == query.EAN));
             }
             // This total is taken after every filter but before paging. It becomes both TotalCount
             // and the base of the ventilation.
