@@ -330,6 +330,7 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
         Stopwatch sw = new Stopwatch();
         sw.Start();
         m_IsuDataDirty = true;
+        LoadError = false;
         try
         {
           using (var proxyHolder = ServiceFactory.CreateService<IEnregistrementService>())
@@ -399,12 +400,12 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
       if (m_IsuDataDirty || force)
       {
         // The reload comes first and the flag is cleared after it, so a reload that is still
-        // running does not count as clean. A null result (failure or deletion) marks the record
-        // deleted.
+        // running does not count as clean. A null result marks the record deleted, unless the
+        // fetch failed and set LoadError.
         IsuData = ReallyReloadIsuData();
         m_IsuDataDirty = false; // Set this after to be sure to be in reloading state
         SetAllToNull();
-        IsDeleted = IsuData == null;
+        IsDeleted = IsuData == null && !LoadError;
       }
     }
 
@@ -655,8 +656,9 @@ namespace SynoVex.Welnolia.Refonte.ViewModels.Enregistrement
           m_IsuData = ReallyReloadIsuData();
         }
         // This getter has a side effect: a null result marks the whole view model deleted, and
-        // that clears m_Data as well.
-        IsDeleted = m_IsuData == null;
+        // that clears m_Data as well. A failed fetch only sets LoadError, and the next read
+        // fetches again.
+        IsDeleted = m_IsuData == null && !LoadError;
         return m_IsuData;
       }
       private set
